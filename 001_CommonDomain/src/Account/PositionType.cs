@@ -1,0 +1,8 @@
+namespace Common.Domain.Account
+{
+    public enum PositionType
+    {
+        Hedged,
+        Netted
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Domain.Account
+{
+    public enum SharingStatus
+    {
+        Unshared,
+        SharedWithMe,
+        SharedByMe
+    }
+}

@@ -1,0 +1,11 @@
+namespace Common.Domain.Application.Configuration
+{
+    public enum AppMode
+    {
+        /// <summary>
+        /// Layout class chosen by screen size.
+        /// </summary>
+        Phone,
+        TabletOrDesktop
+    }
+}

@@ -1,0 +1,10 @@
+namespace Common.Domain.Application
+{
+    public interface ITradeStatisticCacheFolderPathService
+    {
+        /// <summary>
+        /// Folder for cached trade statistics.
+        /// </summary>
+        string GetStatisticCacheFolder();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Common.Domain.Application.Themes
+{
+    public interface ICurrentThemeService
+    {
+        /// <summary>
+        /// Theme now in use.
+        /// </summary>
+        ColorTheme CurrentTheme { get; }
+    }
+}

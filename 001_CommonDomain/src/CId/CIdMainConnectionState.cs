@@ -1,0 +1,12 @@
+namespace Common.Domain.CId
+{
+    /// <summary>
+    /// Connection lifecycle, in order.
+    /// </summary>
+    public enum CIdMainConnectionState
+    {
+        Disconnected,
+        Authenticating,
+        Authenticated
+    }
+}

@@ -1,0 +1,19 @@
+using MvvmCross.Platform.Converters;
+
+namespace Mobile.Droid.miriNex.Converters
+{
+	public sealed class IsLockedToImageIdConverter : ValueConverter<bool, int>
+	{
+		public static readonly IsLockedToImageIdConverter Instance = new IsLockedToImageIdConverter();
+
+		private IsLockedToImageIdConverter()
+		{
+		}
+
+		protected override int TypedConvert(bool value, object? parameter)
+		{
+			// True maps to lock_open and false to lock_closed.
+			return value ? Resource.Drawable.lock_open : Resource.Drawable.lock_closed;
+		}
+	}
+}

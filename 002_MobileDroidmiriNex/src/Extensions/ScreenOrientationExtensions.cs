@@ -1,0 +1,22 @@
+using System;
+using Android.Content.PM;
+
+namespace Mobile.Droid.miriNex.Extensions
+{
+    internal static class ScreenOrientationExtensions
+    {
+        /// <summary>
+        /// Auto lets the system decide. LandscapeReverseFixed maps to SensorPortrait as the code
+        /// stands.
+        /// </summary>
+        internal static ScreenOrientation ToAndroidOrientation(this global::Mobile.Droid.ViewModels.Main.ScreenOrientation.ScreenOrientation screenOrientation)
+        {
+            return screenOrientation switch
+            {
+                global::Mobile.Droid.ViewModels.Main.ScreenOrientation.ScreenOrientation.Auto => ScreenOrientation.Unspecified,
+                global::Mobile.Droid.ViewModels.Main.ScreenOrientation.ScreenOrientation.LandscapeReverseFixed => ScreenOrientation.SensorPortrait,
+                _ => throw new ArgumentOutOfRangeException(nameof(screenOrientation)),
+            };
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Mobile.Droid.miriNex.Infrastructure.App.KeepAlive.Alarm
+{
+    public interface ISingularAlarmCreator
+    {
+        void CreateAlarm(TimeSpan delay);
+    }
+}

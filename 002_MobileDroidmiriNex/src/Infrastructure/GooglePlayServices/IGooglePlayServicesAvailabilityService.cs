@@ -1,0 +1,7 @@
+namespace Mobile.Droid.miriNex.Infrastructure.GooglePlayServices
+{
+    public interface IGooglePlayServicesAvailabilityService
+    {
+        bool IsAvailable { get; }
+    }
+}

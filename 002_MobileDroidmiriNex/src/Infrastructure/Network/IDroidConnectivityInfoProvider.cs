@@ -1,0 +1,9 @@
+using Android.Net;
+
+namespace Mobile.Droid.miriNex.Infrastructure.Network
+{
+    public interface IDroidConnectivityInfoProvider
+    {
+        DroidConnectivityInfo TryGetConnectivityInfo();
+    }
+}

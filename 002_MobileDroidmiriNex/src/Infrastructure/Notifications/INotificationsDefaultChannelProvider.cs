@@ -1,0 +1,7 @@
+namespace Mobile.Droid.miriNex.Infrastructure.Notifications
+{
+    public interface INotificationsDefaultChannelProvider
+    {
+        string GetChannelId();
+    }
+}

@@ -1,0 +1,36 @@
+using Common.Domain.Account;
+using MvvmCross.Platform.Converters;
+using System;
+
+namespace Mobile.Droid.miriNex.Views.Blotter.Converters
+{
+    /// <summary>
+    /// Picks the market-order icon; Demo gets the "virtual" variant of the drawable.
+    /// </summary>
+    public sealed class EnvironmentTypeToBlotterMarketOrderImageIdConverter : ValueConverter<EnvironmentType, int>
+    {
+        public static readonly EnvironmentTypeToBlotterMarketOrderImageIdConverter Instance = new EnvironmentTypeToBlotterMarketOrderImageIdConverter();
+
+        private EnvironmentTypeToBlotterMarketOrderImageIdConverter()
+        {
+
+        }
+
+        protected override int TypedConvert(EnvironmentType value, object parameter)
+        {
+            switch (value)
+            {
+                case EnvironmentType.Demo:
+                    return Resource.Drawable.ic_Detail_Market_Order_virtual;
+
+                case EnvironmentType.Live:
+                    return Resource.Drawable.ic_Detail_Market_Order;
+
+                // Any environment other than Demo or Live throws, so a new enum value needs a case
+                // here.
+                default:
+                    throw new ArgumentOutOfRangeException(nameof(value), value, null);
+            }
+        }
+    }
+}
