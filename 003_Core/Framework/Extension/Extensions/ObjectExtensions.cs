@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Core.Framework.Extension.Extensions
+{
+    public static class ObjectExtensions
+    {
+        /// <summary>True when the value equals one of <paramref name="values"/>.</summary>
+        public static bool In<T>(this T value, params T[] values)
+        {
+            return values.Contains(value, EqualityComparer<T>.Default);
+        }
+    }
+}
