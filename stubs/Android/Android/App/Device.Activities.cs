@@ -1,0 +1,121 @@
+// The stand-in device's activity stack: starts, resumes, finishes activities in Android's lifecycle order.
+using System;
+using System.Linq;
+using Android.Content;
+using Android.Views;
+
+namespace Android.App
+{
+    public static partial class Device
+    {
+        internal static void StartActivity(Intent intent, Activity caller, int requestCode)
+        {
+            if (intent.ComponentType == null)
+            {
+                Android.Util.Log.Info("Device", $"No activity handles intent {intent.Action} {intent.Type}; ignored");
+                return;
+            }
+
+            var previous = _activities.LastOrDefault(a => a.State == Activity.ActivityState.Resumed);
+            var existing = _activities.FirstOrDefault(a => a.GetType() == intent.ComponentType && !a.IsFinishing);
+            if (existing != null && (intent.Flags & (ActivityFlags.ClearTop | ActivityFlags.SingleTop)) != 0)
+            {
+                foreach (var above in _activities.SkipWhile(a => a != existing).Skip(1).ToArray())
+                {
+                    above.Finish();
+                }
+
+                existing.Intent = intent;
+                existing.PerformNewIntent(intent);
+                return;
+            }
+
+            previous?.PerformPause();
+            var activity = (Activity)Create(intent.ComponentType);
+            activity.Intent = intent;
+            activity.Caller = caller;
+            activity.RequestCode = requestCode;
+            activity.Attach(new DeviceContext());
+            activity.Window = new Window(activity, intent.ComponentType.Name);
+            _activities.Add(activity);
+            activity.PerformCreate(null);
+            if (!activity.IsFinishing)
+            {
+                activity.PerformStart();
+                activity.PerformPostCreate(null);
+                activity.PerformResume();
+            }
+
+            if (activity.IsFinishing)
+            {
+                if (previous?.State == Activity.ActivityState.Paused)
+                {
+                    previous.PerformResume();
+                }
+
+                return;
+            }
+
+            activity.Window.DecorView.DispatchAttachedToWindow();
+            activity.Window.DecorView.RequestLayout();
+            if (previous != null)
+            {
+                previous.Window.DecorView.DispatchDetachedFromWindow();
+                previous.PerformStop();
+            }
+
+            if ((intent.Flags & ActivityFlags.ClearTask) != 0)
+            {
+                foreach (var other in _activities.Where(a => a != activity).ToArray())
+                {
+                    other.Finish();
+                }
+            }
+        }
+
+        internal static void FinishActivity(Activity activity)
+        {
+            if (!_activities.Contains(activity))
+            {
+                return;
+            }
+
+            var wasResumed = activity.State == Activity.ActivityState.Resumed;
+            if (wasResumed)
+            {
+                activity.PerformPause();
+            }
+
+            _activities.Remove(activity);
+            var next = _activities.LastOrDefault(a => !a.IsFinishing);
+            if (wasResumed && next != null && next.State != Activity.ActivityState.Resumed)
+            {
+                if (activity.Caller == next && activity.RequestCode >= 0)
+                {
+                    next.PerformActivityResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
+                }
+
+                if (next.State == Activity.ActivityState.Stopped)
+                {
+                    next.PerformStart();
+                }
+
+                next.PerformResume();
+                next.Window.DecorView.DispatchAttachedToWindow();
+                next.Window.DecorView.RequestLayout();
+            }
+
+            if (activity.Window.DecorView.IsAttachedToWindow)
+            {
+                activity.Window.DecorView.DispatchDetachedFromWindow();
+            }
+
+            if (activity.State == Activity.ActivityState.Started || activity.State == Activity.ActivityState.Paused)
+            {
+                activity.PerformStop();
+            }
+
+            activity.PerformDestroy();
+        }
+    }
+}

@@ -1,0 +1,167 @@
+// The stand-in device's input and screen: taps, typing and back from the host, and the screen as an indented view tree.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.App
+{
+    public static partial class Device
+    {
+        /// <summary>Taps the shown view with this id name (or, failing that, this text), topmost window first.</summary>
+        public static bool Tap(string idNameOrText)
+        {
+            var found = false;
+            Invoke(() =>
+            {
+                var view = FindShown(idNameOrText);
+                if (view == null)
+                {
+                    return;
+                }
+
+                found = true;
+                var time = Environment.TickCount64;
+                for (var target = view; target != null; target = target.Parent as View)
+                {
+                    var down = MotionEvent.Obtain(time, time, MotionEventActions.Down, target.Width / 2f, target.Height / 2f, MetaKeyStates.None);
+                    if (target.DispatchTouchEvent(down))
+                    {
+                        target.DispatchTouchEvent(MotionEvent.Obtain(time, time + 50, MotionEventActions.Up, target.Width / 2f, target.Height / 2f, MetaKeyStates.None));
+                        return;
+                    }
+                }
+            });
+            return found;
+        }
+
+        /// <summary>Focuses the shown text field with this id name and replaces its text, as typing does.</summary>
+        public static bool TypeText(string idName, string text)
+        {
+            var found = false;
+            Invoke(() =>
+            {
+                if (FindShown(idName) is TextView field)
+                {
+                    found = true;
+                    Focus(field);
+                    field.Text = text;
+                }
+            });
+            return found;
+        }
+
+        /// <summary>Presses the IME action (done, next, search…) on the shown text field with this id name.</summary>
+        public static bool EditorAction(string idName, Views.InputMethods.ImeAction action)
+        {
+            var found = false;
+            Invoke(() =>
+            {
+                if (FindShown(idName) is TextView field)
+                {
+                    found = true;
+                    field.OnEditorAction((int)action);
+                }
+            });
+            return found;
+        }
+
+        /// <summary>Presses back: cancels the top dialog, else lets the current activity handle it.</summary>
+        public static void Back() => Invoke(() =>
+        {
+            var dialog = _dialogWindows.LastOrDefault()?.Owner;
+            if (dialog != null)
+            {
+                dialog.OnBackPressed();
+            }
+            else
+            {
+                CurrentActivity?.OnBackPressed();
+            }
+        });
+
+        /// <summary>The current screen: every window, each an indented tree of class, id name, text and visibility.</summary>
+        public static string DumpScreen()
+        {
+            var text = new StringBuilder();
+            Invoke(() =>
+            {
+                foreach (var window in Windows())
+                {
+                    text.AppendLine($"[{window.Title}]");
+                    Dump(window.DecorView, 1, text);
+                }
+            });
+            return text.ToString();
+        }
+
+        private static void Dump(View view, int depth, StringBuilder text)
+        {
+            var line = new StringBuilder(new string(' ', depth * 2)).Append(view.GetType().Name);
+            var idName = view.Id > 0 ? Table.NameOf(view.Id).Name : null;
+            if (idName != null)
+            {
+                line.Append(" #").Append(idName);
+            }
+
+            if (view.DumpText is string shown)
+            {
+                line.Append(" \"").Append(shown.Replace("\n", "\\n")).Append('"');
+            }
+
+            if (view.Visibility != ViewStates.Visible)
+            {
+                line.Append(" (").Append(view.Visibility.ToString().ToLowerInvariant()).Append(')');
+            }
+
+            if (!view.Enabled)
+            {
+                line.Append(" (disabled)");
+            }
+
+            if (view.Selected)
+            {
+                line.Append(" (selected)");
+            }
+
+            text.AppendLine(line.ToString());
+            if (view is ViewGroup group && view.Visibility != ViewStates.Gone)
+            {
+                foreach (var child in group.Children.ToArray())
+                {
+                    Dump(child, depth + 1, text);
+                }
+            }
+        }
+
+        private static View FindShown(string idNameOrText)
+        {
+            foreach (var window in Windows().Reverse().ToArray())
+            {
+                var views = Descendants(window.DecorView).Where(v => v.IsShown).ToList();
+                var view = views.FirstOrDefault(v => v.Id > 0 && Table.NameOf(v.Id).Name == idNameOrText)
+                    ?? views.FirstOrDefault(v => v is TextView t && t.Text == idNameOrText);
+                if (view != null)
+                {
+                    return view;
+                }
+            }
+
+            return null;
+        }
+
+        private static IEnumerable<View> Descendants(View view)
+        {
+            yield return view;
+            if (view is ViewGroup group)
+            {
+                foreach (var child in group.Children.ToArray().SelectMany(Descendants))
+                {
+                    yield return child;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,243 @@
+// The stand-in device: runs the main looper, creates the Application, drives activities and windows, delivers input and prints the screen.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Xml.Linq;
+using Android.Content;
+using Android.Content.Res;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+
+namespace Android.App
+{
+    public static partial class Device
+    {
+        private static readonly List<Activity> _activities = new List<Activity>();
+        private static readonly List<Window> _dialogWindows = new List<Window>();
+        private static readonly Dictionary<string, Java.Lang.Object> _services = new Dictionary<string, Java.Lang.Object>();
+        private static bool _traversalScheduled;
+
+        /// <summary>The app's Resources folder; by default the ANDROID_APP_RESOURCES variable, else Resources beside the program.</summary>
+        public static string ResourcesPath { get; set; }
+
+        public static string PackageName { get; private set; } = "app";
+
+        public static Application Application { get; private set; }
+
+        public static Activity CurrentActivity => _activities.LastOrDefault(a => !a.IsFinishing) ?? _activities.LastOrDefault();
+
+        public static View FocusedView { get; private set; }
+
+        internal static ResourceTable Table { get; private set; }
+
+        internal static Resources Resources { get; private set; }
+
+        internal static Resources.Theme Theme { get; private set; }
+
+        internal static Handler MainHandler { get; private set; }
+
+        internal static Context CurrentContext => (Context)CurrentActivity ?? Application;
+
+        /// <summary>Starts the main thread, creates the application of the given type there and calls its OnCreate.</summary>
+        public static void Start(Type applicationType)
+        {
+            using var ready = new ManualResetEventSlim();
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                Looper.PrepareMainLooper();
+                MainHandler = new Handler(Looper.MainLooper);
+                try
+                {
+                    LoadResources(applicationType.Assembly);
+                    Application = (Application)Create(applicationType);
+                    Application.Attach(new DeviceContext());
+                    Application.OnCreate();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+
+                ready.Set();
+                Looper.Loop();
+            })
+            {
+                Name = "main",
+                IsBackground = true,
+            };
+            thread.Start();
+            ready.Wait();
+            if (failure != null)
+            {
+                throw new InvalidOperationException("The application failed to start", failure);
+            }
+
+            WaitIdle();
+        }
+
+        /// <summary>Starts an activity of the given type through its lifecycle, as the launcher does.</summary>
+        public static void StartActivity(Type activityType) =>
+            Invoke(() => StartActivity(new Intent(Application, activityType).SetAction(Intent.ActionMain).AddFlags(ActivityFlags.NewTask), null, -1));
+
+        /// <summary>Runs the action on the main thread, then waits until the main looper has nothing left to do soon.</summary>
+        public static void Invoke(Action action)
+        {
+            Exception failure = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                MainHandler.Post(() =>
+                {
+                    try
+                    {
+                        action();
+                    }
+                    catch (Exception e)
+                    {
+                        failure = e;
+                    }
+                    finally
+                    {
+                        done.Set();
+                    }
+                });
+                done.Wait();
+            }
+
+            WaitIdle();
+            if (failure != null)
+            {
+                throw failure;
+            }
+        }
+
+        /// <summary>Waits until no work is due on the main looper within the next 300 ms (at most the given time).</summary>
+        public static void WaitIdle(int timeoutMillis = 10000)
+        {
+            var deadline = Environment.TickCount64 + timeoutMillis;
+            var idleSince = 0L;
+            while (Environment.TickCount64 < deadline)
+            {
+                if (Looper.MainLooper.IsIdle(300))
+                {
+                    idleSince = idleSince == 0 ? Environment.TickCount64 : idleSince;
+                    if (Environment.TickCount64 - idleSince >= 50)
+                    {
+                        return;
+                    }
+                }
+                else
+                {
+                    idleSince = 0;
+                }
+
+                Thread.Sleep(10);
+            }
+        }
+
+        internal static void LoadResources(Assembly appAssembly)
+        {
+            var path = ResourcesPath ?? Environment.GetEnvironmentVariable("ANDROID_APP_RESOURCES") ?? Path.Combine(AppContext.BaseDirectory, "Resources");
+            Table = new ResourceTable(appAssembly, Directory.Exists(path) ? path : null);
+            Resources = new Resources(Table);
+            var manifest = Table.Directory == null ? null : Path.Combine(Table.Directory, "..", "AndroidManifest.xml");
+            if (manifest != null && File.Exists(manifest))
+            {
+                var root = XDocument.Load(manifest).Root;
+                PackageName = (string)root.Attribute("package") ?? PackageName;
+                var theme = root.Element("application")?.Attributes().FirstOrDefault(a => a.Name.LocalName == "theme");
+                Theme = new Resources.Theme(theme?.Value);
+            }
+
+            Theme ??= new Resources.Theme(null);
+        }
+
+        internal static object Create(Type type)
+        {
+            var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            return type.GetConstructor(flags, Type.EmptyTypes) != null
+                ? Activator.CreateInstance(type, true)
+                : Activator.CreateInstance(type, flags, null, new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null);
+        }
+
+        internal static Java.Lang.Object GetSystemService(Context context, string name)
+        {
+            if (name == Context.LayoutInflaterService)
+            {
+                return LayoutInflater.FromDevice(context);
+            }
+
+            return _services.TryGetValue(name, out var service) ? service : null;
+        }
+
+        internal static void RegisterService(string name, Java.Lang.Object service) => _services[name] = service;
+
+        internal static void Focus(View view)
+        {
+            var old = FocusedView;
+            FocusedView = view;
+            old?.SetFocused(false);
+            view?.SetFocused(true);
+        }
+
+        internal static void ScheduleTraversal()
+        {
+            if (_traversalScheduled || MainHandler == null)
+            {
+                return;
+            }
+
+            _traversalScheduled = true;
+            MainHandler.Post(PerformTraversal);
+        }
+
+        private static void PerformTraversal()
+        {
+            _traversalScheduled = false;
+            var metrics = Resources.DisplayMetrics;
+            foreach (var window in Windows().ToArray())
+            {
+                var decor = window.DecorView;
+                decor.Measure(
+                    View.MeasureSpec.MakeMeasureSpec(metrics.WidthPixels, MeasureSpecMode.Exactly),
+                    View.MeasureSpec.MakeMeasureSpec(metrics.HeightPixels, MeasureSpecMode.Exactly));
+                decor.Layout(0, 0, metrics.WidthPixels, metrics.HeightPixels);
+            }
+
+            ViewTreeObserver.DispatchGlobalLayout();
+        }
+
+        internal static IEnumerable<Window> Windows()
+        {
+            var activity = _activities.LastOrDefault(a => a.State == Activity.ActivityState.Resumed);
+            if (activity?.Window != null)
+            {
+                yield return activity.Window;
+            }
+
+            foreach (var window in _dialogWindows)
+            {
+                yield return window;
+            }
+        }
+
+        internal static void AddWindow(Window window)
+        {
+            _dialogWindows.Add(window);
+            window.DecorView.DispatchAttachedToWindow();
+            window.DecorView.RequestLayout();
+        }
+
+        internal static void RemoveWindow(Window window)
+        {
+            if (_dialogWindows.Remove(window))
+            {
+                window.DecorView.DispatchDetachedFromWindow();
+            }
+        }
+    }
+}

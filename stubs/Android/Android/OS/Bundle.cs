@@ -1,0 +1,108 @@
+// Stand-in for android.os.Bundle: a string-keyed map of values.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Android.OS
+{
+    public sealed class Bundle : Java.Lang.Object
+    {
+        private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+
+        public Bundle()
+        {
+        }
+
+        public Bundle(Bundle source)
+        {
+            PutAll(source);
+        }
+
+        public int Size() => _values.Count;
+
+        public bool IsEmpty => _values.Count == 0;
+
+        public ICollection<string> KeySet() => _values.Keys.ToList();
+
+        public bool ContainsKey(string key) => _values.ContainsKey(key);
+
+        public void Remove(string key) => _values.Remove(key);
+
+        public void Clear() => _values.Clear();
+
+        public void PutAll(Bundle source)
+        {
+            if (source == null)
+            {
+                return;
+            }
+
+            foreach (var pair in source._values)
+            {
+                _values[pair.Key] = pair.Value;
+            }
+        }
+
+        public Java.Lang.Object Get(string key) => _values.TryGetValue(key, out var value) ? Box(value) : null;
+
+        public void PutString(string key, string value) => _values[key] = value;
+
+        public string GetString(string key) => GetString(key, null);
+
+        public string GetString(string key, string defaultValue) => _values.TryGetValue(key, out var value) && value is string text ? text : defaultValue;
+
+        public void PutInt(string key, int value) => _values[key] = value;
+
+        public int GetInt(string key, int defaultValue = 0) => _values.TryGetValue(key, out var value) && value is int number ? number : defaultValue;
+
+        public void PutLong(string key, long value) => _values[key] = value;
+
+        public long GetLong(string key, long defaultValue = 0) => _values.TryGetValue(key, out var value) && value is long number ? number : defaultValue;
+
+        public void PutBoolean(string key, bool value) => _values[key] = value;
+
+        public bool GetBoolean(string key, bool defaultValue = false) => _values.TryGetValue(key, out var value) && value is bool flag ? flag : defaultValue;
+
+        public void PutDouble(string key, double value) => _values[key] = value;
+
+        public double GetDouble(string key, double defaultValue = 0) => _values.TryGetValue(key, out var value) && value is double number ? number : defaultValue;
+
+        public void PutFloat(string key, float value) => _values[key] = value;
+
+        public float GetFloat(string key, float defaultValue = 0) => _values.TryGetValue(key, out var value) && value is float number ? number : defaultValue;
+
+        public void PutByteArray(string key, byte[] value) => _values[key] = value;
+
+        public byte[] GetByteArray(string key) => _values.TryGetValue(key, out var value) ? value as byte[] : null;
+
+        public void PutBundle(string key, Bundle value) => _values[key] = value;
+
+        public Bundle GetBundle(string key) => _values.TryGetValue(key, out var value) ? value as Bundle : null;
+
+        public void PutStringArrayList(string key, IList<string> value) => _values[key] = value?.ToList();
+
+        public IList<string> GetStringArrayList(string key) => _values.TryGetValue(key, out var value) ? value as IList<string> : null;
+
+        public void PutParcelable(string key, IParcelable value) => _values[key] = value;
+
+        public Java.Lang.Object GetParcelable(string key) => _values.TryGetValue(key, out var value) ? value as Java.Lang.Object : null;
+
+        internal object GetRaw(string key) => _values.TryGetValue(key, out var value) ? value : null;
+
+        internal void PutRaw(string key, object value) => _values[key] = value;
+
+        private static Java.Lang.Object Box(object value)
+        {
+            switch (value)
+            {
+                case Java.Lang.Object javaObject: return javaObject;
+                case string text: return text;
+                case int number: return number;
+                case long number: return number;
+                case bool flag: return flag;
+                case double number: return new Java.Lang.Double(number);
+                case float number: return new Java.Lang.Float(number);
+                default: return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for android.os.Parcelable.
+using Android.Runtime;
+
+namespace Android.OS
+{
+    public interface IParcelable : IJavaObject
+    {
+    }
+}

@@ -1,0 +1,530 @@
+// Stand-in for android.view.View: a node of the view tree keeping its state as values; input calls fire its listeners.
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.Content.Res;
+using Android.OS;
+using Android.Runtime;
+using Android.Util;
+
+namespace Android.Views
+{
+    public partial class View : Java.Lang.Object
+    {
+        public const int NoId = -1;
+
+        private readonly List<IOnAttachStateChangeListener> _attachListeners = new List<IOnAttachStateChangeListener>();
+        private readonly List<IOnLayoutChangeListener> _layoutListeners = new List<IOnLayoutChangeListener>();
+        private Dictionary<int, Java.Lang.Object> _keyedTags;
+        private IOnClickListener _clickListener;
+        private IOnLongClickListener _longClickListener;
+        private IOnTouchListener _touchListener;
+        private IOnFocusChangeListener _focusListener;
+        private ViewStates _visibility;
+        private bool _enabled = true;
+        private bool _clickable;
+        private bool _selected;
+
+        public View(Context context) : this(context, null)
+        {
+        }
+
+        public View(Context context, IAttributeSet attrs) : this(context, attrs, 0)
+        {
+        }
+
+        public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs, defStyleAttr, 0)
+        {
+        }
+
+        public View(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes)
+        {
+            Context = context;
+            if (attrs is XmlAttributeSet xml)
+            {
+                ApplyAttributes(xml);
+            }
+        }
+
+        protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+            Context = Device.CurrentContext;
+        }
+
+        public event EventHandler Click;
+
+        public event EventHandler<LongClickEventArgs> LongClick;
+
+        public event EventHandler<TouchEventArgs> Touch;
+
+        public event EventHandler<FocusChangeEventArgs> FocusChange;
+
+        public event EventHandler<ViewAttachedToWindowEventArgs> ViewAttachedToWindow;
+
+        public event EventHandler<ViewDetachedFromWindowEventArgs> ViewDetachedFromWindow;
+
+        public event EventHandler<LayoutChangeEventArgs> LayoutChange;
+
+        public Context Context { get; }
+
+        public Resources Resources => Context?.Resources ?? Device.Resources;
+
+        public virtual int Id { get; set; } = NoId;
+
+        public virtual Java.Lang.Object Tag { get; set; }
+
+        public IViewParent Parent { get; internal set; }
+
+        public ViewTreeObserver ViewTreeObserver => ViewTreeObserver.Instance;
+
+        public View RootView => Parent is View parent ? parent.RootView : this;
+
+        public Handler Handler => IsAttachedToWindow ? Device.MainHandler : null;
+
+        public bool IsAttachedToWindow { get; private set; }
+
+        public bool IsShown => Visibility == ViewStates.Visible && (Parent == null ? IsAttachedToWindow : Parent is View parent && parent.IsShown);
+
+        public ViewGroup.LayoutParams LayoutParameters { get; set; }
+
+        public virtual ViewStates Visibility
+        {
+            get => _visibility;
+            set
+            {
+                if (_visibility != value)
+                {
+                    _visibility = value;
+                    OnVisibilityChanged(this, value);
+                    RequestLayout();
+                }
+            }
+        }
+
+        public virtual bool Enabled
+        {
+            get => _enabled;
+            set => _enabled = value;
+        }
+
+        public virtual bool Selected
+        {
+            get => _selected;
+            set => _selected = value;
+        }
+
+        public bool Activated { get; set; }
+
+        public bool Clickable
+        {
+            get => _clickable || _clickListener != null || Click != null;
+            set => _clickable = value;
+        }
+
+        public bool LongClickable { get; set; }
+
+        public bool Focusable { get; set; }
+
+        public bool FocusableInTouchMode { get; set; }
+
+        public bool IsFocused { get; private set; }
+
+        public bool HasFocus => IsFocused;
+
+        public Java.Lang.ICharSequence ContentDescriptionFormatted { get; set; }
+
+        public string ContentDescription
+        {
+            get => ContentDescriptionFormatted?.ToString();
+            set => ContentDescriptionFormatted = value == null ? null : new Java.Lang.String(value);
+        }
+
+        public float Alpha { get; set; } = 1f;
+
+        public float TranslationX { get; set; }
+
+        public float TranslationY { get; set; }
+
+        public float ScaleX { get; set; } = 1f;
+
+        public float ScaleY { get; set; } = 1f;
+
+        public float Rotation { get; set; }
+
+        public float Elevation { get; set; }
+
+        public float X
+        {
+            get => Left + TranslationX;
+            set => TranslationX = value - Left;
+        }
+
+        public float Y
+        {
+            get => Top + TranslationY;
+            set => TranslationY = value - Top;
+        }
+
+        public int Left { get; private set; }
+
+        public int Top { get; private set; }
+
+        public int Right { get; private set; }
+
+        public int Bottom { get; private set; }
+
+        public int Width => Right - Left;
+
+        public int Height => Bottom - Top;
+
+        public int MeasuredWidth { get; private set; }
+
+        public int MeasuredHeight { get; private set; }
+
+        public int MinimumWidth { get; set; }
+
+        public int MinimumHeight { get; set; }
+
+        public int PaddingLeft { get; private set; }
+
+        public int PaddingTop { get; private set; }
+
+        public int PaddingRight { get; private set; }
+
+        public int PaddingBottom { get; private set; }
+
+        public int PaddingStart => PaddingLeft;
+
+        public int PaddingEnd => PaddingRight;
+
+        public int ScrollX { get; private set; }
+
+        public int ScrollY { get; private set; }
+
+        internal bool LayoutRequested { get; private set; } = true;
+
+        internal bool IsWindowRoot { get; set; }
+
+        public Java.Lang.Object GetTag(int key) => _keyedTags != null && _keyedTags.TryGetValue(key, out var tag) ? tag : null;
+
+        public void SetTag(int key, Java.Lang.Object tag)
+        {
+            _keyedTags ??= new Dictionary<int, Java.Lang.Object>();
+            _keyedTags[key] = tag;
+        }
+
+        public void SetPadding(int left, int top, int right, int bottom)
+        {
+            PaddingLeft = left;
+            PaddingTop = top;
+            PaddingRight = right;
+            PaddingBottom = bottom;
+            RequestLayout();
+        }
+
+        public void SetPaddingRelative(int start, int top, int end, int bottom) => SetPadding(start, top, end, bottom);
+
+        public void SetOnClickListener(IOnClickListener listener) => _clickListener = listener;
+
+        public void SetOnLongClickListener(IOnLongClickListener listener) => _longClickListener = listener;
+
+        public void SetOnTouchListener(IOnTouchListener listener) => _touchListener = listener;
+
+        public void SetOnFocusChangeListener(IOnFocusChangeListener listener) => _focusListener = listener;
+
+        public void AddOnAttachStateChangeListener(IOnAttachStateChangeListener listener) => _attachListeners.Add(listener);
+
+        public void RemoveOnAttachStateChangeListener(IOnAttachStateChangeListener listener) => _attachListeners.Remove(listener);
+
+        public void AddOnLayoutChangeListener(IOnLayoutChangeListener listener) => _layoutListeners.Add(listener);
+
+        public void RemoveOnLayoutChangeListener(IOnLayoutChangeListener listener) => _layoutListeners.Remove(listener);
+
+        public virtual bool PerformClick()
+        {
+            var handled = _clickListener != null || Click != null;
+            _clickListener?.OnClick(this);
+            Click?.Invoke(this, EventArgs.Empty);
+            return handled;
+        }
+
+        public bool CallOnClick() => PerformClick();
+
+        public virtual bool PerformLongClick()
+        {
+            var handled = _longClickListener?.OnLongClick(this) ?? false;
+            if (LongClick != null)
+            {
+                var args = new LongClickEventArgs(true);
+                LongClick(this, args);
+                handled |= args.Handled;
+            }
+
+            return handled;
+        }
+
+        public virtual bool DispatchTouchEvent(MotionEvent e)
+        {
+            if (Enabled && _touchListener != null && _touchListener.OnTouch(this, e))
+            {
+                return true;
+            }
+
+            if (Enabled && Touch != null)
+            {
+                var args = new TouchEventArgs(true, e);
+                Touch(this, args);
+                if (args.Handled)
+                {
+                    return true;
+                }
+            }
+
+            return OnTouchEvent(e);
+        }
+
+        public virtual bool OnTouchEvent(MotionEvent e)
+        {
+            if (!Clickable && !LongClickable)
+            {
+                return false;
+            }
+
+            if (Enabled && e.Action == MotionEventActions.Up)
+            {
+                PerformClick();
+            }
+
+            return true;
+        }
+
+        public bool RequestFocus()
+        {
+            if (!Focusable && !FocusableInTouchMode)
+            {
+                return false;
+            }
+
+            Device.Focus(this);
+            return true;
+        }
+
+        public void ClearFocus()
+        {
+            if (IsFocused)
+            {
+                Device.Focus(null);
+            }
+        }
+
+        internal void SetFocused(bool focused)
+        {
+            if (IsFocused == focused)
+            {
+                return;
+            }
+
+            IsFocused = focused;
+            _focusListener?.OnFocusChange(this, focused);
+            FocusChange?.Invoke(this, new FocusChangeEventArgs(focused));
+        }
+
+        public bool Post(Action action) => Device.MainHandler.Post(action);
+
+        public bool PostDelayed(Action action, long delayMillis) => Device.MainHandler.PostDelayed(action, delayMillis);
+
+        public bool RemoveCallbacks(Action action)
+        {
+            Device.MainHandler.RemoveCallbacks(action);
+            return true;
+        }
+
+        public void Invalidate()
+        {
+        }
+
+        public void PostInvalidate()
+        {
+        }
+
+        public virtual void RequestLayout()
+        {
+            LayoutRequested = true;
+            if (Parent is View parent && !parent.LayoutRequested)
+            {
+                parent.RequestLayout();
+            }
+            else if (Parent == null && IsWindowRoot)
+            {
+                Device.ScheduleTraversal();
+            }
+        }
+
+        public void ScrollTo(int x, int y)
+        {
+            ScrollX = x;
+            ScrollY = y;
+        }
+
+        public void GetLocationOnScreen(int[] outLocation)
+        {
+            var x = 0f;
+            var y = 0f;
+            for (var view = this; view != null; view = view.Parent as View)
+            {
+                x += view.X - view.ScrollX;
+                y += view.Y - view.ScrollY;
+            }
+
+            outLocation[0] = (int)x;
+            outLocation[1] = (int)y;
+        }
+
+        public void GetLocationInWindow(int[] outLocation) => GetLocationOnScreen(outLocation);
+
+        public View FindViewById(int id) => FindViewTraversal(id);
+
+        public T FindViewById<T>(int id)
+            where T : View => (T)FindViewTraversal(id);
+
+        internal virtual View FindViewTraversal(int id) => id != NoId && Id == id ? this : null;
+
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
+
+        protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            SetMeasuredDimension(GetDefaultSize(MinimumWidth, widthMeasureSpec), GetDefaultSize(MinimumHeight, heightMeasureSpec));
+        }
+
+        protected void SetMeasuredDimension(int measuredWidth, int measuredHeight)
+        {
+            MeasuredWidth = measuredWidth;
+            MeasuredHeight = measuredHeight;
+        }
+
+        public static int GetDefaultSize(int size, int measureSpec) =>
+            MeasureSpec.GetMode(measureSpec) == MeasureSpecMode.Unspecified ? size : MeasureSpec.GetSize(measureSpec);
+
+        public void Layout(int l, int t, int r, int b)
+        {
+            var (oldLeft, oldTop, oldRight, oldBottom) = (Left, Top, Right, Bottom);
+            var changed = l != Left || t != Top || r != Right || b != Bottom;
+            (Left, Top, Right, Bottom) = (l, t, r, b);
+            if (changed && (r - l != oldRight - oldLeft || b - t != oldBottom - oldTop))
+            {
+                OnSizeChanged(r - l, b - t, oldRight - oldLeft, oldBottom - oldTop);
+            }
+
+            OnLayout(changed, l, t, r, b);
+            LayoutRequested = false;
+            if (changed)
+            {
+                foreach (var listener in _layoutListeners.ToArray())
+                {
+                    listener.OnLayoutChange(this, l, t, r, b, oldLeft, oldTop, oldRight, oldBottom);
+                }
+
+                LayoutChange?.Invoke(this, new LayoutChangeEventArgs(l, t, r, b, oldLeft, oldTop, oldRight, oldBottom));
+            }
+        }
+
+        protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom)
+        {
+        }
+
+        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh)
+        {
+        }
+
+        protected virtual void OnVisibilityChanged(View changedView, ViewStates visibility)
+        {
+        }
+
+        protected virtual void OnFinishInflate()
+        {
+        }
+
+        protected virtual void OnAttachedToWindow()
+        {
+        }
+
+        protected virtual void OnDetachedFromWindow()
+        {
+        }
+
+        internal void FinishInflate() => OnFinishInflate();
+
+        internal virtual void DispatchAttachedToWindow()
+        {
+            IsAttachedToWindow = true;
+            OnAttachedToWindow();
+            foreach (var listener in _attachListeners.ToArray())
+            {
+                listener.OnViewAttachedToWindow(this);
+            }
+
+            ViewAttachedToWindow?.Invoke(this, new ViewAttachedToWindowEventArgs(this));
+        }
+
+        internal virtual void DispatchDetachedFromWindow()
+        {
+            if (IsFocused)
+            {
+                Device.Focus(null);
+            }
+
+            OnDetachedFromWindow();
+            IsAttachedToWindow = false;
+            foreach (var listener in _attachListeners.ToArray())
+            {
+                listener.OnViewDetachedFromWindow(this);
+            }
+
+            ViewDetachedFromWindow?.Invoke(this, new ViewDetachedFromWindowEventArgs(this));
+        }
+
+        /// <summary>The text the device's screen dump shows for this view.</summary>
+        internal virtual string DumpText => null;
+
+        private void ApplyAttributes(XmlAttributeSet attrs)
+        {
+            var table = Device.Table;
+            var id = attrs.Find("id");
+            if (id != null)
+            {
+                Id = table.ReferenceId(id);
+            }
+
+            switch (attrs.Find("visibility"))
+            {
+                case "gone": _visibility = ViewStates.Gone; break;
+                case "invisible": _visibility = ViewStates.Invisible; break;
+            }
+
+            _enabled = attrs.Find("enabled") != "false";
+            _clickable = attrs.Find("clickable") == "true";
+            Focusable = attrs.Find("focusable") == "true";
+            if (attrs.Find("tag") is string tag)
+            {
+                Tag = table.Resolve(tag, out _);
+            }
+
+            if (attrs.Find("alpha") is string alpha)
+            {
+                Alpha = float.Parse(table.Resolve(alpha, out _), System.Globalization.CultureInfo.InvariantCulture);
+            }
+
+            var all = Dimension(attrs.Find("padding"), 0);
+            var horizontal = Dimension(attrs.Find("paddingHorizontal"), all);
+            var vertical = Dimension(attrs.Find("paddingVertical"), all);
+            PaddingLeft = Dimension(attrs.Find("paddingStart") ?? attrs.Find("paddingLeft"), horizontal);
+            PaddingRight = Dimension(attrs.Find("paddingEnd") ?? attrs.Find("paddingRight"), horizontal);
+            PaddingTop = Dimension(attrs.Find("paddingTop"), vertical);
+            PaddingBottom = Dimension(attrs.Find("paddingBottom"), vertical);
+        }
+
+        internal static int Dimension(string text, int defaultValue) =>
+            text == null ? defaultValue : (int)ResourceTable.ParseDimension(Device.Table.Resolve(text, out _), Device.Resources.DisplayMetrics);
+    }
+}

@@ -1,0 +1,175 @@
+// Stand-in for android.widget.TextView: keeps text, hint and text settings; setting text fires the text-change events.
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.Runtime;
+using Android.Text;
+using Android.Util;
+using Android.Views;
+using Java.Lang;
+
+namespace Android.Widget
+{
+    public partial class TextView : View
+    {
+        private readonly List<ITextWatcher> _watchers = new List<ITextWatcher>();
+        private ICharSequence _text = new Java.Lang.String(string.Empty);
+        private EditableText _editable;
+
+        public TextView(Context context) : this(context, null)
+        {
+        }
+
+        public TextView(Context context, IAttributeSet attrs) : this(context, attrs, 0)
+        {
+        }
+
+        public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs, defStyleAttr, 0)
+        {
+        }
+
+        public TextView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
+        {
+            if (attrs is XmlAttributeSet xml)
+            {
+                if (xml.Find("text") is string text)
+                {
+                    _text = new Java.Lang.String(ResourceText(text));
+                }
+
+                if (xml.Find("hint") is string hint)
+                {
+                    Hint = ResourceText(hint);
+                }
+
+                if (xml.Find("textSize") is string size)
+                {
+                    TextSize = Dimension(size, 0);
+                }
+            }
+        }
+
+        protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public event EventHandler<TextChangedEventArgs> TextChanged;
+
+        public event EventHandler<BeforeTextChangedEventArgs> BeforeTextChanged;
+
+        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
+
+        public event EventHandler<EditorActionEventArgs> EditorAction;
+
+        public enum BufferType
+        {
+            Normal = 0,
+            Spannable = 1,
+            Editable = 2
+        }
+
+        public string Text
+        {
+            get => _text?.ToString() ?? string.Empty;
+            set => SetText(new Java.Lang.String(value ?? string.Empty), BufferType.Normal);
+        }
+
+        public ICharSequence TextFormatted
+        {
+            get => _text;
+            set => SetText(value, BufferType.Normal);
+        }
+
+        public IEditable EditableText => _editable ??= new EditableText(() => Text, value => Text = value);
+
+        public ICharSequence HintFormatted { get; set; }
+
+        public string Hint
+        {
+            get => HintFormatted?.ToString();
+            set => HintFormatted = value == null ? null : new Java.Lang.String(value);
+        }
+
+        public float TextSize { get; set; } = 14 * 2.75f;
+
+        public GravityFlags Gravity { get; set; } = GravityFlags.Top | GravityFlags.Start;
+
+        public int MaxLines { get; set; } = int.MaxValue;
+
+        public int Length() => Text.Length;
+
+        public void SetText(string text) => Text = text;
+
+        public void SetText(int resid) => Text = Resources.GetString(resid);
+
+        public void SetText(ICharSequence text) => SetText(text, BufferType.Normal);
+
+        public virtual void SetText(ICharSequence text, BufferType type)
+        {
+            var oldText = Text;
+            var newText = text?.ToString() ?? string.Empty;
+            BeforeTextChanged?.Invoke(this, new BeforeTextChangedEventArgs(oldText, 0, oldText.Length, newText.Length));
+            foreach (var watcher in _watchers.ToArray())
+            {
+                watcher.BeforeTextChanged(new Java.Lang.String(oldText), 0, oldText.Length, newText.Length);
+            }
+
+            _text = text ?? new Java.Lang.String(string.Empty);
+            OnTextChanged(_text, 0, oldText.Length, newText.Length);
+            foreach (var watcher in _watchers.ToArray())
+            {
+                watcher.OnTextChanged(_text, 0, oldText.Length, newText.Length);
+            }
+
+            TextChanged?.Invoke(this, new TextChangedEventArgs(newText, 0, oldText.Length, newText.Length));
+            foreach (var watcher in _watchers.ToArray())
+            {
+                watcher.AfterTextChanged(EditableText);
+            }
+
+            AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(EditableText));
+            RequestLayout();
+        }
+
+        public void SetHint(int resid) => Hint = Resources.GetString(resid);
+
+        public void SetTextSize(ComplexUnitType unit, float size) => TextSize = TypedValue.ApplyDimension(unit, size, Resources.DisplayMetrics);
+
+        public void SetMaxLines(int maxLines) => MaxLines = maxLines;
+
+        public void AddTextChangedListener(ITextWatcher watcher) => _watchers.Add(watcher);
+
+        public void RemoveTextChangedListener(ITextWatcher watcher) => _watchers.Remove(watcher);
+
+        public void OnEditorAction(int actionCode)
+        {
+            var args = new EditorActionEventArgs(false, (Android.Views.InputMethods.ImeAction)actionCode, null);
+            EditorAction?.Invoke(this, args);
+        }
+
+        protected virtual void OnTextChanged(ICharSequence text, int start, int lengthBefore, int lengthAfter)
+        {
+        }
+
+        internal override string DumpText => Text.Length > 0 ? Text : Hint != null ? $"hint: {Hint}" : null;
+
+        private static string ResourceText(string text) => Android.Content.Res.ResourceTable.UnescapeString(Device.Table.Resolve(text, out _));
+
+        public class EditorActionEventArgs : EventArgs
+        {
+            public EditorActionEventArgs(bool handled, Android.Views.InputMethods.ImeAction actionId, KeyEvent e)
+            {
+                Handled = handled;
+                ActionId = actionId;
+                Event = e;
+            }
+
+            public bool Handled { get; set; }
+
+            public Android.Views.InputMethods.ImeAction ActionId { get; }
+
+            public KeyEvent Event { get; }
+        }
+    }
+}
