@@ -1,8 +1,12 @@
-// Stand-in for MvvmCross: typed base for value converters.
+// Stand-in for MvvmCross: typed base for value converters; without a TypedConvertBack override nothing converts back.
+using System.Reflection;
+
 namespace MvvmCross.Platform.Converters
 {
     public abstract class ValueConverter<TFrom, TTo> : IValueConverter
     {
+        private bool? _convertsBack;
+
         public TTo Convert(TFrom value, object parameter = null)
         {
             return TypedConvert(value, parameter);
@@ -10,29 +14,26 @@ namespace MvvmCross.Platform.Converters
 
         object IValueConverter.Convert(object value, object parameter)
         {
-            if (value == null && default(TFrom) != null || value != null && !(value is TFrom))
-            {
-                return MvxBindingConstant.UnsetValue;
-            }
-
-            return TypedConvert((TFrom)value, parameter);
+            return Fits<TFrom>(value) ? TypedConvert((TFrom)value, parameter) : MvxBindingConstant.UnsetValue;
         }
 
         object IValueConverter.ConvertBack(object value, object parameter)
         {
-            if (value == null && default(TTo) != null || value != null && !(value is TTo))
-            {
-                return MvxBindingConstant.UnsetValue;
-            }
-
-            return TypedConvertBack((TTo)value, parameter);
+            _convertsBack ??= GetType().GetMethod(nameof(TypedConvertBack), BindingFlags.Instance | BindingFlags.NonPublic)
+                .DeclaringType != typeof(ValueConverter<TFrom, TTo>);
+            return _convertsBack.Value && Fits<TTo>(value) ? TypedConvertBack((TTo)value, parameter) : MvxBindingConstant.UnsetValue;
         }
 
         protected abstract TTo TypedConvert(TFrom value, object parameter);
 
-        protected virtual object TypedConvertBack(TTo value, object parameter)
+        protected virtual TFrom TypedConvertBack(TTo value, object parameter)
         {
-            return MvxBindingConstant.UnsetValue;
+            return default;
+        }
+
+        private static bool Fits<T>(object value)
+        {
+            return value is T || value == null && default(T) == null;
         }
     }
 }
