@@ -141,7 +141,7 @@ namespace Android.App
         {
         }
 
-        internal void PerformCreate(Bundle state)
+        internal virtual void PerformCreate(Bundle state)
         {
             OnCreate(state);
             State = ActivityState.Created;

@@ -1,0 +1,122 @@
+// Stand-in for androidx.fragment.app.DialogFragment: a fragment whose view is shown in a Dialog window.
+using System;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+
+namespace AndroidX.Fragment.App
+{
+    public class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener
+    {
+        public const int StyleNormal = 0;
+        public const int StyleNoTitle = 1;
+        public const int StyleNoFrame = 2;
+        public const int StyleNoInput = 3;
+
+        private bool _dismissed;
+
+        public DialogFragment()
+        {
+        }
+
+        protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public Dialog Dialog { get; private set; }
+
+        public bool Cancelable { get; set; } = true;
+
+        public bool ShowsDialog { get; set; } = true;
+
+        public virtual int Theme { get; private set; }
+
+        public void SetStyle(int style, int theme) => Theme = theme;
+
+        public virtual void Show(FragmentManager manager, string tag)
+        {
+            _dismissed = false;
+            manager.BeginTransaction().Add(this, tag).Commit();
+        }
+
+        public void ShowNow(FragmentManager manager, string tag)
+        {
+            _dismissed = false;
+            manager.BeginTransaction().Add(this, tag).CommitNow();
+        }
+
+        public virtual void Dismiss() => DismissInternal();
+
+        public virtual void DismissAllowingStateLoss() => DismissInternal();
+
+        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireContext(), Theme);
+
+        public virtual void OnCancel(IDialogInterface dialog)
+        {
+        }
+
+        public virtual void OnDismiss(IDialogInterface dialog)
+        {
+            if (!_dismissed)
+            {
+                DismissInternal();
+            }
+        }
+
+        internal override LayoutInflater GetLayoutInflater()
+        {
+            if (ShowsDialog && Dialog == null)
+            {
+                Dialog = OnCreateDialog(null);
+                Dialog.SetCancelable(Cancelable);
+                Dialog.SetOnCancelListener(this);
+                Dialog.SetOnDismissListener(this);
+            }
+
+            return LayoutInflater.From(Dialog?.Context ?? RequireContext());
+        }
+
+        internal override void AddViewToHost()
+        {
+            if (ShowsDialog && View.Parent == null)
+            {
+                Dialog.SetContentView(View);
+            }
+            else
+            {
+                base.AddViewToHost();
+            }
+        }
+
+        public override void OnStart()
+        {
+            base.OnStart();
+            Dialog?.Show();
+        }
+
+        internal override void DestroyView()
+        {
+            base.DestroyView();
+            if (Dialog != null)
+            {
+                _dismissed = true;
+                Dialog.Dismiss();
+                Dialog = null;
+            }
+        }
+
+        private void DismissInternal()
+        {
+            if (_dismissed)
+            {
+                return;
+            }
+
+            _dismissed = true;
+            Dialog?.Dismiss();
+            ParentFragmentManager?.BeginTransaction().Remove(this).CommitAllowingStateLoss();
+        }
+    }
+}
