@@ -1,0 +1,7 @@
+namespace Core.Framework.Extension.Application.Instrumentation.Performance
+{
+    public enum PerformanceEventKind
+    {
+        Default
+    }
+}
