@@ -49,5 +49,11 @@ namespace Android.Content
         public virtual Java.Lang.Object GetSystemService(string name) => Device.GetSystemService(this, name);
 
         public virtual void StartActivity(Intent intent) => Device.StartActivity(intent, null, -1);
+
+        public virtual ComponentName StartService(Intent service) => Device.StartService(service);
+
+        public virtual bool StopService(Intent name) => Device.StopService(name.ComponentType);
+
+        public virtual void SendBroadcast(Intent intent) => Device.SendBroadcast(intent);
     }
 }

@@ -92,6 +92,14 @@ namespace Android.Views
             RequestLayout();
         }
 
+        public virtual void RemoveViews(int start, int count)
+        {
+            for (var i = start + count - 1; i >= start; i--)
+            {
+                RemoveViewAt(i);
+            }
+        }
+
         public virtual void RemoveAllViews()
         {
             while (_children.Count > 0)
