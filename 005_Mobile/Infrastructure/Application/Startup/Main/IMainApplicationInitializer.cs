@@ -1,0 +1,7 @@
+namespace Mobile.Infrastructure.Application.Startup.Main
+{
+    public interface IMainApplicationInitializer
+    {
+        void Initialize();
+    }
+}

@@ -1,0 +1,55 @@
+using Common.Domain.Application.Configuration;
+using Core.Container;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Mobile.Bootstrapper;
+
+namespace Mobile.Infrastructure.Application.Startup.Main
+{
+    /// <summary>
+    /// Starts the main container's services in order: those needed before <see cref="Resolver"/>
+    /// is published, those needed before the first navigation, then the first navigation.
+    /// </summary>
+    public abstract class MainApplicationInitializer : IMainApplicationInitializer
+    {
+        private readonly IComponentContext _mainContainer;
+
+        protected MainApplicationInitializer(IBuildConfiguration buildConfiguration, IComponentContext mainContainer)
+        {
+            BuildConfiguration = buildConfiguration;
+            _mainContainer = mainContainer;
+            Logger = LoggerFactory.GetClassLogger(GetType().Name);
+        }
+
+        protected IBuildConfiguration BuildConfiguration { get; }
+
+        protected ILogger Logger { get; }
+
+        public void Initialize()
+        {
+            InitializeServicesThatMustBeStartedWithHighPriorityBeforeResolverInitialized();
+
+            Resolver.Instance.Initialize(_mainContainer);
+            ServicesInitializedStatus.Instance.SetInitialized();
+            Logger.Info("Resolver initialized");
+
+            InitializeServicesTheMustBeStartedWithHighPriorityBeforeFirstNavigation();
+            InvokeStartupHandler();
+        }
+
+        protected T Resolve<T>()
+        {
+            return _mainContainer.Resolve<T>();
+        }
+
+        protected virtual void InitializeServicesThatMustBeStartedWithHighPriorityBeforeResolverInitialized()
+        {
+        }
+
+        protected virtual void InitializeServicesTheMustBeStartedWithHighPriorityBeforeFirstNavigation()
+        {
+        }
+
+        protected abstract void InvokeStartupHandler();
+    }
+}

@@ -1,0 +1,20 @@
+using Common.Domain.CId.Authentication;
+using Core.Container.Build;
+using Core.Container.Modules;
+using Mobile.Infrastructure.Application.Startup.Main;
+using Mobile.Infrastructure.CId;
+
+namespace Mobile.Infrastructure
+{
+    /// <summary>
+    /// Main-container services of the cross-platform infrastructure.
+    /// </summary>
+    public class AssemblyModule : IAssemblyModule
+    {
+        public void RegisterServices(IContainerBuilder builder)
+        {
+            builder.RegisterSingleInstance<ApplicationStartupHandler, IApplicationStartupHandler>();
+            builder.RegisterSingleInstance<CIdLoginPersistenceService, CIdLoginPersistenceService, ICIdLoginPersistenceService>();
+        }
+    }
+}

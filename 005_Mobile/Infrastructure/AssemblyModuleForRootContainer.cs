@@ -1,0 +1,19 @@
+using Core.Container.Build;
+using Core.Container.Modules;
+using Core.Framework.Extension.Threading;
+using Mobile.Infrastructure.Threading;
+
+namespace Mobile.Infrastructure
+{
+    /// <summary>
+    /// Root-container services of the cross-platform layer.
+    /// </summary>
+    public class AssemblyModuleForRootContainer : IAssemblyModule
+    {
+        public void RegisterServices(IContainerBuilder builder)
+        {
+            builder.RegisterSingleInstance<UIThreadDispatcher, IUIThreadDispatcher>();
+            builder.RegisterSingleInstance<MainThreadDispatcher, IMainThreadDispatcher>();
+        }
+    }
+}

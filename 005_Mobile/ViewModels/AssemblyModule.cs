@@ -1,0 +1,27 @@
+using Core.Container.Build;
+using Core.Container.Modules;
+using Mobile.ViewModels.CId;
+using Mobile.ViewModels.Controls.SelectLanguageControl;
+using Mobile.ViewModels.Services.Analytic;
+using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Services.Navigation.BackStack;
+
+namespace Mobile.ViewModels
+{
+    /// <summary>
+    /// Main-container view models and their services.
+    /// </summary>
+    public class AssemblyModule : IAssemblyModule
+    {
+        public void RegisterServices(IContainerBuilder builder)
+        {
+            builder.RegisterSingleInstance<ScreenAnalyticService, IScreenAnalyticService>();
+            builder.RegisterSingleInstance<UIThreadBackStack, UIThreadBackStack, IUIThreadBackStack, IUIThreadBackStackViewsManager>();
+            builder.RegisterSingleInstance<NavigationService, INavigationService>();
+            builder.RegisterSingleInstance<UIThreadViewShownEventSource, IUIThreadViewShownEventSource>();
+
+            builder.RegisterInstancePerDependency<SelectLanguageControlViewModel, ISelectLanguageControlViewModel>();
+            builder.RegisterInstancePerDependencyAsSelf<CIdLoginViewModel>();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace Mobile.ViewModels.Services.Navigation.BackStack
+{
+    /// <summary>
+    /// The back stack as the UI thread sees it, bottom first.
+    /// </summary>
+    public interface IUIThreadBackStack
+    {
+        IReadOnlyList<IBackStackItem> BackStack { get; }
+    }
+}

@@ -1,0 +1,18 @@
+using Mobile.ViewModels.Base;
+
+namespace Mobile.ViewModels.Services.Navigation
+{
+    /// <summary>
+    /// Moves between screens; called on the main thread.
+    /// </summary>
+    public interface INavigationService
+    {
+        void Navigate<TViewModel>() where TViewModel : class, INavigatableViewModel;
+
+        /// <summary>Closes every open screen and shows the given one.</summary>
+        void NavigateAsRoot<TViewModel>() where TViewModel : class, INavigatableViewModel;
+
+        /// <summary>Closes the top screen; false when it is the last one.</summary>
+        bool GoBack();
+    }
+}

@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using System.Linq;
+using Core.Container;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Mobile.Infrastructure.Threading;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Services.Navigation.BackStack;
+
+namespace Mobile.ViewModels.Services.Navigation
+{
+    /// <summary>
+    /// Keeps the back stack on the main thread, creates the view models there and mirrors every
+    /// change to the UI thread's back stack.
+    /// </summary>
+    public sealed class NavigationService : INavigationService
+    {
+        private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(NavigationService));
+
+        private readonly List<BackStackItem> _backStack = new List<BackStackItem>();
+        private readonly IComponentContext _componentContext;
+        private readonly UIThreadBackStack _uiThreadBackStack;
+        private readonly IUIThreadExecutor _uiThreadExecutor;
+
+        public NavigationService(IComponentContext componentContext, UIThreadBackStack uiThreadBackStack, IUIThreadExecutor uiThreadExecutor)
+        {
+            _componentContext = componentContext;
+            _uiThreadBackStack = uiThreadBackStack;
+            _uiThreadExecutor = uiThreadExecutor;
+        }
+
+        public void Navigate<TViewModel>() where TViewModel : class, INavigatableViewModel
+        {
+            var item = new BackStackItem(typeof(TViewModel));
+            _logger.Info($"Navigate to {item}");
+            _backStack.Add(item);
+            _uiThreadExecutor.Execute(() => _uiThreadBackStack.Push(item));
+            item.SetViewModel(_componentContext.Resolve<TViewModel>());
+        }
+
+        public void NavigateAsRoot<TViewModel>() where TViewModel : class, INavigatableViewModel
+        {
+            BackStackItem[] closed = _backStack.ToArray();
+            _backStack.Clear();
+            Navigate<TViewModel>();
+            foreach (BackStackItem item in closed.Reverse())
+            {
+                _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(item));
+            }
+        }
+
+        public bool GoBack()
+        {
+            if (_backStack.Count < 2)
+            {
+                return false;
+            }
+
+            BackStackItem top = _backStack[_backStack.Count - 1];
+            _backStack.RemoveAt(_backStack.Count - 1);
+            _logger.Info($"Back from {top}");
+            _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(top));
+            return true;
+        }
+    }
+}

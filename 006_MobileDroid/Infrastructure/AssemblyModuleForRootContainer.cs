@@ -1,0 +1,21 @@
+using Core.Container.Build;
+using Core.Container.Modules;
+using Mobile.Droid.Infrastructure.Application;
+using Mobile.Droid.Infrastructure.MvxConfiguration;
+using Mobile.Droid.Infrastructure.Services;
+
+namespace Mobile.Droid.Infrastructure
+{
+    /// <summary>
+    /// Root-container services of the shared Android layer.
+    /// </summary>
+    public class AssemblyModuleForRootContainer : IAssemblyModule
+    {
+        public void RegisterServices(IContainerBuilder builder)
+        {
+            builder.RegisterSingleInstance<ForegroundUIThreadApplicationState, IForegroundUIThreadApplicationState>();
+            builder.RegisterSingleInstance<MvxInitializationTask, IMvxInitializationTask>();
+            builder.RegisterSingleInstance<TrimMemoryStatusService, ITrimMemoryStatusService>();
+        }
+    }
+}

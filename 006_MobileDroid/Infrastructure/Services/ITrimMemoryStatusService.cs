@@ -1,0 +1,7 @@
+namespace Mobile.Droid.Infrastructure.Services
+{
+    public interface ITrimMemoryStatusService
+    {
+        void RegisterEvent(MemoryTrimEventType eventType);
+    }
+}
