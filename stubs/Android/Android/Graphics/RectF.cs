@@ -1,0 +1,45 @@
+// Stand-in for android.graphics.RectF.
+namespace Android.Graphics
+{
+    public class RectF : Java.Lang.Object
+    {
+        public float Left;
+        public float Top;
+        public float Right;
+        public float Bottom;
+
+        public RectF()
+        {
+        }
+
+        public RectF(float left, float top, float right, float bottom)
+        {
+            Set(left, top, right, bottom);
+        }
+
+        public RectF(Rect r)
+        {
+            Set(r.Left, r.Top, r.Right, r.Bottom);
+        }
+
+        public float Width() => Right - Left;
+
+        public float Height() => Bottom - Top;
+
+        public float CenterX() => (Left + Right) / 2;
+
+        public float CenterY() => (Top + Bottom) / 2;
+
+        public void Set(float left, float top, float right, float bottom)
+        {
+            Left = left;
+            Top = top;
+            Right = right;
+            Bottom = bottom;
+        }
+
+        public bool Contains(float x, float y) => Left < Right && Top < Bottom && x >= Left && x < Right && y >= Top && y < Bottom;
+
+        public override string ToString() => $"RectF({Left}, {Top}, {Right}, {Bottom})";
+    }
+}
