@@ -3,6 +3,7 @@ using Core.Container.Build;
 using Core.Container.Modules;
 using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.CId;
+using Mobile.Infrastructure.Pushes;
 
 namespace Mobile.Infrastructure
 {
@@ -14,6 +15,7 @@ namespace Mobile.Infrastructure
         public void RegisterServices(IContainerBuilder builder)
         {
             builder.RegisterSingleInstance<ApplicationStartupHandler, IApplicationStartupHandler>();
+            builder.RegisterSingleInstance<PushSystemBootstrapper, IPushSystemBootstrapper>();
             builder.RegisterSingleInstance<CIdLoginPersistenceService, CIdLoginPersistenceService, ICIdLoginPersistenceService>();
         }
     }

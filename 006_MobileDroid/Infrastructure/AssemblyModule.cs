@@ -1,5 +1,9 @@
 using Core.Container.Build;
 using Core.Container.Modules;
+using Mobile.Droid.Infrastructure.Navigation;
+using Mobile.Droid.Infrastructure.Services;
+using Mobile.Droid.Infrastructure.Services.SharedPreferences;
+using Mobile.Droid.Infrastructure.Warmup;
 
 namespace Mobile.Droid.Infrastructure
 {
@@ -10,6 +14,10 @@ namespace Mobile.Droid.Infrastructure
     {
         public void RegisterServices(IContainerBuilder builder)
         {
+            builder.RegisterSingleInstance<SaveCurrentCultureToDroidSharedPreferencesMonitor, ISaveCurrentCultureToDroidSharedPreferencesMonitor>();
+            builder.RegisterSingleInstance<DroidMemoryCleanupUIThreadService, IDroidMemoryCleanupUIThreadService>();
+            builder.RegisterSingleInstance<HideKeyboardOnNavigationMonitor, IHideKeyboardOnNavigationMonitor>();
+            builder.RegisterSingleInstanceAsSelf<WarmUpServiceManager>();
         }
     }
 }

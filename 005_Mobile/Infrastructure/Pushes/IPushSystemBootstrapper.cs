@@ -1,0 +1,7 @@
+namespace Mobile.Infrastructure.Pushes
+{
+    public interface IPushSystemBootstrapper
+    {
+        void Start();
+    }
+}

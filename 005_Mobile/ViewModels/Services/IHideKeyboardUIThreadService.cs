@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Services
+{
+    public interface IHideKeyboardUIThreadService
+    {
+        void HideKeyboard();
+    }
+}

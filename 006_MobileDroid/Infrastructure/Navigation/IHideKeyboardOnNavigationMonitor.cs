@@ -1,0 +1,9 @@
+namespace Mobile.Droid.Infrastructure.Navigation
+{
+    /// <summary>
+    /// Closes the soft keyboard whenever another screen is shown.
+    /// </summary>
+    public interface IHideKeyboardOnNavigationMonitor
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mobile.Droid.Infrastructure.Services
+{
+    /// <summary>
+    /// Frees memory when the system asks for it.
+    /// </summary>
+    public interface IDroidMemoryCleanupUIThreadService
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mobile.Droid.Infrastructure.Services.SharedPreferences
+{
+    internal static class CultureSettingsKeys
+    {
+        public const string AppCultureName = "AppCultureName";
+    }
+}
