@@ -1,0 +1,15 @@
+// Stand-in for Play services' one-tap SignInClient.
+using Android.Content;
+using Task = Android.Gms.Tasks.Task;
+
+namespace Android.Gms.Auth.Api.Identity
+{
+    public interface ISignInClient
+    {
+        Task BeginSignIn(BeginSignInRequest request);
+
+        SignInCredential GetSignInCredentialFromIntent(Intent data);
+
+        Task SignOut();
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for Google Maps' OnMapReadyCallback.
+namespace Android.Gms.Maps
+{
+    public interface IOnMapReadyCallback
+    {
+        void OnMapReady(GoogleMap googleMap);
+    }
+}

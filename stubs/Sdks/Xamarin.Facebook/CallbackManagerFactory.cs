@@ -1,0 +1,8 @@
+// Stand-in for Facebook's CallbackManager.Factory.
+namespace Xamarin.Facebook
+{
+    public static class CallbackManagerFactory
+    {
+        public static ICallbackManager Create() => new CallbackManagerImpl();
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Facebook's CallbackManager.
+namespace Xamarin.Facebook
+{
+    public interface ICallbackManager
+    {
+    }
+}
