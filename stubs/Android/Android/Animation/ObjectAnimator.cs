@@ -1,0 +1,45 @@
+// Stand-in for android.animation.ObjectAnimator: sets the named property of its target.
+using System.Reflection;
+
+namespace Android.Animation
+{
+    public sealed class ObjectAnimator : ValueAnimator
+    {
+        private ObjectAnimator(Java.Lang.Object target, string propertyName)
+        {
+            Target = target;
+            PropertyName = propertyName;
+        }
+
+        public Java.Lang.Object Target { get; }
+
+        public string PropertyName { get; }
+
+        public static ObjectAnimator OfInt(Java.Lang.Object target, string propertyName, params int[] values)
+        {
+            var animator = new ObjectAnimator(target, propertyName);
+            animator.SetIntValues(values);
+            return animator;
+        }
+
+        public new ObjectAnimator SetDuration(long duration)
+        {
+            base.SetDuration(duration);
+            return this;
+        }
+
+        protected override void SetAnimatedValue(int value)
+        {
+            base.SetAnimatedValue(value);
+            var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            var setter = Target?.GetType().GetMethod("Set" + PropertyName, flags, null, new[] { typeof(int) }, null);
+            if (setter != null)
+            {
+                setter.Invoke(Target, new object[] { value });
+                return;
+            }
+
+            Target?.GetType().GetProperty(PropertyName, flags)?.SetValue(Target, value);
+        }
+    }
+}
