@@ -5,7 +5,6 @@ using System.Reflection;
 using Core.Container.Attributes;
 using Core.Container.Autofac;
 using Core.Container.Modules;
-using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Application.Mappings.Registration;
 using AF = global::Autofac;
 
@@ -157,7 +156,7 @@ namespace Core.Container.Build
             }
         }
 
-        /// <summary>What every container offers: its own scope, factories and cancellation tokens.</summary>
+        /// <summary>What every container offers: its own scope and factories.</summary>
         private void RegisterContainerServices()
         {
             AF.RegistrationExtensions.Register(_builder, c => new AutofacLifetimeScope(AF.ResolutionExtensions.Resolve<AF.ILifetimeScope>(c)))
@@ -168,7 +167,6 @@ namespace Core.Container.Build
             AF.RegistrationExtensions.RegisterGeneric(_builder, typeof(ContainerFactory<>)).As(typeof(IFactory<>));
             AF.RegistrationExtensions.RegisterGeneric(_builder, typeof(ContainerFactory<,>)).As(typeof(IFactory<,>));
             AF.RegistrationExtensions.RegisterGeneric(_builder, typeof(ContainerFactory<,,>)).As(typeof(IFactory<,,>));
-            AF.RegistrationExtensions.RegisterType<PrivateCancellationTokenFactory>(_builder).As<IPrivateCancellationTokenFactory>().SingleInstance();
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Core.Container;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Threading;
 
@@ -12,6 +13,7 @@ namespace Core.Framework.Extension.Application
     /// </summary>
     public sealed class Resolver
     {
+        private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(Resolver));
         private readonly TaskCompletionSource<bool> _initialized = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
         private IComponentContext _container;
 
@@ -43,7 +45,17 @@ namespace Core.Framework.Extension.Application
                 return;
             }
 
-            await Resolve<IMainThreadDispatcher>().ExecuteAsync(action, DispatcherPriority.Normal, cancellationToken).ContinueWith(_ => { }, TaskScheduler.Default);
+            try
+            {
+                await Resolve<IMainThreadDispatcher>().ExecuteAsync(action, DispatcherPriority.Normal, cancellationToken);
+            }
+            catch (OperationCanceledException)
+            {
+            }
+            catch (Exception exception)
+            {
+                _logger.Error(exception, "An action waiting for the container failed");
+            }
         }
     }
 }

@@ -17,6 +17,31 @@ namespace Core.Framework.Extension.Extensions
             return !source.Any();
         }
 
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (T item in source)
+            {
+                action(item);
+            }
+        }
+
+        public static string JoinToString<T>(this IEnumerable<T> source, string separator)
+        {
+            return string.Join(separator, source);
+        }
+
+        /// <summary>True when <paramref name="item"/> is the last element of the list.</summary>
+        public static bool IsLast<T>(this IReadOnlyList<T> source, T item)
+        {
+            return source.Count > 0 && EqualityComparer<T>.Default.Equals(source[source.Count - 1], item);
+        }
+
+        /// <summary>The pairs as "key=value" separated by commas (handy in logs).</summary>
+        public static string AsString<TKey, TValue>(this IDictionary<TKey, TValue> source)
+        {
+            return source == null ? "<NULL>" : string.Join(", ", source.Select(p => $"{p.Key}={p.Value}"));
+        }
+
         /// <summary>Disposes every item that is <see cref="IDisposable"/>.</summary>
         public static void DisposeAllDisposable<T>(this IEnumerable<T> source)
         {

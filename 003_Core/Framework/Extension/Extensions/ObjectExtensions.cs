@@ -10,5 +10,11 @@ namespace Core.Framework.Extension.Extensions
         {
             return values.Contains(value, EqualityComparer<T>.Default);
         }
+
+        /// <summary>Casts the value; throws when it is not a <typeparamref name="T"/>.</summary>
+        public static T CastTo<T>(this object value)
+        {
+            return (T)value;
+        }
     }
 }
