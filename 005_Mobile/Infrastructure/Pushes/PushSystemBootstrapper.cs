@@ -5,22 +5,48 @@ using Mobile.Infrastructure.Pushes.Token;
 namespace Mobile.Infrastructure.Pushes
 {
     /// <summary>
-    /// Asks the platform for the push token at start, so it is ready when an account signs in.
+    /// Asks the platform for the push token once its push library is ready, so the token is at
+    /// hand when an account signs in.
     /// </summary>
     public class PushSystemBootstrapper : IPushSystemBootstrapper
     {
         private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(PushSystemBootstrapper));
 
+        private readonly IPushTokenLibrary _pushTokenLibrary;
         private readonly IPushTokenSource _pushTokenSource;
 
-        public PushSystemBootstrapper(IPushTokenSource pushTokenSource)
+        public PushSystemBootstrapper(IPushTokenLibrary pushTokenLibrary, IPushTokenSource pushTokenSource)
         {
+            _pushTokenLibrary = pushTokenLibrary;
             _pushTokenSource = pushTokenSource;
         }
 
         public string Token { get; private set; }
 
-        public async void Start()
+        public void Start()
+        {
+            if (_pushTokenLibrary.IsReady)
+            {
+                RequestToken();
+                return;
+            }
+
+            _logger.Info("Push library is not ready, wait for it");
+            _pushTokenLibrary.IsReadyChanged += OnPushTokenLibraryIsReadyChanged;
+        }
+
+        private void OnPushTokenLibraryIsReadyChanged()
+        {
+            if (!_pushTokenLibrary.IsReady)
+            {
+                return;
+            }
+
+            _pushTokenLibrary.IsReadyChanged -= OnPushTokenLibraryIsReadyChanged;
+            RequestToken();
+        }
+
+        private async void RequestToken()
         {
             try
             {

@@ -5,6 +5,7 @@ using Core.Container;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Application.Instrumentation.Performance;
 using Mobile.Infrastructure.Application.Startup.Main;
+using Mobile.Infrastructure.Instrumentation;
 using Mobile.Infrastructure.Threading;
 using MvvmCross.Core.Platform;
 
@@ -60,11 +61,12 @@ namespace Mobile.Infrastructure.Application.Startup.Root
         }
 
         /// <summary>
-        /// The services every later step relies on: the thread dispatchers and the start-up
-        /// measurements.
+        /// The services every later step relies on: the platform's logging and the thread
+        /// executors and dispatchers.
         /// </summary>
         protected virtual void InitializeRootServices()
         {
+            LoggerFactory.SetLoggerCreationStrategy(Resolve<IMobileDummyLoggerStrategyFactory>().Create());
             Resolve<IMainThreadExecutor>();
             Resolve<Core.Framework.Extension.Threading.IUIThreadDispatcher>();
             Resolve<Core.Framework.Extension.Threading.IMainThreadDispatcher>();

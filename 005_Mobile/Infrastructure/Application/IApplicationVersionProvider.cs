@@ -1,0 +1,7 @@
+namespace Mobile.Infrastructure.Application
+{
+    public interface IApplicationVersionProvider
+    {
+        string Version { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mobile.Infrastructure.Configuration
+{
+    public interface IDetectOSLanguageService
+    {
+        string Get2LettersISOLanguageName();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mobile.Infrastructure.Notifications
+{
+    public interface IPlatformNotificationService
+    {
+        void Show(IPlatformNotification notification);
+    }
+}

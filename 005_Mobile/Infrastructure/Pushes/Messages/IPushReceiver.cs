@@ -1,0 +1,9 @@
+namespace Mobile.Infrastructure.Pushes.Messages
+{
+    /// <summary>
+    /// Takes the push messages the platform delivers.
+    /// </summary>
+    public interface IPushReceiver
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Common.Domain.Application.Ready;
+
+namespace Mobile.Infrastructure.Pushes.Token
+{
+    /// <summary>
+    /// Ready when the platform's push library can hand out a token.
+    /// </summary>
+    public interface IPushTokenLibrary : IReadyStatusProvider
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Chart.Services
+{
+    public interface IMinBarWidthProvider
+    {
+        int MinBarWidthInPixels { get; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Mobile.Droid.Infrastructure.Views
+{
+    /// <summary>
+    /// When a view's layout is inflated: right away, or queued to the UI thread at a priority.
+    /// </summary>
+    public enum InflatePriority
+    {
+        Immediate,
+        Low,
+        Normal,
+        High
+    }
+}
