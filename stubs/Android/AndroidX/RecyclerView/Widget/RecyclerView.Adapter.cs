@@ -22,6 +22,9 @@ namespace AndroidX.RecyclerView.Widget
 
             public abstract int ItemCount { get; }
 
+            /// <summary>Any data change notice, for hosts other than a recycler view (ViewPager2).</summary>
+            internal event Action Changed;
+
             public bool HasStableIds { get; set; }
 
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
@@ -106,6 +109,8 @@ namespace AndroidX.RecyclerView.Widget
                 {
                     action(recyclerView);
                 }
+
+                Changed?.Invoke();
             }
         }
     }
