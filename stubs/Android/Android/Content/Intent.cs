@@ -28,6 +28,12 @@ namespace Android.Content
             Action = action;
         }
 
+        public Intent(string action, Android.Net.Uri uri)
+        {
+            Action = action;
+            Data = uri;
+        }
+
         public Intent(Context packageContext, Type type)
         {
             ComponentType = type;
@@ -40,6 +46,7 @@ namespace Android.Content
             Flags = source.Flags;
             Type = source.Type;
             Package = source.Package;
+            Data = source.Data;
             if (source.Extras != null)
             {
                 Extras = new Bundle(source.Extras);
@@ -51,6 +58,10 @@ namespace Android.Content
         public ActivityFlags Flags { get; private set; }
 
         public string Type { get; private set; }
+
+        public Android.Net.Uri Data { get; private set; }
+
+        public string DataString => Data?.ToString();
 
         public string Package { get; private set; }
 
@@ -77,6 +88,19 @@ namespace Android.Content
         public Intent SetClass(Context packageContext, Type type)
         {
             ComponentType = type;
+            return this;
+        }
+
+        public Intent SetData(Android.Net.Uri data)
+        {
+            Data = data;
+            return this;
+        }
+
+        public Intent SetDataAndType(Android.Net.Uri data, string type)
+        {
+            Data = data;
+            Type = type;
             return this;
         }
 

@@ -118,7 +118,7 @@ namespace Android.Views
 
         public bool Clickable
         {
-            get => _clickable || _clickListener != null || Click != null;
+            get => _clickable || _clickListener != null || Click != null || ItemClickHandler != null;
             set => _clickable = value;
         }
 
@@ -241,9 +241,12 @@ namespace Android.Views
 
         public void RemoveOnLayoutChangeListener(IOnLayoutChangeListener listener) => _layoutListeners.Remove(listener);
 
+        internal Action ItemClickHandler { get; set; }
+
         public virtual bool PerformClick()
         {
-            var handled = _clickListener != null || Click != null;
+            ItemClickHandler?.Invoke();
+            var handled = _clickListener != null || Click != null || ItemClickHandler != null;
             _clickListener?.OnClick(this);
             Click?.Invoke(this, EventArgs.Empty);
             return handled;

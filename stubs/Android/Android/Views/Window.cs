@@ -20,6 +20,10 @@ namespace Android.Views
 
         public View DecorView { get; }
 
+        public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
+
+        public void SetSoftInputMode(SoftInput mode) => Attributes.SoftInputMode = mode;
+
         internal FrameLayout ContentParent { get; }
 
         internal string Title { get; set; }

@@ -83,7 +83,7 @@ namespace Android.Widget
 
         public IEditable EditableText => _editable ??= new EditableText(() => Text, value => Text = value);
 
-        public ICharSequence HintFormatted { get; set; }
+        public virtual ICharSequence HintFormatted { get; set; }
 
         public string Hint
         {

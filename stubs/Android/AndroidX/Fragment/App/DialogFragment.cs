@@ -27,7 +27,7 @@ namespace AndroidX.Fragment.App
 
         public Dialog Dialog { get; private set; }
 
-        public bool Cancelable { get; set; } = true;
+        public virtual bool Cancelable { get; set; } = true;
 
         public bool ShowsDialog { get; set; } = true;
 

@@ -1,0 +1,8 @@
+// Stand-in for android.accounts.AuthenticatorException.
+
+namespace Android.Accounts
+{
+    public class AuthenticatorException : Java.Lang.Exception
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for android.accounts.OperationCanceledException.
+
+namespace Android.Accounts
+{
+    public class OperationCanceledException : Java.Lang.Exception
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for android.app.AlarmManager.
+
+namespace Android.App
+{
+    public class AlarmManager : Java.Lang.Object
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for android.app.NotificationChannel.
+
+namespace Android.App
+{
+    public sealed class NotificationChannel : Java.Lang.Object
+    {
+    }
+}

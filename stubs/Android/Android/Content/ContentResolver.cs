@@ -1,0 +1,8 @@
+// Stand-in for android.content.ContentResolver.
+
+namespace Android.Content
+{
+    public class ContentResolver : Java.Lang.Object
+    {
+    }
+}

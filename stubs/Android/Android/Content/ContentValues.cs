@@ -1,0 +1,8 @@
+// Stand-in for android.content.ContentValues.
+
+namespace Android.Content
+{
+    public sealed class ContentValues : Java.Lang.Object
+    {
+    }
+}

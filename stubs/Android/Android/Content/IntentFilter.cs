@@ -1,0 +1,8 @@
+// Stand-in for android.content.IntentFilter.
+
+namespace Android.Content
+{
+    public class IntentFilter : Java.Lang.Object
+    {
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for the Xamarin.Android [IntentFilter] manifest attribute.
+using System;
+
+namespace Android.Content
+{
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class IntentFilterAttribute : Attribute
+    {
+        public IntentFilterAttribute(string[] actions)
+        {
+            Actions = actions;
+        }
+
+        public string[] Actions { get; }
+
+        public string[] Categories { get; set; }
+
+        public string DataScheme { get; set; }
+
+        public string DataHost { get; set; }
+    }
+}

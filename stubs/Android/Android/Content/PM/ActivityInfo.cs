@@ -1,0 +1,8 @@
+// Stand-in for android.content.pm.ActivityInfo.
+
+namespace Android.Content.PM
+{
+    public class ActivityInfo : Java.Lang.Object
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for android.os.Build.
+
+namespace Android.OS
+{
+    public class Build : Java.Lang.Object
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for android.os.LocaleList.
+
+namespace Android.OS
+{
+    public sealed class LocaleList : Java.Lang.Object
+    {
+    }
+}

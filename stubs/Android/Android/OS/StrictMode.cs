@@ -1,0 +1,8 @@
+// Stand-in for android.os.StrictMode.
+
+namespace Android.OS
+{
+    public sealed class StrictMode : Java.Lang.Object
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for android.view.animation.AccelerateDecelerateInterpolator.
+
+namespace Android.Views.Animations
+{
+    public class AccelerateDecelerateInterpolator : Java.Lang.Object
+    {
+    }
+}

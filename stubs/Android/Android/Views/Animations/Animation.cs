@@ -1,0 +1,8 @@
+// Stand-in for android.view.animation.Animation.
+
+namespace Android.Views.Animations
+{
+    public abstract class Animation : Java.Lang.Object
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for android.view.animation.Interpolator.
+using Android.Runtime;
+
+namespace Android.Views.Animations
+{
+    public interface IInterpolator : IJavaObject
+    {
+    }
+}

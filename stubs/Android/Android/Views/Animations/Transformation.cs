@@ -1,0 +1,8 @@
+// Stand-in for android.view.animation.Transformation.
+
+namespace Android.Views.Animations
+{
+    public class Transformation : Java.Lang.Object
+    {
+    }
+}

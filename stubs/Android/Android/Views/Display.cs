@@ -1,0 +1,8 @@
+// Stand-in for android.view.Display.
+
+namespace Android.Views
+{
+    public class Display : Java.Lang.Object
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for android.view.WindowManager.
+using Android.Runtime;
+
+namespace Android.Views
+{
+    public interface IWindowManager : IJavaObject
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for android.view.inputmethod.InputMethodManager.
+
+namespace Android.Views.InputMethods
+{
+    public sealed class InputMethodManager : Java.Lang.Object
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for android.view.TouchDelegate.
+
+namespace Android.Views
+{
+    public class TouchDelegate : Java.Lang.Object
+    {
+    }
+}

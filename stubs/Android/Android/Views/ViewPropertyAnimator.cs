@@ -1,0 +1,8 @@
+// Stand-in for android.view.ViewPropertyAnimator.
+
+namespace Android.Views
+{
+    public class ViewPropertyAnimator : Java.Lang.Object
+    {
+    }
+}

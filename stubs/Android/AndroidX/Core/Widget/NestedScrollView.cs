@@ -1,0 +1,33 @@
+// Stand-in for androidx.core.widget.NestedScrollView.
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+
+namespace AndroidX.Core.Widget
+{
+    public class NestedScrollView : FrameLayout
+    {
+        public NestedScrollView(Context context) : this(context, null)
+        {
+        }
+
+        public NestedScrollView(Context context, IAttributeSet attrs) : this(context, attrs, 0)
+        {
+        }
+
+        public NestedScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs, defStyleAttr, 0)
+        {
+        }
+
+        public NestedScrollView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
+        {
+        }
+
+        protected NestedScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+    }
+}

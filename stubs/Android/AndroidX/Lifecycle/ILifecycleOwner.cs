@@ -1,0 +1,9 @@
+// Stand-in for androidx.lifecycle.LifecycleOwner.
+using Android.Runtime;
+
+namespace AndroidX.Lifecycle
+{
+    public interface ILifecycleOwner : IJavaObject
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for androidx.lifecycle.LifecycleRegistry.
+
+namespace AndroidX.Lifecycle
+{
+    public class LifecycleRegistry : Lifecycle
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for java.lang.IllegalArgumentException.
+
+namespace Java.Lang
+{
+    public class IllegalArgumentException : RuntimeException
+    {
+    }
+}
