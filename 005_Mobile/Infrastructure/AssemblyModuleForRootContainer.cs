@@ -2,6 +2,7 @@ using Core.Container.Build;
 using Core.Container.Modules;
 using Core.Framework.Extension.Threading;
 using Mobile.Infrastructure.Threading;
+using Mobile.ViewModels.Localization;
 
 namespace Mobile.Infrastructure
 {
@@ -14,6 +15,7 @@ namespace Mobile.Infrastructure
         {
             builder.RegisterSingleInstance<UIThreadDispatcher, IUIThreadDispatcher>();
             builder.RegisterSingleInstance<MainThreadDispatcher, IMainThreadDispatcher>();
+            builder.RegisterSingleInstance<CurrentCultureUIThreadNotificationService, ICurrentCultureUIThreadNotificationService>();
         }
     }
 }

@@ -3,6 +3,7 @@ using Core.Container.Modules;
 using Mobile.Droid.Infrastructure.Application;
 using Mobile.Droid.Infrastructure.MvxConfiguration;
 using Mobile.Droid.Infrastructure.Services;
+using Mobile.Droid.Infrastructure.Views;
 
 namespace Mobile.Droid.Infrastructure
 {
@@ -16,6 +17,7 @@ namespace Mobile.Droid.Infrastructure
             builder.RegisterSingleInstance<ForegroundUIThreadApplicationState, IForegroundUIThreadApplicationState>();
             builder.RegisterSingleInstance<MvxInitializationTask, IMvxInitializationTask>();
             builder.RegisterSingleInstance<TrimMemoryStatusService, ITrimMemoryStatusService>();
+            builder.RegisterSingleInstance<UIThreadNavigationEvents, IUIThreadNavigationEvents>();
         }
     }
 }

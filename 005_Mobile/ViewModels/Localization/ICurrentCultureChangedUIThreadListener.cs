@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Localization
+{
+    public interface ICurrentCultureChangedUIThreadListener
+    {
+        void OnCurrentCultureChangedInUIThread();
+    }
+}

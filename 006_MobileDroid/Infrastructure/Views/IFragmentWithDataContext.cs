@@ -1,0 +1,7 @@
+namespace Mobile.Droid.Infrastructure.Views
+{
+    public interface IFragmentWithDataContext
+    {
+        object DataContext { get; }
+    }
+}
