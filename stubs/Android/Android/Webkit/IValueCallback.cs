@@ -1,0 +1,8 @@
+// Stand-in for android.webkit.ValueCallback.
+namespace Android.Webkit
+{
+    public interface IValueCallback
+    {
+        void OnReceiveValue(Java.Lang.Object value);
+    }
+}
