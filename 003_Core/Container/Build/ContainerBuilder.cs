@@ -17,6 +17,7 @@ namespace Core.Container.Build
     {
         private readonly AF.ContainerBuilder _builder;
         private readonly HashSet<Assembly> _scannedAssemblies = new HashSet<Assembly>();
+        private IContainer _container;
 
         public ContainerBuilder()
             : this(new AF.ContainerBuilder(), true)
@@ -37,7 +38,8 @@ namespace Core.Container.Build
 
         public IContainer Build()
         {
-            return new AutofacLifetimeScope(_builder.Build());
+            _container = new AutofacLifetimeScope(_builder.Build());
+            return _container;
         }
 
         public void RegisterModule(IAssemblyModule module)
@@ -156,9 +158,10 @@ namespace Core.Container.Build
             }
         }
 
-        /// <summary>What every container offers: its own scope and factories.</summary>
+        /// <summary>What every container offers: itself, its scopes and factories.</summary>
         private void RegisterContainerServices()
         {
+            AF.RegistrationExtensions.Register(_builder, c => _container).As<IContainer>().ExternallyOwned();
             AF.RegistrationExtensions.Register(_builder, c => new AutofacLifetimeScope(AF.ResolutionExtensions.Resolve<AF.ILifetimeScope>(c)))
                 .As<IComponentContext>()
                 .As<ILifetimeScope>()

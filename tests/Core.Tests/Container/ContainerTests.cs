@@ -79,6 +79,7 @@ namespace Core.Tests.Container
             Assert.Same(clock, container.Resolve<Clock>());
             using ILifetimeScope scope = container.BeginLifetimeScope();
             Assert.Same(clock, scope.Resolve<IClock>());
+            Assert.Same(container, scope.Resolve<IContainer>());
         }
 
         [Fact]
