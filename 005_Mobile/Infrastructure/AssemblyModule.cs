@@ -3,7 +3,7 @@ using Core.Container.Build;
 using Core.Container.Modules;
 using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.CId;
-using Mobile.Infrastructure.Pushes;
+using Mobile.Infrastructure.Bootstrapper;
 
 namespace Mobile.Infrastructure
 {

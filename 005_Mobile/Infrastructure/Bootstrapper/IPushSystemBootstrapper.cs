@@ -1,4 +1,4 @@
-namespace Mobile.Infrastructure.Pushes
+namespace Mobile.Infrastructure.Bootstrapper
 {
     public interface IPushSystemBootstrapper
     {

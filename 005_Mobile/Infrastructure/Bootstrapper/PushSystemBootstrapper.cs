@@ -1,8 +1,9 @@
 using System;
 using Core.Framework.Extension.Application.Instrumentation.Log;
+using Mobile.Infrastructure.Pushes;
 using Mobile.Infrastructure.Pushes.Token;
 
-namespace Mobile.Infrastructure.Pushes
+namespace Mobile.Infrastructure.Bootstrapper
 {
     /// <summary>
     /// Asks the platform for the push token once its push library is ready, so the token is at

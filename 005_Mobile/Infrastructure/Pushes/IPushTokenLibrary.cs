@@ -1,6 +1,6 @@
 using Common.Domain.Application.Ready;
 
-namespace Mobile.Infrastructure.Pushes.Token
+namespace Mobile.Infrastructure.Pushes
 {
     /// <summary>
     /// Ready when the platform's push library can hand out a token.
