@@ -1,6 +1,7 @@
 // Stand-in for MvvmCross: describes one binding: target property or binding factory, source path(s), mode, conversion.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -103,11 +104,20 @@ namespace MvvmCross.Binding.BindingContext
 
         IMvxUpdateableBinding IMvxFluentBindingDescription.CreateBinding()
         {
-            return new MvxFullBinding(CreateTargetBinding(), _sourcePaths, _combiner, _converter, _converterParameter, _fallbackValue, _mode);
+            IMvxTargetBinding targetBinding = CreateTargetBinding();
+            return targetBinding == null
+                ? null
+                : new MvxFullBinding(targetBinding, _sourcePaths, _combiner, _converter, _converterParameter, _fallbackValue, _mode);
         }
 
         private IMvxTargetBinding CreateTargetBinding()
         {
+            if (_target == null)
+            {
+                Trace.WriteLine($"MvvmCross: binding target of type {typeof(TTarget).Name} is null; binding skipped");
+                return null;
+            }
+
             if (_targetBindingFactory != null)
             {
                 return _targetBindingFactory(_target);

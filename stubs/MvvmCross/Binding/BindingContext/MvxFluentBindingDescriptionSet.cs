@@ -1,5 +1,6 @@
 // Stand-in for MvvmCross: collects fluent binding descriptions and applies them to the owner's binding context.
 using System.Collections.Generic;
+using MvvmCross.Binding.Bindings;
 
 namespace MvvmCross.Binding.BindingContext
 {
@@ -26,7 +27,11 @@ namespace MvvmCross.Binding.BindingContext
             IMvxBindingContext context = _owner.BindingContext;
             foreach (IMvxFluentBindingDescription description in _descriptions)
             {
-                context.RegisterBinding(description.Target, description.CreateBinding());
+                IMvxUpdateableBinding binding = description.CreateBinding();
+                if (binding != null)
+                {
+                    context.RegisterBinding(description.Target, binding);
+                }
             }
 
             _descriptions.Clear();

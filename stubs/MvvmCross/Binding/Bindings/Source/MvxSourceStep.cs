@@ -22,6 +22,11 @@ namespace MvvmCross.Binding.Bindings.Source
 
         public object GetValue(object source)
         {
+            if (Nullable.GetUnderlyingType(_member.DeclaringType) != null)
+            {
+                return _member.Name == nameof(Nullable<int>.HasValue) ? (object)true : source;
+            }
+
             return _member is PropertyInfo property ? property.GetValue(source, _indexes) : ((FieldInfo)_member).GetValue(source);
         }
 

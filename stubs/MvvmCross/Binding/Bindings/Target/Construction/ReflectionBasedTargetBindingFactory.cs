@@ -1,6 +1,6 @@
-// Stand-in for MvvmCross: finds a target property (or event) by name through reflection.
+// Stand-in for MvvmCross: finds a target property (or event) by name through reflection; null when there is none.
 using System.Reflection;
-using MvvmCross.Platform.Exceptions;
+using System.Diagnostics;
 
 namespace MvvmCross.Binding.Bindings.Target.Construction
 {
@@ -22,7 +22,8 @@ namespace MvvmCross.Binding.Bindings.Target.Construction
                 return new MvxEventNameTargetBinding(target, targetName);
             }
 
-            throw new MvxException("No property or event '{0}' on {1}", targetName, target.GetType().Name);
+            Trace.WriteLine($"MvvmCross: no property or event '{targetName}' on {target.GetType().Name}; binding skipped");
+            return null;
         }
 
         protected virtual IMvxTargetBinding CreatePropertyBinding(object target, PropertyInfo targetPropertyInfo)
