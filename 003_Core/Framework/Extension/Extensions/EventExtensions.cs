@@ -29,6 +29,21 @@ namespace Core.Framework.Extension.Extensions
             handler?.Invoke(argument1, argument2, argument3);
         }
     
+        public static void Raise(this EventHandler handler, object sender)
+        {
+            handler?.Invoke(sender, EventArgs.Empty);
+        }
+
+        public static void Raise(this EventHandler handler, object sender, EventArgs args)
+        {
+            handler?.Invoke(sender, args);
+        }
+
+        public static void Raise<TArgs>(this EventHandler<TArgs> handler, object sender, TArgs args)
+        {
+            handler?.Invoke(sender, args);
+        }
+
         /// <summary>Raises the event on the main thread; the task ends when the handlers have run.</summary>
         public static Task RaiseInMainThread<T>(this Action<T> handler, T argument, IMainThreadDispatcher dispatcher)
         {

@@ -23,7 +23,7 @@ namespace Core.Framework.Extension.Extensions
         }
     
         /// <summary>Awaits the task; a cancellation gives null instead of an exception.</summary>
-        public static async Task<T?> HandleCancellationForNullable<T>(this Task<T> task) where T : struct
+        public static async Task<T> HandleCancellationForNullable<T>(this Task<T> task) where T : class
         {
             try
             {
