@@ -7,13 +7,13 @@ namespace Google.Android.Material.Tabs
     {
         public class Tab : Java.Lang.Object
         {
-            private readonly TextView _label;
+            private readonly global::Android.Widget.TextView _label;
 
             internal Tab(TabLayout parent)
             {
                 Parent = parent;
                 View = new TabView(parent.Context) { Clickable = true, Orientation = Orientation.Vertical };
-                _label = new TextView(parent.Context);
+                _label = new global::Android.Widget.TextView(parent.Context);
                 View.AddView(_label);
                 View.Click += (sender, args) => Select();
             }
