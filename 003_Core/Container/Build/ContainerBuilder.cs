@@ -27,14 +27,19 @@ namespace Core.Container.Build
         internal ContainerBuilder(AF.ContainerBuilder builder, bool isRoot)
         {
             _builder = builder;
+            AttributeHandlingMode = isRoot ? AttributeHandlingMode.Ignore : AttributeHandlingMode.UseSlowReflection;
             if (isRoot)
             {
                 RegisterContainerServices();
             }
         }
 
-        /// <summary>Whether <see cref="RegisterModule"/> reads <c>[Export]</c> classes; ignored by default.</summary>
-        public AttributeHandlingMode AttributeHandlingMode { get; set; } = AttributeHandlingMode.Ignore;
+        /// <summary>
+        /// Whether <see cref="RegisterModule"/> reads the <c>[Export]</c> classes of the module's assembly.
+        /// The root container ignores them; a child lifetime scope (the main container) reads them,
+        /// so each exported single instance lives once, in that scope.
+        /// </summary>
+        public AttributeHandlingMode AttributeHandlingMode { get; set; }
 
         public IContainer Build()
         {

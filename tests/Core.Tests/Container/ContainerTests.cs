@@ -116,15 +116,16 @@ namespace Core.Tests.Container
         }
 
         [Fact]
-        public void FactoriesAndChildScopesResolveFromTheScopeTheyCameFrom()
+        public void ChildScopesReadExportsAndResolveFromTheirOwnRegistrations()
         {
             using IContainer container = Build();
 
             var greeter = (Greeter)container.Resolve<IFactory<string, IGreeter>>().Create("Ann");
             Assert.Equal("Ann", greeter.Name);
 
-            using ILifetimeScope child = container.BeginLifetimeScope(b => b.RegisterSingleInstance<Exported, IExported>());
-            Assert.Same(container.Resolve<IClock>(), child.Resolve<IExported>().Clock);
+            using ILifetimeScope child = container.BeginLifetimeScope(b => b.RegisterModule(new Module()));
+            Assert.Same(child.Resolve<IClock>(), child.Resolve<IExported>().Clock);
+            Assert.NotSame(container.Resolve<IClock>(), child.Resolve<IClock>());
             Assert.Same(child.Resolve<IExported>(), child.Resolve<IComponentContext>().Resolve<IExported>());
             Assert.False(container.TryResolve<IExported>(out _));
         }
