@@ -39,6 +39,8 @@ namespace Android.App
 
         public static Context Context => Device.Application;
 
+        public static System.Threading.SynchronizationContext SynchronizationContext => Device.MainSynchronizationContext;
+
         public virtual void OnCreate()
         {
         }

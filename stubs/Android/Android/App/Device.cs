@@ -26,6 +26,13 @@ namespace Android.App
 
         public static string PackageName { get; private set; } = "app";
 
+        /// <summary>The version the app's package reports (AndroidManifest's versionName when there is one).</summary>
+        public static string VersionName { get; set; } = "1.0";
+
+        internal static Android.Content.PM.PackageManager PackageManager { get; } = new Android.Content.PM.PackageManager();
+
+        internal static ContentResolver ContentResolver { get; } = new ContentResolver();
+
         public static Application Application { get; private set; }
 
         public static Activity CurrentActivity => _activities.LastOrDefault(a => !a.IsFinishing) ?? _activities.LastOrDefault();
@@ -39,6 +46,8 @@ namespace Android.App
         internal static Resources.Theme Theme { get; private set; }
 
         internal static Handler MainHandler { get; private set; }
+
+        internal static System.Threading.SynchronizationContext MainSynchronizationContext => Looper.MainSynchronizationContext;
 
         internal static Context CurrentContext => (Context)CurrentActivity ?? Application;
 
@@ -149,6 +158,7 @@ namespace Android.App
             {
                 var root = XDocument.Load(manifest).Root;
                 PackageName = (string)root.Attribute("package") ?? PackageName;
+                VersionName = root.Attributes().FirstOrDefault(a => a.Name.LocalName == "versionName")?.Value ?? VersionName;
                 var theme = root.Element("application")?.Attributes().FirstOrDefault(a => a.Name.LocalName == "theme");
                 Theme = new Resources.Theme(theme?.Value);
             }

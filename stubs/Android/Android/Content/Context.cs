@@ -36,6 +36,16 @@ namespace Android.Content
 
         public virtual Resources.Theme Theme => Resources.Theme.Default;
 
+        public virtual PM.PackageManager PackageManager => Device.PackageManager;
+
+        public virtual ContentResolver ContentResolver => Device.ContentResolver;
+
+        public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => DeviceSharedPreferences.Named(name);
+
+        public Android.Graphics.Color GetColor(int id) => Resources.GetColor(id, Theme);
+
+        public virtual Context CreateConfigurationContext(Configuration overrideConfiguration) => new ConfigurationContext(this, overrideConfiguration);
+
         public string GetString(int resId) => Resources.GetString(resId);
 
         public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);

@@ -8,6 +8,8 @@ namespace Android.Content
     public class Intent : Java.Lang.Object, IParcelable
     {
         public const string ActionView = "android.intent.action.VIEW";
+        public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
+        public const string ExtraStream = "android.intent.extra.STREAM";
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionSend = "android.intent.action.SEND";
         public const string ActionGetContent = "android.intent.action.GET_CONTENT";
@@ -134,6 +136,8 @@ namespace Android.Content
             Flags = flags;
             return this;
         }
+
+        public PM.ActivityInfo ResolveActivityInfo(PM.PackageManager pm, int flags) => ComponentType == null ? null : new PM.ActivityInfo(ComponentType.FullName);
 
         public bool HasExtra(string name) => Extras?.ContainsKey(name) == true;
 

@@ -1,10 +1,10 @@
 // Stand-in for android.os.Build.VERSION_CODES.
-
 namespace Android.OS
 {
     public enum BuildVersionCodes
     {
         Base = 1,
+        Lollipop = 21,
         M = 23,
         N = 24,
         O = 26,

@@ -26,6 +26,8 @@ namespace Android.OS
 
         public static Looper MainLooper => _main;
 
+        internal static SynchronizationContext MainSynchronizationContext { get; private set; }
+
         public Java.Lang.Thread Thread { get; }
 
         internal System.Threading.Thread ManagedThread { get; }
@@ -43,7 +45,8 @@ namespace Android.OS
         {
             Prepare();
             _main = _current;
-            SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext(_current));
+            MainSynchronizationContext = new LooperSynchronizationContext(_current);
+            SynchronizationContext.SetSynchronizationContext(MainSynchronizationContext);
         }
 
         public static void Loop()
@@ -53,6 +56,8 @@ namespace Android.OS
             {
             }
         }
+
+        public void QuitSafely() => Quit();
 
         public void Quit()
         {

@@ -38,6 +38,16 @@ namespace Android.Views
             void OnLayoutChange(View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom);
         }
 
+        public class SystemUiVisibilityChangeEventArgs : EventArgs
+        {
+            public SystemUiVisibilityChangeEventArgs(StatusBarVisibility visibility)
+            {
+                Visibility = visibility;
+            }
+
+            public StatusBarVisibility Visibility { get; }
+        }
+
         public class TouchEventArgs : EventArgs
         {
             public TouchEventArgs(bool handled, MotionEvent e)

@@ -25,6 +25,7 @@ namespace Android.Views
         private bool _enabled = true;
         private bool _clickable;
         private bool _selected;
+        private ViewPropertyAnimator _animator;
 
         public View(Context context) : this(context, null)
         {
@@ -65,6 +66,8 @@ namespace Android.Views
         public event EventHandler<ViewDetachedFromWindowEventArgs> ViewDetachedFromWindow;
 
         public event EventHandler<LayoutChangeEventArgs> LayoutChange;
+
+        public event EventHandler<SystemUiVisibilityChangeEventArgs> SystemUiVisibilityChange;
 
         public Context Context { get; }
 
@@ -205,6 +208,78 @@ namespace Android.Views
         internal bool LayoutRequested { get; private set; } = true;
 
         internal bool IsWindowRoot { get; set; }
+
+        public Android.Graphics.Drawables.Drawable Background { get; set; }
+
+        public int BackgroundResourceId { get; private set; }
+
+        public Animations.Animation Animation { get; private set; }
+
+        public TouchDelegate TouchDelegate { get; set; }
+
+        public LayoutDirection LayoutDirection { get; set; }
+
+        public float RotationX { get; set; }
+
+        public float RotationY { get; set; }
+
+        public OS.IBinder WindowToken => IsAttachedToWindow ? WindowTokenBinder.Instance : null;
+
+        public void SetBackgroundResource(int resid)
+        {
+            BackgroundResourceId = resid;
+            Background = resid == 0 ? null : Resources.GetDrawable(resid, null);
+        }
+
+        public virtual void SetBackgroundColor(Android.Graphics.Color color) => Background = new Android.Graphics.Drawables.ColorDrawable(color);
+
+        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable background) => Background = background;
+
+        public float GetX() => X;
+
+        public float GetY() => Y;
+
+        public void SetX(float x) => X = x;
+
+        public void SetY(float y) => Y = y;
+
+        public ViewPropertyAnimator Animate() => _animator ??= new ViewPropertyAnimator(this);
+
+        public virtual void StartAnimation(Animations.Animation animation)
+        {
+            Animation = animation;
+            animation.Run();
+        }
+
+        public void ClearAnimation()
+        {
+            var animation = Animation;
+            Animation = null;
+            animation?.Cancel();
+        }
+
+        public void GetHitRect(Android.Graphics.Rect outRect) => outRect.Set(Left, Top, Right, Bottom);
+
+        public void GetWindowVisibleDisplayFrame(Android.Graphics.Rect outRect)
+        {
+            var metrics = Resources.DisplayMetrics;
+            outRect.Set(0, 0, metrics.WidthPixels, metrics.HeightPixels);
+        }
+
+        public virtual void Draw(Android.Graphics.Canvas canvas)
+        {
+            Background?.Draw(canvas);
+            OnDraw(canvas);
+            DispatchDraw(canvas);
+        }
+
+        protected virtual void OnDraw(Android.Graphics.Canvas canvas)
+        {
+        }
+
+        protected virtual void DispatchDraw(Android.Graphics.Canvas canvas)
+        {
+        }
 
         public Java.Lang.Object GetTag(int key) => _keyedTags != null && _keyedTags.TryGetValue(key, out var tag) ? tag : null;
 

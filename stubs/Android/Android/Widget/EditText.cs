@@ -29,6 +29,8 @@ namespace Android.Widget
         {
         }
 
+        public void SelectAll() => SetSelection(0, Text.Length);
+
         public int SelectionStart { get; private set; }
 
         public int SelectionEnd { get; private set; }

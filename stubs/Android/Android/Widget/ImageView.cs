@@ -30,9 +30,35 @@ namespace Android.Widget
         {
         }
 
+        private Android.Graphics.Drawables.Drawable _drawable;
+
         public int ImageResourceId { get; private set; }
 
-        public virtual void SetImageResource(int resId) => ImageResourceId = resId;
+        public Android.Graphics.Drawables.Drawable Drawable => _drawable;
+
+        public Android.Content.Res.ColorStateList ImageTintList { get; set; }
+
+        public Android.Graphics.ColorFilter ColorFilter { get; private set; }
+
+        public virtual void SetImageResource(int resId)
+        {
+            ImageResourceId = resId;
+            _drawable = resId == 0 ? null : Resources.GetDrawable(resId, null);
+        }
+
+        public virtual void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable)
+        {
+            ImageResourceId = 0;
+            _drawable = drawable;
+        }
+
+        public virtual void SetImageBitmap(Android.Graphics.Bitmap bitmap) => SetImageDrawable(bitmap == null ? null : new Android.Graphics.Drawables.Drawable());
+
+        public void SetColorFilter(Android.Graphics.Color color) => SetColorFilter(color, Android.Graphics.PorterDuff.Mode.SrcAtop);
+
+        public void SetColorFilter(Android.Graphics.Color color, Android.Graphics.PorterDuff.Mode mode) => ColorFilter = new Android.Graphics.PorterDuffColorFilter(color, mode);
+
+        public void SetColorFilter(Android.Graphics.ColorFilter colorFilter) => ColorFilter = colorFilter;
 
         internal override string DumpText => ImageResourceId != 0 ? $"@{Device.Table.NameOf(ImageResourceId).Name}" : null;
     }

@@ -1,6 +1,7 @@
 // Stand-in for android.widget.TextView: keeps text, hint and text settings; setting text fires the text-change events.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.Runtime;
@@ -16,6 +17,7 @@ namespace Android.Widget
         private readonly List<ITextWatcher> _watchers = new List<ITextWatcher>();
         private ICharSequence _text = new Java.Lang.String(string.Empty);
         private EditableText _editable;
+        private Android.Graphics.Drawables.Drawable[] _compoundDrawables = new Android.Graphics.Drawables.Drawable[4];
 
         public TextView(Context context) : this(context, null)
         {
@@ -97,6 +99,73 @@ namespace Android.Widget
 
         public int MaxLines { get; set; } = int.MaxValue;
 
+        public Android.Content.Res.ColorStateList TextColors { get; private set; } = Android.Content.Res.ColorStateList.ValueOf(Android.Graphics.Color.Black);
+
+        public int CurrentTextColor => TextColors.DefaultColor;
+
+        public Android.Content.Res.ColorStateList HintTextColors { get; private set; }
+
+        public Android.Graphics.Typeface Typeface { get; set; }
+
+        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
+
+        public Android.Text.Method.ITransformationMethod TransformationMethod { get; set; }
+
+        public InputTypes InputType { get; set; }
+
+        public bool AllCaps { get; private set; }
+
+        public int TotalPaddingLeft => PaddingLeft + (_compoundDrawables[0]?.IntrinsicWidth ?? 0);
+
+        public int TotalPaddingTop => PaddingTop + (_compoundDrawables[1]?.IntrinsicHeight ?? 0);
+
+        public int TotalPaddingRight => PaddingRight + (_compoundDrawables[2]?.IntrinsicWidth ?? 0);
+
+        public int TotalPaddingBottom => PaddingBottom + (_compoundDrawables[3]?.IntrinsicHeight ?? 0);
+
+        public void SetTextColor(Android.Graphics.Color color) => TextColors = Android.Content.Res.ColorStateList.ValueOf(color);
+
+        public void SetTextColor(Android.Content.Res.ColorStateList colors) => TextColors = colors;
+
+        public void SetHintTextColor(Android.Graphics.Color color) => HintTextColors = Android.Content.Res.ColorStateList.ValueOf(color);
+
+        public void SetHintTextColor(Android.Content.Res.ColorStateList colors) => HintTextColors = colors;
+
+        public void SetTypeface(Android.Graphics.Typeface typeface, Android.Graphics.TypefaceStyle style) =>
+            Typeface = Android.Graphics.Typeface.Create(typeface, style);
+
+        public void SetTextAppearance(int resId) => TextAppearance = resId;
+
+        public void SetTextAppearance(Context context, int resId) => TextAppearance = resId;
+
+        internal int TextAppearance { get; private set; }
+
+        public void SetAllCaps(bool allCaps) => AllCaps = allCaps;
+
+        public void SetRawInputType(InputTypes type) => InputType = type;
+
+        public void SetSingleLine() => MaxLines = 1;
+
+        public void SetSingleLine(bool singleLine) => MaxLines = singleLine ? 1 : int.MaxValue;
+
+        public Android.Graphics.Drawables.Drawable[] GetCompoundDrawables() => (Android.Graphics.Drawables.Drawable[])_compoundDrawables.Clone();
+
+        public void SetCompoundDrawablesWithIntrinsicBounds(Android.Graphics.Drawables.Drawable left, Android.Graphics.Drawables.Drawable top, Android.Graphics.Drawables.Drawable right, Android.Graphics.Drawables.Drawable bottom) =>
+            _compoundDrawables = new[] { left, top, right, bottom };
+
+        public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) =>
+            _compoundDrawables = new[] { left, top, right, bottom }.Select(id => id == 0 ? null : Resources.GetDrawable(id, null)).ToArray();
+
+        public override bool OnTouchEvent(MotionEvent e)
+        {
+            if (MovementMethod != null && _text is ISpannable spannable && MovementMethod.OnTouchEvent(this, spannable, e))
+            {
+                return true;
+            }
+
+            return base.OnTouchEvent(e);
+        }
+
         public int Length() => Text.Length;
 
         public void SetText(string text) => Text = text;
@@ -152,7 +221,7 @@ namespace Android.Widget
         {
         }
 
-        internal override string DumpText => Text.Length > 0 ? Text : Hint != null ? $"hint: {Hint}" : null;
+        internal override string DumpText => Text.Length > 0 ? TransformationMethod?.GetTransformationFormatted(_text, this)?.ToString() ?? Text : Hint != null ? $"hint: {Hint}" : null;
 
         private static string ResourceText(string text) => Android.Content.Res.ResourceTable.UnescapeString(Device.Table.Resolve(text, out _));
 

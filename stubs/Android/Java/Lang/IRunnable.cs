@@ -5,5 +5,6 @@ namespace Java.Lang
 {
     public interface IRunnable : IJavaObject
     {
+        void Run();
     }
 }

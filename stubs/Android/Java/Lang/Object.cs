@@ -21,6 +21,8 @@ namespace Java.Lang
 
         public IntPtr Handle { get; private set; }
 
+        public Java.Interop.JniObjectReference PeerReference => new Java.Interop.JniObjectReference(Handle);
+
         public void Dispose()
         {
             if (Handle == IntPtr.Zero)

@@ -14,6 +14,8 @@ namespace Java.Lang
 
         public string Name => _thread.Name;
 
+        public static void Sleep(long millis) => System.Threading.Thread.Sleep((int)millis);
+
         public static Thread CurrentThread() => new Thread(System.Threading.Thread.CurrentThread);
 
         public override bool Equals(object obj) => obj is Thread other && other._thread == _thread;

@@ -26,6 +26,8 @@ namespace Java.Lang
 
         public IntPtr Handle => _peer.Handle;
 
+        public static Throwable FromException(System.Exception e) => e as Throwable ?? new Throwable(e?.Message, e);
+
         public Throwable Cause => InnerException as Throwable;
 
         public virtual string LocalizedMessage => Message;

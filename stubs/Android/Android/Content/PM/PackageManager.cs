@@ -1,8 +1,22 @@
-// Stand-in for android.content.pm.PackageManager.
+// Stand-in for android.content.pm.PackageManager: knows the app's own package and launcher activity only.
+using System.Linq;
+using Android.App;
 
 namespace Android.Content.PM
 {
     public class PackageManager : Java.Lang.Object
     {
+        internal PackageManager()
+        {
+        }
+
+        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags) => new PackageInfo(packageName, Device.VersionName);
+
+        public Intent GetLaunchIntentForPackage(string packageName)
+        {
+            var launcher = Device.Application?.GetType().Assembly.GetTypes()
+                .FirstOrDefault(t => t.GetCustomAttributes(typeof(ActivityAttribute), false).OfType<ActivityAttribute>().Any(a => a.MainLauncher));
+            return launcher == null ? null : new Intent(Device.Application, launcher).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher);
+        }
     }
 }

@@ -101,7 +101,7 @@ namespace Android.Content.Res
             for (var depth = 0; depth < 10 && text != null && text.StartsWith("@") && text.Contains('/'); depth++)
             {
                 var slash = text.IndexOf('/');
-                var type = text.Substring(1, slash - 1).Replace("+", string.Empty).Replace("android:", string.Empty);
+                var type = text.Substring(1, slash - 1).Replace("+", string.Empty);
                 var name = text.Substring(slash + 1).Replace('.', '_');
                 resourceId = IdOf(type, name);
                 var element = Value(type, name);

@@ -66,6 +66,37 @@ namespace Android.Content.Res
 
         public string GetResourceName(int resid) => $"{Device.PackageName}:{_table.NameOf(resid).Type}/{GetResourceEntryName(resid)}";
 
+        public static Resources System => Device.Resources;
+
+        public Configuration Configuration { get; } = new Configuration();
+
+        public Android.Graphics.Color GetColor(int id) => GetColor(id, null);
+
+        public Android.Graphics.Color GetColor(int id, Theme theme) => new Android.Graphics.Color(GetColorArgb(id));
+
+        public Android.Graphics.Drawables.Drawable GetDrawable(int id) => GetDrawable(id, null);
+
+        /// <summary>A drawable XML file is inflated; a colour gives a colour drawable; images are blank placeholders.</summary>
+        public Android.Graphics.Drawables.Drawable GetDrawable(int id, Theme theme)
+        {
+            var (type, name) = _table.NameOf(id);
+            if (type == "color" || type == "android:color")
+            {
+                return new Android.Graphics.Drawables.ColorDrawable(GetColor(id));
+            }
+
+            var file = _table.Directory == null || name == null ? null : global::System.IO.Directory.GetDirectories(_table.Directory, type + "*")
+                .SelectMany(d => global::System.IO.Directory.GetFiles(d, name + ".*")).FirstOrDefault();
+            if (file == null && type == null)
+            {
+                throw new NotFoundException($"Resource ID #0x{id:x}");
+            }
+
+            return file != null && file.EndsWith(".xml")
+                ? Android.Graphics.Drawables.DrawableInflater.Inflate(global::System.Xml.Linq.XDocument.Load(file).Root, _table, DisplayMetrics, i => GetDrawable(i, theme))
+                : new Android.Graphics.Drawables.Drawable();
+        }
+
         internal int GetColorArgb(int id) => ResourceTable.ParseColor(Text(id, "color"));
 
         internal static string FormatJava(string format, object[] args)

@@ -1,8 +1,26 @@
-// Stand-in for android.view.animation.AnimationUtils.
+// Stand-in for android.view.animation.AnimationUtils: animations from Resources/anim read only for their duration.
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Android.App;
+using Android.Content;
 
 namespace Android.Views.Animations
 {
     public static class AnimationUtils
     {
+        public static Animation LoadAnimation(Context context, int id)
+        {
+            var (_, name) = Device.Table.NameOf(id);
+            var file = Device.Table.Directory == null ? null : Path.Combine(Device.Table.Directory, "anim", name + ".xml");
+            var duration = file != null && File.Exists(file)
+                ? XDocument.Load(file).Descendants().SelectMany(e => e.Attributes()).FirstOrDefault(a => a.Name.LocalName == "duration")?.Value
+                : null;
+            return new XmlAnimation { Duration = long.TryParse(Device.Table.Resolve(duration, out _), out var ms) ? ms : 0 };
+        }
+
+        private sealed class XmlAnimation : Animation
+        {
+        }
     }
 }

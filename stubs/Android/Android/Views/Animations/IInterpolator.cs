@@ -5,5 +5,6 @@ namespace Android.Views.Animations
 {
     public interface IInterpolator : IJavaObject
     {
+        float GetInterpolation(float input);
     }
 }
