@@ -2,9 +2,11 @@ using Core.Container.Build;
 using Core.Container.Modules;
 using Mobile.ViewModels.CId;
 using Mobile.ViewModels.Controls.SelectLanguageControl;
+using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;
 using Mobile.ViewModels.Services.Analytic;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Services.Navigation.BackStack;
+using Mobile.ViewModels.Troubleshooting;
 
 namespace Mobile.ViewModels
 {
@@ -19,9 +21,13 @@ namespace Mobile.ViewModels
             builder.RegisterSingleInstance<UIThreadBackStack, UIThreadBackStack, IUIThreadBackStack, IUIThreadBackStackViewsManager>();
             builder.RegisterSingleInstance<NavigationService, INavigationService>();
             builder.RegisterSingleInstance<UIThreadViewShownEventSource, IUIThreadViewShownEventSource>();
+            builder.RegisterSingleInstance<TroubleshootingReportService, ITroubleshootingReportService>();
 
             builder.RegisterInstancePerDependency<SelectLanguageControlViewModel, ISelectLanguageControlViewModel>();
+            builder.RegisterInstancePerDependencyAsSelf<CIdAuthenticationServices>();
             builder.RegisterInstancePerDependencyAsSelf<CIdLoginViewModel>();
+            builder.RegisterInstancePerDependencyAsSelf<CIdCreateAccountViewModel>();
+            builder.RegisterInstancePerDependency<ForgotPasswordDialogViewModel, IForgotPasswordDialogViewModel>();
         }
     }
 }

@@ -3,7 +3,9 @@ using Core.Container.Modules;
 using Mobile.Droid.Infrastructure.Navigation;
 using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
+using Mobile.Droid.Infrastructure.ThirdPartyAuthentication.Google;
 using Mobile.Droid.Infrastructure.Warmup;
+using Mobile.Infrastructure.CId;
 
 namespace Mobile.Droid.Infrastructure
 {
@@ -18,6 +20,7 @@ namespace Mobile.Droid.Infrastructure
             builder.RegisterSingleInstance<DroidMemoryCleanupUIThreadService, IDroidMemoryCleanupUIThreadService>();
             builder.RegisterSingleInstance<HideKeyboardOnNavigationMonitor, IHideKeyboardOnNavigationMonitor>();
             builder.RegisterSingleInstanceAsSelf<WarmUpServiceManager>();
+            builder.RegisterSingleInstance<GoogleTokenProvider, IGoogleTokenProvider>();
         }
     }
 }

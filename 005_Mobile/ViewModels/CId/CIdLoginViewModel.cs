@@ -1,56 +1,31 @@
-using System;
-using Common.Domain.Application.Configuration;
+using System.Threading.Tasks;
 using Common.Domain.CId.Authentication;
-using Core.Container;
-using Core.Framework.Extension.Application.Instrumentation.Log;
-using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
-using Mobile.ViewModels.Controls.SelectLanguageControl;
-using Mobile.ViewModels.Validation;
+using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;
+using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.CId
 {
     /// <summary>
-    /// The identity service's log-in screen: e-mail or account id, password, "keep me logged in",
-    /// and the social sign-in buttons the build enables.
+    /// The identity service's log-in screen: e-mail or account id, password and "keep me logged in".
     /// </summary>
-    public class CIdLoginViewModel : ViewModelBase, INavigatableViewModel, IViewModelWithValidation
+    public class CIdLoginViewModel : CIdAuthenticationViewModelBase
     {
-        private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(CIdLoginViewModel));
-
-        private readonly IFactory<ICIdMainConnectionManager> _connectionManagerFactory;
-        private readonly MobileCommand _loginCommand;
+        private readonly INavigationService _navigationService;
         private string _emailOrCtid;
         private bool _isKeepMeLoggedInSelected = true;
-        private bool _isLoggingIn;
-        private string _password;
 
-        public CIdLoginViewModel(IBuildConfiguration buildConfiguration,
-                                 IFactory<ICIdMainConnectionManager> connectionManagerFactory,
-                                 ISelectLanguageControlViewModel selectLanguageControlViewModel)
+        public CIdLoginViewModel(CIdAuthenticationServices services)
+            : base(services)
         {
-            _connectionManagerFactory = connectionManagerFactory;
-            ProductName = buildConfiguration.ProductName;
-            IsGoogleAuthEnabled = buildConfiguration.IsGoogleAuthEnabled;
-            IsFacebookAuthEnabled = buildConfiguration.IsFacebookAuthEnabled;
-            SelectLanguageControlViewModel = selectLanguageControlViewModel;
-            _loginCommand = new MobileCommand(Login, () => !_isLoggingIn);
+            _navigationService = services.NavigationService;
+            LoginCommand = CreateRequestCommand(LoginAsync);
+            ShowHubCreateAccountViewCommand = new MobileCommand(_navigationService.NavigateAsRoot<CIdCreateAccountViewModel>);
+            ForgotPasswordCommand = new MobileCommand(_navigationService.Navigate<IForgotPasswordDialogViewModel>);
         }
 
-        public string AnalyticScreenId => "Login";
-
-        public ValidationErrors Errors { get; } = new ValidationErrors();
-
-        public string ProductName { get; }
-
-        public bool IsGoogleAuthEnabled { get; }
-
-        public bool IsFacebookAuthEnabled { get; }
-
-        public bool IsSocialAuthEnabled => IsGoogleAuthEnabled || IsFacebookAuthEnabled;
-
-        public ISelectLanguageControlViewModel SelectLanguageControlViewModel { get; }
+        public override string AnalyticScreenId => "Login";
 
         public string EmailOrCtid
         {
@@ -64,27 +39,21 @@ namespace Mobile.ViewModels.CId
             }
         }
 
-        public string Password
-        {
-            get => _password;
-            set
-            {
-                if (SetProperty(ref _password, value))
-                {
-                    Errors[nameof(Password)] = null;
-                }
-            }
-        }
-
         public bool IsKeepMeLoggedInSelected
         {
             get => _isKeepMeLoggedInSelected;
             set => SetProperty(ref _isKeepMeLoggedInSelected, value);
         }
 
-        public IMobileCommand LoginCommand => _loginCommand;
+        public IMobileCommand LoginCommand { get; }
 
-        private async void Login()
+        public IMobileCommand ShowHubCreateAccountViewCommand { get; }
+
+        public IMobileCommand ForgotPasswordCommand { get; }
+
+        protected override bool KeepLoggedIn => IsKeepMeLoggedInSelected;
+
+        private async Task LoginAsync()
         {
             Errors[nameof(EmailOrCtid)] = string.IsNullOrWhiteSpace(EmailOrCtid) ? "Required" : null;
             Errors[nameof(Password)] = string.IsNullOrEmpty(Password) ? "Required" : null;
@@ -93,27 +62,9 @@ namespace Mobile.ViewModels.CId
                 return;
             }
 
-            SetLoggingIn(true);
-            try
-            {
-                await _connectionManagerFactory.Create().SignInWithCredentials(EmailOrCtid.Trim(), Password, IsKeepMeLoggedInSelected);
-                _logger.Info("Signed in");
-            }
-            catch (Exception exception)
-            {
-                _logger.Warn(exception, "Sign-in failed");
-                Errors[nameof(Password)] = exception.Message;
-            }
-            finally
-            {
-                SetLoggingIn(false);
-            }
-        }
-
-        private void SetLoggingIn(bool isLoggingIn)
-        {
-            _isLoggingIn = isLoggingIn;
-            _loginCommand.RaiseCanExecuteChanged();
+            CIdCredentialsAuthenticationResult result =
+                await ConnectionManagerFactory.Create().SignInWithCredentials(EmailOrCtid.Trim(), Password, IsKeepMeLoggedInSelected);
+            ShowResult(result, nameof(Password));
         }
     }
 }

@@ -1,0 +1,153 @@
+using System;
+using System.Threading.Tasks;
+using Common.Domain.Application.Configuration;
+using Common.Domain.CId.Authentication;
+using Common.Domain.CId.ThirdPartyAuthentication;
+using Common.Domain.Connection.Promises;
+using Core.Container;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Mobile.Infrastructure.CId;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Controls.SelectLanguageControl;
+using Mobile.ViewModels.Troubleshooting;
+using Mobile.ViewModels.Validation;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.CId
+{
+    /// <summary>
+    /// What the identity service's log-in and sign-up screens share: the password, the social
+    /// sign-in buttons, the language picker, the hidden troubleshooting gesture, and one request
+    /// at a time.
+    /// </summary>
+    public abstract class CIdAuthenticationViewModelBase : ViewModelBase, INavigatableViewModel, IViewModelWithValidation
+    {
+        private readonly IFactory<IFacebookTokenProvider> _facebookTokenProviderFactory;
+        private readonly IFactory<IGoogleTokenProvider> _googleTokenProviderFactory;
+        private readonly TroubleshootingClickCounter _troubleshootingClickCounter;
+        private readonly MobileCommand _loginWithFacebookCommand;
+        private readonly MobileCommand _loginWithGoogleCommand;
+        private bool _isBusy;
+        private string _password;
+
+        protected CIdAuthenticationViewModelBase(CIdAuthenticationServices services)
+        {
+            IBuildConfiguration buildConfiguration = services.BuildConfiguration;
+            ConnectionManagerFactory = services.ConnectionManagerFactory;
+            _googleTokenProviderFactory = services.GoogleTokenProviderFactory;
+            _facebookTokenProviderFactory = services.FacebookTokenProviderFactory;
+            _troubleshootingClickCounter = new TroubleshootingClickCounter(services.TroubleshootingReportService);
+            Logger = LoggerFactory.GetClassLogger(GetType().Name);
+
+            ProductName = buildConfiguration.ProductName;
+            IsGoogleAuthEnabled = buildConfiguration.IsGoogleAuthEnabled;
+            IsFacebookAuthEnabled = buildConfiguration.IsFacebookAuthEnabled;
+            SelectLanguageControlViewModel = services.SelectLanguageControlViewModel;
+
+            _loginWithGoogleCommand = CreateRequestCommand(() => SignInWithExternalTokenAsync(_googleTokenProviderFactory.Create(), ExternalTokenType.Google));
+            _loginWithFacebookCommand = CreateRequestCommand(() => SignInWithExternalTokenAsync(_facebookTokenProviderFactory.Create(), ExternalTokenType.Facebook));
+            TroubleshootingClickCommand = new MobileCommand(_troubleshootingClickCounter.Click);
+        }
+
+        public abstract string AnalyticScreenId { get; }
+
+        public ValidationErrors Errors { get; } = new ValidationErrors();
+
+        public string ProductName { get; }
+
+        public bool IsGoogleAuthEnabled { get; }
+
+        public bool IsFacebookAuthEnabled { get; }
+
+        public bool IsSocialAuthEnabled => IsGoogleAuthEnabled || IsFacebookAuthEnabled;
+
+        public ISelectLanguageControlViewModel SelectLanguageControlViewModel { get; }
+
+        public string Password
+        {
+            get => _password;
+            set
+            {
+                if (SetProperty(ref _password, value))
+                {
+                    Errors[nameof(Password)] = null;
+                }
+            }
+        }
+
+        public IMobileCommand LoginWithGoogleCommand => _loginWithGoogleCommand;
+
+        public IMobileCommand LoginWithFacebookCommand => _loginWithFacebookCommand;
+
+        public IMobileCommand TroubleshootingClickCommand { get; }
+
+        protected ILogger Logger { get; }
+
+        protected IFactory<ICIdMainConnectionManager> ConnectionManagerFactory { get; }
+
+        /// <summary>Whether a social sign-in keeps the account for the next start.</summary>
+        protected abstract bool KeepLoggedIn { get; }
+
+        /// <summary>
+        /// A command that is disabled while any request of this screen runs.
+        /// </summary>
+        protected MobileCommand CreateRequestCommand(Func<Task> request)
+        {
+            MobileCommand command = null;
+            command = new MobileCommand(async () => await RunRequestAsync(request), () => !_isBusy);
+            BusyChanged += command.RaiseCanExecuteChanged;
+            return command;
+        }
+
+        /// <summary>
+        /// Shows the server's error under the field the user is most likely to correct.
+        /// </summary>
+        protected void ShowResult(ServerResult result, string errorPropertyName)
+        {
+            if (result.Succeed)
+            {
+                Logger.Info("Request succeeded");
+                return;
+            }
+
+            Errors[errorPropertyName] = result.Error?.Description ?? result.Error?.ErrorCode ?? "Error";
+        }
+
+        private event Action BusyChanged;
+
+        private async Task RunRequestAsync(Func<Task> request)
+        {
+            _isBusy = true;
+            BusyChanged?.Invoke();
+            try
+            {
+                await request();
+            }
+            catch (Exception exception)
+            {
+                Logger.Warn(exception, "Request failed");
+                Errors[nameof(Password)] = exception.Message;
+            }
+            finally
+            {
+                _isBusy = false;
+                BusyChanged?.Invoke();
+            }
+        }
+
+        private async Task SignInWithExternalTokenAsync(IExternalTokenProvider tokenProvider, ExternalTokenType tokenType)
+        {
+            RequestExternalTokenResult token = await tokenProvider.RequestToken();
+            if (!token.Succeed)
+            {
+                Logger.Info($"No {tokenType} token: {token.Error}");
+                return;
+            }
+
+            CIdExternalTokenAuthenticationResult result =
+                await ConnectionManagerFactory.Create().SignInWithExternalToken(token.Token, tokenType, KeepLoggedIn);
+            ShowResult(result, nameof(Password));
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Mobile.Droid.Infrastructure.ThirdPartyAuthentication.Google
+{
+    public interface IGoogleTokenReceiverFactory
+    {
+        /// <summary>Starts a Google sign-in.</summary>
+        IGoogleTokenReceiver Create();
+    }
+}
