@@ -55,6 +55,12 @@ namespace Android.Graphics
             set => Flags = value ? Flags | PaintFlags.AntiAlias : Flags & ~PaintFlags.AntiAlias;
         }
 
+        public bool Dither
+        {
+            get => (Flags & PaintFlags.Dither) != 0;
+            set => Flags = value ? Flags | PaintFlags.Dither : Flags & ~PaintFlags.Dither;
+        }
+
         public Color Color { get; set; } = Color.Black;
 
         public int Alpha

@@ -38,6 +38,10 @@ namespace AndroidX.ConstraintLayout.Widget
             {
             }
 
+            public LayoutParams(ViewGroup.LayoutParams source) : base(source)
+            {
+            }
+
             public LayoutParams(Context context, IAttributeSet attrs) : base(context, attrs)
             {
                 var set = attrs as XmlAttributeSet;
@@ -68,6 +72,8 @@ namespace AndroidX.ConstraintLayout.Widget
             public float HorizontalBias { get; set; } = 0.5f;
 
             public int MatchConstraintMaxHeight { get; set; }
+
+            public bool ConstrainedHeight { get; set; }
         }
     }
 }

@@ -72,6 +72,8 @@ namespace AndroidX.RecyclerView.Widget
 
         public virtual void SmoothScrollToPosition(int position) => ScrollToPosition(position);
 
+        public void StopScroll() => ScrollState = ScrollStateIdle;
+
         public ViewHolder FindViewHolderForAdapterPosition(int position) => position >= 0 && position < _holders.Count ? _holders[position] : null;
 
         public ViewHolder GetChildViewHolder(View child) => _holders.FirstOrDefault(h => h.ItemView == child);

@@ -18,6 +18,8 @@ namespace AndroidX.RecyclerView.Widget
 
         public int Orientation { get; set; }
 
+        public void ScrollToPositionWithOffset(int position, int offset) => ScrollToPosition(position);
+
         /// <summary>Items fill the spans in turn, so span i starts with item first + i.</summary>
         public int[] FindFirstCompletelyVisibleItemPositions(int[] into)
         {

@@ -18,6 +18,7 @@ namespace Google.Android.Material.TextField
         private bool _errorEnabled;
         private string _error;
         private int _errorTextAppearance;
+        private Java.Lang.ICharSequence _hint;
 
         public TextInputLayout(Context context) : this(context, null)
         {
@@ -30,7 +31,8 @@ namespace Google.Android.Material.TextField
         public TextInputLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
             Orientation = Orientation.Vertical;
-            Hint = (attrs as XmlAttributeSet)?.Find("hint") is string hint ? Device.Table?.Resolve(hint, out _) ?? hint : null;
+            var hint = (attrs as XmlAttributeSet)?.Find("hint");
+            _hint = hint == null ? null : new Java.Lang.String(Device.Table?.Resolve(hint, out _) ?? hint);
         }
 
         protected TextInputLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
@@ -40,7 +42,19 @@ namespace Google.Android.Material.TextField
 
         public EditText EditText { get; private set; }
 
-        public string Hint { get; set; }
+        public virtual Java.Lang.ICharSequence HintFormatted
+        {
+            get => _hint;
+            set => _hint = value;
+        }
+
+        public string Hint
+        {
+            get => HintFormatted?.ToString();
+            set => HintFormatted = value == null ? null : new Java.Lang.String(value);
+        }
+
+        public string HelperText { get; set; }
 
         public virtual bool ErrorEnabled
         {
@@ -84,7 +98,7 @@ namespace Google.Android.Material.TextField
             base.AddView(child, index, @params);
         }
 
-        internal override string DumpText => string.Join("; ", new[] { Hint != null ? "hint: " + Hint : null, Error != null ? "error: " + Error : null }
+        internal override string DumpText => string.Join("; ", new[] { Hint != null ? "hint: " + Hint : null, HelperText, Error != null ? "error: " + Error : null }
             .Where(part => part != null)) is { Length: > 0 } text ? text : null;
 
         private void UpdateErrorView()
