@@ -1,6 +1,8 @@
 using Core.Container.Build;
 using Core.Container.Modules;
 using Mobile.ViewModels.CId;
+using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Controls.SelectLanguageControl;
 using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;
 using Mobile.ViewModels.Services.Analytic;
@@ -22,6 +24,8 @@ namespace Mobile.ViewModels
             builder.RegisterSingleInstance<NavigationService, INavigationService>();
             builder.RegisterSingleInstance<UIThreadViewShownEventSource, IUIThreadViewShownEventSource>();
             builder.RegisterSingleInstance<TroubleshootingReportService, ITroubleshootingReportService>();
+            builder.RegisterSingleInstance<ChartSettingsPersistenceService, IChartSettingsPersistenceService>();
+            builder.RegisterSingleInstance<ApplicationThemeForUIThreadProvider, IApplicationThemeForUIThreadProvider>();
 
             builder.RegisterInstancePerDependency<SelectLanguageControlViewModel, ISelectLanguageControlViewModel>();
             builder.RegisterInstancePerDependencyAsSelf<CIdAuthenticationServices>();

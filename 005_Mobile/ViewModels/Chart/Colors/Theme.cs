@@ -1,0 +1,8 @@
+namespace Mobile.ViewModels.Chart.Colors
+{
+    public enum Theme
+    {
+        Light,
+        Dark
+    }
+}

@@ -1,0 +1,22 @@
+using Mobile.Infrastructure.PlatformSpecificSettings;
+
+namespace Mobile.ViewModels.Chart.Settings
+{
+    public class ChartSettingsPersistenceService : IChartSettingsPersistenceService
+    {
+        private const string DrawingPlacedByTapOnChartKey = "ChartDrawingPlacedByTapOnChart";
+
+        private readonly IPlatformSpecificSettingsStorage _settingsStorage;
+
+        public ChartSettingsPersistenceService(IPlatformSpecificSettingsStorage settingsStorage)
+        {
+            _settingsStorage = settingsStorage;
+        }
+
+        public bool IsDrawingPlacedByTapOnChart
+        {
+            get => _settingsStorage.GetBoolean(DrawingPlacedByTapOnChartKey) ?? true;
+            set => _settingsStorage.SetBoolean(DrawingPlacedByTapOnChartKey, value);
+        }
+    }
+}
