@@ -36,7 +36,7 @@ namespace Android.Graphics
         }
 
         /// <summary>The host sets the size of the view being drawn.</summary>
-        public void SetSize(int width, int height)
+        internal void SetSize(int width, int height)
         {
             Width = width;
             Height = height;

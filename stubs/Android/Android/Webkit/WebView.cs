@@ -76,6 +76,8 @@ namespace Android.Webkit
 
         public bool CanGoBack() => _index > 0;
 
+        internal override string DumpText => Url;
+
         public void GoBack()
         {
             if (CanGoBack())
