@@ -6,12 +6,6 @@ namespace Core.Framework.Extension.Extensions
 {
     public static class EnumerableExtensions
     {
-        /// <summary>Returns the sequence itself when it already is an array, otherwise a new array.</summary>
-        public static T[] AsArray<T>(this IEnumerable<T> source)
-        {
-            return source as T[] ?? source.ToArray();
-        }
-
         public static bool IsEmpty<T>(this IEnumerable<T> source)
         {
             return !source.Any();

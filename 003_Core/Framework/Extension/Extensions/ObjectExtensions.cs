@@ -11,6 +11,12 @@ namespace Core.Framework.Extension.Extensions
             return values.Contains(value, EqualityComparer<T>.Default);
         }
 
+        /// <summary>An array holding just this item.</summary>
+        public static T[] AsArray<T>(this T item)
+        {
+            return new[] { item };
+        }
+
         /// <summary>Casts the value; throws when it is not a <typeparamref name="T"/>.</summary>
         public static T CastTo<T>(this object value)
         {
