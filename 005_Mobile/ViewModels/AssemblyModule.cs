@@ -9,6 +9,7 @@ using Mobile.ViewModels.Services.Analytic;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 using Mobile.ViewModels.Troubleshooting;
+using Mobile.ViewModels.ValueSources;
 
 namespace Mobile.ViewModels
 {
@@ -26,6 +27,7 @@ namespace Mobile.ViewModels
             builder.RegisterSingleInstance<TroubleshootingReportService, ITroubleshootingReportService>();
             builder.RegisterSingleInstance<ChartSettingsPersistenceService, IChartSettingsPersistenceService>();
             builder.RegisterSingleInstance<ApplicationThemeForUIThreadProvider, IApplicationThemeForUIThreadProvider>();
+            builder.RegisterSingleInstance<SoftKeyboardIsVisibleValueSource, ISoftKeyboardIsVisibleValueSource>();
 
             builder.RegisterInstancePerDependency<SelectLanguageControlViewModel, ISelectLanguageControlViewModel>();
             builder.RegisterInstancePerDependencyAsSelf<CIdAuthenticationServices>();
