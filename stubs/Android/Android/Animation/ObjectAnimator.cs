@@ -31,15 +31,17 @@ namespace Android.Animation
         protected override void SetAnimatedValue(int value)
         {
             base.SetAnimatedValue(value);
-            var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            var setter = Target?.GetType().GetMethod("Set" + PropertyName, flags, null, new[] { typeof(int) }, null);
-            if (setter != null)
+            var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            for (var type = Target?.GetType(); type != null; type = type.BaseType)
             {
-                setter.Invoke(Target, new object[] { value });
-                return;
+                var setter = type.GetMethod("Set" + PropertyName, flags, null, new[] { typeof(int) }, null)
+                    ?? type.GetProperty(PropertyName, flags)?.SetMethod;
+                if (setter != null)
+                {
+                    setter.Invoke(Target, new object[] { value });
+                    return;
+                }
             }
-
-            Target?.GetType().GetProperty(PropertyName, flags)?.SetValue(Target, value);
         }
     }
 }

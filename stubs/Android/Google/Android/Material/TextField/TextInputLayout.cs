@@ -98,7 +98,7 @@ namespace Google.Android.Material.TextField
             base.AddView(child, index, @params);
         }
 
-        internal override string DumpText => string.Join("; ", new[] { Hint != null ? "hint: " + Hint : null, HelperText, Error != null ? "error: " + Error : null }
+        internal override string DumpText => string.Join("; ", new[] { Hint != null ? "hint: " + Hint : null, HelperText != null ? "helper: " + HelperText : null }
             .Where(part => part != null)) is { Length: > 0 } text ? text : null;
 
         private void UpdateErrorView()
