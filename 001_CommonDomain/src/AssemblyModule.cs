@@ -12,8 +12,6 @@ namespace Common.Domain
     using Drawings.Rectangle;
     using GuiSettings;
     using Time;
-    using Trading.OrderCalculators;
-    using Trading.Orders;
     using Trading.Positions.Modification;
     using Common.Domain.Connection.Troubleshooting;
 

@@ -1,7 +1,6 @@
 using System;
 using Core.Container.Attributes;
 using Common.Domain.Time;
-using Common.Domain.User;
 using Core.Framework.Extension.Extensions;
 
 namespace Common.Domain.Context

@@ -1,6 +1,5 @@
 using System;
 using Core.Container.Attributes;
-using Common.Domain.Logging.Loggers.CId;
 using Common.Domain.Application.Ready;
 using Common.Domain.Async.Extensions;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;

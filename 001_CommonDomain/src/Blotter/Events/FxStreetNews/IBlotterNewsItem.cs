@@ -1,5 +1,3 @@
-using Core.Framework.Extension.Apply;
-
 namespace Common.Domain.Blotter.Events.FxStreetNews
 {
     /// <summary>

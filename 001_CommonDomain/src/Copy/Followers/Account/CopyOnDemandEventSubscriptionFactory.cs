@@ -6,7 +6,6 @@ using Common.Domain.CId;
 using Common.Domain.Connection.Tasks;
 using Common.Domain.Copy.CId;
 using Common.Domain.Extensions;
-using Common.Domain.Instrumentation.Log;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Disposables;
 using Core.Framework.Extension.Extensions;

@@ -1,7 +1,7 @@
 namespace Common.Domain.Copy.Followers.CopyingManagement
 {
     using System.Threading.Tasks;
-    using CId.Account;
+    using Common.Domain.CId.Account;
     using Core.Container.Attributes;
     using Core.Framework.Extension.Cancellation;
     using Extensions;

@@ -25,7 +25,7 @@ namespace Common.Domain.Copy.Followers.FundsManagement
             _parentAccountsRepository.IsReadyChanged += Invalidate;
         }
 
-        private CId.Account.ICIdTraderAccount ParentAccount
+        private Common.Domain.CId.Account.ICIdTraderAccount ParentAccount
         {
             get
             {

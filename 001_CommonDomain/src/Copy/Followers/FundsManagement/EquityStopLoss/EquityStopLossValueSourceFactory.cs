@@ -18,7 +18,7 @@ namespace Common.Domain.Copy.Followers.FundsManagement.EquityStopLoss
         private readonly IDeferExchangerFactory _deferExchangerFactory;
         private readonly IFactory<IFollower, IFollowerCurrencyDigitsValueSource> _followerCurrencyDigitsValueSourceFactory;
         private readonly IFollowerEquityValueSourceFactory _followerEquityValueSourceFactory;
-        private readonly Account.ITradingAccountInfo _tradingAccountInfo;
+        private readonly Common.Domain.Account.ITradingAccountInfo _tradingAccountInfo;
         private readonly IUsdAssetProvider _usdAssetProvider;
 
         public EquityStopLossValueSourceFactory(
@@ -26,7 +26,7 @@ namespace Common.Domain.Copy.Followers.FundsManagement.EquityStopLoss
             IFactory<IFollower, IFollowerCurrencyDigitsValueSource> followerCurrencyDigitsValueSourceFactory,
             IDeferExchangerFactory deferExchangerFactory,
             IUsdAssetProvider usdAssetProvider,
-            Account.ITradingAccountInfo tradingAccountInfo,
+            Common.Domain.Account.ITradingAccountInfo tradingAccountInfo,
             ICurrentAccountAssetProviderFactory currentAccountAssetProviderFactory)
         {
             _followerEquityValueSourceFactory = followerEquityValueSourceFactory;

@@ -1,6 +1,6 @@
 namespace Common.Domain.Copy.Followers.FundsManagement.EquityStopLoss
 {
-    using Account;
+    using Common.Domain.Account;
     using Common.Domain.Assets;
     using Copy.Assets;
     using Symbols.Exchangers;

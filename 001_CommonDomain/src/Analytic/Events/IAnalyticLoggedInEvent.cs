@@ -1,0 +1,9 @@
+namespace Common.Domain.Analytic.Events
+{
+    /// <summary>
+    /// Sent only while a user is signed in.
+    /// </summary>
+    public interface IAnalyticLoggedInEvent : IAnalyticEvent
+    {
+    }
+}

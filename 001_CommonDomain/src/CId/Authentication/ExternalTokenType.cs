@@ -1,0 +1,9 @@
+namespace Common.Domain.CId.Authentication
+{
+    public enum ExternalTokenType
+    {
+        Google,
+        Facebook,
+        Apple
+    }
+}

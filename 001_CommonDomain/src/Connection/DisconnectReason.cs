@@ -1,0 +1,11 @@
+namespace Common.Domain.Connection
+{
+    public enum DisconnectReason
+    {
+        Manually,
+        ConnectionLost,
+        SessionExpired,
+        LoggedOut,
+        Error
+    }
+}

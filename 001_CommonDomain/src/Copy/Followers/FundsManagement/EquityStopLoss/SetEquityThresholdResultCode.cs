@@ -1,0 +1,10 @@
+namespace Common.Domain.Copy.Followers.FundsManagement.EquityStopLoss
+{
+    public enum SetEquityThresholdResultCode
+    {
+        Success,
+        ThresholdTooLow,
+        ThresholdTooHigh,
+        Failed
+    }
+}

@@ -1,0 +1,11 @@
+namespace Common.Domain.Copy.Roi
+{
+    public enum StrategyRoiPeriod
+    {
+        AllTime,
+        OneMonth,
+        ThreeMonths,
+        SixMonths,
+        OneYear
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Domain.Copy.StrategyProviders.Filter.Options
+{
+    public enum StrategyProviderAccountType
+    {
+        All,
+        Live,
+        Demo
+    }
+}

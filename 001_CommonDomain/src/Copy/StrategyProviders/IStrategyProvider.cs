@@ -1,0 +1,33 @@
+using System;
+
+namespace Common.Domain.Copy.StrategyProviders
+{
+    /// <summary>
+    /// A strategy that can be copied; Updated is raised when any of its data changes.
+    /// </summary>
+    public interface IStrategyProvider
+    {
+        long Id { get; }
+
+        string Name { get; }
+
+        string BrokerName { get; }
+
+        bool IsStarted { get; }
+
+        bool IsFree { get; }
+
+        bool IsIsolated { get; }
+
+        bool IsLive { get; }
+
+        int Leverage { get; }
+
+        /// <summary>
+        /// The provider's own account; null until loaded.
+        /// </summary>
+        IStrategyProviderDetails Details { get; }
+
+        event Action Updated;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Domain.Deals
+{
+    public enum DealType
+    {
+        Open,
+        Close,
+        PartialClose
+    }
+}

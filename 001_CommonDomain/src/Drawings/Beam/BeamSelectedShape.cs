@@ -1,0 +1,9 @@
+namespace Common.Domain.Drawings.Beam
+{
+    public enum BeamSelectedShape
+    {
+        Start,
+        End,
+        Frame
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.Beam
+{
+    public interface IMainThreadArrowLine : IMainThreadBeam
+    {
+    }
+}

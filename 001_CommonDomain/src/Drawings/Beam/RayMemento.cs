@@ -1,0 +1,7 @@
+namespace Common.Domain.Drawings.Beam
+{
+    public class RayMemento : BeamMemento
+    {
+        public override DrawingType Type => DrawingType.Ray;
+    }
+}

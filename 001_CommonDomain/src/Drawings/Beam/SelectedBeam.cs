@@ -1,0 +1,11 @@
+using Common.Domain.Drawings.Selection;
+
+namespace Common.Domain.Drawings.Beam
+{
+    public sealed class SelectedBeam : SelectedShape<BeamSelectedShape>
+    {
+        public SelectedBeam(BeamSelectedShape part) : base(part)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.Domain.Drawings.Beam
+{
+    public class TrendLineMemento : BeamMemento
+    {
+        public override DrawingType Type => DrawingType.TrendLine;
+    }
+}

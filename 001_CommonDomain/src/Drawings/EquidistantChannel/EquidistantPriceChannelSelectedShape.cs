@@ -1,0 +1,10 @@
+namespace Common.Domain.Drawings.EquidistantChannel
+{
+    public enum EquidistantPriceChannelSelectedShape
+    {
+        Start,
+        End,
+        Distance,
+        Frame
+    }
+}

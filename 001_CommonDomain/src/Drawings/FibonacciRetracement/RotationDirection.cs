@@ -1,0 +1,8 @@
+namespace Common.Domain.Drawings.FibonacciRetracement
+{
+    public enum RotationDirection
+    {
+        Clockwise,
+        CounterClockwise
+    }
+}

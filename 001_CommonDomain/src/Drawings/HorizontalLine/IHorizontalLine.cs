@@ -1,0 +1,11 @@
+using System;
+
+namespace Common.Domain.Drawings.HorizontalLine
+{
+    public interface IHorizontalLine : IMainThreadDrawing
+    {
+        double? Price { get; set; }
+
+        event Action PriceChanged;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Domain.Drawings.Rectangle
+{
+    public enum RectangleSelectedShape
+    {
+        Start,
+        End,
+        Frame
+    }
+}

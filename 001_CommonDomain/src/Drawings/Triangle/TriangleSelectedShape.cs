@@ -1,0 +1,10 @@
+namespace Common.Domain.Drawings.Triangle
+{
+    public enum TriangleSelectedShape
+    {
+        First,
+        Second,
+        Third,
+        Frame
+    }
+}

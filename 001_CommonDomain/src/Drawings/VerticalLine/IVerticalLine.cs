@@ -1,0 +1,9 @@
+using System;
+
+namespace Common.Domain.Drawings.VerticalLine
+{
+    public interface IVerticalLine : IMainThreadDrawing
+    {
+        DateTime? DateTime { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Common.Domain.Equality
+{
+    public interface INotifyUpdated
+    {
+        event Action Updated;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.Domain.Listeners
+{
+    public interface IUpdatedEventListener
+    {
+        void OnUpdated();
+    }
+}

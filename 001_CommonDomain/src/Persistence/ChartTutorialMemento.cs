@@ -1,0 +1,7 @@
+namespace Common.Domain.Persistence
+{
+    public class ChartTutorialMemento : IRootMemento
+    {
+        public bool IsShown { get; set; }
+    }
+}

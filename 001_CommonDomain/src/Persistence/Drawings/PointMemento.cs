@@ -1,0 +1,11 @@
+using System;
+
+namespace Common.Domain.Persistence.Drawings
+{
+    public class PointMemento
+    {
+        public double? Price { get; set; }
+
+        public DateTime? DateTime { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Domain.ProfileManagement
+{
+    public enum DocumentType
+    {
+        ProofOfIdentity,
+        ProofOfResidence,
+        Other
+    }
+}

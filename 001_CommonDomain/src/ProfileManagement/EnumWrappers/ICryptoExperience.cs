@@ -1,0 +1,6 @@
+namespace Common.Domain.ProfileManagement.EnumWrappers
+{
+    public interface ICryptoExperience : IEnumWrapper
+    {
+    }
+}

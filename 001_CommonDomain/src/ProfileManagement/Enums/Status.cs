@@ -1,0 +1,11 @@
+namespace Common.Domain.ProfileManagement.Enums
+{
+    public enum Status
+    {
+        NotStarted,
+        InProgress,
+        Submitted,
+        Approved,
+        Rejected
+    }
+}

@@ -1,0 +1,12 @@
+namespace Common.Domain.Promises
+{
+    public class PromiseResult
+    {
+        public PromiseResult(bool succeed)
+        {
+            Succeed = succeed;
+        }
+
+        public bool Succeed { get; }
+    }
+}

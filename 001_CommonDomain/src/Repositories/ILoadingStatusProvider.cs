@@ -1,0 +1,11 @@
+using System;
+
+namespace Common.Domain.Repositories
+{
+    public interface ILoadingStatusProvider
+    {
+        bool IsLoading { get; }
+
+        event Action IsLoadingChanged;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Common.Domain.Symbols
+{
+    public enum QuoteType
+    {
+        Bid,
+        Ask
+    }
+}

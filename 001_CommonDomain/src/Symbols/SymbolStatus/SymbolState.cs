@@ -1,0 +1,10 @@
+namespace Common.Domain.Symbols.SymbolStatus
+{
+    public enum SymbolState
+    {
+        Tradable,
+        CloseOnly,
+        Disabled,
+        Absent
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Domain.Symbols.TradingSessions
+{
+    public interface ISymbolTradingInterval
+    {
+        int StartSecond { get; }
+
+        int EndSecond { get; }
+    }
+}

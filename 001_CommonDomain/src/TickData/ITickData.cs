@@ -1,0 +1,11 @@
+using System;
+
+namespace Common.Domain.TickData
+{
+    public interface ITickData
+    {
+        DateTime Time { get; }
+
+        double Price { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Common.Domain.Traders
+{
+    public enum TradeSide
+    {
+        Buy,
+        Sell
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Common.Domain.Trading
+{
+    public interface IHasUtcLastUpdateTime
+    {
+        DateTime UtcLastUpdateTime { get; }
+    }
+}

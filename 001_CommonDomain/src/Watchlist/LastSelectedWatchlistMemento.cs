@@ -1,0 +1,9 @@
+using Common.Domain.Persistence;
+
+namespace Common.Domain.Watchlist
+{
+    public class LastSelectedWatchlistMemento : IRootMemento
+    {
+        public string WatchlistId { get; set; }
+    }
+}

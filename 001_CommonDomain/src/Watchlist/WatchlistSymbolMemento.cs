@@ -1,0 +1,7 @@
+namespace Common.Domain.Watchlist
+{
+    public class WatchlistSymbolMemento
+    {
+        public string SymbolName { get; set; }
+    }
+}
