@@ -76,6 +76,7 @@ namespace Mobile.LocalizedStrings
         public static string Cancel => ResourceManager.GetString("Cancel", Culture);
         public static string CancelAll => ResourceManager.GetString("CancelAll", Culture);
         public static string CancelOrder => ResourceManager.GetString("CancelOrder", Culture);
+        public static string ChangeMiriNexID => ResourceManager.GetString("ChangeMiriNexID", Culture);
         public static string Channel => ResourceManager.GetString("Channel", Culture);
         public static string Chart_MarketSentiment => ResourceManager.GetString("Chart_MarketSentiment", Culture);
         public static string ChartPanelTips => ResourceManager.GetString("ChartPanelTips", Culture);
@@ -128,6 +129,7 @@ namespace Mobile.LocalizedStrings
         public static string CreateAccount => ResourceManager.GetString("CreateAccount", Culture);
         public static string CreateAccountView_ShariahCompliantSwapFree => ResourceManager.GetString("CreateAccountView_ShariahCompliantSwapFree", Culture);
         public static string CreatedTime => ResourceManager.GetString("CreatedTime", Culture);
+        public static string CreateLinkedAccountWithBrowser_PleaseProceedWithTheAccountCreation => ResourceManager.GetString("CreateLinkedAccountWithBrowser_PleaseProceedWithTheAccountCreation", Culture);
         public static string CreateWatchlist => ResourceManager.GetString("CreateWatchlist", Culture);
         public static string Credentials => ResourceManager.GetString("Credentials", Culture);
         public static string CTID_AlreadyHave_0 => ResourceManager.GetString("CTID_AlreadyHave_0", Culture);
@@ -190,6 +192,7 @@ namespace Mobile.LocalizedStrings
         public static string EquityStopLoss => ResourceManager.GetString("EquityStopLoss", Culture);
         public static string Error_WithExclamationPoint => ResourceManager.GetString("Error_WithExclamationPoint", Culture);
         public static string ErrorReportHasBeenSent_PleaseRelaunchApplication => ResourceManager.GetString("ErrorReportHasBeenSent_PleaseRelaunchApplication", Culture);
+        public static string EstimatedDistanceShort => ResourceManager.GetString("EstimatedDistanceShort", Culture);
         public static string EstimatedPriceShort => ResourceManager.GetString("EstimatedPriceShort", Culture);
         public static string Expiry => ResourceManager.GetString("Expiry", Culture);
         public static string ExpiryDate => ResourceManager.GetString("ExpiryDate", Culture);
@@ -267,6 +270,7 @@ namespace Mobile.LocalizedStrings
         public static string MarketDepthView_NextSessionStartsOn => ResourceManager.GetString("MarketDepthView_NextSessionStartsOn", Culture);
         public static string MarketDepthView_YouCanSetANewPendingOrder => ResourceManager.GetString("MarketDepthView_YouCanSetANewPendingOrder", Culture);
         public static string MarketHours => ResourceManager.GetString("MarketHours", Culture);
+        public static string MarketOrder => ResourceManager.GetString("MarketOrder", Culture);
         public static string MarketRange => ResourceManager.GetString("MarketRange", Culture);
         public static string MatchingTime => ResourceManager.GetString("MatchingTime", Culture);
         public static string MinInvestment => ResourceManager.GetString("MinInvestment", Culture);
@@ -317,6 +321,7 @@ namespace Mobile.LocalizedStrings
         public static string PipsAsObjective => ResourceManager.GetString("PipsAsObjective", Culture);
         public static string PositionID => ResourceManager.GetString("PositionID", Culture);
         public static string PositionImpact => ResourceManager.GetString("PositionImpact", Culture);
+        public static string Previous => ResourceManager.GetString("Previous", Culture);
         public static string Price => ResourceManager.GetString("Price", Culture);
         public static string PriceAlerts_Condition => ResourceManager.GetString("PriceAlerts_Condition", Culture);
         public static string PriceSymmetry => ResourceManager.GetString("PriceSymmetry", Culture);
@@ -325,6 +330,7 @@ namespace Mobile.LocalizedStrings
         public static string ProfileManagement_PleaseNoteColon => ResourceManager.GetString("ProfileManagement_PleaseNoteColon", Culture);
         public static string ProfileManagement_UploadDocumentName => ResourceManager.GetString("ProfileManagement_UploadDocumentName", Culture);
         public static string Protection_EstimatedDistanceShort_0 => ResourceManager.GetString("Protection_EstimatedDistanceShort_0", Culture);
+        public static string Protection_GrossProfit => ResourceManager.GetString("Protection_GrossProfit", Culture);
         public static string Protection_GrossProfit_0 => ResourceManager.GetString("Protection_GrossProfit_0", Culture);
         public static string Protections => ResourceManager.GetString("Protections", Culture);
         public static string Push => ResourceManager.GetString("Push", Culture);
@@ -385,6 +391,7 @@ namespace Mobile.LocalizedStrings
         public static string SignInTime => ResourceManager.GetString("SignInTime", Culture);
         public static string SimpleShare_ReferralLinkDescription => ResourceManager.GetString("SimpleShare_ReferralLinkDescription", Culture);
         public static string Size => ResourceManager.GetString("Size", Culture);
+        public static string Skip => ResourceManager.GetString("Skip", Culture);
         public static string SomethingWentWrongPleaseTryAgainIfProblemStillPersistContactYourBroker => ResourceManager.GetString("SomethingWentWrongPleaseTryAgainIfProblemStillPersistContactYourBroker", Culture);
         public static string SortBy => ResourceManager.GetString("SortBy", Culture);
         public static string SourceAutochartist => ResourceManager.GetString("SourceAutochartist", Culture);
