@@ -1,6 +1,10 @@
+using Common.Domain.Application;
 using Core.Container.Build;
 using Core.Container.Modules;
+using Core.Framework.Extension.Tasks;
 using Core.Framework.Extension.Threading;
+using Mobile.Infrastructure.Instrumentation.IntelligenceLogging;
+using Mobile.Infrastructure.Instrumentation;
 using Mobile.Infrastructure.Threading;
 using Mobile.ViewModels.Localization;
 
@@ -15,6 +19,10 @@ namespace Mobile.Infrastructure
         {
             builder.RegisterSingleInstance<UIThreadDispatcher, IUIThreadDispatcher>();
             builder.RegisterSingleInstance<MainThreadDispatcher, IMainThreadDispatcher>();
+            builder.RegisterSingleInstance<TaskSchedulersProvider, ITaskSchedulersProvider>();
+            builder.RegisterSingleInstance<SchedulerTaskFactory, ITaskFactory>();
+            builder.RegisterSingleInstance<InstrumentationConfigurationService, IInstrumentationConfigurationService>();
+            builder.RegisterSingleInstance<CBraltarService, ICBraltarService>();
             builder.RegisterSingleInstance<CurrentCultureUIThreadNotificationService, ICurrentCultureUIThreadNotificationService>();
         }
     }

@@ -6,6 +6,7 @@ using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Application.Instrumentation.Performance;
 using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.Instrumentation;
+using Mobile.Infrastructure.Instrumentation.Log;
 using Mobile.Infrastructure.Threading;
 using MvvmCross.Core.Platform;
 
@@ -61,12 +62,13 @@ namespace Mobile.Infrastructure.Application.Startup.Root
         }
 
         /// <summary>
-        /// The services every later step relies on: the platform's logging and the thread
-        /// executors and dispatchers.
+        /// The services every later step relies on: logging (the platform's plain logging while
+        /// the log service is built, then the log service) and the thread executors and dispatchers.
         /// </summary>
         protected virtual void InitializeRootServices()
         {
             LoggerFactory.SetLoggerCreationStrategy(Resolve<IMobileDummyLoggerStrategyFactory>().Create());
+            LoggerFactory.SetLoggerCreationStrategy(Resolve<ILogServiceFactory>().Create());
             Resolve<IMainThreadExecutor>();
             Resolve<Core.Framework.Extension.Threading.IUIThreadDispatcher>();
             Resolve<Core.Framework.Extension.Threading.IMainThreadDispatcher>();

@@ -1,0 +1,7 @@
+namespace Mobile.Infrastructure.Instrumentation.IntelligenceLogging.ApplicationState
+{
+    public interface IApplicationDebugStateProvider
+    {
+        bool IsDebuggerAttached { get; }
+    }
+}

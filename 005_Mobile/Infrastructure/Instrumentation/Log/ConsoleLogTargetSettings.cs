@@ -1,0 +1,7 @@
+namespace Mobile.Infrastructure.Instrumentation.Log
+{
+    public static class ConsoleLogTargetSettings
+    {
+        public static LogLevel MinLogLevel => LogLevel.Info;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mobile.Infrastructure.Instrumentation.Log
+{
+    public interface ILogEventsTarget
+    {
+        void OnLogEvent(RenderedLogEvent newLogEvent);
+    }
+}

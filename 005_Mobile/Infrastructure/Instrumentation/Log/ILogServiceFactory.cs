@@ -1,0 +1,7 @@
+namespace Mobile.Infrastructure.Instrumentation.Log
+{
+    public interface ILogServiceFactory
+    {
+        LogService Create();
+    }
+}

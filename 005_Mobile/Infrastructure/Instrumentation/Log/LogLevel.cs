@@ -1,0 +1,9 @@
+namespace Mobile.Infrastructure.Instrumentation.Log
+{
+    public enum LogLevel
+    {
+        Info,
+        Warning,
+        Error
+    }
+}
