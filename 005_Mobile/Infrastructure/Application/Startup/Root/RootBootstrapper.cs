@@ -63,12 +63,14 @@ namespace Mobile.Infrastructure.Application.Startup.Root
 
         /// <summary>
         /// The services every later step relies on: logging (the platform's plain logging while
-        /// the log service is built, then the log service) and the thread executors and dispatchers.
+        /// the log service is built, then the log service), the handler of unhandled exceptions,
+        /// and the thread executors and dispatchers.
         /// </summary>
         protected virtual void InitializeRootServices()
         {
             LoggerFactory.SetLoggerCreationStrategy(Resolve<IMobileDummyLoggerStrategyFactory>().Create());
             LoggerFactory.SetLoggerCreationStrategy(Resolve<ILogServiceFactory>().Create());
+            Resolve<IMobileExceptionHandler>().Initialize();
             Resolve<IMainThreadExecutor>();
             Resolve<Core.Framework.Extension.Threading.IUIThreadDispatcher>();
             Resolve<Core.Framework.Extension.Threading.IMainThreadDispatcher>();
