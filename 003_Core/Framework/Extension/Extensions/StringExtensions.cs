@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.Globalization;
 
 namespace Core.Framework.Extension.Extensions
@@ -33,24 +31,6 @@ namespace Core.Framework.Extension.Extensions
             }
 
             return null;
-        }
-
-        /// <summary>Splits the text into pieces of at most <paramref name="maxLength"/> characters, cutting after <paramref name="separator"/> where one is near.</summary>
-        public static IEnumerable<string> ChunksUpto(this string value, int maxLength, char separator)
-        {
-            int start = 0;
-            while (value.Length - start > maxLength)
-            {
-                int cut = value.LastIndexOf(separator, start + maxLength - 1, maxLength);
-                int length = cut > start ? cut - start + 1 : maxLength;
-                yield return value.Substring(start, length);
-                start += length;
-            }
-
-            if (start < value.Length || start == 0)
-            {
-                yield return value.Substring(start);
-            }
         }
     }
 }

@@ -22,19 +22,6 @@ namespace Core.Framework.Extension.Extensions
             }
         }
     
-        /// <summary>Awaits the task; a cancellation gives null instead of an exception.</summary>
-        public static async Task<T> HandleCancellationForNullable<T>(this Task<T> task) where T : class
-        {
-            try
-            {
-                return await task.ConfigureAwait(false);
-            }
-            catch (OperationCanceledException)
-            {
-                return null;
-            }
-        }
-
         /// <summary>Lets the task run on without waiting for it; a failure is logged instead of lost.</summary>
         public static async void IgnoreResult(this Task task)
         {
