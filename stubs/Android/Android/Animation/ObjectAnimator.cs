@@ -30,7 +30,6 @@ namespace Android.Animation
 
         protected override void SetAnimatedValue(int value)
         {
-            base.SetAnimatedValue(value);
             var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (var type = Target?.GetType(); type != null; type = type.BaseType)
             {

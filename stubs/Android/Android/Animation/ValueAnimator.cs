@@ -7,11 +7,9 @@ namespace Android.Animation
     {
         private int _run;
 
-        public int[] IntValues { get; private set; } = new int[0];
+        protected int[] IntValues { get; private set; } = new int[0];
 
-        public object AnimatedValue { get; private set; }
-
-        public void SetIntValues(params int[] values) => IntValues = values;
+        protected void SetIntValues(params int[] values) => IntValues = values;
 
         public override void Start()
         {
@@ -51,6 +49,8 @@ namespace Android.Animation
             base.Cancel();
         }
 
-        protected virtual void SetAnimatedValue(int value) => AnimatedValue = value;
+        protected virtual void SetAnimatedValue(int value)
+        {
+        }
     }
 }

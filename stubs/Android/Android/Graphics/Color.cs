@@ -47,18 +47,6 @@ namespace Android.Graphics
 
         public static Color FromArgb(int a, int r, int g, int b) => new Color(r, g, b, a);
 
-        public static int GetAlphaComponent(int color) => (color >> 24) & 0xFF;
-
-        public static int GetRedComponent(int color) => (color >> 16) & 0xFF;
-
-        public static int GetGreenComponent(int color) => (color >> 8) & 0xFF;
-
-        public static int GetBlueComponent(int color) => color & 0xFF;
-
-        public static int Argb(int a, int r, int g, int b) => new Color(r, g, b, a).ToArgb();
-
-        public static int Rgb(int r, int g, int b) => new Color(r, g, b).ToArgb();
-
         /// <summary>Parses "#RRGGBB" or "#AARRGGBB" like android.graphics.Color.parseColor.</summary>
         public static Color ParseColor(string colorString)
         {

@@ -11,13 +11,7 @@ namespace Android.Graphics
 
         public float TranslateY { get; private set; }
 
-        public void Reset() => Set(1f, 1f, 0f, 0f);
-
-        public void SetScale(float sx, float sy) => Set(sx, sy, 0f, 0f);
-
         public void SetScale(float sx, float sy, float px, float py) => Set(sx, sy, px - sx * px, py - sy * py);
-
-        public void SetTranslate(float dx, float dy) => Set(1f, 1f, dx, dy);
 
         public void MapPoints(float[] pts)
         {

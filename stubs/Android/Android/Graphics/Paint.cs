@@ -33,13 +33,6 @@ namespace Android.Graphics
             Square,
         }
 
-        public enum Join
-        {
-            Miter,
-            Round,
-            Bevel,
-        }
-
         public enum Align
         {
             Left,
@@ -73,8 +66,6 @@ namespace Android.Graphics
 
         public Cap StrokeCap { get; set; }
 
-        public Join StrokeJoin { get; set; }
-
         public float TextSize { get; set; } = 12f;
 
         public Align TextAlign { get; set; }
@@ -95,8 +86,6 @@ namespace Android.Graphics
 
         public void SetColor(Color color) => Color = color;
 
-        public void SetARGB(int a, int r, int g, int b) => Color = new Color(r, g, b, a);
-
         public Typeface SetTypeface(Typeface typeface) => Typeface = typeface;
 
         public Shader SetShader(Shader shader) => Shader = shader;
@@ -111,7 +100,6 @@ namespace Android.Graphics
             Color = src.Color;
             StrokeWidth = src.StrokeWidth;
             StrokeCap = src.StrokeCap;
-            StrokeJoin = src.StrokeJoin;
             TextSize = src.TextSize;
             TextAlign = src.TextAlign;
             Typeface = src.Typeface;
@@ -146,10 +134,6 @@ namespace Android.Graphics
             metrics.Leading = 0f;
             return metrics.Descent - metrics.Ascent;
         }
-
-        public float Ascent() => -TextSize * 0.8f;
-
-        public float Descent() => TextSize * 0.2f;
 
         public class FontMetrics : Java.Lang.Object
         {

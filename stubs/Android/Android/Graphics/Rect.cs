@@ -26,10 +26,6 @@ namespace Android.Graphics
 
         public int Height() => Bottom - Top;
 
-        public int CenterX() => (Left + Right) / 2;
-
-        public int CenterY() => (Top + Bottom) / 2;
-
         public bool IsEmpty => Left >= Right || Top >= Bottom;
 
         public void Set(int left, int top, int right, int bottom)
@@ -43,10 +39,6 @@ namespace Android.Graphics
         public void Set(Rect src) => Set(src.Left, src.Top, src.Right, src.Bottom);
 
         public bool Contains(int x, int y) => Left < Right && Top < Bottom && x >= Left && x < Right && y >= Top && y < Bottom;
-
-        public void Offset(int dx, int dy) => Set(Left + dx, Top + dy, Right + dx, Bottom + dy);
-
-        public void Inset(int dx, int dy) => Set(Left + dx, Top + dy, Right - dx, Bottom - dy);
 
         public override string ToString() => $"Rect({Left}, {Top} - {Right}, {Bottom})";
     }

@@ -26,10 +26,6 @@ namespace Android.Graphics
 
         public float Height() => Bottom - Top;
 
-        public float CenterX() => (Left + Right) / 2;
-
-        public float CenterY() => (Top + Bottom) / 2;
-
         public void Set(float left, float top, float right, float bottom)
         {
             Left = left;

@@ -13,15 +13,9 @@ namespace Android.Graphics
             Style = style;
         }
 
-        public static Typeface Default => Create("sans-serif", TypefaceStyle.Normal);
-
-        public static Typeface DefaultBold => Create("sans-serif", TypefaceStyle.Bold);
-
         public string FamilyName { get; }
 
         public TypefaceStyle Style { get; }
-
-        public bool IsBold => (Style & TypefaceStyle.Bold) != 0;
 
         public static Typeface Create(string familyName, TypefaceStyle style) =>
             Cache.GetOrAdd((familyName ?? "sans-serif", style), key => new Typeface(key.Item1, key.Item2));

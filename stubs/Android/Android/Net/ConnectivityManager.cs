@@ -14,8 +14,6 @@ namespace Android.Net
 
         private readonly LinkProperties _linkProperties = new LinkProperties("wlan0");
 
-        public Network ActiveNetwork => _network;
-
         public Network[] GetAllNetworks() => new[] { _network };
 
         public NetworkCapabilities GetNetworkCapabilities(Network network) => network == _network ? _capabilities : null;

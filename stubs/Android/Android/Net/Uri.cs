@@ -48,22 +48,13 @@ namespace Android.Net
 
         public string Authority { get; }
 
-        public string Host => Authority?.Split('@').Last().Split(':').First();
-
         public string Path { get; }
 
         public string Query { get; }
 
         public string Fragment { get; }
 
-        public string LastPathSegment => Path?.Split('/', StringSplitOptions.RemoveEmptyEntries).LastOrDefault();
-
         public static Uri Parse(string uriString) => new Uri(uriString ?? throw new ArgumentNullException(nameof(uriString)));
-
-        public string GetQueryParameter(string key) =>
-            Query?.Split('&').Select(p => p.Split('=', 2)).FirstOrDefault(p => p[0] == key) is string[] pair
-                ? (pair.Length > 1 ? pair[1] : string.Empty)
-                : null;
 
         public override string ToString() => _text;
 

@@ -18,8 +18,6 @@ namespace Android.Graphics.Drawables
 
         public int Level { get; private set; }
 
-        public int[] State { get; private set; } = new int[0];
-
         public void SetBounds(int left, int top, int right, int bottom) => Bounds = new Rect(left, top, right, bottom);
 
         public bool SetLevel(int level)
@@ -28,14 +26,6 @@ namespace Android.Graphics.Drawables
             Level = level;
             return changed;
         }
-
-        public virtual bool SetState(int[] stateSet)
-        {
-            State = stateSet ?? new int[0];
-            return true;
-        }
-
-        public virtual void SetAlpha(int alpha) => Alpha = alpha;
 
         public virtual void SetColorFilter(ColorFilter colorFilter) => ColorFilter = colorFilter;
 

@@ -28,7 +28,5 @@ namespace AndroidX.ConstraintLayout.Widget
         }
 
         public int[] GetReferencedIds() => _referencedIds.ToArray();
-
-        public void SetReferencedIds(int[] ids) => _referencedIds = ids?.ToArray() ?? new int[0];
     }
 }

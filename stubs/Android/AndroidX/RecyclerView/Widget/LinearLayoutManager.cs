@@ -24,10 +24,6 @@ namespace AndroidX.RecyclerView.Widget
 
         public void ScrollToPositionWithOffset(int position, int offset) => ScrollToPosition(position);
 
-        public int FindFirstVisibleItemPosition() => ItemCount == 0 ? RecyclerView.NoPosition : System.Math.Min(ScrolledPosition, ItemCount - 1);
-
-        public int FindFirstCompletelyVisibleItemPosition() => FindFirstVisibleItemPosition();
-
-        public int FindLastVisibleItemPosition() => ItemCount - 1;
+        public int FindFirstCompletelyVisibleItemPosition() => ItemCount == 0 ? RecyclerView.NoPosition : System.Math.Min(ScrolledPosition, ItemCount - 1);
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for androidx.recyclerview.widget.RecyclerView.LayoutManager: remembers the position scrolled to.
-using Android.Views;
-
 namespace AndroidX.RecyclerView.Widget
 {
     public partial class RecyclerView
@@ -11,13 +9,7 @@ namespace AndroidX.RecyclerView.Widget
 
             public int ItemCount => RecyclerView?.GetAdapter()?.ItemCount ?? 0;
 
-            public int ChildCount => RecyclerView?.ChildCount ?? 0;
-
             internal int ScrolledPosition { get; set; }
-
-            public View GetChildAt(int index) => RecyclerView?.GetChildAt(index);
-
-            public View FindViewByPosition(int position) => RecyclerView?.FindViewHolderForAdapterPosition(position)?.ItemView;
 
             public virtual void ScrollToPosition(int position) => ScrolledPosition = position;
 

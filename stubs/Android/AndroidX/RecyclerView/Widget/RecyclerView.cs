@@ -76,12 +76,6 @@ namespace AndroidX.RecyclerView.Widget
 
         public ViewHolder FindViewHolderForAdapterPosition(int position) => position >= 0 && position < _holders.Count ? _holders[position] : null;
 
-        public ViewHolder GetChildViewHolder(View child) => _holders.FirstOrDefault(h => h.ItemView == child);
-
-        public int GetChildAdapterPosition(View child) => GetChildViewHolder(child)?.AdapterPosition ?? NoPosition;
-
-        internal int HolderCount => _holders.Count;
-
         internal void OnDataSetChanged()
         {
             ClearHolders(true);

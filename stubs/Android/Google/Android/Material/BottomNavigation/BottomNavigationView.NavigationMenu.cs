@@ -49,9 +49,9 @@ namespace Google.Android.Material.BottomNavigation
 
                 public string Title { get; private set; }
 
-                public int IconRes { get; private set; }
-
                 public bool Visible { get; private set; } = true;
+
+                public int IconRes { get; private set; }
 
                 public IMenuItem SetIcon(int iconRes)
                 {
