@@ -181,10 +181,26 @@ namespace Android.App
                 return LayoutInflater.FromDevice(context);
             }
 
-            return _services.TryGetValue(name, out var service) ? service : null;
+            lock (_services)
+            {
+                if (!_services.TryGetValue(name, out var service))
+                {
+                    service = name switch
+                    {
+                        Context.InputMethodService => new Views.InputMethods.InputMethodManager(),
+                        Context.WindowService => new DeviceWindowManager(),
+                        Context.AlarmService => new AlarmManager(),
+                        Context.NotificationService => new NotificationManager(),
+                        Context.ConnectivityService => new Android.Net.ConnectivityManager(),
+                        _ => null,
+                    };
+                    _services[name] = service;
+                }
+
+                return service;
+            }
         }
 
-        internal static void RegisterService(string name, Java.Lang.Object service) => _services[name] = service;
 
         internal static void Focus(View view)
         {

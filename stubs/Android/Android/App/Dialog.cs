@@ -52,6 +52,10 @@ namespace Android.App
         public T FindViewById<T>(int id)
             where T : View => Window.DecorView.FindViewById<T>(id);
 
+        public void SetTitle(string title) => Window.Title = title;
+
+        public void SetTitle(int titleId) => SetTitle(Context.GetString(titleId));
+
         public void SetCancelable(bool flag) => _cancelable = flag;
 
         public void SetCanceledOnTouchOutside(bool cancel)

@@ -4,10 +4,8 @@ using System.Linq;
 
 namespace Android.OS
 {
-    public sealed class Bundle : Java.Lang.Object
+    public sealed class Bundle : BaseBundle, IParcelable
     {
-        private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
-
         public Bundle()
         {
         }
@@ -16,18 +14,6 @@ namespace Android.OS
         {
             PutAll(source);
         }
-
-        public int Size() => _values.Count;
-
-        public bool IsEmpty => _values.Count == 0;
-
-        public ICollection<string> KeySet() => _values.Keys.ToList();
-
-        public bool ContainsKey(string key) => _values.ContainsKey(key);
-
-        public void Remove(string key) => _values.Remove(key);
-
-        public void Clear() => _values.Clear();
 
         public void PutAll(Bundle source)
         {
@@ -41,8 +27,6 @@ namespace Android.OS
                 _values[pair.Key] = pair.Value;
             }
         }
-
-        public Java.Lang.Object Get(string key) => _values.TryGetValue(key, out var value) ? Box(value) : null;
 
         public void PutString(string key, string value) => _values[key] = value;
 
@@ -89,20 +73,5 @@ namespace Android.OS
         internal object GetRaw(string key) => _values.TryGetValue(key, out var value) ? value : null;
 
         internal void PutRaw(string key, object value) => _values[key] = value;
-
-        private static Java.Lang.Object Box(object value)
-        {
-            switch (value)
-            {
-                case Java.Lang.Object javaObject: return javaObject;
-                case string text: return text;
-                case int number: return number;
-                case long number: return number;
-                case bool flag: return flag;
-                case double number: return new Java.Lang.Double(number);
-                case float number: return new Java.Lang.Float(number);
-                default: return null;
-            }
-        }
     }
 }

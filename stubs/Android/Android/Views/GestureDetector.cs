@@ -49,6 +49,8 @@ namespace Android.Views
             bool OnSingleTapConfirmed(MotionEvent e);
         }
 
+        public bool IsLongpressEnabled { get; set; } = true;
+
         public bool OnTouchEvent(MotionEvent e)
         {
             var doubleTapListener = _listener as IOnDoubleTapListener;

@@ -5,5 +5,6 @@ namespace Android.Views
 {
     public interface IWindowManager : IJavaObject
     {
+        Display DefaultDisplay { get; }
     }
 }

@@ -158,7 +158,7 @@ namespace Android.Views
                 ?? OnCreateView(parent, name, attrs);
         }
 
-        private static Type FindType(string name)
+        internal static Type FindType(string name)
         {
             name = name.Replace("com.google.android.material.", "Google.Android.Material.");
             lock (_types)
@@ -167,9 +167,13 @@ namespace Android.Views
                 if (!_types.ContainsKey(name) && assemblies.Length != _indexedAssemblies)
                 {
                     _indexedAssemblies = assemblies.Length;
-                    foreach (var type in assemblies.Where(a => !a.IsDynamic).SelectMany(SafeTypes).Where(t => typeof(View).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition))
+                    foreach (var type in assemblies.Where(a => !a.IsDynamic).SelectMany(SafeTypes).Where(t => typeof(Java.Lang.Object).IsAssignableFrom(t) && !t.IsGenericTypeDefinition))
                     {
                         _types.TryAdd(type.FullName.Replace('+', '.'), type);
+                        if (type.GetCustomAttribute<RegisterAttribute>(false) is RegisterAttribute register)
+                        {
+                            _types.TryAdd(register.Name.Replace('/', '.'), type);
+                        }
                     }
                 }
 

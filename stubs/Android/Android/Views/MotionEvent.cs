@@ -22,6 +22,8 @@ namespace Android.Views
 
         public int PointerCount => 1;
 
+        public int Classification => 0;
+
         public long DownTime { get; }
 
         public long EventTime { get; }

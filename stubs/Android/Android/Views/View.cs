@@ -221,6 +221,12 @@ namespace Android.Views
 
         public float RotationX { get; set; }
 
+        public Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
+
+        public bool SaveEnabled { get; set; } = true;
+
+        public bool SaveFromParentEnabled { get; set; } = true;
+
         public float RotationY { get; set; }
 
         public OS.IBinder WindowToken => IsAttachedToWindow ? WindowTokenBinder.Instance : null;
@@ -377,9 +383,31 @@ namespace Android.Views
             return true;
         }
 
+        public View FocusSearch(FocusSearchDirection direction)
+        {
+            var all = new List<View>();
+            Collect(RootView, all);
+            var focusable = all.FindAll(v => (v.Focusable || v.FocusableInTouchMode || v is Android.Widget.EditText) && v.IsShown && v.Enabled);
+            var index = focusable.IndexOf(this);
+            var next = direction == FocusSearchDirection.Backward || direction == FocusSearchDirection.Up || direction == FocusSearchDirection.Left ? index - 1 : index + 1;
+            return next >= 0 && next < focusable.Count ? focusable[next] : null;
+
+            static void Collect(View view, List<View> into)
+            {
+                into.Add(view);
+                if (view is ViewGroup group)
+                {
+                    foreach (var child in group.Children)
+                    {
+                        Collect(child, into);
+                    }
+                }
+            }
+        }
+
         public bool RequestFocus()
         {
-            if (!Focusable && !FocusableInTouchMode)
+            if (!Focusable && !FocusableInTouchMode && !(this is Android.Widget.EditText))
             {
                 return false;
             }

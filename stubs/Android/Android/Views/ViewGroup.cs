@@ -92,6 +92,15 @@ namespace Android.Views
             RequestLayout();
         }
 
+        public virtual void BringChildToFront(View child)
+        {
+            if (_children.Remove(child))
+            {
+                _children.Add(child);
+                RequestLayout();
+            }
+        }
+
         public virtual void RemoveViews(int start, int count)
         {
             for (var i = start + count - 1; i >= start; i--)

@@ -28,6 +28,14 @@ namespace Android.Views
             return this;
         }
 
+        public ViewPropertyAnimator SetStartDelay(long startDelay)
+        {
+            StartDelay = startDelay;
+            return this;
+        }
+
+        public long StartDelay { get; private set; }
+
         public ViewPropertyAnimator SetInterpolator(IInterpolator interpolator) => this;
 
         public ViewPropertyAnimator Alpha(float value) => Target(() => _view.Alpha = value);
@@ -74,7 +82,7 @@ namespace Android.Views
                 _targets.Clear();
                 _endAction?.Run();
             };
-            Device.MainHandler.PostDelayed(_end, Duration);
+            Device.MainHandler.PostDelayed(_end, StartDelay + Duration);
         }
 
         public void Cancel()

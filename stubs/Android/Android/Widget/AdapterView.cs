@@ -55,6 +55,19 @@ namespace Android.Widget
 
         public int Count => _adapter?.Count ?? 0;
 
+        public int GetPositionForView(View view)
+        {
+            for (var child = view; child != null; child = child.Parent as View)
+            {
+                if (child.Parent == this)
+                {
+                    return IndexOfChild(child);
+                }
+            }
+
+            return -1;
+        }
+
         public bool PerformItemClick(View view, int position, long id)
         {
             OnItemClicked(position);

@@ -28,5 +28,9 @@ namespace Android.Widget
         protected AutoCompleteTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        public IListAdapter Adapter { get; private set; }
+
+        public void SetAdapter(IListAdapter adapter) => Adapter = adapter;
     }
 }

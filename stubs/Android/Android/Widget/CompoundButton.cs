@@ -71,6 +71,8 @@ namespace Android.Widget
 
         public void SetOnCheckedChangeListener(IOnCheckedChangeListener listener) => _listener = listener;
 
+        public Android.Content.Res.ColorStateList ButtonTintList { get; set; }
+
         public virtual void Toggle() => Checked = !Checked;
 
         public override bool PerformClick()

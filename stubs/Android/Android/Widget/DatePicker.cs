@@ -35,6 +35,8 @@ namespace Android.Widget
 
         public int DayOfMonth { get; private set; } = 1;
 
+        public System.DateTime DateTime => new System.DateTime(Year, Month + 1, DayOfMonth);
+
         public void UpdateDate(int year, int month, int dayOfMonth)
         {
             Year = year;

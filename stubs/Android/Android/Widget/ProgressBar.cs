@@ -28,5 +28,11 @@ namespace Android.Widget
         protected ProgressBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        public int Progress { get; set; }
+
+        public int Max { get; set; } = 100;
+
+        public bool Indeterminate { get; set; }
     }
 }

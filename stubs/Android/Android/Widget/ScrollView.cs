@@ -28,5 +28,7 @@ namespace Android.Widget
         protected ScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
     }
 }

@@ -17,6 +17,7 @@ namespace Android.Widget
         private readonly List<ITextWatcher> _watchers = new List<ITextWatcher>();
         private ICharSequence _text = new Java.Lang.String(string.Empty);
         private EditableText _editable;
+        private IInputFilter[] _filters = new IInputFilter[0];
         private Android.Graphics.Drawables.Drawable[] _compoundDrawables = new Android.Graphics.Drawables.Drawable[4];
 
         public TextView(Context context) : this(context, null)
@@ -132,7 +133,7 @@ namespace Android.Widget
         public void SetHintTextColor(Android.Content.Res.ColorStateList colors) => HintTextColors = colors;
 
         public void SetTypeface(Android.Graphics.Typeface typeface, Android.Graphics.TypefaceStyle style) =>
-            Typeface = Android.Graphics.Typeface.Create(typeface, style);
+            Typeface = Android.Graphics.Typeface.Create(typeface?.FamilyName, style);
 
         public void SetTextAppearance(int resId) => TextAppearance = resId;
 
@@ -174,8 +175,25 @@ namespace Android.Widget
 
         public void SetText(ICharSequence text) => SetText(text, BufferType.Normal);
 
+        public IInputFilter[] GetFilters() => (IInputFilter[])_filters.Clone();
+
+        public virtual void SetFilters(IInputFilter[] filters) => _filters = filters ?? new IInputFilter[0];
+
+        public TextDirection TextDirection { get; set; }
+
+        public int CompoundDrawablePadding { get; set; }
+
+        public bool IsCursorVisible { get; private set; } = true;
+
+        public void SetCursorVisible(bool visible) => IsCursorVisible = visible;
+
         public virtual void SetText(ICharSequence text, BufferType type)
         {
+            foreach (var filter in _filters)
+            {
+                text = filter.FilterFormatted(text ?? new Java.Lang.String(string.Empty), 0, text?.Length() ?? 0, new SpannableString(string.Empty), 0, 0) ?? text;
+            }
+
             var oldText = Text;
             var newText = text?.ToString() ?? string.Empty;
             BeforeTextChanged?.Invoke(this, new BeforeTextChangedEventArgs(oldText, 0, oldText.Length, newText.Length));

@@ -9,6 +9,7 @@ namespace Android.Content.PM
         Portrait = 1,
         User = 2,
         Sensor = 4,
+        SensorPortrait = 7,
         Locked = 14
     }
 }

@@ -29,5 +29,7 @@ namespace AndroidX.Core.Widget
         protected NestedScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
     }
 }

@@ -63,6 +63,13 @@ namespace AndroidX.Fragment.App
 
         internal ViewGroup Container { get; private set; }
 
+        public static Fragment Instantiate(Context context, string fname, Bundle args)
+        {
+            var fragment = (Fragment)Device.Create(Java.Lang.Class.ForName(fname).Type);
+            fragment.Arguments = args;
+            return fragment;
+        }
+
         public FragmentActivity RequireActivity() => Activity ?? throw new InvalidOperationException($"Fragment {this} not attached to an activity.");
 
         public Context RequireContext() => Context ?? throw new InvalidOperationException($"Fragment {this} not attached to a context.");

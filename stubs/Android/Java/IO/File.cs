@@ -1,0 +1,17 @@
+// Stand-in for java.io.File.
+namespace Java.IO
+{
+    public class File : Java.Lang.Object
+    {
+        public File(string pathname)
+        {
+            Path = pathname;
+        }
+
+        public string Path { get; }
+
+        public string Name => System.IO.Path.GetFileName(Path);
+
+        public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
+    }
+}
