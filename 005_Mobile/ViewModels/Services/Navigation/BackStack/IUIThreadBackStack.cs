@@ -8,5 +8,8 @@ namespace Mobile.ViewModels.Services.Navigation.BackStack
     public interface IUIThreadBackStack
     {
         IReadOnlyList<IBackStackItem> BackStack { get; }
+
+        /// <summary>The view of the top item; null while no screen container is attached.</summary>
+        IBackStackView TopView { get; }
     }
 }

@@ -19,6 +19,8 @@ namespace Mobile.ViewModels.Services.Navigation.BackStack
 
         public IReadOnlyList<IBackStackItem> BackStack => _items;
 
+        public IBackStackView TopView => _items.Count > 0 && _views.TryGetValue(_items[_items.Count - 1], out IBackStackView view) ? view : null;
+
         public void Attach(IBackStackViewsManagerAdapter adapter, IBackStackViewActivator activator)
         {
             _adapter = adapter;

@@ -1,0 +1,9 @@
+namespace Mobile.Infrastructure.Instrumentation
+{
+    /// <summary>
+    /// Logs operations on the UI thread that took too long.
+    /// </summary>
+    public interface ILongOperationLogger
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Mobile.ViewModels.Services.Application
+{
+    public class DefaultTabletPanelsStateService : ITabletPanelsStateService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Services.Dialogs
+{
+    /// <summary>
+    /// Makes the button view models of dialogs.
+    /// </summary>
+    public interface IDialogButtonViewModelFactory
+    {
+    }
+}

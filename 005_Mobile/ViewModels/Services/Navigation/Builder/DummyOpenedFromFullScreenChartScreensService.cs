@@ -1,0 +1,6 @@
+namespace Mobile.ViewModels.Services.Navigation.Builder
+{
+    public class DummyOpenedFromFullScreenChartScreensService : IOpenedFromFullScreenChartScreensService
+    {
+    }
+}

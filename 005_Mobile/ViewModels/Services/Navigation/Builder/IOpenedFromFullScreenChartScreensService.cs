@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Services.Navigation.Builder
+{
+    /// <summary>
+    /// The screens opened from the full-screen chart.
+    /// </summary>
+    public interface IOpenedFromFullScreenChartScreensService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Services.Vibration
+{
+    /// <summary>
+    /// Short haptic feedback.
+    /// </summary>
+    public interface IVibrationService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Mobile.Droid.Infrastructure.Application
+{
+    public class ForegroundStateSchedulerUIThreadServiceFactory : IForegroundStateSchedulerUIThreadServiceFactory
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Mobile.Droid.Infrastructure.CallbacksExtensions
+{
+    public class DroidCancelableActionFactory : ICancelableActionFactory
+    {
+    }
+}

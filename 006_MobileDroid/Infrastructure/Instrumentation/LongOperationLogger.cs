@@ -1,0 +1,8 @@
+using Mobile.Infrastructure.Instrumentation;
+
+namespace Mobile.Droid.Infrastructure.Instrumentation
+{
+    public class LongOperationLogger : ILongOperationLogger
+    {
+    }
+}

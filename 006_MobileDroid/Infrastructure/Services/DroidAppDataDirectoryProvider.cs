@@ -1,0 +1,8 @@
+using Mobile.Infrastructure.FileManagement;
+
+namespace Mobile.Droid.Infrastructure.Services
+{
+    public class DroidAppDataDirectoryProvider : IAppDataDirectoryProvider
+    {
+    }
+}

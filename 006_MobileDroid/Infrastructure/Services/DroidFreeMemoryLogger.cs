@@ -1,0 +1,8 @@
+using Mobile.Infrastructure.Instrumentation;
+
+namespace Mobile.Droid.Infrastructure.Services
+{
+    public class DroidFreeMemoryLogger : IFreeMemoryLogger
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Mobile.ViewModels.Services.Application;
+
+namespace Mobile.Droid.Infrastructure.Services
+{
+    public class DroidMemoryStatusService : IMemoryStatusService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mobile.Droid.Infrastructure.Services.FileProvider
+{
+    /// <summary>
+    /// Content URIs for the app's own files, to share them with other apps.
+    /// </summary>
+    public interface IFileProviderWrapper
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Mobile.Infrastructure.Themes;
+
+namespace Mobile.Droid.Infrastructure.Themes
+{
+    public class DroidThemeProvider : IThemeProvider
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Mobile.Droid.Infrastructure.Views
+{
+    public class RecyclerViewIdleService : IRecyclerViewIdleService
+    {
+    }
+}

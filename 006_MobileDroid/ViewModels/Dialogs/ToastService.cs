@@ -1,0 +1,8 @@
+using Mobile.ViewModels.Services;
+
+namespace Mobile.Droid.ViewModels.Dialogs
+{
+    public class ToastService : IToastService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Mobile.Droid.ViewModels.Menu
+{
+    public class DroidMenuItemSeparatorInsertionStrategy : IMenuItemSeparatorInsertionStrategy
+    {
+    }
+}
