@@ -33,10 +33,8 @@ namespace Android.Graphics.Drawables
                 var reference = (string)e.Attribute(AndroidNs + "drawable");
                 if (reference != null)
                 {
-                    table.Resolve(reference, out var id);
-                    return reference.StartsWith("@color") || reference.StartsWith("#")
-                        ? new ColorDrawable(new Color(ResourceTable.ParseColor(Attr(e, "drawable"))))
-                        : load(id);
+                    var resolved = table.Resolve(reference, out var id);
+                    return resolved.StartsWith("#") ? new ColorDrawable(new Color(ResourceTable.ParseColor(resolved))) : load(id);
                 }
 
                 var inner = e.Elements().FirstOrDefault();
