@@ -43,11 +43,17 @@ namespace Android.App
             var found = false;
             Invoke(() =>
             {
-                if (FindShown(idName) is TextView field)
+                switch (FindShown(idName))
                 {
-                    found = true;
-                    Focus(field);
-                    field.Text = text;
+                    case TextView field:
+                        found = true;
+                        Focus(field);
+                        field.Text = text;
+                        break;
+                    case SeekBar seekBar when int.TryParse(text, out var progress):
+                        found = true;
+                        seekBar.SetProgress(progress, true);
+                        break;
                 }
             });
             return found;

@@ -446,7 +446,7 @@ namespace Android.Views
             return true;
         }
 
-        public void Invalidate()
+        public virtual void Invalidate()
         {
         }
 

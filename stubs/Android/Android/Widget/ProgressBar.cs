@@ -29,9 +29,11 @@ namespace Android.Widget
         {
         }
 
-        public int Progress { get; set; }
+        public virtual int Progress { get; set; }
 
         public int Max { get; set; } = 100;
+
+        public int Min { get; set; }
 
         public bool Indeterminate { get; set; }
     }

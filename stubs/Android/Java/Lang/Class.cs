@@ -24,6 +24,7 @@ namespace Java.Lang
         public static Class ForName(string className) =>
             new Class(Android.Views.LayoutInflater.FindType(className) ?? AppDomain.CurrentDomain.GetAssemblies()
                 .Select(a => a.GetType(className, false, true)).FirstOrDefault(t => t != null)
+                ?? typeof(Class).Assembly.GetTypes().FirstOrDefault(t => (Attribute.GetCustomAttribute(t, typeof(Android.Runtime.RegisterAttribute), false) as Android.Runtime.RegisterAttribute)?.Name == className.Replace('.', '/'))
                 ?? throw new ClassNotFoundException(className));
 
         public bool IsInstance(Object obj) => _type.IsInstanceOfType(obj);

@@ -12,6 +12,9 @@ namespace Android.Content.PM
 
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags) => new PackageInfo(packageName, Device.VersionName);
 
+        public System.Collections.Generic.IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags) =>
+            intent.ResolveActivityInfo(this, 0) is ActivityInfo info ? new[] { new ResolveInfo(info) } : new ResolveInfo[0];
+
         public Intent GetLaunchIntentForPackage(string packageName)
         {
             var launcher = Device.Application?.GetType().Assembly.GetTypes()

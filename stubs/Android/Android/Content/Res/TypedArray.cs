@@ -27,7 +27,9 @@ namespace Android.Content.Res
 
         public string GetString(int index) => Resolved(index) is string text ? ResourceTable.UnescapeString(text) : null;
 
-        public Java.Lang.ICharSequence GetText(int index) => GetString(index) is string text ? new Java.Lang.String(text) : null;
+        public string GetText(int index) => GetString(index);
+
+        public Java.Lang.ICharSequence GetTextFormatted(int index) => GetString(index) is string text ? new Java.Lang.String(text) : null;
 
         public bool GetBoolean(int index, bool defValue) => bool.TryParse(Resolved(index), out var value) ? value : defValue;
 
@@ -57,6 +59,8 @@ namespace Android.Content.Res
             var id = Device.Table.ReferenceId(Raw(index));
             return id != 0 ? id : defValue;
         }
+
+        public Android.Graphics.Color GetColor(int index, int defValue) => new Android.Graphics.Color(GetColorArgb(index, defValue));
 
         internal int GetColorArgb(int index, int defValue) => Resolved(index) is string text && text.StartsWith("#") ? ResourceTable.ParseColor(text) : defValue;
 

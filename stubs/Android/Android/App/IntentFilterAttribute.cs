@@ -1,7 +1,7 @@
 // Stand-in for the Xamarin.Android [IntentFilter] manifest attribute.
 using System;
 
-namespace Android.Content
+namespace Android.App
 {
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class IntentFilterAttribute : Attribute
