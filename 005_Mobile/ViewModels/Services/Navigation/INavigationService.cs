@@ -9,6 +9,9 @@ namespace Mobile.ViewModels.Services.Navigation
     {
         void Navigate<TViewModel>() where TViewModel : class, INavigatableViewModel;
 
+        /// <summary>Shows an already created view model; its type picks the screen.</summary>
+        void Navigate(INavigatableViewModel viewModel);
+
         /// <summary>Closes every open screen and shows the given one.</summary>
         void NavigateAsRoot<TViewModel>() where TViewModel : class, INavigatableViewModel;
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Core.Container;
@@ -30,11 +31,14 @@ namespace Mobile.ViewModels.Services.Navigation
 
         public void Navigate<TViewModel>() where TViewModel : class, INavigatableViewModel
         {
-            var item = new BackStackItem(typeof(TViewModel));
-            _logger.Info($"Navigate to {item}");
-            _backStack.Add(item);
-            _uiThreadExecutor.Execute(() => _uiThreadBackStack.Push(item));
+            BackStackItem item = Push(typeof(TViewModel));
             item.SetViewModel(_componentContext.Resolve<TViewModel>());
+        }
+
+        public void Navigate(INavigatableViewModel viewModel)
+        {
+            BackStackItem item = Push(viewModel.GetType());
+            item.SetViewModel(viewModel);
         }
 
         public void NavigateAsRoot<TViewModel>() where TViewModel : class, INavigatableViewModel
@@ -60,6 +64,15 @@ namespace Mobile.ViewModels.Services.Navigation
             _logger.Info($"Back from {top}");
             _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(top));
             return true;
+        }
+
+        private BackStackItem Push(Type viewModelType)
+        {
+            var item = new BackStackItem(viewModelType);
+            _logger.Info($"Navigate to {item}");
+            _backStack.Add(item);
+            _uiThreadExecutor.Execute(() => _uiThreadBackStack.Push(item));
+            return item;
         }
     }
 }
