@@ -1,0 +1,10 @@
+namespace Common.Domain.Chat.Attachments
+{
+    public interface IChatAttachmentStorageLocationProvider
+    {
+        /// <summary>
+        /// Folder chat attachments are saved in.
+        /// </summary>
+        string Location { get; }
+    }
+}

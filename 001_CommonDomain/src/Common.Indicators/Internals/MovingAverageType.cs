@@ -1,0 +1,11 @@
+namespace Common.Indicators.Internals
+{
+    public enum MovingAverageType
+    {
+        Simple,
+        Exponential,
+        Weighted,
+        Triangular,
+        Hull
+    }
+}

@@ -1,0 +1,10 @@
+namespace Common.Domain.Copy.Followers
+{
+    public enum FollowerStatus
+    {
+        Replicating,
+        Updating,
+        Stopping,
+        Stopped
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Domain.Network
+{
+    public enum NetworkState
+    {
+        Unknown,
+        Connected,
+        Disconnected
+    }
+}

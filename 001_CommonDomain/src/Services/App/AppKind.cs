@@ -1,0 +1,14 @@
+namespace Common.Domain.Services.App
+{
+    /// <summary>
+    /// The apps of the bottom menu.
+    /// </summary>
+    public enum AppKind
+    {
+        Manual,
+        SmartTrading,
+        Rpa,
+        Panel,
+        Dynamic
+    }
+}

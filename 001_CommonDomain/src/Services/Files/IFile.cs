@@ -1,0 +1,9 @@
+namespace Common.Domain.Services.Files
+{
+    public interface IFile
+    {
+        string Name { get; }
+
+        byte[] Content { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Common.Domain.Trade.History
+{
+    public enum HistoryFilterSortByOptions
+    {
+        OpeningTime,
+        ClosingTime,
+        Symbol,
+        Side,
+        Size,
+        NetPnL
+    }
+}

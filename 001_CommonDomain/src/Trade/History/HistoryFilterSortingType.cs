@@ -1,0 +1,8 @@
+namespace Common.Domain.Trade.History
+{
+    public enum HistoryFilterSortingType
+    {
+        Ascending,
+        Descending
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Domain.Trading.Positions
+{
+    public enum ProfitSign
+    {
+        Negative,
+        Zero,
+        Positive
+    }
+}
