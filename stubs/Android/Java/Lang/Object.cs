@@ -47,6 +47,8 @@ namespace Java.Lang
 
         public static implicit operator Object(bool value) => new Boolean(value);
 
+        public static implicit operator Object(Object[] value) => value == null ? null : new Java.Util.ArrayList(value);
+
         public static explicit operator string(Object value) => value?.ToString();
     }
 }

@@ -7,6 +7,15 @@ namespace Java.Util
     {
         private readonly List<Java.Lang.Object> _items = new List<Java.Lang.Object>();
 
+        public ArrayList()
+        {
+        }
+
+        public ArrayList(IEnumerable<Java.Lang.Object> items)
+        {
+            _items.AddRange(items);
+        }
+
         public int Size() => _items.Count;
 
         public bool Add(Java.Lang.Object item)
