@@ -97,7 +97,10 @@ namespace Android.App
                 foreach (var window in Windows())
                 {
                     text.AppendLine($"[{window.Title}]");
-                    Dump(window.DecorView, 1, text);
+                    foreach (var child in window.ContentParent.Children.ToArray())
+                    {
+                        Dump(child, 1, text);
+                    }
                 }
             });
             return text.ToString();

@@ -151,6 +151,11 @@ namespace Android.App
         internal static void LoadResources(Assembly appAssembly)
         {
             var path = ResourcesPath ?? Environment.GetEnvironmentVariable("ANDROID_APP_RESOURCES") ?? Path.Combine(AppContext.BaseDirectory, "Resources");
+            if (!Directory.Exists(path))
+            {
+                Android.Util.Log.Warn("Device", $"No resources folder at {path}; set Device.ResourcesPath or ANDROID_APP_RESOURCES");
+            }
+
             Table = new ResourceTable(appAssembly, Directory.Exists(path) ? path : null);
             Resources = new Resources(Table);
             var manifest = Table.Directory == null ? null : Path.Combine(Table.Directory, "..", "AndroidManifest.xml");
@@ -163,7 +168,10 @@ namespace Android.App
                 Theme = new Resources.Theme(theme?.Value);
             }
 
-            Theme ??= new Resources.Theme(null);
+            Theme ??= new Resources.Theme(LayoutInflater.SafeTypes(appAssembly)
+                .SelectMany(t => t.GetCustomAttributes(false))
+                .Select(a => (a as ApplicationAttribute)?.Theme ?? ((a as ActivityAttribute)?.MainLauncher == true ? ((ActivityAttribute)a).Theme : null))
+                .FirstOrDefault(t => t != null));
         }
 
         internal static object Create(Type type)

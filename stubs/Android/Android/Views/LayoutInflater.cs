@@ -181,7 +181,7 @@ namespace Android.Views
             }
         }
 
-        private static IEnumerable<Type> SafeTypes(Assembly assembly)
+        internal static IEnumerable<Type> SafeTypes(Assembly assembly)
         {
             try
             {

@@ -70,6 +70,7 @@ namespace AndroidX.Fragment.App
             if (ShowsDialog && Dialog == null)
             {
                 Dialog = OnCreateDialog(null);
+                Dialog.Window.Title = GetType().Name;
                 Dialog.SetCancelable(Cancelable);
                 Dialog.SetOnCancelListener(this);
                 Dialog.SetOnDismissListener(this);
