@@ -5,5 +5,6 @@ namespace AndroidX.Lifecycle
 {
     public interface ILifecycleOwner : IJavaObject
     {
+        Lifecycle Lifecycle { get; }
     }
 }

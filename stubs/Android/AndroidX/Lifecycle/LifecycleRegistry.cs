@@ -1,8 +1,13 @@
 // Stand-in for androidx.lifecycle.LifecycleRegistry.
-
 namespace AndroidX.Lifecycle
 {
     public class LifecycleRegistry : Lifecycle
     {
+        public LifecycleRegistry(ILifecycleOwner provider)
+        {
+            Owner = provider;
+        }
+
+        internal ILifecycleOwner Owner { get; }
     }
 }

@@ -1,8 +1,13 @@
-// Stand-in for androidx.lifecycle.ProcessLifecycleOwner.
-
+// Stand-in for androidx.lifecycle.ProcessLifecycleOwner: the lifecycle of the whole app process.
 namespace AndroidX.Lifecycle
 {
-    public sealed class ProcessLifecycleOwner : Java.Lang.Object
+    public sealed class ProcessLifecycleOwner : Java.Lang.Object, ILifecycleOwner
     {
+        public Lifecycle Lifecycle { get; }
+
+        public ProcessLifecycleOwner()
+        {
+            Lifecycle = new LifecycleRegistry(this);
+        }
     }
 }
