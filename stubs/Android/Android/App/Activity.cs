@@ -93,6 +93,12 @@ namespace Android.App
 
         public virtual void OnBackPressed() => Finish();
 
+        public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
+        {
+        }
+
+        public void Recreate() => Device.MainHandler.Post(() => Device.RecreateActivity(this));
+
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -139,6 +145,13 @@ namespace Android.App
 
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
+        }
+
+        internal Bundle PerformSaveInstanceState()
+        {
+            var state = new Bundle();
+            OnSaveInstanceState(state);
+            return state;
         }
 
         internal virtual void PerformCreate(Bundle state)

@@ -73,6 +73,51 @@ namespace Android.App
             }
         }
 
+        /// <summary>Destroys the activity and starts a new instance of it in its place, given the state it saved.</summary>
+        internal static void RecreateActivity(Activity activity)
+        {
+            var index = _activities.IndexOf(activity);
+            if (index < 0 || activity.IsFinishing)
+            {
+                return;
+            }
+
+            var resumed = activity.State == Activity.ActivityState.Resumed;
+            if (resumed)
+            {
+                activity.PerformPause();
+            }
+
+            var state = activity.PerformSaveInstanceState();
+            if (activity.Window.DecorView.IsAttachedToWindow)
+            {
+                activity.Window.DecorView.DispatchDetachedFromWindow();
+            }
+
+            if (activity.State != Activity.ActivityState.Stopped)
+            {
+                activity.PerformStop();
+            }
+
+            activity.PerformDestroy();
+            var fresh = (Activity)Create(activity.GetType());
+            fresh.Intent = activity.Intent;
+            fresh.Caller = activity.Caller;
+            fresh.RequestCode = activity.RequestCode;
+            fresh.Attach(new DeviceContext());
+            fresh.Window = new Window(fresh, activity.Window.Title);
+            _activities[index] = fresh;
+            fresh.PerformCreate(state);
+            fresh.PerformStart();
+            fresh.PerformPostCreate(state);
+            if (resumed)
+            {
+                fresh.PerformResume();
+                fresh.Window.DecorView.DispatchAttachedToWindow();
+                fresh.Window.DecorView.RequestLayout();
+            }
+        }
+
         internal static void FinishActivity(Activity activity)
         {
             if (!_activities.Contains(activity))

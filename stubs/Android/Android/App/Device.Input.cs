@@ -11,7 +11,16 @@ namespace Android.App
     public static partial class Device
     {
         /// <summary>Taps the shown view with this id name (or, failing that, this text), topmost window first.</summary>
-        public static bool Tap(string idNameOrText)
+        public static bool Tap(string idNameOrText) => Touch(idNameOrText, 1, 0, 0);
+
+        /// <summary>Taps the view twice in quick succession.</summary>
+        public static bool DoubleTap(string idNameOrText) => Touch(idNameOrText, 2, 0, 0);
+
+        /// <summary>Drags a finger across the view from its centre by (dx, dy) pixels, as a swipe or scroll.</summary>
+        public static bool Swipe(string idNameOrText, float dx, float dy) => Touch(idNameOrText, 1, dx, dy);
+
+        /// <summary>Sends down, moves and up to the view, or to the nearest parent that takes the down, as Android does for untouched children.</summary>
+        private static bool Touch(string idNameOrText, int taps, float dx, float dy)
         {
             var found = false;
             Invoke(() =>
@@ -26,12 +35,26 @@ namespace Android.App
                 var time = Environment.TickCount64;
                 for (var target = view; target != null; target = target.Parent as View)
                 {
-                    var down = MotionEvent.Obtain(time, time, MotionEventActions.Down, target.Width / 2f, target.Height / 2f, MetaKeyStates.None);
-                    if (target.DispatchTouchEvent(down))
+                    var (x, y) = (target.Width / 2f, target.Height / 2f);
+                    if (!target.DispatchTouchEvent(MotionEvent.Obtain(time, time, MotionEventActions.Down, x, y, MetaKeyStates.None)))
                     {
-                        target.DispatchTouchEvent(MotionEvent.Obtain(time, time + 50, MotionEventActions.Up, target.Width / 2f, target.Height / 2f, MetaKeyStates.None));
-                        return;
+                        continue;
                     }
+
+                    for (var step = 1; step <= 5 && (dx != 0 || dy != 0); step++)
+                    {
+                        target.DispatchTouchEvent(MotionEvent.Obtain(time, time + step * 20, MotionEventActions.Move, x + dx * step / 5, y + dy * step / 5, MetaKeyStates.None));
+                    }
+
+                    target.DispatchTouchEvent(MotionEvent.Obtain(time, time + 120, MotionEventActions.Up, x + dx, y + dy, MetaKeyStates.None));
+                    for (var tap = 1; tap < taps; tap++)
+                    {
+                        var next = time + tap * 150;
+                        target.DispatchTouchEvent(MotionEvent.Obtain(next, next, MotionEventActions.Down, x, y, MetaKeyStates.None));
+                        target.DispatchTouchEvent(MotionEvent.Obtain(next, next + 50, MotionEventActions.Up, x, y, MetaKeyStates.None));
+                    }
+
+                    return;
                 }
             });
             return found;
