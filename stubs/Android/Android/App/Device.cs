@@ -96,6 +96,12 @@ namespace Android.App
         /// <summary>Runs the action on the main thread, then waits until the main looper has nothing left to do soon.</summary>
         public static void Invoke(Action action)
         {
+            if (Looper.MainLooper.IsCurrentThread)
+            {
+                action();
+                return;
+            }
+
             Exception failure = null;
             using (var done = new ManualResetEventSlim())
             {
@@ -124,17 +130,17 @@ namespace Android.App
             }
         }
 
-        /// <summary>Waits until no work is due on the main looper within the next 300 ms (at most the given time).</summary>
-        public static void WaitIdle(int timeoutMillis = 10000)
+        /// <summary>Waits until no work has been due on the main looper for 100 ms (at most the given time).</summary>
+        public static void WaitIdle(int timeoutMillis = 3000)
         {
             var deadline = Environment.TickCount64 + timeoutMillis;
             var idleSince = 0L;
             while (Environment.TickCount64 < deadline)
             {
-                if (Looper.MainLooper.IsIdle(300))
+                if (Looper.MainLooper.IsIdle(50))
                 {
                     idleSince = idleSince == 0 ? Environment.TickCount64 : idleSince;
-                    if (Environment.TickCount64 - idleSince >= 50)
+                    if (Environment.TickCount64 - idleSince >= 100)
                     {
                         return;
                     }
