@@ -6,6 +6,7 @@ using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Controls.SelectLanguageControl;
 using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;
 using Mobile.ViewModels.Services.Analytic;
+using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 using Mobile.ViewModels.Troubleshooting;
@@ -24,6 +25,8 @@ namespace Mobile.ViewModels
             builder.RegisterSingleInstance<UIThreadBackStack, UIThreadBackStack, IUIThreadBackStack, IUIThreadBackStackViewsManager>();
             builder.RegisterSingleInstance<NavigationService, INavigationService>();
             builder.RegisterSingleInstance<UIThreadViewShownEventSource, IUIThreadViewShownEventSource>();
+            builder.RegisterSingleInstance<DialogFragmentService, IDialogFragmentService>();
+            builder.RegisterSingleInstance<DialogPostponeService, IDialogPostponeService>();
             builder.RegisterSingleInstance<TroubleshootingReportService, ITroubleshootingReportService>();
             builder.RegisterSingleInstance<ChartSettingsPersistenceService, IChartSettingsPersistenceService>();
             builder.RegisterSingleInstance<ApplicationThemeForUIThreadProvider, IApplicationThemeForUIThreadProvider>();

@@ -15,6 +15,9 @@ namespace Mobile.ViewModels.Services.Navigation
         /// <summary>Closes every open screen and shows the given one.</summary>
         void NavigateAsRoot<TViewModel>() where TViewModel : class, INavigatableViewModel;
 
+        /// <summary>Closes the screen of the view model, wherever it is in the stack.</summary>
+        void Close(INavigatableViewModel viewModel);
+
         /// <summary>Closes the top screen; false when it is the last one.</summary>
         bool GoBack();
     }

@@ -52,6 +52,19 @@ namespace Mobile.ViewModels.Services.Navigation
             }
         }
 
+        public void Close(INavigatableViewModel viewModel)
+        {
+            BackStackItem item = _backStack.FirstOrDefault(i => ReferenceEquals(i.ViewModel, viewModel));
+            if (item == null)
+            {
+                return;
+            }
+
+            _backStack.Remove(item);
+            _logger.Info($"Close {item}");
+            _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(item));
+        }
+
         public bool GoBack()
         {
             if (_backStack.Count < 2)

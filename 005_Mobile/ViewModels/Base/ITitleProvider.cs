@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Base
+{
+    public interface ITitleProvider
+    {
+        string Title { get; }
+    }
+}

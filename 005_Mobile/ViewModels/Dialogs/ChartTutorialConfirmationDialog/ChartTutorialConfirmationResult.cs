@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Dialogs.ChartTutorialConfirmationDialog
+{
+    public enum ChartTutorialConfirmationResult
+    {
+        NoThanks,
+        Later,
+        Start
+    }
+}

@@ -1,0 +1,8 @@
+namespace Mobile.ViewModels.Services.Dialogs
+{
+    public enum DialogButton
+    {
+        Positive,
+        Negative
+    }
+}

@@ -1,0 +1,14 @@
+using System.Threading.Tasks;
+using Core.Framework.Extension.Cancellation;
+
+namespace Mobile.ViewModels.Services.Dialogs
+{
+    /// <summary>
+    /// A shown dialog; the result task ends when the user closes it or the token dismisses it.
+    /// </summary>
+    public interface IDialogWithResult<TResult> : IDismissibleDialog
+        where TResult : DialogResult
+    {
+        Task<TResult> GetDialogResultAsync(IPublicCancellationToken cancellationToken);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Services.Dialogs
+{
+    public interface IDismissibleDialog
+    {
+        void Dismiss();
+    }
+}
