@@ -20,6 +20,7 @@ namespace Android.App
         private static readonly List<Window> _dialogWindows = new List<Window>();
         private static readonly Dictionary<string, Java.Lang.Object> _services = new Dictionary<string, Java.Lang.Object>();
         private static bool _traversalScheduled;
+        private static string _launcherName;
 
         /// <summary>The app's Resources folder; by default the ANDROID_APP_RESOURCES variable, else Resources beside the program.</summary>
         public static string ResourcesPath { get; set; }
@@ -88,6 +89,14 @@ namespace Android.App
 
             WaitIdle();
         }
+
+        /// <summary>The launcher activity: the manifest's MAIN/LAUNCHER activity, else the one marked [Activity(MainLauncher = true)].</summary>
+        public static Type LauncherActivity =>
+            (_launcherName == null ? null : LayoutInflater.FindType(_launcherName))
+            ?? LayoutInflater.SafeTypes(Application.GetType().Assembly).FirstOrDefault(t => t.GetCustomAttributes(typeof(ActivityAttribute), false).OfType<ActivityAttribute>().Any(a => a.MainLauncher));
+
+        /// <summary>Starts the launcher activity, as tapping the app's icon does.</summary>
+        public static void StartLauncher() => StartActivity(LauncherActivity ?? throw new InvalidOperationException("The app has no launcher activity"));
 
         /// <summary>Starts an activity of the given type through its lifecycle, as the launcher does.</summary>
         public static void StartActivity(Type activityType) =>
@@ -171,6 +180,9 @@ namespace Android.App
                 PackageName = (string)root.Attribute("package") ?? PackageName;
                 VersionName = root.Attributes().FirstOrDefault(a => a.Name.LocalName == "versionName")?.Value ?? VersionName;
                 var theme = root.Element("application")?.Attributes().FirstOrDefault(a => a.Name.LocalName == "theme");
+                _launcherName = root.Element("application")?.Elements("activity")
+                    .FirstOrDefault(a => a.Descendants("category").Any(c => c.Attributes().Any(n => n.Value == Intent.CategoryLauncher)))
+                    ?.Attributes().FirstOrDefault(a => a.Name.LocalName == "name")?.Value;
                 Theme = new Resources.Theme(theme?.Value);
             }
 

@@ -17,8 +17,7 @@ namespace Android.Content.PM
 
         public Intent GetLaunchIntentForPackage(string packageName)
         {
-            var launcher = Device.Application?.GetType().Assembly.GetTypes()
-                .FirstOrDefault(t => t.GetCustomAttributes(typeof(ActivityAttribute), false).OfType<ActivityAttribute>().Any(a => a.MainLauncher));
+            var launcher = Device.LauncherActivity;
             return launcher == null ? null : new Intent(Device.Application, launcher).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher);
         }
     }

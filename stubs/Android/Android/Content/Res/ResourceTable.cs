@@ -72,13 +72,27 @@ namespace Android.Content.Res
         public string LayoutFile(int id)
         {
             var (type, name) = NameOf(id);
-            var file = type == "layout" && Directory != null ? Path.Combine(Directory, "layout", name + ".xml") : null;
-            if (file == null || !File.Exists(file))
+            var file = type == "layout" ? FindFile("layout", name) : null;
+            if (file == null)
             {
                 throw new Resources.NotFoundException($"Resource ID #0x{id:x} (layout {name}) has no file");
             }
 
             return file;
+        }
+
+        /// <summary>The file of a resource in a folder of this type ("layout", "drawable" …), the exact name first, then ignoring case.</summary>
+        public string FindFile(string type, string name)
+        {
+            if (Directory == null || name == null)
+            {
+                return null;
+            }
+
+            var options = new EnumerationOptions { MatchCasing = MatchCasing.CaseInsensitive, RecurseSubdirectories = false };
+            var folders = System.IO.Directory.GetDirectories(Directory, type + "*", options).OrderBy(f => f.Length).ToArray();
+            return folders.SelectMany(f => System.IO.Directory.GetFiles(f, name + ".*")).FirstOrDefault()
+                ?? folders.SelectMany(f => System.IO.Directory.GetFiles(f, name + ".*", options)).FirstOrDefault();
         }
 
         public XElement Value(int id)

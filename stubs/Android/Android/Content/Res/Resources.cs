@@ -85,8 +85,7 @@ namespace Android.Content.Res
                 return new Android.Graphics.Drawables.ColorDrawable(GetColor(id));
             }
 
-            var file = _table.Directory == null || name == null ? null : global::System.IO.Directory.GetDirectories(_table.Directory, type + "*")
-                .SelectMany(d => global::System.IO.Directory.GetFiles(d, name + ".*")).FirstOrDefault();
+            var file = type == null ? null : _table.FindFile(type, name);
             if (file == null && type == null)
             {
                 throw new NotFoundException($"Resource ID #0x{id:x}");

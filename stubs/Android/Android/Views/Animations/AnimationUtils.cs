@@ -12,8 +12,8 @@ namespace Android.Views.Animations
         public static Animation LoadAnimation(Context context, int id)
         {
             var (_, name) = Device.Table.NameOf(id);
-            var file = Device.Table.Directory == null ? null : Path.Combine(Device.Table.Directory, "anim", name + ".xml");
-            var duration = file != null && File.Exists(file)
+            var file = Device.Table.FindFile("anim", name);
+            var duration = file != null
                 ? XDocument.Load(file).Descendants().SelectMany(e => e.Attributes()).FirstOrDefault(a => a.Name.LocalName == "duration")?.Value
                 : null;
             return new XmlAnimation { Duration = long.TryParse(Device.Table.Resolve(duration, out _), out var ms) ? ms : 0 };
