@@ -24,6 +24,8 @@ namespace Android.OS
 
         public bool Post(Action action) => PostDelayed(action, 0);
 
+        public bool Post(Java.Lang.IRunnable r) => PostDelayed(r.Run, 0);
+
         public bool PostDelayed(Action action, long delayMillis)
         {
             Looper.Enqueue(new Message { Target = this, Callback = action }, delayMillis);
