@@ -1,8 +1,10 @@
 // Stand-in for android.accounts.OperationCanceledException.
-
 namespace Android.Accounts
 {
     public class OperationCanceledException : Java.Lang.Exception
     {
+        public OperationCanceledException(string message) : base(message)
+        {
+        }
     }
 }

@@ -32,7 +32,7 @@ namespace Android.App
                 }
 
                 found = true;
-                var time = Environment.TickCount64;
+                var time = System.Environment.TickCount64;
                 for (var target = view; target != null; target = target.Parent as View)
                 {
                     var (x, y) = (target.Width / 2f, target.Height / 2f);

@@ -142,14 +142,14 @@ namespace Android.App
         /// <summary>Waits until no work has been due on the main looper for 100 ms (at most the given time).</summary>
         public static void WaitIdle(int timeoutMillis = 3000)
         {
-            var deadline = Environment.TickCount64 + timeoutMillis;
+            var deadline = System.Environment.TickCount64 + timeoutMillis;
             var idleSince = 0L;
-            while (Environment.TickCount64 < deadline)
+            while (System.Environment.TickCount64 < deadline)
             {
                 if (Looper.MainLooper.IsIdle(50))
                 {
-                    idleSince = idleSince == 0 ? Environment.TickCount64 : idleSince;
-                    if (Environment.TickCount64 - idleSince >= 100)
+                    idleSince = idleSince == 0 ? System.Environment.TickCount64 : idleSince;
+                    if (System.Environment.TickCount64 - idleSince >= 100)
                     {
                         return;
                     }
@@ -165,7 +165,7 @@ namespace Android.App
 
         internal static void LoadResources(Assembly appAssembly)
         {
-            var path = ResourcesPath ?? Environment.GetEnvironmentVariable("ANDROID_APP_RESOURCES") ?? Path.Combine(AppContext.BaseDirectory, "Resources");
+            var path = ResourcesPath ?? System.Environment.GetEnvironmentVariable("ANDROID_APP_RESOURCES") ?? Path.Combine(AppContext.BaseDirectory, "Resources");
             if (!Directory.Exists(path))
             {
                 Android.Util.Log.Warn("Device", $"No resources folder at {path}; set Device.ResourcesPath or ANDROID_APP_RESOURCES");

@@ -72,7 +72,7 @@ namespace Android.OS
         {
             lock (_lock)
             {
-                message.Due = Environment.TickCount64 + Math.Max(0, delayMillis);
+                message.Due = System.Environment.TickCount64 + Math.Max(0, delayMillis);
                 message.Sequence = ++_sequence;
                 var index = _queue.FindIndex(m => m.Due > message.Due);
                 _queue.Insert(index < 0 ? _queue.Count : index, message);
@@ -92,7 +92,7 @@ namespace Android.OS
         {
             lock (_lock)
             {
-                return !_busy && (_queue.Count == 0 || _queue[0].Due > Environment.TickCount64 + withinMillis);
+                return !_busy && (_queue.Count == 0 || _queue[0].Due > System.Environment.TickCount64 + withinMillis);
             }
         }
 
@@ -101,7 +101,7 @@ namespace Android.OS
             Message next;
             lock (_lock)
             {
-                var deadline = timeoutMillis == Timeout.Infinite ? long.MaxValue : Environment.TickCount64 + timeoutMillis;
+                var deadline = timeoutMillis == Timeout.Infinite ? long.MaxValue : System.Environment.TickCount64 + timeoutMillis;
                 while (true)
                 {
                     if (_quit)
@@ -109,7 +109,7 @@ namespace Android.OS
                         return false;
                     }
 
-                    var now = Environment.TickCount64;
+                    var now = System.Environment.TickCount64;
                     if (_queue.Count > 0 && _queue[0].Due <= now)
                     {
                         next = _queue[0];

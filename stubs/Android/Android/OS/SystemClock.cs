@@ -5,8 +5,8 @@ namespace Android.OS
 {
     public static class SystemClock
     {
-        public static long ElapsedRealtime() => Environment.TickCount64;
+        public static long ElapsedRealtime() => System.Environment.TickCount64;
 
-        public static long UptimeMillis() => Environment.TickCount64;
+        public static long UptimeMillis() => System.Environment.TickCount64;
     }
 }

@@ -13,7 +13,7 @@ namespace Android.Runtime
             UnhandledExceptionRaiser?.Invoke(null, args);
             if (!args.Handled)
             {
-                Console.Error.WriteLine($"FATAL EXCEPTION: main{Environment.NewLine}{exception}");
+                Console.Error.WriteLine($"FATAL EXCEPTION: main{System.Environment.NewLine}{exception}");
             }
         }
     }

@@ -40,7 +40,7 @@ namespace Android.Views
             _scheduled = false;
             var callbacks = _callbacks.ToArray();
             _callbacks.Clear();
-            var frameTimeNanos = Environment.TickCount64 * 1000000;
+            var frameTimeNanos = System.Environment.TickCount64 * 1000000;
             foreach (var callback in callbacks)
             {
                 callback.DoFrame(frameTimeNanos);

@@ -73,6 +73,12 @@ namespace Android.Widget
 
         public Android.Content.Res.ColorStateList ButtonTintList { get; set; }
 
+        public Android.Graphics.Drawables.Drawable ButtonDrawable { get; private set; }
+
+        public void SetButtonDrawable(int resId) => ButtonDrawable = resId == 0 ? null : Resources.GetDrawable(resId, null);
+
+        public void SetButtonDrawable(Android.Graphics.Drawables.Drawable drawable) => ButtonDrawable = drawable;
+
         public virtual void Toggle() => Checked = !Checked;
 
         public override bool PerformClick()

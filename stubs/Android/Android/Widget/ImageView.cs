@@ -38,6 +38,8 @@ namespace Android.Widget
 
         public Android.Content.Res.ColorStateList ImageTintList { get; set; }
 
+        public int ImageAlpha { get; set; } = 255;
+
         public Android.Graphics.ColorFilter ColorFilter { get; private set; }
 
         public virtual void SetImageResource(int resId)

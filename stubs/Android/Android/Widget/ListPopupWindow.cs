@@ -10,8 +10,8 @@ namespace Android.Widget
 {
     public class ListPopupWindow : Java.Lang.Object
     {
-        public const int PositionPromptAbove = 0;
-        public const int PositionPromptBelow = 1;
+        public const PromptPosition PositionPromptAbove = Android.Widget.PromptPosition.Above;
+        public const PromptPosition PositionPromptBelow = Android.Widget.PromptPosition.Below;
 
         private readonly Context _context;
         private IListAdapter _adapter;
@@ -35,7 +35,7 @@ namespace Android.Widget
 
         public bool Modal { get; set; }
 
-        public int PromptPosition { get; set; }
+        public PromptPosition PromptPosition { get; set; }
 
         public int Width { get; set; } = ViewGroup.LayoutParams.WrapContent;
 

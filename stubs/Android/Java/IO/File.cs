@@ -12,6 +12,8 @@ namespace Java.IO
 
         public string Name => System.IO.Path.GetFileName(Path);
 
+        public string AbsolutePath => System.IO.Path.GetFullPath(Path);
+
         public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
     }
 }
