@@ -1,9 +1,11 @@
 using Common.Domain.CId.Authentication;
+using Common.Domain.Localization;
 using Core.Container.Build;
 using Core.Container.Modules;
 using Mobile.Infrastructure.Application.Startup.Main;
-using Mobile.Infrastructure.CId;
 using Mobile.Infrastructure.Bootstrapper;
+using Mobile.Infrastructure.CId;
+using Mobile.Infrastructure.Localization;
 
 namespace Mobile.Infrastructure
 {
@@ -15,6 +17,7 @@ namespace Mobile.Infrastructure
         public void RegisterServices(IContainerBuilder builder)
         {
             builder.RegisterSingleInstance<ApplicationStartupHandler, IApplicationStartupHandler>();
+            builder.RegisterSingleInstance<CurrentCultureService, ICurrentCultureService>();
             builder.RegisterSingleInstance<PushSystemBootstrapper, IPushSystemBootstrapper>();
             builder.RegisterSingleInstance<CIdLoginPersistenceService, CIdLoginPersistenceService, ICIdLoginPersistenceService>();
         }

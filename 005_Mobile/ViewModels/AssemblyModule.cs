@@ -7,8 +7,8 @@ using Mobile.ViewModels.Controls.SelectLanguageControl;
 using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;
 using Mobile.ViewModels.Services.Analytic;
 using Mobile.ViewModels.Services.Dialogs;
-using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Services.Navigation.BackStack;
+using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Troubleshooting;
 using Mobile.ViewModels.ValueSources;
 
@@ -25,6 +25,7 @@ namespace Mobile.ViewModels
             builder.RegisterSingleInstance<UIThreadBackStack, UIThreadBackStack, IUIThreadBackStack, IUIThreadBackStackViewsManager>();
             builder.RegisterSingleInstance<NavigationService, INavigationService>();
             builder.RegisterSingleInstance<UIThreadViewShownEventSource, IUIThreadViewShownEventSource>();
+            builder.RegisterSingleInstance<TopViewModelService, ITopViewModelService>();
             builder.RegisterSingleInstance<DialogFragmentService, IDialogFragmentService>();
             builder.RegisterSingleInstance<DialogPostponeService, IDialogPostponeService>();
             builder.RegisterSingleInstance<TroubleshootingReportService, ITroubleshootingReportService>();

@@ -1,4 +1,5 @@
 using System.Globalization;
+using Mobile.Infrastructure.Localization;
 using Mobile.Infrastructure.PlatformSpecificSettings;
 
 namespace Mobile.Droid.Infrastructure.Services.SharedPreferences
@@ -13,7 +14,7 @@ namespace Mobile.Droid.Infrastructure.Services.SharedPreferences
 
         public DroidCachedCultureUIThreadService(IPlatformSpecificSettingsStorage settingsStorage)
         {
-            string cultureName = settingsStorage.GetString(CultureSettingsKeys.AppCultureName);
+            string cultureName = settingsStorage.GetString(CurrentCultureService.AppCultureNameKey);
             _appCulture = string.IsNullOrEmpty(cultureName) ? null : CultureInfo.GetCultureInfo(cultureName);
         }
 

@@ -1,7 +1,0 @@
-namespace Mobile.Droid.Infrastructure.Services.SharedPreferences
-{
-    internal static class CultureSettingsKeys
-    {
-        public const string AppCultureName = "AppCultureName";
-    }
-}
