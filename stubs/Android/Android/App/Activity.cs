@@ -74,6 +74,9 @@ namespace Android.App
 
         public void StartActivityForResult(Intent intent, int requestCode) => Device.StartActivity(intent, this, requestCode);
 
+        public void StartIntentSenderForResult(IntentSender intent, int requestCode, Intent fillInIntent, ActivityFlags flagsMask, ActivityFlags flagsValues, int extraFlags) =>
+            Device.StartActivity(intent.PendingIntent.Intent, this, requestCode);
+
         public void SetResult(Result resultCode) => SetResult(resultCode, null);
 
         public void SetResult(Result resultCode, Intent data)

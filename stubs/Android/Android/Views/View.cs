@@ -231,6 +231,14 @@ namespace Android.Views
 
         public OS.IBinder WindowToken => IsAttachedToWindow ? WindowTokenBinder.Instance : null;
 
+        public bool WillNotDraw { get; private set; }
+
+        public LayerType LayerType { get; private set; }
+
+        public void SetWillNotDraw(bool willNotDraw) => WillNotDraw = willNotDraw;
+
+        public void SetLayerType(LayerType layerType, Android.Graphics.Paint paint) => LayerType = layerType;
+
         public void SetBackgroundResource(int resid)
         {
             BackgroundResourceId = resid;

@@ -167,6 +167,8 @@ namespace Android.Widget
             return base.OnTouchEvent(e);
         }
 
+        public Layout Layout => new Layout(Text, TextSize);
+
         public int Length() => Text.Length;
 
         public void SetText(string text) => Text = text;
