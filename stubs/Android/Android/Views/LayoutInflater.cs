@@ -78,7 +78,7 @@ namespace Android.Views
             var type = FindType(prefix + name) ?? throw new InflateException($"Binary XML file: Error inflating class {name}");
             try
             {
-                return (View)Activator.CreateInstance(type, Context, attrs);
+                return (View)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { Context, attrs }, null);
             }
             catch (TargetInvocationException e)
             {

@@ -205,8 +205,6 @@ namespace Android.Views
 
         public int ScrollY { get; private set; }
 
-        internal bool LayoutRequested { get; private set; } = true;
-
         internal bool IsWindowRoot { get; set; }
 
         public Android.Graphics.Drawables.Drawable Background { get; set; }
@@ -464,8 +462,7 @@ namespace Android.Views
 
         public virtual void RequestLayout()
         {
-            LayoutRequested = true;
-            if (Parent is View parent && !parent.LayoutRequested)
+            if (Parent is View parent)
             {
                 parent.RequestLayout();
             }
@@ -531,7 +528,6 @@ namespace Android.Views
             }
 
             OnLayout(changed, l, t, r, b);
-            LayoutRequested = false;
             if (changed)
             {
                 foreach (var listener in _layoutListeners.ToArray())
