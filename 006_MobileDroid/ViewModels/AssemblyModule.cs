@@ -1,5 +1,6 @@
 using Core.Container.Build;
 using Core.Container.Modules;
+using Mobile.Droid.ViewModels.Main.Progress;
 
 namespace Mobile.Droid.ViewModels
 {
@@ -10,6 +11,7 @@ namespace Mobile.Droid.ViewModels
     {
         public void RegisterServices(IContainerBuilder builder)
         {
+            builder.RegisterSingleInstance<NavigationProgressViewModel, INavigationProgressViewModel>();
         }
     }
 }
