@@ -7,6 +7,7 @@ using Mobile.Infrastructure.Instrumentation.IntelligenceLogging;
 using Mobile.Infrastructure.Instrumentation;
 using Mobile.Infrastructure.Threading;
 using Mobile.ViewModels.Localization;
+using Mobile.ViewModels.Services.Navigation.BackStack;
 
 namespace Mobile.Infrastructure
 {
@@ -23,6 +24,7 @@ namespace Mobile.Infrastructure
             builder.RegisterSingleInstance<SchedulerTaskFactory, ITaskFactory>();
             builder.RegisterSingleInstance<InstrumentationConfigurationService, IInstrumentationConfigurationService>();
             builder.RegisterSingleInstance<CBraltarService, ICBraltarService>();
+            builder.RegisterSingleInstance<UIThreadBackStack, UIThreadBackStack, IUIThreadBackStack, IUIThreadBackStackViewsManager>();
             builder.RegisterSingleInstance<CurrentCultureUIThreadNotificationService, ICurrentCultureUIThreadNotificationService>();
         }
     }

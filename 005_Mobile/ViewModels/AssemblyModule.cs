@@ -22,7 +22,6 @@ namespace Mobile.ViewModels
         public void RegisterServices(IContainerBuilder builder)
         {
             builder.RegisterSingleInstance<ScreenAnalyticService, IScreenAnalyticService>();
-            builder.RegisterSingleInstance<UIThreadBackStack, UIThreadBackStack, IUIThreadBackStack, IUIThreadBackStackViewsManager>();
             builder.RegisterSingleInstance<NavigationService, INavigationService>();
             builder.RegisterSingleInstance<UIThreadViewShownEventSource, IUIThreadViewShownEventSource>();
             builder.RegisterSingleInstance<TopViewModelService, ITopViewModelService>();

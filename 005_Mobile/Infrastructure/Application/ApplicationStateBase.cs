@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 
 namespace Mobile.Infrastructure.Application
 {
@@ -8,11 +9,14 @@ namespace Mobile.Infrastructure.Application
     /// </summary>
     public abstract class ApplicationStateBase : IApplicationState
     {
+        private TaskCompletionSource<bool> _activation = NewActivation();
         private bool _isActive;
 
         public event Action Activated;
 
         public event Action Deactivated;
+
+        public Task Activation => _activation.Task;
 
         public bool IsActive
         {
@@ -25,8 +29,22 @@ namespace Mobile.Infrastructure.Application
                 }
 
                 _isActive = value;
-                (value ? Activated : Deactivated)?.Invoke();
+                if (value)
+                {
+                    _activation.TrySetResult(true);
+                    Activated?.Invoke();
+                }
+                else
+                {
+                    _activation = NewActivation();
+                    Deactivated?.Invoke();
+                }
             }
+        }
+
+        private static TaskCompletionSource<bool> NewActivation()
+        {
+            return new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 
 namespace Mobile.Infrastructure.Application
 {
@@ -8,6 +9,9 @@ namespace Mobile.Infrastructure.Application
     public interface IApplicationState
     {
         bool IsActive { get; }
+
+        /// <summary>Completed while active; otherwise completes at the next activation.</summary>
+        Task Activation { get; }
 
         event Action Activated;
 
