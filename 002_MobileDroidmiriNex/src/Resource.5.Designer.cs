@@ -2,7 +2,6 @@
 
 namespace Mobile.Droid.miriNex
 {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "12.3.0.26")]
 	public partial class Resource
 	{
 		

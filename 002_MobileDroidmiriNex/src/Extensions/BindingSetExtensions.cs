@@ -17,11 +17,11 @@ namespace Mobile.Droid.miriNex.Extensions
 	using Core.Framework.Extension.System;
 	using Google.Android.Material.Button;
 	using MvvmCross.Binding;
-	using MvvmCross.Binding.BindingContext;
-	using MvvmCross.Binding.Bindings.Target;
-	using MvvmCross.Binding.Combiners;
-	using MvvmCross.Platform.Converters;
-	using MvvmCross.Platform.Core;
+	using global::MvvmCross.Binding.BindingContext;
+	using global::MvvmCross.Binding.Bindings.Target;
+	using global::MvvmCross.Binding.Combiners;
+	using global::MvvmCross.Platform.Converters;
+	using global::MvvmCross.Platform.Core;
 	using Mobile.Droid.miriNex.Bindings;
 	using Mobile.Droid.miriNex.Converters;
 	using Mobile.Droid.miriNex.Views.Controls;

@@ -55,7 +55,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 			throw new ArgumentOutOfRangeException();
 		}
 
-		public Func<MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder, object, ViewGroup, int, BaseListItemView> GetViewCreator(int viewType)
+		public Func<global::MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder, object, ViewGroup, int, BaseListItemView> GetViewCreator(int viewType)
 		{
 			const int brokerGroupItemId = 0;
 			const int separatorItemId = 1;
@@ -85,7 +85,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 		}
 
 		public BaseListItemView CreateSelectedItem(
-			MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
+			global::MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
 			object dataContext,
 			ViewGroup parent)
 		{
@@ -105,7 +105,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 		}
 
 		private static BaseListItemView CreateBrokerSelectorBrokerGroupItemView(
-			MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
+			global::MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
 			object dataContext,
 			ViewGroup parent,
 			int templateId)
@@ -114,7 +114,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 		}
 
 		private static BaseListItemView CreateBrokerSelectorSeparatorView(
-			MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
+			global::MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
 			object dataContext,
 			ViewGroup parent,
 			int templateId)
@@ -123,7 +123,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 		}
 
 		private static BaseListItemView CreateBrokerSelectorBrokerItemView(
-			MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
+			global::MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
 			object dataContext,
 			ViewGroup parent,
 			int templateId)

@@ -12,7 +12,7 @@ namespace Mobile.Droid.miriNex.Views.Account
     public class BrokerSelectorBrokerGroupItemView : BaseListItemView<BrokerSelectorBrokerGroupItemView, IBrokerGroupItemSelectorViewModel>
     {
         public BrokerSelectorBrokerGroupItemView(
-            MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
+            global::MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
             object dataContext,
             Android.Views.ViewGroup parent,
             int templateId)
@@ -23,7 +23,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 
         #region Overrides
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BrokerSelectorBrokerGroupItemView, IBrokerGroupItemSelectorViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BrokerSelectorBrokerGroupItemView, IBrokerGroupItemSelectorViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

@@ -11,7 +11,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 	public class BrokerSelectorBrokerItemView : BaseListItemView<BrokerSelectorBrokerItemView, IBrokerItemSelectorViewModel>
 	{
 		public BrokerSelectorBrokerItemView(
-			MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
+			global::MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
 			object dataContext,
 			Android.Views.ViewGroup parent,
 			int templateId)
@@ -29,7 +29,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 
 		#region Overrides
 
-		protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BrokerSelectorBrokerItemView, IBrokerItemSelectorViewModel> bindingSet)
+		protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BrokerSelectorBrokerItemView, IBrokerItemSelectorViewModel> bindingSet)
 		{
 			base.CreateBindings(bindingSet);
 

@@ -9,7 +9,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 	public class BrokerSelectorSeparatorView : BaseListItemView<BrokerSelectorSeparatorView, IBrokerSeparatorSelectorViewModel>
     {
 		public BrokerSelectorSeparatorView(
-			MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
+			global::MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder,
 			object dataContext,
 			Android.Views.ViewGroup parent,
 			int templateId)

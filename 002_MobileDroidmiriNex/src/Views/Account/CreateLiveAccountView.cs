@@ -4,7 +4,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 #if !(DEBUG && DETAIL_DEBUG)
 	using JetBrains.Annotations;
 #endif
-	using MvvmCross.Binding.BindingContext;
+	using global::MvvmCross.Binding.BindingContext;
 	using ViewModels.CreateAccount.Live;
 	using Extensions;
 

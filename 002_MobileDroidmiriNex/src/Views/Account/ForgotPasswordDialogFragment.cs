@@ -12,7 +12,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 	using LocalizedStrings;
 	using ViewModels;
 	using ViewModels.Dialogs.ForgotPasswordDialog;
-	using MvvmCross.Binding.BindingContext;
+	using global::MvvmCross.Binding.BindingContext;
 
 #if !(DEBUG && DETAIL_DEBUG)
 	[UsedImplicitly]

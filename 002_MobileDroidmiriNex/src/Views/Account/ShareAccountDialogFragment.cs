@@ -10,7 +10,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 	using Controls;
 	using LocalizedStrings;
 	using ViewModels.Dialogs.ShareAccountDialog;
-	using MvvmCross.Binding.BindingContext;
+	using global::MvvmCross.Binding.BindingContext;
 
 #if !(DEBUG && DETAIL_DEBUG)
 	[UsedImplicitly]

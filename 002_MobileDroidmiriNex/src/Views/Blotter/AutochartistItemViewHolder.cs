@@ -66,7 +66,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter
         }
 
         protected override void CreateBindings(
-            MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<
+            global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<
                 RecyclerViewHolderWithViewStub<IAutochartistItemViewModel>, IAutochartistItemViewModel>
                 bindingSet)
         {

@@ -21,7 +21,7 @@ namespace Mobile.Droid.miriNex.Views.Browser
             }
         }
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<BrowserViewModel>, BrowserViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<BrowserViewModel>, BrowserViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
             // Initial address flows in from the view model; the current address flows only back

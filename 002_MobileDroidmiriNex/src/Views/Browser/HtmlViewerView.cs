@@ -7,7 +7,7 @@ namespace Mobile.Droid.miriNex.Views.Browser
 {
     public class HtmlViewerView : InnerBrowserViewBase<HtmlViewerViewModel>
     {
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<HtmlViewerViewModel>, HtmlViewerViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<HtmlViewerViewModel>, HtmlViewerViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
             // Replaces the client set by the base layout setup, so this view gets no history

@@ -18,13 +18,13 @@ namespace Mobile.Droid.miriNex.Views.Controls
         /// The constructor is private so that instances come only from CreateAndInitialize, which
         /// always runs Initialize before handing the holder out.
         /// </summary>
-        private ActionMenuHeaderHolder(MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder, object dataContext, ViewGroup parent, int templateId) : base(layoutInflaterHolder, dataContext, parent, templateId)
+        private ActionMenuHeaderHolder(global::MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder, object dataContext, ViewGroup parent, int templateId) : base(layoutInflaterHolder, dataContext, parent, templateId)
         {
         }
 
         private TextView HeaderTextView => Content.FindViewById<TextView>(Resource.Id.headerText);
 
-        public static ActionMenuHeaderHolder CreateAndInitialize(MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder, object dataContext, ViewGroup parent, int templateId) {
+        public static ActionMenuHeaderHolder CreateAndInitialize(global::MvvmCross.Binding.Droid.Views.IMvxLayoutInflaterHolder layoutInflaterHolder, object dataContext, ViewGroup parent, int templateId) {
             var holder = new ActionMenuHeaderHolder(layoutInflaterHolder, dataContext, parent, templateId);
             // Initialize has to run before the holder is used, so the bindings below exist by the
             // time it is shown.

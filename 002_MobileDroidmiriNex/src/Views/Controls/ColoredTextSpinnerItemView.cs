@@ -41,7 +41,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             return view;
         }
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ColoredTextSpinnerItemView<T, TSourceProperty>, T> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ColoredTextSpinnerItemView<T, TSourceProperty>, T> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

@@ -18,7 +18,7 @@ namespace Mobile.Droid.miriNex.Views.Notifications
         {
         }
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<NotificationsQueueViewModel>, NotificationsQueueViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<NotificationsQueueViewModel>, NotificationsQueueViewModel> bindingSet)
         {
             var headline = view.FindViewById<TextView>(Resource.Id.CurrentText);
             var text = view.FindViewById<TextView>(Resource.Id.TextView);

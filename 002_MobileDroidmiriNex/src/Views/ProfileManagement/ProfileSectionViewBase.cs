@@ -90,7 +90,7 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
         /// </summary>
         public bool IsPropertiesInflated { get; private set; }
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<TView, TViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<TView, TViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

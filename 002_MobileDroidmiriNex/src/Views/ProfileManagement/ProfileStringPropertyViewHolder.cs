@@ -13,7 +13,7 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
         {
         }
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<KycProfileStringPropertyViewModel>, KycProfileStringPropertyViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<KycProfileStringPropertyViewModel>, KycProfileStringPropertyViewModel> bindingSet)
         {
             var textInput = view.FindViewById<DecoratedEditText>(Resource.Id.textInput);
             

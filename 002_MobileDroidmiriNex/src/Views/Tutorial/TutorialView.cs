@@ -98,7 +98,7 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
         public bool HandleEvents { get; set; }
 
         [UsedImplicitly]
-        public MvvmCross.Platform.Core.IMobileCommand ClickCommand { get; set; }
+        public global::MvvmCross.Platform.Core.IMobileCommand ClickCommand { get; set; }
 
         public void OnGlobalLayout()
         {

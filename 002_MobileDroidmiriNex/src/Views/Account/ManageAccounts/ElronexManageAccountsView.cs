@@ -38,7 +38,7 @@ namespace Mobile.Droid.miriNex.Views.Account.ManageAccounts
             NewDemoAccountItemView.SetOptionalEndDrawable(Resource.Drawable.default_link_24);
         }
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<IElronexManageAccountsViewModel>, IElronexManageAccountsViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<IElronexManageAccountsViewModel>, IElronexManageAccountsViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
             bindingSet.BindClickAndEnability(OpenMyElronexCommand, vm => vm.OpenMyElronexCommand)

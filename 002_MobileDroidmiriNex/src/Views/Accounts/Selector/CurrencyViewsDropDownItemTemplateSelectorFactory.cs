@@ -27,7 +27,7 @@ public class CurrencyDropDownItemView : BaseListItemView<CurrencyDropDownItemVie
     private Android.Widget.TextView CurrencyNameTextView => Content.FindViewById<Android.Widget.TextView>(Resource.Id.currencyNameTextView);
     private Android.Widget.ImageView CurrencyImageView => Content.FindViewById<Android.Widget.ImageView>(Resource.Id.currencyImageView);
 
-    protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<CurrencyDropDownItemView, string> bindingSet)
+    protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<CurrencyDropDownItemView, string> bindingSet)
     {
         base.CreateBindings(bindingSet);
 
@@ -57,7 +57,7 @@ public class CurrencySelectedItemView : BaseListItemView<CurrencySelectedItemVie
     private Android.Widget.TextView CurrencyNameTextView => Content.FindViewById<Android.Widget.TextView>(Resource.Id.currencyNameTextView);
     private Android.Widget.ImageView CurrencyImageView => Content.FindViewById<Android.Widget.ImageView>(Resource.Id.currencyImageView);
 
-    protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<CurrencySelectedItemView, string> bindingSet)
+    protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<CurrencySelectedItemView, string> bindingSet)
     {
         base.CreateBindings(bindingSet);
 

@@ -51,7 +51,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter.Copy
         /// Bindings apply to the view model of whichever item this holder is currently showing, so
         /// each row reflects its own data after recycling.
         /// </summary>
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<RecyclerViewHolderWithViewStub<ICopyFollowerStartedCreatedCopyingItemViewModel>, ICopyFollowerStartedCreatedCopyingItemViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<RecyclerViewHolderWithViewStub<ICopyFollowerStartedCreatedCopyingItemViewModel>, ICopyFollowerStartedCreatedCopyingItemViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
             // Icon and chart colouring follow EnvironmentType, while the environment text follows

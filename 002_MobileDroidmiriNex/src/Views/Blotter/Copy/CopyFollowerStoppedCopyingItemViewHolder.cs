@@ -44,7 +44,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter.Copy
             TotalLiveInvestedFundsTextView.Text = MobileStrings.TotalLiveInvestedFunds;
             NavigateToStrategyButton.Text = MobileStrings.GoToStrategy;
         }
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<RecyclerViewHolderWithViewStub<ICopyFollowerStoppedCopyingItemViewModel>, ICopyFollowerStoppedCopyingItemViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<RecyclerViewHolderWithViewStub<ICopyFollowerStoppedCopyingItemViewModel>, ICopyFollowerStoppedCopyingItemViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
             // The icon and chart follow EnvironmentType, while the environment text follows

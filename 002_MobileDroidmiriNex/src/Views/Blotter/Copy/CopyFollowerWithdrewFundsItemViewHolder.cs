@@ -33,7 +33,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter.Copy
         private TextView TotalLiveInvestedFundsValueTextView => FindTextViewById(2131231713);
         private Button NavigateToStrategyButton => FindViewById<Button>(2131231714);
 
-        public CopyFollowerWithdrewFundsItemViewHolder(View view, MvvmCross.Binding.Droid.BindingContext.IMvxAndroidBindingContext context)
+        public CopyFollowerWithdrewFundsItemViewHolder(View view, global::MvvmCross.Binding.Droid.BindingContext.IMvxAndroidBindingContext context)
             : base(view, context)
         {
         }
@@ -62,7 +62,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter.Copy
         }
 
         protected override void CreateBindings(
-            MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<RecyclerViewHolderWithViewStub<ICopyFollowerWithdrewFundsItemViewModel>, ICopyFollowerWithdrewFundsItemViewModel> bindingSet)
+            global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<RecyclerViewHolderWithViewStub<ICopyFollowerWithdrewFundsItemViewModel>, ICopyFollowerWithdrewFundsItemViewModel> bindingSet)
         {
             // The base bindings are set up before this row's own.
             base.CreateBindings(bindingSet);

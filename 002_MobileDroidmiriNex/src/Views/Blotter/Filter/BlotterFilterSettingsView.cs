@@ -16,7 +16,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter.Filter
     {
         protected override int LayoutId => Resource.Layout.fr_blotter_filter_settings;
 
-        protected override void CreateBindings(Android.Views.View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<IBlotterFilterSettingsViewModel>, IBlotterFilterSettingsViewModel> bindingSet)
+        protected override void CreateBindings(Android.Views.View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<IBlotterFilterSettingsViewModel>, IBlotterFilterSettingsViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

@@ -45,7 +45,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter.Filter
             });
         }
 
-        protected override void CreateBindings(Android.Views.View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<FilterEventsViewModel>, FilterEventsViewModel> bindingSet)
+        protected override void CreateBindings(Android.Views.View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<FilterEventsViewModel>, FilterEventsViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

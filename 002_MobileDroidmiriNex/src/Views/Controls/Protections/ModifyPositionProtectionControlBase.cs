@@ -52,7 +52,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
             PriceTextView.Text = MobileStrings.Price;
         }
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<TView, TViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<TView, TViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

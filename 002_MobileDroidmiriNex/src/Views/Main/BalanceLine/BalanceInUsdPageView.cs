@@ -28,7 +28,7 @@ namespace Mobile.Droid.miriNex.Views.Main.BalanceLine
 
         protected override int LayoutId => Resource.Layout.MainMenu_BalanceLine_BalanceInUsdPageView;
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BalanceInUsdPageView, IBalanceInUsdPageViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BalanceInUsdPageView, IBalanceInUsdPageViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

@@ -22,7 +22,7 @@ namespace Mobile.Droid.miriNex.Views.Main.BalanceLine
 
         protected override int LayoutId => Resource.Layout.MainMenu_BalanceLine_BonusesPageView;
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BonusesPageView, IBonusesPageViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BonusesPageView, IBonusesPageViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

@@ -48,7 +48,7 @@ namespace Mobile.Droid.miriNex.Views.Main.FluidOnBoardingItems
             }
         }
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<FluidOnBoardingView, IFluidOnBoardingItemViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<FluidOnBoardingView, IFluidOnBoardingItemViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

@@ -79,7 +79,7 @@ namespace Mobile.Droid.miriNex.Views.Symbols.Trade
             return drawable;
         }
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<SymbolTradePendingOrderView, ISymbolTradeWithInfoViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<SymbolTradePendingOrderView, ISymbolTradeWithInfoViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

@@ -31,7 +31,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Bonuses
         {
         }
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<BonusViewModel>, BonusViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<BonusViewModel>, BonusViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

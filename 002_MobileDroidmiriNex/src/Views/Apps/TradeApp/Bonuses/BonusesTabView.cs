@@ -14,7 +14,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Bonuses
         
         private DecoratedRecyclerView BonusesListView => FindViewById<DecoratedRecyclerView>(Resource.Id.bonusesListView);
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<BonusesTabViewModel>, BonusesTabViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<BonusesTabViewModel>, BonusesTabViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

@@ -25,7 +25,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders
 
 		#region Base Members
 
-		protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<IOrderViewModel>, IOrderViewModel> bindingSet)
+		protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<IOrderViewModel>, IOrderViewModel> bindingSet)
 		{
 			bindingSet.BindText(view.FindViewById<TextView>(Resource.Id.OrderSymbolNameTextView), vm => vm.SymbolName);
 			bindingSet.BindText(view.FindViewById<TextView>(Resource.Id.OrderSizeTextView), vm => vm.FormattedSize.Value);

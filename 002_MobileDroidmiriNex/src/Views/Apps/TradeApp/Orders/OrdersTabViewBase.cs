@@ -23,7 +23,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders
     {
         protected override int LayoutId => Resource.Layout.fragment_orders_tab;
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<TViewModel>, TViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<TViewModel>, TViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

@@ -60,7 +60,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet
         /// Every colour is bound rather than set once, so a theme change while the sheet is open
         /// restyles it.
         /// </summary>
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartCreatePriceAlertSheetView, IChartCreatePriceAlertSheetViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartCreatePriceAlertSheetView, IChartCreatePriceAlertSheetViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
              

@@ -69,7 +69,7 @@ public class ChartIndicatorSheetView : BindableConstraintView<ChartIndicatorShee
 
 	private ImageView EditImageView => FindViewById<ImageView>(Resource.Id.editImageView);
 
-	protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartIndicatorSheetView, IChartIndicatorSheetViewModel> bindingSet)
+	protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartIndicatorSheetView, IChartIndicatorSheetViewModel> bindingSet)
 	{
 		base.CreateBindings(bindingSet);
 

@@ -29,7 +29,7 @@ public sealed class ChartOptionsSheetItemView : BindableConstraintView<ChartOpti
 	/// </summary>
 	private SwitchCompat Switch => FindViewById<SwitchCompat>(Resource.Id.switchComp);
 
-	protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartOptionsSheetItemView, IChartOptionSheetItemViewModel> bindingSet)
+	protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartOptionsSheetItemView, IChartOptionSheetItemViewModel> bindingSet)
 	{
 		base.CreateBindings(bindingSet);
 

@@ -48,7 +48,7 @@ public sealed class ChartPlotTypeSheetView : BindableConstraintView<ChartPlotTyp
 
 	private ImageView AreaImageView => FindViewById<ImageView>(Resource.Id.areaImageView);
 
-	protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartPlotTypeSheetView, IChartPlotTypeSheetViewModel> bindingSet)
+	protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartPlotTypeSheetView, IChartPlotTypeSheetViewModel> bindingSet)
 	{
 		base.CreateBindings(bindingSet);
 

@@ -50,7 +50,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel
         protected override int LayoutId => Resource.Layout.chart_drawing_tools_panel_view;
 
         protected override void CreateBindings(
-            MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartDrawingToolsPanelView,
+            global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartDrawingToolsPanelView,
                 IChartDrawingToolsPanelViewModel> set)
         {
             // The base bindings are set up before the panel's own, keeping any shared setup in

@@ -44,7 +44,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel
 
         protected override int LayoutId => Resource.Layout.view_chart_order_tools_panel;
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartOrderToolsPanelView, IChartOrderToolsPanelViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartOrderToolsPanelView, IChartOrderToolsPanelViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

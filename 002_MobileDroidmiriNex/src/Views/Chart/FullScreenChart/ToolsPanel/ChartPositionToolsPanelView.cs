@@ -50,7 +50,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel
 
         protected override int LayoutId => Resource.Layout.view_chart_position_tools_panel;
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartPositionToolsPanelView, IChartPositionToolsPanelViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartPositionToolsPanelView, IChartPositionToolsPanelViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

@@ -36,7 +36,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel
 
         protected override int LayoutId => Resource.Layout.view_chart_price_alerts_tools_panel;
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartPriceAlertsToolsPanelView, IChartPriceAlertsToolsPanelViewModel> set)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<ChartPriceAlertsToolsPanelView, IChartPriceAlertsToolsPanelViewModel> set)
         {
             base.CreateBindings(set);
 

@@ -19,7 +19,7 @@ namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter.History
         {
         }
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<IPartnerDealViewModel>, IPartnerDealViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<IPartnerDealViewModel>, IPartnerDealViewModel> bindingSet)
         {
             var executionTimeTextView = view.FindViewById<TextView>(Resource.Id.TableRowTimeLabel);
             var accountTextView = view.FindViewById<TextView>(Resource.Id.TableRowAccountLabel);

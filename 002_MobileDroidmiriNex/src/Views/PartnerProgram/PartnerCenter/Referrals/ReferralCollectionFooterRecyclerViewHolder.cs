@@ -20,7 +20,7 @@ namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter.Referrals
         {
         }
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<ReferralCollectionViewModel>, ReferralCollectionViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<ReferralCollectionViewModel>, ReferralCollectionViewModel> bindingSet)
         {
             var base30TextView = view.FindViewById<TextView>(Resource.Id.TableFooterBase30Label);
             var group30TextView = view.FindViewById<TextView>(Resource.Id.TableFooterGroup30Label);

@@ -20,7 +20,7 @@ namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter.Referrals
         {
         }
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<IReferralViewModel>, IReferralViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<IReferralViewModel>, IReferralViewModel> bindingSet)
         {
             var accountTextView = view.FindViewById<TextView>(Resource.Id.TableRowAccountLabel);
             var base30TextView = view.FindViewById<TextView>(Resource.Id.TableRowBase30Label);

@@ -10,7 +10,7 @@ namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter.Transactions
     /// </summary>
     public class PartnerTransactionCollectionHeaderRecyclerViewHolder : BaseRecyclerViewHolder<IPartnerTransactionCollectionViewModel>
     {
-        public PartnerTransactionCollectionHeaderRecyclerViewHolder(View itemView, MvvmCross.Binding.Droid.BindingContext.IMvxAndroidBindingContext context) : base(itemView, context)
+        public PartnerTransactionCollectionHeaderRecyclerViewHolder(View itemView, global::MvvmCross.Binding.Droid.BindingContext.IMvxAndroidBindingContext context) : base(itemView, context)
         {
         }
 

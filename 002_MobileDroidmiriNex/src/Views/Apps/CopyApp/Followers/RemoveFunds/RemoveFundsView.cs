@@ -58,7 +58,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.Followers.RemoveFunds
 
         protected override int LayoutId => Resource.Layout.fragment_remove_funds;
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<IRemoveFundsViewModel>, IRemoveFundsViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<IRemoveFundsViewModel>, IRemoveFundsViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
             bindingSet

@@ -46,7 +46,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.List
 			Clickable = true;
 		}
 
-		protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<StrategyProviderListItemDeletedOverlay, IStrategyProviderListItemViewModel> bindingSet)
+		protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<StrategyProviderListItemDeletedOverlay, IStrategyProviderListItemViewModel> bindingSet)
 		{
 			base.CreateBindings(bindingSet);
 

@@ -12,7 +12,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder {
     using JetBrains.Annotations;
     using Mobile.LocalizedStrings;
     using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
-    using MvvmCross.Binding.BindingContext;
+    using global::MvvmCross.Binding.BindingContext;
 
 
     #endregion

@@ -21,7 +21,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings
 		{
 		}
 
-		protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<DrawingParametersSheetColorParameterView, IDrawingParametersSheetColorParameterViewModel> bindingSet)
+		protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<DrawingParametersSheetColorParameterView, IDrawingParametersSheetColorParameterViewModel> bindingSet)
 		{
 			// The base binds icon, click, divider and underline; this only adds the colour tint
 			// and selection.

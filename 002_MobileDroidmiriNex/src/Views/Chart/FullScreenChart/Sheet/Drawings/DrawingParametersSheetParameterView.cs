@@ -20,7 +20,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings
 		{
 		}
 
-		protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<DrawingParametersSheetParameterView, IDrawingParametersSheetParameterViewModel> bindingSet)
+		protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<DrawingParametersSheetParameterView, IDrawingParametersSheetParameterViewModel> bindingSet)
 		{
 			// Base bindings supply the icon, tap command, divider and underline.
 			base.CreateBindings(bindingSet);

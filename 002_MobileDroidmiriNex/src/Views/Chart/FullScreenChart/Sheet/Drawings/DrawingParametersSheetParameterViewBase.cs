@@ -37,7 +37,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings
 
 		protected override int LayoutId => 2131427649;
 
-		protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<TParameterView, TParameterViewModel> bindingSet)
+		protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<TParameterView, TParameterViewModel> bindingSet)
 		{
 			base.CreateBindings(bindingSet);
 

@@ -59,7 +59,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Targets
 			ShowSettingsImageButton.SetColorFilter(porterDuffColorFilter);
 		}
 
-		protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<TradingCentralChartTargetSheetView, ITradingCentralChartTargetSheetViewModel> bindingSet)
+		protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<TradingCentralChartTargetSheetView, ITradingCentralChartTargetSheetViewModel> bindingSet)
 		{
 			// Base bindings go first so the bindings below add to them.
 			base.CreateBindings(bindingSet);

@@ -31,7 +31,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Targets.Bbsp.Details
 
         protected override int LayoutId => Resource.Layout.ChartTargetBbspLongShortDetails;
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<IBbspLongShortTargetDetailsScreenViewModel>, IBbspLongShortTargetDetailsScreenViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<IBbspLongShortTargetDetailsScreenViewModel>, IBbspLongShortTargetDetailsScreenViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

@@ -9,8 +9,8 @@ namespace Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom
     using Mobile.Droid.miriNex.Extensions;
     using Mobile.Droid.miriNex.Services.Cache;
     using Mobile.ViewModels.Controls.ColorPicker;
-    using MvvmCross.Binding.BindingContext;
-    using MvvmCross.Platform.Core;
+    using global::MvvmCross.Binding.BindingContext;
+    using global::MvvmCross.Platform.Core;
     using Color = Core.Framework.Extension.System.Color;
     using Paint = Android.Graphics.Paint;
 

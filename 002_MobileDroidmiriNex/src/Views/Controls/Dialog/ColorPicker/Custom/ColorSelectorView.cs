@@ -9,7 +9,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom
     using JetBrains.Annotations;
     using Mobile.Droid.miriNex.Extensions;
     using Mobile.Droid.miriNex.Services.Cache;
-    using MvvmCross.Platform.Core;
+    using global::MvvmCross.Platform.Core;
     using Color = Core.Framework.Extension.System.Color;
     using Paint = Android.Graphics.Paint;
     using Point = Core.Framework.Extension.Chart.Point;

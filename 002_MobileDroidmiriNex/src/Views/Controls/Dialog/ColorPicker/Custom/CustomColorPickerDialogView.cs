@@ -10,7 +10,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom
     using Mobile.LocalizedStrings;
     using Mobile.ViewModels.Controls.ColorPicker;
     using Mobile.ViewModels.Controls.ColorPicker.Custom.Models;
-    using MvvmCross.Binding.BindingContext;
+    using global::MvvmCross.Binding.BindingContext;
 
     /// <summary>
     /// Builds the custom picker from a layout and connects the swatches, color area, selector and

@@ -25,7 +25,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 
         protected override int LayoutId => Resource.Layout.symbol_overview_news_card_view;
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<SymbolInfoNewsCardView, ISymbolOverviewNewsCardViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<SymbolInfoNewsCardView, ISymbolOverviewNewsCardViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
             // The news view gets the nested view model as its own data context. The "more events"

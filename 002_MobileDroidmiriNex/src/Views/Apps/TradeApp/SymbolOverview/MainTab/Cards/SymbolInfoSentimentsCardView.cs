@@ -16,7 +16,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 
         protected override int LayoutId => Resource.Layout.symbol_overview_sentiments_card_view;
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<SymbolInfoSentimentsCardView, ISymbolOverviewSentimentsCardViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<SymbolInfoSentimentsCardView, ISymbolOverviewSentimentsCardViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
             // The control is looked up once here and captured by both bindings, so the layout must

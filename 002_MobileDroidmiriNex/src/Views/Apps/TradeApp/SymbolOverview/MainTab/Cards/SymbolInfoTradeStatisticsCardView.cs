@@ -18,7 +18,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
 
         protected override int LayoutId => Resource.Layout.symbol_overview_trade_statistics_card_view;
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<SymbolInfoTradeStatisticsCardView, ISymbolOverviewTradeStatisticsCardViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<SymbolInfoTradeStatisticsCardView, ISymbolOverviewTradeStatisticsCardViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
             // The view holder creator is set before the items source is bound, so the first rows
@@ -48,7 +48,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
     {
         public SymbolInfoTradeStatisticsItemViewHolderCreator(View itemView, IMvxAndroidBindingContext context) : base(itemView, context) { }
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<ViewModels.TradeWatch.Performance.ServerTradeStatistics.IServerTradeStatisticItemViewModel>, ViewModels.TradeWatch.Performance.ServerTradeStatistics.IServerTradeStatisticItemViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<ViewModels.TradeWatch.Performance.ServerTradeStatistics.IServerTradeStatisticItemViewModel>, ViewModels.TradeWatch.Performance.ServerTradeStatistics.IServerTradeStatisticItemViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
             bindingSet

@@ -45,7 +45,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
             }
         }
 
-        protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<SymbolOverviewSymbolDescriptionCardView, ISymbolOverviewSymbolDescriptionCardViewModel> bindingSet)
+        protected override void CreateBindings(global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<SymbolOverviewSymbolDescriptionCardView, ISymbolOverviewSymbolDescriptionCardViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

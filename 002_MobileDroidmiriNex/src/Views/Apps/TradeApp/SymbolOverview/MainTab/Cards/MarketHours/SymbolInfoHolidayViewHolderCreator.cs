@@ -16,9 +16,9 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards.
     /// </summary>
     public sealed class SymbolInfoHolidayViewHolderCreator : Controls.RecyclerView.BaseRecyclerViewHolder<ISymbolHolidayViewModel>
     {
-        public SymbolInfoHolidayViewHolderCreator(View itemView, MvvmCross.Binding.Droid.BindingContext.IMvxAndroidBindingContext context) : base(itemView, context) { }
+        public SymbolInfoHolidayViewHolderCreator(View itemView, global::MvvmCross.Binding.Droid.BindingContext.IMvxAndroidBindingContext context) : base(itemView, context) { }
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<Controls.RecyclerView.BaseRecyclerViewHolder<ISymbolHolidayViewModel>, ISymbolHolidayViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<Controls.RecyclerView.BaseRecyclerViewHolder<ISymbolHolidayViewModel>, ISymbolHolidayViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
             bindingSet

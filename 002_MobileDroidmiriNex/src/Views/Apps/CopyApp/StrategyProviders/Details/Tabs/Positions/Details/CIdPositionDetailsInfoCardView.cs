@@ -48,7 +48,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
         /// its own.
         /// </summary>
         protected override void CreateBindings(
-            MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<CIdPositionDetailsInfoCardView, 
+            global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<CIdPositionDetailsInfoCardView, 
             ICIdPositionDetailsInfoCardViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);

@@ -25,7 +25,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
     {
         protected override int LayoutId => Resource.Layout.c_id_position_details_page;
 
-        protected override void CreateBindings(View view, MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<ICIdPositionDetailsPageViewModel>, ICIdPositionDetailsPageViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<ICIdPositionDetailsPageViewModel>, ICIdPositionDetailsPageViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
             

@@ -42,7 +42,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
         }
 
         protected override void CreateBindings(
-            MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<CIdPositionDetailsUnrealizedPnLCardView, 
+            global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<CIdPositionDetailsUnrealizedPnLCardView, 
                 ICIdPositionDetailsUnrealizedPnLViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
