@@ -1,0 +1,8 @@
+using Mobile.Infrastructure.Chat.Attachments;
+
+namespace Mobile.Droid.Infrastructure.Chat.Attachments
+{
+    public class DroidSharedAttachmentUriParser : ISharedAttachmentUriParser
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Mobile.Infrastructure.Chat.Attachments;
+
+namespace Mobile.Droid.Infrastructure.Chat
+{
+    /// <summary>
+    /// Keeps attachments as files in the app's attachment folder (before Android 10).
+    /// </summary>
+    public class ChatAttachmentStorage : IChatAttachmentStorage
+    {
+    }
+}
