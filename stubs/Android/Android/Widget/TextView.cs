@@ -173,6 +173,8 @@ namespace Android.Widget
 
         public void SetText(string text) => Text = text;
 
+        public void SetText(string text, BufferType type) => SetText(new Java.Lang.String(text ?? string.Empty), type);
+
         public void SetText(int resid) => Text = Resources.GetString(resid);
 
         public void SetText(ICharSequence text) => SetText(text, BufferType.Normal);
