@@ -1,8 +1,8 @@
-// Stand-in helper: where the SDK stand-ins write what they are handed (stdout).
-using System;
+// Stand-in helper: the SDK stand-ins write what they are handed to the device's log (stdout).
 using System.Collections.Generic;
 using System.Linq;
 using Android.OS;
+using Android.Util;
 
 namespace Sdks
 {
@@ -10,7 +10,7 @@ namespace Sdks
     {
         internal static void Write(string sdk, string message)
         {
-            Console.WriteLine($"[{sdk}] {message}");
+            Log.Info(sdk, message);
         }
 
         internal static string Format(Bundle bundle)

@@ -1,4 +1,5 @@
-// Stand-in for Play services' GoogleSignInClient: its sign-in screen does not exist on this device.
+// Stand-in for Play services' GoogleSignInClient: its sign-in screen answers "cancelled".
+using Android.App;
 using Android.Content;
 using Sdks;
 
@@ -6,13 +7,11 @@ namespace Android.Gms.Auth.Api.SignIn
 {
     public sealed class GoogleSignInClient : Java.Lang.Object
     {
-        public const string SignInAction = "com.google.android.gms.auth.GOOGLE_SIGN_IN";
-
         internal GoogleSignInClient()
         {
         }
 
-        public Intent SignInIntent => new Intent(SignInAction);
+        public Intent SignInIntent => new Intent(Application.Context, typeof(Internal.SignInHubActivity));
 
         public System.Threading.Tasks.Task SignOutAsync()
         {
