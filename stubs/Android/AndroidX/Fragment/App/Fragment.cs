@@ -194,6 +194,11 @@ namespace AndroidX.Fragment.App
         internal virtual void CreateView()
         {
             Container = Id != 0 ? ParentFragmentManager.FindContainer(Id) : null;
+            if (Id != 0 && Container == null)
+            {
+                Android.Util.Log.Warn("FragmentManager", $"No view found for id 0x{Id:x} ({Device.Table.NameOf(Id).Name}) for fragment {GetType().Name}");
+            }
+
             View = OnCreateView(GetLayoutInflater(), Container, null);
             if (View != null)
             {
