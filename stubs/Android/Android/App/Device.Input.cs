@@ -60,13 +60,13 @@ namespace Android.App
             return found;
         }
 
-        /// <summary>Focuses the shown text field with this id name and replaces its text, as typing does.</summary>
+        /// <summary>Focuses the shown text field with this id name (or the first one inside that view) and replaces its text, as typing does.</summary>
         public static bool TypeText(string idName, string text)
         {
             var found = false;
             Invoke(() =>
             {
-                switch (FindShown(idName))
+                switch (FindField(idName))
                 {
                     case TextView field:
                         found = true;
@@ -88,7 +88,7 @@ namespace Android.App
             var found = false;
             Invoke(() =>
             {
-                if (FindShown(idName) is TextView field)
+                if (FindField(idName) is TextView field)
                 {
                     found = true;
                     field.OnEditorAction((int)action);
@@ -182,6 +182,12 @@ namespace Android.App
             }
 
             return null;
+        }
+
+        private static View FindField(string idName)
+        {
+            var view = FindShown(idName);
+            return view is TextView || view is SeekBar || view == null ? view : Descendants(view).OfType<EditText>().FirstOrDefault(v => v.IsShown) ?? view;
         }
 
         private static IEnumerable<View> Descendants(View view)

@@ -31,6 +31,10 @@ namespace Android.Content.Res
             if (resourceClass != null)
             {
                 AddIds(resourceClass, false);
+                if (resourceClass.GetNestedType("Styleable") is Type styleable)
+                {
+                    AddStyleableAttributeNames(styleable);
+                }
             }
 
             _values[("android:color", "black")] = new XElement("color", "#FF000000");
@@ -247,6 +251,25 @@ namespace Android.Content.Res
                     if (type != "styleable")
                     {
                         _names[id] = key;
+                    }
+                }
+            }
+        }
+
+        /// <summary>Names the attributes of each styleable from its index fields (X_name, X_android_name), framework ones too.</summary>
+        private void AddStyleableAttributeNames(Type styleable)
+        {
+            var fields = styleable.GetFields(BindingFlags.Public | BindingFlags.Static);
+            foreach (var array in fields.Where(f => f.FieldType == typeof(int[])))
+            {
+                var ids = (int[])array.GetValue(null);
+                foreach (var index in fields.Where(f => f.FieldType == typeof(int) && f.Name.StartsWith(array.Name + "_")))
+                {
+                    var position = (int)index.GetValue(null);
+                    var name = index.Name.Substring(array.Name.Length + 1);
+                    if (position < ids.Length && !_names.ContainsKey(ids[position]))
+                    {
+                        _names[ids[position]] = name.StartsWith("android_") ? ("android:attr", name.Substring(8)) : ("attr", name);
                     }
                 }
             }
