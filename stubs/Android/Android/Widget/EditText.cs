@@ -29,6 +29,26 @@ namespace Android.Widget
         {
         }
 
+        public override bool OnTouchEvent(MotionEvent e)
+        {
+            var handled = base.OnTouchEvent(e);
+            if (!Enabled)
+            {
+                return handled;
+            }
+
+            if (e.Action == MotionEventActions.Up)
+            {
+                RequestFocus();
+                if (!handled)
+                {
+                    PerformClick();
+                }
+            }
+
+            return true;
+        }
+
         public void SelectAll() => SetSelection(0, Text.Length);
 
         public int SelectionStart { get; private set; }
