@@ -1,15 +1,10 @@
 namespace Common.Domain.Broker
 {
     /// <summary>
-    /// A broker's logo: the platform's image (a bitmap on Android) when the broker has one,
-    /// otherwise its initials on a colour.
+    /// A broker's logo in the form the platform shows: an image, or a coloured letter when the
+    /// broker has no image.
     /// </summary>
     public interface IBrokerLogo
     {
-        object PlatformImage { get; }
-
-        string Initials { get; }
-
-        BrokerLogoColor Color { get; }
     }
 }
