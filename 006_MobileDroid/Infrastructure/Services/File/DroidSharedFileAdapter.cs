@@ -1,0 +1,6 @@
+namespace Mobile.Droid.Infrastructure.Services.File
+{
+    public class DroidSharedFileAdapter : ISharedFileAdapter
+    {
+    }
+}
