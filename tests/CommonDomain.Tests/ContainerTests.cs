@@ -33,7 +33,6 @@ namespace CommonDomain.Tests
                 builder.RegisterModule(new AssemblyModule());
                 builder.RegisterInstance(paths).As<IApplicationSettingsFolderPathService>();
                 builder.RegisterInstance(Substitute.For<IBuildConfiguration>()).As<IBuildConfiguration>();
-                builder.RegisterInstance(Substitute.For<IUserTimeService>()).As<IUserTimeService>();
                 builder.RegisterInstance(Substitute.For<IPowerConsumingMainThreadTimerFactory>()).As<IPowerConsumingMainThreadTimerFactory>();
             });
 
@@ -45,7 +44,8 @@ namespace CommonDomain.Tests
             Assert.Equal(5, scope.Resolve<IEnumerable<IModifyAction>>().Count());
             Assert.NotNull(scope.Resolve<ILocalTimeService>());
             Assert.Equal(100, scope.Resolve<ICreateAccountSettingsFactory>().CreateLiveAccountSettings("Broker", "plant").DefaultLeverage);
-            Assert.False(scope.Resolve<ITradingSessionsCalculator>().IsReady);
+            Assert.True(scope.Resolve<ITradingSessionsCalculator>().IsReady);
+            Assert.Same(scope.Resolve<IUserTimeService>(), scope.Resolve<Common.Domain.User.IUserTimeOffsetService>());
             Assert.NotNull(scope.Resolve<ISymbolTradingSessionValueSourceFactory>());
             if (Directory.Exists(folder))
                 Directory.Delete(folder, true);
