@@ -7,7 +7,7 @@ using Mobile.ViewModels.Controls.SelectLanguageControl;
 using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;
 using Mobile.ViewModels.Services.Analytic;
 using Mobile.ViewModels.Services.Dialogs;
-using Mobile.ViewModels.Services.Navigation.BackStack;
+using Mobile.ViewModels.Services.Navigation.Registry;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Troubleshooting;
 using Mobile.ViewModels.ValueSources;
@@ -25,6 +25,7 @@ namespace Mobile.ViewModels
             builder.RegisterSingleInstance<NavigationService, INavigationService>();
             builder.RegisterSingleInstance<UIThreadViewShownEventSource, IUIThreadViewShownEventSource>();
             builder.RegisterSingleInstance<TopViewModelService, ITopViewModelService>();
+            builder.RegisterSingleInstance<ActiveTabViewModelRegistry, IActiveTabViewModelRegistry>();
             builder.RegisterSingleInstance<DialogFragmentService, IDialogFragmentService>();
             builder.RegisterSingleInstance<DialogPostponeService, IDialogPostponeService>();
             builder.RegisterSingleInstance<TroubleshootingReportService, ITroubleshootingReportService>();
