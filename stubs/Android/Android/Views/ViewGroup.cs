@@ -38,6 +38,8 @@ namespace Android.Views
 
         public bool ClipToPadding { get; set; } = true;
 
+        public Android.Animation.LayoutTransition LayoutTransition { get; set; }
+
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
 
         public int IndexOfChild(View child) => _children.IndexOf(child);
