@@ -3,7 +3,6 @@ using Common.Domain.Services.App;
 using Google.Android.Material.BottomNavigation;
 using Mobile.Droid.miriNex.Extensions;
 using MvvmCross.Binding;
-using MvvmCross.Binding.Binders;
 using MvvmCross.Binding.Droid.Target;
 
 // ReSharper disable CheckNamespace

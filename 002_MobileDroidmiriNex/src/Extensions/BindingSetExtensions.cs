@@ -16,7 +16,7 @@ namespace Mobile.Droid.miriNex.Extensions
 	using Core.Framework.Extension.Helpers;
 	using Core.Framework.Extension.System;
 	using Google.Android.Material.Button;
-	using MvvmCross.Binding;
+	using global::MvvmCross.Binding;
 	using global::MvvmCross.Binding.BindingContext;
 	using global::MvvmCross.Binding.Bindings.Target;
 	using global::MvvmCross.Binding.Combiners;

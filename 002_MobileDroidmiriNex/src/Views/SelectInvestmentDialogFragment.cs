@@ -2,6 +2,7 @@ using System.Linq.Expressions;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
+using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;

@@ -17,7 +17,6 @@ using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.CreateAccount;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
-using MvvmCross.Platform.UI;
 using TApp = Android.App.Application;
 using Mobile.LocalizedStrings;
 using MvvmCross.Platform.Converters;

@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
-using MvvmCross.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Accounts;
 

@@ -7,7 +7,6 @@ using Mobile.ViewModels.Converters;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
-using MvvmCross.Droid.Support.V7.RecyclerView;
 using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History

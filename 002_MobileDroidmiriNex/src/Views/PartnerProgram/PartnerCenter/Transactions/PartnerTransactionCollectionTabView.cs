@@ -4,7 +4,6 @@ using Mobile.LocalizedStrings;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.Transactions;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
-using MvvmCross.Binding.Extensions;
 using MvvmCross.Platform.WeakSubscription;
 
 namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter.Transactions

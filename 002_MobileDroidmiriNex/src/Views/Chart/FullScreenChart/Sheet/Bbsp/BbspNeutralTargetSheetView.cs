@@ -20,7 +20,6 @@ using MvvmCross.Binding;
 using MvvmCross.Binding.Attributes;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Combiners;
-using MvvmCross.Droid.Support.V4;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Bbsp
 {

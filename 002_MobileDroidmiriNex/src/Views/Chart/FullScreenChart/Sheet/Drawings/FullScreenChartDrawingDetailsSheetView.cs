@@ -26,7 +26,6 @@ using MvvmCross.Binding;
 using MvvmCross.Binding.Attributes;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Combiners;
-using MvvmCross.Droid.Support.V4;
 using MvvmCross.ViewModels;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings

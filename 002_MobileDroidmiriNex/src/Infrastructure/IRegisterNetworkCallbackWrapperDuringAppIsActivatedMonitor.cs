@@ -1,0 +1,9 @@
+namespace Mobile.Droid.miriNex.Infrastructure
+{
+    /// <summary>
+    /// Keeps the network callback registered while the application is active.
+    /// </summary>
+    public interface IRegisterNetworkCallbackWrapperDuringAppIsActivatedMonitor
+    {
+    }
+}

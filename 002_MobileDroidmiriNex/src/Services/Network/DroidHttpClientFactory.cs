@@ -1,0 +1,8 @@
+using Mobile.Infrastructure.Network;
+
+namespace Mobile.Droid.miriNex.Services.Network
+{
+    public class DroidHttpClientFactory : IHttpClientFactory
+    {
+    }
+}
