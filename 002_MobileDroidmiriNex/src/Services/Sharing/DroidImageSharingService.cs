@@ -13,13 +13,13 @@ public class DroidImageSharingService : IDroidImageSharingService
 {
     private const string FileName = "shared_image.png";
 
-    public async Task ShareImage(Bitmap imageToShare)
+    public Task ShareImage(Bitmap imageToShare)
     {
         var context = Platform.AppContext;
         var file = new Java.IO.File(context.CacheDir, FileName);
         using (var stream = System.IO.File.Create(file.AbsolutePath))
         {
-            await imageToShare.CompressAsync(Bitmap.CompressFormat.Png, 100, stream);
+            imageToShare.Compress(Bitmap.CompressFormat.Png, 100, stream);
         }
 
         var uri = AndroidX.Core.Content.FileProvider.GetUriForFile(context, context.PackageName + ".fileprovider", file);
@@ -30,5 +30,6 @@ public class DroidImageSharingService : IDroidImageSharingService
         var chooserIntent = Intent.CreateChooser(intent, string.Empty);
         chooserIntent.AddFlags(ActivityFlags.NewTask);
         context.StartActivity(chooserIntent);
+        return Task.CompletedTask;
     }
 }
