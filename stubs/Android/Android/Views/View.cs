@@ -620,9 +620,9 @@ namespace Android.Views
                 Tag = table.Resolve(tag, out _);
             }
 
-            if (attrs.Find("alpha") is string alpha)
+            if (float.TryParse(table.Resolve(attrs.Find("alpha"), out _), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var alpha))
             {
-                Alpha = float.Parse(table.Resolve(alpha, out _), System.Globalization.CultureInfo.InvariantCulture);
+                Alpha = alpha;
             }
 
             var all = Dimension(attrs.Find("padding"), 0);
@@ -635,6 +635,6 @@ namespace Android.Views
         }
 
         internal static int Dimension(string text, int defaultValue) =>
-            text == null ? defaultValue : (int)ResourceTable.ParseDimension(Device.Table.Resolve(text, out _), Device.Resources.DisplayMetrics);
+            text != null && ResourceTable.TryParseDimension(Device.Table.Resolve(text, out _), Device.Resources.DisplayMetrics, out var value) ? (int)value : defaultValue;
     }
 }

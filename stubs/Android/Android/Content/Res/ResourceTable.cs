@@ -217,6 +217,13 @@ namespace Android.Content.Res
             return (int)(hex.Length == 6 ? 0xff000000 | value : value);
         }
 
+        public static bool TryParseDimension(string text, Android.Util.DisplayMetrics metrics, out float value)
+        {
+            var valid = Regex.IsMatch(text.Trim(), @"^-?[0-9.]+\s*(dp|dip|sp|px|pt|in|mm)?$");
+            value = valid ? ParseDimension(text, metrics) : 0;
+            return valid;
+        }
+
         public static float ParseDimension(string text, Android.Util.DisplayMetrics metrics)
         {
             var match = Regex.Match(text.Trim(), @"^(-?[0-9.]+)\s*(dp|dip|sp|px|pt|in|mm)?$");

@@ -40,18 +40,19 @@ namespace Android.Content.Res
         public float GetFloat(int index, float defValue) =>
             float.TryParse(Resolved(index), NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : defValue;
 
-        public float GetDimension(int index, float defValue) => Resolved(index) is string text ? ResourceTable.ParseDimension(text, Device.Resources.DisplayMetrics) : defValue;
+        public float GetDimension(int index, float defValue) =>
+            Resolved(index) is string text && ResourceTable.TryParseDimension(text, Device.Resources.DisplayMetrics, out var value) ? value : defValue;
 
-        public int GetDimensionPixelSize(int index, int defValue) => Resolved(index) is string ? (int)(GetDimension(index, 0) + 0.5f) : defValue;
+        public int GetDimensionPixelSize(int index, int defValue) => (int)(GetDimension(index, defValue - 0.5f) + 0.5f);
 
-        public int GetDimensionPixelOffset(int index, int defValue) => Resolved(index) is string ? (int)GetDimension(index, 0) : defValue;
+        public int GetDimensionPixelOffset(int index, int defValue) => (int)GetDimension(index, defValue);
 
         public int GetLayoutDimension(int index, int defValue) => Resolved(index) switch
         {
             null => defValue,
             "match_parent" or "fill_parent" => -1,
             "wrap_content" => -2,
-            var text => (int)ResourceTable.ParseDimension(text, Device.Resources.DisplayMetrics),
+            var text => ResourceTable.TryParseDimension(text, Device.Resources.DisplayMetrics, out var value) ? (int)value : defValue,
         };
 
         public int GetResourceId(int index, int defValue)
@@ -70,6 +71,6 @@ namespace Android.Content.Res
 
         private string Raw(int index) => index >= 0 && index < _raw.Length ? _raw[index] : null;
 
-        private string Resolved(int index) => Raw(index) is string text ? Device.Table.Resolve(text, out _) : null;
+        private string Resolved(int index) => Raw(index) is string text && text != "@null" && Device.Table.Resolve(text, out _) is string value && !value.StartsWith("?") ? value : null;
     }
 }
