@@ -16,6 +16,7 @@ namespace AndroidX.Fragment.App
         public const int StyleNoInput = 3;
 
         private bool _dismissed;
+        private bool _cancelable = true;
 
         public DialogFragment()
         {
@@ -27,7 +28,15 @@ namespace AndroidX.Fragment.App
 
         public Dialog Dialog { get; private set; }
 
-        public virtual bool Cancelable { get; set; } = true;
+        public virtual bool Cancelable
+        {
+            get => _cancelable;
+            set
+            {
+                _cancelable = value;
+                Dialog?.SetCancelable(value);
+            }
+        }
 
         public bool ShowsDialog { get; set; } = true;
 
