@@ -1,0 +1,17 @@
+using MvvmCross.Platform.Converters;
+
+namespace Mobile.ViewModels.Converters
+{
+    /// <summary>
+    /// A decimal as text, in the format the binding passes as parameter (plain otherwise).
+    /// </summary>
+    public sealed class DecimalToStringConverter : ValueConverter<decimal, string>
+    {
+        public static readonly DecimalToStringConverter Instance = new DecimalToStringConverter();
+
+        protected override string TypedConvert(decimal value, object parameter)
+        {
+            return StringFormatConverter.Instance.Convert(value, parameter);
+        }
+    }
+}
