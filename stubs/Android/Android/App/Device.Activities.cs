@@ -161,6 +161,10 @@ namespace Android.App
             }
 
             activity.PerformDestroy();
+            foreach (var window in _dialogWindows.Where(w => w.Context == activity).ToArray())
+            {
+                window.Owner?.Dismiss();
+            }
         }
     }
 }
