@@ -229,70 +229,6 @@ namespace Android.Views
 
         public OS.IBinder WindowToken => IsAttachedToWindow ? WindowTokenBinder.Instance : null;
 
-        public bool WillNotDraw { get; private set; }
-
-        public LayerType LayerType { get; private set; }
-
-        public void SetWillNotDraw(bool willNotDraw) => WillNotDraw = willNotDraw;
-
-        public void SetLayerType(LayerType layerType, Android.Graphics.Paint paint) => LayerType = layerType;
-
-        public void SetBackgroundResource(int resid)
-        {
-            BackgroundResourceId = resid;
-            Background = resid == 0 ? null : Resources.GetDrawable(resid, null);
-        }
-
-        public virtual void SetBackgroundColor(Android.Graphics.Color color) => Background = new Android.Graphics.Drawables.ColorDrawable(color);
-
-        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable background) => Background = background;
-
-        public float GetX() => X;
-
-        public float GetY() => Y;
-
-        public void SetX(float x) => X = x;
-
-        public void SetY(float y) => Y = y;
-
-        public ViewPropertyAnimator Animate() => _animator ??= new ViewPropertyAnimator(this);
-
-        public virtual void StartAnimation(Animations.Animation animation)
-        {
-            Animation = animation;
-            animation.Run();
-        }
-
-        public void ClearAnimation()
-        {
-            var animation = Animation;
-            Animation = null;
-            animation?.Cancel();
-        }
-
-        public void GetHitRect(Android.Graphics.Rect outRect) => outRect.Set(Left, Top, Right, Bottom);
-
-        public void GetWindowVisibleDisplayFrame(Android.Graphics.Rect outRect)
-        {
-            var metrics = Resources.DisplayMetrics;
-            outRect.Set(0, 0, metrics.WidthPixels, metrics.HeightPixels);
-        }
-
-        public virtual void Draw(Android.Graphics.Canvas canvas)
-        {
-            Background?.Draw(canvas);
-            OnDraw(canvas);
-            DispatchDraw(canvas);
-        }
-
-        protected virtual void OnDraw(Android.Graphics.Canvas canvas)
-        {
-        }
-
-        protected virtual void DispatchDraw(Android.Graphics.Canvas canvas)
-        {
-        }
-
         public Java.Lang.Object GetTag(int key) => _keyedTags != null && _keyedTags.TryGetValue(key, out var tag) ? tag : null;
 
         public void SetTag(int key, Java.Lang.Object tag)
@@ -478,74 +414,12 @@ namespace Android.Views
             ScrollY = y;
         }
 
-        public void GetLocationOnScreen(int[] outLocation)
-        {
-            var x = 0f;
-            var y = 0f;
-            for (var view = this; view != null; view = view.Parent as View)
-            {
-                x += view.X - view.ScrollX;
-                y += view.Y - view.ScrollY;
-            }
-
-            outLocation[0] = (int)x;
-            outLocation[1] = (int)y;
-        }
-
-        public void GetLocationInWindow(int[] outLocation) => GetLocationOnScreen(outLocation);
-
         public View FindViewById(int id) => FindViewTraversal(id);
 
         public T FindViewById<T>(int id)
             where T : View => (T)FindViewTraversal(id);
 
         internal virtual View FindViewTraversal(int id) => id != NoId && Id == id ? this : null;
-
-        public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
-
-        protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
-        {
-            SetMeasuredDimension(GetDefaultSize(MinimumWidth, widthMeasureSpec), GetDefaultSize(MinimumHeight, heightMeasureSpec));
-        }
-
-        protected void SetMeasuredDimension(int measuredWidth, int measuredHeight)
-        {
-            MeasuredWidth = measuredWidth;
-            MeasuredHeight = measuredHeight;
-        }
-
-        public static int GetDefaultSize(int size, int measureSpec) =>
-            MeasureSpec.GetMode(measureSpec) == MeasureSpecMode.Unspecified ? size : MeasureSpec.GetSize(measureSpec);
-
-        public void Layout(int l, int t, int r, int b)
-        {
-            var (oldLeft, oldTop, oldRight, oldBottom) = (Left, Top, Right, Bottom);
-            var changed = l != Left || t != Top || r != Right || b != Bottom;
-            (Left, Top, Right, Bottom) = (l, t, r, b);
-            if (changed && (r - l != oldRight - oldLeft || b - t != oldBottom - oldTop))
-            {
-                OnSizeChanged(r - l, b - t, oldRight - oldLeft, oldBottom - oldTop);
-            }
-
-            OnLayout(changed, l, t, r, b);
-            if (changed)
-            {
-                foreach (var listener in _layoutListeners.ToArray())
-                {
-                    listener.OnLayoutChange(this, l, t, r, b, oldLeft, oldTop, oldRight, oldBottom);
-                }
-
-                LayoutChange?.Invoke(this, new LayoutChangeEventArgs(l, t, r, b, oldLeft, oldTop, oldRight, oldBottom));
-            }
-        }
-
-        protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom)
-        {
-        }
-
-        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh)
-        {
-        }
 
         protected virtual void OnVisibilityChanged(View changedView, ViewStates visibility)
         {
