@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System.Collections.Specialized;
+
+namespace Mobile.ViewModels.Instrumentation.Collections
+{
+    /// <summary>
+    /// A list the views read and watch on the UI thread.
+    /// </summary>
+    public interface IUIThreadCollection<out T> : IReadOnlyList<T>, INotifyCollectionChanged
+    {
+    }
+}
