@@ -2,7 +2,6 @@ using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Graphics.Drawables.Shapes;
 using Android.Views;
-using Com.Google.Android.Material.Shape;
 using Common.Domain.Chat;
 using Mobile.Droid.miriNex.Extensions;
 using Paint = Android.Graphics.Paint;

@@ -5,7 +5,6 @@ using AndroidX.AppCompat.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager2.Widget;
-using Com.Google.Android.Material.Tabs;
 using Common.Domain.Application;
 using MvvmCross.Binding.BindingContext;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;

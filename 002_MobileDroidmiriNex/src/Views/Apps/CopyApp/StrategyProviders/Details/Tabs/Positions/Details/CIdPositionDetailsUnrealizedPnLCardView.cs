@@ -3,7 +3,6 @@ using Android.Runtime;
 using Android.Util;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using Com.Google.Android.Material.CardView;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.BrokerAccounts.Commissions;
 using Mobile.Droid.miriNex.Views.Controls;
