@@ -1,0 +1,117 @@
+namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView;
+
+using System;
+using System.Collections;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+using AndroidX.RecyclerView.Widget;
+using global::MvvmCross.Binding.Droid.BindingContext;
+
+/// <summary>
+/// A list with an optional header and footer. The item, header and footer layouts come from the
+/// MvxItemTemplate, MvxHeaderTemplate and MvxFooterTemplate attributes; rows are built by the view
+/// holder creators or by a template selector. Lists are vertical unless a layout manager is set.
+/// </summary>
+public abstract class DecoratedRecyclerViewBase : AndroidX.RecyclerView.Widget.RecyclerView
+{
+    private bool _isItemsSourcePending;
+
+    protected DecoratedRecyclerViewBase(Context context, IAttributeSet attrs)
+        : this(context, attrs, 0)
+    {
+    }
+
+    protected DecoratedRecyclerViewBase(Context context, IAttributeSet attrs, int defStyle)
+        : base(context, attrs, defStyle)
+    {
+        Adapter = new DecoratedRecyclerViewAdapter(null);
+        if (attrs != null)
+        {
+            var typedArray = context.ObtainStyledAttributes(attrs, Resource.Styleable.DecoratedRecyclerView);
+            Adapter.ItemTemplateId = typedArray.GetResourceId(Resource.Styleable.DecoratedRecyclerView_MvxItemTemplate, 0);
+            Adapter.HeaderTemplateId = typedArray.GetResourceId(Resource.Styleable.DecoratedRecyclerView_MvxHeaderTemplate, 0);
+            Adapter.FooterTemplateId = typedArray.GetResourceId(Resource.Styleable.DecoratedRecyclerView_MvxFooterTemplate, 0);
+            typedArray.Recycle();
+        }
+
+        SetLayoutManager(new LinearLayoutManager(context));
+        SetAdapter(Adapter);
+    }
+
+    protected DecoratedRecyclerViewBase(IntPtr javaReference, JniHandleOwnership transfer)
+        : base(javaReference, transfer)
+    {
+    }
+
+    /// <summary>
+    /// Raised on the first layout after ItemsSource is set, once its rows exist.
+    /// </summary>
+    public event Action ItemsSourceInflated;
+
+    public bool IsItemsSourceInflated { get; private set; }
+
+    public DecoratedRecyclerViewAdapter Adapter { get; }
+
+    public IEnumerable ItemsSource
+    {
+        get => Adapter.ItemsSource;
+        set
+        {
+            if (ReferenceEquals(Adapter.ItemsSource, value))
+            {
+                return;
+            }
+
+            IsItemsSourceInflated = false;
+            _isItemsSourcePending = value != null;
+            Adapter.ItemsSource = value;
+            RequestLayout();
+        }
+    }
+
+    public object HeaderDataContext
+    {
+        get => Adapter.HeaderDataContext;
+        set => Adapter.HeaderDataContext = value;
+    }
+
+    public object FooterDataContext
+    {
+        get => Adapter.FooterDataContext;
+        set => Adapter.FooterDataContext = value;
+    }
+
+    public void SetViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
+    {
+        Adapter.ViewHolderCreator = creator;
+    }
+
+    public void SetHeaderViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
+    {
+        Adapter.HeaderViewHolderCreator = creator;
+    }
+
+    public void SetFooterViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
+    {
+        Adapter.FooterViewHolderCreator = creator;
+    }
+
+    public void SetItemTemplateSelector(IExtendedTemplateSelector itemTemplateSelector)
+    {
+        Adapter.ItemTemplateSelector = itemTemplateSelector;
+        Adapter.NotifyDataSetChanged();
+    }
+
+    protected override void OnLayout(bool changed, int l, int t, int r, int b)
+    {
+        base.OnLayout(changed, l, t, r, b);
+        if (_isItemsSourcePending)
+        {
+            _isItemsSourcePending = false;
+            IsItemsSourceInflated = true;
+            ItemsSourceInflated?.Invoke();
+        }
+    }
+}
