@@ -6,6 +6,7 @@ using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.Bootstrapper;
 using Mobile.Infrastructure.CId;
 using Mobile.Infrastructure.Localization;
+using Mobile.Infrastructure.Notifications;
 using Mobile.Infrastructure.TestInstrumentation.GarbageCollection;
 
 namespace Mobile.Infrastructure
@@ -20,6 +21,7 @@ namespace Mobile.Infrastructure
             builder.RegisterSingleInstance<ApplicationStartupHandler, IApplicationStartupHandler>();
             builder.RegisterSingleInstance<CurrentCultureService, ICurrentCultureService>();
             builder.RegisterSingleInstanceAsSelf<GCReportService>();
+            builder.RegisterSingleInstance<NotificationIdGenerator, INotificationIdGenerator>();
             builder.RegisterSingleInstance<PushSystemBootstrapper, IPushSystemBootstrapper>();
             builder.RegisterSingleInstance<CIdLoginPersistenceService, CIdLoginPersistenceService, ICIdLoginPersistenceService>();
         }

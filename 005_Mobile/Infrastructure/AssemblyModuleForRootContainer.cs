@@ -5,6 +5,7 @@ using Core.Framework.Extension.Tasks;
 using Core.Framework.Extension.Threading;
 using Mobile.Infrastructure.Instrumentation.IntelligenceLogging;
 using Mobile.Infrastructure.Instrumentation;
+using Mobile.Infrastructure.Pushes.Messages;
 using Mobile.Infrastructure.Threading;
 using Mobile.ViewModels.Localization;
 using Mobile.ViewModels.Services.Navigation.BackStack;
@@ -24,6 +25,7 @@ namespace Mobile.Infrastructure
             builder.RegisterSingleInstance<SchedulerTaskFactory, ITaskFactory>();
             builder.RegisterSingleInstance<InstrumentationConfigurationService, IInstrumentationConfigurationService>();
             builder.RegisterSingleInstance<CBraltarService, ICBraltarService>();
+            builder.RegisterSingleInstance<PushProcessingService, IPushProcessingService>();
             builder.RegisterSingleInstance<UIThreadBackStack, UIThreadBackStack, IUIThreadBackStack, IUIThreadBackStackViewsManager>();
             builder.RegisterSingleInstance<CurrentCultureUIThreadNotificationService, ICurrentCultureUIThreadNotificationService>();
         }

@@ -9,6 +9,7 @@ using Mobile.ViewModels.Services.Analytic;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation.Registry;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.TestTools.UIThreadPolicyViolation;
 using Mobile.ViewModels.Troubleshooting;
 using Mobile.ViewModels.ValueSources;
 
@@ -26,6 +27,7 @@ namespace Mobile.ViewModels
             builder.RegisterSingleInstance<UIThreadViewShownEventSource, IUIThreadViewShownEventSource>();
             builder.RegisterSingleInstance<TopViewModelService, ITopViewModelService>();
             builder.RegisterSingleInstance<ActiveTabViewModelRegistry, IActiveTabViewModelRegistry>();
+            builder.RegisterSingleInstance<UIThreadPolicyViolationSettingsService, IUIThreadPolicyViolationSettingsService>();
             builder.RegisterSingleInstance<DialogFragmentService, IDialogFragmentService>();
             builder.RegisterSingleInstance<DialogPostponeService, IDialogPostponeService>();
             builder.RegisterSingleInstance<TroubleshootingReportService, ITroubleshootingReportService>();
