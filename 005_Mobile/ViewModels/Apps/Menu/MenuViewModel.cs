@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using Common.Domain.Application;
+using Common.Domain.Application.Configuration;
+using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.Menu.Items.Settings;
+using Mobile.ViewModels.Controls.BalanceLine;
+using Mobile.ViewModels.Localization;
+using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Troubleshooting;
+
+namespace Mobile.ViewModels.Apps.Menu
+{
+    /// <summary>
+    /// The side menu's entries: settings, problem report and, where the build allows it, signing out.
+    /// </summary>
+    [Export(typeof(IMenuViewModel), InstanceKind.MultiInstance)]
+    public class MenuViewModel : IMenuViewModel
+    {
+        public MenuViewModel(
+            INavigationHeaderViewModel navigationHeaderViewModel,
+            ICurrentCultureUIThreadNotificationService cultureNotificationService,
+            ITroubleshootingReportService troubleshootingReportService,
+            IBuildConfiguration buildConfiguration,
+            ILogoutService logoutService = null,
+            IBalanceLineViewModel balanceLineViewModel = null)
+        {
+            NavigationHeaderViewModel = navigationHeaderViewModel;
+            BalanceLineViewModel = balanceLineViewModel;
+            var items = new List<object>
+            {
+                new SettingsMenuItemViewModel("Settings", null, cultureNotificationService),
+                new MenuItemViewModel("Report a problem", MenuIconType.ReportProblem, troubleshootingReportService.Report)
+            };
+            if (logoutService != null && logoutService.IsAllowed && !buildConfiguration.DisableSignOutButton)
+            {
+                items.Add(new MenuItemViewModel("Sign out", MenuIconType.SignOut, () => logoutService.LogoutAsync(), isDangerousAction: true));
+            }
+
+            MenuItems = items;
+        }
+
+        public IReadOnlyList<object> MenuItems { get; }
+
+        public INavigationHeaderViewModel NavigationHeaderViewModel { get; }
+
+        public IBalanceLineViewModel BalanceLineViewModel { get; }
+    }
+}
