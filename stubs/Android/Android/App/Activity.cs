@@ -58,18 +58,6 @@ namespace Android.App
         public T FindViewById<T>(int id)
             where T : View => Window.DecorView.FindViewById<T>(id);
 
-        public void RunOnUiThread(Action action)
-        {
-            if (Looper.MainLooper.IsCurrentThread)
-            {
-                action();
-            }
-            else
-            {
-                Device.MainHandler.Post(action);
-            }
-        }
-
         public override void StartActivity(Intent intent) => Device.StartActivity(intent, this, -1);
 
         public void StartActivityForResult(Intent intent, int requestCode) => Device.StartActivity(intent, this, requestCode);

@@ -16,14 +16,8 @@ namespace Android.App
 
         public bool Exported { get; set; }
 
-        public bool NoHistory { get; set; }
-
         public Android.Content.PM.LaunchMode LaunchMode { get; set; }
 
         public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
-
-        public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
-
-        public Android.Views.SoftInput WindowSoftInputMode { get; set; }
     }
 }

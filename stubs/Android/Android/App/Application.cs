@@ -45,14 +45,6 @@ namespace Android.App
         {
         }
 
-        public virtual void OnTerminate()
-        {
-        }
-
-        public virtual void OnLowMemory()
-        {
-        }
-
         public virtual void OnTrimMemory(TrimMemory level)
         {
         }

@@ -29,7 +29,5 @@ namespace Android.App
         public virtual void OnDestroy()
         {
         }
-
-        public void StopSelf() => Device.StopService(GetType());
     }
 }

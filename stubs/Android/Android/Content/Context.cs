@@ -15,7 +15,6 @@ namespace Android.Content
         public const string AlarmService = "alarm";
         public const string ConnectivityService = "connectivity";
         public const string WindowService = "window";
-        public const string ClipboardService = "clipboard";
         public const string LayoutInflaterService = "layout_inflater";
 
         protected Context()

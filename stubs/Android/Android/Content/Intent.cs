@@ -16,8 +16,6 @@ namespace Android.Content
         public const string ActionChooser = "android.intent.action.CHOOSER";
         public const string CategoryOpenable = "android.intent.category.OPENABLE";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
-        public const string ExtraText = "android.intent.extra.TEXT";
-        public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraIntent = "android.intent.extra.INTENT";
         public const string ExtraTitle = "android.intent.extra.TITLE";
 
@@ -87,12 +85,6 @@ namespace Android.Content
             return this;
         }
 
-        public Intent SetClass(Context packageContext, Type type)
-        {
-            ComponentType = type;
-            return this;
-        }
-
         public Intent SetData(Android.Net.Uri data)
         {
             Data = data;
@@ -109,12 +101,6 @@ namespace Android.Content
         public Intent SetType(string type)
         {
             Type = type;
-            return this;
-        }
-
-        public Intent SetPackage(string packageName)
-        {
-            Package = packageName;
             return this;
         }
 
@@ -149,18 +135,7 @@ namespace Android.Content
 
         public Intent PutExtra(string name, bool value) => Put(name, value);
 
-        public Intent PutExtra(string name, double value) => Put(name, value);
-
-        public Intent PutExtra(string name, Bundle value) => Put(name, value);
-
         public Intent PutExtra(string name, IParcelable value) => Put(name, value);
-
-        public Intent PutExtras(Bundle extras)
-        {
-            Extras ??= new Bundle();
-            Extras.PutAll(extras);
-            return this;
-        }
 
         public string GetStringExtra(string name) => Extras?.GetString(name);
 
@@ -169,8 +144,6 @@ namespace Android.Content
         public long GetLongExtra(string name, long defaultValue) => Extras?.GetLong(name, defaultValue) ?? defaultValue;
 
         public bool GetBooleanExtra(string name, bool defaultValue) => Extras?.GetBoolean(name, defaultValue) ?? defaultValue;
-
-        public Bundle GetBundleExtra(string name) => Extras?.GetBundle(name);
 
         private Intent Put(string name, object value)
         {

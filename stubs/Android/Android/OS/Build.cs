@@ -3,11 +3,7 @@ namespace Android.OS
 {
     public class Build : Java.Lang.Object
     {
-        public static string Manufacturer => "StandIn";
-
         public static string Model => "StandIn Device";
-
-        public static string Brand => "standin";
 
         public static string Device => "standin";
 

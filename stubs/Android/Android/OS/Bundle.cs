@@ -46,29 +46,9 @@ namespace Android.OS
 
         public bool GetBoolean(string key, bool defaultValue = false) => _values.TryGetValue(key, out var value) && value is bool flag ? flag : defaultValue;
 
-        public void PutDouble(string key, double value) => _values[key] = value;
-
-        public double GetDouble(string key, double defaultValue = 0) => _values.TryGetValue(key, out var value) && value is double number ? number : defaultValue;
-
-        public void PutFloat(string key, float value) => _values[key] = value;
-
-        public float GetFloat(string key, float defaultValue = 0) => _values.TryGetValue(key, out var value) && value is float number ? number : defaultValue;
-
         public void PutByteArray(string key, byte[] value) => _values[key] = value;
 
         public byte[] GetByteArray(string key) => _values.TryGetValue(key, out var value) ? value as byte[] : null;
-
-        public void PutBundle(string key, Bundle value) => _values[key] = value;
-
-        public Bundle GetBundle(string key) => _values.TryGetValue(key, out var value) ? value as Bundle : null;
-
-        public void PutStringArrayList(string key, IList<string> value) => _values[key] = value?.ToList();
-
-        public IList<string> GetStringArrayList(string key) => _values.TryGetValue(key, out var value) ? value as IList<string> : null;
-
-        public void PutParcelable(string key, IParcelable value) => _values[key] = value;
-
-        public Java.Lang.Object GetParcelable(string key) => _values.TryGetValue(key, out var value) ? value as Java.Lang.Object : null;
 
         internal object GetRaw(string key) => _values.TryGetValue(key, out var value) ? value : null;
 

@@ -32,22 +32,14 @@ namespace Android.OS
             return true;
         }
 
-        public bool PostAtFrontOfQueue(Action action) => Post(action);
-
         public void RemoveCallbacks(Action action) => Looper.Remove(m => m.Target == this && m.Callback == action);
 
-        public void RemoveCallbacksAndMessages(Java.Lang.Object token) => Looper.Remove(m => m.Target == this && (token == null || m.Token == token));
-
-        public bool SendMessage(Message message) => SendMessageDelayed(message, 0);
-
-        public bool SendMessageDelayed(Message message, long delayMillis)
+        public bool SendMessage(Message message)
         {
             message.Target = this;
-            Looper.Enqueue(message, delayMillis);
+            Looper.Enqueue(message, 0);
             return true;
         }
-
-        public void RemoveMessages(int what) => Looper.Remove(m => m.Target == this && m.Callback == null && m.What == what);
 
         public virtual void HandleMessage(Message msg)
         {

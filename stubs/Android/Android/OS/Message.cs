@@ -5,15 +5,9 @@ namespace Android.OS
 {
     public sealed class Message : Java.Lang.Object
     {
-        public int What { get; set; }
-
-        public Java.Lang.Object Obj { get; set; }
-
         public Handler Target { get; set; }
 
         internal Action Callback { get; set; }
-
-        internal object Token { get; set; }
 
         internal long Due { get; set; }
 

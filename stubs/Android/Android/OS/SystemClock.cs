@@ -6,7 +6,5 @@ namespace Android.OS
     public static class SystemClock
     {
         public static long ElapsedRealtime() => System.Environment.TickCount64;
-
-        public static long UptimeMillis() => System.Environment.TickCount64;
     }
 }

@@ -16,8 +16,6 @@ namespace Android.Text
             _lineHeight = Math.Max(1f, textSize * 1.2f);
         }
 
-        public int LineCount => _lines.Length;
-
         public int GetLineForVertical(int vertical) => Math.Clamp((int)(vertical / _lineHeight), 0, _lines.Length - 1);
 
         public int GetOffsetForHorizontal(int line, float horiz)

@@ -3,8 +3,6 @@ namespace Android.Util
 {
     public class DisplayMetrics : Java.Lang.Object
     {
-        public const int DensityDefault = 160;
-
         public float Density { get; set; } = 2.75f;
 
         public float ScaledDensity { get; set; } = 2.75f;
@@ -12,8 +10,6 @@ namespace Android.Util
         public int DensityDpi { get; set; } = 440;
 
         public float Xdpi { get; set; } = 440f;
-
-        public float Ydpi { get; set; } = 440f;
 
         public int WidthPixels { get; set; } = 1080;
 

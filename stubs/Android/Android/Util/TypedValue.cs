@@ -3,15 +3,9 @@ namespace Android.Util
 {
     public class TypedValue : Java.Lang.Object
     {
-        public const int TypeNull = 0;
         public const int TypeReference = 1;
         public const int TypeString = 3;
         public const int TypeFloat = 4;
-        public const int TypeDimension = 5;
-        public const int TypeIntDec = 16;
-        public const int TypeIntBoolean = 18;
-        public const int TypeIntColorArgb8 = 28;
-
         public int Type { get; set; }
 
         public int Data { get; set; }

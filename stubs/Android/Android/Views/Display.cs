@@ -11,14 +11,5 @@ namespace Android.Views
         }
 
         public SurfaceOrientation Rotation => SurfaceOrientation.Rotation0;
-
-        public void GetMetrics(DisplayMetrics outMetrics)
-        {
-            var metrics = Device.Resources.DisplayMetrics;
-            outMetrics.WidthPixels = metrics.WidthPixels;
-            outMetrics.HeightPixels = metrics.HeightPixels;
-            outMetrics.Density = metrics.Density;
-            outMetrics.DensityDpi = metrics.DensityDpi;
-        }
     }
 }

@@ -8,7 +8,5 @@ namespace Android.Views
         IViewParent Parent { get; }
 
         void RequestLayout();
-
-        void RequestDisallowInterceptTouchEvent(bool disallowIntercept);
     }
 }

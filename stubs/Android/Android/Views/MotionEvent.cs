@@ -18,8 +18,6 @@ namespace Android.Views
 
         public MotionEventActions ActionMasked => Action & MotionEventActions.Mask;
 
-        public int ActionIndex => ((int)Action & (int)MotionEventActions.PointerIndexMask) >> 8;
-
         public int PointerCount => 1;
 
         public int Classification => 0;
@@ -49,15 +47,11 @@ namespace Android.Views
 
         public float GetY(int pointerIndex) => Y;
 
-        public int GetPointerId(int pointerIndex) => 0;
-
         public void SetLocation(float x, float y)
         {
             X = x;
             Y = y;
         }
-
-        public void OffsetLocation(float deltaX, float deltaY) => SetLocation(X + deltaX, Y + deltaY);
 
         public void Recycle()
         {

@@ -34,8 +34,6 @@ namespace Android.Views
 
         public float PreviousSpanY { get; private set; }
 
-        public float ScaleFactor => 1f;
-
         public bool IsInProgress => false;
 
         public bool OnTouchEvent(MotionEvent e)

@@ -32,11 +32,6 @@ namespace Android.Views
             OnLayout(changed, l, t, r, b);
             if (changed)
             {
-                foreach (var listener in _layoutListeners.ToArray())
-                {
-                    listener.OnLayoutChange(this, l, t, r, b, oldLeft, oldTop, oldRight, oldBottom);
-                }
-
                 LayoutChange?.Invoke(this, new LayoutChangeEventArgs(l, t, r, b, oldLeft, oldTop, oldRight, oldBottom));
             }
         }
@@ -62,7 +57,5 @@ namespace Android.Views
             outLocation[0] = (int)x;
             outLocation[1] = (int)y;
         }
-
-        public void GetLocationInWindow(int[] outLocation) => GetLocationOnScreen(outLocation);
     }
 }

@@ -11,19 +11,9 @@ namespace Android.Views
             void OnClick(View v);
         }
 
-        public interface IOnLongClickListener : IJavaObject
-        {
-            bool OnLongClick(View v);
-        }
-
         public interface IOnTouchListener : IJavaObject
         {
             bool OnTouch(View v, MotionEvent e);
-        }
-
-        public interface IOnFocusChangeListener : IJavaObject
-        {
-            void OnFocusChange(View v, bool hasFocus);
         }
 
         public interface IOnAttachStateChangeListener : IJavaObject
@@ -31,11 +21,6 @@ namespace Android.Views
             void OnViewAttachedToWindow(View attachedView);
 
             void OnViewDetachedFromWindow(View detachedView);
-        }
-
-        public interface IOnLayoutChangeListener : IJavaObject
-        {
-            void OnLayoutChange(View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom);
         }
 
         public class SystemUiVisibilityChangeEventArgs : EventArgs
@@ -61,16 +46,6 @@ namespace Android.Views
             public MotionEvent Event { get; }
         }
 
-        public class LongClickEventArgs : EventArgs
-        {
-            public LongClickEventArgs(bool handled)
-            {
-                Handled = handled;
-            }
-
-            public bool Handled { get; set; }
-        }
-
         public class FocusChangeEventArgs : EventArgs
         {
             public FocusChangeEventArgs(bool hasFocus)
@@ -79,16 +54,6 @@ namespace Android.Views
             }
 
             public bool HasFocus { get; }
-        }
-
-        public class ViewAttachedToWindowEventArgs : EventArgs
-        {
-            public ViewAttachedToWindowEventArgs(View attachedView)
-            {
-                AttachedView = attachedView;
-            }
-
-            public View AttachedView { get; }
         }
 
         public class ViewDetachedFromWindowEventArgs : EventArgs

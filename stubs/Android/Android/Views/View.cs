@@ -15,12 +15,9 @@ namespace Android.Views
         public const int NoId = -1;
 
         private readonly List<IOnAttachStateChangeListener> _attachListeners = new List<IOnAttachStateChangeListener>();
-        private readonly List<IOnLayoutChangeListener> _layoutListeners = new List<IOnLayoutChangeListener>();
         private Dictionary<int, Java.Lang.Object> _keyedTags;
         private IOnClickListener _clickListener;
-        private IOnLongClickListener _longClickListener;
         private IOnTouchListener _touchListener;
-        private IOnFocusChangeListener _focusListener;
         private ViewStates _visibility;
         private bool _enabled = true;
         private bool _clickable;
@@ -55,13 +52,9 @@ namespace Android.Views
 
         public event EventHandler Click;
 
-        public event EventHandler<LongClickEventArgs> LongClick;
-
         public event EventHandler<TouchEventArgs> Touch;
 
         public event EventHandler<FocusChangeEventArgs> FocusChange;
-
-        public event EventHandler<ViewAttachedToWindowEventArgs> ViewAttachedToWindow;
 
         public event EventHandler<ViewDetachedFromWindowEventArgs> ViewDetachedFromWindow;
 
@@ -125,8 +118,6 @@ namespace Android.Views
             set => _clickable = value;
         }
 
-        public bool LongClickable { get; set; }
-
         public bool Focusable { get; set; }
 
         public bool FocusableInTouchMode { get; set; }
@@ -134,14 +125,6 @@ namespace Android.Views
         public bool IsFocused { get; private set; }
 
         public bool HasFocus => IsFocused;
-
-        public Java.Lang.ICharSequence ContentDescriptionFormatted { get; set; }
-
-        public string ContentDescription
-        {
-            get => ContentDescriptionFormatted?.ToString();
-            set => ContentDescriptionFormatted = value == null ? null : new Java.Lang.String(value);
-        }
 
         public float Alpha { get; set; } = 1f;
 
@@ -154,8 +137,6 @@ namespace Android.Views
         public float ScaleY { get; set; } = 1f;
 
         public float Rotation { get; set; }
-
-        public float Elevation { get; set; }
 
         public float X
         {
@@ -225,17 +206,7 @@ namespace Android.Views
 
         public bool SaveFromParentEnabled { get; set; } = true;
 
-        public float RotationY { get; set; }
-
         public OS.IBinder WindowToken => IsAttachedToWindow ? WindowTokenBinder.Instance : null;
-
-        public Java.Lang.Object GetTag(int key) => _keyedTags != null && _keyedTags.TryGetValue(key, out var tag) ? tag : null;
-
-        public void SetTag(int key, Java.Lang.Object tag)
-        {
-            _keyedTags ??= new Dictionary<int, Java.Lang.Object>();
-            _keyedTags[key] = tag;
-        }
 
         public void SetPadding(int left, int top, int right, int bottom)
         {
@@ -250,19 +221,9 @@ namespace Android.Views
 
         public void SetOnClickListener(IOnClickListener listener) => _clickListener = listener;
 
-        public void SetOnLongClickListener(IOnLongClickListener listener) => _longClickListener = listener;
-
         public void SetOnTouchListener(IOnTouchListener listener) => _touchListener = listener;
 
-        public void SetOnFocusChangeListener(IOnFocusChangeListener listener) => _focusListener = listener;
-
         public void AddOnAttachStateChangeListener(IOnAttachStateChangeListener listener) => _attachListeners.Add(listener);
-
-        public void RemoveOnAttachStateChangeListener(IOnAttachStateChangeListener listener) => _attachListeners.Remove(listener);
-
-        public void AddOnLayoutChangeListener(IOnLayoutChangeListener listener) => _layoutListeners.Add(listener);
-
-        public void RemoveOnLayoutChangeListener(IOnLayoutChangeListener listener) => _layoutListeners.Remove(listener);
 
         internal Action ItemClickHandler { get; set; }
 
@@ -272,21 +233,6 @@ namespace Android.Views
             var handled = _clickListener != null || Click != null || ItemClickHandler != null;
             _clickListener?.OnClick(this);
             Click?.Invoke(this, EventArgs.Empty);
-            return handled;
-        }
-
-        public bool CallOnClick() => PerformClick();
-
-        public virtual bool PerformLongClick()
-        {
-            var handled = _longClickListener?.OnLongClick(this) ?? false;
-            if (LongClick != null)
-            {
-                var args = new LongClickEventArgs(true);
-                LongClick(this, args);
-                handled |= args.Handled;
-            }
-
             return handled;
         }
 
@@ -312,7 +258,7 @@ namespace Android.Views
 
         public virtual bool OnTouchEvent(MotionEvent e)
         {
-            if (!Clickable && !LongClickable)
+            if (!Clickable)
             {
                 return false;
             }
@@ -374,7 +320,6 @@ namespace Android.Views
             }
 
             IsFocused = focused;
-            _focusListener?.OnFocusChange(this, focused);
             FocusChange?.Invoke(this, new FocusChangeEventArgs(focused));
         }
 
@@ -389,10 +334,6 @@ namespace Android.Views
         }
 
         public virtual void Invalidate()
-        {
-        }
-
-        public void PostInvalidate()
         {
         }
 
@@ -448,7 +389,6 @@ namespace Android.Views
                 listener.OnViewAttachedToWindow(this);
             }
 
-            ViewAttachedToWindow?.Invoke(this, new ViewAttachedToWindowEventArgs(this));
         }
 
         internal virtual void DispatchDetachedFromWindow()

@@ -9,7 +9,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
 
             public LayoutParams(int width, int height)
@@ -76,18 +75,6 @@ namespace Android.Views
             public int RightMargin { get; set; }
 
             public int BottomMargin { get; set; }
-
-            public int MarginStart
-            {
-                get => LeftMargin;
-                set => LeftMargin = value;
-            }
-
-            public int MarginEnd
-            {
-                get => RightMargin;
-                set => RightMargin = value;
-            }
 
             public void SetMargins(int left, int top, int right, int bottom)
             {

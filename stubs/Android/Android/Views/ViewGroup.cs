@@ -34,10 +34,6 @@ namespace Android.Views
 
         public int ChildCount => _children.Count;
 
-        public bool ClipChildren { get; set; } = true;
-
-        public bool ClipToPadding { get; set; } = true;
-
         public Android.Animation.LayoutTransition LayoutTransition { get; set; }
 
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
@@ -62,7 +58,6 @@ namespace Android.Views
             child.LayoutParameters = @params;
             child.Parent = this;
             _children.Insert(index < 0 || index > _children.Count ? _children.Count : index, child);
-            OnViewAdded(child);
             if (IsAttachedToWindow)
             {
                 child.DispatchAttachedToWindow();
@@ -90,7 +85,6 @@ namespace Android.Views
 
             _children.RemoveAt(index);
             child.Parent = null;
-            OnViewRemoved(child);
             RequestLayout();
         }
 
@@ -118,18 +112,6 @@ namespace Android.Views
                 RemoveViewAt(_children.Count - 1);
             }
         }
-
-        public virtual void OnViewAdded(View child)
-        {
-        }
-
-        public virtual void OnViewRemoved(View child)
-        {
-        }
-
-        public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
-
-        public virtual void RequestDisallowInterceptTouchEvent(bool disallowIntercept) => (Parent as ViewGroup)?.RequestDisallowInterceptTouchEvent(disallowIntercept);
 
         public virtual LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new MarginLayoutParams(Context, attrs);
 

@@ -21,8 +21,6 @@ namespace Android.Views
             void OnGlobalLayout();
         }
 
-        public bool IsAlive => true;
-
         internal static ViewTreeObserver Instance => _instance;
 
         public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener listener) => _listeners.Add(listener);

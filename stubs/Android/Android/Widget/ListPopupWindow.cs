@@ -11,8 +11,6 @@ namespace Android.Widget
     public class ListPopupWindow : Java.Lang.Object
     {
         public const PromptPosition PositionPromptAbove = Android.Widget.PromptPosition.Above;
-        public const PromptPosition PositionPromptBelow = Android.Widget.PromptPosition.Below;
-
         private readonly Context _context;
         private IListAdapter _adapter;
         private Dialog _dialog;

@@ -35,8 +35,6 @@ namespace Android.Widget
 
         public int Min { get; set; }
 
-        public bool Indeterminate { get; set; }
-
         public Android.Content.Res.ColorStateList IndeterminateTintList { get; set; }
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for android.widget.TextView: keeps text, hint and text settings; setting text fires the text-change events.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -14,7 +13,6 @@ namespace Android.Widget
 {
     public partial class TextView : View
     {
-        private readonly List<ITextWatcher> _watchers = new List<ITextWatcher>();
         private ICharSequence _text = new Java.Lang.String(string.Empty);
         private EditableText _editable;
         private IInputFilter[] _filters = new IInputFilter[0];
@@ -58,8 +56,6 @@ namespace Android.Widget
         }
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
-
-        public event EventHandler<BeforeTextChangedEventArgs> BeforeTextChanged;
 
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 
@@ -121,8 +117,6 @@ namespace Android.Widget
         public int TotalPaddingTop => PaddingTop + (_compoundDrawables[1]?.IntrinsicHeight ?? 0);
 
         public int TotalPaddingRight => PaddingRight + (_compoundDrawables[2]?.IntrinsicWidth ?? 0);
-
-        public int TotalPaddingBottom => PaddingBottom + (_compoundDrawables[3]?.IntrinsicHeight ?? 0);
 
         public void SetTextColor(Android.Graphics.Color color) => TextColors = Android.Content.Res.ColorStateList.ValueOf(color);
 
@@ -200,25 +194,9 @@ namespace Android.Widget
 
             var oldText = Text;
             var newText = text?.ToString() ?? string.Empty;
-            BeforeTextChanged?.Invoke(this, new BeforeTextChangedEventArgs(oldText, 0, oldText.Length, newText.Length));
-            foreach (var watcher in _watchers.ToArray())
-            {
-                watcher.BeforeTextChanged(new Java.Lang.String(oldText), 0, oldText.Length, newText.Length);
-            }
-
             _text = text ?? new Java.Lang.String(string.Empty);
             OnTextChanged(_text, 0, oldText.Length, newText.Length);
-            foreach (var watcher in _watchers.ToArray())
-            {
-                watcher.OnTextChanged(_text, 0, oldText.Length, newText.Length);
-            }
-
             TextChanged?.Invoke(this, new TextChangedEventArgs(newText, 0, oldText.Length, newText.Length));
-            foreach (var watcher in _watchers.ToArray())
-            {
-                watcher.AfterTextChanged(EditableText);
-            }
-
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(EditableText));
             RequestLayout();
         }
@@ -228,10 +206,6 @@ namespace Android.Widget
         public void SetTextSize(ComplexUnitType unit, float size) => TextSize = TypedValue.ApplyDimension(unit, size, Resources.DisplayMetrics);
 
         public void SetMaxLines(int maxLines) => MaxLines = maxLines;
-
-        public void AddTextChangedListener(ITextWatcher watcher) => _watchers.Add(watcher);
-
-        public void RemoveTextChangedListener(ITextWatcher watcher) => _watchers.Remove(watcher);
 
         public void OnEditorAction(int actionCode)
         {

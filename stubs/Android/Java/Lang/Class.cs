@@ -17,8 +17,6 @@ namespace Java.Lang
 
         internal Type Type => _type;
 
-        public string SimpleName => _type.Name;
-
         public static Class FromType(Type type) => new Class(type);
 
         public static Class ForName(string className) =>

@@ -25,9 +25,6 @@ namespace Android.Content.Res
 
         public Java.Lang.ICharSequence GetText(int id) => new Java.Lang.String(GetString(id));
 
-        public string[] GetStringArray(int id) =>
-            Element(id, "array").Elements("item").Select(e => ResourceTable.UnescapeString(_table.Resolve(e.Value.Trim(), out _))).ToArray();
-
         public float GetDimension(int id) => ResourceTable.ParseDimension(Text(id, "dimen"), DisplayMetrics);
 
         public int GetDimensionPixelSize(int id)
@@ -63,8 +60,6 @@ namespace Android.Content.Res
         public int GetIdentifier(string name, string defType, string defPackage) => _table.IdOf(defType, name);
 
         public string GetResourceEntryName(int resid) => _table.NameOf(resid).Name ?? throw new NotFoundException($"Unable to find resource ID #0x{resid:x}");
-
-        public string GetResourceName(int resid) => $"{Device.PackageName}:{_table.NameOf(resid).Type}/{GetResourceEntryName(resid)}";
 
         public static Resources System => Device.Resources;
 

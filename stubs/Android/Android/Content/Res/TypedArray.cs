@@ -21,15 +21,11 @@ namespace Android.Content.Res
 
         public int Length() => _raw.Length;
 
-        public int IndexCount => _raw.Count(r => r != null);
-
         public bool HasValue(int index) => Raw(index) != null;
 
         public string GetString(int index) => Resolved(index) is string text ? ResourceTable.UnescapeString(text) : null;
 
         public string GetText(int index) => GetString(index);
-
-        public Java.Lang.ICharSequence GetTextFormatted(int index) => GetString(index) is string text ? new Java.Lang.String(text) : null;
 
         public bool GetBoolean(int index, bool defValue) => bool.TryParse(Resolved(index), out var value) ? value : defValue;
 
@@ -46,14 +42,6 @@ namespace Android.Content.Res
         public int GetDimensionPixelSize(int index, int defValue) => (int)(GetDimension(index, defValue - 0.5f) + 0.5f);
 
         public int GetDimensionPixelOffset(int index, int defValue) => (int)GetDimension(index, defValue);
-
-        public int GetLayoutDimension(int index, int defValue) => Resolved(index) switch
-        {
-            null => defValue,
-            "match_parent" or "fill_parent" => -1,
-            "wrap_content" => -2,
-            var text => ResourceTable.TryParseDimension(text, Device.Resources.DisplayMetrics, out var value) ? (int)value : defValue,
-        };
 
         public int GetResourceId(int index, int defValue)
         {

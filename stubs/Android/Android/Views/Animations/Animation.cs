@@ -14,10 +14,6 @@ namespace Android.Views.Animations
 
         public long Duration { get; set; }
 
-        public int RepeatCount { get; set; }
-
-        public bool FillAfter { get; set; }
-
         public IInterpolator Interpolator { get; set; }
 
         public bool HasStarted { get; private set; }

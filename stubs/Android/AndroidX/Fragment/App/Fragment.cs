@@ -35,8 +35,6 @@ namespace AndroidX.Fragment.App
 
         public int Id { get; internal set; }
 
-        public Fragment ParentFragment => ParentFragmentManager?.HostFragment;
-
         public FragmentManager ParentFragmentManager { get; internal set; }
 
         public FragmentManager FragmentManager => ParentFragmentManager;
@@ -55,8 +53,6 @@ namespace AndroidX.Fragment.App
 
         public bool IsVisible => IsAdded && !IsHidden && View != null && View.IsAttachedToWindow && View.Visibility == ViewStates.Visible;
 
-        public bool RetainInstance { get; set; }
-
         public LayoutInflater LayoutInflater => LayoutInflater.From(RequireContext());
 
         internal FragmentState State { get; private set; }
@@ -73,8 +69,6 @@ namespace AndroidX.Fragment.App
         public FragmentActivity RequireActivity() => Activity ?? throw new InvalidOperationException($"Fragment {this} not attached to an activity.");
 
         public Context RequireContext() => Context ?? throw new InvalidOperationException($"Fragment {this} not attached to a context.");
-
-        public View RequireView() => View ?? throw new InvalidOperationException($"Fragment {this} did not return a View from onCreateView() or this was called before onCreateView().");
 
         public string GetString(int resId) => Resources.GetString(resId);
 

@@ -62,8 +62,6 @@ namespace AndroidX.Fragment.App
 
         public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
 
-        public FragmentTransaction SetReorderingAllowed(bool reorderingAllowed) => this;
-
         public int Commit()
         {
             MarkCommitted();
@@ -78,8 +76,6 @@ namespace AndroidX.Fragment.App
             MarkCommitted();
             _manager.RunNow(this);
         }
-
-        public void CommitNowAllowingStateLoss() => CommitNow();
 
         private void MarkCommitted()
         {
