@@ -83,25 +83,29 @@ public abstract class DecoratedRecyclerViewBase : AndroidX.RecyclerView.Widget.R
         set => Adapter.FooterDataContext = value;
     }
 
-    public void SetViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
+    public DecoratedRecyclerViewBase SetViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
     {
         Adapter.ViewHolderCreator = creator;
+        return this;
     }
 
-    public void SetHeaderViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
+    public DecoratedRecyclerViewBase SetHeaderViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
     {
         Adapter.HeaderViewHolderCreator = creator;
+        return this;
     }
 
-    public void SetFooterViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
+    public DecoratedRecyclerViewBase SetFooterViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
     {
         Adapter.FooterViewHolderCreator = creator;
+        return this;
     }
 
-    public void SetItemTemplateSelector(IExtendedTemplateSelector itemTemplateSelector)
+    public DecoratedRecyclerViewBase SetItemTemplateSelector(IExtendedTemplateSelector itemTemplateSelector)
     {
         Adapter.ItemTemplateSelector = itemTemplateSelector;
         Adapter.NotifyDataSetChanged();
+        return this;
     }
 
     protected override void OnLayout(bool changed, int l, int t, int r, int b)
