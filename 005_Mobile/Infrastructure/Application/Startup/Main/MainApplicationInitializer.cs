@@ -1,4 +1,5 @@
 using Common.Domain.Application.Configuration;
+using Common.Domain.Localization;
 using Core.Container;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Application.Instrumentation.Log;
@@ -42,10 +43,17 @@ namespace Mobile.Infrastructure.Application.Startup.Main
             return _mainContainer.Resolve<T>();
         }
 
+        /// <summary>
+        /// The app language is applied first, before any text is read.
+        /// </summary>
         protected virtual void InitializeServicesThatMustBeStartedWithHighPriorityBeforeResolverInitialized()
         {
+            Resolve<ICurrentCultureService>();
         }
 
+        /// <summary>
+        /// A hook for the platform's services that the first screen needs.
+        /// </summary>
         protected virtual void InitializeServicesTheMustBeStartedWithHighPriorityBeforeFirstNavigation()
         {
         }
