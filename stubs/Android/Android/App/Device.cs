@@ -34,6 +34,16 @@ namespace Android.App
 
         internal static ContentResolver ContentResolver { get; } = new ContentResolver();
 
+        internal static Java.IO.File CacheDir
+        {
+            get
+            {
+                var path = Path.Combine(Path.GetTempPath(), "android-device", PackageName, "cache");
+                Directory.CreateDirectory(path);
+                return new Java.IO.File(path);
+            }
+        }
+
         public static Application Application { get; private set; }
 
         public static Activity CurrentActivity => _activities.LastOrDefault(a => !a.IsFinishing) ?? _activities.LastOrDefault();

@@ -26,9 +26,9 @@ namespace Android.Content
 
         public Stream OpenInputStream(Android.Net.Uri uri)
         {
-            if (uri.Scheme == "file")
+            if (FilePath(uri) is string path)
             {
-                return File.OpenRead(uri.Path);
+                return File.OpenRead(path);
             }
 
             lock (_rows)
@@ -48,7 +48,7 @@ namespace Android.Content
         public ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
         {
             var cursor = new MatrixCursor(projection ?? new[] { Android.Provider.OpenableColumns.DisplayName });
-            var name = uri.Scheme == "file" ? Path.GetFileName(uri.Path) : null;
+            var name = FilePath(uri) is string path ? Path.GetFileName(path) : null;
             lock (_rows)
             {
                 if (_rows.TryGetValue(uri.ToString(), out var row))
@@ -66,6 +66,11 @@ namespace Android.Content
         }
 
         public ICursor Query(Android.Net.Uri uri, string[] projection, Bundle queryArgs, CancellationSignal cancellationSignal) => Query(uri, projection, null, null, null);
+
+        private static string FilePath(Android.Net.Uri uri) =>
+            uri.Scheme == "file" ? uri.Path
+            : uri.Scheme == "content" && uri.Path != null && uri.Path.StartsWith(AndroidX.Core.Content.FileProvider.RootPath + "/") ? uri.Path.Substring(AndroidX.Core.Content.FileProvider.RootPath.Length)
+            : null;
 
         private sealed class RowStream : MemoryStream
         {

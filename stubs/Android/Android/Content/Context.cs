@@ -39,6 +39,8 @@ namespace Android.Content
 
         public virtual ContentResolver ContentResolver => Device.ContentResolver;
 
+        public virtual Java.IO.File CacheDir => Device.CacheDir;
+
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => DeviceSharedPreferences.Named(name);
 
         public Android.Graphics.Color GetColor(int id) => Resources.GetColor(id, Theme);

@@ -36,5 +36,9 @@ namespace Android.Widget
         public int Min { get; set; }
 
         public Android.Content.Res.ColorStateList IndeterminateTintList { get; set; }
+
+        public Android.Content.Res.ColorStateList ProgressTintList { get; set; }
+
+        public Android.Content.Res.ColorStateList ProgressBackgroundTintList { get; set; }
     }
 }

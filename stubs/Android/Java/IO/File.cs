@@ -8,6 +8,10 @@ namespace Java.IO
             Path = pathname;
         }
 
+        public File(File parent, string child) : this(System.IO.Path.Combine(parent.Path, child))
+        {
+        }
+
         public string Path { get; }
 
         public string Name => System.IO.Path.GetFileName(Path);
