@@ -1,0 +1,8 @@
+using Mobile.Views.Drawings.ShapeRenderers;
+
+namespace Mobile.Droid.miriNex.CanvasImplementation
+{
+    public class ActiveDotRenderer : IActiveDotRenderer
+    {
+    }
+}
