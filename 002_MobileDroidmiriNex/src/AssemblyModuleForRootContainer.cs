@@ -1,6 +1,5 @@
 using Common.Domain.Application.Configuration;
 using Common.Domain.Chat.Attachments;
-using Common.Domain.Threading;
 using Core.Container.Build;
 using Core.Container.Modules;
 using Core.Framework.Extension.Application.Configuration;

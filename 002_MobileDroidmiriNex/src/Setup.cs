@@ -12,7 +12,6 @@ using Mobile.Infrastructure.Configuration;
 using Mobile.Infrastructure.Diagnostics.CrashesProviders;
 using Mobile.ViewModels.Favorites;
 using Common.Domain.Application;
-using Common.Domain.Instruments;
 using Mobile.Droid.miriNex.ValueSources;
 using Mobile.Infrastructure.Instrumentation;
 using Mobile.Infrastructure.Providers.Deeplinks;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.Net;
-using Common.Factories.Network;
 using Core.Framework.Extension.Extensions.StringExtensions;
 using Mobile.ViewModels.AppKindFormatting;
 

@@ -23,7 +23,6 @@ using Android.Graphics.Drawables;
 using AndroidX.Core.Content;
 using Mobile.LocalizedStrings;
 using Common.Domain.Application.Configuration;
-using Common.Domain.Security;
 using Core.Framework.Extension;
 using Core.Framework.Extension.Extensions;
 

@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using Common.Domain.Chart;
 using Common.Domain.ChartFrames;
-using Common.Domain.Infrastructure;
 using Common.Domain.Instrumentation;
 using Common.Domain.Performance;
 using Core.Framework.Extension.Collections;

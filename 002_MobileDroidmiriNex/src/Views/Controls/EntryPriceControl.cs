@@ -13,7 +13,6 @@ using Mobile.ViewModels.Converters;
 using System.Linq.Expressions;
 using Android.Views;
 using Android.Widget;
-using Common.Domain.Trading.Protection;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Controls.Base.MarketRange;
 using Common.Domain.Application;

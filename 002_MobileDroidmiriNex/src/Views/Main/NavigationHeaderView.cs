@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using Common.Domain.Application.Configuration;
-using Common.Domain.Trading.Enums;
 using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Account.ManageAccounts;

@@ -4,8 +4,6 @@ using Android.Views;
 using Android.Util;
 using Android.Widget;
 using MvvmCross.Binding.BindingContext;
-using Common.Domain.Protection.StopLoss;
-using Common.Domain.Trading.Protection;
 using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.Controls.Protections;
 using Mobile.ViewModels.Converters;

@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Common.Domain.Protection.StopLoss;
 using Core.Framework.Extension;
 using Core.Framework.Extension.Exceptions;
 using Mobile.Droid.miriNex.Converters;

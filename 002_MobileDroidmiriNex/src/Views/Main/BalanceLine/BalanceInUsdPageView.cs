@@ -11,7 +11,6 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Controls.BalanceLine;
 using Mobile.ViewModels.Localization;
-using Color = Common.Domain.Trading.Color;
 
 namespace Mobile.Droid.miriNex.Views.Main.BalanceLine
 {

@@ -1,7 +1,6 @@
 using Android.Views;
 using Android.Widget;
 using Common.Domain.Connection;
-using Common.Domain.Providers;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
