@@ -112,7 +112,7 @@ namespace Android.App
         public static void StartActivity(Type activityType) =>
             Invoke(() => StartActivity(new Intent(Application, activityType).SetAction(Intent.ActionMain).AddFlags(ActivityFlags.NewTask), null, -1));
 
-        /// <summary>Runs the action on the main thread, then waits until the main looper has nothing left to do soon.</summary>
+        /// <summary>Runs the action on the main thread (what it throws goes to the app's unhandled-exception handler, as on Android), then waits until the main looper is idle.</summary>
         public static void Invoke(Action action)
         {
             if (Looper.MainLooper.IsCurrentThread)
@@ -121,7 +121,6 @@ namespace Android.App
                 return;
             }
 
-            Exception failure = null;
             using (var done = new ManualResetEventSlim())
             {
                 MainHandler.Post(() =>
@@ -129,10 +128,6 @@ namespace Android.App
                     try
                     {
                         action();
-                    }
-                    catch (Exception e)
-                    {
-                        failure = e;
                     }
                     finally
                     {
@@ -143,10 +138,6 @@ namespace Android.App
             }
 
             WaitIdle();
-            if (failure != null)
-            {
-                throw failure;
-            }
         }
 
         /// <summary>Waits until no work has been due on the main looper for 100 ms (at most the given time).</summary>
