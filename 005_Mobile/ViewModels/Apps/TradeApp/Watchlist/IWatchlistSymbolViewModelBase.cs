@@ -1,0 +1,34 @@
+using System.ComponentModel;
+using Common.Domain.Symbols;
+using Mobile.ViewModels.Symbols.Info;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
+{
+    /// <summary>
+    /// A symbol row of a watchlist.
+    /// </summary>
+    public interface IWatchlistSymbolViewModelBase : INotifyPropertyChanged
+    {
+        string SymbolName { get; }
+
+        string High { get; }
+
+        string Low { get; }
+
+        SymbolState SymbolState { get; }
+
+        /// <summary>Today's change in percent; null while not known.</summary>
+        decimal? PriceDeviationInPercentage { get; }
+
+        /// <summary>Today's change in pips; null while not known.</summary>
+        decimal? PriceDeviationInPips { get; }
+
+        ISymbolPriceDeviation SymbolPriceDeviationInPercentage { get; }
+
+        ISymbolPriceDeviation SymbolPriceDeviationInPips { get; }
+
+        /// <summary>Tells the user what the symbol's market state means.</summary>
+        IMobileCommand DescribeSymbolStateCommand { get; }
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Common.Domain.CId.Watchlist;
+using Common.Domain.Symbols;
+using Common.Domain.Watchlist;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Services.Dialogs;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
+{
+    /// <summary>
+    /// Rebuilds the rows whenever the current watchlist or its symbols change; the account's symbols
+    /// are looked up once, so rows of symbols the account lacks show as absent.
+    /// </summary>
+    [Export(typeof(IWatchlistSymbolListViewModel), InstanceKind.MultiInstance)]
+    public class WatchlistSymbolListViewModel : ViewModelBase, IWatchlistSymbolListViewModel, ISymbolsChangedEventListener, IDisposable
+    {
+        private readonly ICurrentWatchlistService _currentWatchlistService;
+        private readonly IAllWatchlistSymbolRepository _symbolRepository;
+        private readonly IDialogService _dialogService;
+        private IReadOnlyDictionary<string, ISymbol> _symbolsByName;
+        private IWatchlistModel _watchlist;
+        private IReadOnlyList<IWatchlistSymbolViewModelBase> _items = Array.Empty<IWatchlistSymbolViewModelBase>();
+        private bool _isLoading = true;
+
+        public WatchlistSymbolListViewModel(ICurrentWatchlistService currentWatchlistService, IAllWatchlistSymbolRepository symbolRepository, IDialogService dialogService)
+        {
+            _currentWatchlistService = currentWatchlistService;
+            _symbolRepository = symbolRepository;
+            _dialogService = dialogService;
+            _currentWatchlistService.CurrentChanged += OnCurrentChanged;
+            _ = LoadSymbolsAsync();
+        }
+
+        public IReadOnlyList<IWatchlistSymbolViewModelBase> Items
+        {
+            get => _items;
+            private set => SetProperty(ref _items, value);
+        }
+
+        public bool IsLoading
+        {
+            get => _isLoading;
+            private set => SetProperty(ref _isLoading, value);
+        }
+
+        public void OnSymbolsChanged(string key)
+        {
+            RebuildItems();
+        }
+
+        public void Dispose()
+        {
+            _currentWatchlistService.CurrentChanged -= OnCurrentChanged;
+            _watchlist?.SymbolsChangedEvent.RemoveListener(this);
+        }
+
+        private async Task LoadSymbolsAsync()
+        {
+            IReadOnlyCollection<ISymbol> symbols = await _symbolRepository.TryGetSymbolsAsync(PublicCancellationToken.None);
+            _symbolsByName = (symbols ?? Array.Empty<ISymbol>())
+                .GroupBy(s => s.Name)
+                .ToDictionary(g => g.Key, g => g.First());
+            IsLoading = false;
+            OnCurrentChanged();
+        }
+
+        private void OnCurrentChanged()
+        {
+            _watchlist?.SymbolsChangedEvent.RemoveListener(this);
+            _watchlist = _currentWatchlistService.Current;
+            _watchlist?.SymbolsChangedEvent.AddListener(this);
+            RebuildItems();
+        }
+
+        private void RebuildItems()
+        {
+            if (_symbolsByName == null)
+            {
+                return;
+            }
+
+            Items = (_watchlist?.Symbols ?? Array.Empty<string>())
+                .Select(name => (IWatchlistSymbolViewModelBase)new WatchlistSymbolViewModel(name, _symbolsByName.TryGetValue(name, out ISymbol symbol) ? symbol : null, _dialogService))
+                .ToArray();
+        }
+    }
+}
