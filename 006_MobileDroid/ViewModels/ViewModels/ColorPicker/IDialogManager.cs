@@ -1,4 +1,6 @@
-namespace Mobile.ViewModels.Services.Dialogs
+using Mobile.ViewModels.Services.Dialogs;
+
+namespace Mobile.Droid.ViewModels.ViewModels.ColorPicker
 {
     /// <summary>
     /// Keeps the open platform dialogs, so they can all be closed at once.

@@ -1,4 +1,4 @@
-namespace Mobile.ViewModels.Services.Dialogs
+namespace Mobile.Droid.ViewModels.ViewModels.ColorPicker
 {
     public interface IDismissibleDialog
     {

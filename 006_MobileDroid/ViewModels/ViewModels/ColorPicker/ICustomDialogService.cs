@@ -1,10 +1,11 @@
 using System;
 using Mobile.ViewModels.Dialogs.Base;
+using Mobile.ViewModels.Services.Dialogs;
 
-namespace Mobile.ViewModels.Services.Dialogs
+namespace Mobile.Droid.ViewModels.ViewModels.ColorPicker
 {
     /// <summary>
-    /// Shows a view model in a platform dialog made for it (colour pickers).
+    /// Shows a view model in a platform dialog made for it (the colour pickers).
     /// </summary>
     public interface ICustomDialogService : IDisposable
     {

@@ -1,8 +1,9 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Services.Dialogs;
 
-namespace Mobile.ViewModels.Services.Dialogs
+namespace Mobile.Droid.ViewModels.ViewModels.ColorPicker
 {
     public class DialogManager : IDialogManager
     {
