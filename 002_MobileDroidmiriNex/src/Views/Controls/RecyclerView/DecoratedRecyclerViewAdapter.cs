@@ -10,7 +10,7 @@ using Object = Java.Lang.Object;
 
 /// <summary>
 /// Adapter of a decorated list: an optional header row, the items of ItemsSource, and an optional
-/// footer row. A header or footer exists when its layout is set. Rows are built by the template
+/// footer row. A header or footer exists when its layout is set and it is visible. Rows are built by the template
 /// selector when there is one, otherwise by the item layout and view holder creator.
 /// </summary>
 public class DecoratedRecyclerViewAdapter : RecyclerView.Adapter, IMvxRecyclerAdapterBindableHolder
@@ -38,8 +38,37 @@ public class DecoratedRecyclerViewAdapter : RecyclerView.Adapter, IMvxRecyclerAd
     public Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> HeaderViewHolderCreator { get; set; }
     public Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> FooterViewHolderCreator { get; set; }
 
-    public bool HasHeader => HeaderTemplateId != 0;
-    public bool HasFooter => FooterTemplateId != 0;
+    private bool _isHeaderVisible = true;
+    private bool _isFooterVisible = true;
+
+    public bool IsHeaderVisible
+    {
+        get => _isHeaderVisible;
+        set
+        {
+            if (_isHeaderVisible != value)
+            {
+                _isHeaderVisible = value;
+                NotifyDataSetChanged();
+            }
+        }
+    }
+
+    public bool IsFooterVisible
+    {
+        get => _isFooterVisible;
+        set
+        {
+            if (_isFooterVisible != value)
+            {
+                _isFooterVisible = value;
+                NotifyDataSetChanged();
+            }
+        }
+    }
+
+    public bool HasHeader => HeaderTemplateId != 0 && _isHeaderVisible;
+    public bool HasFooter => FooterTemplateId != 0 && _isFooterVisible;
 
     public IEnumerable ItemsSource
     {

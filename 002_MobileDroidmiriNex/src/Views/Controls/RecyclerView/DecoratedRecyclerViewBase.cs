@@ -83,6 +83,18 @@ public abstract class DecoratedRecyclerViewBase : AndroidX.RecyclerView.Widget.R
         set => Adapter.FooterDataContext = value;
     }
 
+    public bool IsHeaderVisible
+    {
+        get => Adapter.IsHeaderVisible;
+        set => Adapter.IsHeaderVisible = value;
+    }
+
+    public bool IsFooterVisible
+    {
+        get => Adapter.IsFooterVisible;
+        set => Adapter.IsFooterVisible = value;
+    }
+
     public DecoratedRecyclerViewBase SetViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
     {
         Adapter.ViewHolderCreator = creator;
