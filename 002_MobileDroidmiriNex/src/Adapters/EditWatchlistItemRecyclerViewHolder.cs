@@ -1,0 +1,46 @@
+using System;
+using Android.Views;
+using AndroidX.RecyclerView.Widget;
+using Mobile.Droid.miriNex.Views.Apps.TradeApp.Watchlists;
+using Mobile.ViewModels.Apps.TradeApp.Watchlist;
+using MvvmCross.Binding.Droid.BindingContext;
+
+namespace Mobile.Droid.miriNex.Adapters
+{
+    /// <summary>
+    /// A symbol row of the watchlist editor; pressing its sort handle starts dragging the row.
+    /// </summary>
+    public class EditWatchlistItemRecyclerViewHolder : WatchlistItemRecyclerViewHolderBase<IWatchlistSymbolViewModelBase>
+    {
+        private readonly ItemTouchHelper _itemTouchHelper;
+        private readonly View _sortIcon;
+
+        public EditWatchlistItemRecyclerViewHolder(View itemView, IMvxAndroidBindingContext context, ItemTouchHelper itemTouchHelper)
+            : base(itemView, context)
+        {
+            _itemTouchHelper = itemTouchHelper;
+            _sortIcon = itemView.FindViewById(Resource.Id.watchlistSymbolRow_sortIcon);
+            _sortIcon.Touch += OnSortIconTouch;
+        }
+
+        private void OnSortIconTouch(object sender, View.TouchEventArgs e)
+        {
+            if (e.Event.ActionMasked == MotionEventActions.Down)
+            {
+                _itemTouchHelper.StartDrag(this);
+            }
+
+            e.Handled = false;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _sortIcon.Touch -= OnSortIconTouch;
+            }
+
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Android.Views;
+using Mobile.ViewModels.Apps.TradeApp.Watchlist;
+using MvvmCross.Binding.Droid.BindingContext;
+
+namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Watchlists
+{
+    /// <summary>
+    /// A symbol row of the watchlist tab: name, today's change, high, low and market state, kept
+    /// current by the base row.
+    /// </summary>
+    public class WatchlistItemWithSparkChartRecyclerViewHolder : WatchlistItemRecyclerViewHolderBase<IWatchlistSymbolViewModelBase>
+    {
+        public WatchlistItemWithSparkChartRecyclerViewHolder(View itemView, IMvxAndroidBindingContext context)
+            : base(itemView, context)
+        {
+        }
+    }
+}
