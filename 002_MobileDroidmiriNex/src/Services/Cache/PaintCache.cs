@@ -58,10 +58,9 @@ namespace Mobile.Droid.miriNex.Services.Cache
                 paint.StrokeCap = Paint.Cap.Round;
             }
 
-            var colorFilterSettings = paintKey.ImageColorFilterSettings;
-            if (colorFilterSettings.HasValue)
+            var settings = paintKey.ImageColorFilterSettings;
+            if (!settings.Equals(default(ColorFilterSettings)))
             {
-                var settings = colorFilterSettings.Value;
                 paint.SetColorFilter(new PorterDuffColorFilter(settings.Color.ToAndroidColor(), settings.Mode.ToAndroidMode()));
             }
 

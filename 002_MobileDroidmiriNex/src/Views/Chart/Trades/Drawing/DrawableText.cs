@@ -6,6 +6,7 @@ using Android.Graphics;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Views.Canvas;
+using PaintContainer = Mobile.Droid.miriNex.Services.Cache.PaintContainer;
 
 /// <summary>
 /// A text item of a row, drawn with the paint of its paint container and centred vertically in
