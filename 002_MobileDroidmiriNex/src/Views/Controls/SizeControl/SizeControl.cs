@@ -1,17 +1,61 @@
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
+using Android.Views;
+using Common.Domain.Application;
+using Mobile.Droid.miriNex.Extensions;
+using Mobile.Droid.miriNex.Infrastructure.Localization;
+using Mobile.Droid.Infrastructure.Views;
+using Mobile.ViewModels.Controls.SizeControl;
+using Mobile.ViewModels.Converters;
+using MvvmCross.Binding.BindingContext;
 
 namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
 {
 	/// <summary>
-	/// The size input of order screens: the quantity control with its preset sizes.
+	/// Quantity input of the order screens: an editable spinner holding the size as text, with the
+	/// preset sizes to pick from and the units as its label.
 	/// </summary>
 	[Register("mirinex.SizeControl")]
-	public class SizeControl : NewSizeControl
+	public class SizeControl : BindableView<SizeControl, ISizeViewModel>
 	{
+		private ILtrControlsGravityService _gravityService;
+
 		public SizeControl(Context context, IAttributeSet attributeSet) : base(context, attributeSet)
 		{
+		}
+
+		protected override int LayoutId => Resource.Layout.controls_size;
+
+		protected SizeEditableBindableSpinner EditableBindableSpinner => FindViewById<SizeEditableBindableSpinner>(Resource.Id.SizeControlEditableBindableSpinner);
+
+		protected ILtrControlsGravityService GravityService => _gravityService ??= RootResolver.Instance.Resolve<ILtrControlsGravityService>();
+
+		protected virtual GravityFlags TextHorizontalGravity => GravityService.GravityStart;
+
+		protected virtual bool IsErrorMessageHidden => false;
+
+		protected override void OnLayoutReady()
+		{
+			base.OnLayoutReady();
+			EditableBindableSpinner.TextHorizontalGravity = TextHorizontalGravity;
+			EditableBindableSpinner.ErrorEnabled = !IsErrorMessageHidden;
+		}
+
+		public override BindMode Prebind(ISizeViewModel viewModel)
+		{
+			base.Prebind(viewModel);
+			EditableBindableSpinner.Text = DecimalToStringConverter.ConvertStatic(viewModel.SizeValuesViewModel.Value);
+			EditableBindableSpinner.ItemsSource = viewModel.SizeValuesViewModel.PredefinedValues.Value;
+			return BindMode.Any;
+		}
+
+		protected override void CreateBindings(MvxFluentBindingDescriptionSet<SizeControl, ISizeViewModel> bindingSet)
+		{
+			base.CreateBindings(bindingSet);
+			bindingSet
+				.BindProperty(EditableBindableSpinner, v => v.Text, vm => vm.SizeValuesViewModel.Value, DecimalToStringConverter.Instance)
+				.BindProperty(EditableBindableSpinner, v => v.ItemsSource, vm => vm.SizeValuesViewModel.PredefinedValues.Value);
 		}
 	}
 }
