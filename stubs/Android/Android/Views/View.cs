@@ -92,7 +92,7 @@ namespace Android.Views
                 if (_visibility != value)
                 {
                     _visibility = value;
-                    OnVisibilityChanged(this, value);
+                    DispatchVisibilityChanged(this, value);
                     RequestLayout();
                 }
             }
@@ -379,6 +379,8 @@ namespace Android.Views
         }
 
         internal void FinishInflate() => OnFinishInflate();
+
+        internal virtual void DispatchVisibilityChanged(View changedView, ViewStates visibility) => OnVisibilityChanged(changedView, visibility);
 
         internal virtual void DispatchAttachedToWindow()
         {

@@ -122,6 +122,15 @@ namespace Android.Views
         internal override View FindViewTraversal(int id) =>
             base.FindViewTraversal(id) ?? _children.ToArray().Select(c => c.FindViewTraversal(id)).FirstOrDefault(v => v != null);
 
+        internal override void DispatchVisibilityChanged(View changedView, ViewStates visibility)
+        {
+            base.DispatchVisibilityChanged(changedView, visibility);
+            foreach (var child in _children.ToArray())
+            {
+                child.DispatchVisibilityChanged(changedView, visibility);
+            }
+        }
+
         internal override void DispatchAttachedToWindow()
         {
             base.DispatchAttachedToWindow();
