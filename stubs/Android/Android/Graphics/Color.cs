@@ -6,7 +6,7 @@ namespace Android.Graphics
 {
     public struct Color : IEquatable<Color>
     {
-        private readonly int _argb;
+        private int _argb;
 
         public Color(int argb)
         {
@@ -33,13 +33,29 @@ namespace Android.Graphics
 
         public static Color LightGray => new Color(unchecked((int)0xFFD3D3D3));
 
-        public byte A => (byte)((_argb >> 24) & 0xFF);
+        public byte A
+        {
+            get => (byte)((_argb >> 24) & 0xFF);
+            set => _argb = (_argb & 0x00FFFFFF) | (value << 24);
+        }
 
-        public byte R => (byte)((_argb >> 16) & 0xFF);
+        public byte R
+        {
+            get => (byte)((_argb >> 16) & 0xFF);
+            set => _argb = (int)(_argb & 0xFF00FFFF) | (value << 16);
+        }
 
-        public byte G => (byte)((_argb >> 8) & 0xFF);
+        public byte G
+        {
+            get => (byte)((_argb >> 8) & 0xFF);
+            set => _argb = (int)(_argb & 0xFFFF00FF) | (value << 8);
+        }
 
-        public byte B => (byte)(_argb & 0xFF);
+        public byte B
+        {
+            get => (byte)(_argb & 0xFF);
+            set => _argb = (int)(_argb & 0xFFFFFF00) | value;
+        }
 
         public int ToArgb() => _argb;
 

@@ -33,6 +33,13 @@ namespace Android.Graphics
             Square,
         }
 
+        public enum Join
+        {
+            Miter,
+            Round,
+            Bevel,
+        }
+
         public enum Align
         {
             Left,
@@ -65,6 +72,8 @@ namespace Android.Graphics
         public float StrokeWidth { get; set; }
 
         public Cap StrokeCap { get; set; }
+
+        public Join StrokeJoin { get; set; }
 
         public float TextSize { get; set; } = 12f;
 
@@ -100,6 +109,7 @@ namespace Android.Graphics
             Color = src.Color;
             StrokeWidth = src.StrokeWidth;
             StrokeCap = src.StrokeCap;
+            StrokeJoin = src.StrokeJoin;
             TextSize = src.TextSize;
             TextAlign = src.TextAlign;
             Typeface = src.Typeface;

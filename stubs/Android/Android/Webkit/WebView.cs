@@ -57,6 +57,12 @@ namespace Android.Webkit
             Load("about:blank", false);
         }
 
+        public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)
+        {
+            Data = data;
+            Load(baseUrl ?? "about:blank", false);
+        }
+
         public void Reload()
         {
             if (Url != null)

@@ -23,5 +23,9 @@ namespace Google.Android.Material.Button
         protected MaterialButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        public int IconResource { get; private set; }
+
+        public void SetIconResource(int iconResourceId) => IconResource = iconResourceId;
     }
 }
