@@ -36,6 +36,19 @@ namespace Android.Views
 
         public Android.Animation.LayoutTransition LayoutTransition { get; set; }
 
+        public override bool Selected
+        {
+            get => base.Selected;
+            set
+            {
+                base.Selected = value;
+                foreach (var child in _children.ToArray())
+                {
+                    child.Selected = value;
+                }
+            }
+        }
+
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
 
         public int IndexOfChild(View child) => _children.IndexOf(child);
