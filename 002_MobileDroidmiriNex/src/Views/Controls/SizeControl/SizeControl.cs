@@ -27,7 +27,12 @@ namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
 
 		protected override int LayoutId => Resource.Layout.controls_size;
 
-		protected SizeEditableBindableSpinner EditableBindableSpinner => FindViewById<SizeEditableBindableSpinner>(Resource.Id.SizeControlEditableBindableSpinner);
+		private SizeEditableBindableSpinner _editableBindableSpinner;
+
+		/// <summary>
+		/// The spinner of the inflated layout, found by its type.
+		/// </summary>
+		protected SizeEditableBindableSpinner EditableBindableSpinner => _editableBindableSpinner ??= FindSpinner(this);
 
 		protected ILtrControlsGravityService GravityService => _gravityService ??= RootResolver.Instance.Resolve<ILtrControlsGravityService>();
 
@@ -48,6 +53,21 @@ namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
 			EditableBindableSpinner.Text = DecimalToStringConverter.ConvertStatic(viewModel.SizeValuesViewModel.Value);
 			EditableBindableSpinner.ItemsSource = viewModel.SizeValuesViewModel.PredefinedValues.Value;
 			return BindMode.Any;
+		}
+
+		private static SizeEditableBindableSpinner FindSpinner(ViewGroup viewGroup)
+		{
+			for (var i = 0; i < viewGroup.ChildCount; i++)
+			{
+				var child = viewGroup.GetChildAt(i);
+				var spinner = child as SizeEditableBindableSpinner ?? (child is ViewGroup group ? FindSpinner(group) : null);
+				if (spinner != null)
+				{
+					return spinner;
+				}
+			}
+
+			return null;
 		}
 
 		protected override void CreateBindings(MvxFluentBindingDescriptionSet<SizeControl, ISizeViewModel> bindingSet)
