@@ -98,26 +98,39 @@ public abstract class DecoratedRecyclerViewBase : AndroidX.RecyclerView.Widget.R
     public DecoratedRecyclerViewBase SetViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
     {
         Adapter.ViewHolderCreator = creator;
+        ResetRows();
         return this;
     }
 
     public DecoratedRecyclerViewBase SetHeaderViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
     {
         Adapter.HeaderViewHolderCreator = creator;
+        ResetRows();
         return this;
     }
 
     public DecoratedRecyclerViewBase SetFooterViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
     {
         Adapter.FooterViewHolderCreator = creator;
+        ResetRows();
         return this;
     }
 
     public DecoratedRecyclerViewBase SetItemTemplateSelector(IExtendedTemplateSelector itemTemplateSelector)
     {
         Adapter.ItemTemplateSelector = itemTemplateSelector;
-        Adapter.NotifyDataSetChanged();
+        ResetRows();
         return this;
+    }
+
+    /// <summary>
+    /// Rows made before a creator or selector was set (and the recycled ones) are dropped, so
+    /// every row is built anew by the current ones.
+    /// </summary>
+    private void ResetRows()
+    {
+        SetAdapter(null);
+        SetAdapter(Adapter);
     }
 
     protected override void OnLayout(bool changed, int l, int t, int r, int b)
