@@ -158,26 +158,54 @@ namespace Android.Views
                 ?? OnCreateView(parent, name, attrs);
         }
 
+        /// <summary>The Java.Lang.Object type with this full (or [Register]) name, case ignored, in the loaded assemblies and those they reference.</summary>
         internal static Type FindType(string name)
         {
             name = name.Replace("com.google.android.material.", "Google.Android.Material.");
             lock (_types)
             {
-                var assemblies = AppDomain.CurrentDomain.GetAssemblies();
-                if (!_types.ContainsKey(name) && assemblies.Length != _indexedAssemblies)
+                if (!_types.ContainsKey(name))
                 {
-                    _indexedAssemblies = assemblies.Length;
-                    foreach (var type in assemblies.Where(a => !a.IsDynamic).SelectMany(SafeTypes).Where(t => typeof(Java.Lang.Object).IsAssignableFrom(t) && !t.IsGenericTypeDefinition))
+                    Index();
+                }
+
+                if (!_types.ContainsKey(name))
+                {
+                    foreach (var reference in AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetReferencedAssemblies()).ToArray())
                     {
-                        _types.TryAdd(type.FullName.Replace('+', '.'), type);
-                        if (type.GetCustomAttribute<RegisterAttribute>(false) is RegisterAttribute register)
+                        try
                         {
-                            _types.TryAdd(register.Name.Replace('/', '.'), type);
+                            Assembly.Load(reference);
+                        }
+                        catch (Exception)
+                        {
+                            // a reference that cannot load holds none of the app's views
                         }
                     }
+
+                    Index();
                 }
 
                 return _types.TryGetValue(name, out var found) ? found : null;
+            }
+        }
+
+        private static void Index()
+        {
+            var assemblies = AppDomain.CurrentDomain.GetAssemblies();
+            if (assemblies.Length == _indexedAssemblies)
+            {
+                return;
+            }
+
+            _indexedAssemblies = assemblies.Length;
+            foreach (var type in assemblies.Where(a => !a.IsDynamic).SelectMany(SafeTypes).Where(t => typeof(Java.Lang.Object).IsAssignableFrom(t) && !t.IsGenericTypeDefinition))
+            {
+                _types.TryAdd(type.FullName.Replace('+', '.'), type);
+                if (type.GetCustomAttribute<RegisterAttribute>(false) is RegisterAttribute register)
+                {
+                    _types.TryAdd(register.Name.Replace('/', '.'), type);
+                }
             }
         }
 
