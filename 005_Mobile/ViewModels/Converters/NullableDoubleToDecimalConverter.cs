@@ -1,0 +1,19 @@
+using MvvmCross.Platform.Converters;
+
+namespace Mobile.ViewModels.Converters
+{
+    public sealed class NullableDoubleToDecimalConverter : ValueConverter<double?, decimal?>
+    {
+        public static readonly NullableDoubleToDecimalConverter Instance = new NullableDoubleToDecimalConverter();
+
+        protected override decimal? TypedConvert(double? value, object parameter)
+        {
+            return (decimal?)value;
+        }
+
+        protected override double? TypedConvertBack(decimal? value, object parameter)
+        {
+            return (double?)value;
+        }
+    }
+}
