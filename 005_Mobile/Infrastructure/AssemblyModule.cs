@@ -19,7 +19,7 @@ namespace Mobile.Infrastructure
         public void RegisterServices(IContainerBuilder builder)
         {
             builder.RegisterSingleInstance<ApplicationStartupHandler, IApplicationStartupHandler>();
-            builder.RegisterSingleInstance<CurrentCultureService, ICurrentCultureService>();
+            builder.RegisterSingleInstance<CurrentCultureService, ICurrentCultureService, ICurrentCultureSwitchService>();
             builder.RegisterSingleInstanceAsSelf<GCReportService>();
             builder.RegisterSingleInstance<NotificationIdGenerator, INotificationIdGenerator>();
             builder.RegisterSingleInstance<PushSystemBootstrapper, IPushSystemBootstrapper>();

@@ -5,6 +5,7 @@ using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Controls.SelectLanguageControl;
 using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;
+using Mobile.ViewModels.Dialogs.SelectLanguageDialog;
 using Mobile.ViewModels.Services.Analytic;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation.Registry;
@@ -40,6 +41,7 @@ namespace Mobile.ViewModels
             builder.RegisterInstancePerDependencyAsSelf<CIdLoginViewModel>();
             builder.RegisterInstancePerDependencyAsSelf<CIdCreateAccountViewModel>();
             builder.RegisterInstancePerDependency<ForgotPasswordDialogViewModel, IForgotPasswordDialogViewModel>();
+            builder.RegisterInstancePerDependency<SelectLanguageDialogViewModel, ISelectLanguageDialogViewModel>();
         }
     }
 }

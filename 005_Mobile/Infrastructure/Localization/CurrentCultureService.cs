@@ -10,7 +10,7 @@ namespace Mobile.Infrastructure.Localization
     /// The app language: the one saved in the platform settings, else the phone's; the app's
     /// texts are read in it.
     /// </summary>
-    public class CurrentCultureService : ICurrentCultureService
+    public class CurrentCultureService : ICurrentCultureService, ICurrentCultureSwitchService
     {
         public const string AppCultureNameKey = "AppCultureName";
 
@@ -19,10 +19,7 @@ namespace Mobile.Infrastructure.Localization
             string savedName = settingsStorage.GetString(AppCultureNameKey);
             if (!string.IsNullOrEmpty(savedName))
             {
-                CultureInfo culture = CultureInfo.GetCultureInfo(savedName);
-                CultureInfo.CurrentUICulture = culture;
-                CultureInfo.DefaultThreadCurrentUICulture = culture;
-                MobileStrings.Culture = culture;
+                Apply(CultureInfo.GetCultureInfo(savedName));
             }
         }
 
@@ -31,6 +28,24 @@ namespace Mobile.Infrastructure.Localization
         public string GetCurrentCultureName()
         {
             return (MobileStrings.Culture ?? CultureInfo.CurrentUICulture).Name;
+        }
+
+        public void SwitchTo(string cultureName)
+        {
+            if (cultureName == GetCurrentCultureName())
+            {
+                return;
+            }
+
+            Apply(CultureInfo.GetCultureInfo(cultureName));
+            CurrentCultureChanged?.Invoke();
+        }
+
+        private static void Apply(CultureInfo culture)
+        {
+            CultureInfo.CurrentUICulture = culture;
+            CultureInfo.DefaultThreadCurrentUICulture = culture;
+            MobileStrings.Culture = culture;
         }
     }
 }

@@ -3,6 +3,7 @@ using Common.Domain.Localization;
 using Core.Container;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Application.Instrumentation.Log;
+using Mobile.Infrastructure.Localization;
 using Mobile.Bootstrapper;
 
 namespace Mobile.Infrastructure.Application.Startup.Main
@@ -52,10 +53,11 @@ namespace Mobile.Infrastructure.Application.Startup.Main
         }
 
         /// <summary>
-        /// A hook for the platform's services that the first screen needs.
+        /// The language switch handler listens from the first screen on.
         /// </summary>
         protected virtual void InitializeServicesTheMustBeStartedWithHighPriorityBeforeFirstNavigation()
         {
+            Resolve<ILanguageSwitchHandler>();
         }
 
         protected abstract void InvokeStartupHandler();
