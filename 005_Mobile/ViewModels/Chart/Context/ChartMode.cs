@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Chart.Context
+{
+    public enum ChartMode
+    {
+        Default,
+        Crosshair,
+        DrawingPlacement
+    }
+}

@@ -1,0 +1,27 @@
+using Mobile.ViewModels.Chart.Context.ViewPort;
+
+namespace Mobile.ViewModels.Chart.Context
+{
+    /// <summary>
+    /// Horizontal state shared by all panels of one chart.
+    /// </summary>
+    public interface IChartContext
+    {
+        /// <summary>Setting it recalculates <see cref="DateTimeTransformation"/>.</summary>
+        IZoomParameters ZoomParameters { get; set; }
+
+        IViewPort ViewPort { get; }
+
+        IDateTimeTransformation DateTimeTransformation { get; }
+
+        IDateTimeTransformationCalculator DateTimeTransformationCalculator { get; }
+
+        ListenerEvent<IDateTimeTransformationChangedListener> DateTimeTransformationChangedEvent { get; }
+
+        ChartModeValueSource Mode { get; }
+
+        FlingEffect FlingEffect { get; }
+
+        ScrollState ScrollState { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Chart.Context
+{
+    public interface IDateTimeTransformationChangedListener
+    {
+        void OnDateTimeTransformationChanged();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Mobile.Views.Canvas
+{
+    public enum Cap
+    {
+        Butt,
+        Round
+    }
+}

@@ -1,0 +1,13 @@
+namespace Mobile.Views.Canvas
+{
+    public enum PorterDuffMode
+    {
+        Clear,
+        Src,
+        SrcOver,
+        SrcIn,
+        Dst,
+        DstOver,
+        DstIn
+    }
+}
