@@ -1,0 +1,13 @@
+using System;
+
+namespace Mobile.ViewModels.Chart.Panels
+{
+    public interface ISizeProvider
+    {
+        double Width { get; }
+
+        double Height { get; }
+
+        event Action SizeChanged;
+    }
+}
