@@ -9,7 +9,7 @@ using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Apps.TradeApp.News;
-using MvvmCross.Binding.BindingContext;
+using global::MvvmCross.Binding.BindingContext;
 
 /// <summary>
 /// One economic news event: its name or full name, time, country flag with currency, and its
