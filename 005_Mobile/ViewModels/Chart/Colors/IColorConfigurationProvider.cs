@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Chart.Colors
+{
+    public interface IColorConfigurationProvider
+    {
+        IChartColorConfiguration GetConfiguration(Theme theme);
+    }
+}

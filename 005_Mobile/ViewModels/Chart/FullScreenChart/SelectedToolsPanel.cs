@@ -1,0 +1,12 @@
+namespace Mobile.ViewModels.Chart.FullScreenChart
+{
+    public enum SelectedToolsPanel
+    {
+        Main,
+        Order,
+        Position,
+        Crosshair,
+        Drawing,
+        PriceAlerts
+    }
+}

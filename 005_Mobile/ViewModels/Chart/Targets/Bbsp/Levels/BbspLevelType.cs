@@ -1,0 +1,14 @@
+namespace Mobile.ViewModels.Chart.Targets.Bbsp.Levels
+{
+    public enum BbspLevelType
+    {
+        Buy,
+        BuyTarget,
+        Entry,
+        FxStarsTarget,
+        Present,
+        Sell,
+        StopLoss,
+        TakeProfit
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Chart.Targets.TradingCentral.Levels
+{
+    public enum TradingCentralLevelColor
+    {
+        Blue,
+        Green,
+        Red
+    }
+}

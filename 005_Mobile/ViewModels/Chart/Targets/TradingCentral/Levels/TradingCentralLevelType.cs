@@ -1,0 +1,8 @@
+namespace Mobile.ViewModels.Chart.Targets.TradingCentral.Levels
+{
+    public enum TradingCentralLevelType
+    {
+        Condition,
+        Risk
+    }
+}

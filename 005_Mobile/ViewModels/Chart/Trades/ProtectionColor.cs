@@ -1,0 +1,10 @@
+namespace Mobile.ViewModels.Chart.Trades
+{
+    public enum ProtectionColor
+    {
+        Green,
+        GreenDarkened,
+        Red,
+        YellowDarkened
+    }
+}
