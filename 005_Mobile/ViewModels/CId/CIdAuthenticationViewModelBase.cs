@@ -9,6 +9,7 @@ using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Infrastructure.CId;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Commands.Async;
 using Mobile.ViewModels.Controls.SelectLanguageControl;
 using Mobile.ViewModels.Troubleshooting;
 using Mobile.ViewModels.Validation;
@@ -26,8 +27,8 @@ namespace Mobile.ViewModels.CId
         private readonly IFactory<IFacebookTokenProvider> _facebookTokenProviderFactory;
         private readonly IFactory<IGoogleTokenProvider> _googleTokenProviderFactory;
         private readonly TroubleshootingClickCounter _troubleshootingClickCounter;
-        private readonly MobileCommand _loginWithFacebookCommand;
-        private readonly MobileCommand _loginWithGoogleCommand;
+        private readonly AsyncCommand _loginWithFacebookCommand;
+        private readonly AsyncCommand _loginWithGoogleCommand;
         private bool _isBusy;
         private string _password;
 
@@ -92,10 +93,9 @@ namespace Mobile.ViewModels.CId
         /// <summary>
         /// A command that is disabled while any request of this screen runs.
         /// </summary>
-        protected MobileCommand CreateRequestCommand(Func<Task> request)
+        protected AsyncCommand CreateRequestCommand(Func<Task> request)
         {
-            MobileCommand command = null;
-            command = new MobileCommand(async () => await RunRequestAsync(request), () => !_isBusy);
+            var command = new AsyncCommand(() => RunRequestAsync(request), () => !_isBusy);
             BusyChanged += command.RaiseCanExecuteChanged;
             return command;
         }
