@@ -13,6 +13,21 @@ namespace Android.App
         /// <summary>Taps the shown view with this id name (or, failing that, this text), topmost window first.</summary>
         public static bool Tap(string idNameOrText) => Touch(idNameOrText, 1, 0, 0);
 
+        /// <summary>Long-presses the shown view with this id name (or text): its long-click handlers run, else its parents'.</summary>
+        public static bool LongPress(string idNameOrText)
+        {
+            var found = false;
+            Invoke(() =>
+            {
+                var view = FindShown(idNameOrText);
+                found = view != null;
+                for (var target = view; target != null && !target.PerformLongClick(); target = target.Parent as View)
+                {
+                }
+            });
+            return found;
+        }
+
         /// <summary>Taps the view twice in quick succession.</summary>
         public static bool DoubleTap(string idNameOrText) => Touch(idNameOrText, 2, 0, 0);
 

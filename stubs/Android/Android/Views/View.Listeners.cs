@@ -33,6 +33,16 @@ namespace Android.Views
             public StatusBarVisibility Visibility { get; }
         }
 
+        public class LongClickEventArgs : EventArgs
+        {
+            public LongClickEventArgs(bool handled)
+            {
+                Handled = handled;
+            }
+
+            public bool Handled { get; set; }
+        }
+
         public class TouchEventArgs : EventArgs
         {
             public TouchEventArgs(bool handled, MotionEvent e)

@@ -54,6 +54,8 @@ namespace Android.Views
 
         public event EventHandler<TouchEventArgs> Touch;
 
+        public event EventHandler<LongClickEventArgs> LongClick;
+
         public event EventHandler<FocusChangeEventArgs> FocusChange;
 
         public event EventHandler<ViewDetachedFromWindowEventArgs> ViewDetachedFromWindow;
@@ -234,6 +236,18 @@ namespace Android.Views
             _clickListener?.OnClick(this);
             Click?.Invoke(this, EventArgs.Empty);
             return handled;
+        }
+
+        public virtual bool PerformLongClick()
+        {
+            if (LongClick == null)
+            {
+                return false;
+            }
+
+            var args = new LongClickEventArgs(true);
+            LongClick(this, args);
+            return args.Handled;
         }
 
         public virtual bool DispatchTouchEvent(MotionEvent e)
