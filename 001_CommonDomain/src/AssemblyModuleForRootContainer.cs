@@ -3,7 +3,7 @@ namespace Common.Domain
     using Core.Container.Attributes;
     using Core.Container.Build;
     using Core.Container.Modules;
-    using Mobile.cTrader;
+    using Mobile.miriNex;
 
     /// <summary>
     /// Registers services that belong in the root container and are shared by all child scopes.

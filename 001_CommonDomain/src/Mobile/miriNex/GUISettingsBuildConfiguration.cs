@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Common.Domain.Application.Configuration;
 
-namespace Mobile.cTrader
+namespace Mobile.miriNex
 {
     /// <summary>
     /// GUI settings shipped with the build, by immutable broker name. This build ships none, so

@@ -1,4 +1,4 @@
-namespace Mobile.cTrader
+namespace Mobile.miriNex
 {
     using Common.Domain.Connection;
     using Common.Domain.Connection.Troubleshooting;
