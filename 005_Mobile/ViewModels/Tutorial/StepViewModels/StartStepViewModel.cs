@@ -1,0 +1,23 @@
+using System;
+using Mobile.ViewModels.Commands;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Tutorial.StepViewModels
+{
+    public sealed class StartStepViewModel : IStartStepViewModel
+    {
+        public StartStepViewModel(Action start, Action notNow)
+        {
+            StartCommand = new MobileCommand(start);
+            NotNowCommand = new MobileCommand(notNow);
+        }
+
+        public string Text => "Take a quick tour of the main screen?";
+
+        public string LottieFileName => null;
+
+        public IMobileCommand StartCommand { get; }
+
+        public IMobileCommand NotNowCommand { get; }
+    }
+}
