@@ -26,6 +26,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Bonuses
             OnItemsChanged();
         }
 
+        public string Title => "Bonuses";
+
         public IReadOnlyList<BonusViewModel> Items
         {
             get => _items;

@@ -25,6 +25,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             };
         }
 
+        public string Title => "Watchlist";
+
         public IWatchlistHeaderViewModel HeaderViewModel { get; }
 
         public IWatchlistSymbolListViewModel WatchlistSymbolList { get; }
