@@ -6,6 +6,7 @@ namespace Common.Domain.Application.Configuration
         /// Layout class chosen by screen size.
         /// </summary>
         Phone,
-        TabletOrDesktop
+        TabletOrDesktop,
+        Mobile
     }
 }

@@ -6,6 +6,7 @@ namespace Common.Domain.Application.Configuration
         /// Chooses reflection or generated code for attribute handling.
         /// </summary>
         UseSlowReflection,
-        UseGeneratedCode
+        UseGeneratedCode,
+        Ignore
     }
 }
