@@ -1,0 +1,17 @@
+using System;
+
+namespace Mobile.ViewModels.Chart
+{
+    /// <summary>
+    /// What the chart shows besides the bars; several can be on at once.
+    /// </summary>
+    [Flags]
+    public enum ChartOption
+    {
+        None = 0,
+        Ask = 1,
+        Bid = 2,
+        Grid = 4,
+        GridLines = 8
+    }
+}

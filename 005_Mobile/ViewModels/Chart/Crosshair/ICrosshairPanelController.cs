@@ -1,0 +1,8 @@
+using System;
+
+namespace Mobile.ViewModels.Chart.Crosshair
+{
+    public interface ICrosshairPanelController : IDisposable
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
+{
+    public interface IChartSymbolTradeSheetViewModel : INotifyPropertyChanged
+    {
+    }
+}

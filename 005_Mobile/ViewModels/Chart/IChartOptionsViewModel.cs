@@ -1,0 +1,9 @@
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Chart
+{
+    public interface IChartOptionsViewModel : INotifyPropertyChanged
+    {
+        ChartOption Options { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Chart.Panels
+{
+    public interface IChartHangingRequestsWarningsViewModel
+    {
+        IChartHangingRequestsWarningsMainThreadViewModel MainThreadViewModel { get; }
+    }
+}

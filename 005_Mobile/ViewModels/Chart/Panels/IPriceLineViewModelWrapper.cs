@@ -1,0 +1,9 @@
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Chart.Panels
+{
+    public interface IPriceLineViewModelWrapper : INotifyPropertyChanged
+    {
+        IPriceLineViewModel UIThreadPriceLineViewModel { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Chart.Targets.Bbsp
+{
+    public interface IBbspTargetViewModel
+    {
+        IBbspTargetLevelsViewModel MainThreadTradingCentralViewModel { get; }
+    }
+}

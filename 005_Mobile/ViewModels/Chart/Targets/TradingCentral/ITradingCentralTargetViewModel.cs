@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Chart.Targets.TradingCentral
+{
+    public interface ITradingCentralTargetViewModel
+    {
+        ITradingCentralTargetLevelsViewModel MainThreadTradingCentralViewModel { get; }
+    }
+}

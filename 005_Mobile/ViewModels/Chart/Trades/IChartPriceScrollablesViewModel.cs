@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Chart.Trades
+{
+    public interface IChartPriceScrollablesViewModel
+    {
+        IChartPriceScrollablesMainThreadViewModel MainThreadViewModel { get; }
+    }
+}
