@@ -1,4 +1,4 @@
-using Common.Domain.Application;
+using Core.Framework.Extension.Application;
 using Mobile.Infrastructure.Analytic;
 
 namespace Mobile.ViewModels.Services.Analytic
@@ -10,7 +10,7 @@ namespace Mobile.ViewModels.Services.Analytic
     {
         public static void TrackScreen(string screenName)
         {
-            RootResolver.Instance.Resolve<IGoogleAnalyticService>().TrackScreen(screenName);
+            Resolver.Instance.Resolve<IGoogleAnalyticService>().TrackScreen(screenName);
         }
     }
 }
