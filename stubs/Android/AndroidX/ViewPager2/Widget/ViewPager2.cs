@@ -88,11 +88,31 @@ namespace AndroidX.ViewPager2.Widget
 
             _currentItem = item;
             ShowCurrent();
+            if (smoothScroll)
+            {
+                SetScrollState(ScrollStateSettling);
+            }
+
             foreach (var callback in _callbacks.ToArray())
             {
                 callback.OnPageSelected(item);
                 callback.OnPageScrolled(item, 0f, 0);
-                callback.OnPageScrollStateChanged(ScrollStateIdle);
+            }
+
+            SetScrollState(ScrollStateIdle);
+        }
+
+        private void SetScrollState(int state)
+        {
+            if (ScrollState == state)
+            {
+                return;
+            }
+
+            ScrollState = state;
+            foreach (var callback in _callbacks.ToArray())
+            {
+                callback.OnPageScrollStateChanged(state);
             }
         }
 
