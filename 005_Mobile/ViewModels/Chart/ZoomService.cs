@@ -1,4 +1,5 @@
 using System;
+using Core.Container.Attributes;
 using Mobile.ViewModels.Chart.Services;
 
 namespace Mobile.ViewModels.Chart
@@ -7,6 +8,7 @@ namespace Mobile.ViewModels.Chart
     /// Pinch zoom: bar spacing scales with the pinch between the platform's minimum bar width and a fixed maximum;
     /// bodies take 70 % of the spacing.
     /// </summary>
+    [Export(typeof(IZoomService))]
     public sealed class ZoomService : IZoomService
     {
         private const double MaxBarDistance = 120;
