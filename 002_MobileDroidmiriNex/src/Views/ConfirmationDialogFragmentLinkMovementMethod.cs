@@ -6,7 +6,7 @@ using Android.Views;
 using Android.Widget;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Services;
-using Mobile.Core.Framework.Extension.Application;
+using Core.Framework.Extension.Application;
 using Mobile.Droid.miriNex.Extensions;
 using System;
 

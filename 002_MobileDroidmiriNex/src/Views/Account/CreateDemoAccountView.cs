@@ -5,7 +5,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 	using JetBrains.Annotations;
 #endif
 	using global::MvvmCross.Binding.BindingContext;
-	using ViewModels.CreateAccount.Demo;
+	using Mobile.ViewModels.CreateAccount.Demo;
 	using Extensions;
 
 #if !(DEBUG && DETAIL_DEBUG)

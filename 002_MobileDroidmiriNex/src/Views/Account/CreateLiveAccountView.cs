@@ -5,7 +5,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 	using JetBrains.Annotations;
 #endif
 	using global::MvvmCross.Binding.BindingContext;
-	using ViewModels.CreateAccount.Live;
+	using Mobile.ViewModels.CreateAccount.Live;
 	using Extensions;
 
 #if !(DEBUG && DETAIL_DEBUG)

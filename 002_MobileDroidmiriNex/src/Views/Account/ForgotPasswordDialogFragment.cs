@@ -11,7 +11,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 	using Extensions;
 	using LocalizedStrings;
 	using ViewModels;
-	using ViewModels.Dialogs.ForgotPasswordDialog;
+	using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;
 	using global::MvvmCross.Binding.BindingContext;
 
 #if !(DEBUG && DETAIL_DEBUG)

@@ -9,7 +9,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 	using Extensions;
 	using Controls;
 	using LocalizedStrings;
-	using ViewModels.Dialogs.ShareAccountDialog;
+	using Mobile.ViewModels.Dialogs.ShareAccountDialog;
 	using global::MvvmCross.Binding.BindingContext;
 
 #if !(DEBUG && DETAIL_DEBUG)

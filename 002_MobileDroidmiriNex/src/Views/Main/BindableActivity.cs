@@ -6,15 +6,12 @@ using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Exceptions;
 using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex.MvxConfiguration;
-using Mobile.Droid.Infrastructure.Extensions;
 using Mobile.Infrastructure;
 using Mobile.ViewModels.Localization;
-using Mobile.Views.Localization;
 using global::MvvmCross.Binding.BindingContext;
 using global::MvvmCross.Binding.Droid.BindingContext;
 using global::MvvmCross.Binding.Droid.Views;
 using global::MvvmCross.Platform.Core;
-using Application = Mobile.Architecture.Application;
 using BindingContext = Mobile.Droid.miriNex.MvxConfiguration.BindingContext;
 
 // ReSharper disable ExplicitCallerInfoArgument

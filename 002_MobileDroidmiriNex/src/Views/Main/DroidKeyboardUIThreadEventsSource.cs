@@ -5,10 +5,7 @@ using Android.Views.InputMethods;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.Threading;
-using Mobile.Droid.Infrastructure.Services.Keyboard.UIThread;
 using Mobile.Infrastructure.Services;
-using Mobile.Infrastructure.Services.Keyboard.UIThread;
-using Mobile.ViewModels.Apps.Trade.Quick;
 
 namespace Mobile.Droid.miriNex.Views.Main
 {

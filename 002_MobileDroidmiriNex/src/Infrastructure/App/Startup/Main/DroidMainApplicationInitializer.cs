@@ -6,7 +6,6 @@ using Mobile.Infrastructure.Analytic.CustomInAppEvents.EventHandlers;
 using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.Bootstrapper;
 using Mobile.Infrastructure.Pushes;
-using Mobile.Infrastructure.Tutorial.EventHandling;
 
 namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
 {
