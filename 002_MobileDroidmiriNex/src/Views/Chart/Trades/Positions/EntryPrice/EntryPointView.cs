@@ -7,7 +7,6 @@ using Android.Util;
 using Common.Domain.Traders;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
-using Mobile.Droid.miriNex.Views.Base;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Context;
 
@@ -15,7 +14,7 @@ using Mobile.ViewModels.Chart.Context;
 /// A dot in the trade side's colour where a trade entered: at its time and price on the chart.
 /// It follows the chart's time and price axes while attached.
 /// </summary>
-public class EntryPointView : ViewWithMemoryTracking, IPriceTransformationChangedListener, IDateTimeTransformationChangedListener
+public class EntryPointView : ViewWithLogs, IPriceTransformationChangedListener, IDateTimeTransformationChangedListener
 {
     private IPanelContext _panelContext;
     private double _price;
