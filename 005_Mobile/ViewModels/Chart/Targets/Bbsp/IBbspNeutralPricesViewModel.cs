@@ -1,0 +1,11 @@
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Chart.Targets.Bbsp
+{
+    public interface IBbspNeutralPricesViewModel : INotifyPropertyChanged
+    {
+        string ResistPrice { get; }
+
+        string SupportPrice { get; }
+    }
+}
