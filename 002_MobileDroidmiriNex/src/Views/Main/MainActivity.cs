@@ -1,0 +1,60 @@
+using Android.App;
+using Android.OS;
+using Common.Domain.Application;
+using Core.Framework.Extension.Application;
+using Mobile.Droid.miriNex.Navigation;
+using Mobile.Droid.miriNex.Services.MainActivity;
+using Mobile.Droid.Infrastructure.Views;
+using Mobile.ViewModels.Apps.Menu;
+using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Services.Navigation.BackStack;
+
+namespace Mobile.Droid.miriNex.Views.Main
+{
+    /// <summary>
+    /// The launcher: hosts the back stack's fragments and hands back presses to the navigation service.
+    /// </summary>
+    [Activity]
+    public class MainActivity : BindableActivity<IMenuViewModel>
+    {
+        private FragmentManagerAdapter _fragmentManagerAdapter;
+
+        public IBackStackViewsManagerAdapter FragmentManagerAdapterForTutorial => _fragmentManagerAdapter;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.activity_main);
+
+            RootResolver.Instance.Resolve<IUIThreadMainActivityProvider>().SetActivity(this);
+            _fragmentManagerAdapter = new FragmentManagerAdapter(SupportFragmentManager, RootResolver.Instance.Resolve<IUIThreadNavigationEvents>());
+
+            // The activator needs the main container, so the back stack attaches once services are ready;
+            // screens opened before that are replayed.
+            Resolver.Instance.ExecuteInMainThreadWhenInitialized(() =>
+            {
+                var activator = new MainActivityFragmentActivator(this, Resolver.Instance.Resolve<IDataContextBundleService>());
+                RunOnUiThread(() => RootResolver.Instance.Resolve<IUIThreadBackStackViewsManager>().Attach(_fragmentManagerAdapter, activator));
+            });
+        }
+
+        public override void OnBackPressed()
+        {
+            Resolver.Instance.ExecuteInMainThreadWhenInitialized(() =>
+            {
+                if (!Resolver.Instance.Resolve<INavigationService>().GoBack())
+                {
+                    RunOnUiThread(Finish);
+                }
+            });
+        }
+
+        protected override void OnDestroy()
+        {
+            RootResolver.Instance.Resolve<IUIThreadBackStackViewsManager>().Detach(_fragmentManagerAdapter);
+            RootResolver.Instance.Resolve<IUIThreadMainActivityProvider>().OnActivityDestroyed(this);
+
+            base.OnDestroy();
+        }
+    }
+}
