@@ -1,0 +1,127 @@
+// Stand-in for the broker's trading and identity servers: newline-delimited JSON requests over TCP on loopback.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace TradingServer
+{
+    /// <summary>
+    /// Answers each line <c>{"id":1,"type":"SignIn","payload":{…}}</c> with
+    /// <c>{"id":1,"payload":{…}}</c> or <c>{"id":1,"error":{"code":…,"description":…}}</c>.
+    /// </summary>
+    public sealed class StandInServer : IDisposable
+    {
+        private readonly TcpListener _listener;
+        private readonly CancellationTokenSource _stop = new CancellationTokenSource();
+        private readonly UserDirectory _users = new UserDirectory();
+
+        public StandInServer(int port)
+        {
+            _listener = new TcpListener(IPAddress.Loopback, port);
+        }
+
+        public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
+
+        public void Start()
+        {
+            _listener.Start();
+            _ = AcceptAsync();
+        }
+
+        public void Dispose()
+        {
+            _stop.Cancel();
+            _listener.Stop();
+        }
+
+        private async Task AcceptAsync()
+        {
+            while (!_stop.IsCancellationRequested)
+            {
+                TcpClient client;
+                try
+                {
+                    client = await _listener.AcceptTcpClientAsync(_stop.Token);
+                }
+                catch (Exception exception) when (exception is OperationCanceledException || exception is SocketException || exception is ObjectDisposedException)
+                {
+                    return;
+                }
+
+                _ = ServeAsync(client);
+            }
+        }
+
+        private async Task ServeAsync(TcpClient client)
+        {
+            using (client)
+            {
+                NetworkStream stream = client.GetStream();
+                var reader = new StreamReader(stream, Encoding.UTF8);
+                var writer = new StreamWriter(stream, new UTF8Encoding(false)) { NewLine = "\n", AutoFlush = true };
+                try
+                {
+                    string line;
+                    while ((line = await reader.ReadLineAsync(_stop.Token)) != null)
+                    {
+                        await writer.WriteLineAsync(Answer(line));
+                    }
+                }
+                catch (Exception exception) when (exception is IOException || exception is OperationCanceledException)
+                {
+                }
+            }
+        }
+
+        private string Answer(string line)
+        {
+            var response = new JsonObject();
+            try
+            {
+                JsonObject request = JsonNode.Parse(line)?.AsObject() ?? throw new RequestFailedException("BadRequest", "Empty request");
+                response["id"] = request["id"]?.DeepClone();
+                JsonObject payload = request["payload"] as JsonObject ?? new JsonObject();
+                response["payload"] = Handle((string)request["type"], payload);
+            }
+            catch (RequestFailedException exception)
+            {
+                response["error"] = new JsonObject { ["code"] = exception.Code, ["description"] = exception.Message };
+            }
+            catch (Exception exception) when (exception is JsonException || exception is InvalidOperationException || exception is FormatException)
+            {
+                response["error"] = new JsonObject { ["code"] = "BadRequest", ["description"] = exception.Message };
+            }
+
+            return response.ToJsonString();
+        }
+
+        private JsonNode Handle(string type, JsonObject payload)
+        {
+            switch (type)
+            {
+                case "SignUp":
+                    return _users.SignUp((string)payload["email"], (string)payload["password"]);
+                case "SignIn":
+                    return _users.SignIn((string)payload["login"], (string)payload["password"]);
+                case "SignInWithToken":
+                    return _users.SignInWithToken((string)payload["authToken"], (string)payload["reconnectToken"]);
+                case "SignInWithExternalToken":
+                    return _users.SignInWithExternalToken((string)payload["provider"], (string)payload["token"]);
+                case "ResetPassword":
+                    _users.ResetPassword((string)payload["login"]);
+                    return new JsonObject();
+                case "SignOut":
+                    _users.SignOut((string)payload["authToken"]);
+                    return new JsonObject();
+                default:
+                    throw new RequestFailedException("UnknownRequest", $"The server does not know the request {type}");
+            }
+        }
+    }
+}
