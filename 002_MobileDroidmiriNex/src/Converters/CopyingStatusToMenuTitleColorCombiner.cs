@@ -3,7 +3,6 @@ using Android.Graphics;
 using MvvmCross.Binding.Combiners;
 using Mobile.ViewModels.Apps.CopyApp.Followers;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Infrastructure.Converters;
 
 namespace Mobile.Droid.miriNex.Converters
 {

@@ -2,7 +2,6 @@ using Android.Graphics;
 using MvvmCross.Binding.Combiners;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Infrastructure.Converters;
 
 namespace Mobile.Droid.miriNex.Converters
 {

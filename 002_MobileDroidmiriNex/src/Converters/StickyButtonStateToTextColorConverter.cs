@@ -2,7 +2,6 @@ using Android.Graphics;
 using MvvmCross.Platform.Converters;
 using Mobile.ViewModels.Orders.Modify.Position;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Infrastructure.Converters;
 
 namespace Mobile.Droid.miriNex.Converters
 {

@@ -1,7 +1,6 @@
 using Android.Graphics;
 using MvvmCross.Platform.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Infrastructure.Converters;
 
 namespace Mobile.Droid.miriNex.Converters
 {

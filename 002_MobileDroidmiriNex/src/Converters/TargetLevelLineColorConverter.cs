@@ -3,7 +3,6 @@ using Android.Graphics;
 using MvvmCross.Platform.Converters;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.Levels;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Infrastructure.Converters;
 
 namespace Mobile.Droid.miriNex.Converters
 {

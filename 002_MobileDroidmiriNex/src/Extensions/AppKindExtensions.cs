@@ -3,7 +3,6 @@ using System.Linq;
 using Common.Domain.Services.App;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Threading.Asserts;
-using Mobile.Droid.miriNex.Resources;
 
 namespace Mobile.Droid.miriNex.Extensions
 {

@@ -25,7 +25,7 @@ namespace Mobile.Droid.miriNex.Extensions
 		/// Resolves against the application context, so the theme of the current activity does not
 		/// apply.
 		/// </summary>
-		public static Android.Graphics.Color ColorFromResourceId(int resourceId)
+		public static Android.Graphics.Color ColorFromResourceId(this int resourceId)
 		{
 			return new Android.Graphics.Color(ContextCompat.GetColor(Application.Context, resourceId));
 		}

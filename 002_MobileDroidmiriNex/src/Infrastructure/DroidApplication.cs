@@ -23,7 +23,6 @@ using Core.Framework.Extension.Threading;
 
 using Mobile.Droid.miriNex.Infrastructure.App.Startup.Root;
 using Mobile.Droid.miriNex.Infrastructure.Persistence;
-using Mobile.Droid.miriNex.Infrastructure.Services;
 using Mobile.Droid.Infrastructure;
 using Mobile.Droid.Infrastructure.Application;
 using Mobile.Droid.Infrastructure.Services;
@@ -129,7 +128,7 @@ namespace Mobile.Droid.miriNex.Infrastructure
             }
         }
 
-        public override void OnConfigurationChanged(Configuration newConfig)
+        public override void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
         {
             LogIt("OnConfigurationChanged changed");
 

@@ -1,5 +1,4 @@
 using Android.Views;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views;
 using Mobile.ViewModels.TestTools.StartupPerformance;
 

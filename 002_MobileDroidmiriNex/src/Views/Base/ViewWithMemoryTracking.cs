@@ -4,7 +4,7 @@ using Android.Util;
 using Android.Views;
 using Common.Domain.MemoryProfiling;
 
-namespace Mobile.Droid.miriNex.Views.Base;
+namespace Mobile.Droid.miriNex.Views;
 
 /// <summary>
 /// Base view that registers every instance with the memory monitor in each constructor, including

@@ -3,7 +3,6 @@ using Android.Widget;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Utility;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.Blotter.Items.AccountCreated;
 

@@ -4,7 +4,6 @@ using Common.Domain.Account;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Utility;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.Blotter.Items.Deposit;
 using Mobile.ViewModels.Converters;

@@ -9,7 +9,6 @@ using Core.Framework.Extension.Cancellation;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using Mobile.Droid.miriNex.Converters;
-using Mobile.Droid.miriNex.ExtensionBinding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.Droid.miriNex.Views.Chart.AutoScale;

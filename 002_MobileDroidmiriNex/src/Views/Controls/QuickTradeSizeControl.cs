@@ -4,9 +4,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using JetBrains.Annotations;
-using Mobile.Droid.miriNex.Common;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Helpers.CustomAttributes;
 using Mobile.Droid.miriNex.Views.Controls.SizeControl;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Controls.SizeControl;
@@ -19,7 +17,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
     /// The Java name is what layouts refer to, so renaming it breaks inflation.
     /// </summary>
     [Register("ctrader.QuickTradeSizeControl")]
-    public class QuickTradeSizeControl : SizeControl
+    public class QuickTradeSizeControl : SizeControl.SizeControl
     {
         private bool _allowEdit;
 
@@ -65,7 +63,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             EditableBindableSpinner.TurnOffDisabledState();
         }
 
-        protected override void CreateBindings([NotNull] MvxFluentBindingDescriptionSet<SizeControl, ISizeViewModel> bindingSet)
+        protected override void CreateBindings([NotNull] MvxFluentBindingDescriptionSet<SizeControl.SizeControl, ISizeViewModel> bindingSet)
         {
             base.CreateBindings(bindingSet);
 

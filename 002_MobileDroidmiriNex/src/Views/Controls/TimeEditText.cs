@@ -2,7 +2,6 @@ using System;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
-using Mobile.Droid.miriNex.Views.Dialogs;
 using Mobile.ViewModels.Services.Dialogs;
 
 namespace Mobile.Droid.miriNex.Views.Controls

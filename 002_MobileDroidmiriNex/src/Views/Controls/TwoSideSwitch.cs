@@ -7,7 +7,6 @@ using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using AndroidX.Core.Widget;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Utility;
 using CompoundButton = Android.Widget.CompoundButton;
 
 namespace Mobile.Droid.miriNex.Views.Controls

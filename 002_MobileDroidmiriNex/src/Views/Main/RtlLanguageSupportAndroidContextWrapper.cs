@@ -42,7 +42,7 @@ namespace Mobile.Droid.miriNex.Views.Main
             return context.CreateConfigurationContext(config);
         }
 
-        private static void SetLocaleToConfiguration(Locale locale, Configuration config)
+        private static void SetLocaleToConfiguration(Locale locale, Android.Content.Res.Configuration config)
         {
             // From API level N the locale list is used; older versions only have a single locale
             // field.

@@ -1,6 +1,5 @@
 using Android.Views;
 using Android.Widget;
-using Mobile.Droid.miriNex.Decorators;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Notifications.Aggregation.NotificationsQueue;
 using MvvmCross.Binding.Droid.BindingContext;

@@ -13,8 +13,6 @@ using Core.Framework.Extension.Threading.Timers;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.Common.ListView.Template.ListItemTemplate;
-using Mobile.Droid.miriNex.Views.Common.ListView.Template.ProvideListItemTemplate;
 using Mobile.Droid.miriNex.Views.ProfileManagement.FinalSection;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Kyc;

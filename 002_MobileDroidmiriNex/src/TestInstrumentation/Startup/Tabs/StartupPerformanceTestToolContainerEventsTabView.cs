@@ -1,5 +1,4 @@
 using Mobile.Droid.miriNex.Views;
-using Mobile.Droid.miriNex.Resources;
 using MvvmCross.Binding.BindingContext;
 using Mobile.ViewModels.TestTools.StartupPerformance.Tabs.ContainerEvents;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;

@@ -3,7 +3,6 @@ using Android.Views;
 using Android.Widget;
 using MvvmCross.Binding.BindingContext;
 using Mobile.Droid.miriNex.Views;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.ViewModels.TestTools.StartupPerformance.Tabs.FullLog;
 
 using static Mobile.Droid.miriNex.Extensions.BindingSetExtensions;

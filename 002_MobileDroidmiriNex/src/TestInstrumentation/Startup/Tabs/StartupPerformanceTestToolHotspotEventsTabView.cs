@@ -1,6 +1,5 @@
 using Android.Views;
 using Mobile.Droid.miriNex.Views;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.ViewModels.TestTools.StartupPerformance.Tabs.Hotspots;
 using MvvmCross.Binding.BindingContext;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;

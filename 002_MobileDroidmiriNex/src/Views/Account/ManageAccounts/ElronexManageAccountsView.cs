@@ -6,7 +6,6 @@ using Mobile.ViewModels.Accounts;
 using Mobile.ViewModels;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
-using Mobile.Droid.miriNex.Analytics;
 
 namespace Mobile.Droid.miriNex.Views.Account.ManageAccounts
 {

@@ -1,7 +1,6 @@
 using Android.Views;
 using AndroidX.AppCompat.Widget;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.Controls.BottomSheets.AccountDetails;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.Views;
 using Mobile.ViewModels.Accounts.Selector;

@@ -6,7 +6,6 @@ using Mobile.Droid.ViewModels;
 using Mobile.ViewModels.Accounts.Selector;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.Views;
-using Mobile.Droid.miriNex.Resources.Style.Texts;
 
 namespace Mobile.Droid.miriNex.Views.Account.Selector
 {

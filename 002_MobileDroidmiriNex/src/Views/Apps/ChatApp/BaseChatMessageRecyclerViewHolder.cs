@@ -8,7 +8,6 @@ using JetBrains.Annotations;
 using Java.Util.Regex;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Holders;
 using Mobile.ViewModels.Apps.ChatApp;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;

@@ -4,7 +4,6 @@ using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.Bases.Dialogs;
 using Mobile.Droid.ViewModels.Apps.ChatApp.Attachments;
 using Mobile.LocalizedStrings;
 using MvvmCross.Binding.BindingContext;

@@ -3,8 +3,6 @@ using Android.Views;
 using Android.Widget;
 using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
-using Mobile.Droid.miriNex.Resources.Behaviors;
 using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;

@@ -3,7 +3,6 @@ using Android.Views;
 using Android.Widget;
 using Common.Domain.Account;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Blotter.Converters;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;

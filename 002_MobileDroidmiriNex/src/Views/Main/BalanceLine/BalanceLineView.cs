@@ -7,7 +7,6 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
-using Mobile.Droid.miriNex.Common;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;

@@ -4,7 +4,6 @@ using Android.Runtime;
 using Android.Util;
 using Android.Widget;
 using MvvmCross.Binding.BindingContext;
-using Mobile.Droid.miriNex.Common;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;

@@ -8,7 +8,6 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Controls.BalanceLine;
 using Core.Framework.Extension;
-using Mobile.Droid.miriNex.Common;
 using Mobile.LocalizedStrings;
 
 namespace Mobile.Droid.miriNex.Views.Main.BalanceLine

@@ -5,7 +5,6 @@ using AndroidX.ConstraintLayout.Widget;
 using Google.Android.Material.TextView;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.Controls.Bars;
 using Mobile.Droid.miriNex.Views.Controls.ComboBoxes;
 using Mobile.Droid.miriNex.Views.Controls.Protections;
 using Mobile.Droid.miriNex.Views.Extensions;

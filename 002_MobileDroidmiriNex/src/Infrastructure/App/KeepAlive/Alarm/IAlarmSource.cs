@@ -1,6 +1,5 @@
 using System;
 using Android.Content;
-using Mobile.Droid.miriNex.Infrastructure.App.KeepAlive.Alarm.AlarmIntent;
 
 namespace Mobile.Droid.miriNex.Infrastructure.App.KeepAlive.Alarm
 {

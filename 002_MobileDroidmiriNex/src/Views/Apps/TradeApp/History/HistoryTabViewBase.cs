@@ -1,7 +1,6 @@
 using Android.Views;
 using MvvmCross.Binding.BindingContext;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Apps.TradeApp.History;

@@ -4,7 +4,6 @@ using Android.Widget;
 using Common.Domain.Symbols.SymbolStatus;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.Trader.Instruments;
 using Mobile.ViewModels.Apps.TradeApp.Positions;
 using Mobile.ViewModels.Converters;
 using MvvmCross.Binding.BindingContext;

@@ -6,7 +6,6 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.ViewModels.Chart;
-using Mobile.Droid.miriNex.Views.Chart.Panels;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Axes.Y
 {

@@ -3,7 +3,6 @@ using Android.Views;
 using Mobile.ViewModels.Chart.IndicatorList.Parameters;
 using MvvmCross.Binding.Droid.BindingContext;
 using Mobile.Droid.miriNex.Views.Chart.Indicators.Lines;
-using Mobile.Droid.miriNex.Views.Controls.NumberText;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.ViewModels.Chart.Settings.Parameters;
 using Mobile.ViewModels.Instrumentation.Collections;

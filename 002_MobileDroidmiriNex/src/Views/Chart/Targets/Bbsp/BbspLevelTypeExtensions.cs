@@ -2,7 +2,6 @@ using System;
 using Android.Content;
 using Android.Views;
 using Mobile.Droid.miriNex.Services.Cache;
-using Mobile.Droid.miriNex.Services.Formatters;
 using Mobile.ViewModels.Chart.Targets.Bbsp.Levels;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Targets.Bbsp

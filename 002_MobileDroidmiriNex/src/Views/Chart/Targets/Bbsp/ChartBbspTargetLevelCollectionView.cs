@@ -4,7 +4,6 @@ using Android.Util;
 using Android.Views;
 using Mobile.Droid.miriNex.Views.Chart.Axes.Y;
 using Mobile.Droid.miriNex.Views.Controls;
-using Mobile.Droid.miriNex.Views.Helpers;
 using Mobile.ViewModels.Chart.Targets.Bbsp.Levels;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Targets.Bbsp

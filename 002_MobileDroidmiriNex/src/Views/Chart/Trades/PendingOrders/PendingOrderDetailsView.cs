@@ -8,7 +8,6 @@ using Common.Domain.Traders;
 using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Extensions.Canvas;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Chart.Axes;
 using Mobile.Droid.miriNex.Views.Chart.Trades.Drawing;
@@ -17,7 +16,6 @@ using Mobile.ViewModels.Chart.Geometry;
 using Mobile.ViewModels.Chart.Trades.PendingOrders;
 using Mobile.Views.Canvas;
 using static Core.Framework.Extension.Common.Mathematics.MathConstants;
-using Font = Mobile.Droid.miriNex.Resources.Fonts;
 using Color = Android.Graphics.Color;
 using PclColor = Core.Framework.Extension.System.Color;
 

@@ -1,6 +1,5 @@
 using Android.Views;
 using Android.Widget;
-using Mobile.Droid.miriNex.Decorators;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.History;

@@ -2,7 +2,6 @@ using Android.Views;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Extensions.Views;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab;
 

@@ -3,7 +3,6 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Extensions.Views;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab;
 
 namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter.Refer

@@ -1,7 +1,6 @@
 using Android.Widget;
 using MvvmCross.Binding.BindingContext;
 using Mobile.Droid.miriNex.Converters;
-using Mobile.Droid.miriNex.Extensions.Views;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab;

@@ -1,7 +1,6 @@
 using Android.Views;
 using Android.Widget;
 using MvvmCross.Binding.Droid.BindingContext;
-using Mobile.Droid.miriNex.Decorators;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.Referrals;

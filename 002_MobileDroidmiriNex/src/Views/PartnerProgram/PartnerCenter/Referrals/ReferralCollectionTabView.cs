@@ -1,6 +1,5 @@
 using Android.Views;
 using Android.Widget;
-using Mobile.Droid.miriNex.Decorators;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;

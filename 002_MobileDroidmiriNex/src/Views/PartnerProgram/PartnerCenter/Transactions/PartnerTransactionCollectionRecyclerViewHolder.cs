@@ -3,7 +3,6 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Platform.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Extensions.Views;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.TradeWatch.Transactions;
 

@@ -1,4 +1,3 @@
-using Mobile.Droid.miriNex.Extensions.Views;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.Transactions;

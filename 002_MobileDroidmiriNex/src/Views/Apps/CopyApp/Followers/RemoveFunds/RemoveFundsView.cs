@@ -114,7 +114,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.Followers.RemoveFunds
             ToAccountTextView.Text = MobileStrings.ToAccount;
         }
 
-        public override Infrastructure.Views.BindMode Prebind(IRemoveFundsViewModel viewModel)
+        public override Mobile.Droid.Infrastructure.Views.BindMode Prebind(IRemoveFundsViewModel viewModel)
         {
             base.Prebind(viewModel);
             // The button starts disabled so it cannot be tapped before the one-time binding to
@@ -122,7 +122,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.Followers.RemoveFunds
             RemoveFundsButton.Enabled = false;
             // ManualWithOneTime tells the base fragment how to apply the bindings; the disabled
             // button set above is what the screen shows until they take effect.
-            return Infrastructure.Views.BindMode.ManualWithOneTime;
+            return Mobile.Droid.Infrastructure.Views.BindMode.ManualWithOneTime;
         }
 
         #endregion

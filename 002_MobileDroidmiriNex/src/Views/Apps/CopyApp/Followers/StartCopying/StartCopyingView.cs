@@ -10,7 +10,6 @@ using Mobile.Droid.miriNex.Views.Apps.CopyApp.Followers.StartCopying.AccountSele
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.ComboBoxes;
-using Mobile.Droid.miriNex.Views.Images;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying;

@@ -36,7 +36,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.List
 
         protected override int LayoutId => Resource.Layout.fragment_favorite_strategy_providers_tab_view;
 
-        public override Infrastructure.Views.BindMode Prebind(IFavoriteStrategyProvidersTabViewModel viewModel)
+        public override Mobile.Droid.Infrastructure.Views.BindMode Prebind(IFavoriteStrategyProvidersTabViewModel viewModel)
         {
             // Sets the initial layout straight from the view model so the list and card views
             // already match IsViewModeUseCard before the bindings below take over. Exactly one of

@@ -1,9 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
-using Mobile.Droid.miriNex.Common;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources.Drawable;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.LocalizedStrings;

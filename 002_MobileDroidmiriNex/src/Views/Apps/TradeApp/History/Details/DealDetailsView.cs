@@ -3,7 +3,6 @@ using AndroidX.Core.Widget;
 using MvvmCross.Binding.BindingContext;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Info;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Price;

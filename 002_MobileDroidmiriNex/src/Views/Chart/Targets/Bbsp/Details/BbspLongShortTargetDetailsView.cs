@@ -2,12 +2,8 @@ using System.Linq.Expressions;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using Mobile.Droid.miriNex.Controls.Text.Links;
-using Mobile.Droid.miriNex.Controls.Text.Links.Classes;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Tools.Text.Links;
-using Mobile.Droid.miriNex.Tools.Text.Links.Interfaces;
 using Mobile.Droid.miriNex.Views.Chart.Targets.ActionSheet;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Droid.miriNex.Views.WebView;
@@ -170,7 +166,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Targets.Bbsp.Details
 
         private TextView PivotValueTextView => FindViewById<TextView>(Resource.Id.pivotValueTextView);
 
-        private WebView DetailsWebView => FindViewById<WebView>(Resource.Id.detailsWebView);
+        private Android.Webkit.WebView DetailsWebView => FindViewById<Android.Webkit.WebView>(Resource.Id.detailsWebView);
 
         private TextView UpdatedTitleTextView => FindViewById<TextView>(Resource.Id.updatedTitleTextView);
 

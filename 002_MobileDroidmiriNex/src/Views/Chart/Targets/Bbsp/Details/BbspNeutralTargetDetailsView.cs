@@ -3,7 +3,6 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using Mobile.ViewModels.Chart.Targets.Bbsp.Details.Neutral;
-using Mobile.Droid.miriNex.UI.Main;
 using MvvmCross.Binding.BindingContext;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Main;
@@ -42,7 +41,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Targets.Bbsp.Details
         private TextView SupportValueTextView => FindViewById<TextView>(Resource.Id.SupportValueTextView);
         private TextView Support2ValueTextView => FindViewById<TextView>(Resource.Id.Support2ValueTextView);
         private TextView Support3ValueTextView => FindViewById<TextView>(Resource.Id.Support3ValueTextView);
-        private WebView DetailsWebView => FindViewById<WebView>(Resource.Id.DetailsWebView);
+        private Android.Webkit.WebView DetailsWebView => FindViewById<Android.Webkit.WebView>(Resource.Id.DetailsWebView);
         private TextView UpdatedTitleTextView => FindViewById<TextView>(Resource.Id.UpdatedTitleTextView);
         private TextView UpdatedDescriptionTextView => FindViewById<TextView>(Resource.Id.DetailsUpdatedDescriptionTextView);
         private TextView SourceTextView => FindViewById<TextView>(Resource.Id.SourceTextView);

@@ -2,7 +2,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using MvvmCross.Binding.BindingContext;
-using Mobile.Droid.miriNex.Controls;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.Targets.ActionSheet;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.Details;

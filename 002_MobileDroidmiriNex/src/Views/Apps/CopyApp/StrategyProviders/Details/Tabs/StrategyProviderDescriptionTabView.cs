@@ -9,7 +9,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
 {
     public class StrategyProviderDescriptionTabView : TabFragment<IStrategyProviderDescriptionTabViewModel>
     {
-        private WebView DescriptionWebView => FindViewById<WebView>(Resource.Id.DescriptionWebView);
+        private Android.Webkit.WebView DescriptionWebView => FindViewById<Android.Webkit.WebView>(Resource.Id.DescriptionWebView);
 
         protected override int LayoutId => Resource.Layout.v_strategy_provider_description_tab;
 

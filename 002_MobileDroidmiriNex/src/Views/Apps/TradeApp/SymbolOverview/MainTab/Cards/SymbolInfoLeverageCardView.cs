@@ -1,6 +1,5 @@
 using Android.Content;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolInfo;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.ViewModels.Symbols.Info;

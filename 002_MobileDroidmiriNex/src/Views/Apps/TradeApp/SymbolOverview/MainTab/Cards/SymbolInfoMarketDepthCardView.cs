@@ -3,7 +3,6 @@ using AndroidX.ConstraintLayout.Widget;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.MarketDepth;
-using Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolInfo;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;

@@ -8,7 +8,6 @@ using AndroidX.SwipeRefreshLayout.Widget;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Main;
-using Mobile.Droid.miriNex.Views.Sellout;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Positions.Details;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Positions.Details.Info;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Positions.Details.UnrealizedProfitAndLoss;

@@ -4,7 +4,6 @@ using Android.Util;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.Apps.CopyApp.BrokerAccounts.Commissions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Commissions;
