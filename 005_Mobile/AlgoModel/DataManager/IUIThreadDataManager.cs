@@ -1,0 +1,6 @@
+namespace Mobile.AlgoModel.DataManager
+{
+    public interface IUIThreadDataManager : IUIThreadReadOnlyDataManager
+    {
+    }
+}

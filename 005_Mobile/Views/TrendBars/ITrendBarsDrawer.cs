@@ -1,0 +1,7 @@
+namespace Mobile.Views.TrendBars
+{
+    public interface ITrendBarsDrawer
+    {
+        void Draw(ref DrawingArgs args);
+    }
+}
