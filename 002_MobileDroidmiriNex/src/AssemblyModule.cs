@@ -105,7 +105,6 @@ using Mobile.ViewModels.Services.Browser;
 using Mobile.ViewModels.Services.Vibration;
 using Mobile.Droid.miriNex.Views.Chart.Services;
 using Mobile.Droid.miriNex.Infrastructure;
-using Mobile.Infrastructure.Broker;
 
 namespace Mobile.Droid.miriNex
 {
