@@ -11,8 +11,7 @@ namespace TradingServer
     {
         private readonly object _sync = new object();
         private readonly List<User> _users = new List<User>();
-        private readonly Dictionary<string, User> _sessions = new Dictionary<string, User>();
-        private readonly Dictionary<string, User> _reconnectTokens = new Dictionary<string, User>();
+        private readonly Dictionary<string, Session> _sessions = new Dictionary<string, Session>();
         private long _nextUserId = 1000001;
 
         public JsonObject SignUp(string email, string password)
@@ -57,18 +56,14 @@ namespace TradingServer
         {
             lock (_sync)
             {
-                if (authToken != null && _sessions.TryGetValue(authToken, out User user)
-                    || reconnectToken != null && _reconnectTokens.TryGetValue(reconnectToken, out user))
+                if (authToken == null || !_sessions.TryGetValue(authToken, out Session session))
                 {
-                    if (authToken != null)
-                    {
-                        _sessions.Remove(authToken);
-                    }
-
-                    return OpenSession(user);
+                    session = _sessions.Values.FirstOrDefault(s => reconnectToken != null && s.ReconnectToken == reconnectToken);
                 }
 
-                throw new RequestFailedException("InvalidToken", "The session has expired, sign in again");
+                return session != null
+                    ? Describe(session)
+                    : throw new RequestFailedException("InvalidToken", "The session has expired, sign in again");
             }
         }
 
@@ -102,14 +97,9 @@ namespace TradingServer
         {
             lock (_sync)
             {
-                if (authToken == null || !_sessions.Remove(authToken, out User user))
+                if (authToken == null || !_sessions.Remove(authToken))
                 {
                     throw new RequestFailedException("InvalidToken", "Not signed in");
-                }
-
-                foreach (string reconnectToken in _reconnectTokens.Where(p => p.Value == user).Select(p => p.Key).ToList())
-                {
-                    _reconnectTokens.Remove(reconnectToken);
                 }
             }
         }
@@ -143,20 +133,26 @@ namespace TradingServer
 
         private JsonObject OpenSession(User user)
         {
-            string authToken = Guid.NewGuid().ToString("N");
-            string reconnectToken = Guid.NewGuid().ToString("N");
-            _sessions[authToken] = user;
-            _reconnectTokens[reconnectToken] = user;
+            var session = new Session(Guid.NewGuid().ToString("N"), Guid.NewGuid().ToString("N"), user);
+            _sessions[session.AuthToken] = session;
+            return Describe(session);
+        }
+
+        private static JsonObject Describe(Session session)
+        {
+            User user = session.User;
             return new JsonObject
             {
                 ["userId"] = user.Id,
                 ["email"] = user.Email,
                 ["nickname"] = user.Email?.Split('@')[0] ?? "trader" + user.Id.ToString(CultureInfo.InvariantCulture),
                 ["registrationDateInUtc"] = user.RegisteredUtc,
-                ["authToken"] = authToken,
-                ["reconnectToken"] = reconnectToken
+                ["authToken"] = session.AuthToken,
+                ["reconnectToken"] = session.ReconnectToken
             };
         }
+
+        private sealed record Session(string AuthToken, string ReconnectToken, User User);
 
         private sealed class User
         {
