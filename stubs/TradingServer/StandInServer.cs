@@ -116,6 +116,11 @@ namespace TradingServer
                 case "ResetPassword":
                     _users.ResetPassword((string)payload["login"]);
                     return new JsonObject();
+                case "GetAccounts":
+                    return _users.GetAccounts((string)payload["authToken"]);
+                case "CreateAccount":
+                    return _users.CreateAccount((string)payload["authToken"], (bool?)payload["isLive"] ?? false, (string)payload["depositCurrency"],
+                                                (int?)payload["leverage"] ?? 0, (decimal?)payload["balance"] ?? 0);
                 case "SignOut":
                     _users.SignOut((string)payload["authToken"]);
                     return new JsonObject();

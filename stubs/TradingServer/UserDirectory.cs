@@ -13,6 +13,7 @@ namespace TradingServer
         private readonly List<User> _users = new List<User>();
         private readonly Dictionary<string, Session> _sessions = new Dictionary<string, Session>();
         private long _nextUserId = 1000001;
+        private long _nextAccountId = 7000001;
 
         public JsonObject SignUp(string email, string password)
         {
@@ -104,6 +105,74 @@ namespace TradingServer
             }
         }
 
+        public JsonObject GetAccounts(string authToken)
+        {
+            lock (_sync)
+            {
+                var accounts = new JsonArray();
+                foreach (Account account in SessionOf(authToken).User.Accounts)
+                {
+                    accounts.Add(Describe(account));
+                }
+
+                return new JsonObject { ["accounts"] = accounts };
+            }
+        }
+
+        public JsonObject CreateAccount(string authToken, bool isLive, string depositCurrency, int leverage, decimal balance)
+        {
+            if (string.IsNullOrEmpty(depositCurrency) || depositCurrency.Length != 3 || leverage < 1 || balance < 0 || isLive && balance != 0)
+            {
+                throw new RequestFailedException("InvalidAccount", "Choose a currency, a leverage of at least 1 and no deposit for a live account");
+            }
+
+            lock (_sync)
+            {
+                User user = SessionOf(authToken).User;
+                var account = new Account
+                {
+                    Id = _nextAccountId++,
+                    IsLive = isLive,
+                    DepositCurrency = depositCurrency.ToUpperInvariant(),
+                    Leverage = leverage,
+                    Balance = balance,
+                    RegisteredUtc = DateTime.UtcNow
+                };
+                user.Accounts.Add(account);
+                return Describe(account);
+            }
+        }
+
+        private Session SessionOf(string authToken)
+        {
+            return authToken != null && _sessions.TryGetValue(authToken, out Session session)
+                ? session
+                : throw new RequestFailedException("InvalidToken", "Not signed in");
+        }
+
+        private static JsonObject Describe(Account account)
+        {
+            return new JsonObject
+            {
+                ["ctidTraderAccountId"] = account.Id,
+                ["traderLogin"] = account.Id - 4000000,
+                ["accountName"] = (account.IsLive ? "Live " : "Demo ") + (account.Id - 4000000).ToString(CultureInfo.InvariantCulture),
+                ["environment"] = account.IsLive ? "live" : "demo",
+                ["isLive"] = account.IsLive,
+                ["isOnline"] = true,
+                ["balance"] = account.Balance,
+                ["depositCurrency"] = account.DepositCurrency,
+                ["depositCurrencyDigits"] = 2,
+                ["leverage"] = account.Leverage,
+                ["brokerName"] = "Elronex",
+                ["brokerTitle"] = "Elronex",
+                ["traderRegistrationTimestamp"] = account.RegisteredUtc,
+                ["accountType"] = "Hedged",
+                ["accountStatus"] = "Active",
+                ["accountAccessRights"] = "FullAccess"
+            };
+        }
+
         private User FindByLogin(string login)
         {
             login = login?.Trim();
@@ -163,6 +232,23 @@ namespace TradingServer
             public string Password { get; set; }
 
             public string ExternalKey { get; set; }
+
+            public DateTime RegisteredUtc { get; set; }
+
+            public List<Account> Accounts { get; } = new List<Account>();
+        }
+
+        private sealed class Account
+        {
+            public long Id { get; set; }
+
+            public bool IsLive { get; set; }
+
+            public string DepositCurrency { get; set; }
+
+            public int Leverage { get; set; }
+
+            public decimal Balance { get; set; }
 
             public DateTime RegisteredUtc { get; set; }
         }
