@@ -10,8 +10,9 @@ namespace Mobile.ViewModels.Chart.Context
         private readonly ViewPort.ViewPort _viewPort;
         private IZoomParameters _zoomParameters;
 
-        public ChartContext(IZoomParameters zoomParameters, IDateTimeTransformationCalculator dateTimeTransformationCalculator)
+        public ChartContext(IZoomParameters zoomParameters, IDateTimeTransformationCalculator dateTimeTransformationCalculator, ChartSize chartSize = ChartSize.Normal)
         {
+            ChartSize = chartSize;
             _zoomParameters = zoomParameters;
             _viewPort = new ViewPort.ViewPort(zoomParameters);
             DateTimeTransformationCalculator = dateTimeTransformationCalculator;
@@ -32,6 +33,8 @@ namespace Mobile.ViewModels.Chart.Context
         public FlingEffect FlingEffect { get; } = new FlingEffect();
 
         public ScrollState ScrollState { get; } = new ScrollState();
+
+        public ChartSize ChartSize { get; }
 
         public double Width => _viewPort.Width;
 

@@ -23,5 +23,7 @@ namespace Mobile.ViewModels.Chart.Context
         FlingEffect FlingEffect { get; }
 
         ScrollState ScrollState { get; }
+
+        ChartSize ChartSize { get; }
     }
 }
