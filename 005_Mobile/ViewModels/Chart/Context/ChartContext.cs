@@ -1,3 +1,4 @@
+using Mobile.AlgoModel.DataManager;
 using Mobile.ViewModels.Chart.Context.ViewPort;
 
 namespace Mobile.ViewModels.Chart.Context
@@ -10,8 +11,12 @@ namespace Mobile.ViewModels.Chart.Context
         private readonly ViewPort.ViewPort _viewPort;
         private IZoomParameters _zoomParameters;
 
-        public ChartContext(IZoomParameters zoomParameters, IDateTimeTransformationCalculator dateTimeTransformationCalculator, ChartSize chartSize = ChartSize.Normal)
+        public ChartContext(IZoomParameters zoomParameters,
+                            IUIThreadReadOnlyDataManager uiThreadDataManager,
+                            IDateTimeTransformationCalculator dateTimeTransformationCalculator,
+                            ChartSize chartSize = ChartSize.Normal)
         {
+            UIThreadDataManager = uiThreadDataManager;
             ChartSize = chartSize;
             _zoomParameters = zoomParameters;
             _viewPort = new ViewPort.ViewPort(zoomParameters);
@@ -35,6 +40,8 @@ namespace Mobile.ViewModels.Chart.Context
         public ScrollState ScrollState { get; } = new ScrollState();
 
         public ChartSize ChartSize { get; }
+
+        public IUIThreadReadOnlyDataManager UIThreadDataManager { get; }
 
         public double Width => _viewPort.Width;
 

@@ -1,3 +1,4 @@
+using Mobile.AlgoModel.DataManager;
 using Mobile.ViewModels.Chart.Context.ViewPort;
 
 namespace Mobile.ViewModels.Chart.Context
@@ -25,5 +26,8 @@ namespace Mobile.ViewModels.Chart.Context
         ScrollState ScrollState { get; }
 
         ChartSize ChartSize { get; }
+
+        /// <summary>The bars the chart shows, read on the UI thread.</summary>
+        IUIThreadReadOnlyDataManager UIThreadDataManager { get; }
     }
 }
