@@ -1,0 +1,15 @@
+using Mobile.ViewModels.Base;
+using System.Collections.Generic;
+
+namespace Mobile.ViewModels.Apps.CopyApp.Followers.EmailStatements
+{
+    /// <summary>
+    /// Which copyings send statements by e-mail.
+    /// </summary>
+    public interface IEmailStatementsViewModel : INavigatableViewModel
+    {
+        IReadOnlyList<EmailStatementsGroupViewModel> Groups { get; }
+
+        bool IsLoading { get; }
+    }
+}

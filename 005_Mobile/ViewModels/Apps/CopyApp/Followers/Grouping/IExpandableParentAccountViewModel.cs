@@ -1,0 +1,17 @@
+using MvvmCross.Platform.Core;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.CopyApp.Followers.Grouping
+{
+    /// <summary>
+    /// A parent account group in the list of copyings, which can be collapsed.
+    /// </summary>
+    public interface IExpandableParentAccountViewModel : INotifyPropertyChanged
+    {
+        IParentAccountViewModel AccountViewModel { get; }
+
+        bool IsExpanded { get; }
+
+        IMobileCommand ToggleIsExpandedCommand { get; }
+    }
+}

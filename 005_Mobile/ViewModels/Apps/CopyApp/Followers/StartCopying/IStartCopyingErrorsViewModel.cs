@@ -1,0 +1,16 @@
+using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.Warnings;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying
+{
+    /// <summary>
+    /// The rules that forbid the copying.
+    /// </summary>
+    public interface IStartCopyingErrorsViewModel : INotifyPropertyChanged
+    {
+        IReadOnlyList<IWarningViewModel> ErrorViewModels { get; }
+
+        bool CanStartCopy { get; }
+    }
+}

@@ -1,0 +1,14 @@
+using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.Warnings;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying
+{
+    /// <summary>
+    /// The rules that warn about the copying.
+    /// </summary>
+    public interface IStartCopyingWarningsViewModel : INotifyPropertyChanged
+    {
+        IReadOnlyList<IWarningViewModel> WarningViewModels { get; }
+    }
+}

@@ -1,0 +1,15 @@
+using Mobile.ViewModels.Chart;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
+{
+    /// <summary>
+    /// The range of one axis of the ROI chart and the format of its labels.
+    /// </summary>
+    public interface IRoiChartAxisViewModel<T> : INotifyPropertyChanged
+    {
+        MinMax<T> MinMax { get; }
+
+        string FormatText { get; }
+    }
+}

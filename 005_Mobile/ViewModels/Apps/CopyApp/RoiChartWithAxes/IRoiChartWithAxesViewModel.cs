@@ -1,0 +1,25 @@
+using Common.Domain.Copy.Roi;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
+{
+    /// <summary>
+    /// The ROI chart with date and percent axes and its extreme points.
+    /// </summary>
+    public interface IRoiChartWithAxesViewModel : INotifyPropertyChanged
+    {
+        IReadOnlyList<Roi> Rois { get; }
+
+        bool IsLive { get; }
+
+        IRoiChartAxisViewModel<DateTime> AxisXViewModel { get; }
+
+        IRoiChartAxisViewModel<double> AxisYViewModel { get; }
+
+        IRoiChartExtremumViewModel MinimumExtremumViewModel { get; }
+
+        IRoiChartExtremumViewModel MaximumExtremumViewModel { get; }
+    }
+}

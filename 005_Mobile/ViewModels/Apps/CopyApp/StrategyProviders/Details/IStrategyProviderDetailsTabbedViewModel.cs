@@ -1,0 +1,23 @@
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using MvvmCross.Platform.Core;
+using System.Collections.Generic;
+
+namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details
+{
+    /// <summary>
+    /// One strategy: its tabs, copy button and action menu.
+    /// </summary>
+    public interface IStrategyProviderDetailsTabbedViewModel : ITabbedPageViewModel
+    {
+        string StartOrRestartCopyingButtonTitle { get; }
+
+        IMobileCommand StartOrRestartCopyingCommand { get; }
+
+        IEnumerable<IViewModel> ActionMenuItems { get; }
+
+        bool IsActionMenuVisible { get; }
+
+        bool IsGrayedBackgroundVisible { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using Mobile.ViewModels.Apps.CopyApp.RoiChart;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
+{
+    /// <summary>
+    /// The strategy's return over the chosen period.
+    /// </summary>
+    public interface IStrategyProviderRoiCardViewModel : INotifyPropertyChanged
+    {
+        IReadOnlyList<IRoiPeriodViewModel> StatisticPeriodsList { get; }
+
+        IRoiChartViewModel RoiChartViewModel { get; }
+    }
+}

@@ -1,0 +1,16 @@
+using Mobile.ViewModels.Apps.CopyApp.TradeStatistics;
+using MvvmCross.Platform.Core;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
+{
+    /// <summary>
+    /// The strategy's trade statistics with a period switch.
+    /// </summary>
+    public interface IStrategyProviderTradeStatisticCardViewModel : INotifyPropertyChanged
+    {
+        ICopyTradeStatisticViewModel TradeStatisticViewModel { get; }
+
+        IMobileCommand ChangeStatisticPeriodCommand { get; }
+    }
+}

@@ -1,0 +1,27 @@
+using Common.Domain.Traders;
+using MvvmCross.Platform.Core;
+using System;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Positions
+{
+    /// <summary>
+    /// An open position of the strategy.
+    /// </summary>
+    public interface ICIdPositionViewModel : INotifyPropertyChanged
+    {
+        string SymbolName { get; }
+
+        TradeSide TradeSide { get; }
+
+        decimal Volume { get; }
+
+        decimal Profit { get; }
+
+        decimal EntryPrice { get; }
+
+        DateTime OpenDateTime { get; }
+
+        IMobileCommand ShowDetailsCommand { get; }
+    }
+}

@@ -1,0 +1,27 @@
+using Mobile.ViewModels.Apps;
+using Mobile.ViewModels.Base.Tabs;
+using MvvmCross.Platform.Core;
+using System.Collections.Generic;
+
+namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
+{
+    /// <summary>
+    /// The strategies that pass the filter, in the chosen order.
+    /// </summary>
+    public interface IFilteredStrategyProvidersTabViewModel : ITabViewModel
+    {
+        bool IsViewModeUseCard { get; }
+
+        IReadOnlyList<IStrategyProviderListItemViewModel> StrategyProviders { get; }
+
+        IStrategyProvidersTabFooterViewModel FooterViewModel { get; }
+
+        IMobileCommand ShowMoreCommand { get; }
+
+        bool IsNoStrategiesFoundTextVisible { get; }
+
+        IStrategyProvidersSearchViewModel SearchViewModel { get; }
+
+        LoadingStatusViewModel LoadingStatusViewModel { get; }
+    }
+}

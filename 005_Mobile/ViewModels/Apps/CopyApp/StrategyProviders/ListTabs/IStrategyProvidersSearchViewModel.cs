@@ -1,0 +1,17 @@
+using MvvmCross.Platform.Core;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
+{
+    /// <summary>
+    /// The search by name over a list of strategies.
+    /// </summary>
+    public interface IStrategyProvidersSearchViewModel : INotifyPropertyChanged
+    {
+        string SearchText { get; set; }
+
+        bool IsSearchVisible { get; }
+
+        IMobileCommand HideFilterCommand { get; }
+    }
+}

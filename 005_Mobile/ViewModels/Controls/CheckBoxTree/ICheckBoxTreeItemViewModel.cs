@@ -1,0 +1,17 @@
+using MvvmCross.Platform.Core;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Controls.CheckBoxTree
+{
+    /// <summary>
+    /// An entry of a check box tree.
+    /// </summary>
+    public interface ICheckBoxTreeItemViewModel : INotifyPropertyChanged
+    {
+        string Title { get; }
+
+        bool IsChecked { get; set; }
+
+        IMobileCommand ToggleIsCheckedCommand { get; }
+    }
+}
