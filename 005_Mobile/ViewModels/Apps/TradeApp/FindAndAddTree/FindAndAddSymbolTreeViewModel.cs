@@ -97,7 +97,17 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
 
         private async Task LoadAsync(IAllWatchlistSymbolRepository symbolRepository)
         {
-            IReadOnlyCollection<ISymbol> symbols = await symbolRepository.TryGetSymbolsAsync(PublicCancellationToken.None) ?? Array.Empty<ISymbol>();
+            IReadOnlyCollection<ISymbol> symbols;
+            try
+            {
+                symbols = await symbolRepository.TryGetSymbolsAsync(PublicCancellationToken.None) ?? Array.Empty<ISymbol>();
+            }
+            catch
+            {
+                IsLoading = false;
+                throw;
+            }
+
             var included = new HashSet<string>(_watchlist?.Symbols ?? Array.Empty<string>());
             _allSymbols = symbols
                 .OrderBy(s => s.Name, StringComparer.OrdinalIgnoreCase)

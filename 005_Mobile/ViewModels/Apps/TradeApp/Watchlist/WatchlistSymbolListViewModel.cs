@@ -61,12 +61,19 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         private async Task LoadSymbolsAsync()
         {
-            IReadOnlyCollection<ISymbol> symbols = await _symbolRepository.TryGetSymbolsAsync(PublicCancellationToken.None);
-            _symbolsByName = (symbols ?? Array.Empty<ISymbol>())
-                .GroupBy(s => s.Name)
-                .ToDictionary(g => g.Key, g => g.First());
-            IsLoading = false;
-            OnCurrentChanged();
+            try
+            {
+                IReadOnlyCollection<ISymbol> symbols = await _symbolRepository.TryGetSymbolsAsync(PublicCancellationToken.None);
+                _symbolsByName = (symbols ?? Array.Empty<ISymbol>())
+                    .GroupBy(s => s.Name)
+                    .ToDictionary(g => g.Key, g => g.First());
+            }
+            finally
+            {
+                _symbolsByName ??= new Dictionary<string, ISymbol>();
+                IsLoading = false;
+                OnCurrentChanged();
+            }
         }
 
         private void OnCurrentChanged()
