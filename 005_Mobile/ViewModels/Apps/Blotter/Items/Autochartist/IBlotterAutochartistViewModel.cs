@@ -1,0 +1,21 @@
+using Mobile.ViewModels.Apps.Blotter.Items;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.Blotter.Items.Autochartist
+{
+    /// <summary>
+    /// A pattern Autochartist found.
+    /// </summary>
+    public interface IBlotterAutochartistViewModel : INotifyPropertyChanged
+    {
+        IBlotterImageViewModel ImageViewModel { get; }
+
+        string DirectionString { get; }
+
+        int? Direction { get; }
+
+        string LengthString { get; }
+
+        int? Quality { get; }
+    }
+}

@@ -1,0 +1,17 @@
+using MvvmCross.Platform.Core;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.Blotter.Items
+{
+    /// <summary>
+    /// The action a trade event offers on its position.
+    /// </summary>
+    public interface IPositionActionViewModel : INotifyPropertyChanged
+    {
+        bool IsVisible { get; }
+
+        string Text { get; }
+
+        IMobileCommand Command { get; }
+    }
+}

@@ -1,0 +1,24 @@
+using Common.Domain.Traders;
+using MvvmCross.Platform.Core;
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
+{
+    /// <summary>
+    /// The trade a feed item offers: the side, its price and the buttons that send the order.
+    /// </summary>
+    public interface IBlotterTradeViewModel : INotifyPropertyChanged
+    {
+        TradeSide TradeSide { get; }
+
+        IBlotterQuotesViewModel QuotesViewModel { get; }
+
+        IMobileCommand SellSingleTapCommand { get; }
+
+        IMobileCommand SellDoubleTapCommand { get; }
+
+        IMobileCommand BuySingleTapCommand { get; }
+
+        IMobileCommand BuyDoubleTapCommand { get; }
+    }
+}
