@@ -26,6 +26,7 @@ namespace Common.Domain.CId.Authentication
 
         private readonly ServerConnection _connection;
         private readonly CIdConnectionStatus _status = new CIdConnectionStatus();
+        private readonly SynchronizationContext _context = SynchronizationContext.Current;
         private CIdUserProfile _loggedInUser;
 
         public CIdMainConnectionManager(ServerConnection connection)
@@ -156,7 +157,20 @@ namespace Common.Domain.CId.Authentication
             IsReady = false;
         }
 
+        /// <summary>A lost connection is reported on the thread the manager was made on, like the sign-in results.</summary>
         private void OnConnectionClosed()
+        {
+            if (_context == null || _context == SynchronizationContext.Current)
+            {
+                SetConnectionLost();
+            }
+            else
+            {
+                _context.Post(_ => SetConnectionLost(), null);
+            }
+        }
+
+        private void SetConnectionLost()
         {
             if (_status.State != CIdMainConnectionState.Disconnected)
             {
