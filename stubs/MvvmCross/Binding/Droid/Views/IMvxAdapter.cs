@@ -1,4 +1,3 @@
-// Stand-in for MvvmCross (same contract as the copy in 002's src/MvvmCross, which stays out of the build).
 namespace MvvmCross.Binding.Droid.Views;
 
 using System.Collections;
