@@ -6,6 +6,14 @@ namespace Mobile.ViewModels.Chart.Targets.Bbsp
     {
         string ResistPrice { get; }
 
+        string Resist2Price { get; }
+
+        string Resist3Price { get; }
+
         string SupportPrice { get; }
+
+        string Support2Price { get; }
+
+        string Support3Price { get; }
     }
 }
