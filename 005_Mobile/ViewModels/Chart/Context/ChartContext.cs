@@ -1,5 +1,6 @@
 using Mobile.AlgoModel.DataManager;
 using Mobile.ViewModels.Chart.Context.ViewPort;
+using Mobile.ViewModels.Chart.Crosshair;
 
 namespace Mobile.ViewModels.Chart.Context
 {
@@ -40,6 +41,8 @@ namespace Mobile.ViewModels.Chart.Context
         public ScrollState ScrollState { get; } = new ScrollState();
 
         public ChartSize ChartSize { get; }
+
+        public CrosshairToolModel CrosshairToolModel { get; } = new CrosshairToolModel();
 
         public IUIThreadReadOnlyDataManager UIThreadDataManager { get; }
 

@@ -1,5 +1,6 @@
 using Mobile.AlgoModel.DataManager;
 using Mobile.ViewModels.Chart.Context.ViewPort;
+using Mobile.ViewModels.Chart.Crosshair;
 
 namespace Mobile.ViewModels.Chart.Context
 {
@@ -26,6 +27,8 @@ namespace Mobile.ViewModels.Chart.Context
         ScrollState ScrollState { get; }
 
         ChartSize ChartSize { get; }
+
+        CrosshairToolModel CrosshairToolModel { get; }
 
         /// <summary>The bars the chart shows, read on the UI thread.</summary>
         IUIThreadReadOnlyDataManager UIThreadDataManager { get; }
