@@ -1,0 +1,96 @@
+using System;
+using System.Globalization;
+using Common.Domain.CId.Account;
+using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.Equity;
+using Core.Container.Attributes;
+using Mobile.ViewModels.Base;
+
+namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.GeneralCard
+{
+    /// <summary>
+    /// The copying's account, equity, equity stop loss and state, kept current.
+    /// </summary>
+    [Export(InstanceKind.MultiInstance, typeof(FollowerGeneralCardViewModel))]
+    public sealed class FollowerGeneralCardViewModel : ViewModelBase, IFollowerGeneralCardViewModel, IDisposable
+    {
+        private readonly IFollower _follower;
+        private readonly IFollowerEquityValueSource _equity;
+        private readonly FollowerStatusTracker _statusTracker;
+        private readonly ICIdTraderAccount _parent;
+
+        public FollowerGeneralCardViewModel(IFollower follower, FollowerFundsServices services)
+        {
+            _follower = follower;
+            _statusTracker = services.StatusTracker;
+            _parent = services.ParentAccountsRepository.FindParentAccount(follower);
+            _equity = services.EquityValueSourceFactory.Create(follower);
+            _equity.Invalidated += OnUpdated;
+            _follower.Updated += OnUpdated;
+            _statusTracker.StatusChanged += OnStatusChanged;
+        }
+
+        public long TraderLogin => _follower.TraderLogin;
+
+        public int Leverage => _parent?.Leverage ?? _follower.StrategyProvider.Leverage;
+
+        public decimal? AllTimeRoi => null;
+
+        public string Equity => Format(_equity.Value);
+
+        public string EquityStopLoss => _follower.EquityStopLossThreshold > 0 ? Format(_follower.EquityStopLossThreshold) : null;
+
+        public string FollowerDepositCurrency => _parent?.DepositCurrency;
+
+        public FollowerStatus FollowerStatus
+        {
+            get
+            {
+                switch (_statusTracker.GetStatus(_follower.Id))
+                {
+                    case CopyingStatus.Stopped:
+                        return FollowerStatus.Stopped;
+                    case CopyingStatus.Stopping:
+                        return FollowerStatus.Stopping;
+                    case CopyingStatus.Updating:
+                    case CopyingStatus.Pending:
+                        return FollowerStatus.Updating;
+                    default:
+                        return FollowerStatus.Replicating;
+                }
+            }
+        }
+
+        public string FollowerStatusDescription => FollowerStatus.ToString();
+
+        public bool IsCollateralOver => false;
+
+        public void Dispose()
+        {
+            _equity.Invalidated -= OnUpdated;
+            _equity.Dispose();
+            _follower.Updated -= OnUpdated;
+            _statusTracker.StatusChanged -= OnStatusChanged;
+        }
+
+        private string Format(decimal? value)
+        {
+            return value?.ToString("N" + (_parent?.DepositCurrencyDigits ?? 2), CultureInfo.CurrentCulture);
+        }
+
+        private void OnUpdated()
+        {
+            RaisePropertyChanged(nameof(Equity));
+            RaisePropertyChanged(nameof(EquityStopLoss));
+        }
+
+        private void OnStatusChanged(long followerId)
+        {
+            if (followerId == _follower.Id)
+            {
+                RaisePropertyChanged(nameof(FollowerStatus));
+                RaisePropertyChanged(nameof(FollowerStatusDescription));
+            }
+        }
+    }
+}

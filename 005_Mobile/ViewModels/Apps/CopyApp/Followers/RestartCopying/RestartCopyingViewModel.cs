@@ -1,0 +1,90 @@
+using System.Threading.Tasks;
+using Common.Domain.CId.Account;
+using Common.Domain.Connection;
+using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying;
+using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying.Validation;
+using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
+using Common.Domain.Copy.Followers.FundsManagement;
+using Core.Container;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying;
+using Mobile.ViewModels.Commands;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Apps.CopyApp.Followers.RestartCopying
+{
+    /// <summary>
+    /// Restarts a stopped copying from the chosen parent account, then adds the typed amount when
+    /// there is one; allowed only while the copying rules pass.
+    /// </summary>
+    [Export(InstanceKind.MultiInstance, typeof(RestartCopyingViewModel))]
+    public sealed class RestartCopyingViewModel : FollowerFundsViewModelBase, IRestartCopyingViewModel
+    {
+        private readonly CopyRulesViewModel _rules;
+
+        public RestartCopyingViewModel(
+            IFollower follower,
+            FollowerFundsServices services,
+            IFactory<IFollower, ISelectedAccountProvider, ICanRestartCopyValidator> validatorFactory)
+            : base(follower, services)
+        {
+            _rules = new CopyRulesViewModel(validatorFactory.Create(follower, Selector));
+            _rules.CanStartCopyChanged += MainCommand.RaiseCanExecuteChanged;
+            Selector.SelectedAccountChanged += () => RaisePropertyChanged(nameof(AvailableFundsString));
+            OpenAmountTooltipCommand = new MobileCommand(() => ShowMessageAsync(MobileStrings.RestartCopying, MobileStrings.Copy_AddFunds_WarningMessage));
+        }
+
+        public override string AnalyticScreenId => "CopyRestartCopying";
+
+        public string AvailableFundsString => Format(Selector.SelectedAccount?.Account.Balance);
+
+        public IStartCopyingFeesViewModel FeesViewModel { get; } = new StartCopyingFeesViewModel();
+
+        public IRestartCopyingWarningsViewModel WarningsViewModel => _rules;
+
+        public IStartCopyingErrorsViewModel ErrorsViewModel => _rules;
+
+        public IMobileCommand RestartCopyingCommand => MainCommand;
+
+        public IMobileCommand OpenAmountTooltipCommand { get; }
+
+        protected override bool CanSend => _rules.CanStartCopy && !Errors.HasErrors;
+
+        public override void Dispose()
+        {
+            _rules.Dispose();
+            base.Dispose();
+        }
+
+        protected override string Validate(decimal amount)
+        {
+            decimal? balance = Selector.SelectedAccount?.Account.Balance;
+            return amount < 0 || balance.HasValue && amount > balance.Value
+                ? string.Format(MobileStrings.Copy_AddFunds_AvailableFundsTemplate, AvailableFundsString)
+                : null;
+        }
+
+        protected override async Task<Error> SendAsync(decimal amount, IPublicCancellationToken cancellationToken)
+        {
+            ICIdTraderAccount account = Selector.SelectedAccount?.Account;
+            RestartCopyingResult result = await Services.CopyingManagementService.RestartCopyingAsync(
+                Follower, account, Follower.EquityStopLossThreshold ?? 0, cancellationToken);
+            if (!result.Succeed)
+            {
+                return result.Error ?? new Error(nameof(RestartCopyingResult));
+            }
+
+            Services.StatusTracker.Set(Follower.Id, CopyingStatus.Replicating);
+            if (amount <= 0)
+            {
+                return null;
+            }
+
+            DepositInvestmentResult deposit = await Services.FundsManagementService.AddFundsAsync(Follower, amount, cancellationToken);
+            return deposit.Succeed ? null : deposit.Error ?? new Error(nameof(DepositInvestmentResult));
+        }
+    }
+}
