@@ -14,11 +14,11 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards.
     /// A row for one market holiday. All of its labels switch colour together while the holiday is
     /// in effect.
     /// </summary>
-    public sealed class SymbolInfoHolidayViewHolderCreator : Controls.RecyclerView.BaseRecyclerViewHolder<ISymbolHolidayViewModel>
+    public sealed class SymbolInfoHolidayViewHolderCreator : BaseRecyclerViewHolder<ISymbolHolidayViewModel>
     {
         public SymbolInfoHolidayViewHolderCreator(View itemView, global::MvvmCross.Binding.Droid.BindingContext.IMvxAndroidBindingContext context) : base(itemView, context) { }
 
-        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<Controls.RecyclerView.BaseRecyclerViewHolder<ISymbolHolidayViewModel>, ISymbolHolidayViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<ISymbolHolidayViewModel>, ISymbolHolidayViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
             bindingSet
