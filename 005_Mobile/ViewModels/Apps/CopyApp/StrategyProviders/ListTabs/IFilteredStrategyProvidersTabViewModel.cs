@@ -1,4 +1,4 @@
-using Mobile.ViewModels.Apps;
+using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Base.Tabs;
 using MvvmCross.Platform.Core;
 using System.Collections.Generic;
@@ -22,6 +22,6 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 
         IStrategyProvidersSearchViewModel SearchViewModel { get; }
 
-        LoadingStatusViewModel LoadingStatusViewModel { get; }
+        ILoadingStatusViewModel LoadingStatusViewModel { get; }
     }
 }

@@ -1,4 +1,4 @@
-using Mobile.ViewModels.Apps;
+using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Base.Tabs;
 using System.Collections.Generic;
 
@@ -11,7 +11,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.History
     {
         IReadOnlyList<IStrategyProviderDealViewModel> Items { get; }
 
-        LoadingStatusViewModel LoadingStatusViewModel { get; }
+        ILoadingStatusViewModel LoadingStatusViewModel { get; }
 
         decimal? RealizedPL { get; }
     }

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.Copy.StrategyProviders;
+using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Filter;
+using Mobile.ViewModels.Chart.Panels;
+using Mobile.ViewModels.Commands;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
+{
+    /// <summary>
+    /// The known strategies that pass the filter and the search.
+    /// </summary>
+    [Export(InstanceKind.MultiInstance, typeof(FilteredStrategyProvidersTabViewModel))]
+    public sealed class FilteredStrategyProvidersTabViewModel : StrategyProvidersTabViewModelBase, IFilteredStrategyProvidersTabViewModel, ILoadingStatusViewModel
+    {
+        private readonly StrategyProvidersFilterViewModel _filter;
+
+        public FilteredStrategyProvidersTabViewModel(StrategyProviderListServices services, StrategyProvidersFilterViewModel filter)
+            : base(services)
+        {
+            _filter = filter;
+            _filter.Changed += Rebuild;
+            services.FollowerRepository.IsReadyChanged += Rebuild;
+            ShowMoreCommand = new MobileCommand(Rebuild, () => FooterViewModel.CanLoadMore);
+            Rebuild();
+        }
+
+        public IStrategyProvidersTabFooterViewModel FooterViewModel { get; } = new StrategyProvidersTabFooterViewModel();
+
+        public IMobileCommand ShowMoreCommand { get; }
+
+        public ILoadingStatusViewModel LoadingStatusViewModel => this;
+
+        public override void Dispose()
+        {
+            _filter.Changed -= Rebuild;
+            Services.FollowerRepository.IsReadyChanged -= Rebuild;
+            base.Dispose();
+        }
+
+        protected override IEnumerable<IStrategyProvider> GetStrategyProviders()
+        {
+            return Services.KnownStrategyProviders.Where(_filter.Matches);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using Common.Domain.Copy.StrategyProviders;
+using Mobile.ViewModels.Base;
+
+namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders
+{
+    /// <summary>
+    /// The main figures of a strategy as the domain tells them; fees it does not tell stay empty.
+    /// </summary>
+    public sealed class StrategyProviderMainDetailsViewModel : ViewModelBase, IStrategyProviderMainDetailsViewModel
+    {
+        private readonly IStrategyProvider _strategyProvider;
+
+        public StrategyProviderMainDetailsViewModel(IStrategyProvider strategyProvider)
+        {
+            _strategyProvider = strategyProvider;
+        }
+
+        public string StrategyProviderName => _strategyProvider.Name;
+
+        public string UserNickname => _strategyProvider.BrokerName;
+
+        public bool IsLive => _strategyProvider.IsLive;
+
+        public bool IsFree => _strategyProvider.IsFree;
+
+        public bool IsDeleted => !_strategyProvider.IsStarted;
+
+        public string DepositCurrency => _strategyProvider.Details?.DepositCurrency;
+
+        public int Leverage => _strategyProvider.Leverage;
+
+        public string MinInvestment => null;
+
+        public string MinInvestmentCurrency => DepositCurrency;
+
+        public decimal? PerformanceFeeInPercent => null;
+
+        public decimal? ManagementFeeInPercent => null;
+
+        public string CommissionRateInUsdFormatted => null;
+
+        public decimal? ProviderAllTimeTwroi => null;
+
+        public void Refresh()
+        {
+            RaisePropertyChanged(string.Empty);
+        }
+    }
+}
