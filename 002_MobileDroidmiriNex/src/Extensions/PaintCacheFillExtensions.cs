@@ -11,7 +11,7 @@ namespace Mobile.Droid.miriNex.Extensions
         /// The key is built without a fill type, so the paint style comes from the PaintKey
         /// default.
         /// </summary>
-        private static Paint GetImmutableFillPaint(this PaintCache paintCache, Color color, float stokeWidth, LineType type = LineType.Solid)
+        private static Paint GetImmutableFillPaint(this PaintCache paintCache, Color color, float stokeWidth, LineType type = default)
         {
             var paintKey = new PaintKey(
                 color.ToPclColor(),

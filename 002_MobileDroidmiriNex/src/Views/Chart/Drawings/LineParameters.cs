@@ -13,7 +13,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Drawings
 		{
 			Color = color;
 			WidthInPixels = widthInPixels;
-			LineType = dash == 0 ? LineType.Solid() : LineType.Dash(dash);
+			LineType = dash == 0 ? LineType.Solid : LineType.Dash(dash);
 		}
 
 		/// <summary>
