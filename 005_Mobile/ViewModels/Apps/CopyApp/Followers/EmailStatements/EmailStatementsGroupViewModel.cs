@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Mobile.ViewModels.Base;
@@ -28,8 +27,6 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.EmailStatements
 
             ToggleIsCheckedCommand = new MobileCommand(() => IsChecked = !IsChecked);
         }
-
-        public event Action CheckedItemsChanged;
 
         public string Title { get; }
 
@@ -69,7 +66,6 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.EmailStatements
             }
 
             RaisePropertyChanged(nameof(IsChecked));
-            CheckedItemsChanged?.Invoke();
         }
     }
 }

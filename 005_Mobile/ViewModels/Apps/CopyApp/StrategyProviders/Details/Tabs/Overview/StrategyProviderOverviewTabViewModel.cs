@@ -1,30 +1,52 @@
+using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Roi;
 using Common.Domain.Copy.StrategyProviders;
+using Core.Container;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.CopyApp.Followers;
+using Mobile.ViewModels.Apps.CopyApp.Followers.SelectInvestment;
 using Mobile.ViewModels.Apps.CopyApp.RoiChart;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 {
     /// <summary>
-    /// A strategy's return and details, with the way to the user's copying of it when there is one.
+    /// A strategy's return and details, with the way to the user's copying of it when there is one
+    /// (the user picks which when there are several).
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(StrategyProviderOverviewTabViewModel))]
     public sealed class StrategyProviderOverviewTabViewModel : ViewModelBase, IStrategyProviderOverviewTabViewModel
     {
-        private readonly IFollower _relatedFollower;
+        private readonly IReadOnlyList<IFollower> _relatedFollowers;
 
-        public StrategyProviderOverviewTabViewModel(IStrategyProvider strategyProvider, IFollowerRepository followerRepository, CopyingNavigator navigator)
+        public StrategyProviderOverviewTabViewModel(
+            IStrategyProvider strategyProvider,
+            IFollowerRepository followerRepository,
+            CopyingNavigator navigator,
+            INavigationService navigationService,
+            IFactory<IReadOnlyList<IFollower>, SelectInvestmentDialogFragmentViewModel> selectInvestmentFactory)
         {
-            _relatedFollower = followerRepository.Followers.FirstOrDefault(f => f.StrategyProvider.Id == strategyProvider.Id);
+            _relatedFollowers = followerRepository.Followers.Where(f => f.StrategyProvider.Id == strategyProvider.Id).ToList();
             RoiCardViewModel = new RoiCardViewModel(strategyProvider.IsLive, _ => new Roi[0]);
             DetailsCardViewModel = new StrategyProviderDetailsCardViewModel(strategyProvider);
-            NavigateToRelatedFollowerCommand = new MobileCommand(() => navigator.ShowDetails(_relatedFollower), () => CanNavigateToRelatedFollower);
+            NavigateToRelatedFollowerCommand = new MobileCommand(
+                () =>
+                {
+                    if (_relatedFollowers.Count == 1)
+                    {
+                        navigator.ShowDetails(_relatedFollowers[0]);
+                    }
+                    else
+                    {
+                        navigationService.Navigate(selectInvestmentFactory.Create(_relatedFollowers));
+                    }
+                },
+                () => CanNavigateToRelatedFollower);
         }
 
         public IStrategyProviderRoiCardViewModel RoiCardViewModel { get; }
@@ -35,7 +57,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 
         public IStrategyProviderFollowersCardViewModel FollowersCardViewModel => null;
 
-        public bool CanNavigateToRelatedFollower => _relatedFollower != null;
+        public bool CanNavigateToRelatedFollower => _relatedFollowers.Count > 0;
 
         public IMobileCommand NavigateToRelatedFollowerCommand { get; }
     }
