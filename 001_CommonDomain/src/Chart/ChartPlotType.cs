@@ -13,6 +13,10 @@ namespace Common.Domain.Chart
 
         Dots = 3,
 
-        Area = 4
+        Area = 4,
+
+        OhlcChart = 5,
+
+        StepLineChart = 6
     }
 }

@@ -24,13 +24,13 @@ namespace Mobile.Droid.miriNex.Converters
 			int drawableId;
 			switch (value)
 			{
-				case ChartPlotType.BarChart:
+				case ChartPlotType.Bars:
 					drawableId = Resource.Drawable.ic_appbar_bars;
 					break;
-				case ChartPlotType.CandleChart:
+				case ChartPlotType.CandleSticks:
 					drawableId = Resource.Drawable.ic_appbar_candles;
 					break;
-				case ChartPlotType.LineChart:
+				case ChartPlotType.Line:
 					drawableId = Resource.Drawable.ic_appbar_line;
 					break;
 				case ChartPlotType.OhlcChart:
@@ -39,7 +39,7 @@ namespace Mobile.Droid.miriNex.Converters
 				case ChartPlotType.StepLineChart:
 					drawableId = Resource.Drawable.ic_appbar_stepline;
 					break;
-				// Unknown plot types fall back to the candle icon, the same icon as CandleChart.
+				// Unknown plot types fall back to the candle icon, the same icon as CandleSticks.
 				default:
 					drawableId = Resource.Drawable.ic_appbar_candles;
 					break;

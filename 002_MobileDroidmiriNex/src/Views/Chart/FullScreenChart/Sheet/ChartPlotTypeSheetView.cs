@@ -64,7 +64,7 @@ public sealed class ChartPlotTypeSheetView : BindableConstraintView<ChartPlotTyp
 			.BindClickAndEnabilityIgnoreQuickClick(CandleSticksImageView, vm => vm.SetCandleSticksCommand)
 			.BindOneWay(CandleSticksImageView, new System.Action<ImageView, ChartPlotType>((v, value) =>
 			{
-				v.Selected = value == ChartPlotType.Candlesticks;
+				v.Selected = value == ChartPlotType.CandleSticks;
 			}), vm => vm.SelectedChartPlotType)
 			.BindImageTintFromResourceId(CandleSticksImageView, (IChartPlotTypeSheetViewModel vm) => vm.MainThreadChartColorsViewModel.Theme, ThemeToChartSelectableIconResourceIdConverter.Instance)
 			.BindClickAndEnabilityIgnoreQuickClick(LineImageView, vm => vm.SetLineCommand)

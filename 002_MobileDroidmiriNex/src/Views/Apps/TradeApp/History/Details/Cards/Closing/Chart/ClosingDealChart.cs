@@ -132,7 +132,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing
             var dateTimeTransformation = new DateTimeTransformation(new ChartXCoordinate(), UIThreadDataManager.RecordCount, zoomParameters);
 
             // A new drawer is created on every draw, with the candle style and theme fixed.
-            _currentTrendBarsDrawer = TrendBarDrawerFactory.Create(ChartPlotType.Candles, Theme.Dark, new StandardTimeFramePeriod(TimeFrame.Value));
+            _currentTrendBarsDrawer = TrendBarDrawerFactory.Create(ChartPlotType.CandleSticks, Theme.Dark, new StandardTimeFramePeriod(TimeFrame.Value));
             var canvasWrapper = new AndroidPixelCanvas(canvas, _maxTextBoundsCache);
 
             var drawingArgs = new DrawingArgs(ViewPort,
