@@ -69,7 +69,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel
                 .BindClickAndEnability(this.ChartFramePeriodTextView, vm => vm.ChartFramePeriodShortTapCommand)
                 .BindLongClick(this.ChartFramePeriodTextView, vm => vm.ChartFramePeriodLongTapCommand)
                 // Text color
-                .BindTextColorForThemeAndIsSelected(this.ChartFramePeriodTextView, ChartSheetKind.ChartFramePeriods, vm => vm.MainThreadChartColorsViewModel.Configuration, vm => vm.SelectedSheet)
+                .BindTextColorForThemeAndIsSelected(this.ChartFramePeriodTextView, (int)ChartSheetKind.ChartFramePeriods, vm => vm.MainThreadChartColorsViewModel.Configuration, vm => vm.SelectedSheet)
                 .BindOneWay(this.ChartFramePeriodTextView, (TextView v, ChartSheetKind? value) => v.Selected = value == ChartSheetKind.ChartFramePeriods, vm => vm.SelectedSheet)
                 // Toggle background
                 .BindBackgroundResourceId(this.ChartFramePeriodTextView, vm => vm.MainThreadChartColorsViewModel.Theme, ThemeToChartSelectableBackgroundOnToolsPanelResourceIdConverter.Instance);
