@@ -1,0 +1,76 @@
+using Common.Domain.Blotter.Events;
+using Common.Domain.Blotter.Events.BrokerMessages;
+using Common.Domain.Blotter.Events.FxStreetNews;
+using Common.Domain.Blotter.Events.Trade;
+using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.Blotter.Items.AccountCreated;
+using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;
+using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details;
+using Mobile.ViewModels.Apps.Blotter.Items.CtidLogin;
+using Mobile.ViewModels.Apps.Blotter.Items.Deposit;
+using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;
+using Mobile.ViewModels.Apps.Blotter.Items.Trade;
+using Mobile.ViewModels.Apps.Blotter.Items.Unknown;
+using Mobile.ViewModels.Apps.Blotter.Items.Withdrawal;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Navigation;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Apps.Blotter.Items
+{
+    /// <summary>
+    /// Makes the card of each feed event; an event this screen has no card for gets the card of an
+    /// unknown event.
+    /// </summary>
+    [Export(InstanceKind.SingleInstance, typeof(BlotterItemViewModelFactory))]
+    public sealed class BlotterItemViewModelFactory
+    {
+        private readonly INavigationService _navigationService;
+
+        public BlotterItemViewModelFactory(INavigationService navigationService)
+        {
+            _navigationService = navigationService;
+        }
+
+        public BlotterItemViewModelBase Create(IBlotterItem item)
+        {
+            switch (item)
+            {
+                case IDepositBlotterItem deposit:
+                    return new DepositItemViewModel(deposit);
+                case IWithdrawalBlotterItem withdrawal:
+                    return new WithdrawalItemViewModel(withdrawal);
+                case IAccountCreatedItem accountCreated:
+                    return new AccountCreatedItemViewModel(accountCreated);
+                case IMarketOrderFilledBlotterItem marketOrderFilled:
+                    return new MarketOrderFilledItemViewModel(marketOrderFilled, NoAction());
+                case IPositionClosedBlotterItem positionClosed:
+                    return new PositionClosedItemViewModel(positionClosed, NoAction());
+                case IOrderRejectedBlotterItem orderRejected:
+                    return new OrderRejectedItemViewModel(orderRejected, NoAction());
+                case ICtidLoginItem ctidLogin:
+                    return new CtidLoginItemViewModel(ctidLogin, new MobileCommand(null));
+                case IBlotterNewsItem news:
+                    return new FxStreetNewsItemViewModel(news, ShowHtml(news.HtmlDescription));
+                case IBrokerMessageNewsItem brokerNews when item.ItemType == BlotterItemType.BrokerMessageNews
+                    || item.ItemType == BlotterItemType.BrokerMessageNewsWithImage:
+                    return new BrokerNewsItemViewModel(brokerNews, ShowHtml(brokerNews.HtmlDescription));
+                default:
+                    return new UnknownBlotterItemViewModel(item);
+            }
+        }
+
+        /// <summary>
+        /// The action on the position or symbol of a trade event; none is offered here yet.
+        /// </summary>
+        private static IPositionActionViewModel NoAction()
+        {
+            return new PositionActionViewModel(null, new MobileCommand(null));
+        }
+
+        private IMobileCommand ShowHtml(string html)
+        {
+            return new MobileCommand(() => _navigationService.Navigate(new ShowAffectedSymbolsHtmlViewModel(html)));
+        }
+    }
+}

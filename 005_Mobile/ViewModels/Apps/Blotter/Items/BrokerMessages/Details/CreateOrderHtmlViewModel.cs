@@ -1,0 +1,21 @@
+using Mobile.ViewModels.Apps.Blotter.Items.Trade;
+
+namespace Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details
+{
+    /// <summary>
+    /// The whole text of a message that offers a trade; the trade is offered only for a symbol the
+    /// current account can trade.
+    /// </summary>
+    public sealed class CreateOrderHtmlViewModel : ShowAffectedSymbolsHtmlViewModel
+    {
+        public CreateOrderHtmlViewModel(string html, IBlotterTradeViewModel tradeViewModel)
+            : base(html)
+        {
+            TradeViewModel = tradeViewModel;
+        }
+
+        public IBlotterTradeViewModel TradeViewModel { get; }
+
+        public bool IsSymbolApplicable => TradeViewModel != null;
+    }
+}

@@ -1,0 +1,23 @@
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details
+{
+    /// <summary>
+    /// The whole text of a message or news story of the feed.
+    /// </summary>
+    public class ShowAffectedSymbolsHtmlViewModel : ViewModelBase, INavigatableViewModel
+    {
+        public ShowAffectedSymbolsHtmlViewModel(string html)
+        {
+            Html = html;
+        }
+
+        public string AnalyticScreenId => "BlotterMessageDetails";
+
+        public string Html { get; }
+
+        public IMobileCommand ShowAffectedSymbolsCommand { get; } = new MobileCommand(null);
+    }
+}

@@ -1,0 +1,26 @@
+using Common.Domain.Blotter.Events.Trade;
+using Common.Domain.Traders;
+using Mobile.LocalizedStrings;
+
+namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
+{
+    public sealed class MarketOrderFilledItemViewModel : TradeEventItemViewModelBase, IMarketOrderFilledItemViewModel
+    {
+        private readonly IMarketOrderFilledEventInfo _info;
+
+        public MarketOrderFilledItemViewModel(IMarketOrderFilledBlotterItem item, IPositionActionViewModel positionAction)
+            : base(item, MobileStrings.TradingNotification_OrdersFilled, item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
+        {
+            _info = item.EventInfo;
+            PositionActionViewModel = positionAction;
+        }
+
+        public override string MainMessageText => $"{(_info.TradeSide == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell)} {SymbolName} {FormatPrice(_info.PositionPrice)}";
+
+        public TradeSide TradeSide => _info.TradeSide;
+
+        public long PositionId => _info.PositionId;
+
+        public IPositionActionViewModel PositionActionViewModel { get; }
+    }
+}
