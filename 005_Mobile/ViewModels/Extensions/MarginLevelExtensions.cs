@@ -1,0 +1,19 @@
+using System.Globalization;
+using Mobile.ViewModels.Settings.EmailAlerts.MarginCallAlerts;
+
+namespace Mobile.ViewModels.Extensions
+{
+    public static class MarginLevelExtensions
+    {
+        public static string ToStringWithPercent(this MarginLevel level)
+        {
+            return level.Percent.ToString(CultureInfo.CurrentCulture) + "%";
+        }
+
+        public static string ToStringWithPercentAndHint(this MarginLevel level)
+        {
+            string text = level.ToStringWithPercent();
+            return string.IsNullOrEmpty(level.Hint) ? text : $"{text} ({level.Hint})";
+        }
+    }
+}
