@@ -1,0 +1,14 @@
+namespace Mobile.ViewModels.Controls.SizeControl
+{
+    /// <summary>
+    /// A size control with its name and what kind of size it takes (lots, units, stake).
+    /// </summary>
+    public interface ISizeViewModelWithDescription
+    {
+        ISizeViewModel SizeViewModel { get; }
+
+        string SizeName { get; }
+
+        string SizeKindDescription { get; }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart;
+
+namespace Mobile.ViewModels.Controls.SizeControl
+{
+    /// <summary>
+    /// A size kept between the minimum and the maximum and rounded down to the step.
+    /// </summary>
+    public sealed class SizeValuesViewModel : ViewModelBase, ISizeValuesViewModel
+    {
+        private readonly decimal _min;
+        private readonly decimal _max;
+        private readonly decimal _step;
+        private decimal _value;
+
+        public SizeValuesViewModel(decimal value, decimal min, decimal max, decimal step, string label, IEnumerable<decimal> predefinedValues)
+        {
+            _min = min;
+            _max = max;
+            _step = step;
+            Label = label;
+            PredefinedValues = new ValueViewModel<IReadOnlyList<decimal>>(predefinedValues.Where(v => v >= min && v <= max).ToArray());
+            _value = Normalize(value);
+        }
+
+        public decimal Value
+        {
+            get => _value;
+            set
+            {
+                if (!SetProperty(ref _value, Normalize(value)))
+                {
+                    RaisePropertyChanged();
+                }
+
+                ValueChanged?.Invoke();
+            }
+        }
+
+        public IValueViewModel<IReadOnlyList<decimal>> PredefinedValues { get; }
+
+        public string Label { get; }
+
+        public event Action ValueChanged;
+
+        private decimal Normalize(decimal value)
+        {
+            if (_step > 0)
+            {
+                value = Math.Floor(value / _step) * _step;
+            }
+
+            return Math.Min(_max, Math.Max(_min, value));
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using Common.Domain.Traders;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using MvvmCross.Platform.Core;
+using Mobile.ViewModels.Controls.SizeControl;
+using Mobile.ViewModels.Symbols.Info;
+
+namespace Mobile.ViewModels.Symbols.Trade.QuickTrade
+{
+    /// <summary>
+    /// A single tap trades when single-tap trading is on, otherwise a double tap does.
+    /// </summary>
+    public sealed class SymbolQuickTradeViewModel : ViewModelBase, ISymbolQuickTradeViewModel
+    {
+        public SymbolQuickTradeViewModel(
+            ISymbolQuotesViewModel quotesViewModel,
+            ISizeViewModel sizeViewModel,
+            bool isSingleTap,
+            Action<TradeSide, decimal> trade)
+        {
+            QuotesViewModel = quotesViewModel;
+            SizeViewModel = sizeViewModel;
+            SellCommand = new MobileCommand(() => trade(TradeSide.Sell, sizeViewModel.SizeValuesViewModel.Value), () => isSingleTap);
+            BuyCommand = new MobileCommand(() => trade(TradeSide.Buy, sizeViewModel.SizeValuesViewModel.Value), () => isSingleTap);
+            SellDoubleTapCommand = new MobileCommand(() => trade(TradeSide.Sell, sizeViewModel.SizeValuesViewModel.Value), () => !isSingleTap);
+            BuyDoubleTapCommand = new MobileCommand(() => trade(TradeSide.Buy, sizeViewModel.SizeValuesViewModel.Value), () => !isSingleTap);
+        }
+
+        public ISymbolQuotesViewModel QuotesViewModel { get; }
+
+        public ISizeViewModel SizeViewModel { get; }
+
+        public bool AllowEdit => true;
+
+        public bool ShowMarketSentiments => false;
+
+        public IMobileCommand SellCommand { get; }
+
+        public IMobileCommand SellDoubleTapCommand { get; }
+
+        public IMobileCommand BuyCommand { get; }
+
+        public IMobileCommand BuyDoubleTapCommand { get; }
+    }
+}
