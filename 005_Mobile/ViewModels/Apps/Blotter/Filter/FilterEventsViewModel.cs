@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.Blotter.Events;
+using Common.Domain.Blotter.Filter;
+using Common.Domain.Blotter.Filter.Update;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Base;
+
+namespace Mobile.ViewModels.Apps.Blotter.Filter
+{
+    /// <summary>
+    /// Which kinds of events the feed shows, in groups; each change is sent to the server as the
+    /// list of hidden kinds.
+    /// </summary>
+    [Export(InstanceKind.MultiInstance, typeof(FilterEventsViewModel))]
+    public sealed class FilterEventsViewModel : ViewModelBase, INavigatableViewModel
+    {
+        private static readonly (string Title, BlotterItemType[] Types)[] GroupTypes =
+        {
+            ("Trading", new[] { BlotterItemType.MarketOrderFilled, BlotterItemType.PendingOrderFilled, BlotterItemType.OrderRejected, BlotterItemType.PositionModified, BlotterItemType.PositionClosed }),
+            ("Funds", new[] { BlotterItemType.Deposit, BlotterItemType.Withdrawal, BlotterItemType.AccountCreated }),
+            ("Copy", Enum.GetValues(typeof(BlotterItemType)).Cast<BlotterItemType>().Where(t => t.ToString().StartsWith("Copy", StringComparison.Ordinal)).ToArray()),
+            ("News", new[] { BlotterItemType.FinancialNews, BlotterItemType.FinancialNewsWithImage, BlotterItemType.CryptoNews, BlotterItemType.CryptoNewsWithImage, BlotterItemType.EconomicCalendar }),
+            ("Signals", new[] { BlotterItemType.Target, BlotterItemType.Autochartist }),
+            ("Broker Messages", Enum.GetValues(typeof(BlotterItemType)).Cast<BlotterItemType>().Where(t => t.ToString().StartsWith("BrokerMessage", StringComparison.Ordinal)).ToArray()),
+            ("Security", new[] { BlotterItemType.CtidLogin })
+        };
+
+        private readonly IBlotterFilterRepository _filterRepository;
+        private readonly IBlotterFilterPartialUpdateService _updateService;
+        private readonly List<BlotterFilterGroupViewModel> _groups;
+
+        public FilterEventsViewModel(IBlotterFilterRepository filterRepository, IBlotterFilterPartialUpdateService updateService)
+        {
+            _filterRepository = filterRepository;
+            _updateService = updateService;
+            IReadOnlyCollection<BlotterItemType> excluded = filterRepository.Filter?.ExcludedTypes ?? new BlotterItemType[0];
+            _groups = GroupTypes.Select(g => new BlotterFilterGroupViewModel(g.Title, g.Types
+                .Select(t => new BlotterFilterItemViewModel(t, BlotterFilterGroupViewModel.ToWords(t.ToString()), !excluded.Contains(t)))
+                .ToList())).ToList();
+            foreach (BlotterFilterGroupViewModel group in _groups)
+            {
+                group.Changed += () => Send(group);
+            }
+
+            _filterRepository.IsLoadingChanged += OnIsLoadingChanged;
+        }
+
+        public string AnalyticScreenId => "BlotterFilterEvents";
+
+        public IReadOnlyList<object> Groups => _groups;
+
+        public bool IsLoading => _filterRepository.IsLoading;
+
+        private async void Send(BlotterFilterGroupViewModel group)
+        {
+            BlotterItemType[] excluded = _groups.SelectMany(g => g.FilterItems).Where(i => !i.IsChecked).Select(i => (BlotterItemType)i.Key).ToArray();
+            group.IsUpdating = true;
+            bool sent = await _updateService.UpdateFilterAsync(new PartialUpdateFilterRequest(excludedTypes: excluded), PublicCancellationToken.None);
+            group.IsUpdating = false;
+            if (sent)
+            {
+                _filterRepository.Refresh();
+            }
+        }
+
+        private void OnIsLoadingChanged()
+        {
+            RaisePropertyChanged(nameof(IsLoading));
+        }
+    }
+}
