@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+
+namespace Mobile.ViewModels.TestTools.Features
+{
+    /// <summary>
+    /// One feature of the loaded assemblies and the classes exported for it.
+    /// </summary>
+    public sealed class LoadedFeatureViewModel
+    {
+        public LoadedFeatureViewModel(string name, IReadOnlyList<string> typeNames)
+        {
+            Name = name;
+            TypeNames = typeNames;
+        }
+
+        public string Name { get; }
+
+        public IReadOnlyList<string> TypeNames { get; }
+
+        public int ExportCount => TypeNames.Count;
+    }
+}

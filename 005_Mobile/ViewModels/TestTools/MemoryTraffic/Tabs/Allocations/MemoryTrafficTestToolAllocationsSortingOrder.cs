@@ -1,0 +1,8 @@
+namespace Mobile.ViewModels.TestTools.MemoryTraffic.Tabs.Allocations
+{
+    public enum MemoryTrafficTestToolAllocationsSortingOrder
+    {
+        Allocated,
+        Remaining
+    }
+}
