@@ -1,0 +1,11 @@
+using Mobile.ViewModels.Base;
+
+namespace Mobile.ViewModels.CreateAccount.Demo
+{
+    public interface ICreateDemoAccountViewModel : INavigatableViewModel
+    {
+        ICreateDemoAccountFormViewModel FormViewModel { get; }
+
+        bool IsInitialized { get; }
+    }
+}

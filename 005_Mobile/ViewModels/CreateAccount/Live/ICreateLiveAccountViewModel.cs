@@ -1,0 +1,11 @@
+using Mobile.ViewModels.Base;
+
+namespace Mobile.ViewModels.CreateAccount.Live
+{
+    public interface ICreateLiveAccountViewModel : INavigatableViewModel
+    {
+        ICreateLiveAccountFormViewModel FormViewModel { get; }
+
+        bool IsInitialized { get; }
+    }
+}
