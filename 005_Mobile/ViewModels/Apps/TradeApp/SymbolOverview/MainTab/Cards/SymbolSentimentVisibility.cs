@@ -1,7 +1,7 @@
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
 {
     /// <summary>
-    /// Where the symbol overview shows the traders' sentiment card, if at all.
+    /// Where the sentiments card shows: above the other cards, below them, or not at all.
     /// </summary>
     public enum SymbolSentimentVisibility
     {

@@ -1,0 +1,13 @@
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
+{
+    public interface ISymbolOverviewSentimentsCardViewModel : INotifyPropertyChanged
+    {
+        SymbolSentimentVisibility Visibility { get; }
+
+        int SellPercentage { get; }
+
+        int BuyPercentage { get; }
+    }
+}

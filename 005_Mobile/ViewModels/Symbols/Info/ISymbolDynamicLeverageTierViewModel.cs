@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Symbols.Info
+{
+    public interface ISymbolDynamicLeverageTierViewModel
+    {
+        string Volume { get; }
+
+        string Leverage { get; }
+    }
+}
