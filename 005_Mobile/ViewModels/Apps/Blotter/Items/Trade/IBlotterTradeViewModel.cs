@@ -1,4 +1,5 @@
 using Common.Domain.Traders;
+using Mobile.ViewModels.Controls.SizeControl;
 using MvvmCross.Platform.Core;
 using System.ComponentModel;
 
@@ -10,6 +11,8 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
     public interface IBlotterTradeViewModel : INotifyPropertyChanged
     {
         TradeSide TradeSide { get; }
+
+        ISizeViewModelWithDescription SizeViewModel { get; }
 
         IBlotterQuotesViewModel QuotesViewModel { get; }
 
