@@ -1,0 +1,9 @@
+using System.ComponentModel;
+
+namespace Mobile.ViewModels.Apps.FundsManagementApp.Deposit
+{
+    public interface IFundsManagementLiveViewModel : INotifyPropertyChanged
+    {
+        ValueViewModel<string> FundsManagementUrlViewModel { get; }
+    }
+}
