@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using Core.Container.Attributes;
+using Mobile.Infrastructure.PlatformSpecificSettings;
+
+namespace Mobile.ViewModels.Services.AssetClass
+{
+    [Export(typeof(IAssetClassSettingsService))]
+    public sealed class AssetClassSettingsService : IAssetClassSettingsService
+    {
+        private const string Prefix = "AssetClassTradingMode.";
+        private readonly IPlatformSpecificSettingsStorage _storage;
+
+        public AssetClassSettingsService(IPlatformSpecificSettingsStorage storage)
+        {
+            _storage = storage;
+        }
+
+        public IReadOnlyList<string> AssetClasses { get; } = new[] { "Forex", "Metals", "Indices", "Commodities", "Crypto", "Stocks" };
+
+        public AssetClassTradingMode GetTradingMode(string assetClass)
+        {
+            return (AssetClassTradingMode)(_storage.GetLong(Prefix + assetClass) ?? (long)AssetClassTradingMode.Lots);
+        }
+
+        public void SetTradingMode(string assetClass, AssetClassTradingMode mode)
+        {
+            _storage.SetLong(Prefix + assetClass, (long)mode);
+        }
+    }
+}

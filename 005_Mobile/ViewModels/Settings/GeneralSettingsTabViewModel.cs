@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Common.Domain.Localization;
+using Common.Domain.User;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
+using Mobile.Infrastructure.Localization;
+using Mobile.Infrastructure.PlatformSpecificSettings;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Settings.Language;
+
+namespace Mobile.ViewModels.Settings
+{
+    /// <summary>
+    /// General settings: the time zone the user's time is shown in (with that time, kept current), the app's
+    /// language, the connection status panel, the spark charts' period and the app's version.
+    /// </summary>
+    [Export(InstanceKind.MultiInstance, typeof(GeneralSettingsTabViewModel))]
+    public sealed class GeneralSettingsTabViewModel : ViewModelBase, ITabViewModel, ITitleProvider, IDisposable
+    {
+        private const string TimezoneOffsetKey = "Settings.TimezoneOffsetMinutes";
+        private const string ShowStatusPanelKey = "Settings.ShowStatusPanel";
+        private readonly IPlatformSpecificSettingsStorage _storage;
+        private readonly ICurrentCultureService _currentCultureService;
+        private readonly ICurrentCultureSwitchService _cultureSwitchService;
+        private readonly Timer _clock;
+
+        public GeneralSettingsTabViewModel(IPlatformSpecificSettingsStorage storage, IUserTimeOffsetService userTimeOffsetService,
+                                           ICurrentCultureService currentCultureService, ICurrentCultureSwitchService cultureSwitchService,
+                                           IApplicationThreeComponentVersionService versionService, SparkChartSettingsViewModel sparkChartSettingsViewModel,
+                                           IUIThreadDispatcher dispatcher)
+        {
+            _storage = storage;
+            _currentCultureService = currentCultureService;
+            _cultureSwitchService = cultureSwitchService;
+            Version = versionService.Version;
+            SparkChartSettingsViewModel = sparkChartSettingsViewModel;
+            TimezoneOffsets = Enumerable.Range(-24, 53).Select(halfHours => TimeSpan.FromMinutes(halfHours * 30)).ToList();
+            if (_storage.GetLong(TimezoneOffsetKey) == null)
+            {
+                _storage.SetLong(TimezoneOffsetKey, (long)userTimeOffsetService.UserTimeOffset.TotalMinutes);
+            }
+
+            Languages = CreateLanguages();
+            _currentCultureService.CurrentCultureChanged += OnCurrentCultureChanged;
+            _clock = new Timer(_ => dispatcher.ExecuteAsync(() => RaisePropertyChanged(nameof(UserTime))), null, TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(1));
+        }
+
+        public string Title => "General";
+
+        public DateTime UserTime => DateTime.UtcNow + TimezoneOffset;
+
+        public IReadOnlyList<TimeSpan> TimezoneOffsets { get; }
+
+        public TimeSpan TimezoneOffset
+        {
+            get => TimeSpan.FromMinutes(_storage.GetLong(TimezoneOffsetKey) ?? 0);
+            set
+            {
+                if (value == TimezoneOffset)
+                {
+                    return;
+                }
+
+                _storage.SetLong(TimezoneOffsetKey, (long)value.TotalMinutes);
+                RaisePropertyChanged();
+                RaisePropertyChanged(nameof(UserTime));
+            }
+        }
+
+        public IReadOnlyList<ILanguageViewModel> Languages { get; private set; }
+
+        public ILanguageViewModel SelectedLanguage
+        {
+            get => Languages.FirstOrDefault(language => language.IsSelected);
+            set
+            {
+                if (value == null || value.IsSelected)
+                {
+                    return;
+                }
+
+                _cultureSwitchService.SwitchTo(value.CultureName);
+            }
+        }
+
+        public bool ShowStatusPanel
+        {
+            get => _storage.GetBoolean(ShowStatusPanelKey) ?? true;
+            set
+            {
+                if (value == ShowStatusPanel)
+                {
+                    return;
+                }
+
+                _storage.SetBoolean(ShowStatusPanelKey, value);
+                RaisePropertyChanged();
+            }
+        }
+
+        public SparkChartSettingsViewModel SparkChartSettingsViewModel { get; }
+
+        public string Version { get; }
+
+        public void Dispose()
+        {
+            _clock.Dispose();
+            _currentCultureService.CurrentCultureChanged -= OnCurrentCultureChanged;
+        }
+
+        private IReadOnlyList<ILanguageViewModel> CreateLanguages()
+        {
+            string current = _currentCultureService.GetCurrentCultureName();
+            return AppLanguages.All.Select(culture => (ILanguageViewModel)new LanguageViewModel(culture, culture.Name == current)).ToList();
+        }
+
+        private void OnCurrentCultureChanged()
+        {
+            Languages = CreateLanguages();
+            RaisePropertyChanged(nameof(Languages));
+            RaisePropertyChanged(nameof(SelectedLanguage));
+        }
+    }
+}

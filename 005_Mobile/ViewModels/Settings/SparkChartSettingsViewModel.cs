@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Controls.ListOption;
+
+namespace Mobile.ViewModels.Settings
+{
+    /// <summary>
+    /// The choice of the time the watchlist's spark charts span.
+    /// </summary>
+    public sealed class SparkChartSettingsViewModel : ViewModelBase
+    {
+        private readonly ISparkChartSettingsService _settings;
+        private readonly IAnalyticService _analyticService;
+
+        public SparkChartSettingsViewModel(ISparkChartSettingsService settings, IAnalyticService analyticService)
+        {
+            _settings = settings;
+            _analyticService = analyticService;
+            Options = new IListOptionViewModelWithValue<SparkChartPeriod>[]
+            {
+                new ListOptionViewModelWithValue<SparkChartPeriod>(SparkChartPeriod.Day, "1 day"),
+                new ListOptionViewModelWithValue<SparkChartPeriod>(SparkChartPeriod.Week, "1 week"),
+                new ListOptionViewModelWithValue<SparkChartPeriod>(SparkChartPeriod.Month, "1 month")
+            };
+        }
+
+        public IReadOnlyList<IListOptionViewModelWithValue<SparkChartPeriod>> Options { get; }
+
+        public IListOptionViewModelWithValue<SparkChartPeriod> SelectedSparkChartPeriod
+        {
+            get => Options.First(option => option.Value == _settings.Period);
+            set
+            {
+                if (value == null || value.Value == _settings.Period)
+                {
+                    return;
+                }
+
+                _settings.Period = value.Value;
+                _analyticService.Track(new SparkChartsSettingsOpenedEvent(value.Value.ToString()));
+                RaisePropertyChanged();
+            }
+        }
+    }
+}
