@@ -1,11 +1,11 @@
-using Common.Domain.Blotter.Events;
 using Common.Domain.Blotter.Events.BrokerMessages;
 using Common.Domain.Blotter.Events.FxStreetNews;
 using Common.Domain.Blotter.Events.Trade;
+using Common.Domain.Blotter.Events;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Blotter.Items.AccountCreated;
-using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;
 using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details;
+using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;
 using Mobile.ViewModels.Apps.Blotter.Items.CtidLogin;
 using Mobile.ViewModels.Apps.Blotter.Items.Deposit;
 using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;

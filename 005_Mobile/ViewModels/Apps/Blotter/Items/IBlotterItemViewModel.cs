@@ -1,6 +1,6 @@
+using System.ComponentModel;
 using Common.Domain.Blotter.Events;
 using Mobile.ViewModels.Apps;
-using System.ComponentModel;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items
 {

@@ -1,7 +1,7 @@
+using System.Collections.Generic;
 using Mobile.ViewModels.Apps;
 using Mobile.ViewModels.Base;
 using MvvmCross.Platform.Core;
-using System.Collections.Generic;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Followers
 {

@@ -1,6 +1,6 @@
-using Common.Domain.Copy.Roi;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Common.Domain.Copy.Roi;
 
 namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
 {

@@ -1,5 +1,5 @@
-using Mobile.ViewModels.Chart;
 using System.ComponentModel;
+using Mobile.ViewModels.Chart;
 
 namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
 {

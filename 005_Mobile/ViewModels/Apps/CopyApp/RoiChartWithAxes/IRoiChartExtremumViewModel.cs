@@ -1,5 +1,5 @@
-using Common.Domain.Copy.Roi;
 using System.ComponentModel;
+using Common.Domain.Copy.Roi;
 
 namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
 {

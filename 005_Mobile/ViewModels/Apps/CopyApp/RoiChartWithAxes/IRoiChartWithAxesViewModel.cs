@@ -1,7 +1,7 @@
-using Common.Domain.Copy.Roi;
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System;
+using Common.Domain.Copy.Roi;
 
 namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
 {

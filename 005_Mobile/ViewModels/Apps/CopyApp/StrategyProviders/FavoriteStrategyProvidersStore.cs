@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using System;
 using Common.Domain.Copy.StrategyProviders;
 using Core.Container.Attributes;
 

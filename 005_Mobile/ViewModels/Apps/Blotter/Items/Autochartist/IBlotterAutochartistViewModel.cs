@@ -1,5 +1,5 @@
-using Mobile.ViewModels.Apps.Blotter.Items;
 using System.ComponentModel;
+using Mobile.ViewModels.Apps.Blotter.Items;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Autochartist
 {

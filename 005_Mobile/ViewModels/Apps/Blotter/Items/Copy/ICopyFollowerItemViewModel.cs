@@ -1,8 +1,8 @@
+using System.Collections.Generic;
 using Common.Domain.Account;
 using Common.Domain.Copy.Roi;
 using Mobile.ViewModels.Apps.Blotter.Items;
 using MvvmCross.Platform.Core;
-using System.Collections.Generic;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Copy
 {

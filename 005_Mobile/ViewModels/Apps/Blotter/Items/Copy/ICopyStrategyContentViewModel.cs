@@ -1,7 +1,7 @@
-using Common.Domain.Account;
-using Common.Domain.Copy.Roi;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Common.Domain.Account;
+using Common.Domain.Copy.Roi;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Copy
 {

@@ -1,7 +1,7 @@
+using System.ComponentModel;
 using Mobile.ViewModels.Apps.Blotter.Items;
 using Mobile.ViewModels.Chart.Targets.Common.Trade;
 using MvvmCross.Platform.Core;
-using System.ComponentModel;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Target
 {

@@ -1,5 +1,5 @@
-using Common.Domain.Symbols.Quotes;
 using System.ComponentModel;
+using Common.Domain.Symbols.Quotes;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
 {

@@ -1,7 +1,7 @@
+using System.ComponentModel;
 using Common.Domain.Traders;
 using Mobile.ViewModels.Controls.SizeControl;
 using MvvmCross.Platform.Core;
-using System.ComponentModel;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
 {

@@ -1,5 +1,5 @@
-using Mobile.ViewModels.Base;
 using System.Collections.Generic;
+using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.EmailStatements
 {

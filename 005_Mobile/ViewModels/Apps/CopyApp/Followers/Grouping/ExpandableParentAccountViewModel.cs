@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using System;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;

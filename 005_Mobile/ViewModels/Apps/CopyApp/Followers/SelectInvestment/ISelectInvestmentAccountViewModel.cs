@@ -1,6 +1,6 @@
+using System.ComponentModel;
 using Mobile.ViewModels.Apps.CopyApp.Followers.Grouping;
 using MvvmCross.Platform.Core;
-using System.ComponentModel;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.SelectInvestment
 {

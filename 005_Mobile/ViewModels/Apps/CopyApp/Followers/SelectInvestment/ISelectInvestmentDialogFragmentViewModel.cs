@@ -1,6 +1,6 @@
+using System.Collections.Generic;
 using Mobile.ViewModels.Dialogs.Base;
 using MvvmCross.Platform.Core;
-using System.Collections.Generic;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.SelectInvestment
 {

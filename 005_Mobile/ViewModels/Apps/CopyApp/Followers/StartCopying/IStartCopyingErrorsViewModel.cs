@@ -1,6 +1,6 @@
-using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.Warnings;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.Warnings;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying
 {

@@ -1,7 +1,7 @@
-using Mobile.ViewModels.Base;
-using Mobile.ViewModels.Base.Tabs;
-using MvvmCross.Platform.Core;
 using System.Collections.Generic;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Base;
+using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details
 {

@@ -1,5 +1,5 @@
-using Mobile.ViewModels.Base.Tabs;
 using System.Collections.Generic;
+using Mobile.ViewModels.Base.Tabs;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 {

@@ -1,7 +1,7 @@
+using System.ComponentModel;
 using Mobile.ViewModels.Apps.CopyApp.RoiChart;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders;
 using MvvmCross.Platform.Core;
-using System.ComponentModel;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 {

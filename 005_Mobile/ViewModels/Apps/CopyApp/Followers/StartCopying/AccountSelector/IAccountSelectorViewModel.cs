@@ -1,7 +1,7 @@
-using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.AccountSelector.Items;
-using MvvmCross.Platform.Core;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.AccountSelector.Items;
+using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.AccountSelector
 {

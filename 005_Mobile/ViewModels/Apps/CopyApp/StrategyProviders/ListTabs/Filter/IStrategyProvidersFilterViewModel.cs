@@ -1,9 +1,9 @@
+using System.Collections.Generic;
 using Common.Domain.Copy.Roi;
 using Common.Domain.Copy.StrategyProviders.Filter.Options;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Controls.RangeSlider;
 using MvvmCross.Platform.Core;
-using System.Collections.Generic;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Filter
 {

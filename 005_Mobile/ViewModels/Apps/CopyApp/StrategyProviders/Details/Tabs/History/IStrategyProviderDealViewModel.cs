@@ -1,6 +1,6 @@
-using Common.Domain.Traders;
-using System;
 using System.ComponentModel;
+using System;
+using Common.Domain.Traders;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.History
 {

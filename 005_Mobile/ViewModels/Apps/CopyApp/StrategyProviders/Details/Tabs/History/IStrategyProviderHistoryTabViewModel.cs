@@ -1,6 +1,6 @@
-using Mobile.ViewModels.Chart.Panels;
-using Mobile.ViewModels.Base.Tabs;
 using System.Collections.Generic;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Chart.Panels;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.History
 {

@@ -1,5 +1,5 @@
-using MvvmCross.Platform.Core;
 using System.ComponentModel;
+using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 {

@@ -1,5 +1,5 @@
-using Mobile.ViewModels.Apps.CopyApp.StrategyProviders;
 using System.ComponentModel;
+using Mobile.ViewModels.Apps.CopyApp.StrategyProviders;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 {

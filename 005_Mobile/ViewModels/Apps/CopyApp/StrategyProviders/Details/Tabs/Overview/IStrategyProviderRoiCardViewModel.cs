@@ -1,6 +1,6 @@
-using Mobile.ViewModels.Apps.CopyApp.RoiChart;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Mobile.ViewModels.Apps.CopyApp.RoiChart;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 {

@@ -1,6 +1,6 @@
+using System.ComponentModel;
 using Mobile.ViewModels.Apps.CopyApp.TradeStatistics;
 using MvvmCross.Platform.Core;
-using System.ComponentModel;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 {

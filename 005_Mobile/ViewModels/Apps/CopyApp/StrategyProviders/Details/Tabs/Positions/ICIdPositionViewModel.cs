@@ -1,7 +1,7 @@
+using System.ComponentModel;
+using System;
 using Common.Domain.Traders;
 using MvvmCross.Platform.Core;
-using System;
-using System.ComponentModel;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Positions
 {

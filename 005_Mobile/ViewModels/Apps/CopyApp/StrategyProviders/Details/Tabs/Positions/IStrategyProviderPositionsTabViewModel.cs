@@ -1,6 +1,6 @@
+using System.Collections.Generic;
 using Mobile.ViewModels.Base.Tabs;
 using MvvmCross.Platform.Core;
-using System.Collections.Generic;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Positions
 {

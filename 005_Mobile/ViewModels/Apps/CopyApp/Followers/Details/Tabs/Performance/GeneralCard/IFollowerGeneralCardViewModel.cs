@@ -1,5 +1,5 @@
-using Common.Domain.Copy.Followers;
 using System.ComponentModel;
+using Common.Domain.Copy.Followers;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.GeneralCard
 {

@@ -1,7 +1,7 @@
-using Mobile.ViewModels.Apps.CopyApp.RoiChart;
-using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Mobile.ViewModels.Apps.CopyApp.RoiChart;
+using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.RoiChartCard
 {
