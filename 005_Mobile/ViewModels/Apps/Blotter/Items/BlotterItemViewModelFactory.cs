@@ -5,6 +5,7 @@ using Common.Domain.Blotter.Events;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Blotter.Items.AccountCreated;
 using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details;
+using Mobile.ViewModels.Apps.Blotter.Items.Copy;
 using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;
 using Mobile.ViewModels.Apps.Blotter.Items.CtidLogin;
 using Mobile.ViewModels.Apps.Blotter.Items.Deposit;
@@ -46,6 +47,20 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                     return new MarketOrderFilledItemViewModel(marketOrderFilled, NoAction());
                 case IPositionClosedBlotterItem positionClosed:
                     return new PositionClosedItemViewModel(positionClosed, NoAction());
+                case IPendingOrderFilledBlotterItem pendingOrderFilled:
+                    return new PendingOrderFilledItemViewModel(pendingOrderFilled, NoAction());
+                case IPositionModifiedBlotterItem positionModified:
+                    return new PositionModifiedItemViewModel(positionModified, NoAction());
+                case ICopyFollowerAddedFundsBlotterItem addedFunds:
+                    return new CopyFollowerAddedFundsItemViewModel(addedFunds);
+                case ICopyFollowerWithdrewFundsBlotterItem withdrewFunds:
+                    return new CopyFollowerWithdrewFundsItemViewModel(withdrewFunds);
+                case ICopyFollowerStartedCopyingBlotterItem startedCopying:
+                    return new CopyFollowerStartedCreatedCopyingItemViewModel(startedCopying);
+                case ICopyFollowerCreatedCopyingBlotterItem createdCopying:
+                    return new CopyFollowerStartedCreatedCopyingItemViewModel(createdCopying);
+                case ICopyFollowerStoppedCopyingBlotterItem stoppedCopying:
+                    return new CopyFollowerStoppedCopyingItemViewModel(stoppedCopying);
                 case IOrderRejectedBlotterItem orderRejected:
                     return new OrderRejectedItemViewModel(orderRejected, NoAction());
                 case ICtidLoginItem ctidLogin:

@@ -1,0 +1,26 @@
+using Common.Domain.Blotter.Events.Trade;
+using Common.Domain.Traders;
+using Mobile.LocalizedStrings;
+
+namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
+{
+    public sealed class PendingOrderFilledItemViewModel : TradeEventItemViewModelBase, IPendingOrderFilledItemViewModel
+    {
+        private readonly IPendingOrderFilledEventInfo _info;
+
+        public PendingOrderFilledItemViewModel(IPendingOrderFilledBlotterItem item, IPositionActionViewModel positionAction)
+            : base(item, MobileStrings.TradingNotification_OrdersFilled, item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
+        {
+            _info = item.EventInfo;
+            PositionActionViewModel = positionAction;
+        }
+
+        public override string MainMessageText => $"{DirectionAndOrderTypeText} {SymbolName} {FormatPrice(_info.OrderPrice)}";
+
+        public string DirectionAndOrderTypeText => $"{(_info.TradeSide == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell)} {_info.OrderType}";
+
+        public long OrderId => _info.OrderId;
+
+        public IPositionActionViewModel PositionActionViewModel { get; }
+    }
+}

@@ -1,0 +1,30 @@
+using Common.Domain.Blotter.Events.Trade;
+using Common.Domain.Traders;
+using Mobile.LocalizedStrings;
+
+namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
+{
+    public sealed class PositionModifiedItemViewModel : TradeEventItemViewModelBase, IPositionModifiedItemViewModel
+    {
+        private readonly IPositionModifiedEventInfo _info;
+
+        public PositionModifiedItemViewModel(IPositionModifiedBlotterItem item, IPositionActionViewModel positionAction)
+            : base(item, item.EventInfo.PositionModifiedType.ToString(), item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
+        {
+            _info = item.EventInfo;
+            PositionActionViewModel = positionAction;
+        }
+
+        public override string MainMessageText => $"{_info.PositionModifiedType} {SymbolName}";
+
+        public string DirectionText => _info.TradeSide == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell;
+
+        public string TakeProfit => FormatPrice(_info.TakeProfit);
+
+        public string StopLoss => FormatPrice(_info.StopLoss);
+
+        public long PositionId => _info.PositionId;
+
+        public IPositionActionViewModel PositionActionViewModel { get; }
+    }
+}
