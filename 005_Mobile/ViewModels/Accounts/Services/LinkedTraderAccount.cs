@@ -19,6 +19,8 @@ namespace Mobile.ViewModels.Accounts.Services
 
         public int Leverage { get; set; }
 
+        public string BrokerName { get; set; }
+
         public string BrokerTitle { get; set; }
 
         public string SharedWith { get; set; }

@@ -22,6 +22,7 @@ namespace Mobile.ViewModels.Accounts.Services
         private readonly ICIdLoggedInUserService _loggedInUserService;
         private readonly HashSet<long> _hiddenAccountIds = new HashSet<long>();
         private readonly Dictionary<long, string> _accountNames = new Dictionary<long, string>();
+        private readonly Dictionary<long, string> _sharedWith = new Dictionary<long, string>();
 
         public TradingAccountsService(ServerConnection connection, ICIdLoggedInUserService loggedInUserService)
         {
@@ -49,6 +50,11 @@ namespace Mobile.ViewModels.Accounts.Services
                 if (_accountNames.TryGetValue(account.CtidTraderAccountId, out string name))
                 {
                     account.AccountName = name;
+                }
+
+                if (_sharedWith.TryGetValue(account.CtidTraderAccountId, out string sharedWith))
+                {
+                    account.SharedWith = sharedWith;
                 }
             }
 
@@ -81,6 +87,21 @@ namespace Mobile.ViewModels.Accounts.Services
         public void Rename(long accountId, string name)
         {
             _accountNames[accountId] = name;
+            AccountsChanged?.Invoke();
+        }
+
+        /// <summary>Shares the account with another user, by e-mail or id, or revokes it with null.</summary>
+        public void SetSharedWith(long accountId, string emailOrId)
+        {
+            if (emailOrId == null)
+            {
+                _sharedWith.Remove(accountId);
+            }
+            else
+            {
+                _sharedWith[accountId] = emailOrId;
+            }
+
             AccountsChanged?.Invoke();
         }
 

@@ -8,7 +8,7 @@ namespace Mobile.ViewModels.CreateAccount.Demo
     /// <summary>
     /// The new demo account screen; it closes once the account is opened.
     /// </summary>
-    [Export(typeof(ICreateDemoAccountViewModel), InstanceKind.MultiInstance)]
+    [Export(InstanceKind.MultiInstance, typeof(CreateDemoAccountViewModel))]
     public class CreateDemoAccountViewModel : ViewModelBase, ICreateDemoAccountViewModel
     {
         public CreateDemoAccountViewModel(TradingAccountsService accountsService, INavigationService navigationService)

@@ -8,7 +8,7 @@ namespace Mobile.ViewModels.CreateAccount.Live
     /// <summary>
     /// The new live account screen; it closes once the account is opened.
     /// </summary>
-    [Export(typeof(ICreateLiveAccountViewModel), InstanceKind.MultiInstance)]
+    [Export(InstanceKind.MultiInstance, typeof(CreateLiveAccountViewModel))]
     public class CreateLiveAccountViewModel : ViewModelBase, ICreateLiveAccountViewModel
     {
         public CreateLiveAccountViewModel(TradingAccountsService accountsService, INavigationService navigationService)

@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Accounts
+{
+    public interface IAccountSharingStatusGroupViewModel
+    {
+        string Title { get; }
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Common.Domain.Account;
+using Common.Domain.Application.Configuration;
+using Common.Domain.Broker;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Mobile.ViewModels.Accounts.Selector;
+using Mobile.ViewModels.Accounts.Services;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Services.Navigation;
+
+namespace Mobile.ViewModels.Accounts
+{
+    /// <summary>
+    /// The user's trading accounts under sharing-status headers; reloads when an account changes.
+    /// </summary>
+    [Export(InstanceKind.MultiInstance, typeof(TradingAccountsViewModel))]
+    public class TradingAccountsViewModel : ViewModelBase, INavigatableViewModel, IDisposable
+    {
+        private static readonly ILogger Logger = LoggerFactory.GetClassLogger(nameof(TradingAccountsViewModel));
+
+        private readonly TradingAccountsService _accountsService;
+        private readonly INavigationService _navigationService;
+        private readonly IBrokerLogoRepository _logoRepository;
+        private readonly IBuildConfiguration _buildConfiguration;
+        private IReadOnlyList<object> _accounts = Array.Empty<object>();
+
+        public TradingAccountsViewModel(TradingAccountsService accountsService, INavigationService navigationService,
+                                        IBrokerLogoRepository logoRepository, IBuildConfiguration buildConfiguration)
+        {
+            _accountsService = accountsService;
+            _navigationService = navigationService;
+            _logoRepository = logoRepository;
+            _buildConfiguration = buildConfiguration;
+            _accountsService.AccountsChanged += OnAccountsChanged;
+            OnAccountsChanged();
+        }
+
+        public string AnalyticScreenId => "Trading accounts";
+
+        /// <summary>Sharing-status headers, each followed by its accounts.</summary>
+        public IReadOnlyList<object> Accounts
+        {
+            get => _accounts;
+            private set => SetProperty(ref _accounts, value);
+        }
+
+        public void Dispose()
+        {
+            _accountsService.AccountsChanged -= OnAccountsChanged;
+        }
+
+        private async void OnAccountsChanged()
+        {
+            try
+            {
+                await LoadAsync();
+            }
+            catch (Exception exception)
+            {
+                Logger.Warn(exception, "Accounts could not be read");
+            }
+        }
+
+        private async Task LoadAsync()
+        {
+            IReadOnlyList<LinkedTraderAccount> accounts = await _accountsService.GetAccountsAsync();
+            var items = new List<object>();
+            foreach (IGrouping<SharingStatus, LinkedTraderAccount> group in accounts
+                .GroupBy(a => string.IsNullOrEmpty(a.SharedWith) ? SharingStatus.Unshared : SharingStatus.SharedByMe)
+                .OrderBy(g => g.Key))
+            {
+                items.Add(new AccountSharingStatusGroupViewModel(group.Key));
+                items.AddRange(group.Select(a => new TradingAccountViewModel(a, _accountsService, _navigationService,
+                    new BrokerLogoViewModel(_logoRepository, _buildConfiguration, a.BrokerName, a.BrokerTitle))));
+            }
+
+            Accounts = items;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Mobile.ViewModels.Base;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Dialogs.ShareAccountDialog
+{
+    public interface IShareAccountDialogViewModel : INavigatableViewModel
+    {
+        string Title { get; }
+
+        string Description { get; }
+
+        string EmailOrId { get; set; }
+
+        IMobileCommand SubmitCommand { get; }
+
+        IMobileCommand CancelCommand { get; }
+    }
+}
