@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Apps.ChatApp
+{
+    public interface IBrokerChatMessageViewModel : IChatMessageViewModel
+    {
+        string BrokerName { get; }
+    }
+}
