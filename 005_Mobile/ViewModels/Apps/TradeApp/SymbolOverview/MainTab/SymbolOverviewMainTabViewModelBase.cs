@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using Common.Domain.EconomicCalendar;
+using Common.Domain.Symbols;
+using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochartists;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Details;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Symbols.Info;
+using Mobile.ViewModels.Symbols.Trade;
+
+namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
+{
+    /// <summary>
+    /// The main tab of a symbol's overview: its trade card and the cards about the symbol below it.
+    /// </summary>
+    public abstract class SymbolOverviewMainTabViewModelBase : ViewModelBase, ITabViewModel, ITitleProvider, IDisposable
+    {
+        protected SymbolOverviewMainTabViewModelBase(ISymbol symbol, SymbolOverviewServices services, MarketDepthTradingAvailabilityViewModel availability)
+        {
+            Symbol = symbol;
+            Services = services;
+            QuotesViewModel = new SymbolQuotesViewModel();
+            SymbolTradeHeaderViewModel = new SymbolTradeHeaderViewModel(
+                new SymbolInfoViewModel(symbol, services.CurrentWatchlistService, services.WatchlistManagerService, services.DialogService),
+                QuotesViewModel);
+            SymbolOverviewChartCardViewModel = new SymbolOverviewChartCardViewModel(chart => services.NavigationService.Navigate(chart as INavigatableViewModel));
+            SymbolOverviewSentimentsCardViewModel = new SymbolOverviewSentimentsCardViewModel(symbol.Name, services.LiveSentimentRepository);
+            SymbolOverviewMarketDepthCardViewModel = new SymbolOverviewMarketDepthCardViewModel(symbol, availability, services.NavigationService);
+            SymbolOverviewNewsCardViewModel = new SymbolOverviewNewsCardViewModel(
+                new IEconomicEventInfo[0], services.ToUserTime, services.ToUserTime(DateTime.UtcNow), services.NavigationService);
+            SymbolOverviewSymbolDescriptionCardViewModel = new SymbolOverviewSymbolDescriptionCardViewModel(symbol);
+            SymbolOverviewAutochartistsCardViewModel = new SymbolOverviewAutochartistsCardViewModel(
+                symbol.Name, symbol.AutochartistAlias, services.BrokerName, services.AutochartistRepository, services.ToUserTime, services.NavigationService);
+            SymbolOverviewDetailsCardViewModel = new SymbolOverviewDetailsCardViewModel(symbol);
+            SymbolOverviewMarketHoursCardViewModel = new SymbolOverviewMarketHoursCardViewModel(symbol, services.TradingSessionsService, services.UserTimeService);
+            SymbolOverviewTradeStatisticsCardViewModel = new SymbolOverviewTradeStatisticsCardViewModel(new object[0]);
+            SymbolOverviewLeverageCardViewModel = new SymbolOverviewLeverageCardViewModel(new List<ISymbolDynamicLeverageTierViewModel>());
+        }
+
+        public string Title => "Overview";
+
+        protected ISymbol Symbol { get; }
+
+        protected SymbolOverviewServices Services { get; }
+
+        protected SymbolQuotesViewModel QuotesViewModel { get; }
+
+        protected SymbolTradeHeaderViewModel SymbolTradeHeaderViewModel { get; }
+
+        public ISymbolOverviewChartCardViewModel SymbolOverviewChartCardViewModel { get; }
+
+        public ISymbolOverviewSentimentsCardViewModel SymbolOverviewSentimentsCardViewModel { get; }
+
+        public ISymbolOverviewMarketDepthCardViewModel SymbolOverviewMarketDepthCardViewModel { get; }
+
+        public ISymbolOverviewNewsCardViewModel SymbolOverviewNewsCardViewModel { get; }
+
+        public ISymbolOverviewSymbolDescriptionCardViewModel SymbolOverviewSymbolDescriptionCardViewModel { get; }
+
+        public ISymbolOverviewAutochartistsCardViewModel SymbolOverviewAutochartistsCardViewModel { get; }
+
+        public ISymbolOverviewDetailsCardViewModel SymbolOverviewDetailsCardViewModel { get; }
+
+        public ISymbolOverviewMarketHoursCardViewModel SymbolOverviewMarketHoursCardViewModel { get; }
+
+        public ISymbolOverviewTradeStatisticsCardViewModel SymbolOverviewTradeStatisticsCardViewModel { get; }
+
+        public ISymbolOverviewLeverageCardViewModel SymbolOverviewLeverageCardViewModel { get; }
+
+        public void Dispose()
+        {
+            SymbolTradeHeaderViewModel.Dispose();
+            ((IDisposable)SymbolOverviewSentimentsCardViewModel).Dispose();
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using Common.Domain.Autochartist;
+using Common.Domain.CId.EmailAlerts;
+using Common.Domain.CId.Sentiments;
+using Common.Domain.CId.Watchlist;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.TradingSessions;
+using Common.Domain.Time;
+using Common.Domain.Traders;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Apps.TradeApp.Watchlist;
+using Mobile.ViewModels.Services.Dialogs;
+using Mobile.ViewModels.Services.Navigation;
+
+namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
+{
+    /// <summary>
+    /// The services the symbol overview and its cards work through.
+    /// </summary>
+    [Export(InstanceKind.SingleInstance, typeof(SymbolOverviewServices))]
+    public sealed class SymbolOverviewServices
+    {
+        public SymbolOverviewServices(
+            ITradingSessionsService tradingSessionsService,
+            IUserTimeService userTimeService,
+            ILiveSentimentRepository liveSentimentRepository,
+            IAutochartistRepository autochartistRepository,
+            ICurrentLinkedAccountProvider currentLinkedAccountProvider,
+            ICurrentWatchlistService currentWatchlistService,
+            IWatchlistManagerService watchlistManagerService,
+            IDialogService dialogService,
+            INavigationService navigationService)
+        {
+            TradingSessionsService = tradingSessionsService;
+            UserTimeService = userTimeService;
+            LiveSentimentRepository = liveSentimentRepository;
+            AutochartistRepository = autochartistRepository;
+            CurrentLinkedAccountProvider = currentLinkedAccountProvider;
+            CurrentWatchlistService = currentWatchlistService;
+            WatchlistManagerService = watchlistManagerService;
+            DialogService = dialogService;
+            NavigationService = navigationService;
+        }
+
+        public ITradingSessionsService TradingSessionsService { get; }
+
+        public IUserTimeService UserTimeService { get; }
+
+        public ILiveSentimentRepository LiveSentimentRepository { get; }
+
+        public IAutochartistRepository AutochartistRepository { get; }
+
+        public ICurrentLinkedAccountProvider CurrentLinkedAccountProvider { get; }
+
+        public ICurrentWatchlistService CurrentWatchlistService { get; }
+
+        public IWatchlistManagerService WatchlistManagerService { get; }
+
+        public IDialogService DialogService { get; }
+
+        public INavigationService NavigationService { get; }
+
+        public string BrokerName => CurrentLinkedAccountProvider.CurrentLinkedAccount?.Value?.BrokerName ?? string.Empty;
+
+        public DateTime ToUserTime(DateTime utc)
+        {
+            return UserTimeService.UtcToUserTime(utc);
+        }
+
+        /// <summary>
+        /// Opens a new order of the symbol on the given side.
+        /// </summary>
+        public void OpenOrder(ISymbol symbol, TradeSide side)
+        {
+            DialogService.ShowMessageBoxAsync(symbol.Name, $"{side} orders cannot be sent now.", "OK", PublicCancellationToken.None);
+        }
+    }
+}

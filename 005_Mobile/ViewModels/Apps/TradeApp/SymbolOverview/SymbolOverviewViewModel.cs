@@ -1,0 +1,60 @@
+using System;
+using Common.Domain.Symbols;
+using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
+using Mobile.ViewModels.Instrumentation.Collections;
+
+namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
+{
+    /// <summary>
+    /// One symbol's overview: its main tab of cards, with a notice over it while the market is closed.
+    /// </summary>
+    [Export(InstanceKind.MultiInstance, typeof(SymbolOverviewViewModel))]
+    public sealed class SymbolOverviewViewModel : ViewModelBase, ITabbedPageViewModel, IDisposable
+    {
+        private readonly SymbolOverviewRegularTradeMainTabViewModel _mainTab;
+        private readonly SymbolStatusMessageViewModel _statusMessage;
+        private ITabViewModel _selectedTabViewModel;
+
+        public SymbolOverviewViewModel(ISymbol symbol, SymbolOverviewServices services, IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+        {
+            Symbol = symbol;
+            var availability = new MarketDepthTradingAvailabilityViewModel(symbol, services.TradingSessionsService, services.UserTimeService);
+            _statusMessage = new SymbolStatusMessageViewModel(availability);
+            _mainTab = new SymbolOverviewRegularTradeMainTabViewModel(symbol, services, availability);
+            _selectedTabViewModel = _mainTab;
+            TabViewModelCollection = new UIThreadCollection<ITabViewModel>(new ITabViewModel[] { _mainTab });
+            FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
+        }
+
+        public string AnalyticScreenId => "SymbolOverview";
+
+        public ISymbol Symbol { get; }
+
+        public ISymbolStatusMessageViewModel SymbolStatusMessageViewModel => _statusMessage;
+
+        public IUIThreadCollection<ITabViewModel> TabViewModelCollection { get; }
+
+        public ITabViewModel SelectedTabViewModel
+        {
+            get => _selectedTabViewModel;
+            set => SetProperty(ref _selectedTabViewModel, value);
+        }
+
+        public bool IsSwipeLocked => false;
+
+        public bool IsInitialized => true;
+
+        public IFluidOnBoardingRibbonViewModel FluidOnBoardingRibbonViewModel { get; }
+
+        public void Dispose()
+        {
+            _mainTab.Dispose();
+            _statusMessage.Dispose();
+        }
+    }
+}
