@@ -1,0 +1,68 @@
+using System.Collections;
+using System.Collections.ObjectModel;
+using Common.Domain.PopupNotifications;
+using Core.Container.Attributes;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Notifications.Aggregation.NotificationsQueue;
+using Mobile.ViewModels.Notifications.Aggregation.Trading;
+
+namespace Mobile.ViewModels.Notifications
+{
+    /// <summary>
+    /// The panel of in-app notifications: one queue of messages and one summary of trading results; shown while either holds any.
+    /// </summary>
+    [Export(InstanceKind.SingleInstance, typeof(NotificationPanelViewModel), typeof(INotificationPanelViewModel))]
+    public class NotificationPanelViewModel : ViewModelBase, INotificationPanelViewModel
+    {
+        private readonly ObservableCollection<object> _notifications = new ObservableCollection<object>();
+        private readonly NotificationsQueueViewModel _queue;
+        private readonly AggregatedTradingNotificationViewModel _trading;
+        private PopupNotificationState _state;
+
+        public NotificationPanelViewModel()
+        {
+            _queue = new NotificationsQueueViewModel(() => Remove(_queue));
+            _trading = new AggregatedTradingNotificationViewModel(() => Remove(_trading));
+        }
+
+        public bool IsVisible => _notifications.Count > 0;
+
+        public IEnumerable Notifications => _notifications;
+
+        public PopupNotificationState State
+        {
+            get => _state;
+            private set => SetProperty(ref _state, value);
+        }
+
+        public void Show(NotificationViewModel notification, PopupNotificationState state)
+        {
+            State = state;
+            _queue.Enqueue(notification);
+            Add(_queue);
+        }
+
+        public void ShowTradingResult(NotificationViewModel notification, bool succeeded)
+        {
+            _trading.Add(notification, succeeded);
+            Add(_trading);
+        }
+
+        private void Add(object item)
+        {
+            if (!_notifications.Contains(item))
+            {
+                _notifications.Add(item);
+                RaisePropertyChanged(nameof(IsVisible));
+            }
+        }
+
+        private void Remove(object item)
+        {
+            if (_notifications.Remove(item))
+            {
+                RaisePropertyChanged(nameof(IsVisible));
+            }
+        }
+    }
+}
