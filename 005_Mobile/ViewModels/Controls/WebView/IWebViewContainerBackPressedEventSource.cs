@@ -1,0 +1,9 @@
+using System;
+
+namespace Mobile.ViewModels.Controls.WebView
+{
+    public interface IWebViewContainerBackPressedEventSource
+    {
+        event Action BackPressed;
+    }
+}
