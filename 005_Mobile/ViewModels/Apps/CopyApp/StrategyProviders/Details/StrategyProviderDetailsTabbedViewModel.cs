@@ -7,6 +7,7 @@ using Core.Container;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying;
 using Mobile.ViewModels.Apps.CopyApp.Followers;
+using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Base;
@@ -19,7 +20,7 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details
 {
     /// <summary>
-    /// One strategy: its overview and the button that starts copying it, or restarts the user's
+    /// One strategy: its overview and description, and the button that starts copying it, or restarts the user's
     /// stopped copying of it.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(StrategyProviderDetailsTabbedViewModel))]
@@ -36,11 +37,12 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details
             INavigationService navigationService,
             IFactory<IStrategyProvider, StartCopyingViewModel> startCopyingFactory,
             IFactory<IStrategyProvider, StrategyProviderOverviewTabViewModel> overviewFactory,
+            IFactory<IStrategyProvider, StrategyProviderDescriptionTabViewModel> descriptionFactory,
             IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
         {
             StrategyProviderOverviewTabViewModel overview = overviewFactory.Create(strategyProvider);
             _selectedTab = overview;
-            TabViewModelCollection = new UIThreadCollection<ITabViewModel>(new ITabViewModel[] { overview });
+            TabViewModelCollection = new UIThreadCollection<ITabViewModel>(new ITabViewModel[] { overview, descriptionFactory.Create(strategyProvider) });
             FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
             IFollower stopped = followerRepository.Followers.FirstOrDefault(
                 f => f.StrategyProvider.Id == strategyProvider.Id && statusTracker.GetStatus(f.Id) == CopyingStatus.Stopped);
