@@ -1,0 +1,6 @@
+namespace Mobile.ViewModels.Controls.Base.TakeProfit
+{
+    public interface ISymbolTakeProfitViewModel : ISymbolProtectionViewModel
+    {
+    }
+}
