@@ -3,7 +3,9 @@ using Common.Domain.Blotter.Events.FxStreetNews;
 using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.Blotter.Events;
 using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.Blotter.Filter.SymbolAliases;
 using Mobile.ViewModels.Apps.Blotter.Items.AccountCreated;
+using Mobile.ViewModels.Apps.Blotter.Items.Autochartist;
 using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details;
 using Mobile.ViewModels.Apps.Blotter.Items.Copy;
 using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;
@@ -47,6 +49,9 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                     return new MarketOrderFilledItemViewModel(marketOrderFilled, NoAction());
                 case IPositionClosedBlotterItem positionClosed:
                     return new PositionClosedItemViewModel(positionClosed, NoAction());
+                case IAutochartistBlotterItem autochartist:
+                    return new AutochartistItemViewModel(autochartist, _navigationService.Navigate,
+                        new MobileCommand(_navigationService.Navigate<AutochartistSymbolAliasesViewModel>));
                 case IPendingOrderFilledBlotterItem pendingOrderFilled:
                     return new PendingOrderFilledItemViewModel(pendingOrderFilled, NoAction());
                 case IPositionModifiedBlotterItem positionModified:
