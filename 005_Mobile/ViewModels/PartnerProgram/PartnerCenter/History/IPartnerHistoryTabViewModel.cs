@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.History
+{
+    public interface IPartnerHistoryTabViewModel
+    {
+        string DealExecutionTimeColumnHeader { get; }
+    }
+}

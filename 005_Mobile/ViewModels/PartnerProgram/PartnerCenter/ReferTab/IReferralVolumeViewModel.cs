@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab
+{
+    public interface IReferralVolumeViewModel
+    {
+        string Title { get; }
+
+        decimal Volume { get; }
+    }
+}

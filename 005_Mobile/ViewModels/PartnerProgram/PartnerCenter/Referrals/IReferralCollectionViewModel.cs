@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.Referrals
+{
+    public interface IReferralCollectionViewModel
+    {
+        IReadOnlyList<IReferralViewModel> Referrals { get; }
+    }
+}

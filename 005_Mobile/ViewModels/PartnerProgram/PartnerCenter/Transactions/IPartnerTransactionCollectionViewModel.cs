@@ -1,0 +1,9 @@
+using System.Collections;
+
+namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.Transactions
+{
+    public interface IPartnerTransactionCollectionViewModel
+    {
+        IEnumerable Transactions { get; }
+    }
+}

@@ -1,0 +1,26 @@
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.TestTools.Clipboard;
+using Mobile.ViewModels.TestTools.Sharing;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.PartnerProgram
+{
+    /// <summary>
+    /// Copying and sharing of the referral link.
+    /// </summary>
+    public sealed class ShareLinkCommands
+    {
+        public ShareLinkCommands(string link, IClipboardService clipboardService, ITextSharingService textSharingService)
+        {
+            Link = link;
+            CopyCommand = new MobileCommand(() => clipboardService.SetText(link), () => link != null);
+            ShareCommand = new MobileCommand(() => textSharingService.Share("Referral link", link), () => link != null);
+        }
+
+        public string Link { get; }
+
+        public IMobileCommand CopyCommand { get; }
+
+        public IMobileCommand ShareCommand { get; }
+    }
+}
