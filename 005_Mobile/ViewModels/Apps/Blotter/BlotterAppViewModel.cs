@@ -1,8 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
-using System;
-using Common.Domain.Blotter.Events;
 using Common.Domain.Blotter;
+using Common.Domain.Blotter.Events;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Blotter.Items;
 using Mobile.ViewModels.Base;

@@ -1,5 +1,5 @@
-using System.Linq;
 using System;
+using System.Linq;
 using Common.Domain.Account;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
@@ -7,8 +7,8 @@ using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.CopyApp.Followers;
 using Mobile.ViewModels.Apps.CopyApp.Help;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs;
-using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Instrumentation.Collections;

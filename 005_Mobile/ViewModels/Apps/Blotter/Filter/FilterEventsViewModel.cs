@@ -1,9 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
-using System;
 using Common.Domain.Blotter.Events;
-using Common.Domain.Blotter.Filter.Update;
 using Common.Domain.Blotter.Filter;
+using Common.Domain.Blotter.Filter.Update;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Base;

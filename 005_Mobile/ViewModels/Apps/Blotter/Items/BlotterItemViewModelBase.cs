@@ -1,5 +1,5 @@
-using System.Globalization;
 using System;
+using System.Globalization;
 using Common.Domain.Blotter.Events;
 using Mobile.ViewModels.Base;
 

@@ -1,20 +1,23 @@
+using System.Linq;
+using Common.Domain.Blotter.Events;
 using Common.Domain.Blotter.Events.BrokerMessages;
 using Common.Domain.Blotter.Events.FxStreetNews;
 using Common.Domain.Blotter.Events.Trade;
-using Common.Domain.Blotter.Events;
+using Common.Domain.Copy.Followers;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Blotter.Filter.SymbolAliases;
 using Mobile.ViewModels.Apps.Blotter.Items.AccountCreated;
 using Mobile.ViewModels.Apps.Blotter.Items.Autochartist;
+using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;
 using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details;
 using Mobile.ViewModels.Apps.Blotter.Items.Copy;
-using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;
 using Mobile.ViewModels.Apps.Blotter.Items.CtidLogin;
 using Mobile.ViewModels.Apps.Blotter.Items.Deposit;
 using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Apps.Blotter.Items.Unknown;
 using Mobile.ViewModels.Apps.Blotter.Items.Withdrawal;
+using Mobile.ViewModels.Apps.CopyApp.Followers;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
@@ -29,10 +32,14 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
     public sealed class BlotterItemViewModelFactory
     {
         private readonly INavigationService _navigationService;
+        private readonly IFollowerRepository _followerRepository;
+        private readonly CopyingNavigator _copyingNavigator;
 
-        public BlotterItemViewModelFactory(INavigationService navigationService)
+        public BlotterItemViewModelFactory(INavigationService navigationService, IFollowerRepository followerRepository, CopyingNavigator copyingNavigator)
         {
             _navigationService = navigationService;
+            _followerRepository = followerRepository;
+            _copyingNavigator = copyingNavigator;
         }
 
         public BlotterItemViewModelBase Create(IBlotterItem item)
@@ -66,6 +73,30 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                     return new CopyFollowerStartedCreatedCopyingItemViewModel(createdCopying);
                 case ICopyFollowerStoppedCopyingBlotterItem stoppedCopying:
                     return new CopyFollowerStoppedCopyingItemViewModel(stoppedCopying);
+                case ICopyStrategyCreatedBlotterItem strategy:
+                    return new CopyStrategyItemViewModel(item, strategy.EventInfo);
+                case ICopyStrategyChangedBlotterItem strategy:
+                    return new CopyStrategyItemViewModel(item, strategy.EventInfo);
+                case ICopyStrategyStartedBlotterItem strategy:
+                    return new CopyStrategyItemViewModel(item, strategy.EventInfo);
+                case ICopyStrategyStoppedBlotterItem strategy:
+                    return new CopyStrategyItemViewModel(item, strategy.EventInfo);
+                case ICopyStrategyRemovedBlotterItem strategy:
+                    return new CopyStrategyItemViewModel(item, strategy.EventInfo);
+                case ICopyFollowingStartedBlotterItem following:
+                    return Following(item, following.EventInfo);
+                case ICopyFollowingStoppedBlotterItem following:
+                    return Following(item, following.EventInfo);
+                case ICopyFollowingStrategyProviderResumedBlotterItem following:
+                    return Following(item, following.EventInfo);
+                case ICopyFollowingStrategyProviderStoppedBlotterItem following:
+                    return Following(item, following.EventInfo);
+                case ICopyFollowingStrategyProviderRemovedBlotterItem following:
+                    return Following(item, following.EventInfo);
+                case ICopyPaidCommissionsBlotterItem paid:
+                    return new CopyPaidCommissionsItemViewModel(paid, ShowInvestment(paid.FollowerId));
+                case ICopyReceivedCommissionsBlotterItem received:
+                    return new CopyReceivedCommissionsItemViewModel(received);
                 case IOrderRejectedBlotterItem orderRejected:
                     return new OrderRejectedItemViewModel(orderRejected, NoAction());
                 case ICtidLoginItem ctidLogin:
@@ -78,6 +109,19 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                 default:
                     return new UnknownBlotterItemViewModel(item);
             }
+        }
+
+        private BlotterItemViewModelBase Following(IBlotterItem item, ICopyInvestmentEventInfo info)
+        {
+            return new CopyFollowingItemViewModel(item, info, ShowInvestment(info.FollowerId));
+        }
+
+        /// <summary>The user's copying with the id, opened; can run only while the copying is known.</summary>
+        private IMobileCommand ShowInvestment(long followerId)
+        {
+            return new MobileCommand(
+                () => _copyingNavigator.ShowDetails(_followerRepository.Followers.First(f => f.Id == followerId)),
+                () => _followerRepository.Followers.Any(f => f.Id == followerId));
         }
 
         /// <summary>

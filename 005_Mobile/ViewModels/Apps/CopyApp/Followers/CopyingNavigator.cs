@@ -1,6 +1,6 @@
 using Common.Domain.Copy.Followers;
-using Core.Container.Attributes;
 using Core.Container;
+using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.CopyApp.Followers.AddFunds;
 using Mobile.ViewModels.Apps.CopyApp.Followers.Details;
 using Mobile.ViewModels.Apps.CopyApp.Followers.RemoveFunds;

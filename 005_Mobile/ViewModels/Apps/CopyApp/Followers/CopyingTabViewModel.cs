@@ -1,12 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
-using System;
 using Common.Domain.CId.Account;
-using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
-using Common.Domain.Copy.Followers.CopyingManagement;
 using Common.Domain.Copy.Followers;
-using Core.Container.Attributes;
+using Common.Domain.Copy.Followers.CopyingManagement;
+using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Core.Container;
+using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.CopyApp.Followers.Grouping;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Instrumentation.Collections;

@@ -1,8 +1,8 @@
-using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Common.Domain.Copy.Followers.CopyingManagement;
+using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Common.Domain.Copy.Followers.Equity;
-using Common.Domain.Copy.Followers.FundsManagement.EquityStopLoss;
 using Common.Domain.Copy.Followers.FundsManagement;
+using Common.Domain.Copy.Followers.FundsManagement.EquityStopLoss;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;

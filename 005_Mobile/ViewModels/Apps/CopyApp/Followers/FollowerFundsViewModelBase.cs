@@ -1,10 +1,10 @@
+using System;
 using System.Globalization;
 using System.Threading.Tasks;
-using System;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection;
-using Common.Domain.Copy.Followers.Equity;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.Equity;
 using Core.Framework.Extension.Cancellation;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.AccountSelector;

@@ -1,8 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System;
-using Common.Domain.Copy.Followers.Equity;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.Equity;
 using Core.Container.Attributes;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Followers.ActionMenu.MenuItems;

@@ -1,6 +1,6 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System;
 using Common.Domain.Copy.Roi;
 
 namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using Common.Domain.Blotter.Filter.Update;
 using Common.Domain.Blotter.Filter;
+using Common.Domain.Blotter.Filter.Update;
 using Core.Container.Attributes;
 using Mobile.LocalizedStrings;
 

@@ -1,5 +1,5 @@
-using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Apps.Blotter.Items;
+using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Autochartist

@@ -1,5 +1,5 @@
-using Mobile.ViewModels.Apps.Blotter.Items;
 using Mobile.ViewModels.Apps;
+using Mobile.ViewModels.Apps.Blotter.Items;
 using Mobile.ViewModels.Chart;
 using MvvmCross.Platform.Core;
 

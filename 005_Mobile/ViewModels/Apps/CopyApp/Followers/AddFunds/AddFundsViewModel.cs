@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using Common.Domain.Connection;
-using Common.Domain.Copy.Followers.FundsManagement;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.FundsManagement;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Mobile.LocalizedStrings;

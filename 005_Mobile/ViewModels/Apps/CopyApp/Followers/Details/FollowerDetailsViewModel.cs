@@ -1,12 +1,12 @@
-using System.Collections.Generic;
 using System;
+using System.Collections.Generic;
 using Common.Domain.Copy.Followers;
-using Core.Container.Attributes;
 using Core.Container;
+using Core.Container.Attributes;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance;
-using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Instrumentation.Collections;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details

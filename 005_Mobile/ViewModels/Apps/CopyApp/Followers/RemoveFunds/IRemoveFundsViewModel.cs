@@ -1,6 +1,6 @@
+using Mobile.ViewModels.Apps;
 using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.AccountSelector;
 using Mobile.ViewModels.Apps.CopyApp.RoiChart;
-using Mobile.ViewModels.Apps;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Validation;
 using MvvmCross.Platform.Core;

@@ -1,7 +1,7 @@
-using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.AccountSelector;
-using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying;
-using Mobile.ViewModels.Apps.CopyApp.RoiChart;
 using Mobile.ViewModels.Apps;
+using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying;
+using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.AccountSelector;
+using Mobile.ViewModels.Apps.CopyApp.RoiChart;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Validation;
 using MvvmCross.Platform.Core;

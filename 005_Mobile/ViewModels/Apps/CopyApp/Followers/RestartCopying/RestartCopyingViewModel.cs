@@ -1,13 +1,13 @@
 using System.Threading.Tasks;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection;
-using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying.Validation;
+using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying;
+using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying.Validation;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Common.Domain.Copy.Followers.FundsManagement;
-using Common.Domain.Copy.Followers;
-using Core.Container.Attributes;
 using Core.Container;
+using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying;

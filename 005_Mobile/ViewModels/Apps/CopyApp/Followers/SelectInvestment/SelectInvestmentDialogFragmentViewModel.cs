@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Core.Container.Attributes;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Followers.Grouping;

@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using Common.Domain.Connection;
-using Common.Domain.Copy.Followers.FundsManagement.EquityStopLoss;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.FundsManagement.EquityStopLoss;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using MvvmCross.Platform.Core;

@@ -1,6 +1,6 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
-using System;
 using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying.Validation;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.Validation;
 using Mobile.ViewModels.Apps.CopyApp.Followers.RestartCopying;

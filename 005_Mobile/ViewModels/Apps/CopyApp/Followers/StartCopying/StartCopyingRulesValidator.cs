@@ -1,10 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
-using System;
 using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying.Validation;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
-using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.Validation.Rules;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.Validation;
+using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.Validation.Rules;
 using Common.Domain.Copy.StrategyProviders;
 using Core.Container;
 

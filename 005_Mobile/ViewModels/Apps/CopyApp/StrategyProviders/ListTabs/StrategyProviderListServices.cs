@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.StrategyProviders;
-using Core.Container.Attributes;
 using Core.Container;
+using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details;
 using Mobile.ViewModels.Services.Navigation;
 

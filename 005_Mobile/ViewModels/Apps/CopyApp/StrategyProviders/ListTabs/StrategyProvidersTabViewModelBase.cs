@@ -1,6 +1,6 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
-using System;
 using Common.Domain.Copy.StrategyProviders;
 using Mobile.ViewModels.Base;
 

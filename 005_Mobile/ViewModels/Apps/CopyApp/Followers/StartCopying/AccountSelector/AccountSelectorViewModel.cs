@@ -1,6 +1,6 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
-using System;
 using Common.Domain.CId.Account;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Core.Framework.Extension.Cancellation;

@@ -1,6 +1,6 @@
 using System.Text.RegularExpressions;
-using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.Validation.Rules;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.Validation;
+using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.Validation.Rules;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;

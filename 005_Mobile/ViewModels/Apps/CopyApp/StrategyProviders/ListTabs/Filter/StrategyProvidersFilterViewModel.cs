@@ -1,9 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
-using System;
 using Common.Domain.Copy.Roi;
-using Common.Domain.Copy.StrategyProviders.Filter.Options;
 using Common.Domain.Copy.StrategyProviders;
+using Common.Domain.Copy.StrategyProviders.Filter.Options;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;

@@ -1,15 +1,15 @@
 using System;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Roi;
-using Core.Container.Attributes;
 using Core.Container;
+using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.GeneralCard;
 using Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.RoiChartCard;
 using Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.TradeStatisticsCard;
 using Mobile.ViewModels.Apps.CopyApp.RoiChart;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview;
-using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance
 {

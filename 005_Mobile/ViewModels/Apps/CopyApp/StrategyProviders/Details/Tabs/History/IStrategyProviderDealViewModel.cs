@@ -1,5 +1,5 @@
-using System.ComponentModel;
 using System;
+using System.ComponentModel;
 using Common.Domain.Traders;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.History

@@ -1,5 +1,5 @@
-using System.ComponentModel;
 using System;
+using System.ComponentModel;
 using Common.Domain.Traders;
 using MvvmCross.Platform.Core;
 

@@ -1,8 +1,8 @@
-using System.Globalization;
 using System;
+using System.Globalization;
 using Common.Domain.CId.Account;
-using Common.Domain.Copy.Followers.Equity;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.Equity;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
 
