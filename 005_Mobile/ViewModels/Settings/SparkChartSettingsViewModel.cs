@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Common.Domain.Analytic;
-using Common.Domain.Analytic.Events;
+using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Controls.ListOption;
 
@@ -10,15 +9,14 @@ namespace Mobile.ViewModels.Settings
     /// <summary>
     /// The choice of the time the watchlist's spark charts span.
     /// </summary>
+    [Export(InstanceKind.MultiInstance, typeof(SparkChartSettingsViewModel))]
     public sealed class SparkChartSettingsViewModel : ViewModelBase
     {
         private readonly ISparkChartSettingsService _settings;
-        private readonly IAnalyticService _analyticService;
 
-        public SparkChartSettingsViewModel(ISparkChartSettingsService settings, IAnalyticService analyticService)
+        public SparkChartSettingsViewModel(ISparkChartSettingsService settings)
         {
             _settings = settings;
-            _analyticService = analyticService;
             Options = new IListOptionViewModelWithValue<SparkChartPeriod>[]
             {
                 new ListOptionViewModelWithValue<SparkChartPeriod>(SparkChartPeriod.Day, "1 day"),
@@ -40,7 +38,6 @@ namespace Mobile.ViewModels.Settings
                 }
 
                 _settings.Period = value.Value;
-                _analyticService.Track(new SparkChartsSettingsOpenedEvent(value.Value.ToString()));
                 RaisePropertyChanged();
             }
         }
