@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.Repositories;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Instrumentation.Collections;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Orders
+{
+    /// <summary>
+    /// A list of pending orders; "cancel all" cancels every order of the list.
+    /// </summary>
+    public abstract class OrdersTabViewModelBase : ViewModelBase, IOrdersTabViewModel, ITitleProvider, IDisposable
+    {
+        private readonly UIThreadCollection<IOrderViewModel> _items = new UIThreadCollection<IOrderViewModel>();
+        private readonly MobileCommand _cancelAllCommand;
+
+        protected OrdersTabViewModelBase(ILoadingStatusProvider loadingStatusProvider)
+        {
+            LoadingStatusViewModel = new LoadingStatusViewModel(loadingStatusProvider);
+            _cancelAllCommand = new MobileCommand(CancelAll, () => _items.Count > 0);
+        }
+
+        public string Title => "Orders";
+
+        public IUIThreadCollection<IOrderViewModel> Items => _items;
+
+        public LoadingStatusViewModel LoadingStatusViewModel { get; }
+
+        public IMobileCommand CancelAllCommand => _cancelAllCommand;
+
+        public bool IsCancelAllVisible => _items.Count > 1;
+
+        public virtual void Dispose()
+        {
+            LoadingStatusViewModel.Dispose();
+        }
+
+        protected void SetItems(IEnumerable<IOrderViewModel> items)
+        {
+            _items.Clear();
+            foreach (IOrderViewModel item in items)
+            {
+                _items.Add(item);
+            }
+
+            RaisePropertyChanged(nameof(IsCancelAllVisible));
+            _cancelAllCommand.RaiseCanExecuteChanged();
+        }
+
+        private void CancelAll()
+        {
+            foreach (IOrderViewModel item in _items.ToArray())
+            {
+                item.CancelOrderSingleTapCommand.Execute(null);
+            }
+        }
+    }
+}
