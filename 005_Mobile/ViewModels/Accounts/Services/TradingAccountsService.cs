@@ -4,6 +4,7 @@ using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
 using Common.Connection;
+using Common.Domain.CId.Authentication;
 using Common.Domain.Connection;
 using Common.Domain.Connection.Tasks;
 using Core.Container.Attributes;
@@ -24,17 +25,14 @@ namespace Mobile.ViewModels.Accounts.Services
         private readonly Dictionary<long, string> _accountNames = new Dictionary<long, string>();
         private readonly Dictionary<long, string> _sharedWith = new Dictionary<long, string>();
 
-        public TradingAccountsService(ServerConnection connection, ICIdLoggedInUserService loggedInUserService)
+        public TradingAccountsService(ServerConnection connection, ICIdMainConnectionManager connectionManager)
         {
             _connection = connection;
-            _loggedInUserService = loggedInUserService;
+            _loggedInUserService = connectionManager;
+            connectionManager.Connected += () => AccountsChanged?.Invoke();
         }
 
         public event Action AccountsChanged;
-
-        public string UserName => _loggedInUserService.LoggedInUser?.Nickname ?? _loggedInUserService.LoggedInUser?.Email;
-
-        public long? UserId => _loggedInUserService.LoggedInUser?.UserId;
 
         public async Task<IReadOnlyList<LinkedTraderAccount>> GetAccountsAsync()
         {

@@ -1,0 +1,17 @@
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Accounts.EmailConfirmation
+{
+    public interface IEmailConfirmationViewModel
+    {
+        string InformationText { get; }
+
+        bool IsEmailConfirmed { get; }
+
+        string SendConfirmationLinkButtonTitle { get; }
+
+        IMobileCommand SendConfirmationLinkCommand { get; }
+
+        string ErrorMessage { get; }
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Common.Domain.Account;
+using Common.Domain.Application.Configuration;
+using Common.Domain.Broker;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Mobile.ViewModels.Accounts.Services;
+using Mobile.ViewModels.Base;
+
+namespace Mobile.ViewModels.Accounts.Selector
+{
+    /// <summary>
+    /// The picker of the user's visible trading accounts under sharing-status headers; keeps the picked account across reloads.
+    /// </summary>
+    [Export(typeof(ILinkedAccountsSelectorViewModel), InstanceKind.MultiInstance)]
+    public class LinkedAccountsSelectorViewModel : ViewModelBase, ILinkedAccountsSelectorViewModel, IDisposable
+    {
+        private static readonly ILogger Logger = LoggerFactory.GetClassLogger(nameof(LinkedAccountsSelectorViewModel));
+
+        private readonly TradingAccountsService _accountsService;
+        private readonly IBrokerLogoRepository _logoRepository;
+        private readonly IBuildConfiguration _buildConfiguration;
+        private IEnumerable _accounts = Array.Empty<object>();
+        private object _currentAccount;
+
+        public LinkedAccountsSelectorViewModel(TradingAccountsService accountsService, IBrokerLogoRepository logoRepository, IBuildConfiguration buildConfiguration)
+        {
+            _accountsService = accountsService;
+            _logoRepository = logoRepository;
+            _buildConfiguration = buildConfiguration;
+            _accountsService.AccountsChanged += OnAccountsChanged;
+            OnAccountsChanged();
+        }
+
+        public IEnumerable Accounts
+        {
+            get => _accounts;
+            private set => SetProperty(ref _accounts, value);
+        }
+
+        public object CurrentAccount
+        {
+            get => _currentAccount;
+            set
+            {
+                if (value is ILinkedAccountViewModel)
+                {
+                    SetProperty(ref _currentAccount, value);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            _accountsService.AccountsChanged -= OnAccountsChanged;
+        }
+
+        private async void OnAccountsChanged()
+        {
+            try
+            {
+                await LoadAsync();
+            }
+            catch (Exception exception)
+            {
+                Logger.Warn(exception, "Accounts could not be read");
+            }
+        }
+
+        private async Task LoadAsync()
+        {
+            IReadOnlyList<LinkedTraderAccount> accounts = await _accountsService.GetAccountsAsync();
+            var items = new List<object>();
+            foreach (IGrouping<SharingStatus, LinkedTraderAccount> group in accounts
+                .Where(a => !_accountsService.IsHidden(a.CtidTraderAccountId))
+                .GroupBy(a => string.IsNullOrEmpty(a.SharedWith) ? SharingStatus.Unshared : SharingStatus.SharedByMe)
+                .OrderBy(g => g.Key))
+            {
+                items.Add(new AccountSharingStatusGroupViewModel(group.Key));
+                items.AddRange(group.Select(a => new LinkedAccountViewModel(a,
+                    new BrokerLogoViewModel(_logoRepository, _buildConfiguration, a.BrokerName, a.BrokerTitle))));
+            }
+
+            LinkedAccountViewModel[] linked = items.OfType<LinkedAccountViewModel>().ToArray();
+            Accounts = items;
+            CurrentAccount = linked.FirstOrDefault(a => a.Equals(_currentAccount)) ?? linked.FirstOrDefault();
+        }
+    }
+}
