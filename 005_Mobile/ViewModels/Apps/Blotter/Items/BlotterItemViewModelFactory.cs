@@ -13,6 +13,7 @@ using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details;
 using Mobile.ViewModels.Apps.Blotter.Items.Copy;
 using Mobile.ViewModels.Apps.Blotter.Items.CtidLogin;
 using Mobile.ViewModels.Apps.Blotter.Items.Deposit;
+using Mobile.ViewModels.Apps.Blotter.Items.EconomicCalendar;
 using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Apps.Blotter.Items.Unknown;
@@ -103,6 +104,13 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                     return new CtidLoginItemViewModel(ctidLogin, new MobileCommand(null));
                 case IBlotterNewsItem news:
                     return new FxStreetNewsItemViewModel(news, ShowHtml(news.HtmlDescription));
+                case IEconomicCalendarBlotterItem economicEvent:
+                    return new EconomicCalendarItemViewModel(economicEvent);
+                case IBrokerMessageAffectedSymbolNewsItem affectedSymbol:
+                    return new BrokerNewsAffectedSymbolsItemViewModel(affectedSymbol, ShowHtml(affectedSymbol.HtmlDescription));
+                case IBrokerMessageCreateNewOrderItem createOrder:
+                    return new BrokerNewsCreateOrderItemViewModel(createOrder,
+                        new MobileCommand(() => _navigationService.Navigate(new CreateOrderHtmlViewModel(createOrder.HtmlDescription, null))));
                 case IBrokerMessageNewsItem brokerNews when item.ItemType == BlotterItemType.BrokerMessageNews
                     || item.ItemType == BlotterItemType.BrokerMessageNewsWithImage:
                     return new BrokerNewsItemViewModel(brokerNews, ShowHtml(brokerNews.HtmlDescription));

@@ -1,0 +1,33 @@
+using Common.Domain.Blotter.Events;
+using Mobile.ViewModels.Apps.TradeApp.News;
+using Mobile.ViewModels.Commands;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Apps.Blotter.Items.EconomicCalendar
+{
+    /// <summary>
+    /// An event of the economic calendar with its country and currency.
+    /// </summary>
+    public sealed class EconomicCalendarItemViewModel : BlotterItemViewModelBase, IEconomicCalendarItemViewModel
+    {
+        public EconomicCalendarItemViewModel(IEconomicCalendarBlotterItem item)
+            : base(item, item.EventInfo.Title)
+        {
+            NewsInfoViewModel = new NewsInfoViewModel(item.EventInfo, item.EventInfo.Time.ToLocalTime());
+            Currency = item.EventInfo.Currency;
+            CountryCode = item.EventInfo.Country;
+        }
+
+        public INewsInfoViewModel NewsInfoViewModel { get; }
+
+        public string Currency { get; }
+
+        public string CountryCode { get; }
+
+        /// <summary>The symbols of the currency are listed by the trade app's affected symbols screen, not made yet.</summary>
+        public IMobileCommand ShowAffectedSymbolsCommand { get; } = new MobileCommand(null);
+
+        /// <summary>The card shows the whole event already.</summary>
+        public IMobileCommand ShowDetailsCommand { get; } = new MobileCommand(null);
+    }
+}
