@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Common.Domain.Chat.Attachments;
 using Mobile.ViewModels.Apps.ChatApp.Service;
+using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands.Async;
 using MvvmCross.Platform.Core;
 
@@ -11,7 +12,7 @@ namespace Mobile.ViewModels.Apps.ChatApp.Attachments
     /// <summary>
     /// A message's file: name, size, a picture for images; tapping it opens the file.
     /// </summary>
-    public sealed class ChatMessageAttachmentViewModel : IChatMessageAttachmentViewModel
+    public sealed class ChatMessageAttachmentViewModel : ViewModelBase, IChatMessageAttachmentViewModel
     {
         private static readonly string[] _imageExtensions = { ".png", ".jpg", ".jpeg", ".gif", ".bmp", ".webp" };
 

@@ -1,9 +1,10 @@
+using System.ComponentModel;
 using Common.Domain.Chat.Attachments;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.ChatApp.Attachments
 {
-    public interface IChatMessageAttachmentViewModel
+    public interface IChatMessageAttachmentViewModel : INotifyPropertyChanged
     {
         string Name { get; }
 
