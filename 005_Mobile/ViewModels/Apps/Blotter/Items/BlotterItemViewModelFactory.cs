@@ -15,6 +15,7 @@ using Mobile.ViewModels.Apps.Blotter.Items.CtidLogin;
 using Mobile.ViewModels.Apps.Blotter.Items.Deposit;
 using Mobile.ViewModels.Apps.Blotter.Items.EconomicCalendar;
 using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;
+using Mobile.ViewModels.Apps.Blotter.Items.Target;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Apps.Blotter.Items.Unknown;
 using Mobile.ViewModels.Apps.Blotter.Items.Withdrawal;
@@ -60,6 +61,9 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                 case IAutochartistBlotterItem autochartist:
                     return new AutochartistItemViewModel(autochartist, _navigationService.Navigate,
                         new MobileCommand(_navigationService.Navigate<AutochartistSymbolAliasesViewModel>));
+                case ITargetBlotterItem target:
+                    return new TargetBlotterItemViewModel(target, _navigationService,
+                        new MobileCommand(_navigationService.Navigate<TradingCentralSymbolAliasesViewModel>));
                 case IPendingOrderFilledBlotterItem pendingOrderFilled:
                     return new PendingOrderFilledItemViewModel(pendingOrderFilled, NoAction());
                 case IPositionModifiedBlotterItem positionModified:
