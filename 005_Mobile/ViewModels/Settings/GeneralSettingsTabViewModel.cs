@@ -38,11 +38,14 @@ namespace Mobile.ViewModels.Settings
             _cultureSwitchService = cultureSwitchService;
             Version = versionService.Version;
             SparkChartSettingsViewModel = sparkChartSettingsViewModel;
-            TimezoneOffsets = Enumerable.Range(-24, 53).Select(halfHours => TimeSpan.FromMinutes(halfHours * 30)).ToList();
             if (_storage.GetLong(TimezoneOffsetKey) == null)
             {
                 _storage.SetLong(TimezoneOffsetKey, (long)userTimeOffsetService.UserTimeOffset.TotalMinutes);
             }
+
+            // Half-hour steps from UTC-12 to UTC+14, and the kept offset should it fall between them (e.g. +05:45).
+            TimezoneOffsets = Enumerable.Range(-24, 53).Select(halfHours => TimeSpan.FromMinutes(halfHours * 30))
+                .Append(TimezoneOffset).Distinct().OrderBy(offset => offset).ToList();
 
             Languages = CreateLanguages();
             _currentCultureService.CurrentCultureChanged += OnCurrentCultureChanged;

@@ -29,7 +29,7 @@ namespace Mobile.ViewModels.Settings
 
         public IListOptionViewModelWithValue<SparkChartPeriod> SelectedSparkChartPeriod
         {
-            get => Options.First(option => option.Value == _settings.Period);
+            get => Options.FirstOrDefault(option => option.Value == _settings.Period) ?? Options[0];
             set
             {
                 if (value == null || value.Value == _settings.Period)

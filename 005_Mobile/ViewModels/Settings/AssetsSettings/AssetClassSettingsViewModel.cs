@@ -30,7 +30,7 @@ namespace Mobile.ViewModels.Settings.AssetsSettings
 
         public IListOptionViewModelWithValue<AssetClassTradingMode> SelectedTradingOption
         {
-            get => AllowedTradingModes.First(option => option.Value == _settings.GetTradingMode(Name));
+            get => AllowedTradingModes.FirstOrDefault(option => option.Value == _settings.GetTradingMode(Name)) ?? AllowedTradingModes[0];
             set
             {
                 if (value == null || value.Value == _settings.GetTradingMode(Name))

@@ -69,7 +69,7 @@ namespace Mobile.ViewModels.Settings.QuickTrade
 
         public IListOptionViewModelWithValue<QuickTradeMode> SelectedMode
         {
-            get => ModeOptions.First(option => option.Value == Settings.Mode);
+            get => ModeOptions.FirstOrDefault(option => option.Value == Settings.Mode) ?? ModeOptions[0];
             set
             {
                 if (value == null || value.Value == Settings.Mode)
