@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Common.Domain.Symbols;
 using Mobile.ViewModels.Controls.Base.StopLoss;
 using Mobile.ViewModels.Controls.ListOption;
+using Mobile.ViewModels.Controls.Protection.StopLoss;
 
 namespace Mobile.ViewModels.Controls.Protections
 {
@@ -14,10 +15,10 @@ namespace Mobile.ViewModels.Controls.Protections
     {
         private static readonly IReadOnlyList<IListOptionViewModel> TriggerMethodOptions = new IListOptionViewModel[]
         {
-            new ListOptionViewModelWithValue<string>("Trade", "Trade side"),
-            new ListOptionViewModelWithValue<string>("Opposite", "Opposite side"),
-            new ListOptionViewModelWithValue<string>("DoubleTrade", "Double trade"),
-            new ListOptionViewModelWithValue<string>("DoubleOpposite", "Double opposite")
+            new ListOptionViewModelWithValue<OrderTriggerMethod>(OrderTriggerMethod.Trade, "Trade side"),
+            new ListOptionViewModelWithValue<OrderTriggerMethod>(OrderTriggerMethod.Opposite, "Opposite side"),
+            new ListOptionViewModelWithValue<OrderTriggerMethod>(OrderTriggerMethod.DoubleTrade, "Double trade"),
+            new ListOptionViewModelWithValue<OrderTriggerMethod>(OrderTriggerMethod.DoubleOpposite, "Double opposite")
         };
 
         private bool _isTrailingStopLoss;
