@@ -1,9 +1,9 @@
-using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Dialogs.Base;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Dialogs.ShareAccountDialog
 {
-    public interface IShareAccountDialogViewModel : INavigatableViewModel
+    public interface IShareAccountDialogViewModel : IDialogViewModel
     {
         string Title { get; }
 
