@@ -1,3 +1,5 @@
+using Mobile.ViewModels.Controls.Protection.StopLoss;
+
 namespace Mobile.ViewModels.Services.QuickTrade
 {
     /// <summary>
@@ -19,8 +21,7 @@ namespace Mobile.ViewModels.Services.QuickTrade
 
         bool IsTrailingStopLoss { get; set; }
 
-        /// <summary>Index into the stop loss trigger methods the settings offer.</summary>
-        int StopLossTriggerMethod { get; set; }
+        OrderTriggerMethod StopLossTriggerMethod { get; set; }
 
         bool IsTakeProfitEnabled { get; set; }
 

@@ -1,6 +1,7 @@
 using System.Globalization;
 using Core.Container.Attributes;
 using Mobile.Infrastructure.PlatformSpecificSettings;
+using Mobile.ViewModels.Controls.Protection.StopLoss;
 
 namespace Mobile.ViewModels.Services.QuickTrade
 {
@@ -51,10 +52,10 @@ namespace Mobile.ViewModels.Services.QuickTrade
             set => SetBool(nameof(IsTrailingStopLoss), value);
         }
 
-        public int StopLossTriggerMethod
+        public OrderTriggerMethod StopLossTriggerMethod
         {
-            get => (int)(_storage.GetLong(Prefix + nameof(StopLossTriggerMethod)) ?? 0);
-            set => _storage.SetLong(Prefix + nameof(StopLossTriggerMethod), value);
+            get => (OrderTriggerMethod)(_storage.GetLong(Prefix + nameof(StopLossTriggerMethod)) ?? (long)OrderTriggerMethod.Trade);
+            set => _storage.SetLong(Prefix + nameof(StopLossTriggerMethod), (long)value);
         }
 
         public bool IsTakeProfitEnabled

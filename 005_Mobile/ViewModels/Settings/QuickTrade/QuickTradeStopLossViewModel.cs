@@ -2,20 +2,26 @@ using System.Collections.Generic;
 using System.Linq;
 using Mobile.ViewModels.Controls.Base.StopLoss;
 using Mobile.ViewModels.Controls.ListOption;
+using Mobile.ViewModels.Controls.Protection.StopLoss;
 using Mobile.ViewModels.Services.QuickTrade;
 
 namespace Mobile.ViewModels.Settings.QuickTrade
 {
     public sealed class QuickTradeStopLossViewModel : QuickTradeProtectionViewModel, IStopLossViewModel
     {
-        private static readonly string[] TriggerMethodTitles = { "Trade side", "Opposite side", "Double trade side", "Double opposite side" };
         private readonly IQuickTradeSettingsService _settings;
 
         public QuickTradeStopLossViewModel(IQuickTradeSettingsService settings)
             : base(() => settings.IsStopLossEnabled, value => settings.IsStopLossEnabled = value, settings.StopLossPips, value => settings.StopLossPips = value, 20m)
         {
             _settings = settings;
-            TriggerMethods = TriggerMethodTitles.Select((title, index) => (IListOptionViewModel)new ListOptionViewModelWithValue<int>(index, title)).ToList();
+            TriggerMethods = new IListOptionViewModel[]
+            {
+                new ListOptionViewModelWithValue<OrderTriggerMethod>(OrderTriggerMethod.Trade, "Trade side"),
+                new ListOptionViewModelWithValue<OrderTriggerMethod>(OrderTriggerMethod.Opposite, "Opposite side"),
+                new ListOptionViewModelWithValue<OrderTriggerMethod>(OrderTriggerMethod.DoubleTrade, "Double trade"),
+                new ListOptionViewModelWithValue<OrderTriggerMethod>(OrderTriggerMethod.DoubleOpposite, "Double opposite")
+            };
         }
 
         public bool IsTrailingStopLoss
@@ -37,10 +43,11 @@ namespace Mobile.ViewModels.Settings.QuickTrade
 
         public IListOptionViewModel SelectedTriggerMethod
         {
-            get => TriggerMethods[System.Math.Clamp(_settings.StopLossTriggerMethod, 0, TriggerMethods.Count - 1)];
+            get => TriggerMethods.OfType<ListOptionViewModelWithValue<OrderTriggerMethod>>().FirstOrDefault(option => option.Value == _settings.StopLossTriggerMethod)
+                   ?? TriggerMethods[0];
             set
             {
-                if (value is not ListOptionViewModelWithValue<int> option || option.Value == _settings.StopLossTriggerMethod)
+                if (value is not ListOptionViewModelWithValue<OrderTriggerMethod> option || option.Value == _settings.StopLossTriggerMethod)
                 {
                     return;
                 }
