@@ -1,0 +1,22 @@
+using System.ComponentModel;
+using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Controls.SizeControl;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin
+{
+    /// <summary>
+    /// The order's size, the volume it comes to and the margin it needs for the chosen side.
+    /// </summary>
+    public interface ISizeWithExpectedMarginViewModel : INotifyPropertyChanged
+    {
+        ISizeViewModelWithDescription SizeViewModelWithDescription { get; }
+
+        string TradeSideAwareExpectedMarginDescription { get; }
+
+        bool IsExpectedMarginVisible { get; }
+
+        IValueViewModel<string> Volume { get; }
+
+        bool IsVolumeVisible { get; }
+    }
+}
