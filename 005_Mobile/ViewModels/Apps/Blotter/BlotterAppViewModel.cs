@@ -4,9 +4,13 @@ using System.Linq;
 using Common.Domain.Blotter;
 using Common.Domain.Blotter.Events;
 using Core.Container.Attributes;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.Blotter.Filter;
 using Mobile.ViewModels.Apps.Blotter.Items;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.TabToolbarItems;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.Blotter
@@ -16,7 +20,7 @@ namespace Mobile.ViewModels.Apps.Blotter
     /// ones loaded as the user scrolls near the end.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(BlotterAppViewModel))]
-    public sealed class BlotterAppViewModel : ViewModelBase, INavigatableViewModel, IDisposable
+    public sealed class BlotterAppViewModel : ViewModelBase, INavigatableViewModel, ITabToolbarItemsProvider, IDisposable
     {
         private const int LoadMoreDistance = 3;
 
@@ -27,7 +31,7 @@ namespace Mobile.ViewModels.Apps.Blotter
         private bool _isRefreshing;
         private int _lastShownItemIndex;
 
-        public BlotterAppViewModel(IBlotterItemRepository repository, BlotterItemViewModelFactory factory)
+        public BlotterAppViewModel(IBlotterItemRepository repository, BlotterItemViewModelFactory factory, INavigationService navigationService)
         {
             _repository = repository;
             _factory = factory;
@@ -35,6 +39,10 @@ namespace Mobile.ViewModels.Apps.Blotter
             HasNewEventsViewModel = new ValueViewModel<bool>(repository.HasUpdates.Value);
             ShowNewEventsCommand = new MobileCommand(ShowNewEvents);
             RetryCommand = new MobileCommand(repository.Refresh);
+            ToolbarItems = new IToolbarItemViewModel[]
+            {
+                new ToolbarItemViewModel(MobileStrings.Blotter, TabToolbarItemKind.Filter, new MobileCommand(navigationService.Navigate<FilterEventsViewModel>))
+            };
             _repository.Items.Changed += OnItemsChanged;
             _repository.IsLoadingChanged += OnLoadingChanged;
             _repository.HasUpdates.Invalidated += OnHasUpdatesChanged;
@@ -55,6 +63,8 @@ namespace Mobile.ViewModels.Apps.Blotter
         public IMobileCommand ShowNewEventsCommand { get; }
 
         public IMobileCommand RetryCommand { get; }
+
+        public IReadOnlyList<IToolbarItemViewModel> ToolbarItems { get; }
 
         public IReadOnlyList<IBlotterItemViewModel> Items => _items;
 

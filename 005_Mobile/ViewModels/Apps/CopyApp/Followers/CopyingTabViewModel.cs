@@ -7,10 +7,15 @@ using Common.Domain.Copy.Followers.CopyingManagement;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Core.Container;
 using Core.Container.Attributes;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.CopyApp.Followers.EmailStatements;
 using Mobile.ViewModels.Apps.CopyApp.Followers.Grouping;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.TabToolbarItems;
+using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Services.Dialogs;
+using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Followers
 {
@@ -19,7 +24,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
     /// stop and when the accounts change.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(CopyingTabViewModel))]
-    public sealed class CopyingTabViewModel : ViewModelBase, ICopyingTabViewModel, IDisposable
+    public sealed class CopyingTabViewModel : ViewModelBase, ICopyingTabViewModel, ITabToolbarItemsProvider, IDisposable
     {
         private readonly IFollowerRepository _followerRepository;
         private readonly IParentAccountsRepository _parentAccountsRepository;
@@ -34,8 +39,14 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
             IParentAccountsRepository parentAccountsRepository,
             ICopyingManagementEventSource eventSource,
             IFactory<IFollower, FollowerViewModel> followerFactory,
-            IDialogService dialogService)
+            IDialogService dialogService,
+            INavigationService navigationService)
         {
+            ToolbarItems = new IToolbarItemViewModel[]
+            {
+                new ToolbarItemViewModel(MobileStrings.ReceiveStatementsOfYourCopyTradingAccountsViaEmail, TabToolbarItemKind.MoreOptions,
+                    new MobileCommand(navigationService.Navigate<EmailStatementsViewModel>))
+            };
             _followerRepository = followerRepository;
             _parentAccountsRepository = parentAccountsRepository;
             _eventSource = eventSource;
@@ -54,6 +65,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
         }
 
         public bool IsLoading => !_followerRepository.IsReady;
+
+        public IReadOnlyList<IToolbarItemViewModel> ToolbarItems { get; }
 
         public void Dispose()
         {

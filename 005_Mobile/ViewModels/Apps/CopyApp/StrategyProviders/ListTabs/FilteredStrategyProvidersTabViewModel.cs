@@ -3,8 +3,10 @@ using System.Linq;
 using Common.Domain.Copy.StrategyProviders;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Filter;
+using Mobile.ViewModels.Base.TabToolbarItems;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
@@ -17,19 +19,24 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
     {
         private readonly StrategyProvidersFilterViewModel _filter;
 
-        public FilteredStrategyProvidersTabViewModel(StrategyProviderListServices services, StrategyProvidersFilterViewModel filter)
+        public FilteredStrategyProvidersTabViewModel(StrategyProviderListServices services, StrategyProvidersFilterViewModel filter, INavigationService navigationService)
             : base(services)
         {
             _filter = filter;
             _filter.Changed += Rebuild;
             services.FollowerRepository.IsReadyChanged += Rebuild;
             ShowMoreCommand = new MobileCommand(Rebuild, () => FooterViewModel.CanLoadMore);
+            ToolbarItems = base.ToolbarItems
+                .Append(new ToolbarItemViewModel(null, TabToolbarItemKind.Filter, new MobileCommand(navigationService.Navigate<StrategyProvidersFilterViewModel>)))
+                .ToList();
             Rebuild();
         }
 
         public IStrategyProvidersTabFooterViewModel FooterViewModel { get; } = new StrategyProvidersTabFooterViewModel();
 
         public IMobileCommand ShowMoreCommand { get; }
+
+        public override IReadOnlyList<IToolbarItemViewModel> ToolbarItems { get; }
 
         public ILoadingStatusViewModel LoadingStatusViewModel => this;
 

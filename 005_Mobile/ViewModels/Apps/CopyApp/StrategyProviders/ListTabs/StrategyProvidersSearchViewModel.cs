@@ -6,15 +6,21 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 {
     /// <summary>
-    /// The search by name: shown while there is text, hiding it clears the text.
+    /// The search by name: shown from the toolbar, hiding it clears the text.
     /// </summary>
     public sealed class StrategyProvidersSearchViewModel : ViewModelBase, IStrategyProvidersSearchViewModel
     {
         private string _searchText;
+        private bool _isSearchVisible;
 
         public StrategyProvidersSearchViewModel()
         {
-            HideFilterCommand = new MobileCommand(() => SearchText = null);
+            HideFilterCommand = new MobileCommand(() =>
+            {
+                SearchText = null;
+                IsSearchVisible = false;
+            });
+            ShowSearchCommand = new MobileCommand(() => IsSearchVisible = true, () => !IsSearchVisible);
         }
 
         public event Action SearchTextChanged;
@@ -26,15 +32,20 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
             {
                 if (SetProperty(ref _searchText, value))
                 {
-                    RaisePropertyChanged(nameof(IsSearchVisible));
                     SearchTextChanged?.Invoke();
                 }
             }
         }
 
-        public bool IsSearchVisible => !string.IsNullOrEmpty(_searchText);
+        public bool IsSearchVisible
+        {
+            get => _isSearchVisible;
+            private set => SetProperty(ref _isSearchVisible, value);
+        }
 
         public IMobileCommand HideFilterCommand { get; }
+
+        public IMobileCommand ShowSearchCommand { get; }
 
         public bool Matches(string name)
         {

@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Copy.StrategyProviders;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.TabToolbarItems;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 {
     /// <summary>
     /// A list of strategies narrowed by the search text; rebuilt when the source or the text changes.
     /// </summary>
-    public abstract class StrategyProvidersTabViewModelBase : ViewModelBase, IDisposable
+    public abstract class StrategyProvidersTabViewModelBase : ViewModelBase, ITabToolbarItemsProvider, IDisposable
     {
         private readonly StrategyProviderListServices _services;
         private List<StrategyProviderListItemViewModel> _items = new List<StrategyProviderListItemViewModel>();
@@ -19,6 +20,9 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
             _services = services;
             Search.SearchTextChanged += Rebuild;
         }
+
+        public virtual IReadOnlyList<IToolbarItemViewModel> ToolbarItems =>
+            new IToolbarItemViewModel[] { new ToolbarItemViewModel(null, TabToolbarItemKind.Search, Search.ShowSearchCommand) };
 
         public bool IsViewModeUseCard => false;
 
