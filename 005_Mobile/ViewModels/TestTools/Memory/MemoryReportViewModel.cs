@@ -12,7 +12,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.TestTools.Memory
 {
     /// <summary>
-    /// The tracked objects made, by type, with the growth since the previous report, and the managed heap.
+    /// The tracked objects made, by type, with the growth since the previous report, and the managed heap;
+    /// shared where the platform offers sharing.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(MemoryReportViewModel))]
     public sealed class MemoryReportViewModel : ViewModelBase, INavigatableViewModel
@@ -24,14 +25,15 @@ namespace Mobile.ViewModels.TestTools.Memory
         private bool _viewModelsOnly;
         private IReadOnlyList<MemoryReportRowViewModel> _items;
 
-        public MemoryReportViewModel(IClipboardService clipboardService, ITextSharingService sharingService)
+        public MemoryReportViewModel(IClipboardService clipboardService, IEnumerable<ITextSharingService> sharingServices)
         {
             _created = MemoryMonitorService.GetCreatedByType();
             _before = _previous;
             _previous = _created;
             _items = CreateItems();
             CopyCommand = new MobileCommand(() => clipboardService.SetText(ReportText));
-            ShareCommand = new MobileCommand(() => sharingService.Share("Memory report", ReportText));
+            ITextSharingService sharingService = sharingServices.FirstOrDefault();
+            ShareCommand = new MobileCommand(() => sharingService.Share("Memory report", ReportText), () => sharingService != null);
             ToggleShowViewModelsCommand = new MobileCommand(ToggleShowViewModels);
         }
 
