@@ -58,6 +58,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
             Rebuild();
         }
 
+        public string Title => "Copying";
+
         public IExpandableCollectionAdapter BrokersExpandableCollection
         {
             get => _brokers;

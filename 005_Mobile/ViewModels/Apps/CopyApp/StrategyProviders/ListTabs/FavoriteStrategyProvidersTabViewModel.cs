@@ -17,6 +17,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
             Rebuild();
         }
 
+        public string Title => "Favourites";
+
         public override void Dispose()
         {
             Services.Favorites.Changed -= Rebuild;

@@ -32,6 +32,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
             Rebuild();
         }
 
+        public string Title => "Strategies";
+
         public IStrategyProvidersTabFooterViewModel FooterViewModel { get; } = new StrategyProvidersTabFooterViewModel();
 
         public IMobileCommand ShowMoreCommand { get; }

@@ -20,6 +20,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs
             _strategyProvider.Updated += () => RaisePropertyChanged(nameof(DescriptionAsHtml));
         }
 
+        public string Title => "Description";
+
         public string DescriptionAsHtml =>
             $"<h3>{Encode(_strategyProvider.Name)}</h3>" +
             $"<p>{Encode(_strategyProvider.BrokerName)}, {(_strategyProvider.IsLive ? MobileStrings.Live : MobileStrings.Demo)}</p>" +

@@ -27,6 +27,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance
             RoiCardViewModel = new RoiCardViewModel(follower.StrategyProvider.IsLive, _ => new Roi[0]);
         }
 
+        public string Title => "Performance";
+
         public IFollowerGeneralCardViewModel GeneralCardViewModel => _generalCard;
 
         public IFollowerRoiCardViewModel RoiCardViewModel { get; }

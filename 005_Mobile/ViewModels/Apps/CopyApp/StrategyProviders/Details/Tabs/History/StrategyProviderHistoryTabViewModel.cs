@@ -13,6 +13,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.History
     [Export(InstanceKind.MultiInstance, typeof(StrategyProviderHistoryTabViewModel))]
     public sealed class StrategyProviderHistoryTabViewModel : ViewModelBase, IStrategyProviderHistoryTabViewModel, ILoadingStatusViewModel
     {
+        public string Title => "History";
+
         public IReadOnlyList<IStrategyProviderDealViewModel> Items { get; } = new IStrategyProviderDealViewModel[0];
 
         public ILoadingStatusViewModel LoadingStatusViewModel => this;

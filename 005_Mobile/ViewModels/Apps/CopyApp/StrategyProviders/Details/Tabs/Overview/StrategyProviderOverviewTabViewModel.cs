@@ -49,6 +49,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
                 () => CanNavigateToRelatedFollower);
         }
 
+        public string Title => "Overview";
+
         public IStrategyProviderRoiCardViewModel RoiCardViewModel { get; }
 
         public IStrategyProviderTradeStatisticCardViewModel TradeStatisticCardViewModel => null;

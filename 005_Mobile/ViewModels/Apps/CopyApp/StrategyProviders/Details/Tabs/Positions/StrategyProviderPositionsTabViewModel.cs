@@ -13,6 +13,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Position
     [Export(InstanceKind.MultiInstance, typeof(StrategyProviderPositionsTabViewModel))]
     public sealed class StrategyProviderPositionsTabViewModel : ViewModelBase, IStrategyProviderPositionsTabViewModel
     {
+        public string Title => "Positions";
+
         public IReadOnlyList<ICIdPositionViewModel> Positions { get; } = new ICIdPositionViewModel[0];
 
         public bool IsReady => true;
