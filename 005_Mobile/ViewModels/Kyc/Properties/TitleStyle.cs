@@ -1,12 +1,9 @@
 namespace Mobile.ViewModels.Kyc.Properties
 {
-    /// <summary>
-    /// How the title of a profile property's drop-down is shown; <see cref="Normal"/> is the default look.
-    /// </summary>
     public enum TitleStyle
     {
+        Normal,
         Default,
-        Normal = Default,
         Accent
     }
 }

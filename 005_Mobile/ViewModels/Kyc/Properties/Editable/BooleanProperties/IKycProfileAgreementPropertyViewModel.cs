@@ -1,0 +1,10 @@
+using Mobile.ViewModels.Controls.Hyperlink;
+using Mobile.ViewModels.Instrumentation.Collections;
+
+namespace Mobile.ViewModels.Kyc.Properties.Editable.BooleanProperties
+{
+    public interface IKycProfileAgreementPropertyViewModel : IKycProfileBooleanPropertyViewModel
+    {
+        UIThreadCollection<IHyperlinkViewModel> Hyperlinks { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Kyc.Sections.Final
+{
+    public enum KycProfileDocumentState
+    {
+        Uploading,
+        Completed,
+        Error
+    }
+}

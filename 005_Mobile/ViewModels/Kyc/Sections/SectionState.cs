@@ -1,0 +1,10 @@
+namespace Mobile.ViewModels.Kyc.Sections
+{
+    public enum SectionState
+    {
+        Draft,
+        Completed,
+        Error,
+        Warning
+    }
+}
