@@ -1,6 +1,10 @@
 using Core.Container.Build;
 using Core.Container.Modules;
+using Mobile.Droid.ViewModels.Apps.ChatApp.Attachments;
 using Mobile.Droid.ViewModels.Main.Progress;
+using Mobile.Droid.ViewModels.TestTools.Sharing;
+using Mobile.ViewModels.Apps.ChatApp.Attachments;
+using Mobile.ViewModels.TestTools.Sharing;
 
 namespace Mobile.Droid.ViewModels
 {
@@ -12,6 +16,8 @@ namespace Mobile.Droid.ViewModels
         public void RegisterServices(IContainerBuilder builder)
         {
             builder.RegisterSingleInstance<NavigationProgressViewModel, INavigationProgressViewModel>();
+            builder.RegisterInstancePerDependency<DroidChatAttachmentSourcePickerViewModel, IChatAttachmentSourcePickerViewModel>().AsSelf();
+            builder.RegisterSingleInstance<DroidTextSharingService, ITextSharingService>();
         }
     }
 }
