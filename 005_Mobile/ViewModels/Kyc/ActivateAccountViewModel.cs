@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Common.Domain.CId.ProfileManagement;
 using Common.Domain.Connection;
 using Core.Container.Attributes;
 using Core.Framework.Extension.System;
@@ -30,14 +31,17 @@ namespace Mobile.ViewModels.Kyc
         private static readonly Color ActivateColor = Color.FromArgb(255, 0x34, 0xC7, 0x59);
 
         private readonly INavigationService _navigationService;
+        private readonly IKycProfileRepository _kycProfileRepository;
         private readonly EditableKycSectionViewModel _details;
         private readonly EditableKycSectionViewModel _questionnaire;
         private readonly FinalSectionViewModel _final;
         private readonly KycProfileListPropertyViewModel _experience;
 
-        public ActivateAccountViewModel(INavigationService navigationService, ICIdLoggedInUserService loggedInUserService, IKycDocumentSource documentSource = null)
+        public ActivateAccountViewModel(INavigationService navigationService, ICIdLoggedInUserService loggedInUserService,
+                                        IKycDocumentSource documentSource = null, IKycProfileRepository kycProfileRepository = null)
         {
             _navigationService = navigationService;
+            _kycProfileRepository = kycProfileRepository;
             var email = new KycProfileStringPropertyViewModel("E-mail", StringPropertyKind.Email) { Value = loggedInUserService.LoggedInUser?.Email };
             _details = new EditableKycSectionViewModel(1, "Personal details", new object[]
             {
@@ -95,10 +99,24 @@ namespace Mobile.ViewModels.Kyc
             }
 
             bool isComplete = new KycProfileSectionViewModelBase[] { _details, _questionnaire, _final }.Select(s => s.Validate()).ToArray().All(v => v);
-            if (isComplete)
+            if (!isComplete)
+            {
+                return;
+            }
+
+            if (_kycProfileRepository == null)
             {
                 _navigationService.Close(this);
+                return;
             }
+
+            _kycProfileRepository.ActivateAccount().OnCompleted(result =>
+            {
+                if (result.Succeed)
+                {
+                    _navigationService.Close(this);
+                }
+            });
         }
 
         private void OpenNext()
