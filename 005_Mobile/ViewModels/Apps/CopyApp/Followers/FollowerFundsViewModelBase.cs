@@ -24,14 +24,17 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
         private readonly IFollowerEquityValueSource _equity;
         private decimal _amount;
 
-        protected FollowerFundsViewModelBase(IFollower follower, FollowerFundsServices services)
+        /// <param name="anyParentAccount">Whether the user may pick another parent account than the copying's own.</param>
+        protected FollowerFundsViewModelBase(IFollower follower, FollowerFundsServices services, bool anyParentAccount = false)
         {
             Follower = follower;
             Services = services;
             ICIdTraderAccount parent = services.ParentAccountsRepository.FindParentAccount(follower);
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(follower.StrategyProvider);
             Selector = new AccountSelectorViewModel(
-                services.ParentAccountsRepository.Accounts, parent, services.DialogService);
+                anyParentAccount ? services.ParentAccountsRepository.Accounts : parent == null ? new ICIdTraderAccount[0] : new[] { parent },
+                parent,
+                services.DialogService);
             CurrencyDigitsViewModel = new ValueViewModel<int>(parent?.DepositCurrencyDigits ?? 2);
             CurrencyNameViewModel = new ValueViewModel<string>(parent?.DepositCurrency);
             _equity = services.EquityValueSourceFactory.Create(follower);

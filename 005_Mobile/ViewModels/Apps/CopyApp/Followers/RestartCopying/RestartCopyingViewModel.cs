@@ -29,7 +29,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.RestartCopying
             IFollower follower,
             FollowerFundsServices services,
             IFactory<IFollower, ISelectedAccountProvider, ICanRestartCopyValidator> validatorFactory)
-            : base(follower, services)
+            : base(follower, services, anyParentAccount: true)
         {
             _rules = new CopyRulesViewModel(validatorFactory.Create(follower, Selector));
             _rules.CanStartCopyChanged += MainCommand.RaiseCanExecuteChanged;
