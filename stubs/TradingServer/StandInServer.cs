@@ -20,6 +20,7 @@ namespace TradingServer
         private readonly TcpListener _listener;
         private readonly CancellationTokenSource _stop = new CancellationTokenSource();
         private readonly UserDirectory _users = new UserDirectory();
+        private readonly BrokerChat _chat = new BrokerChat();
 
         public StandInServer(int port)
         {
@@ -121,6 +122,15 @@ namespace TradingServer
                 case "CreateAccount":
                     return _users.CreateAccount((string)payload["authToken"], (bool?)payload["isLive"] ?? false, (string)payload["depositCurrency"],
                                                 (int?)payload["leverage"] ?? 0, (decimal?)payload["balance"] ?? 0);
+                case "DepositDemo":
+                    return _users.DepositDemo((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["amount"] ?? 0, (string)payload["comment"]);
+                case "WithdrawDemo":
+                    return _users.WithdrawDemo((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["amount"] ?? 0, (string)payload["comment"]);
+                case "GetChatMessages":
+                    return _chat.GetMessages(_users.UserIdOf((string)payload["authToken"]));
+                case "SendChatMessage":
+                    _chat.Send(_users.UserIdOf((string)payload["authToken"]), (string)payload["text"], payload["attachment"] as JsonObject);
+                    return new JsonObject();
                 case "SignOut":
                     _users.SignOut((string)payload["authToken"]);
                     return new JsonObject();

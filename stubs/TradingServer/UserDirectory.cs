@@ -9,6 +9,8 @@ namespace TradingServer
 {
     public sealed class UserDirectory
     {
+        private const decimal MaxDemoTransfer = 1000000000m;
+
         private readonly object _sync = new object();
         private readonly List<User> _users = new List<User>();
         private readonly Dictionary<string, Session> _sessions = new Dictionary<string, Session>();
@@ -140,6 +142,55 @@ namespace TradingServer
                 };
                 user.Accounts.Add(account);
                 return Describe(account);
+            }
+        }
+
+        public JsonObject DepositDemo(string authToken, long accountId, decimal amount, string comment)
+        {
+            return ChangeDemoBalance(authToken, accountId, amount, comment, false);
+        }
+
+        public JsonObject WithdrawDemo(string authToken, long accountId, decimal amount, string comment)
+        {
+            return ChangeDemoBalance(authToken, accountId, amount, comment, true);
+        }
+
+        public long UserIdOf(string authToken)
+        {
+            lock (_sync)
+            {
+                return SessionOf(authToken).User.Id;
+            }
+        }
+
+        private JsonObject ChangeDemoBalance(string authToken, long accountId, decimal amount, string comment, bool isWithdrawal)
+        {
+            if (amount <= 0 || amount > MaxDemoTransfer || decimal.Round(amount, 2) != amount)
+            {
+                throw new RequestFailedException("InvalidAmount", "Enter an amount above zero with at most two decimals");
+            }
+
+            if (comment?.Length > 500)
+            {
+                throw new RequestFailedException("InvalidComment", "The comment is too long");
+            }
+
+            lock (_sync)
+            {
+                Account account = SessionOf(authToken).User.Accounts.FirstOrDefault(a => a.Id == accountId)
+                    ?? throw new RequestFailedException("AccountNotFound", "No such trading account");
+                if (account.IsLive)
+                {
+                    throw new RequestFailedException("NotDemoAccount", "Only a demo account's funds can be changed here");
+                }
+
+                if (isWithdrawal && amount > account.Balance)
+                {
+                    throw new RequestFailedException("NotEnoughMoney", "The amount is more than the balance");
+                }
+
+                account.Balance += isWithdrawal ? -amount : amount;
+                return new JsonObject { ["balance"] = account.Balance };
             }
         }
 
