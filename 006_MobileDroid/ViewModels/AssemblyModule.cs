@@ -3,7 +3,9 @@ using Core.Container.Modules;
 using Mobile.Droid.ViewModels.Apps.ChatApp.Attachments;
 using Mobile.Droid.ViewModels.Main.Progress;
 using Mobile.Droid.ViewModels.TestTools.Sharing;
+using Mobile.Droid.ViewModels.ViewModels.ColorPicker;
 using Mobile.ViewModels.Apps.ChatApp.Attachments;
+using Mobile.ViewModels.Dialogs.ColorPicker;
 using Mobile.ViewModels.TestTools.Sharing;
 
 namespace Mobile.Droid.ViewModels
@@ -18,6 +20,7 @@ namespace Mobile.Droid.ViewModels
             builder.RegisterSingleInstance<NavigationProgressViewModel, INavigationProgressViewModel>();
             builder.RegisterInstancePerDependency<DroidChatAttachmentSourcePickerViewModel, IChatAttachmentSourcePickerViewModel>().AsSelf();
             builder.RegisterSingleInstance<DroidTextSharingService, ITextSharingService>();
+            builder.RegisterSingleInstance<ColorSelectionService, IColorSelectionService>();
         }
     }
 }
