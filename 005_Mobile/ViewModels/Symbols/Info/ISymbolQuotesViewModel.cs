@@ -18,5 +18,7 @@ namespace Mobile.ViewModels.Symbols.Info
         TrendDirection AskDirection { get; }
 
         string Spread { get; }
+
+        string BidAskDescription { get; }
     }
 }

@@ -26,6 +26,8 @@ namespace Mobile.ViewModels.Symbols.Info
             ? ((_ask.Value.Price - _bid.Value.Price) / _bid.Value.DigitsInfo.PipSize).ToString("0.0")
             : "-";
 
+        public string BidAskDescription => $"Bid {(_bid.HasValue ? _bid.Value.GetFormattedPrice() : "-")} / Ask {(_ask.HasValue ? _ask.Value.GetFormattedPrice() : "-")}";
+
         public void Update(Quote bid, Quote ask)
         {
             SetProperty(ref _bidDirection, Direction(_bid, bid), nameof(BidDirection));
@@ -33,6 +35,7 @@ namespace Mobile.ViewModels.Symbols.Info
             SetProperty(ref _bid, bid, nameof(Bid));
             SetProperty(ref _ask, ask, nameof(Ask));
             RaisePropertyChanged(nameof(Spread));
+            RaisePropertyChanged(nameof(BidAskDescription));
         }
 
         private static TrendDirection Direction(Quote? previous, Quote current)

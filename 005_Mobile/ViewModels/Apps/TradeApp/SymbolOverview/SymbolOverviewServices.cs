@@ -3,13 +3,16 @@ using Common.Domain.Autochartist;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.CId.Sentiments;
 using Common.Domain.CId.Watchlist;
-using Common.Domain.Symbols;
 using Common.Domain.Symbols.TradingSessions;
+using Common.Domain.Symbols;
 using Common.Domain.Time;
+using Common.Domain.Trade;
 using Common.Domain.Traders;
 using Core.Container.Attributes;
-using Core.Framework.Extension.Cancellation;
+using Core.Container;
+using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
+using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
 
@@ -21,6 +24,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
     [Export(InstanceKind.SingleInstance, typeof(SymbolOverviewServices))]
     public sealed class SymbolOverviewServices
     {
+        private readonly IFactory<IFluidOnBoardingRibbonViewModel> _ribbonFactory;
+
         public SymbolOverviewServices(
             ITradingSessionsService tradingSessionsService,
             IUserTimeService userTimeService,
@@ -30,8 +35,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             ICurrentWatchlistService currentWatchlistService,
             IWatchlistManagerService watchlistManagerService,
             IDialogService dialogService,
-            INavigationService navigationService)
+            INavigationService navigationService,
+            IFactory<IFluidOnBoardingRibbonViewModel> ribbonFactory)
         {
+            _ribbonFactory = ribbonFactory;
             TradingSessionsService = tradingSessionsService;
             UserTimeService = userTimeService;
             LiveSentimentRepository = liveSentimentRepository;
@@ -69,11 +76,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         }
 
         /// <summary>
-        /// Opens a new order of the symbol on the given side.
+        /// Opens the new order screen of the symbol on the given side and order kind.
         /// </summary>
-        public void OpenOrder(ISymbol symbol, TradeSide side)
+        public void OpenOrder(ISymbol symbol, TradeSide side, OrderType orderType = OrderType.Market)
         {
-            DialogService.ShowMessageBoxAsync(symbol.Name, $"{side} orders cannot be sent now.", "OK", PublicCancellationToken.None);
+            NavigationService.Navigate(new CreateOrderViewModel(symbol, side, orderType, this, _ribbonFactory.Create()));
         }
     }
 }

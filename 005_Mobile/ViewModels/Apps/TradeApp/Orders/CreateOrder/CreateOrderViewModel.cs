@@ -1,0 +1,75 @@
+using System;
+using Common.Domain.Symbols;
+using Common.Domain.Trade;
+using Common.Domain.Traders;
+using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
+using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market;
+using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.Limit;
+using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.Stop;
+using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
+using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Symbols.Info;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
+{
+    /// <summary>
+    /// The new order screen of a symbol: market, limit, stop and stop limit tabs sharing the side
+    /// the screen was opened with, and the closed-market notice.
+    /// </summary>
+    public sealed class CreateOrderViewModel : ViewModelBase, ITabbedPageViewModel, IDisposable
+    {
+        private readonly SymbolStatusMessageViewModel _statusMessage;
+        private ITabViewModel _selectedTabViewModel;
+
+        public CreateOrderViewModel(ISymbol symbol, TradeSide tradeSide, OrderType orderType, SymbolOverviewServices services, IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+        {
+            _statusMessage = new SymbolStatusMessageViewModel(
+                new MarketDepthTradingAvailabilityViewModel(symbol, services.TradingSessionsService, services.UserTimeService));
+            var quotes = new SymbolQuotesViewModel();
+            Action<NewOrderRequest> send = request => services.DialogService.ShowMessageBoxAsync(
+                request.Symbol.Name,
+                $"The {request.OrderType} order to {request.TradeSide} {request.Volume:#,0.##} cannot be sent: there is no trading connection.",
+                "OK",
+                PublicCancellationToken.None);
+            Func<DateTime> now = () => services.ToUserTime(DateTime.UtcNow);
+            var tabs = new ITabViewModel[]
+            {
+                new NewMarketOrderTabWrapperViewModel(symbol, tradeSide, quotes, send),
+                new NewLimitPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now),
+                new NewStopPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now),
+                new NewStopLimitPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now)
+            };
+            TabViewModelCollection = new UIThreadCollection<ITabViewModel>(tabs);
+            _selectedTabViewModel = tabs[orderType == OrderType.Limit ? 1 : orderType == OrderType.Stop ? 2 : orderType == OrderType.StopLimit ? 3 : 0];
+            FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
+        }
+
+        public string AnalyticScreenId => "CreateOrder";
+
+        public ISymbolStatusMessageViewModel SymbolStatusMessageViewModel => _statusMessage;
+
+        public IUIThreadCollection<ITabViewModel> TabViewModelCollection { get; }
+
+        public ITabViewModel SelectedTabViewModel
+        {
+            get => _selectedTabViewModel;
+            set => SetProperty(ref _selectedTabViewModel, value);
+        }
+
+        public bool IsSwipeLocked => false;
+
+        public bool IsInitialized => true;
+
+        public IFluidOnBoardingRibbonViewModel FluidOnBoardingRibbonViewModel { get; }
+
+        public void Dispose()
+        {
+            _statusMessage.Dispose();
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Threading.Tasks;
+using Common.Domain.Symbols;
+using Common.Domain.Trade;
+using Common.Domain.Traders;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Controls.Base.MarketRange;
+using Mobile.ViewModels.Symbols.Info;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market
+{
+    /// <summary>
+    /// A market order: fills at the side's current price (ask to buy, bid to sell).
+    /// </summary>
+    public sealed class NewMarketOrderTabWrapperViewModel : NewOrderTabViewModelBase, INewMarketOrderTabViewModelBase, IViewModel
+    {
+        public NewMarketOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send)
+            : base(symbol, tradeSide, quotes, send)
+        {
+            SymbolSelectorViewModel = new SingleSymbolSelectorViewModel(symbol);
+            ChangeHighLowDescriptionViewModel = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(quotes.BidAskDescription);
+        }
+
+        public override string Title => "Market";
+
+        protected override OrderType OrderType => OrderType.Market;
+
+        protected override decimal? EntryPrice => TradeSide == TradeSide.Buy ? SymbolQuotesViewModel.Ask?.Price : SymbolQuotesViewModel.Bid?.Price;
+
+        public Task Initialization => Task.CompletedTask;
+
+        public SingleSymbolSelectorViewModel SymbolSelectorViewModel { get; }
+
+        public IValueViewModel<string> ChangeHighLowDescriptionViewModel { get; }
+
+        public string TabInfoMessage => SymbolQuotesViewModel.Bid.HasValue ? null : "No prices for this symbol yet.";
+
+        public IMarketRangeViewModel MarketRangeViewModel => null;
+
+        public bool IsMarketRangeVisible => MarketRangeViewModel != null;
+    }
+}

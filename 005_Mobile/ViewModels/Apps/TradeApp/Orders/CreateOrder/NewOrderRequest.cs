@@ -1,0 +1,48 @@
+using System;
+using Common.Domain.Symbols;
+using Common.Domain.Trade;
+using Common.Domain.Traders;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
+{
+    /// <summary>
+    /// What a new order ticket asks for.
+    /// </summary>
+    public sealed class NewOrderRequest
+    {
+        public NewOrderRequest(ISymbol symbol, OrderType orderType, TradeSide tradeSide, decimal volume,
+            decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiry, string comment)
+        {
+            Symbol = symbol;
+            OrderType = orderType;
+            TradeSide = tradeSide;
+            Volume = volume;
+            Price = price;
+            TakeProfit = takeProfit;
+            StopLoss = stopLoss;
+            IsTrailingStopLoss = isTrailingStopLoss;
+            Expiry = expiry;
+            Comment = comment;
+        }
+
+        public ISymbol Symbol { get; }
+
+        public OrderType OrderType { get; }
+
+        public TradeSide TradeSide { get; }
+
+        public decimal Volume { get; }
+
+        public decimal? Price { get; }
+
+        public decimal? TakeProfit { get; }
+
+        public decimal? StopLoss { get; }
+
+        public bool IsTrailingStopLoss { get; }
+
+        public DateTime? Expiry { get; }
+
+        public string Comment { get; }
+    }
+}

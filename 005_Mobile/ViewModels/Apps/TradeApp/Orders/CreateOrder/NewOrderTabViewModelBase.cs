@@ -1,0 +1,109 @@
+using System;
+using Common.Domain.Symbols;
+using Common.Domain.Trade;
+using Common.Domain.Traders;
+using Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Controls.Protections;
+using Mobile.ViewModels.Controls.SizeControl;
+using Mobile.ViewModels.Symbols.Info;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
+{
+    /// <summary>
+    /// What every new order tab has: side, size, take profit and stop loss from the entry price,
+    /// comment; placing it is refused while a protection has an error.
+    /// </summary>
+    public abstract class NewOrderTabViewModelBase : ViewModelBase, INewOrderTabViewModel, ITitleProvider
+    {
+        private readonly Action<NewOrderRequest> _send;
+        private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string> _description =
+            new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(string.Empty);
+        private TradeSide _tradeSide;
+        private string _comment;
+
+        protected NewOrderTabViewModelBase(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send)
+        {
+            Symbol = symbol;
+            _tradeSide = tradeSide;
+            _send = send;
+            SymbolQuotesViewModel = quotes;
+            var digits = new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1));
+            var size = new SizeControlViewModel(
+                new SizeValuesViewModel(1000m, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m }),
+                "Quantity",
+                "Units");
+            SizeWithExpectedMarginViewModel = new SizeWithExpectedMarginViewModel(size, 1m, 0m, side => EntryPrice);
+            TakeProfitViewModel = new SymbolProtectionViewModel(false, digits, 20m, () => EntryPrice, () => size.SizeValuesViewModel.Value, () => null);
+            StopLossViewModel = new SymbolStopLossViewModel(digits, 20m, () => EntryPrice, () => size.SizeValuesViewModel.Value, () => null);
+            PlaceOrderCommand = new MobileCommand(PlaceOrder);
+            OnTradeSideChanged();
+        }
+
+        public abstract string Title { get; }
+
+        protected abstract OrderType OrderType { get; }
+
+        /// <summary>The price the order would fill at, or null while unknown.</summary>
+        protected abstract decimal? EntryPrice { get; }
+
+        protected virtual DateTime? Expiry => null;
+
+        public ISymbol Symbol { get; }
+
+        public TradeSide TradeSide
+        {
+            get => _tradeSide;
+            set
+            {
+                if (SetProperty(ref _tradeSide, value))
+                {
+                    OnTradeSideChanged();
+                }
+            }
+        }
+
+        public bool IsSellEnabled => true;
+
+        public string Comment
+        {
+            get => _comment;
+            set => SetProperty(ref _comment, value);
+        }
+
+        public SymbolQuotesViewModel SymbolQuotesViewModel { get; }
+
+        public SizeWithExpectedMarginViewModel SizeWithExpectedMarginViewModel { get; }
+
+        public SymbolProtectionViewModel TakeProfitViewModel { get; }
+
+        public SymbolStopLossViewModel StopLossViewModel { get; }
+
+        public IMobileCommand PlaceOrderCommand { get; }
+
+        public IValueViewModel<string> PlaceOrderButtonDescriptionViewModel => _description;
+
+        protected void OnTradeSideChanged()
+        {
+            SizeWithExpectedMarginViewModel.SetTradeSide(_tradeSide);
+            TakeProfitViewModel.SetTradeSide(_tradeSide);
+            StopLossViewModel.SetTradeSide(_tradeSide);
+            _description.Value = $"{_tradeSide} {SizeWithExpectedMarginViewModel.SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Value:#,0.##} {Symbol.Name}";
+        }
+
+        private void PlaceOrder()
+        {
+            if (TakeProfitViewModel.Errors.HasErrors || StopLossViewModel.Errors.HasErrors)
+            {
+                return;
+            }
+
+            _send(new NewOrderRequest(
+                Symbol, OrderType, _tradeSide, SizeWithExpectedMarginViewModel.VolumeValue, EntryPrice,
+                TakeProfitViewModel.Price, StopLossViewModel.Price, StopLossViewModel.IsTrailingStopLoss, Expiry, Comment));
+        }
+    }
+}

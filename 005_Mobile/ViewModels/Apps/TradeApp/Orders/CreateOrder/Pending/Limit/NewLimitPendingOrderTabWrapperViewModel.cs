@@ -1,0 +1,20 @@
+using System;
+using Common.Domain.Symbols;
+using Common.Domain.Trade;
+using Common.Domain.Traders;
+using Mobile.ViewModels.Symbols.Info;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.Limit
+{
+    public sealed class NewLimitPendingOrderTabWrapperViewModel : PendingOrderTabViewModelBase
+    {
+        public NewLimitPendingOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, Func<DateTime> nowInUserZone)
+            : base(symbol, tradeSide, quotes, send, false, nowInUserZone)
+        {
+        }
+
+        public override string Title => "Limit";
+
+        protected override OrderType OrderType => OrderType.Limit;
+    }
+}

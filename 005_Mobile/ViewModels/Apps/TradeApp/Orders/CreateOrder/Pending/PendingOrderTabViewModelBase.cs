@@ -1,0 +1,51 @@
+using System;
+using System.Threading.Tasks;
+using Common.Domain.Symbols;
+using Common.Domain.Traders;
+using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Symbols.Info;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
+{
+    /// <summary>
+    /// A pending order tab: its price (entry) and expiry besides the common ticket fields; the
+    /// protections are measured from the entry price.
+    /// </summary>
+    public abstract class PendingOrderTabViewModelBase : NewOrderTabViewModelBase
+    {
+        private readonly EntryPriceViewModel _entryPrice;
+
+        protected PendingOrderTabViewModelBase(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, bool isStop, Func<DateTime> nowInUserZone)
+            : base(symbol, tradeSide, quotes, send)
+        {
+            _entryPrice = new EntryPriceViewModel(isStop, new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1)),
+                side => side == TradeSide.Buy ? quotes.Ask?.Price : quotes.Bid?.Price);
+            _entryPrice.SetTradeSide(tradeSide);
+            _entryPrice.PropertyChanged += (sender, args) => OnTradeSideChanged();
+            PropertyChanged += (sender, args) =>
+            {
+                if (args.PropertyName == nameof(TradeSide))
+                {
+                    _entryPrice.SetTradeSide(TradeSide);
+                }
+            };
+            ExpiryViewModel = new PendingOrderExpiryViewModel(nowInUserZone);
+            SymbolSelectorViewModel = new SingleSymbolSelectorViewModel(symbol);
+            ChangeHighLowDescriptionViewModel = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(quotes.BidAskDescription);
+        }
+
+        public Task Initialization => Task.CompletedTask;
+
+        public IEntryPriceViewModel EntryPriceViewModel => _entryPrice;
+
+        public IPendingOrderExpiryViewModel ExpiryViewModel { get; }
+
+        public SingleSymbolSelectorViewModel SymbolSelectorViewModel { get; }
+
+        public IValueViewModel<string> ChangeHighLowDescriptionViewModel { get; }
+
+        protected override decimal? EntryPrice => _entryPrice?.Price;
+
+        protected override DateTime? Expiry => ((PendingOrderExpiryViewModel)ExpiryViewModel).Expiry;
+    }
+}

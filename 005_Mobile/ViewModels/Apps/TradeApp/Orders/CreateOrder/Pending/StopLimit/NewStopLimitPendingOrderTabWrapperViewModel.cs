@@ -1,0 +1,22 @@
+using System;
+using Common.Domain.Symbols;
+using Common.Domain.Trade;
+using Common.Domain.Traders;
+using Mobile.ViewModels.Symbols.Info;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit
+{
+    public sealed class NewStopLimitPendingOrderTabWrapperViewModel : PendingOrderTabViewModelBase
+    {
+        public NewStopLimitPendingOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, Func<DateTime> nowInUserZone)
+            : base(symbol, tradeSide, quotes, send, true, nowInUserZone)
+        {
+        }
+
+        public override string Title => "Stop Limit";
+
+        protected override OrderType OrderType => OrderType.StopLimit;
+
+        public StopLimitContentViewModel Content { get; } = new StopLimitContentViewModel();
+    }
+}
