@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Common.Domain.Symbols;
-using Mobile.ViewModels.Controls.Base.StopLoss;
+using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.Controls.Protection.StopLoss;
+using Mobile.ViewModels.Controls.SizeControl;
 
 namespace Mobile.ViewModels.Controls.Protections
 {
@@ -11,7 +12,7 @@ namespace Mobile.ViewModels.Controls.Protections
     /// A stop loss in pips from the entry price, optionally trailing, triggered by the chosen side
     /// of the market.
     /// </summary>
-    public class SymbolStopLossViewModel : SymbolProtectionViewModel, IStopLossViewModel
+    public class SymbolStopLossViewModel : SymbolProtectionViewModel, ISymbolStopLossViewModel
     {
         private static readonly IReadOnlyList<IListOptionViewModel> TriggerMethodOptions = new IListOptionViewModel[]
         {
@@ -22,6 +23,7 @@ namespace Mobile.ViewModels.Controls.Protections
         };
 
         private bool _isTrailingStopLoss;
+        private bool _isGuaranteedStopLoss;
         private IListOptionViewModel _selectedTriggerMethod = TriggerMethodOptions[0];
 
         public SymbolStopLossViewModel(DigitsInfo digitsInfo, decimal pipsDefaultValue, Func<decimal?> entryPrice, Func<decimal> volume, Func<decimal?> balance)
@@ -32,8 +34,37 @@ namespace Mobile.ViewModels.Controls.Protections
         public bool IsTrailingStopLoss
         {
             get => _isTrailingStopLoss;
-            set => SetProperty(ref _isTrailingStopLoss, value);
+            set
+            {
+                if (SetProperty(ref _isTrailingStopLoss, value))
+                {
+                    RaisePropertyChanged(nameof(IsOrderTriggerMethodEnabled));
+                }
+            }
         }
+
+        public bool IsGuaranteedStopLoss
+        {
+            get => _isGuaranteedStopLoss;
+            set
+            {
+                if (SetProperty(ref _isGuaranteedStopLoss, value))
+                {
+                    if (value)
+                    {
+                        IsTrailingStopLoss = false;
+                    }
+
+                    RaisePropertyChanged(nameof(IsOrderTriggerMethodEnabled));
+                }
+            }
+        }
+
+        public bool IsOrderTriggerMethodEnabled => !_isGuaranteedStopLoss && !_isTrailingStopLoss;
+
+        public IValueViewModel<StopLossState> StopLossStateViewModel { get; } = new ValueViewModel<StopLossState>(StopLossState.TriggerMandatory);
+
+        public IValueViewModel<GuaranteedStopLossState> GuaranteedStopLossStateViewModel { get; } = new ValueViewModel<GuaranteedStopLossState>(GuaranteedStopLossState.Prohibited);
 
         public IReadOnlyList<IListOptionViewModel> TriggerMethods => TriggerMethodOptions;
 
