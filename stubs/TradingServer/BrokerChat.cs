@@ -8,7 +8,6 @@ namespace TradingServer
 {
     public sealed class BrokerChat
     {
-        private const string BrokerName = "Elronex";
         private const int MaxTextLength = 4000;
         private const int MaxAttachmentBytes = 5 * 1024 * 1024;
 
@@ -79,16 +78,7 @@ namespace TradingServer
         {
             if (!_chats.TryGetValue(userId, out List<JsonObject> chat))
             {
-                chat = new List<JsonObject>
-                {
-                    new JsonObject
-                    {
-                        ["sender"] = "Broker",
-                        ["brokerName"] = BrokerName,
-                        ["text"] = "Welcome to " + BrokerName + " support. How can we help you?",
-                        ["createTimestamp"] = DateTime.UtcNow
-                    }
-                };
+                chat = new List<JsonObject>();
                 _chats[userId] = chat;
             }
 
