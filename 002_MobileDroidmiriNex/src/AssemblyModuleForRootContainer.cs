@@ -6,8 +6,6 @@ using Core.Framework.Extension.Application.Configuration;
 using Core.Framework.Extension.Application.Instrumentation;
 using Core.Framework.Extension.Application.Instrumentation.Performance;
 using Core.Framework.Extension.Cancellation;
-using Core.Framework.Extension.Callbacks;
-using Core.Framework.Extension.FileManagement;
 using Mobile.Droid.miriNex.AbTesting;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.Droid.miriNex.Infrastructure.ActivityLifecycle;

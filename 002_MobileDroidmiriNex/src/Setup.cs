@@ -1,6 +1,5 @@
 using Core.Framework.Extension.Application.Instrumentation.Performance;
 using Core.Framework.Extension.Extensions;
-using Core.Framework.Storage.Mobile.Extension;
 using Mobile.Droid.Infrastructure.MvxConfiguration;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Infrastructure.Configuration;

@@ -1,5 +1,5 @@
 using Android.Views;
-using Core.Framework.Extension.Extensions.StringExtensions;
+using static Core.Framework.Extension.Extensions.StringExtensions;
 using MvvmCross.Platform.Converters;
 
 namespace Mobile.Droid.miriNex.Converters

@@ -4,6 +4,7 @@ using Android.Graphics;
 using Core.Framework.Extension.Chart;
 using Mobile.Droid.miriNex.Services.Cache;
 using Path = Android.Graphics.Path;
+using PointF = Core.Framework.Extension.Chart.PointF;
 
 namespace Mobile.Droid.miriNex.Extensions;
 

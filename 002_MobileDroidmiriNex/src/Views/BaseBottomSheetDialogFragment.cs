@@ -19,7 +19,7 @@ using MvvmCross.Platform.Core;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using Mobile.Droid.miriNex.Infrastructure.Views;
-using Core.Framework.Extension.Extensions.ToStringExtensions;
+using static Core.Framework.Extension.Extensions.ToStringExtensions;
 using Common.Domain.MemoryProfiling;
 using Common.Domain.Application;
 using Common.Domain.Performance;

@@ -9,7 +9,7 @@ using Common.Domain.MemoryProfiling;
 using Common.Domain.Performance;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Extensions;
-using Core.Framework.Extension.Extensions.ToStringExtensions;
+using static Core.Framework.Extension.Extensions.ToStringExtensions;
 using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure.Views;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.Net;
-using Core.Framework.Extension.Extensions.StringExtensions;
+using static Core.Framework.Extension.Extensions.StringExtensions;
 using Mobile.ViewModels.AppKindFormatting;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Network

@@ -9,7 +9,6 @@ using Common.Domain.Chart;
 using Common.Domain.ChartFrames;
 using Common.Domain.Instrumentation;
 using Common.Domain.Performance;
-using Core.Framework.Extension.Collections;
 using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;

@@ -4,7 +4,6 @@ using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using Google.Android.Material.FloatingActionButton;
 using MvvmCross.Binding.Droid.BindingContext;
-using Core.Framework.Extension.System.Collections.Generic;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;

@@ -10,7 +10,6 @@ using Mobile.ViewModels.Controls.Base.StopLoss;
 using MvvmCross.Binding.BindingContext;
 using static Mobile.LocalizedStrings.MobileStrings;
 using Context = Android.Content.Context;
-using static Core.Framework.Extension.CollectionExtensions;
 
 namespace Mobile.Droid.miriNex.Views.Controls.Protections
 {

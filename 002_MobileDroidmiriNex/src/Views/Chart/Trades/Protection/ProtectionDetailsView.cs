@@ -17,7 +17,6 @@ using Mobile.ViewModels.Base.MvcAbstractions;
 using Mobile.ViewModels.Chart.Geometry;
 using Mobile.ViewModels.Chart.Trades;
 using Mobile.Views.Canvas;
-using static Core.Framework.Extension.Common.Mathematics.MathConstants;
 using Color = Android.Graphics.Color;
 using PclColor = Core.Framework.Extension.System.Color;
 
