@@ -1,8 +1,11 @@
 using Common.Domain.Application;
 using Core.Container.Build;
 using Core.Container.Modules;
+using Core.Framework.Extension.Serialization;
 using Core.Framework.Extension.Tasks;
 using Core.Framework.Extension.Threading;
+using Core.Framework.Extension.Threading.Timers;
+using Core.Framework.Extension.Threading.Timers.PowerConsuming;
 using Mobile.Infrastructure.Instrumentation.IntelligenceLogging;
 using Mobile.Infrastructure.Instrumentation;
 using Mobile.Infrastructure.Pushes.Messages;
@@ -21,6 +24,9 @@ namespace Mobile.Infrastructure
         {
             builder.RegisterSingleInstance<UIThreadDispatcher, IUIThreadDispatcher>();
             builder.RegisterSingleInstance<MainThreadDispatcher, IMainThreadDispatcher>();
+            builder.RegisterSingleInstance<UIThreadTimerFactory, IUIThreadTimerFactory>();
+            builder.RegisterSingleInstance<PowerConsumingMainThreadTimerFactory, IPowerConsumingMainThreadTimerFactory>();
+            builder.RegisterSingleInstance<JsonBinarySerializer, IBinarySerializer>();
             builder.RegisterSingleInstance<TaskSchedulersProvider, ITaskSchedulersProvider>();
             builder.RegisterSingleInstance<SchedulerTaskFactory, ITaskFactory>();
             builder.RegisterSingleInstance<InstrumentationConfigurationService, IInstrumentationConfigurationService>();
