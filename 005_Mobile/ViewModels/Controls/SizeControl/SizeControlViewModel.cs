@@ -2,7 +2,7 @@ using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Controls.SizeControl
 {
-    public sealed class SizeControlViewModel : ViewModelBase, ISizeViewModel, ISizeViewModelWithDescription
+    public sealed class SizeControlViewModel : ViewModelBase, ISizeViewModel, Apps.TradeApp.Orders.Controls.LabelSize.ISizeViewModelWithDescription
     {
         public SizeControlViewModel(SizeValuesViewModel sizeValuesViewModel, string sizeName, string sizeKindDescription, bool isLimitedRiskAccount = false)
         {

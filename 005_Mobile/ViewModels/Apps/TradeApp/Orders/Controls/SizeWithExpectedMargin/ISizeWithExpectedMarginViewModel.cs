@@ -1,6 +1,6 @@
 using System.ComponentModel;
+using Mobile.ViewModels.Apps.TradeApp.Orders.Controls.LabelSize;
 using Mobile.ViewModels.Chart;
-using Mobile.ViewModels.Controls.SizeControl;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin
 {

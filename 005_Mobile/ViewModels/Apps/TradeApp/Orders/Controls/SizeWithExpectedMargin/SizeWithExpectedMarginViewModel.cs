@@ -31,7 +31,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin
             Update();
         }
 
-        public ISizeViewModelWithDescription SizeViewModelWithDescription => _size;
+        public LabelSize.ISizeViewModelWithDescription SizeViewModelWithDescription => _size;
 
         public decimal VolumeValue => _size.SizeValuesViewModel.Value * _lotSize;
 
