@@ -1,12 +1,13 @@
 using System;
 using System.Globalization;
+using Mobile.ViewModels.TradeWatch.Transactions;
 
 namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.Transactions
 {
     /// <summary>
     /// A reward paid to the partner's account, as the server gives it.
     /// </summary>
-    public sealed class PartnerTransactionViewModel
+    public sealed class PartnerTransactionViewModel : ITransactionViewModel
     {
         public long TransactionId { get; set; }
 
@@ -19,6 +20,8 @@ namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.Transactions
         public string Currency { get; set; }
 
         public string Note { get; set; }
+
+        object ITransactionViewModel.TransactionType => TransactionType;
 
         public string AmountString => Amount.ToString("N2", CultureInfo.CurrentCulture) + (string.IsNullOrEmpty(Currency) ? string.Empty : " " + Currency);
     }
