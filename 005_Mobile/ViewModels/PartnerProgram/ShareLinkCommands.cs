@@ -10,11 +10,12 @@ namespace Mobile.ViewModels.PartnerProgram
     /// </summary>
     public sealed class ShareLinkCommands
     {
+        /// <summary>Sharing is off when the platform gives no text sharing.</summary>
         public ShareLinkCommands(string link, IClipboardService clipboardService, ITextSharingService textSharingService)
         {
             Link = link;
             CopyCommand = new MobileCommand(() => clipboardService.SetText(link), () => link != null);
-            ShareCommand = new MobileCommand(() => textSharingService.Share("Referral link", link), () => link != null);
+            ShareCommand = new MobileCommand(() => textSharingService.Share("Referral link", link), () => link != null && textSharingService != null);
         }
 
         public string Link { get; }

@@ -18,8 +18,8 @@ namespace Mobile.ViewModels.PartnerProgram.SimpleShare
     {
         private readonly ShareLinkCommands _commands;
 
-        public SimpleShareViewModel(PartnerProgramService partnerProgramService, IClipboardService clipboardService,
-                                    ITextSharingService textSharingService, IBrowserService browserService, IBuildConfiguration buildConfiguration)
+        public SimpleShareViewModel(PartnerProgramService partnerProgramService, IClipboardService clipboardService, IBrowserService browserService,
+                                    IBuildConfiguration buildConfiguration, ITextSharingService textSharingService = null)
         {
             _commands = new ShareLinkCommands(partnerProgramService.ReferralLink, clipboardService, textSharingService);
             TermsHyperlinkViewModel = PartnerProgram.TermsHyperlinkViewModel.Create(buildConfiguration.PartnerInfo?.ReferalUrlBase, browserService);

@@ -15,8 +15,8 @@ namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab
     [Export(InstanceKind.MultiInstance, typeof(ReferTabViewModel))]
     public class ReferTabViewModel : ViewModelBase, IReferTabViewModel, INavigatableViewModel, ITabViewModel, ITitleProvider
     {
-        public ReferTabViewModel(PartnerProgramService partnerProgramService, IClipboardService clipboardService, ITextSharingService textSharingService,
-                                 IBrowserService browserService, IBuildConfiguration buildConfiguration,
+        public ReferTabViewModel(PartnerProgramService partnerProgramService, IClipboardService clipboardService, IBrowserService browserService,
+                                 IBuildConfiguration buildConfiguration, ITextSharingService textSharingService = null,
                                  ITradingAccountInfoRepository accountInfoRepository = null)
         {
             bool isPartner = accountInfoRepository?.TradingAccountInfo?.IsPartner ?? false;
