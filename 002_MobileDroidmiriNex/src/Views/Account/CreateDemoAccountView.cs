@@ -1,6 +1,5 @@
 namespace Mobile.Droid.miriNex.Views.Account
 {
-	using Base;
 #if !(DEBUG && DETAIL_DEBUG)
 	using JetBrains.Annotations;
 #endif

@@ -5,7 +5,6 @@ namespace Mobile.Droid.miriNex.Views.Account
 #if !(DEBUG && DETAIL_DEBUG)
 	using JetBrains.Annotations;
 #endif
-	using Base;
 	using Extensions;
 	using Controls;
 	using LocalizedStrings;
