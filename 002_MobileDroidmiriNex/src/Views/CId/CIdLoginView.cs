@@ -6,7 +6,6 @@ using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Core.Text;
 using Common.Domain.Application;
 using Common.Domain.Application.Configuration;
-using Common.Domain.PreferenceStorage.PreferenceKeys;
 using Core.Framework.Extension;
 using Core.Framework.Extension.Extensions;
 using Google.Android.Material.TextField;
