@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Common.Domain.Symbols;
 using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Controls.Base.StopLoss;
 using Mobile.ViewModels.Controls.ListOption;
 using Mobile.ViewModels.Controls.Protection.StopLoss;
 using Mobile.ViewModels.Controls.SizeControl;

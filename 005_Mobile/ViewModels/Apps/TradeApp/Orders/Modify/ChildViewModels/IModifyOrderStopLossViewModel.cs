@@ -1,5 +1,5 @@
 using Mobile.ViewModels.Chart;
-using Mobile.ViewModels.Controls.Protection.StopLoss;
+using Mobile.ViewModels.Controls.Base.StopLoss;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify.ChildViewModels
 {

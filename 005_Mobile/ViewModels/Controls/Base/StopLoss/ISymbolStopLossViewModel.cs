@@ -1,8 +1,8 @@
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Controls.Base;
-using Mobile.ViewModels.Controls.Base.StopLoss;
+using Mobile.ViewModels.Controls.Protection.StopLoss;
 
-namespace Mobile.ViewModels.Controls.Protection.StopLoss
+namespace Mobile.ViewModels.Controls.Base.StopLoss
 {
     /// <summary>
     /// A new order's stop loss: trailing, guaranteed, trigger method, and what the broker allows
