@@ -6,6 +6,7 @@ using Mobile.ViewModels.Apps.Menu.Items.Settings;
 using Mobile.ViewModels.Controls.BalanceLine;
 using Mobile.ViewModels.Localization;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Settings;
 using Mobile.ViewModels.Troubleshooting;
 
 namespace Mobile.ViewModels.Apps.Menu
@@ -21,6 +22,7 @@ namespace Mobile.ViewModels.Apps.Menu
             ICurrentCultureUIThreadNotificationService cultureNotificationService,
             ITroubleshootingReportService troubleshootingReportService,
             IBuildConfiguration buildConfiguration,
+            INavigationService navigationService,
             ILogoutService logoutService = null,
             IBalanceLineViewModel balanceLineViewModel = null)
         {
@@ -28,7 +30,7 @@ namespace Mobile.ViewModels.Apps.Menu
             BalanceLineViewModel = balanceLineViewModel;
             var items = new List<object>
             {
-                new SettingsMenuItemViewModel("Settings", null, cultureNotificationService),
+                new SettingsMenuItemViewModel("Settings", navigationService.Navigate<SettingsViewModel>, cultureNotificationService),
                 new MenuItemViewModel("Report a problem", MenuIconType.ReportProblem, troubleshootingReportService.Report)
             };
             if (logoutService != null && logoutService.IsAllowed && !buildConfiguration.DisableSignOutButton)

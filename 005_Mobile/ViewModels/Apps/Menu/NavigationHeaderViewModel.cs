@@ -4,6 +4,7 @@ using Mobile.ViewModels.Accounts;
 using Mobile.ViewModels.Accounts.Selector;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Browser;
+using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Troubleshooting;
 using MvvmCross.Platform.Core;
 
@@ -17,6 +18,7 @@ namespace Mobile.ViewModels.Apps.Menu
             ITroubleshootingReportService troubleshootingReportService,
             IBuildConfiguration buildConfiguration,
             IBrowserService browserService,
+            INavigationService navigationService,
             ILinkedAccountsSelectorViewModel linkedAccountsSelectorViewModel = null)
         {
             CurrentCIdDetailsViewModel = currentCIdDetailsViewModel;
@@ -24,7 +26,7 @@ namespace Mobile.ViewModels.Apps.Menu
             TroubleshootingClickCommand = new MobileCommand(new TroubleshootingClickCounter(troubleshootingReportService).Click);
             string openAccountUrl = buildConfiguration.ElronexBrokerInfo?.OpenLiveAccountInfo?.Url;
             OpenAccountCommand = new MobileCommand(() => browserService.OpenSystemPreferredBrowser(openAccountUrl), () => !string.IsNullOrEmpty(openAccountUrl));
-            ShowManageAccountsCommand = new MobileCommand(null);
+            ShowManageAccountsCommand = new MobileCommand(navigationService.Navigate<ManageAccountsViewModel>);
         }
 
         public ILinkedAccountsSelectorViewModel LinkedAccountsSelectorViewModel { get; }
@@ -35,7 +37,6 @@ namespace Mobile.ViewModels.Apps.Menu
 
         public IMobileCommand OpenAccountCommand { get; }
 
-        /// <summary>Disabled until the manage-accounts screen is in the app.</summary>
         public IMobileCommand ShowManageAccountsCommand { get; }
     }
 }
