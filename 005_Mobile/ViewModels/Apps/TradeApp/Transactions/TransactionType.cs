@@ -1,0 +1,8 @@
+namespace Mobile.ViewModels.Apps.TradeApp.Transactions
+{
+    public enum TransactionType
+    {
+        Deposit,
+        Withdrawal
+    }
+}
