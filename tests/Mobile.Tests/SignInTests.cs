@@ -6,6 +6,7 @@ using Common.Domain.Connection;
 using Core.Container;
 using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.CId;
+using Mobile.Infrastructure.PlatformSpecificSettings;
 using Mobile.ViewModels.CId;
 using Mobile.ViewModels.Controls.SelectLanguageControl;
 using Mobile.ViewModels.Services.Navigation;
@@ -78,7 +79,8 @@ namespace Mobile.Tests
                                                  Factory(Substitute.For<IGoogleTokenProvider>()),
                                                  Factory(Substitute.For<IFacebookTokenProvider>()),
                                                  Substitute.For<ITroubleshootingReportService>(),
-                                                 Substitute.For<ISelectLanguageControlViewModel>());
+                                                 Substitute.For<ISelectLanguageControlViewModel>(),
+                                                 new CIdLoginPersistenceService(Substitute.For<IPlatformSpecificSettingsStorage>()));
         }
 
         private static IFactory<T> Factory<T>(T value)

@@ -20,7 +20,8 @@ namespace Mobile.ViewModels.CId
                                          IFactory<IGoogleTokenProvider> googleTokenProviderFactory,
                                          IFactory<IFacebookTokenProvider> facebookTokenProviderFactory,
                                          ITroubleshootingReportService troubleshootingReportService,
-                                         ISelectLanguageControlViewModel selectLanguageControlViewModel)
+                                         ISelectLanguageControlViewModel selectLanguageControlViewModel,
+                                         CIdLoginPersistenceService loginPersistenceService)
         {
             BuildConfiguration = buildConfiguration;
             NavigationService = navigationService;
@@ -29,6 +30,7 @@ namespace Mobile.ViewModels.CId
             FacebookTokenProviderFactory = facebookTokenProviderFactory;
             TroubleshootingReportService = troubleshootingReportService;
             SelectLanguageControlViewModel = selectLanguageControlViewModel;
+            LoginPersistenceService = loginPersistenceService;
         }
 
         public IBuildConfiguration BuildConfiguration { get; }
@@ -44,5 +46,7 @@ namespace Mobile.ViewModels.CId
         public ITroubleshootingReportService TroubleshootingReportService { get; }
 
         public ISelectLanguageControlViewModel SelectLanguageControlViewModel { get; }
+
+        public CIdLoginPersistenceService LoginPersistenceService { get; }
     }
 }

@@ -7,10 +7,12 @@ using Common.Domain.Connection.Promises;
 using Core.Container;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Infrastructure.CId;
+using Mobile.ViewModels.Apps.TradeApp.TradeTabs;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Commands.Async;
 using Mobile.ViewModels.Controls.SelectLanguageControl;
+using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Troubleshooting;
 using Mobile.ViewModels.Validation;
 using MvvmCross.Platform.Core;
@@ -29,6 +31,8 @@ namespace Mobile.ViewModels.CId
         private readonly TroubleshootingClickCounter _troubleshootingClickCounter;
         private readonly AsyncCommand _loginWithFacebookCommand;
         private readonly AsyncCommand _loginWithGoogleCommand;
+        private readonly INavigationService _navigationService;
+        private readonly CIdLoginPersistenceService _loginPersistenceService;
         private bool _isBusy;
         private string _password;
 
@@ -36,6 +40,8 @@ namespace Mobile.ViewModels.CId
         {
             IBuildConfiguration buildConfiguration = services.BuildConfiguration;
             ConnectionManagerFactory = services.ConnectionManagerFactory;
+            _navigationService = services.NavigationService;
+            _loginPersistenceService = services.LoginPersistenceService;
             _googleTokenProviderFactory = services.GoogleTokenProviderFactory;
             _facebookTokenProviderFactory = services.FacebookTokenProviderFactory;
             _troubleshootingClickCounter = new TroubleshootingClickCounter(services.TroubleshootingReportService);
@@ -108,6 +114,9 @@ namespace Mobile.ViewModels.CId
             if (result.Succeed)
             {
                 Logger.Info("Request succeeded");
+                // The account is remembered for the next start only when the user asked for it.
+                _loginPersistenceService.Save(ConnectionManagerFactory.Create().LoggedInUser?.AuthToken, null, KeepLoggedIn);
+                _navigationService.NavigateAsRoot<TradeAppViewModel>();
                 return;
             }
 

@@ -1,5 +1,6 @@
 using Common.Domain.CId.Authentication;
 using Core.Framework.Extension.Application.Instrumentation.Log;
+using Mobile.ViewModels.Apps.TradeApp.TradeTabs;
 using Mobile.ViewModels.CId;
 using Mobile.ViewModels.Services.Navigation;
 
@@ -47,13 +48,21 @@ namespace Mobile.Infrastructure.Application.Startup.Main
             _logger.Info("Sign in with remembered account");
             try
             {
-                await _connectionManagerFactory.Create().LoginWithToken(authToken, reconnectToken);
+                var result = await _connectionManagerFactory.Create().LoginWithToken(authToken, reconnectToken);
+                if (result.Succeed)
+                {
+                    _navigationService.NavigateAsRoot<TradeAppViewModel>();
+                    return;
+                }
+
+                _logger.Warn($"Remembered sign-in refused: {result.Error?.ErrorCode}, show log-in");
             }
             catch (System.Exception exception)
             {
                 _logger.Warn(exception, "Remembered sign-in failed, show log-in");
-                _navigationService.NavigateAsRoot<CIdLoginViewModel>();
             }
+
+            _navigationService.NavigateAsRoot<CIdLoginViewModel>();
         }
     }
 }
