@@ -7,6 +7,7 @@ using Core.Container;
 using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.CId;
 using Mobile.Infrastructure.PlatformSpecificSettings;
+using Mobile.ViewModels.Apps.TradeApp.TradeTabs;
 using Mobile.ViewModels.CId;
 using Mobile.ViewModels.Controls.SelectLanguageControl;
 using Mobile.ViewModels.Services.Navigation;
@@ -46,6 +47,22 @@ namespace Mobile.Tests
 
             _connectionManager.Received(1).LoginWithToken("auth", "reconnect");
             _navigation.DidNotReceive().NavigateAsRoot<CIdLoginViewModel>();
+            _navigation.Received(1).NavigateAsRoot<TradeAppViewModel>();
+        }
+
+        [Fact]
+        public async Task SignOutEndsTheSessionForgetsTheAccountAndShowsTheLogInScreen()
+        {
+            var storage = Substitute.For<IPlatformSpecificSettingsStorage>();
+            var logout = new LogoutService(Substitute.For<IBuildConfiguration>(), Factory(_connectionManager),
+                                           new CIdLoginPersistenceService(storage), _navigation);
+
+            Assert.True(logout.IsAllowed);
+            await logout.LogoutAsync();
+
+            await _connectionManager.Received(1).LogOut();
+            storage.Received(2).SetString(Arg.Any<string>(), Arg.Is<string>(value => value == null));
+            _navigation.Received(1).NavigateAsRoot<CIdLoginViewModel>();
         }
 
         [Fact]
