@@ -1,6 +1,5 @@
 using System;
 using Android.Content;
-using Android.Sax;
 using Android.Util;
 using Android.Widget;
 using Core.Framework.Extension.Extensions;

@@ -1,5 +1,4 @@
 using System;
-using Android.Gestures;
 using Android.Views;
 using Common.Domain.Geometry;
 using Core.Framework.Extension.Extensions;
