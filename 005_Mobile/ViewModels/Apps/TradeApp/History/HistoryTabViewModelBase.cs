@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.Repositories;
+using Common.Domain.Trade.History;
+using Mobile.ViewModels.Apps.TradeApp.History.Header;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Chart;
+
+namespace Mobile.ViewModels.Apps.TradeApp.History
+{
+    /// <summary>
+    /// Closed deals sorted by the header's column, with the realized result of the deals shown
+    /// (and, on the account's tab, the total).
+    /// </summary>
+    public abstract class HistoryTabViewModelBase : ViewModelBase, IHistoryTabViewModel, ITitleProvider, IDisposable
+    {
+        private readonly HistoryTabHeaderViewModel _header;
+        private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal?> _realizedPL =
+            new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal?>(null);
+        private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal?> _realizedTotalPL =
+            new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal?>(null);
+        private IReadOnlyList<IDealViewModel> _deals = new IDealViewModel[0];
+        private IReadOnlyList<IDealViewModel> _items = new IDealViewModel[0];
+
+        protected HistoryTabViewModelBase(TabsViewType tabsViewType, ILoadingStatusProvider loadingStatusProvider)
+        {
+            TabsViewType = tabsViewType;
+            LoadingStatusViewModel = new LoadingStatusViewModel(loadingStatusProvider);
+            _header = new HistoryTabHeaderViewModel(Sort);
+        }
+
+        public string Title => "History";
+
+        public IHistoryTabHeaderViewModelBase HistoryTabHeaderViewModel => _header;
+
+        public IReadOnlyList<IDealViewModel> Items => _items;
+
+        public LoadingStatusViewModel LoadingStatusViewModel { get; }
+
+        public TabsViewType TabsViewType { get; }
+
+        public IValueViewModel<decimal?> RealizedPL => _realizedPL;
+
+        public IValueViewModel<decimal?> RealizedTotalPL => _realizedTotalPL;
+
+        public string FilterDescriptionString => $"{_deals.Count} deals";
+
+        public void Dispose()
+        {
+            LoadingStatusViewModel.Dispose();
+        }
+
+        protected void SetDeals(IEnumerable<IDealViewModel> deals, decimal? accountTotal)
+        {
+            _deals = deals.ToArray();
+            _realizedPL.Value = _deals.Sum(d => d.NetPL ?? 0m);
+            _realizedTotalPL.Value = accountTotal;
+            RaisePropertyChanged(nameof(FilterDescriptionString));
+            Sort();
+        }
+
+        private void Sort()
+        {
+            Func<IDealViewModel, object> key;
+            switch (_header.SortBy)
+            {
+                case HistoryFilterSortByOptions.Symbol: key = d => d.SymbolName; break;
+                case HistoryFilterSortByOptions.Side: key = d => d.Side; break;
+                case HistoryFilterSortByOptions.Size: key = d => d.Size; break;
+                case HistoryFilterSortByOptions.NetPnL: key = d => d.NetPL; break;
+                case HistoryFilterSortByOptions.OpeningTime: key = d => d.OpeningTime.Value; break;
+                default: key = d => d.ClosingTime.Value; break;
+            }
+
+            _items = (_header.SortingType == HistoryFilterSortingType.Ascending ? _deals.OrderBy(key) : _deals.OrderByDescending(key)).ToArray();
+            RaisePropertyChanged(nameof(Items));
+        }
+    }
+}
