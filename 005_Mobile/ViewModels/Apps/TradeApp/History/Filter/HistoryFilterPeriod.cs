@@ -1,0 +1,11 @@
+namespace Mobile.ViewModels.Apps.TradeApp.History.Filter
+{
+    public enum HistoryFilterPeriod
+    {
+        Today,
+        LastWeek,
+        LastMonth,
+        LastThreeMonths,
+        Custom
+    }
+}
