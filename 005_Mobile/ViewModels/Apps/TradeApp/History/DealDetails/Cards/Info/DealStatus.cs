@@ -1,0 +1,11 @@
+namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Info
+{
+    public enum DealStatus
+    {
+        Filled,
+        PartiallyFilled,
+        Rejected,
+        Missed,
+        Error
+    }
+}
