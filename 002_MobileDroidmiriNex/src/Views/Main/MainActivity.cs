@@ -2,6 +2,7 @@ using Android.App;
 using Android.OS;
 using Common.Domain.Application;
 using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex.Navigation;
 using Mobile.Droid.miriNex.Services.MainActivity;
 using Mobile.Droid.Infrastructure.Views;
@@ -34,7 +35,8 @@ namespace Mobile.Droid.miriNex.Views.Main
             Resolver.Instance.ExecuteInMainThreadWhenInitialized(() =>
             {
                 var activator = new MainActivityFragmentActivator(this, Resolver.Instance.Resolve<IDataContextBundleService>());
-                RunOnUiThread(() => RootResolver.Instance.Resolve<IUIThreadBackStackViewsManager>().Attach(_fragmentManagerAdapter, activator));
+                RootResolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(
+                    () => RootResolver.Instance.Resolve<IUIThreadBackStackViewsManager>().Attach(_fragmentManagerAdapter, activator));
             });
         }
 
@@ -44,7 +46,7 @@ namespace Mobile.Droid.miriNex.Views.Main
             {
                 if (!Resolver.Instance.Resolve<INavigationService>().GoBack())
                 {
-                    RunOnUiThread(Finish);
+                    RootResolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(Finish);
                 }
             });
         }
