@@ -20,6 +20,7 @@ using Core.Framework.Extension.Exceptions;
 using System.Threading;
 using System;
 using System.Diagnostics.CodeAnalysis;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Scroll
 {
