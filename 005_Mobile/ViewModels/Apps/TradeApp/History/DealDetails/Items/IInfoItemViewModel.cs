@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Items
+{
+    /// <summary>
+    /// A row of a details list.
+    /// </summary>
+    public interface IInfoItemViewModel
+    {
+    }
+}
