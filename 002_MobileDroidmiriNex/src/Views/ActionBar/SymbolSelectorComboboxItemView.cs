@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using Android.Views;
 using Android.Widget;
-using Mobile.Droid.Pagers.Items;
 using Mobile.ViewModels.Controls.SymbolSelector;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.Views;

@@ -4,7 +4,6 @@ using Mobile.ViewModels.CId;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platform;
-using Mobile.Droid.Views;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager2.Widget;
 using AndroidX.Fragment.App;

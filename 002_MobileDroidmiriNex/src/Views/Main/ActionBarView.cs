@@ -9,7 +9,6 @@ using Mobile.Droid.miriNex.Views.Account.ManageAccounts;
 using Mobile.Droid.miriNex.Views.ActionBar;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.ComboBoxes;
-using Mobile.Droid.Infrastructure.Controls;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Controls.ActionBar;
 using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;

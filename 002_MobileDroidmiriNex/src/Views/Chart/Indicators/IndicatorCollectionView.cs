@@ -7,7 +7,6 @@ using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
-using Mobile.Droid.Infrastructure.Attributes;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Chart.IndicatorList;

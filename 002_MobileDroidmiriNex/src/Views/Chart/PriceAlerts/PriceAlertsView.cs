@@ -8,7 +8,6 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.PriceAlerts;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.miriNex.Views.Main;
-using Mobile.Droid.Infrastructure.Attributes;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;

@@ -17,7 +17,6 @@ using AndroidX.ConstraintLayout.Widget;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Extensions;
-using Mobile.Droid.Infrastructure.Extensions;
 using Mobile.Infrastructure.Extensions;
 using MvvmCross.Binding.Attributes;
 using MvvmCross.Binding.BindingContext;

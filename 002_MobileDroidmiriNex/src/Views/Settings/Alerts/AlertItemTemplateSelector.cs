@@ -8,7 +8,6 @@ using Android.Widget;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Extensions;
-using Mobile.Droid.Infrastructure.Images;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.ViewModels.Settings.Alerts;
 using Mobile.LocalizedStrings;

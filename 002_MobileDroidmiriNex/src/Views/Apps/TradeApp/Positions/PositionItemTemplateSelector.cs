@@ -1,7 +1,6 @@
 using System;
 using Android.Views;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
-using Mobile.Droid.ViewModels.Extensions;
 using Mobile.ViewModels.Instrumentation.Collections;
 using MvvmCross.Binding.Droid.BindingContext;
 

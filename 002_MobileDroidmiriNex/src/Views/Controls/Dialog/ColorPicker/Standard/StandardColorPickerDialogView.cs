@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Util;
 
-using Mobile.Droid.Core;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom;
 using Mobile.Droid.ViewModels.ViewModels.ColorPicker.Standard;

@@ -8,8 +8,6 @@ using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
-using Mobile.Droid.ViewModels.Converters;
-using Mobile.Droid.ViewModels.Extensions;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Symbols.Info;

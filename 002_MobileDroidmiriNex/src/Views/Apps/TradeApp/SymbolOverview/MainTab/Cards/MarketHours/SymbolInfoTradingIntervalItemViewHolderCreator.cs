@@ -3,7 +3,6 @@ using Android.Widget;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.ViewModels.Extensions;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Symbols.Info;
 using MvvmCross.Binding.BindingContext;
