@@ -119,7 +119,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.PriceAlerts
 		/// <summary>
 		/// Width is the whole view width, while left, top and height come from the drawn rectangle.
 		/// </summary>
-		public ViewModels.Chart.Geometry.Bounds Bounds => ViewModels.Chart.Geometry.Bounds.CreateByCoordinateAndSize(RectangleDrawResult.Bounds.Left, RectangleDrawResult.Bounds.Top, Width, RectangleDrawResult.Bounds.Height);
+		public Mobile.ViewModels.Chart.Geometry.Bounds Bounds => Mobile.ViewModels.Chart.Geometry.Bounds.CreateByCoordinateAndSize(RectangleDrawResult.Bounds.Left, RectangleDrawResult.Bounds.Top, Width, RectangleDrawResult.Bounds.Height);
 
 		/// <summary>
 		/// The listener moves from the old context to the new one, so a replaced context stops

@@ -44,11 +44,11 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
     /// <summary>
     /// Only the aggregate All value of each statistic is shown, next to its Name.
     /// </summary>
-    public class SymbolInfoTradeStatisticsItemViewHolderCreator : BaseRecyclerViewHolder<ViewModels.TradeWatch.Performance.ServerTradeStatistics.IServerTradeStatisticItemViewModel>
+    public class SymbolInfoTradeStatisticsItemViewHolderCreator : BaseRecyclerViewHolder<Mobile.ViewModels.TradeWatch.Performance.ServerTradeStatistics.IServerTradeStatisticItemViewModel>
     {
         public SymbolInfoTradeStatisticsItemViewHolderCreator(View itemView, IMvxAndroidBindingContext context) : base(itemView, context) { }
 
-        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<ViewModels.TradeWatch.Performance.ServerTradeStatistics.IServerTradeStatisticItemViewModel>, ViewModels.TradeWatch.Performance.ServerTradeStatistics.IServerTradeStatisticItemViewModel> bindingSet)
+        protected override void CreateBindings(View view, global::MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<Mobile.ViewModels.TradeWatch.Performance.ServerTradeStatistics.IServerTradeStatisticItemViewModel>, Mobile.ViewModels.TradeWatch.Performance.ServerTradeStatistics.IServerTradeStatisticItemViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
             bindingSet
