@@ -1,8 +1,8 @@
+using System;
 using System.Threading.Tasks;
 using Common.Domain.CId.Authentication;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;
-using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.CId
@@ -12,17 +12,23 @@ namespace Mobile.ViewModels.CId
     /// </summary>
     public class CIdLoginViewModel : CIdAuthenticationViewModelBase
     {
-        private readonly INavigationService _navigationService;
         private string _emailOrCtid;
         private bool _isKeepMeLoggedInSelected = true;
 
         public CIdLoginViewModel(CIdAuthenticationServices services)
+            : this(services, services.NavigationService.NavigateAsRoot<CIdCreateAccountViewModel>)
+        {
+        }
+
+        /// <summary>
+        /// For screens that show the sign-up form their own way instead of opening the sign-up screen.
+        /// </summary>
+        protected CIdLoginViewModel(CIdAuthenticationServices services, Action showCreateAccount)
             : base(services)
         {
-            _navigationService = services.NavigationService;
             LoginCommand = CreateRequestCommand(LoginAsync);
-            ShowHubCreateAccountViewCommand = new MobileCommand(_navigationService.NavigateAsRoot<CIdCreateAccountViewModel>);
-            ForgotPasswordCommand = new MobileCommand(_navigationService.Navigate<IForgotPasswordDialogViewModel>);
+            ShowHubCreateAccountViewCommand = new MobileCommand(showCreateAccount);
+            ForgotPasswordCommand = new MobileCommand(services.NavigationService.Navigate<IForgotPasswordDialogViewModel>);
         }
 
         public override string AnalyticScreenId => "Login";
