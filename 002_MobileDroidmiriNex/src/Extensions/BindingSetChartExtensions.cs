@@ -11,7 +11,6 @@ using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Settings.Parameters;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Views;
-using Mobile.ViewModels.Chart.Colors.Settings.Configuration;
 using Core.Framework.Extension.System;
 
 namespace Mobile.Droid.miriNex.Extensions

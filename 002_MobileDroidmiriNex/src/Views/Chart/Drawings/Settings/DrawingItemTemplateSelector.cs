@@ -1,6 +1,5 @@
 using System;
 using Android.Views;
-using Mobile.Behaviors;
 using Mobile.ViewModels.Chart.Drawings;
 using Mobile.ViewModels.Chart.Drawings.DrawingSettings;
 using Mobile.ViewModels.Chart.Settings.Parameters;

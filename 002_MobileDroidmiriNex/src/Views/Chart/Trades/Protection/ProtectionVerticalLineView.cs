@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Graphics;
 using Android.Util;
-using miriNex;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Controls;
