@@ -1,6 +1,7 @@
 using Android.Widget;
 using Mobile.ViewModels.CreateAccount;
 using TApp = Android.App.Application;
+using Mobile.Droid.miriNex.Views.Accounts.Selector;
 
 namespace Mobile.Droid.miriNex.Views.Account
 {

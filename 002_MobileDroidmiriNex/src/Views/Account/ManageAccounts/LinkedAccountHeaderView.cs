@@ -5,6 +5,7 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.Views;
 using Mobile.ViewModels.Accounts.Selector;
 using Mobile.ViewModels.Extensions;
+using Mobile.Droid.miriNex.Views.Accounts.Selector;
 
 namespace Mobile.Droid.miriNex.Views.Account.ManageAccounts
 {

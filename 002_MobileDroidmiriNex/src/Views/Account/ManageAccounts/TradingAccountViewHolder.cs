@@ -16,6 +16,7 @@ using Mobile.ViewModels.Validation;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
+using Mobile.Droid.miriNex.Views.Accounts.Selector;
 
 namespace Mobile.Droid.miriNex.Views.Account.ManageAccounts
 {

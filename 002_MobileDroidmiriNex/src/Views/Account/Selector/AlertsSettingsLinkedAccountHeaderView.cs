@@ -6,6 +6,7 @@ using Mobile.Droid.ViewModels;
 using Mobile.ViewModels.Accounts.Selector;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.Views;
+using Mobile.Droid.miriNex.Views.Accounts.Selector;
 
 namespace Mobile.Droid.miriNex.Views.Account.Selector
 {
