@@ -31,7 +31,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 		{
 			base.CreateBindings(view, bindingSet);
 
-			bindingSet.BindProperty(NameEditTextView, v => v.Text, model => model.Email, MvvmCross.Binding.MvxBindingMode.TwoWay)
+			bindingSet.BindProperty(NameEditTextView, v => v.Text, model => model.Email, global::MvvmCross.Binding.MvxBindingMode.TwoWay)
 								.BindText(DescriptionTextView, model => model.Description)
 								.BindClickAndEnability(CloseButton, model => model.CancelCommand)
 								.BindClickAndEnability(ResetPasswordButton, model => model.SubmitCommand)

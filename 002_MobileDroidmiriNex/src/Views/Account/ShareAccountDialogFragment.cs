@@ -29,7 +29,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 		{
 			base.CreateBindings(view, bindingSet);
 
-			bindingSet.BindProperty(EmailOrIdTextView, v => v.Text, model => model.EmailOrId, MvvmCross.Binding.MvxBindingMode.TwoWay)
+			bindingSet.BindProperty(EmailOrIdTextView, v => v.Text, model => model.EmailOrId, global::MvvmCross.Binding.MvxBindingMode.TwoWay)
 								.BindClickAndEnability(CancelButton, model => model.CancelCommand)
 								.BindClickAndEnability(ShareButton, model => model.SubmitCommand)
 								.BindEnabilityFromCommandExecutability(ShareButton, model => model.SubmitCommand)

@@ -114,7 +114,7 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
             }
             // Two-way, so ExpandCommand toggling the model expands the view, and the setter pushes
             // view changes back to the model.
-            bindingSet.BindProperty(this, view => view.IsExpanded, model => model.IsExpanded, MvvmCross.Binding.MvxBindingMode.TwoWay);
+            bindingSet.BindProperty(this, view => view.IsExpanded, model => model.IsExpanded, global::MvvmCross.Binding.MvxBindingMode.TwoWay);
         }
 
         public event EventHandler BeforeExpanded;
