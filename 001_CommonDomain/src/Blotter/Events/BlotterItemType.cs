@@ -52,5 +52,18 @@ namespace Common.Domain.Blotter.Events
         BrokerMessageOpenAffectedSymbolsWithImage,
         BrokerMessageCreateNewOrder,
         BrokerMessageCreateNewOrderWithImage,
+
+        OrderAccepted,
+        OrderExpired,
+        CopyStrategy,
+        OneSidedMatch,
+        StrategyRuleError,
+        CopyFollowingAddedFunds,
+        CopyFollowingWithdrewFunds,
+        CopyFollowingStrategyClosed,
+        FxStreetNewsItem,
+        FxStreetCalendarItem,
+        FxStreetAnalysisItem,
+        FxStreetEventItem,
     }
 }

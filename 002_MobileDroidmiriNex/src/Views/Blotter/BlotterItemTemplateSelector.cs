@@ -41,13 +41,13 @@ namespace Mobile.Droid.miriNex.Views.Blotter
         protected override Dictionary<BlotterItemType, int> ViewKindToLayoutIdDictionary { get; } = new Dictionary<BlotterItemType, int>
         {
             [BlotterItemType.Unknown] = R.BlotterItemUnknown,
-            [BlotterItemType.CtidIdentification] = R.BlotterItemCtidLogin,
+            [BlotterItemType.CtidLogin] = R.BlotterItemCtidLogin,
             [BlotterItemType.EconomicCalendar] = R.BlotterItemEconomicCalendar,
             [BlotterItemType.Target] = R.BlotterItemTarget,
             [BlotterItemType.Autochartist] = R.BlotterItemAutochartist,
             [BlotterItemType.MarketOrderFilled] = R.BlotterItemMarketOrderFilled,
-            [BlotterItemType.DepositComplete] = R.BlotterItemDeposit,
-            [BlotterItemType.WithdrawalComplete] = R.BlotterItemWithdrawal,
+            [BlotterItemType.Deposit] = R.BlotterItemDeposit,
+            [BlotterItemType.Withdrawal] = R.BlotterItemWithdrawal,
             [BlotterItemType.PendingOrderFilled] = R.BlotterItemPendingOrderFilled,
             [BlotterItemType.OrderRejected] = R.BlotterItemOrderRejected,
             [BlotterItemType.AccountCreated] = R.BlotterItemAccountCreated,
@@ -78,8 +78,8 @@ namespace Mobile.Droid.miriNex.Views.Blotter
             [BlotterItemType.BrokerMessageNewsWithImage] = R.BlotterItemBrokerMessageNewsWithImage,
             [BlotterItemType.BrokerMessageOpenAffectedSymbols] = R.BlotterItemBrokerMessageOpenAffectedSymbols,
             [BlotterItemType.BrokerMessageOpenAffectedSymbolsWithImage] = R.BlotterItemBrokerMessageOpenAffectedSymbolsWithImage,
-            [BlotterItemType.BrokerMessageCreateOrder] = R.BlotterItemBrokerMessageCreateOrder,
-            [BlotterItemType.BrokerMessageCreateOrderWithImage] = R.BlotterItemBrokerMessageCreateOrderWithImage,
+            [BlotterItemType.BrokerMessageCreateNewOrder] = R.BlotterItemBrokerMessageCreateOrder,
+            [BlotterItemType.BrokerMessageCreateNewOrderWithImage] = R.BlotterItemBrokerMessageCreateOrderWithImage,
         };
 
         /// <summary>
@@ -96,13 +96,13 @@ namespace Mobile.Droid.miriNex.Views.Blotter
             new Dictionary<BlotterItemType, ViewHolderFactory>
             {
                 [BlotterItemType.Unknown] = (view, context) => new UnknownBlotterItemViewHolder(view, context),
-                [BlotterItemType.CtidIdentification] = (view, context) => new CtidLoginItemViewHolder(view, context),
+                [BlotterItemType.CtidLogin] = (view, context) => new CtidLoginItemViewHolder(view, context),
                 [BlotterItemType.EconomicCalendar] = (view, context) => new EconomicCalendarItemViewHolder(view, context),
                 [BlotterItemType.Target] = (view, context) => new TargetItemViewHolder(view, context),
                 [BlotterItemType.Autochartist] = (view, context) => new AutochartistItemViewHolder(view, context),
                 [BlotterItemType.MarketOrderFilled] = (view, context) => new MarketOrderFilledItemViewHolder(view, context),
-                [BlotterItemType.DepositComplete] = (view, context) => new DepositItemViewHolder(view, context),
-                [BlotterItemType.WithdrawalComplete] = (view, context) => new WithdrawalItemViewHolder(view, context),
+                [BlotterItemType.Deposit] = (view, context) => new DepositItemViewHolder(view, context),
+                [BlotterItemType.Withdrawal] = (view, context) => new WithdrawalItemViewHolder(view, context),
                 [BlotterItemType.PendingOrderFilled] = (view, context) => new PendingOrderFilledItemViewHolder(view, context),
                 [BlotterItemType.OrderRejected] = (view, context) => new OrderRejectedItemViewHolder(view, context),
                 [BlotterItemType.AccountCreated] = (view, context) => new AccountCreatedItemViewHolder(view, context),
@@ -133,8 +133,8 @@ namespace Mobile.Droid.miriNex.Views.Blotter
                 [BlotterItemType.BrokerMessageNewsWithImage] = (view, context) => new BrokerMessageNewsWithImageViewHolder(view, context),
                 [BlotterItemType.BrokerMessageOpenAffectedSymbols] = (view, context) => new BrokerMessageOpenAffectedSymbolsViewHolder(view, context),
                 [BlotterItemType.BrokerMessageOpenAffectedSymbolsWithImage] = (view, context) => new BrokerMessageOpenAffectedSymbolsWithImageViewHolder(view, context),
-                [BlotterItemType.BrokerMessageCreateOrder] = (view, context) => new BrokerMessageCreateOrderViewHolder(view, context),
-                [BlotterItemType.BrokerMessageCreateOrderWithImage] = (view, context) => new BrokerMessageCreateOrderWithImageViewHolder(view, context),
+                [BlotterItemType.BrokerMessageCreateNewOrder] = (view, context) => new BrokerMessageCreateOrderViewHolder(view, context),
+                [BlotterItemType.BrokerMessageCreateNewOrderWithImage] = (view, context) => new BrokerMessageCreateOrderWithImageViewHolder(view, context),
             };
     }
 }

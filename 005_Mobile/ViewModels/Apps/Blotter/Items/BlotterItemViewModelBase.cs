@@ -21,7 +21,11 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
 
         public IBlotterItem Item { get; }
 
-        public virtual BlotterItemType ItemType => Item.ItemType;
+        /// <summary>
+        /// The kind of row the feed shows the event in: the event's own kind, or for kinds the feed
+        /// has no row of their own, the kind whose row shows the same fields.
+        /// </summary>
+        public virtual BlotterItemType ItemType => RowKind(Item.ItemType);
 
         public string Title { get; }
 
@@ -30,6 +34,31 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
         public void Dispose()
         {
             Item.Updated -= OnItemUpdated;
+        }
+
+        private static BlotterItemType RowKind(BlotterItemType type)
+        {
+            switch (type)
+            {
+                case BlotterItemType.CopyStrategyProviderCreated:
+                case BlotterItemType.CopyStrategyProviderChanged:
+                case BlotterItemType.CopyStrategyProviderStarted:
+                case BlotterItemType.CopyStrategyProviderStopped:
+                case BlotterItemType.CopyStrategyProviderRemoved:
+                    return BlotterItemType.CopyStrategy;
+                case BlotterItemType.CopyFollowingStrategyProviderResumed:
+                case BlotterItemType.CopyFollowingStrategyProviderStopped:
+                case BlotterItemType.CopyFollowingStrategyProviderRemoved:
+                    return BlotterItemType.CopyFollowingStrategyClosed;
+                case BlotterItemType.FinancialNewsWithImage:
+                case BlotterItemType.CryptoNewsWithImage:
+                    return BlotterItemType.FxStreetNewsItem;
+                case BlotterItemType.FinancialNews:
+                case BlotterItemType.CryptoNews:
+                    return BlotterItemType.FxStreetEventItem;
+                default:
+                    return type;
+            }
         }
 
         protected static string FormatTime(DateTime utcTime)
