@@ -8,6 +8,10 @@ namespace Mobile.Droid.Infrastructure.Views
         Immediate,
         Low,
         Normal,
-        High
+        High,
+
+        // Names some views use for the same priorities.
+        Instant = Immediate,
+        Medium = Normal
     }
 }
