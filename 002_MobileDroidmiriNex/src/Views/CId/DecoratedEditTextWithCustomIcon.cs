@@ -92,8 +92,8 @@ namespace Mobile.Droid.miriNex.Views.CId
 
         private void UpdateIconState(bool hasFocus)
         {
-            var focusedColor = Extensions.ColorExtensions.ColorFromResourceId(Resource.Color.text_input_active);
-            var unfocusedColor = Extensions.ColorExtensions.ColorFromResourceId(Resource.Color.primary_dark_grey);
+            var focusedColor = global::Mobile.Droid.miriNex.Extensions.ColorExtensions.ColorFromResourceId(Resource.Color.text_input_active);
+            var unfocusedColor = global::Mobile.Droid.miriNex.Extensions.ColorExtensions.ColorFromResourceId(Resource.Color.primary_dark_grey);
             UpdateIconState(hasFocus ? focusedColor : unfocusedColor);
         }
 
