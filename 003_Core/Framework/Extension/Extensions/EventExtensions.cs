@@ -29,6 +29,12 @@ namespace Core.Framework.Extension.Extensions
             handler?.Invoke(argument1, argument2, argument3);
         }
     
+        /// <summary>Raises an event that names no sender.</summary>
+        public static void Raise(this EventHandler handler)
+        {
+            handler?.Invoke(null, EventArgs.Empty);
+        }
+
         public static void Raise(this EventHandler handler, object sender)
         {
             handler?.Invoke(sender, EventArgs.Empty);
