@@ -16,6 +16,7 @@ using Mobile.ViewModels.Validation;
 using Mobile.LocalizedStrings;
 using MvvmCross.Platform.Converters;
 using MvvmCross.Binding.Droid.Views;
+using Mobile.Droid.miriNex.Views.Accounts.Selector;
 
 namespace Mobile.Droid.miriNex.Views.Account
 {

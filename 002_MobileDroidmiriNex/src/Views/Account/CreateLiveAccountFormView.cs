@@ -12,6 +12,7 @@ using Mobile.ViewModels.CreateAccount.Live;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.Views;
 using Mobile.LocalizedStrings;
+using Mobile.Droid.miriNex.Views.Accounts.Selector;
 
 namespace Mobile.Droid.miriNex.Views.Account
 {

@@ -4,6 +4,7 @@ using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.ViewModels.Accounts;
 using MvvmCross.Binding.Droid.Views;
 using Mobile.ViewModels.Accounts.Selector;
+using Mobile.Droid.miriNex.Views.Account.Selector;
 
 namespace Mobile.Droid.miriNex.Views.Account.ManageAccounts
 {
