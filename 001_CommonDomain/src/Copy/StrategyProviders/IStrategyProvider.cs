@@ -24,6 +24,18 @@ namespace Common.Domain.Copy.StrategyProviders
         int Leverage { get; }
 
         /// <summary>
+        /// Return on investment since the start, in percent.
+        /// </summary>
+        decimal AllTimeRoi { get; }
+
+        int FollowersCount { get; }
+
+        /// <summary>
+        /// The money its copiers put in, in US dollars.
+        /// </summary>
+        decimal FundsInManagement { get; }
+
+        /// <summary>
         /// The provider's own account; null until loaded.
         /// </summary>
         IStrategyProviderDetails Details { get; }

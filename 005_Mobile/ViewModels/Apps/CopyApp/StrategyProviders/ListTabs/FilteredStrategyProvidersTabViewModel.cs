@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Copy.StrategyProviders;
+using Core.Container;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Filter;
+using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Sort;
 using Mobile.ViewModels.Base.TabToolbarItems;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Commands;
@@ -18,16 +20,21 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
     public sealed class FilteredStrategyProvidersTabViewModel : StrategyProvidersTabViewModelBase, IFilteredStrategyProvidersTabViewModel, ILoadingStatusViewModel
     {
         private readonly StrategyProvidersFilterViewModel _filter;
+        private readonly StrategyProvidersSorting _sorting;
 
-        public FilteredStrategyProvidersTabViewModel(StrategyProviderListServices services, StrategyProvidersFilterViewModel filter, INavigationService navigationService)
+        public FilteredStrategyProvidersTabViewModel(StrategyProviderListServices services, StrategyProvidersFilterViewModel filter, StrategyProvidersSorting sorting,
+            INavigationService navigationService, IFactory<ISortStrategyProvidersViewModel> sortDialogFactory)
             : base(services)
         {
             _filter = filter;
             _filter.Changed += Rebuild;
+            _sorting = sorting;
+            _sorting.Changed += Rebuild;
             services.FollowerRepository.IsReadyChanged += Rebuild;
             ShowMoreCommand = new MobileCommand(Rebuild, () => FooterViewModel.CanLoadMore);
             ToolbarItems = base.ToolbarItems
                 .Append(new ToolbarItemViewModel(null, TabToolbarItemKind.Filter, new MobileCommand(navigationService.Navigate<StrategyProvidersFilterViewModel>)))
+                .Append(new ToolbarItemViewModel(null, TabToolbarItemKind.SortList, new MobileCommand(() => navigationService.Navigate(sortDialogFactory.Create()))))
                 .ToList();
             Rebuild();
         }
@@ -45,13 +52,14 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
         public override void Dispose()
         {
             _filter.Changed -= Rebuild;
+            _sorting.Changed -= Rebuild;
             Services.FollowerRepository.IsReadyChanged -= Rebuild;
             base.Dispose();
         }
 
         protected override IEnumerable<IStrategyProvider> GetStrategyProviders()
         {
-            return Services.KnownStrategyProviders.Where(_filter.Matches);
+            return _sorting.Sort(Services.KnownStrategyProviders.Where(_filter.Matches));
         }
     }
 }
