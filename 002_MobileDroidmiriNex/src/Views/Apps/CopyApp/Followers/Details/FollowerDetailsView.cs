@@ -4,7 +4,7 @@ using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.Controls;
+using Mobile.Droid.miriNex.Views.Controls.Menu;
 using Mobile.ViewModels.Apps.CopyApp.Followers.Details;
 
 namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.Followers.Details

@@ -1,7 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.Controls;
+using Mobile.Droid.miriNex.Views.Controls.Menu;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;

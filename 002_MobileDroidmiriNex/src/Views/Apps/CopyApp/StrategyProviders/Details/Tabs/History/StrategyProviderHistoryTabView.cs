@@ -19,7 +19,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
         /// <summary>
         /// The view is inflated after the tabs rather than eagerly.
         /// </summary>
-        public override InflatePriority InflatePriority { get; } = InflatePriority.AfterTabs;
+        public override InflatePriority InflatePriority { get; set; } = InflatePriority.AfterTabs;
 
         protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseFragment<IStrategyProviderHistoryTabViewModel>, IStrategyProviderHistoryTabViewModel> bindingSet)
         {
