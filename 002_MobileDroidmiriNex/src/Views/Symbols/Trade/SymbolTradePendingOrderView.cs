@@ -12,7 +12,6 @@ using Mobile.Droid.miriNex.Views.Controls.SizeControl;
 using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.Converters;
 using Mobile.ViewModels.Converters.Symbols;
-using Mobile.ViewModels.Symbols.Normal;
 using Mobile.ViewModels.Symbols.Trade;
 using Mobile.LocalizedStrings;
 using AndroidX.ConstraintLayout.Widget;

@@ -9,7 +9,6 @@ using MvvmCross.Binding.BindingContext;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
-using Mobile.ViewModels.Controls.Buttons;
 using Mobile.ViewModels.Symbols.Trade;
 using Mobile.Droid.miriNex.Converters;
 
