@@ -26,6 +26,18 @@ namespace Mobile.Droid
         public static class Id
         {
             public static int connectingArea = AppId(nameof(Id), nameof(connectingArea));
+            public static int demoAccountFormView = AppId(nameof(Id), nameof(demoAccountFormView));
+            public static int forgotPasswordDialog_closeButton = AppId(nameof(Id), nameof(forgotPasswordDialog_closeButton));
+            public static int forgotPasswordDialog_description = AppId(nameof(Id), nameof(forgotPasswordDialog_description));
+            public static int forgotPasswordDialog_emailEditText = AppId(nameof(Id), nameof(forgotPasswordDialog_emailEditText));
+            public static int forgotPasswordDialog_header = AppId(nameof(Id), nameof(forgotPasswordDialog_header));
+            public static int forgotPasswordDialog_resetButton = AppId(nameof(Id), nameof(forgotPasswordDialog_resetButton));
+            public static int liveAccountFormView = AppId(nameof(Id), nameof(liveAccountFormView));
+            public static int sharedAccountDialog_cancelButton = AppId(nameof(Id), nameof(sharedAccountDialog_cancelButton));
+            public static int sharedAccountDialog_descriptionTextView = AppId(nameof(Id), nameof(sharedAccountDialog_descriptionTextView));
+            public static int sharedAccountDialog_emailOrIdEditText = AppId(nameof(Id), nameof(sharedAccountDialog_emailOrIdEditText));
+            public static int sharedAccountDialog_headerTextView = AppId(nameof(Id), nameof(sharedAccountDialog_headerTextView));
+            public static int sharedAccountDialog_shareButton = AppId(nameof(Id), nameof(sharedAccountDialog_shareButton));
             public static int icon = AppId(nameof(Id), nameof(icon));
             public static int rightIcon = AppId(nameof(Id), nameof(rightIcon));
             public static int title = AppId(nameof(Id), nameof(title));
@@ -33,6 +45,10 @@ namespace Mobile.Droid
 
         public static class Layout
         {
+            public static int create_demo_account_view = AppId(nameof(Layout), nameof(create_demo_account_view));
+            public static int create_live_account_view = AppId(nameof(Layout), nameof(create_live_account_view));
+            public static int forgot_password_dialog = AppId(nameof(Layout), nameof(forgot_password_dialog));
+            public static int share_dialog = AppId(nameof(Layout), nameof(share_dialog));
             public static int item_divider_menu = AppId(nameof(Layout), nameof(item_divider_menu));
             public static int item_menu = AppId(nameof(Layout), nameof(item_menu));
             public static int item_menu_with_switch = AppId(nameof(Layout), nameof(item_menu_with_switch));
