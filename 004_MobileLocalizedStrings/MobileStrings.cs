@@ -479,5 +479,15 @@ namespace Mobile.LocalizedStrings
         public static string YouChoseToHideThisAccountFromYourAccountsList => ResourceManager.GetString("YouChoseToHideThisAccountFromYourAccountsList", Culture);
         public static string YouDontHaveLinkedTradingAccountsAvailableForCopying => ResourceManager.GetString("YouDontHaveLinkedTradingAccountsAvailableForCopying", Culture);
         public static string YourEquityStopLossWillBeRemoved => ResourceManager.GetString("YourEquityStopLossWillBeRemoved", Culture);
+        public static string ChartTutorial_Zoom_Title => ResourceManager.GetString("ChartTutorial_Zoom_Title", Culture);
+        public static string ChartTutorial_Zoom_Subtitle => ResourceManager.GetString("ChartTutorial_Zoom_Subtitle", Culture);
+        public static string ChartTutorial_Scroll_Title => ResourceManager.GetString("ChartTutorial_Scroll_Title", Culture);
+        public static string ChartTutorial_Scroll_Subtitle => ResourceManager.GetString("ChartTutorial_Scroll_Subtitle", Culture);
+        public static string ChartTutorial_Crosshair_Title => ResourceManager.GetString("ChartTutorial_Crosshair_Title", Culture);
+        public static string ChartTutorial_Crosshair_Subtitle => ResourceManager.GetString("ChartTutorial_Crosshair_Subtitle", Culture);
+        public static string ChartTutorial_Trade_Title => ResourceManager.GetString("ChartTutorial_Trade_Title", Culture);
+        public static string ChartTutorial_Trade_Subtitle => ResourceManager.GetString("ChartTutorial_Trade_Subtitle", Culture);
+        public static string Done => ResourceManager.GetString("Done", Culture);
+        public static string Next => ResourceManager.GetString("Next", Culture);
     }
 }

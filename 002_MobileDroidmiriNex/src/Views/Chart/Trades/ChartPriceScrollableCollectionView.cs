@@ -3,7 +3,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
-using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Chart.Trades;
 using Mobile.ViewModels.Chart.Trades.PendingOrders;
 using Mobile.ViewModels.Chart.Trades.Positions;
 using System;
