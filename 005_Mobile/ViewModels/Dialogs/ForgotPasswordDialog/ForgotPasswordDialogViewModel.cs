@@ -44,6 +44,8 @@ namespace Mobile.ViewModels.Dialogs.ForgotPasswordDialog
             }
         }
 
+        public bool InputTextFocused => string.IsNullOrWhiteSpace(Email);
+
         public string Description
         {
             get => _description;

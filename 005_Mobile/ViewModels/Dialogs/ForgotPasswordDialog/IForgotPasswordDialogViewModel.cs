@@ -7,6 +7,9 @@ namespace Mobile.ViewModels.Dialogs.ForgotPasswordDialog
     {
         string Email { get; set; }
 
+        /// <summary>Whether the e-mail field takes the focus (and the keyboard) when the dialog shows.</summary>
+        bool InputTextFocused { get; }
+
         /// <summary>What to do, then the outcome of the request.</summary>
         string Description { get; }
 
