@@ -2,7 +2,6 @@ using Android.Util;
 using Common.Domain.Application;
 using Core.Framework.Extension.Application.Configuration;
 using Core.Framework.Extension.Application.Instrumentation.Log;
-using Mobile.Configurations;
 using Mobile.Droid.miriNex.Configuration;
 
 namespace Mobile.Droid.miriNex.Logs

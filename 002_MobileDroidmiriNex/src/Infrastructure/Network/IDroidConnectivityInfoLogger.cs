@@ -3,7 +3,6 @@ using Android.App;
 using Android.Content;
 using Android.Net;
 using static Core.Framework.Extension.Extensions.StringExtensions;
-using Mobile.ViewModels.AppKindFormatting;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Network
 {

@@ -1,0 +1,11 @@
+using System;
+
+namespace Mobile.Infrastructure.Network.Ping
+{
+    public interface IKnownServersPingMonitor
+    {
+        KnownServersPingResult? TryGetLastResults();
+
+        Exception TryGetLastException();
+    }
+}
