@@ -40,7 +40,7 @@ namespace Mobile.Droid.miriNex.Views.CId.Solsato
         /// only wraps an already resolved instance.
         /// </summary>
         private readonly Lazy<IDeviceMetricsProvider> _deviceMetricsLazy =
-            new Lazy<IDeviceMetricsProvider>(Application.Resolver.Instance.Resolve<IDeviceMetricsProvider>());
+            new Lazy<IDeviceMetricsProvider>(Core.Framework.Extension.Application.Resolver.Instance.Resolve<IDeviceMetricsProvider>());
 
         private ImageView LogoImage => FindViewById<ImageView>(Resource.Id.LogoImage);
         private FrameLayout SplashBottomBlock => FindViewById<FrameLayout>(Resource.Id.splashBottomBlockSpace);
