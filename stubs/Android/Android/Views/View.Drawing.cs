@@ -52,8 +52,12 @@ namespace Android.Views
             outRect.Set(0, 0, metrics.WidthPixels, metrics.HeightPixels);
         }
 
+        /// <summary>Whether the view changed since it was last drawn (it starts undrawn).</summary>
+        public bool IsDirty { get; private set; } = true;
+
         public virtual void Draw(Android.Graphics.Canvas canvas)
         {
+            IsDirty = false;
             Background?.Draw(canvas);
             OnDraw(canvas);
             DispatchDraw(canvas);

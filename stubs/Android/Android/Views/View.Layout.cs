@@ -3,6 +3,9 @@ namespace Android.Views
 {
     public partial class View
     {
+        public static View Inflate(Android.Content.Context context, int resource, ViewGroup root) =>
+            LayoutInflater.From(context).Inflate(resource, root);
+
         public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
 
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
