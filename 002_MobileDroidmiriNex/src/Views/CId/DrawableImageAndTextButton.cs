@@ -54,7 +54,7 @@ namespace Mobile.Droid.miriNex.Views.CId
         private void ReadAttributes(Context context, IAttributeSet attrs)
         {
             using var styledAttributes = context.ObtainUnsortedStyledAttributes(attrs,
-                Android.Resource.Attribute.Drawable, Android.Resource.Attribute.Text, Resource.Attribute.buttonDrawable);
+                new[] { Android.Resource.Attribute.Drawable, Android.Resource.Attribute.Text, Resource.Attribute.buttonDrawable });
             _drawableId = styledAttributes.GetResourceId(0, 0);
             _text = styledAttributes.GetText(1);
             _backgroundDrawableId = styledAttributes.GetResourceId(2, 0);
