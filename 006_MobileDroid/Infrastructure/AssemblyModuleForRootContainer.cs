@@ -16,6 +16,7 @@ namespace Mobile.Droid.Infrastructure
         {
             builder.RegisterSingleInstance<ForegroundUIThreadApplicationState, IForegroundUIThreadApplicationState>();
             builder.RegisterSingleInstance<MvxInitializationTask, IMvxInitializationTask>();
+            builder.RegisterSingleInstance<OneTimeOperationSchedulerFactory, IOneTimeOperationSchedulerFactory>();
             builder.RegisterSingleInstance<TrimMemoryStatusService, ITrimMemoryStatusService>();
             builder.RegisterSingleInstance<UIThreadNavigationEvents, IUIThreadNavigationEvents>();
         }

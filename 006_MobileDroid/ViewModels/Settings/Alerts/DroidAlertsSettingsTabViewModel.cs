@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Core.Container.Attributes;
+using Mobile.Infrastructure.PlatformSpecificSettings;
+using Mobile.ViewModels.Accounts.EmailConfirmation;
+using Mobile.ViewModels.Accounts.Selector;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Settings;
+
+namespace Mobile.Droid.ViewModels.Settings.Alerts
+{
+    /// <summary>
+    /// Switches to the alerts of the account picked in the selector; each account's alerts are made
+    /// once and kept while the tab lives.
+    /// </summary>
+    [Export(InstanceKind.MultiInstance, typeof(ISettingsTabViewModel), typeof(DroidAlertsSettingsTabViewModel))]
+    public class DroidAlertsSettingsTabViewModel : ViewModelBase, IDroidAlertsSettingsTabViewModel, IDisposable
+    {
+        private readonly ILinkedAccountsSelectorViewModel _accountsSelector;
+        private readonly IPlatformSpecificSettingsStorage _storage;
+        private readonly Dictionary<long, TradeAccountNotificationsSettingsViewModel> _settingsByAccount = new Dictionary<long, TradeAccountNotificationsSettingsViewModel>();
+        private TradeAccountNotificationsSettingsViewModel _current;
+
+        public DroidAlertsSettingsTabViewModel(ILinkedAccountsSelectorViewModel accountsSelector, IPlatformSpecificSettingsStorage storage,
+                                               IDeviceNotificationsSettingsProvider deviceProvider, IEmailConfirmationViewModel emailConfirmationViewModel)
+        {
+            _accountsSelector = accountsSelector;
+            _storage = storage;
+            DeviceCloudNotificationsSettings = new DeviceCloudNotificationsSettingsViewModel(storage, deviceProvider);
+            EmailConfirmationViewModel = emailConfirmationViewModel;
+            _accountsSelector.PropertyChanged += OnSelectorChanged;
+            if (emailConfirmationViewModel is INotifyPropertyChanged confirmation)
+            {
+                confirmation.PropertyChanged += OnConfirmationChanged;
+            }
+
+            SwitchToCurrentAccount();
+        }
+
+        public string AnalyticScreenId => "AlertsSettings";
+
+        public TradeAccountNotificationsSettingsViewModel CurrentTradeAccountNotificationsSettings
+        {
+            get => _current;
+            private set => SetProperty(ref _current, value);
+        }
+
+        public DeviceCloudNotificationsSettingsViewModel DeviceCloudNotificationsSettings { get; }
+
+        public IEmailConfirmationViewModel EmailConfirmationViewModel { get; }
+
+        public bool IsEnabled => EmailConfirmationViewModel.IsEmailConfirmed;
+
+        public string TabInfoMessage => IsEnabled ? string.Empty : "Confirm your e-mail to change the alerts";
+
+        public void Dispose()
+        {
+            _accountsSelector.PropertyChanged -= OnSelectorChanged;
+            if (EmailConfirmationViewModel is INotifyPropertyChanged confirmation)
+            {
+                confirmation.PropertyChanged -= OnConfirmationChanged;
+            }
+
+            (_accountsSelector as IDisposable)?.Dispose();
+        }
+
+        private void OnSelectorChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(ILinkedAccountsSelectorViewModel.CurrentAccount))
+            {
+                SwitchToCurrentAccount();
+            }
+        }
+
+        private void OnConfirmationChanged(object sender, PropertyChangedEventArgs e)
+        {
+            _current?.SetIsEnabled(IsEnabled);
+            RaisePropertyChanged(nameof(IsEnabled));
+            RaisePropertyChanged(nameof(TabInfoMessage));
+        }
+
+        private void SwitchToCurrentAccount()
+        {
+            long accountId = (_accountsSelector.CurrentAccount as LinkedAccountViewModel)?.Account.CtidTraderAccountId ?? 0;
+            if (!_settingsByAccount.TryGetValue(accountId, out TradeAccountNotificationsSettingsViewModel settings))
+            {
+                settings = new TradeAccountNotificationsSettingsViewModel(_accountsSelector, accountId, _storage);
+                _settingsByAccount.Add(accountId, settings);
+            }
+
+            settings.SetIsEnabled(IsEnabled);
+            CurrentTradeAccountNotificationsSettings = settings;
+        }
+    }
+}
