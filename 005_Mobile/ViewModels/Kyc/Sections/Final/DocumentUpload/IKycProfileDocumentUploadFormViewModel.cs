@@ -1,9 +1,10 @@
 using System.Collections;
+using System.ComponentModel;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Kyc.Sections.Final.DocumentUpload
 {
-    public interface IKycProfileDocumentUploadFormViewModel
+    public interface IKycProfileDocumentUploadFormViewModel : INotifyPropertyChanged
     {
         IMobileCommand TakeDocumentCommand { get; }
 
