@@ -204,7 +204,9 @@ namespace Android.Views
 
         public Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
 
-        public bool SaveEnabled { get; set; } = true;
+        public virtual bool SaveEnabled { get; set; } = true;
+
+        public TextDirection TextDirection { get; set; }
 
         public bool SaveFromParentEnabled { get; set; } = true;
 
@@ -272,6 +274,11 @@ namespace Android.Views
 
         public virtual bool OnTouchEvent(MotionEvent e)
         {
+            if (TouchDelegate != null && TouchDelegate.OnTouchEvent(e))
+            {
+                return true;
+            }
+
             if (!Clickable)
             {
                 return false;

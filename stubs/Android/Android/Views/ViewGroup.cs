@@ -34,6 +34,8 @@ namespace Android.Views
 
         public int ChildCount => _children.Count;
 
+        public event EventHandler<ChildViewRemovedEventArgs> ChildViewRemoved;
+
         public Android.Animation.LayoutTransition LayoutTransition { get; set; }
 
         public override bool Selected
@@ -99,6 +101,7 @@ namespace Android.Views
             _children.RemoveAt(index);
             child.Parent = null;
             RequestLayout();
+            ChildViewRemoved?.Invoke(this, new ChildViewRemovedEventArgs(this, child));
         }
 
         public virtual void BringChildToFront(View child)

@@ -177,8 +177,6 @@ namespace Android.Widget
 
         public virtual void SetFilters(IInputFilter[] filters) => _filters = filters ?? new IInputFilter[0];
 
-        public TextDirection TextDirection { get; set; }
-
         public int CompoundDrawablePadding { get; set; }
 
         public bool IsCursorVisible { get; private set; } = true;

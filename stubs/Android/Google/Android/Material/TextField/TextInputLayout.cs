@@ -56,6 +56,12 @@ namespace Google.Android.Material.TextField
 
         public string HelperText { get; set; }
 
+        public bool HintEnabled { get; set; } = true;
+
+        public global::Android.Content.Res.ColorStateList HintTextColor { get; set; }
+
+        public global::Android.Content.Res.ColorStateList DefaultHintTextColor { get; set; }
+
         public virtual bool ErrorEnabled
         {
             get => _errorEnabled;
