@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -6,6 +7,55 @@ namespace Core.Framework.Extension.Extensions
 {
     public static class EnumerableExtensions
     {
+        /// <summary>The position of <paramref name="item"/> in the sequence, or -1 when it is absent or the sequence is null.</summary>
+        public static int IndexOf(this IEnumerable source, object item)
+        {
+            if (source == null)
+            {
+                return -1;
+            }
+
+            if (source is IList list)
+            {
+                return list.IndexOf(item);
+            }
+
+            var index = 0;
+            foreach (var element in source)
+            {
+                if (Equals(element, item))
+                {
+                    return index;
+                }
+
+                index++;
+            }
+
+            return -1;
+        }
+
+        /// <summary>The number of items of a non-generic sequence; 0 for null.</summary>
+        public static int GetCount(this IEnumerable source)
+        {
+            if (source == null)
+            {
+                return 0;
+            }
+
+            if (source is ICollection collection)
+            {
+                return collection.Count;
+            }
+
+            var count = 0;
+            foreach (var unused in source)
+            {
+                count++;
+            }
+
+            return count;
+        }
+
         public static bool IsEmpty<T>(this IEnumerable<T> source)
         {
             return !source.Any();

@@ -21,8 +21,8 @@ namespace Core.Framework.Extension.Extensions
             return string.Format(CultureInfo.CurrentCulture, format, arguments);
         }
 
-        /// <summary>The number typed in the text (current culture, then invariant), or null when there is none.</summary>
-        public static decimal? ParseDecimalOrDefault(this string value)
+        /// <summary>The number typed in the text (current culture, then invariant), or 0 when there is none.</summary>
+        public static decimal ParseDecimalOrDefault(this string value)
         {
             if (decimal.TryParse(value, NumberStyles.Number, CultureInfo.CurrentCulture, out decimal result)
                 || decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out result))
@@ -30,7 +30,7 @@ namespace Core.Framework.Extension.Extensions
                 return result;
             }
 
-            return null;
+            return default;
         }
     }
 }
