@@ -1,6 +1,5 @@
 using System;
 using Android.Views;
-using cTrader;
 using Mobile.ViewModels.Base.TabToolbarItems;
 using MvvmCross.Platform.Converters;
 

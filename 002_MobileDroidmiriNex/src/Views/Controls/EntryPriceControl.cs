@@ -25,7 +25,6 @@ using MvvmCross.Platform.Converters;
 using Common.Domain.Symbols;
 using Mobile.ViewModels.Controls.SymbolSelector;
 using Common.Domain.Symbols.SymbolStatus;
-using Mobile.Views.Resources.Localization;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.Droid.miriNex.Views.Controls

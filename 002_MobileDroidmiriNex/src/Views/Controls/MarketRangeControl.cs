@@ -11,7 +11,6 @@ using Mobile.Droid.Infrastructure.Views;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Controls.Base.MarketRange;
 using Mobile.ViewModels.Localization;
-using Mobile.Views.Resources.Localization;
 using MvvmCross.Binding.BindingContext;
 
 namespace Mobile.Droid.miriNex.Views.Controls

@@ -24,7 +24,7 @@ using static Core.Framework.Extension.Extensions.StringExtensions;
 using static Core.Framework.Extension.Extensions.TaskExtensions;
 using static Core.Framework.Extension.Exceptions.ObjectExtensions;
 using static Mobile.Droid.miriNex.Extensions.DecoratedEditTextExtensions;
-using static Mobile.Droid.miriNex.Extensions.ViewExtensions;
+using static Mobile.Droid.miriNex.Views.Extensions.ViewExtensions;
 using static Mobile.Droid.miriNex.Extensions.ViewStatesExtensions;
 using Resource = Mobile.Droid.miriNex.Resource;
 using AView = Android.Views.View;

@@ -7,7 +7,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
     using Converters;
     using Common.Domain.Symbols.Quotes;
     using Common.Domain.Symbols.Trend;
-    using Extensions;
+    using Mobile.Droid.miriNex.Extensions;
 
     public abstract class TradeButton : TradeButtonBase
     {
