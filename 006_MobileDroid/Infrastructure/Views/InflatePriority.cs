@@ -12,6 +12,16 @@ namespace Mobile.Droid.Infrastructure.Views
 
         // Names some views use for the same priorities.
         Instant = Immediate,
-        Medium = Normal
+        Medium = Normal,
+
+        // Names the chart's sheets and panels use.
+        Visible = Immediate,
+        Highest = High,
+        Top = High,
+        Early = High,
+        Second = High,
+        Controls = Normal,
+        Bulk = Low,
+        Lowest = Low
     }
 }
