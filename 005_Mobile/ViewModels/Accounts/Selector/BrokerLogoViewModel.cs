@@ -3,10 +3,11 @@ using System.Globalization;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Broker;
 using Core.Framework.Extension.System;
+using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Accounts.Selector
 {
-    public sealed class BrokerLogoViewModel : IBrokerLogoViewModel
+    public sealed class BrokerLogoViewModel : ViewModelBase, IBrokerLogoViewModel
     {
         public BrokerLogoViewModel(IBrokerLogoRepository logoRepository, IBuildConfiguration buildConfiguration, string brokerName, string brokerTitle)
         {

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Common.Domain.Broker;
 using Core.Framework.Extension.System;
 
@@ -6,7 +7,7 @@ namespace Mobile.ViewModels.Accounts.Selector
     /// <summary>
     /// The logo of an account's broker; shown only for brokers other than the app's own.
     /// </summary>
-    public interface IBrokerLogoViewModel
+    public interface IBrokerLogoViewModel : INotifyPropertyChanged
     {
         IBrokerLogo PlatformImageWrapper { get; }
 
