@@ -2,6 +2,7 @@ using Android.Widget;
 using Mobile.ViewModels.CreateAccount;
 using System;
 using TApp = Android.App.Application;
+using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Account
 {

@@ -6,6 +6,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 	using global::MvvmCross.Binding.BindingContext;
 	using Mobile.ViewModels.CreateAccount.Live;
 	using Extensions;
+	using Mobile.Droid.miriNex.Extensions;
 
 #if !(DEBUG && DETAIL_DEBUG)
 	[UsedImplicitly]

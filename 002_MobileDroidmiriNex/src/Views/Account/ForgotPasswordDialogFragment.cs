@@ -8,6 +8,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 	using JetBrains.Annotations;
 #endif
 	using Extensions;
+	using Mobile.Droid.miriNex.Extensions;
 	using LocalizedStrings;
 	using ViewModels;
 	using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;

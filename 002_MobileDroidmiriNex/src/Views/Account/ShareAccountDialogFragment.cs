@@ -6,6 +6,7 @@ namespace Mobile.Droid.miriNex.Views.Account
 	using JetBrains.Annotations;
 #endif
 	using Extensions;
+	using Mobile.Droid.miriNex.Extensions;
 	using Controls;
 	using LocalizedStrings;
 	using Mobile.ViewModels.Dialogs.ShareAccountDialog;

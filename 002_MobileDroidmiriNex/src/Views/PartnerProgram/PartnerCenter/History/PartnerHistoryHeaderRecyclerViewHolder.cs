@@ -3,6 +3,7 @@ using Mobile.LocalizedStrings;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.History;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
+using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter.History
 {

@@ -4,6 +4,7 @@ using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab;
+using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter.Refer
 {

@@ -4,6 +4,7 @@ using Mobile.ViewModels.PartnerProgram.PartnerCenter.Transactions;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Platform.WeakSubscription;
+using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter.Transactions
 {
