@@ -21,10 +21,12 @@ namespace TradingServer
         private readonly CancellationTokenSource _stop = new CancellationTokenSource();
         private readonly UserDirectory _users = new UserDirectory();
         private readonly BrokerChat _chat = new BrokerChat();
+        private readonly CopyTrading _copy;
 
         public StandInServer(int port)
         {
             _listener = new TcpListener(IPAddress.Loopback, port);
+            _copy = new CopyTrading(_users);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -131,6 +133,24 @@ namespace TradingServer
                 case "SendChatMessage":
                     _chat.Send(_users.UserIdOf((string)payload["authToken"]), (string)payload["text"], payload["attachment"] as JsonObject);
                     return new JsonObject();
+                case "GetStrategyProviders":
+                    return _copy.GetStrategyProviders();
+                case "GetFollowers":
+                    return _copy.GetFollowers((string)payload["authToken"]);
+                case "StartCopying":
+                    return _copy.StartCopying((string)payload["authToken"], (long?)payload["strategyProviderId"] ?? 0, (long?)payload["accountId"] ?? 0,
+                                              (decimal?)payload["deposit"] ?? 0, (decimal?)payload["equityStopLoss"] ?? 0);
+                case "StopCopying":
+                    _copy.StopCopying((string)payload["authToken"], (long?)payload["followerId"] ?? 0);
+                    return new JsonObject();
+                case "RestartCopying":
+                    _copy.RestartCopying((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (long?)payload["accountId"] ?? 0, (decimal?)payload["equityStopLoss"] ?? 0);
+                    return new JsonObject();
+                case "ChangeCopyingFunds":
+                    _copy.ChangeFunds((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (decimal?)payload["amount"] ?? 0);
+                    return new JsonObject();
+                case "SetEquityStopLoss":
+                    return _copy.SetEquityStopLoss((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (decimal?)payload["equityStopLoss"]);
                 case "SignOut":
                     _users.SignOut((string)payload["authToken"]);
                     return new JsonObject();

@@ -155,6 +155,22 @@ namespace TradingServer
             return ChangeDemoBalance(authToken, accountId, amount, comment, true);
         }
 
+        /// <summary>Takes an amount from the account into a copying (a negative amount gives it back).</summary>
+        public void MoveCopyFunds(string authToken, long accountId, decimal amount)
+        {
+            lock (_sync)
+            {
+                Account account = SessionOf(authToken).User.Accounts.FirstOrDefault(a => a.Id == accountId)
+                    ?? throw new RequestFailedException("AccountNotFound", "No such trading account");
+                if (amount > account.Balance)
+                {
+                    throw new RequestFailedException("NotEnoughMoney", "The amount is more than the balance");
+                }
+
+                account.Balance -= amount;
+            }
+        }
+
         public long UserIdOf(string authToken)
         {
             lock (_sync)

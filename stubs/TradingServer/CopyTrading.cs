@@ -1,0 +1,218 @@
+// Stand-in for the broker's copy trading service: the strategies anyone can copy and each user's copyings, in memory.
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+namespace TradingServer
+{
+    public sealed class CopyTrading
+    {
+        private readonly UserDirectory _users;
+        private readonly List<JsonObject> _strategies = new List<JsonObject>
+        {
+            Strategy(1001, "Steady Trend", true, false, 100, 38.5m, 412, 1250000m),
+            Strategy(1002, "Scalper EURUSD", true, false, 200, 12.1m, 57, 96000m),
+            Strategy(1003, "Gold Swing", false, true, 50, 64.9m, 1290, 3100000m),
+            Strategy(1004, "Calm Carry", true, true, 30, -4.2m, 18, 21000m)
+        };
+        private readonly Dictionary<long, List<Copying>> _copyings = new Dictionary<long, List<Copying>>();
+        private long _nextCopyingId = 9000001;
+
+        public CopyTrading(UserDirectory users)
+        {
+            _users = users;
+        }
+
+        public JsonObject GetStrategyProviders()
+        {
+            return new JsonObject { ["strategyProviders"] = new JsonArray(_strategies.Select(s => (JsonNode)s.DeepClone()).ToArray()) };
+        }
+
+        public JsonObject GetFollowers(string authToken)
+        {
+            lock (_copyings)
+            {
+                return new JsonObject { ["followers"] = new JsonArray(CopyingsOf(authToken).Select(c => (JsonNode)c.Describe()).ToArray()) };
+            }
+        }
+
+        public JsonObject StartCopying(string authToken, long strategyId, long accountId, decimal deposit, decimal equityStopLoss)
+        {
+            if (_strategies.All(s => (long)s["id"] != strategyId))
+            {
+                throw new RequestFailedException("StrategyNotFound", "No such strategy");
+            }
+
+            CheckAmount(deposit);
+            lock (_copyings)
+            {
+                List<Copying> copyings = CopyingsOf(authToken);
+                if (copyings.Any(c => c.StrategyId == strategyId && c.AccountId == accountId && !c.IsStopped))
+                {
+                    throw new RequestFailedException("AlreadyCopied", "This account already copies the strategy");
+                }
+
+                var copying = new Copying(_nextCopyingId, strategyId, accountId) { Equity = deposit };
+                copying.EquityStopLoss = ThresholdOrNull(equityStopLoss, copying);
+                _users.MoveCopyFunds(authToken, accountId, deposit);
+                _nextCopyingId++;
+                copyings.Add(copying);
+                return new JsonObject { ["followerId"] = copying.Id };
+            }
+        }
+
+        public void StopCopying(string authToken, long followerId)
+        {
+            lock (_copyings)
+            {
+                Copying copying = Find(authToken, followerId);
+                if (!copying.IsStopped)
+                {
+                    _users.MoveCopyFunds(authToken, copying.AccountId, -copying.Equity);
+                    copying.Equity = 0;
+                    copying.IsStopped = true;
+                }
+            }
+        }
+
+        public void RestartCopying(string authToken, long followerId, long accountId, decimal equityStopLoss)
+        {
+            lock (_copyings)
+            {
+                Copying copying = Find(authToken, followerId);
+                if (!copying.IsStopped)
+                {
+                    throw new RequestFailedException("NotStopped", "The copying is running");
+                }
+
+                copying.AccountId = accountId;
+                copying.IsStopped = false;
+                copying.EquityStopLoss = null;
+            }
+        }
+
+        /// <summary>Moves an amount from the parent account into the copying (a negative amount takes it back).</summary>
+        public void ChangeFunds(string authToken, long followerId, decimal amount)
+        {
+            CheckAmount(System.Math.Abs(amount));
+            lock (_copyings)
+            {
+                Copying copying = Find(authToken, followerId);
+                if (copying.IsStopped || -amount > copying.Equity)
+                {
+                    throw new RequestFailedException("NotEnoughMoney", "The amount is more than the copying holds");
+                }
+
+                _users.MoveCopyFunds(authToken, copying.AccountId, amount);
+                copying.Equity += amount;
+            }
+        }
+
+        public JsonObject SetEquityStopLoss(string authToken, long followerId, decimal? threshold)
+        {
+            lock (_copyings)
+            {
+                Copying copying = Find(authToken, followerId);
+                if (threshold >= copying.Equity || threshold < 0)
+                {
+                    throw new RequestFailedException("ThresholdTooHigh", "The equity stop loss must be below the equity");
+                }
+
+                copying.EquityStopLoss = threshold > 0 ? threshold : null;
+                return new JsonObject { ["equityStopLoss"] = copying.EquityStopLoss };
+            }
+        }
+
+        private static decimal? ThresholdOrNull(decimal threshold, Copying copying)
+        {
+            if (threshold >= copying.Equity || threshold < 0)
+            {
+                throw new RequestFailedException("ThresholdTooHigh", "The equity stop loss must be below the deposit");
+            }
+
+            return threshold > 0 ? threshold : (decimal?)null;
+        }
+
+        private static void CheckAmount(decimal amount)
+        {
+            if (amount <= 0 || decimal.Round(amount, 2) != amount)
+            {
+                throw new RequestFailedException("InvalidAmount", "Enter an amount above zero with at most two decimals");
+            }
+        }
+
+        private Copying Find(string authToken, long followerId)
+        {
+            return CopyingsOf(authToken).FirstOrDefault(c => c.Id == followerId)
+                ?? throw new RequestFailedException("FollowerNotFound", "No such copying");
+        }
+
+        private List<Copying> CopyingsOf(string authToken)
+        {
+            long userId = _users.UserIdOf(authToken);
+            if (!_copyings.TryGetValue(userId, out List<Copying> copyings))
+            {
+                _copyings[userId] = copyings = new List<Copying>();
+            }
+
+            return copyings;
+        }
+
+        private static JsonObject Strategy(long id, string name, bool isLive, bool isFree, int leverage, decimal allTimeRoi, int followersCount, decimal fundsInManagement)
+        {
+            return new JsonObject
+            {
+                ["id"] = id,
+                ["name"] = name,
+                ["brokerName"] = "Elronex",
+                ["isStarted"] = true,
+                ["isFree"] = isFree,
+                ["isIsolated"] = false,
+                ["isLive"] = isLive,
+                ["leverage"] = leverage,
+                ["allTimeRoi"] = allTimeRoi,
+                ["followersCount"] = followersCount,
+                ["fundsInManagement"] = fundsInManagement,
+                ["depositCurrency"] = "USD",
+                ["traderLogin"] = id + 500000,
+                ["plantId"] = "elronex",
+                ["environment"] = isLive ? "live" : "demo"
+            };
+        }
+
+        private sealed class Copying
+        {
+            public Copying(long id, long strategyId, long accountId)
+            {
+                Id = id;
+                StrategyId = strategyId;
+                AccountId = accountId;
+            }
+
+            public long Id { get; }
+
+            public long StrategyId { get; }
+
+            public long AccountId { get; set; }
+
+            public decimal Equity { get; set; }
+
+            public decimal? EquityStopLoss { get; set; }
+
+            public bool IsStopped { get; set; }
+
+            public JsonObject Describe()
+            {
+                return new JsonObject
+                {
+                    ["id"] = Id,
+                    ["strategyProviderId"] = StrategyId,
+                    ["parentAccountId"] = AccountId,
+                    ["equity"] = Equity,
+                    ["equityStopLoss"] = EquityStopLoss,
+                    ["isStopped"] = IsStopped
+                };
+            }
+        }
+    }
+}
