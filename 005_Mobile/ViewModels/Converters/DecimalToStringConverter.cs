@@ -9,6 +9,11 @@ namespace Mobile.ViewModels.Converters
     {
         public static readonly DecimalToStringConverter Instance = new DecimalToStringConverter();
 
+        public static explicit operator ValueConverter<decimal?, string>(DecimalToStringConverter converter)
+        {
+            return NullableDecimalToStringConverter.Instance;
+        }
+
         protected override string TypedConvert(decimal value, object parameter)
         {
             return StringFormatConverter.Instance.Convert(value, parameter);
