@@ -3,7 +3,6 @@ using Android.Runtime;
 using Android.Util;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
-using Mobile.AlgoModel.Chart.Targets.Strategies;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.Infrastructure.Views;
