@@ -5,5 +5,12 @@ namespace Mobile.Views.Drawings
     /// </summary>
     public interface IChartDimensions
     {
+        float XAxisHeightInDiu { get; }
+
+        float YAxisWidthInDiu { get; }
+
+        float AnchorHorizontalPaddingInDiu { get; }
+
+        float AnchorTextSize { get; }
     }
 }

@@ -1,3 +1,4 @@
+using Common.Domain.Drawings;
 using Mobile.AlgoModel.DataManager;
 using Mobile.ViewModels.Chart.Context.ViewPort;
 using Mobile.ViewModels.Chart.Crosshair;
@@ -45,6 +46,10 @@ namespace Mobile.ViewModels.Chart.Context
         public CrosshairToolModel CrosshairToolModel { get; } = new CrosshairToolModel();
 
         public IUIThreadReadOnlyDataManager UIThreadDataManager { get; }
+
+        public string SymbolName { get; set; }
+
+        public IMainThreadDrawingRepository UIThreadDrawingRepository { get; set; }
 
         public double Width => _viewPort.Width;
 

@@ -1,3 +1,4 @@
+using Common.Domain.Drawings;
 using Mobile.AlgoModel.DataManager;
 using Mobile.ViewModels.Chart.Context.ViewPort;
 using Mobile.ViewModels.Chart.Crosshair;
@@ -32,5 +33,10 @@ namespace Mobile.ViewModels.Chart.Context
 
         /// <summary>The bars the chart shows, read on the UI thread.</summary>
         IUIThreadReadOnlyDataManager UIThreadDataManager { get; }
+
+        /// <summary>The symbol the chart shows; its drawings are the ones painted.</summary>
+        string SymbolName { get; }
+
+        IMainThreadDrawingRepository UIThreadDrawingRepository { get; }
     }
 }

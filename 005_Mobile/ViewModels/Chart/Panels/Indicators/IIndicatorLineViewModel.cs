@@ -8,5 +8,7 @@ namespace Mobile.ViewModels.Chart.Panels.Indicators
         IPanelContext PanelContext { get; }
 
         WritableDataSeries<double> DataSeries { get; }
+
+        IndicatorLine Line { get; }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 
-namespace Mobile.ViewModels.Chart.Crosshair
+namespace Mobile.ViewModels.Chart.Controllers
 {
     public interface ICrosshairPanelController : IDisposable
     {
