@@ -22,6 +22,18 @@ namespace Mobile.Droid.Infrastructure.Views
         Second = High,
         Controls = Normal,
         Bulk = Low,
-        Lowest = Low
+        Lowest = Low,
+
+        // Names the action bar, watchlist and symbol overview use.
+        First = High,
+        ConnectingTabs = Normal,
+        Last = Low,
+
+        // Names the trade tabs, order controls and protections use.
+        Above = High,
+        View = Normal,
+        Isolated = Normal,
+        MEDIUM = Normal,
+        Lower = Low
     }
 }
