@@ -55,8 +55,8 @@ namespace Mobile.Droid.miriNex.Views.CId
         {
             using var styledAttributes = context.ObtainUnsortedStyledAttributes(attrs,
                 new[] { Android.Resource.Attribute.Drawable, Android.Resource.Attribute.Text, Resource.Attribute.buttonDrawable });
-            _drawableId = styledAttributes.GetResourceId(0, 0);
-            _text = styledAttributes.GetText(1);
+            _drawableId = styledAttributes.GetResourceId(1, 0);
+            _text = styledAttributes.GetText(0);
             _backgroundDrawableId = styledAttributes.GetResourceId(2, 0);
         }
 
