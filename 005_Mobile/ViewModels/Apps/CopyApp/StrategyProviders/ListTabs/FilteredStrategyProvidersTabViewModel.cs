@@ -30,7 +30,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
             _filter.Changed += Rebuild;
             _sorting = sorting;
             _sorting.Changed += Rebuild;
-            services.FollowerRepository.IsReadyChanged += Rebuild;
+            services.StrategyProviderRepository.IsReadyChanged += Rebuild;
             ShowMoreCommand = new MobileCommand(Rebuild, () => FooterViewModel.CanLoadMore);
             ToolbarItems = base.ToolbarItems
                 .Append(new ToolbarItemViewModel(null, TabToolbarItemKind.Filter, new MobileCommand(navigationService.Navigate<StrategyProvidersFilterViewModel>)))
@@ -53,7 +53,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
         {
             _filter.Changed -= Rebuild;
             _sorting.Changed -= Rebuild;
-            Services.FollowerRepository.IsReadyChanged -= Rebuild;
+            Services.StrategyProviderRepository.IsReadyChanged -= Rebuild;
             base.Dispose();
         }
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
-using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.StrategyProviders;
 using Core.Container;
 using Core.Container.Attributes;
@@ -10,8 +8,8 @@ using Mobile.ViewModels.Services.Navigation;
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 {
     /// <summary>
-    /// Where the lists of strategies take them from (the strategies of the user's copyings, the ones
-    /// the domain knows) and how they open one.
+    /// Where the lists of strategies take them from (the strategies the copy trading service offers)
+    /// and how they open one.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(StrategyProviderListServices))]
     public sealed class StrategyProviderListServices
@@ -20,23 +18,22 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
         private readonly IFactory<IStrategyProvider, StrategyProviderDetailsTabbedViewModel> _detailsFactory;
 
         public StrategyProviderListServices(
-            IFollowerRepository followerRepository,
+            IStrategyProviderRepository strategyProviderRepository,
             FavoriteStrategyProvidersStore favorites,
             INavigationService navigationService,
             IFactory<IStrategyProvider, StrategyProviderDetailsTabbedViewModel> detailsFactory)
         {
-            FollowerRepository = followerRepository;
+            StrategyProviderRepository = strategyProviderRepository;
             Favorites = favorites;
             _navigationService = navigationService;
             _detailsFactory = detailsFactory;
         }
 
-        public IFollowerRepository FollowerRepository { get; }
+        public IStrategyProviderRepository StrategyProviderRepository { get; }
 
         public FavoriteStrategyProvidersStore Favorites { get; }
 
-        public IEnumerable<IStrategyProvider> KnownStrategyProviders =>
-            FollowerRepository.Followers.Select(f => f.StrategyProvider).GroupBy(s => s.Id).Select(g => g.First());
+        public IEnumerable<IStrategyProvider> KnownStrategyProviders => StrategyProviderRepository.StrategyProviders;
 
         public void ShowDetails(IStrategyProvider strategyProvider)
         {

@@ -30,7 +30,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 
         public bool IsNoStrategiesFoundTextVisible => !IsLoading && _items.Count == 0;
 
-        public bool IsLoading => !_services.FollowerRepository.IsReady;
+        public bool IsLoading => !_services.StrategyProviderRepository.IsReady;
 
         public IStrategyProvidersSearchViewModel SearchViewModel => Search;
 
