@@ -12,7 +12,12 @@ namespace Mobile.ViewModels.Converters
 
         protected override string TypedConvert(object value, object parameter)
         {
-            return parameter is string format ? string.Format(CultureInfo.CurrentCulture, format, value) : System.Convert.ToString(value, CultureInfo.CurrentCulture);
+            return parameter is string format ? ConvertStatic(format, value) : System.Convert.ToString(value, CultureInfo.CurrentCulture);
+        }
+
+        public static string ConvertStatic(string format, object value)
+        {
+            return string.Format(CultureInfo.CurrentCulture, format, value);
         }
     }
 }

@@ -1,6 +1,8 @@
+using System.ComponentModel;
+
 namespace Mobile.ViewModels.Symbols.Info
 {
-    public interface ISymbolFuturesSettingsValueViewModel
+    public interface ISymbolFuturesSettingsValueViewModel : INotifyPropertyChanged
     {
         string Title { get; }
 

@@ -3,6 +3,9 @@ namespace Mobile.ViewModels.Symbols.Trade
     public enum StatusButtonStatus
     {
         Invisible,
-        Visible
+        Visible,
+
+        // The name the symbol header gives Invisible.
+        Hidden = Invisible
     }
 }

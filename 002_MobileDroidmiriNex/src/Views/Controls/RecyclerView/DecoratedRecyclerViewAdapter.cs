@@ -29,6 +29,11 @@ public class DecoratedRecyclerViewAdapter : RecyclerView.Adapter, IMvxRecyclerAd
 
     public event Action DataSetChanged;
 
+    /// <summary>
+    /// Raised with the item's index in ItemsSource when a clickable row is tapped.
+    /// </summary>
+    public event Action<int> ItemClicked;
+
     public int ItemTemplateId { get; set; }
     public int HeaderTemplateId { get; set; }
     public int FooterTemplateId { get; set; }
@@ -191,6 +196,7 @@ public class DecoratedRecyclerViewAdapter : RecyclerView.Adapter, IMvxRecyclerAd
         if (viewType != (int)DecoratedRecyclerViewType.Header && viewType != (int)DecoratedRecyclerViewType.Footer)
         {
             holder.IsClickable = ItemTemplateSelector?.IsClickable(viewType) ?? false;
+            holder.ItemSelected += position => ItemClicked?.Invoke(position - HeaderOffset);
         }
 
         return holder;

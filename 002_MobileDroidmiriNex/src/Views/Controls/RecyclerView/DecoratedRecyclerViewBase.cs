@@ -38,6 +38,7 @@ public abstract class DecoratedRecyclerViewBase : AndroidX.RecyclerView.Widget.R
 
         SetLayoutManager(new LinearLayoutManager(context));
         SetAdapter(Adapter);
+        Adapter.ItemClicked += OnItemClicked;
     }
 
     protected DecoratedRecyclerViewBase(IntPtr javaReference, JniHandleOwnership transfer)
@@ -51,6 +52,13 @@ public abstract class DecoratedRecyclerViewBase : AndroidX.RecyclerView.Widget.R
     public event Action ItemsSourceInflated;
 
     public bool IsItemsSourceInflated { get; private set; }
+
+    /// <summary>
+    /// The index in ItemsSource of the row last tapped; -1 before any tap.
+    /// </summary>
+    public int SelectedIndex { get; private set; } = -1;
+
+    public event EventHandler SelectedIndexChanged;
 
     public DecoratedRecyclerViewAdapter Adapter { get; }
 
@@ -142,5 +150,11 @@ public abstract class DecoratedRecyclerViewBase : AndroidX.RecyclerView.Widget.R
             IsItemsSourceInflated = true;
             ItemsSourceInflated?.Invoke();
         }
+    }
+
+    private void OnItemClicked(int index)
+    {
+        SelectedIndex = index;
+        SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
     }
 }

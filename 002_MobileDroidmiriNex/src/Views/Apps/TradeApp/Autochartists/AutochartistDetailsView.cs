@@ -38,7 +38,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Autochartists
 				if (!value)
 					return;
 				
-				Application.Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(
+				Core.Framework.Extension.Application.Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(
 					() => NestedScrollView.ScrollTo(0, CopyrightTextView.Top),
 					DispatcherPriority.Low,
 					CancellationToken.None);

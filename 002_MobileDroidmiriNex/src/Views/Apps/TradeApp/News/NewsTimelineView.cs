@@ -25,7 +25,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.News
                 .BindItemsSource(NewsRecyclerView, vm => vm.Items)
                 .BindIndexToScroll(NewsRecyclerView, vm => vm.IndexToScroll.Value)
                 .BindInvertedVisibility(NewsRecyclerView, vm => vm.ShowNoEvents)
-                .BindProperty(NewsRecyclerView, v => v.SelectedIndex, vm => vm.SelectedEventIndex, MvvmCross.Binding.MvxBindingMode.OneWayToSource)
+                .BindProperty(NewsRecyclerView, v => v.SelectedIndex, vm => vm.SelectedEventIndex, global::MvvmCross.Binding.MvxBindingMode.OneWayToSource)
                 .BindVisibility(NoEventsTextView, vm => vm.ShowNoEvents)
                 .BindVisibility(NoEventsImageView, vm => vm.ShowNoEvents);
         }

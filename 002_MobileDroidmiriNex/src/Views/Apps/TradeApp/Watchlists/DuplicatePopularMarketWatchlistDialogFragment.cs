@@ -32,7 +32,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Watchlists
 
 			// Touching outside runs the same command as Cancel, so both ways of leaving take one
 			// path.
-			bindingSet.Bind(this).For(x => x.TouchedOutside).To(vm => vm.CancelCommand);
+			bindingSet.Bind(this).For(nameof(TouchedOutside)).To(vm => vm.CancelCommand);
 		}
 
 		protected override void Localize(View view)

@@ -3,6 +3,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Mobile.Droid.miriNex.Extensions;
+using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Symbols.Info;
