@@ -22,11 +22,14 @@ namespace TradingServer
         private readonly UserDirectory _users = new UserDirectory();
         private readonly BrokerChat _chat = new BrokerChat();
         private readonly CopyTrading _copy;
+        private readonly Market _market = new Market();
+        private readonly PriceAlerts _priceAlerts;
 
         public StandInServer(int port)
         {
             _listener = new TcpListener(IPAddress.Loopback, port);
             _copy = new CopyTrading(_users);
+            _priceAlerts = new PriceAlerts(_users, _market);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -151,6 +154,22 @@ namespace TradingServer
                     return new JsonObject();
                 case "SetEquityStopLoss":
                     return _copy.SetEquityStopLoss((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (decimal?)payload["equityStopLoss"]);
+                case "GetSymbols":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _market.GetSymbols();
+                case "GetQuotes":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _market.GetQuotes();
+                case "GetPriceAlerts":
+                    return _priceAlerts.Get((string)payload["authToken"]);
+                case "AddPriceAlert":
+                    return _priceAlerts.Add((string)payload["authToken"], (string)payload["symbolName"], (string)payload["quoteType"], (string)payload["conditionType"],
+                                            (decimal?)payload["price"] ?? 0, (string)payload["alertMessage"], (bool?)payload["showAlert"] ?? false);
+                case "UpdatePriceAlert":
+                    return _priceAlerts.Update((string)payload["authToken"], (long?)payload["id"] ?? 0, (decimal?)payload["price"] ?? 0, (string)payload["conditionType"]);
+                case "RemovePriceAlert":
+                    _priceAlerts.Remove((string)payload["authToken"], (long?)payload["id"] ?? 0);
+                    return new JsonObject();
                 case "SignOut":
                     _users.SignOut((string)payload["authToken"]);
                     return new JsonObject();
