@@ -14,6 +14,11 @@ namespace Mobile.ViewModels.Converters
             return NullableDecimalToStringConverter.Instance;
         }
 
+        public static string ConvertStatic(decimal value)
+        {
+            return Instance.Convert(value, null);
+        }
+
         protected override string TypedConvert(decimal value, object parameter)
         {
             return StringFormatConverter.Instance.Convert(value, parameter);

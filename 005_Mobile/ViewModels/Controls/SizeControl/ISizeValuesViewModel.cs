@@ -11,7 +11,7 @@ namespace Mobile.ViewModels.Controls.SizeControl
     {
         decimal Value { get; set; }
 
-        IValueViewModel<IReadOnlyList<decimal>> PredefinedValues { get; }
+        IValueViewModel<IReadOnlyList<SizeControlItem>> PredefinedValues { get; }
 
         string Label { get; }
     }

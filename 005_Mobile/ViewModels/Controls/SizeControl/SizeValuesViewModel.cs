@@ -22,7 +22,7 @@ namespace Mobile.ViewModels.Controls.SizeControl
             _max = max;
             _step = step;
             Label = label;
-            PredefinedValues = new ValueViewModel<IReadOnlyList<decimal>>(predefinedValues.Where(v => v >= min && v <= max).ToArray());
+            PredefinedValues = new ValueViewModel<IReadOnlyList<SizeControlItem>>(predefinedValues.Select(v => new SizeControlItem(v, v < min || v > max)).ToArray());
             _value = Normalize(value);
         }
 
@@ -40,7 +40,7 @@ namespace Mobile.ViewModels.Controls.SizeControl
             }
         }
 
-        public IValueViewModel<IReadOnlyList<decimal>> PredefinedValues { get; }
+        public IValueViewModel<IReadOnlyList<SizeControlItem>> PredefinedValues { get; }
 
         public string Label { get; }
 

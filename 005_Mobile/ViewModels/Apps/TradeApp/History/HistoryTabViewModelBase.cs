@@ -17,10 +17,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
     public abstract class HistoryTabViewModelBase : ViewModelBase, IHistoryTabViewModel, ITitleProvider, IDisposable
     {
         private readonly HistoryTabHeaderViewModel _header;
-        private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal?> _realizedPL =
-            new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal?>(null);
-        private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal?> _realizedTotalPL =
-            new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal?>(null);
+        private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal> _realizedPL =
+            new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal>(0m);
+        private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal> _realizedTotalPL =
+            new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal>(0m);
         private IReadOnlyList<IDealViewModel> _deals = new IDealViewModel[0];
         private IReadOnlyList<IDealViewModel> _items = new IDealViewModel[0];
 
@@ -41,9 +41,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
 
         public TabsViewType TabsViewType { get; }
 
-        public IValueViewModel<decimal?> RealizedPL => _realizedPL;
+        public IValueViewModel<decimal> RealizedPL => _realizedPL;
 
-        public IValueViewModel<decimal?> RealizedTotalPL => _realizedTotalPL;
+        public IValueViewModel<decimal> RealizedTotalPL => _realizedTotalPL;
 
         public string FilterDescriptionString => $"{_deals.Count} deals";
 
@@ -52,10 +52,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
             LoadingStatusViewModel.Dispose();
         }
 
-        protected void SetDeals(IEnumerable<IDealViewModel> deals, decimal? accountTotal)
+        protected void SetDeals(IEnumerable<IDealViewModel> deals, decimal accountTotal)
         {
             _deals = deals.ToArray();
-            _realizedPL.Value = _deals.Sum(d => d.NetPL ?? 0m);
+            _realizedPL.Value = _deals.Sum(d => d.NetPL);
             _realizedTotalPL.Value = accountTotal;
             RaisePropertyChanged(nameof(FilterDescriptionString));
             Sort();

@@ -22,7 +22,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
 
         decimal Size { get; }
 
-        decimal? NetPL { get; }
+        decimal NetPL { get; }
 
         IValueViewModel<DateTime?> OpeningTime { get; }
 

@@ -17,7 +17,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
 
         public void Show(IReadOnlyList<IDealViewModel> deals)
         {
-            SetDeals(deals, deals.Sum(d => d.NetPL ?? 0m));
+            SetDeals(deals, deals.Sum(d => d.NetPL));
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
 
         public void Show(IEnumerable<IDealViewModel> deals)
         {
-            SetDeals(deals.Where(d => d.SymbolName == _symbolName), null);
+            SetDeals(deals.Where(d => d.SymbolName == _symbolName), 0m);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Common.Domain.Traders;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing
@@ -5,7 +6,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing
     /// <summary>
     /// The closing deal as a shareable card: results, fees, size, duration and a chart of the fills.
     /// </summary>
-    public interface IDealDetailsClosingDealMapCardViewModel
+    public interface IDealDetailsClosingDealMapCardViewModel : INotifyPropertyChanged
     {
         string SymbolName { get; }
 

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Mobile.ViewModels.Apps.TradeApp.History.Offsets;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Info
@@ -6,7 +7,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Info
     /// The deal's id and status, its order and position, the deals it closed or was closed by,
     /// its label, comment and channel.
     /// </summary>
-    public interface IDealDetailsInfoCardViewModel
+    public interface IDealDetailsInfoCardViewModel : INotifyPropertyChanged
     {
         string DealID { get; }
 

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Price
@@ -5,7 +6,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Price
     /// <summary>
     /// The deal's opening, closing, spot and entry prices; the entry price opens the position.
     /// </summary>
-    public interface IDealDetailsPriceCardViewModel
+    public interface IDealDetailsPriceCardViewModel : INotifyPropertyChanged
     {
         string OpeningPrice { get; }
 

@@ -1,9 +1,11 @@
+using System.ComponentModel;
+
 namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.ResultsAndFee
 {
     /// <summary>
     /// What the deal realized: gross, swaps, commissions, conversion fee, net.
     /// </summary>
-    public interface IDealDetailsResultsAndFeeCardViewModel
+    public interface IDealDetailsResultsAndFeeCardViewModel : INotifyPropertyChanged
     {
         string RealizedSwapsTitle { get; }
 

@@ -1,9 +1,11 @@
+using System.ComponentModel;
+
 namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Symbol
 {
     /// <summary>
     /// The deal's symbol and the directions it opened and closed in.
     /// </summary>
-    public interface IDealDetailsSymbolCardViewModel
+    public interface IDealDetailsSymbolCardViewModel : INotifyPropertyChanged
     {
         string SymbolNameTitle { get; }
 

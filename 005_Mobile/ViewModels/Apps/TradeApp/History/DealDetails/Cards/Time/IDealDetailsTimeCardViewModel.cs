@@ -1,9 +1,11 @@
+using System.ComponentModel;
+
 namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Time
 {
     /// <summary>
     /// When the deal's order was opened, executed, matched and closed.
     /// </summary>
-    public interface IDealDetailsTimeCardViewModel
+    public interface IDealDetailsTimeCardViewModel : INotifyPropertyChanged
     {
         string OpeningTime { get; }
 

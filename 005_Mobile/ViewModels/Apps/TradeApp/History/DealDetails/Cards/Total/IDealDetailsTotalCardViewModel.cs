@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Common.Domain.Traders;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Total
@@ -5,7 +6,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Total
     /// <summary>
     /// The deal at a glance: symbol, side, quantity and volume.
     /// </summary>
-    public interface IDealDetailsTotalCardViewModel
+    public interface IDealDetailsTotalCardViewModel : INotifyPropertyChanged
     {
         string SymbolName { get; }
 

@@ -1,9 +1,11 @@
+using System.ComponentModel;
+
 namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Volume
 {
     /// <summary>
     /// The deal's requested, filled and opening sizes and its USD volumes.
     /// </summary>
-    public interface IDealDetailsVolumeCardViewModel
+    public interface IDealDetailsVolumeCardViewModel : INotifyPropertyChanged
     {
         string RequestedSizeTitle { get; }
 
