@@ -77,18 +77,18 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
             
             bindingSet.BindText(BalanceTextView,
                 vm => vm.BalancePercent.Value,
-                implementation: BalancePercentConverter.Instance);
+                converter: BalancePercentConverter.Instance);
 
             // The gross profit format string is the converter parameter, with the value in its
             // single placeholder.
             bindingSet.BindText(ProfitTextView,
                 vm => vm.Profit.Value,
-                implementation: StringFormatConverter.Instance,
+                converter: StringFormatConverter.Instance,
                 converterParameter: MobileStrings.Protection_GrossProfit_0);
 
             bindingSet.BindText(EstimatedDistanceTextView,
                 vm => vm.EstimatedDistance.Value,
-                implementation: StringFormatConverter.Instance,
+                converter: StringFormatConverter.Instance,
                 converterParameter: MobileStrings.Protection_EstimatedDistanceShort_0);
         }
     }

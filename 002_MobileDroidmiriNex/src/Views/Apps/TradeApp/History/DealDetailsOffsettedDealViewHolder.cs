@@ -27,7 +27,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History
 
             // MVVM Cross has an issue with binding a TextView to a StringFormatConverter, hence the dodgy cast to (object); issue raised here: https://github.com/MvvmCross/MvvmCross/issues/3887.
 
-            bindingSet.BindText(tvId, vm => (object)vm.Id, converter: Instance, parameter: DID0)
+            bindingSet.BindText(tvId, vm => (object)vm.Id, converter: Instance, converterParameter: DID0)
                       .BindClickAndEnability(tvId,vm => vm.OpenCommand);
         }
     }

@@ -7,10 +7,11 @@ using Mobile.ViewModels.Converters;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
-using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History
 {
+    using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
+
     /// <summary>
     /// Footer row of the trade-history list, bound to the tab view model so its totals and filter
     /// text follow the current tab.

@@ -6,10 +6,11 @@ using Common.Domain.Trade.History;
 using Mobile.ViewModels.Apps.TradeApp.History.Header;
 using Mobile.Droid.miriNex.Extensions;
 using MvvmCross.Binding.Droid.BindingContext;
-using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History
 {
+    using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
+
     /// <summary>
     /// Header row of the history list: each column title sorts the list on tap and shows a sort
     /// arrow only while that column is the active sort key.

@@ -14,13 +14,13 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History
     /// </summary>
     public abstract class HistoryTabViewBase<TViewModel> : TabFragment<TViewModel> where TViewModel : class, IHistoryTabViewModel
     {
-        protected override int LayoutId => Layout.fragment_history_tab_view;
+        protected override int LayoutId => Resource.Layout.fragment_history_tab_view;
         public override InflatePriority InflatePriority => InflatePriority.Above;
         /// <summary>
         /// Looked up on each access, so it must only be used once the layout has been inflated.
         /// </summary>
-        private DecoratedRecyclerView HistoryListView => FindViewById<DecoratedRecyclerView>(Id.fragment_history_tab_view_holder_list_view);
-        private View ProgressBar => FindViewById<View>(Id.fragment_history_tab_view_holder_progress_bar);
+        private DecoratedRecyclerView HistoryListView => FindViewById<DecoratedRecyclerView>(Resource.Id.fragment_history_tab_view_holder_list_view);
+        private View ProgressBar => FindViewById<View>(Resource.Id.fragment_history_tab_view_holder_progress_bar);
 
         protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseFragment<TViewModel>, TViewModel> bindingSet)
         {

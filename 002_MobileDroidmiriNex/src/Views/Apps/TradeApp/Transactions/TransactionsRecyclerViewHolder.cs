@@ -26,7 +26,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Transactions
 
             // Date.Value is formatted as time then day, e.g. "14:05 03.07.2024"; a null Date would
             // fail on .Value.
-            bindingSet.BindText(DateTextView, vm => vm.Date.Value, converter: StringFormatConverter.Instance, converterParam: "{0:HH:mm dd.MM.yyyy}");
+            bindingSet.BindText(DateTextView, vm => vm.Date.Value, converter: StringFormatConverter.Instance, converterParameter: "{0:HH:mm dd.MM.yyyy}");
             bindingSet.BindText(
                 TypeTextView, vm => vm.Type,
                 converter: TransactionTypeToStringConverter.Instance);

@@ -1,6 +1,7 @@
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.ViewModels.Apps.TradeApp.Transactions;
 using MvvmCross.Binding.BindingContext;
+using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Transactions
 {

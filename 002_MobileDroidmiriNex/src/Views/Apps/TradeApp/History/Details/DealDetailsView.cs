@@ -21,21 +21,21 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details
     /// </summary>
     public class DealDetailsView : BaseFullScreenFragment<DealDetailsViewModel>
     {
-        protected override int LayoutId => Layout.fragment_deal_details_view;
+        protected override int LayoutId => Resource.Layout.fragment_deal_details_view;
 
         /// <summary>
         /// Each property here runs a fresh lookup and needs the inflated layout.
         /// </summary>
-        private View ProgressBar => FindViewById<View>(Id.fragment_deal_details_view_progress_bar);
-        private NestedScrollView ScrollView => FindViewById<NestedScrollView>(Id.fragment_deal_details_view_scroll_view);
-        private DealDetailsSymbolCardView SymbolCardView => FindViewById<DealDetailsSymbolCardView>(Id.fragment_deal_details_view_details_symbol_card_view);
-        private DealDetailsVolumeCardView VolumeCardView => FindViewById<DealDetailsVolumeCardView>(Id.fragment_deal_details_view_details_card_view_volume);
-        private DealDetailsPriceCardView PriceCardView => FindViewById<DealDetailsPriceCardView>(Id.fragment_deal_details_view_details_card_view_price);
-        private DealDetailsTimeCardView TimeCardView => FindViewById<DealDetailsTimeCardView>(Id.fragment_deal_details_view_details_card_view_time);
-        private DealDetailsResultsAndFeesCardView ResultsAndFeesCardView => FindViewById<DealDetailsResultsAndFeesCardView>(Id.fragment_deal_details_view_details_card_view_results_fee);
-        private DealDetailsInfoCardView InfoCardView => FindViewById<DealDetailsInfoCardView>(Id.fragment_deal_details_view_details_card_view_info);
-        private DealDetailsTotalCardView TotalCardView => FindViewById<DealDetailsTotalCardView>(Id.fragment_deal_details_view_details_card_view_total);
-        private DealDetailsClosingDealMapCardView ClosingDealCardView => FindViewById<DealDetailsClosingDealMapCardView>(Id.fragment_deal_details_view_details_card_view_closing_deal_map);
+        private View ProgressBar => FindViewById<View>(Resource.Id.fragment_deal_details_view_progress_bar);
+        private NestedScrollView ScrollView => FindViewById<NestedScrollView>(Resource.Id.fragment_deal_details_view_scroll_view);
+        private DealDetailsSymbolCardView SymbolCardView => FindViewById<DealDetailsSymbolCardView>(Resource.Id.fragment_deal_details_view_details_symbol_card_view);
+        private DealDetailsVolumeCardView VolumeCardView => FindViewById<DealDetailsVolumeCardView>(Resource.Id.fragment_deal_details_view_details_card_view_volume);
+        private DealDetailsPriceCardView PriceCardView => FindViewById<DealDetailsPriceCardView>(Resource.Id.fragment_deal_details_view_details_card_view_price);
+        private DealDetailsTimeCardView TimeCardView => FindViewById<DealDetailsTimeCardView>(Resource.Id.fragment_deal_details_view_details_card_view_time);
+        private DealDetailsResultsAndFeesCardView ResultsAndFeesCardView => FindViewById<DealDetailsResultsAndFeesCardView>(Resource.Id.fragment_deal_details_view_details_card_view_results_fee);
+        private DealDetailsInfoCardView InfoCardView => FindViewById<DealDetailsInfoCardView>(Resource.Id.fragment_deal_details_view_details_card_view_info);
+        private DealDetailsTotalCardView TotalCardView => FindViewById<DealDetailsTotalCardView>(Resource.Id.fragment_deal_details_view_details_card_view_total);
+        private DealDetailsClosingDealMapCardView ClosingDealCardView => FindViewById<DealDetailsClosingDealMapCardView>(Resource.Id.fragment_deal_details_view_details_card_view_closing_deal_map);
 
         protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseFragment<DealDetailsViewModel>, DealDetailsViewModel> bindingSet)
         {

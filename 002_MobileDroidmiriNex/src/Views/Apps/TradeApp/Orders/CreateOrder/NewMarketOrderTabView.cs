@@ -17,6 +17,7 @@ using Mobile.ViewModels.Localization;
 using MvvmCross.Binding.BindingContext;
 using NewMarketOrderTabWrapperViewModel = Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market.NewMarketOrderTabWrapperViewModel;
 using Mobile.ViewModels.Base;
+using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
 {

@@ -9,6 +9,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder {
     using Common.Domain.Traders;
     using Converters;
     using Extensions;
+    using Mobile.Droid.miriNex.Extensions;
     using JetBrains.Annotations;
     using Mobile.LocalizedStrings;
     using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;

@@ -27,7 +27,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.CloseFilteredPositi
          // The checkbox is bound one way, so a tap never writes the flag directly. Only the toggle
          // command changes AreAllSymbolsSelected, and the check state then reflects the result.
          bindingSet.BindClickAndEnability(bindingSet.BindChecked(SymbolCheckBox,
-            model => model.AreAllSymbolsSelected, mode: MvvmCross.Binding.MvxBindingMode.OneWay), SymbolCheckBox, model => model.ToggleAreAllSymbolsSelectedCommand);
+            model => model.AreAllSymbolsSelected, bindMode: global::MvvmCross.Binding.MvxBindingMode.OneWay), SymbolCheckBox, model => model.ToggleAreAllSymbolsSelectedCommand);
 
          // The label runs the same toggle command, so tapping the text works like tapping the box.
          bindingSet.BindClickAndEnability(SymbolNameWithPositionsCountTextView,

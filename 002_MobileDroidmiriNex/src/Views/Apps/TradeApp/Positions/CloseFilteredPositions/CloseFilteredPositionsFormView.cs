@@ -41,10 +41,10 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.CloseFilteredPositi
       {
          base.CreateBindings(bindingSet);
 
-         bindingSet.BindChecked(BuyCheckBox, model => model.IsBuyTradeSideSelected, mode: MvxBindingMode.TwoWay);
-         bindingSet.BindChecked(SellCheckBox, model => model.IsSellTradeSideSelected, mode: MvxBindingMode.TwoWay);
-         bindingSet.BindChecked(ProfitableCheckBox, model => model.IsNetPnLProfitableSelected, mode: MvxBindingMode.TwoWay);
-         bindingSet.BindChecked(LosingCheckBox, model => model.IsNetPnLLosingSelected, mode: MvxBindingMode.TwoWay);
+         bindingSet.BindChecked(BuyCheckBox, model => model.IsBuyTradeSideSelected, bindMode: MvxBindingMode.TwoWay);
+         bindingSet.BindChecked(SellCheckBox, model => model.IsSellTradeSideSelected, bindMode: MvxBindingMode.TwoWay);
+         bindingSet.BindChecked(ProfitableCheckBox, model => model.IsNetPnLProfitableSelected, bindMode: MvxBindingMode.TwoWay);
+         bindingSet.BindChecked(LosingCheckBox, model => model.IsNetPnLLosingSelected, bindMode: MvxBindingMode.TwoWay);
       }
 
       /// <summary>

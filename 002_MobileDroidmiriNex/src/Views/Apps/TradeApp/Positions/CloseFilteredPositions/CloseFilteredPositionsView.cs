@@ -18,7 +18,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.CloseFilteredPositi
          // The embedded form shares this fragment's view model, so the filter flags it sets are
          // the same ones the close command reads.
          bindingSet.BindDataContext(CloseFilteredPositionsFormView, vm => vm);
-         bindingSet.BindText(ClosePositionsButton, model => model.ClosePositionsCommandText, MvvmCross.Binding.MvxBindingMode.Default);
+         bindingSet.BindText(ClosePositionsButton, model => model.ClosePositionsCommandText, global::MvvmCross.Binding.MvxBindingMode.Default);
          // The button's click and enabled state follow the command, so the command's can-execute
          // decides when closing is allowed.
          bindingSet.BindClickAndEnability(ClosePositionsButton, model => model.ClosePositionsCommand);

@@ -23,7 +23,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.CloseFilteredPositi
 
             // TwoWay binding, so ticking the box writes IsSelected back to the view model as well
             // as reflecting it.
-            bindingSet.BindChecked(SymbolCheckBox, model => model.IsSelected, MvvmCross.Binding.MvxBindingMode.TwoWay);
+            bindingSet.BindChecked(SymbolCheckBox, model => model.IsSelected, global::MvvmCross.Binding.MvxBindingMode.TwoWay);
             // Tapping the label runs ToggleSelectedCommand, so the text is a second toggle target
             // besides the checkbox.
             bindingSet.BindClickAndEnability(SymbolNameWithPositionsCountTextView, model => model.ToggleSelectedCommand)

@@ -54,7 +54,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.CloseFilteredPositi
 
             // TwoWay, so typing updates SymbolSearchText, and clearing it through the command
             // empties the field. The hint is bound through the "TextViewHint" property name.
-            bindingSet.BindProperty(SymbolSearchTextView, v => v.Text, vm => vm.SymbolSearchText, MvvmCross.Binding.MvxBindingMode.TwoWay)
+            bindingSet.BindProperty(SymbolSearchTextView, v => v.Text, vm => vm.SymbolSearchText, global::MvvmCross.Binding.MvxBindingMode.TwoWay)
                 .BindProperty(SymbolSearchTextView, "TextViewHint", model => model.FindSymbolHint);
 
             // Both holder creators are set before the header context and items source are bound,

@@ -2,6 +2,7 @@ using Android.Views;
 using Mobile.Droid.miriNex.Views.Chart;
 using Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs;
 using MvvmCross.Binding.BindingContext;
+using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.Modify
 {
