@@ -4,11 +4,11 @@ using Mobile.ViewModels.Chart;
 namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
 {
     /// <summary>
-    /// The range of one axis of the ROI chart and the format of its labels.
+    /// The range of one axis of the ROI chart (a <see cref="MinMax"/> or <see cref="MinMax{T}"/>) and the format of its labels.
     /// </summary>
     public interface IRoiChartAxisViewModel<T> : INotifyPropertyChanged
     {
-        MinMax<T> MinMax { get; }
+        T MinMax { get; }
 
         string FormatText { get; }
     }

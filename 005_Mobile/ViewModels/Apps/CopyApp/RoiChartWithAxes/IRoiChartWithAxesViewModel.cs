@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Common.Domain.Copy.Roi;
+using Mobile.ViewModels.Chart;
 
 namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
 {
@@ -14,9 +15,9 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChartWithAxes
 
         bool IsLive { get; }
 
-        IRoiChartAxisViewModel<DateTime> AxisXViewModel { get; }
+        IRoiChartAxisViewModel<MinMax<DateTime>> AxisXViewModel { get; }
 
-        IRoiChartAxisViewModel<double> AxisYViewModel { get; }
+        IRoiChartAxisViewModel<MinMax> AxisYViewModel { get; }
 
         IRoiChartExtremumViewModel MinimumExtremumViewModel { get; }
 
