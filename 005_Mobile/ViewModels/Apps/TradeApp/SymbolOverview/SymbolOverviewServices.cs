@@ -5,6 +5,7 @@ using Common.Domain.CId.Sentiments;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Symbols.TradingSessions;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
 using Common.Domain.Time;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
@@ -36,8 +37,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             IWatchlistManagerService watchlistManagerService,
             IDialogService dialogService,
             INavigationService navigationService,
-            IFactory<IFluidOnBoardingRibbonViewModel> ribbonFactory)
+            IFactory<IFluidOnBoardingRibbonViewModel> ribbonFactory,
+            ISymbolQuoteSource quoteSource)
         {
+            QuoteSource = quoteSource;
             _ribbonFactory = ribbonFactory;
             TradingSessionsService = tradingSessionsService;
             UserTimeService = userTimeService;
@@ -51,6 +54,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         }
 
         public ITradingSessionsService TradingSessionsService { get; }
+
+        public ISymbolQuoteSource QuoteSource { get; }
 
         public IUserTimeService UserTimeService { get; }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Common.Domain.EconomicCalendar;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochartists;
@@ -23,6 +24,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
             Symbol = symbol;
             Services = services;
             QuotesViewModel = new SymbolQuotesViewModel();
+            Services.QuoteSource.QuotesChanged += OnQuotesChanged;
+            OnQuotesChanged(symbol.Name);
             SymbolTradeHeaderViewModel = new SymbolTradeHeaderViewModel(
                 new SymbolInfoViewModel(symbol, services.CurrentWatchlistService, services.WatchlistManagerService, services.DialogService),
                 QuotesViewModel);
@@ -72,8 +75,17 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
 
         public void Dispose()
         {
+            Services.QuoteSource.QuotesChanged -= OnQuotesChanged;
             SymbolTradeHeaderViewModel.Dispose();
             ((IDisposable)SymbolOverviewSentimentsCardViewModel).Dispose();
+        }
+
+        private void OnQuotesChanged(string symbolName)
+        {
+            if (symbolName == Symbol.Name && Services.QuoteSource.TryGetQuotes(symbolName, out Quote bid, out Quote ask))
+            {
+                QuotesViewModel.Update(bid, ask);
+            }
         }
     }
 }
