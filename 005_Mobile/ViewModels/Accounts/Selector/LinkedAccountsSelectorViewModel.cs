@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Common.Domain.Account;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Broker;
+using Common.Domain.CId.EmailAlerts;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.ViewModels.Accounts.Services;
@@ -14,7 +15,8 @@ using Mobile.ViewModels.Base;
 namespace Mobile.ViewModels.Accounts.Selector
 {
     /// <summary>
-    /// The picker of the user's visible trading accounts under sharing-status headers; keeps the picked account across reloads.
+    /// The picker of the user's visible trading accounts under sharing-status headers; picking one switches the
+    /// current account, and the picker follows the current account when it is switched elsewhere.
     /// </summary>
     [Export(typeof(ILinkedAccountsSelectorViewModel), InstanceKind.MultiInstance)]
     public class LinkedAccountsSelectorViewModel : ViewModelBase, ILinkedAccountsSelectorViewModel, IDisposable
@@ -24,15 +26,19 @@ namespace Mobile.ViewModels.Accounts.Selector
         private readonly TradingAccountsService _accountsService;
         private readonly IBrokerLogoRepository _logoRepository;
         private readonly IBuildConfiguration _buildConfiguration;
+        private readonly CurrentLinkedAccountProvider _currentAccountProvider;
         private IEnumerable _accounts = Array.Empty<object>();
         private object _currentAccount;
 
-        public LinkedAccountsSelectorViewModel(TradingAccountsService accountsService, IBrokerLogoRepository logoRepository, IBuildConfiguration buildConfiguration)
+        public LinkedAccountsSelectorViewModel(TradingAccountsService accountsService, IBrokerLogoRepository logoRepository, IBuildConfiguration buildConfiguration,
+            CurrentLinkedAccountProvider currentAccountProvider)
         {
             _accountsService = accountsService;
             _logoRepository = logoRepository;
             _buildConfiguration = buildConfiguration;
+            _currentAccountProvider = currentAccountProvider;
             _accountsService.AccountsChanged += OnAccountsChanged;
+            _currentAccountProvider.CurrentLinkedAccount.Invalidated += OnCurrentAccountSwitched;
             OnAccountsChanged();
         }
 
@@ -47,9 +53,9 @@ namespace Mobile.ViewModels.Accounts.Selector
             get => _currentAccount;
             set
             {
-                if (value is ILinkedAccountViewModel)
+                if (value is LinkedAccountViewModel linked && SetProperty(ref _currentAccount, value))
                 {
-                    SetProperty(ref _currentAccount, value);
+                    _currentAccountProvider.SwitchTo(linked.Account.CtidTraderAccountId);
                 }
             }
         }
@@ -57,6 +63,17 @@ namespace Mobile.ViewModels.Accounts.Selector
         public void Dispose()
         {
             _accountsService.AccountsChanged -= OnAccountsChanged;
+            _currentAccountProvider.CurrentLinkedAccount.Invalidated -= OnCurrentAccountSwitched;
+        }
+
+        private void OnCurrentAccountSwitched()
+        {
+            long? currentId = _currentAccountProvider.CurrentLinkedAccount.Value?.CtidTraderAccountId;
+            LinkedAccountViewModel current = _accounts.OfType<LinkedAccountViewModel>().FirstOrDefault(a => a.Account.CtidTraderAccountId == currentId);
+            if (current != null)
+            {
+                SetProperty(ref _currentAccount, current, nameof(CurrentAccount));
+            }
         }
 
         private async void OnAccountsChanged()
@@ -87,7 +104,10 @@ namespace Mobile.ViewModels.Accounts.Selector
 
             LinkedAccountViewModel[] linked = items.OfType<LinkedAccountViewModel>().ToArray();
             Accounts = items;
-            CurrentAccount = linked.FirstOrDefault(a => a.Equals(_currentAccount)) ?? linked.FirstOrDefault();
+            long? currentId = _currentAccountProvider.CurrentLinkedAccount.Value?.CtidTraderAccountId;
+            CurrentAccount = linked.FirstOrDefault(a => a.Account.CtidTraderAccountId == currentId)
+                ?? linked.FirstOrDefault(a => a.Equals(_currentAccount))
+                ?? linked.FirstOrDefault();
         }
     }
 }

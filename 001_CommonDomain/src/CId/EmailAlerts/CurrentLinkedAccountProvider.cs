@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Common.Domain.CId.Account;
+using Common.Domain.Connection.Tasks;
+using Common.Domain.Copy;
+using Common.Domain.ValueSources;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
+
+namespace Common.Domain.CId.EmailAlerts
+{
+    /// <summary>
+    /// The account the user works in: the one last switched to, else the first the server lists.
+    /// The accounts are loaded when the user signs in; a switch to an account not loaded yet is
+    /// kept and applied once it is.
+    /// </summary>
+    [Export(InstanceKind.SingleInstance, typeof(ICurrentLinkedAccountProvider), typeof(CurrentLinkedAccountProvider))]
+    public sealed class CurrentLinkedAccountProvider : ICurrentLinkedAccountProvider
+    {
+        private readonly CopyTradingConnection _connection;
+        private readonly CurrentAccountValueSource _current = new CurrentAccountValueSource();
+        private List<CIdTraderAccount> _accounts = new List<CIdTraderAccount>();
+        private long? _currentAccountId;
+
+        public CurrentLinkedAccountProvider(CopyTradingConnection connection)
+        {
+            _connection = connection;
+            _connection.Ready += () => _ = ReloadAsync();
+            if (_connection.IsReady)
+            {
+                _ = ReloadAsync();
+            }
+        }
+
+        public IValueSource<ICIdTraderAccount> CurrentLinkedAccount => _current;
+
+        /// <summary>Makes the account with this id the current one.</summary>
+        public void SwitchTo(long ctidTraderAccountId)
+        {
+            _currentAccountId = ctidTraderAccountId;
+            Apply();
+        }
+
+        private async Task ReloadAsync()
+        {
+            RequestResult<JsonElement> result = await _connection.SendAsync("GetAccounts", null, PublicCancellationToken.None);
+            if (!result.Succeed)
+            {
+                return;
+            }
+
+            CIdTraderAccount[] loaded = result.Response.GetProperty("accounts").Deserialize<CIdTraderAccount[]>(CopyTradingConnection.Options);
+            _accounts = loaded.Select(a =>
+            {
+                CIdTraderAccount known = _accounts.FirstOrDefault(k => k.CtidTraderAccountId == a.CtidTraderAccountId);
+                known?.UpdateFrom(a);
+                return known ?? a;
+            }).ToList();
+            Apply();
+        }
+
+        private void Apply()
+        {
+            ICIdTraderAccount account = _accounts.FirstOrDefault(a => a.CtidTraderAccountId == _currentAccountId)
+                ?? _accounts.FirstOrDefault(a => !a.IsHidden)
+                ?? _accounts.FirstOrDefault();
+            _current.Set(account);
+        }
+
+        private sealed class CurrentAccountValueSource : AbstractValueSource<ICIdTraderAccount>, IValueSource<ICIdTraderAccount>
+        {
+            private ICIdTraderAccount _value;
+
+            public override ICIdTraderAccount Value => _value;
+
+            public void Set(ICIdTraderAccount value)
+            {
+                if (!ReferenceEquals(_value, value))
+                {
+                    _value = value;
+                    Invalidate();
+                }
+            }
+
+            public void Dispose()
+            {
+            }
+        }
+    }
+}
