@@ -61,6 +61,11 @@ namespace Core.Framework.Extension.Extensions
             return !source.Any();
         }
 
+        public static bool IsNullOrEmpty<T>(this ICollection<T> source)
+        {
+            return source == null || source.Count == 0;
+        }
+
         public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
         {
             foreach (T item in source)
