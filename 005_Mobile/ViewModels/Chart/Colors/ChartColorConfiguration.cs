@@ -40,13 +40,15 @@ namespace Mobile.ViewModels.Chart.Colors
 
         public Color MenuLabelForeground { get; private init; }
 
-        public Color? MenuLabelForeground_HalfTransparent { get; private init; }
+        public Color MenuLabelForeground_HalfTransparent { get; private init; }
 
-        public Color? MenuLabelForeground_QuarterTransparent { get; private init; }
+        public Color MenuLabelForeground_QuarterTransparent { get; private init; }
 
         public Color MenuLabelAccentForeground { get; private init; }
 
-        public Color? ActiveHintTextColor { get; private init; }
+        public Color ActiveHintTextColor { get; private init; }
+
+        public Color HintTextColor { get; private init; }
 
         public Color OverlayBackground { get; private init; }
 
@@ -80,6 +82,7 @@ namespace Mobile.ViewModels.Chart.Colors
                 MenuLabelForeground_QuarterTransparent = WithAlpha(foreground, 191),
                 MenuLabelAccentForeground = accent,
                 ActiveHintTextColor = accent,
+                HintTextColor = WithAlpha(foreground, 128),
                 OverlayBackground = Color.FromArgb(128, 0, 0, 0),
                 SheetPanelBackground = panel,
                 SheetPanelDivider = divider,

@@ -35,13 +35,15 @@ namespace Mobile.ViewModels.Chart.Colors
 
         Color MenuLabelForeground { get; }
 
-        Color? MenuLabelForeground_HalfTransparent { get; }
+        Color MenuLabelForeground_HalfTransparent { get; }
 
-        Color? MenuLabelForeground_QuarterTransparent { get; }
+        Color MenuLabelForeground_QuarterTransparent { get; }
 
         Color MenuLabelAccentForeground { get; }
 
-        Color? ActiveHintTextColor { get; }
+        Color ActiveHintTextColor { get; }
+
+        Color HintTextColor { get; }
 
         Color OverlayBackground { get; }
 
