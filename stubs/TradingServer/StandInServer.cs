@@ -21,6 +21,7 @@ namespace TradingServer
         private readonly CancellationTokenSource _stop = new CancellationTokenSource();
         private readonly UserDirectory _users = new UserDirectory();
         private readonly BrokerChat _chat = new BrokerChat();
+        private readonly PartnerProgram _partners = new PartnerProgram();
         private readonly CopyTrading _copy;
         private readonly Market _market = new Market();
         private readonly PriceAlerts _priceAlerts;
@@ -135,6 +136,15 @@ namespace TradingServer
                     return _chat.GetMessages(_users.UserIdOf((string)payload["authToken"]));
                 case "SendChatMessage":
                     _chat.Send(_users.UserIdOf((string)payload["authToken"]), (string)payload["text"], payload["attachment"] as JsonObject);
+                    return new JsonObject();
+                case "GetReferrals":
+                    return _partners.GetReferrals(_users.UserIdOf((string)payload["authToken"]));
+                case "GetPartnerDeals":
+                    return _partners.GetDeals(_users.UserIdOf((string)payload["authToken"]));
+                case "GetPartnerTransactions":
+                    return _partners.GetTransactions(_users.UserIdOf((string)payload["authToken"]));
+                case "RequestPartnership":
+                    _partners.RequestPartnership(_users.UserIdOf((string)payload["authToken"]));
                     return new JsonObject();
                 case "GetStrategyProviders":
                     return _copy.GetStrategyProviders();
