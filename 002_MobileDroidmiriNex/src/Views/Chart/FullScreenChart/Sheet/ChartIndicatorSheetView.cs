@@ -75,7 +75,7 @@ public class ChartIndicatorSheetView : BindableConstraintView<ChartIndicatorShee
 
 		// The holder creator is set before the items source is bound below, so the rows that
 		// binding creates use ChartIndicatorSheetItemViewHolder.
-		RecentlyUsedItemsView.SetViewHolderCreator((View itemView, MvvmCross.Binding.Droid.BindingContext.IMvxAndroidBindingContext context) => new ChartIndicatorSheetItemViewHolder(itemView, context));
+		RecentlyUsedItemsView.SetViewHolderCreator((View itemView, global::MvvmCross.Binding.Droid.BindingContext.IMvxAndroidBindingContext context) => new ChartIndicatorSheetItemViewHolder(itemView, context));
 
 		bindingSet
 			.BindItemsSource(RecentlyUsedItemsView, vm => vm.RecentlyUsedIndicators)
