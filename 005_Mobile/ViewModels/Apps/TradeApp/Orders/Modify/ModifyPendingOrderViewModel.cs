@@ -11,6 +11,7 @@ using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Symbols.Info;
+using Mobile.ViewModels.Validation;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
@@ -19,7 +20,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
     /// A pending order's price, size, protections and expiry, to change or to cancel; the change
     /// is refused while a field has an error.
     /// </summary>
-    public sealed class ModifyPendingOrderViewModel : ViewModelBase, INavigatableViewModel
+    public sealed class ModifyPendingOrderViewModel : ViewModelBase, INavigatableViewModel, IViewModelWithValidation
     {
         private readonly NewOrderRequest _order;
         private readonly IDialogService _dialogService;
@@ -67,8 +68,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
         public decimal LimitRange
         {
             get => _limitRange;
-            set => SetProperty(ref _limitRange, value);
+            set
+            {
+                SetProperty(ref _limitRange, value);
+                Errors[nameof(LimitRange)] = value <= 0 ? "Enter a range above zero." : null;
+            }
         }
+
+        public ValidationErrors Errors { get; } = new ValidationErrors();
 
         public bool IsNeedToShowProgressBar => false;
 

@@ -11,7 +11,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin
     {
         ISizeViewModelWithDescription SizeViewModelWithDescription { get; }
 
-        string TradeSideAwareExpectedMarginDescription { get; }
+        IValueViewModel<string> TradeSideAwareExpectedMarginDescription { get; }
 
         bool IsExpectedMarginVisible { get; }
 

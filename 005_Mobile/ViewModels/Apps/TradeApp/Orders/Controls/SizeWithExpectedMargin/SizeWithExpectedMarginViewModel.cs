@@ -19,6 +19,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin
         private readonly decimal _leverage;
         private readonly Func<TradeSide, decimal?> _price;
         private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string> _volume = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(string.Empty);
+        private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string> _margin = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(null);
         private TradeSide _tradeSide;
 
         public SizeWithExpectedMarginViewModel(SizeControlViewModel size, decimal lotSize, decimal leverage, Func<TradeSide, decimal?> price)
@@ -35,9 +36,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin
 
         public decimal VolumeValue => _size.SizeValuesViewModel.Value * _lotSize;
 
-        public string TradeSideAwareExpectedMarginDescription { get; private set; }
+        public IValueViewModel<string> TradeSideAwareExpectedMarginDescription => _margin;
 
-        public bool IsExpectedMarginVisible => TradeSideAwareExpectedMarginDescription != null;
+        public bool IsExpectedMarginVisible => _margin.Value != null;
 
         public IValueViewModel<string> Volume => _volume;
 
@@ -58,10 +59,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin
         {
             _volume.Value = VolumeValue.ToString("#,0.##", CultureInfo.CurrentCulture) + " units";
             decimal? price = _price(_tradeSide);
-            TradeSideAwareExpectedMarginDescription = price.HasValue && _leverage > 0
+            _margin.Value = price.HasValue && _leverage > 0
                 ? $"Margin for {_tradeSide}: {(VolumeValue * price.Value / _leverage).ToString("#,0.00", CultureInfo.CurrentCulture)}"
                 : null;
-            RaisePropertyChanged(nameof(TradeSideAwareExpectedMarginDescription));
             RaisePropertyChanged(nameof(IsExpectedMarginVisible));
         }
     }

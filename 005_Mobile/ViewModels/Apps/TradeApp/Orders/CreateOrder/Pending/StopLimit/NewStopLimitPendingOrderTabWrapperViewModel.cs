@@ -3,10 +3,11 @@ using Common.Domain.Symbols;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
 using Mobile.ViewModels.Symbols.Info;
+using Mobile.ViewModels.Validation;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit
 {
-    public sealed class NewStopLimitPendingOrderTabWrapperViewModel : PendingOrderTabViewModelBase
+    public sealed class NewStopLimitPendingOrderTabWrapperViewModel : PendingOrderTabViewModelBase, IViewModelWithValidation
     {
         public NewStopLimitPendingOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, Func<DateTime> nowInUserZone)
             : base(symbol, tradeSide, quotes, send, true, nowInUserZone)
@@ -18,5 +19,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit
         protected override OrderType OrderType => OrderType.StopLimit;
 
         public StopLimitContentViewModel Content { get; } = new StopLimitContentViewModel();
+
+        public ValidationErrors Errors => Content.Errors;
     }
 }

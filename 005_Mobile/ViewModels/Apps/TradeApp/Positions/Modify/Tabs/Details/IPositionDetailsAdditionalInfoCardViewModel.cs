@@ -1,9 +1,11 @@
+using System.ComponentModel;
+
 namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs.Details
 {
     /// <summary>
     /// The position's label, comment and the channel it was opened through.
     /// </summary>
-    public interface IPositionDetailsAdditionalInfoCardViewModel
+    public interface IPositionDetailsAdditionalInfoCardViewModel : INotifyPropertyChanged
     {
         string Label { get; }
 

@@ -1,9 +1,11 @@
+using System.ComponentModel;
+
 namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs.Details
 {
     /// <summary>
     /// The position's id, symbol, quantity, side, entry price, leverage, status and times.
     /// </summary>
-    public interface IPositionDetailsInfoCardViewModel
+    public interface IPositionDetailsInfoCardViewModel : INotifyPropertyChanged
     {
         string PositionIdString { get; }
 

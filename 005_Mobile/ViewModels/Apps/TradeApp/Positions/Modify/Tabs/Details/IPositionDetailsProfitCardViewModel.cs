@@ -1,9 +1,11 @@
+using System.ComponentModel;
+
 namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs.Details
 {
     /// <summary>
     /// What the position has realized so far (partial closes): gross, swaps, commissions, net.
     /// </summary>
-    public interface IPositionDetailsProfitCardViewModel
+    public interface IPositionDetailsProfitCardViewModel : INotifyPropertyChanged
     {
         string RealizedSwapsTitle { get; }
 

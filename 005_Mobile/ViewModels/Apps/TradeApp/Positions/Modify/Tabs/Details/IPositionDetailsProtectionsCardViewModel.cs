@@ -1,9 +1,11 @@
+using System.ComponentModel;
+
 namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs.Details
 {
     /// <summary>
     /// The position's stop loss and take profit with their distances in pips.
     /// </summary>
-    public interface IPositionDetailsProtectionsCardViewModel
+    public interface IPositionDetailsProtectionsCardViewModel : INotifyPropertyChanged
     {
         string StopLoss { get; }
 

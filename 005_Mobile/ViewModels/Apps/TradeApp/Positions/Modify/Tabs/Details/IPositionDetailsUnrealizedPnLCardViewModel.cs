@@ -1,9 +1,11 @@
+using System.ComponentModel;
+
 namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs.Details
 {
     /// <summary>
     /// What the open position would realize now: gross, swaps, commissions and fees, net.
     /// </summary>
-    public interface IPositionDetailsUnrealizedPnLCardViewModel
+    public interface IPositionDetailsUnrealizedPnLCardViewModel : INotifyPropertyChanged
     {
         string UnrealizedSwapsTitle { get; }
 
