@@ -45,7 +45,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
                .BindText(TimeEditText, c => c.Time, vm => vm.Time,
                     converter: StringFormatConverter.Instance, param: "{0:hh\\:mm}")
                .BindText(DurationTextView, vm => vm.Duration.Value, converter: StringFormatConverter.Instance,
-                    param: R.Duration_0);
+                    converterParameter: R.Duration_0);
         }
 
         protected override void Localize()

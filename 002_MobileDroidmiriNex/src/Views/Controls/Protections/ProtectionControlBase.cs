@@ -41,7 +41,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
             // unchecking hides the pips input.
             bindingSet.BindVisibility(Content, vm => vm.IsEnabled)
                 .BindChecked(IsEnabledCheckBox, vm => vm.IsEnabled)
-                .BindWithValidation(IncrementableNumericControl, nameof(IncrementableNumericControl.PipsValue), vm => vm.PipsValue)
+                .BindWithValidation(IncrementableNumericControl, nameof(IProtectionViewModel.PipsValue), vm => vm.PipsValue)
                 .BindProperty(IncrementableNumericControl, v => v.DefaultValue, vm => (decimal?)vm.PipsDefaultValue);
         }
 

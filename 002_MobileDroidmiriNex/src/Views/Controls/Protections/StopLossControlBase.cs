@@ -51,7 +51,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
 
 			bindingSet.BindComboBox(TriggerSideComboBox, vm => vm.TriggerMethods, vm => vm.SelectedTriggerMethod);
 			// Items are rendered as plain text from each wrapper's Title.
-			TriggerSideComboBox.Adapter.SetPlainTextItemView(wrapper => wrapper.Title);
+			TriggerSideComboBox.Adapter.SetPlainTextItemView<Mobile.ViewModels.Controls.ListOption.IListOptionViewModel>(wrapper => wrapper.Title);
 		}
 
 		protected override void Localize()

@@ -49,7 +49,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Protections
 			
 			// The item view is set before the combo box is bound, so the first items shown already
 			// render as plain text titles.
-			TriggerSideComboBox.Adapter.SetPlainTextItemView(wrapper => wrapper.Title);
+			TriggerSideComboBox.Adapter.SetPlainTextItemView<Mobile.ViewModels.Controls.ListOption.IListOptionViewModel>(wrapper => wrapper.Title);
 
 			bindingSet.BindComboBox(TriggerSideComboBox, vm => vm.TriggerMethods, vm => vm.SelectedTriggerMethod);
 			bindingSet.BindEnability(TriggerSideComboBox, vm => vm.IsOrderTriggerMethodEnabled);

@@ -69,10 +69,10 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
 
             // Symbol and pip wording vary by broker, so they are resolved from the provider
             // instead of fixed strings.
-            SymbolSelectorHeaderTextView.Text = Application.RootResolver.Instance.Resolve<IBrokerSpecificStringsProvider>().Symbol;
+            SymbolSelectorHeaderTextView.Text = Common.Domain.Application.RootResolver.Instance.Resolve<IBrokerSpecificStringsProvider>().Symbol;
             CommentEditText.Hint = MobileStrings.Comment;
             LimitRangeTitleTextView.Text = MobileStrings.LimitRange;
-            LimitRangePipsTextView.Text = Application.RootResolver.Instance.Resolve<IBrokerSpecificStringsProvider>().PipsInPlural;
+            LimitRangePipsTextView.Text = Common.Domain.Application.RootResolver.Instance.Resolve<IBrokerSpecificStringsProvider>().PipsInPlural;
         }
 
         /// <summary>

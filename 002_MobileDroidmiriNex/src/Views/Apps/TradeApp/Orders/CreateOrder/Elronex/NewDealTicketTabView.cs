@@ -93,7 +93,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder.Elronex
             bindingSet.BindDataContext(TakeProfitControl, vm => vm.TakeProfitViewModel);
             bindingSet.BindDataContext(StopLossControl, vm => vm.StopLossViewModel);
             bindingSet.BindDataContext(SizeWithExpectedMarginControl, vm => vm.SizeWithExpectedMarginViewModel);
-            bindingSet.BindProperty<ElronexNewDealTicketTabViewModelWrapperViewModel, DecoratedEditText, string>(CommentEditText,
+            bindingSet.BindProperty(CommentEditText,
                 v => v.Text,
                 vm => vm.Comment);
 
