@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+
+namespace Common.Domain.Trading
+{
+    /// <summary>
+    /// The account's positions, pending orders and closing deals, and the trading operations on them.
+    /// </summary>
+    public interface ITradingService
+    {
+        /// <summary>
+        /// Raised after positions, orders or deals changed.
+        /// </summary>
+        event Action Changed;
+
+        IReadOnlyList<TradePosition> Positions { get; }
+
+        IReadOnlyList<TradeOrder> Orders { get; }
+
+        IReadOnlyList<TradeDeal> Deals { get; }
+
+        /// <summary>
+        /// Fills a market order at the current price, opening a position, or places a pending order; the error
+        /// text when the order cannot be taken.
+        /// </summary>
+        string Send(TradeOrder order);
+
+        /// <summary>
+        /// Closes the volume of the position (all of it when null) at the current price; the error text when it cannot.
+        /// </summary>
+        string ClosePosition(long positionId, decimal? volume = null);
+
+        void ModifyPosition(long positionId, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss);
+
+        void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc);
+
+        void CancelOrder(long orderId);
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using Common.Domain.Symbols;
+using Common.Domain.Traders;
+
+namespace Common.Domain.Trading
+{
+    /// <summary>
+    /// A closing deal: a position, or part of it, closed at a price.
+    /// </summary>
+    public sealed class TradeDeal
+    {
+        public TradeDeal(long id, long positionId, ISymbol symbol, TradeSide tradeSide, decimal volume, decimal entryPrice,
+            decimal closePrice, DateTime openTimeUtc, DateTime closeTimeUtc, decimal netProfit)
+        {
+            Id = id;
+            PositionId = positionId;
+            Symbol = symbol;
+            TradeSide = tradeSide;
+            Volume = volume;
+            EntryPrice = entryPrice;
+            ClosePrice = closePrice;
+            OpenTimeUtc = openTimeUtc;
+            CloseTimeUtc = closeTimeUtc;
+            NetProfit = netProfit;
+        }
+
+        public long Id { get; }
+
+        public long PositionId { get; }
+
+        public ISymbol Symbol { get; }
+
+        /// <summary>
+        /// The side of the position the deal closed.
+        /// </summary>
+        public TradeSide TradeSide { get; }
+
+        public decimal Volume { get; }
+
+        public decimal EntryPrice { get; }
+
+        public decimal ClosePrice { get; }
+
+        public DateTime OpenTimeUtc { get; }
+
+        public DateTime CloseTimeUtc { get; }
+
+        public decimal NetProfit { get; }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using Common.Domain.Symbols;
+using Common.Domain.Trade;
+using Common.Domain.Traders;
+
+namespace Common.Domain.Trading
+{
+    /// <summary>
+    /// A pending order of the account, or what a new order asks for.
+    /// </summary>
+    public sealed class TradeOrder
+    {
+        public TradeOrder(ISymbol symbol, OrderType orderType, TradeSide tradeSide, decimal volume, decimal? price,
+            decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc, string comment)
+        {
+            Symbol = symbol;
+            OrderType = orderType;
+            TradeSide = tradeSide;
+            Volume = volume;
+            Price = price;
+            TakeProfit = takeProfit;
+            StopLoss = stopLoss;
+            IsTrailingStopLoss = isTrailingStopLoss;
+            ExpiryUtc = expiryUtc;
+            Comment = comment;
+        }
+
+        /// <summary>
+        /// The order's number once the account holds it; 0 before.
+        /// </summary>
+        public long Id { get; internal set; }
+
+        public ISymbol Symbol { get; }
+
+        public OrderType OrderType { get; }
+
+        public TradeSide TradeSide { get; }
+
+        public decimal Volume { get; internal set; }
+
+        public decimal? Price { get; internal set; }
+
+        public decimal? TakeProfit { get; internal set; }
+
+        public decimal? StopLoss { get; internal set; }
+
+        public bool IsTrailingStopLoss { get; internal set; }
+
+        public DateTime? ExpiryUtc { get; internal set; }
+
+        public string Comment { get; }
+
+        public DateTime OpenTimeUtc { get; internal set; }
+    }
+}
