@@ -60,5 +60,16 @@ namespace Mobile.Droid.miriNex.Extensions
 		{
 			return set.BindFooterContext(target, source);
 		}
+
+		public static MvxFluentBindingDescriptionSet<TOwningTarget, TSource> BindImageTintFromResourceId<TOwningTarget, TSource, TSourceProperty>(
+			this MvxFluentBindingDescriptionSet<TOwningTarget, TSource> set,
+			MvxFluentBindingDescriptionSet<TOwningTarget, TSource> chained,
+			Android.Widget.ImageView target,
+			Expression<Func<TSource, TSourceProperty>> source,
+			ValueConverter<TSourceProperty, int> converter)
+			where TOwningTarget : class, IMvxBindingContextOwner
+		{
+			return set.BindImageTintFromResourceId(target, source, converter);
+		}
 	}
 }
