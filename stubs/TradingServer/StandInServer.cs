@@ -25,12 +25,14 @@ namespace TradingServer
         private readonly CopyTrading _copy;
         private readonly Market _market = new Market();
         private readonly PriceAlerts _priceAlerts;
+        private readonly Bonuses _bonuses;
 
         public StandInServer(int port)
         {
             _listener = new TcpListener(IPAddress.Loopback, port);
             _copy = new CopyTrading(_users);
             _priceAlerts = new PriceAlerts(_users, _market);
+            _bonuses = new Bonuses(_users);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -180,6 +182,8 @@ namespace TradingServer
                 case "RemovePriceAlert":
                     _priceAlerts.Remove((string)payload["authToken"], (long?)payload["id"] ?? 0);
                     return new JsonObject();
+                case "GetBonusTransactions":
+                    return _bonuses.Get((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "SignOut":
                     _users.SignOut((string)payload["authToken"]);
                     return new JsonObject();
