@@ -14,8 +14,8 @@ namespace Mobile.Droid.miriNex.Views.Chart.Indicators.IchimokuClouds
     /// </summary>
     public sealed class IchimokuCloudsView : ViewWithLogs
     {
-        private static readonly Color BullishCloudColor = Color.Argb(64, 0, 160, 80);
-        private static readonly Color BearishCloudColor = Color.Argb(64, 220, 50, 50);
+        private static readonly Color BullishCloudColor = new Color(0, 160, 80, 64);
+        private static readonly Color BearishCloudColor = new Color(220, 50, 50, 64);
 
         private readonly Paint _bullishPaint = new Paint { Color = BullishCloudColor };
         private readonly Paint _bearishPaint = new Paint { Color = BearishCloudColor };
