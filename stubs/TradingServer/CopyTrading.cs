@@ -10,10 +10,10 @@ namespace TradingServer
         private readonly UserDirectory _users;
         private readonly List<JsonObject> _strategies = new List<JsonObject>
         {
-            Strategy(1001, "Steady Trend", true, false, 100, 38.5m, 412, 1250000m),
-            Strategy(1002, "Scalper EURUSD", true, false, 200, 12.1m, 57, 96000m),
-            Strategy(1003, "Gold Swing", false, true, 50, 64.9m, 1290, 3100000m),
-            Strategy(1004, "Calm Carry", true, true, 30, -4.2m, 18, 21000m)
+            Strategy(1001, "Steady Trend", true, 0.2m, 0.02m, 100, 38.5m, 412, 1250000m),
+            Strategy(1002, "Scalper EURUSD", true, 0.3m, 0m, 200, 12.1m, 57, 96000m),
+            Strategy(1003, "Gold Swing", false, 0m, 0m, 50, 64.9m, 1290, 3100000m),
+            Strategy(1004, "Calm Carry", true, 0m, 0m, 30, -4.2m, 18, 21000m)
         };
         private readonly Dictionary<long, List<Copying>> _copyings = new Dictionary<long, List<Copying>>();
         private long _nextCopyingId = 9000001;
@@ -158,7 +158,7 @@ namespace TradingServer
             return copyings;
         }
 
-        private static JsonObject Strategy(long id, string name, bool isLive, bool isFree, int leverage, decimal allTimeRoi, int followersCount, decimal fundsInManagement)
+        private static JsonObject Strategy(long id, string name, bool isLive, decimal performanceFee, decimal managementFee, int leverage, decimal allTimeRoi, int followersCount, decimal fundsInManagement)
         {
             return new JsonObject
             {
@@ -166,7 +166,9 @@ namespace TradingServer
                 ["name"] = name,
                 ["brokerName"] = "Elronex",
                 ["isStarted"] = true,
-                ["isFree"] = isFree,
+                ["isFree"] = performanceFee == 0 && managementFee == 0,
+                ["performanceFee"] = performanceFee,
+                ["managementFee"] = managementFee,
                 ["isIsolated"] = false,
                 ["isLive"] = isLive,
                 ["leverage"] = leverage,

@@ -31,6 +31,16 @@ namespace Common.Domain.Copy.StrategyProviders
         int FollowersCount { get; }
 
         /// <summary>
+        /// The share of a copier's profit the provider takes, as a rate (0.2 is 20%).
+        /// </summary>
+        decimal PerformanceFee { get; }
+
+        /// <summary>
+        /// The yearly share of a copier's funds the provider takes, as a rate.
+        /// </summary>
+        decimal ManagementFee { get; }
+
+        /// <summary>
         /// The money its copiers put in, in US dollars.
         /// </summary>
         decimal FundsInManagement { get; }

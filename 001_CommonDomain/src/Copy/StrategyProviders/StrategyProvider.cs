@@ -27,6 +27,10 @@ namespace Common.Domain.Copy.StrategyProviders
 
         public int FollowersCount { get; set; }
 
+        public decimal PerformanceFee { get; set; }
+
+        public decimal ManagementFee { get; set; }
+
         public decimal FundsInManagement { get; set; }
 
         public string PlantId { get; set; }

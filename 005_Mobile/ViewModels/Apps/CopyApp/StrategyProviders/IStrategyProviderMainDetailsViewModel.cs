@@ -25,9 +25,9 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders
 
         string MinInvestmentCurrency { get; }
 
-        decimal? PerformanceFeeInPercent { get; }
+        decimal PerformanceFeeInPercent { get; }
 
-        decimal? ManagementFeeInPercent { get; }
+        decimal ManagementFeeInPercent { get; }
 
         string CommissionRateInUsdFormatted { get; }
 

@@ -4,7 +4,7 @@ using Mobile.ViewModels.Base;
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders
 {
     /// <summary>
-    /// The main figures of a strategy as the domain tells them; fees it does not tell stay empty.
+    /// The main figures of a strategy as the domain tells them; what it does not tell (minimum investment, commission) stays empty.
     /// </summary>
     public sealed class StrategyProviderMainDetailsViewModel : ViewModelBase, IStrategyProviderMainDetailsViewModel
     {
@@ -33,13 +33,13 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders
 
         public string MinInvestmentCurrency => DepositCurrency;
 
-        public decimal? PerformanceFeeInPercent => null;
+        public decimal PerformanceFeeInPercent => _strategyProvider.PerformanceFee;
 
-        public decimal? ManagementFeeInPercent => null;
+        public decimal ManagementFeeInPercent => _strategyProvider.ManagementFee;
 
         public string CommissionRateInUsdFormatted => null;
 
-        public decimal? ProviderAllTimeTwroi => null;
+        public decimal? ProviderAllTimeTwroi => _strategyProvider.AllTimeRoi / 100m;
 
         public void Refresh()
         {
