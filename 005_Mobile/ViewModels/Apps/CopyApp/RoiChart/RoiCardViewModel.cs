@@ -27,7 +27,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
 
         public IReadOnlyList<IRoiPeriodViewModel> StatisticPeriodsList { get; }
 
-        public IRoiChartViewModel RoiChartViewModel => _chart;
+        public RoiChartViewModel RoiChartViewModel => _chart;
 
         private void Select(RoiPeriodViewModel period)
         {

@@ -11,6 +11,6 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
     {
         IReadOnlyList<IRoiPeriodViewModel> StatisticPeriodsList { get; }
 
-        IRoiChartViewModel RoiChartViewModel { get; }
+        RoiChartViewModel RoiChartViewModel { get; }
     }
 }

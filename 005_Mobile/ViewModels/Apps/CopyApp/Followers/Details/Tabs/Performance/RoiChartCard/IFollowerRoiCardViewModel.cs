@@ -12,6 +12,6 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.RoiC
     {
         IReadOnlyList<IRoiPeriodViewModel> StatisticPeriodsList { get; }
 
-        IRoiChartViewModel RoiChartViewModel { get; }
+        RoiChartViewModel RoiChartViewModel { get; }
     }
 }
