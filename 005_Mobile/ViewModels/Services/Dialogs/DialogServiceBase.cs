@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Cancellation;
 using Mobile.LocalizedStrings;
 
@@ -10,6 +11,8 @@ namespace Mobile.ViewModels.Services.Dialogs
     /// </summary>
     public abstract class DialogServiceBase
     {
+        private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(DialogServiceBase));
+
         private readonly Lazy<IDialogFragmentService> _dialogFragmentService;
 
         protected DialogServiceBase(Lazy<IDialogFragmentService> dialogFragmentService)
@@ -39,6 +42,12 @@ namespace Mobile.ViewModels.Services.Dialogs
         public Task<DialogResult<bool>> ShowConfirmationAsync(string title, string content, string okButton, string cancelButton, IPublicCancellationToken cancellationToken)
         {
             return _dialogFragmentService.Value.ShowModelessConfirmation(title, content, okButton ?? MobileStrings.OK, cancelButton ?? MobileStrings.Cancel, cancellationToken);
+        }
+
+        /// <summary>Logs which dialog is shown, with its title.</summary>
+        protected void Log(string dialog, string title)
+        {
+            _logger.Info($"{dialog}: {title}");
         }
     }
 }
