@@ -33,10 +33,10 @@ namespace Mobile.Droid.miriNex.Views.Chart.Targets.TradingCentral
 
         public TradingCentralTargetLineDetailsView(Context context, IAttributeSet attributeSet) : base(context, attributeSet)
         {
-            _drawableTargetText = DrawableTextFactory.Create(Resource.Dimension.chart_target_line_details_text_size, TextBoundsCache);
+            _drawableTargetText = DrawableTextFactory.Create(Resource.Color.text_white, TextBoundsCache);
             _drawableTargetText.Text = "Target".ToUpper();
 
-            _drawablePips = DrawableTextFactory.Create(Resource.Dimension.chart_target_line_details_text_size, TextBoundsCache);
+            _drawablePips = DrawableTextFactory.Create(Resource.Color.text_white, TextBoundsCache);
         }
 
         public IMobileCommand SelectCommand { get; [UsedImplicitly] set; }
