@@ -109,7 +109,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter.Copy
 		private TextView CurrentInvestmentTextView => FindTextViewById(Resource.Id.CurrentInvestmentTextView);
 		private TextView CurrentInvestmentValueTextView => FindTextViewById(Resource.Id.CurrentInvestmentValueTextView);
 		private Button ShowDetailsButton => FindViewById<Button>(Resource.Id.ShowDetailsButton);
-		private View ChartContainerView => FindViewById(Resource.Id.ChartContainerView);
+		private View ChartContainerView => FindViewById<View>(Resource.Id.ChartContainerView);
 		private ImageView StartFollowingImageView => FindViewById<ImageView>(Resource.Id.StartFollowingButton);
 
 		private TextView FindTextViewById(int id)

@@ -8,6 +8,7 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.Menu;
 using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Apps.CopyApp.Followers;
+using Mobile.ViewModels.Converters;
 
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;

@@ -31,7 +31,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.Followers.StartCopying.Account
             // The three bindings are chained through the same set: login title, then the icon
             // picked from IsLive, with one drawable for live accounts and another for demo, then
             // the details text.
-            bindingSet.BindText(bindingSet.BindDrawableId(bindingSet.BindText(AccountLoginTextView, vm => vm.Title), AccountIconImageView, vm => vm.IsLive, isLive => isLive ? 2131165870 : 2131165545), ParentAccountDetailsTextView, vm => vm.Details);
+            bindingSet.BindText(AccountLoginTextView, vm => vm.Title).BindDrawableId(AccountIconImageView, vm => vm.IsLive, isLive => isLive ? 2131165870 : 2131165545).BindText(ParentAccountDetailsTextView, vm => vm.Details);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.Details.Tabs
         {
             base.OnLayoutCreated();
 
-            var commonWebViewClient = new CommonWebViewClient(isAnchorLinksClicksSupported: true);
+            var commonWebViewClient = new CommonWebViewClient(isOpenUrlInExternalBrowser: true);
             DescriptionWebView.SetWebViewClient(commonWebViewClient);
         }
 

@@ -79,7 +79,7 @@ public class FollowerRoiCardView : BindableView<FollowerRoiCardView, IFollowerRo
 		base.Localize();
 		// Text is set in Localize rather than in the layout so it follows the app's localized
 		// strings.
-		CardLabel.Text = LocalizedStrings.ROI_Percent;
-		UpdateIntervalLabel.Text = LocalizedStrings.FollowerRoiCardView_UpdatedOnADailyBasis;
+		CardLabel.Text = Mobile.LocalizedStrings.MobileStrings.ROI_Percent;
+		UpdateIntervalLabel.Text = Mobile.LocalizedStrings.MobileStrings.FollowerRoiCardView_UpdatedOnADailyBasis;
 	}
 }
