@@ -47,7 +47,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
 
         public string FilterDescriptionString => $"{_deals.Count} deals";
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             LoadingStatusViewModel.Dispose();
         }

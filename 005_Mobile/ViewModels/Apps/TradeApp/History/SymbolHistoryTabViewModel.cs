@@ -1,26 +1,34 @@
-using System.Collections.Generic;
 using System.Linq;
-using Common.Domain.Repositories;
 using Mobile.ViewModels.Base.Tabs;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History
 {
     /// <summary>
-    /// The closed deals of one symbol.
+    /// The closed deals of one symbol, refreshed as the account's trading changes.
     /// </summary>
     public sealed class SymbolHistoryTabViewModel : HistoryTabViewModelBase
     {
         private readonly string _symbolName;
+        private readonly TradeServices _services;
 
-        public SymbolHistoryTabViewModel(string symbolName, ILoadingStatusProvider loadingStatusProvider)
-            : base(TabsViewType.Symbol, loadingStatusProvider)
+        public SymbolHistoryTabViewModel(string symbolName, TradeServices services)
+            : base(TabsViewType.Symbol, services)
         {
             _symbolName = symbolName;
+            _services = services;
+            _services.Trading.Changed += Refresh;
+            Refresh();
         }
 
-        public void Show(IEnumerable<IDealViewModel> deals)
+        public override void Dispose()
         {
-            SetDeals(deals.Where(d => d.SymbolName == _symbolName), 0m);
+            _services.Trading.Changed -= Refresh;
+            base.Dispose();
+        }
+
+        private void Refresh()
+        {
+            SetDeals(_services.DealRows().Where(d => d.SymbolName == _symbolName), 0m);
         }
     }
 }

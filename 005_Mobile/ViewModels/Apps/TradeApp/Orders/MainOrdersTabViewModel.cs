@@ -1,21 +1,32 @@
-using System.Collections.Generic;
-using Common.Domain.Repositories;
+using Core.Container.Attributes;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders
 {
     /// <summary>
-    /// Every pending order of the account.
+    /// Every pending order of the account, refreshed as the account's trading changes.
     /// </summary>
+    [Export(InstanceKind.MultiInstance, typeof(MainOrdersTabViewModel))]
     public sealed class MainOrdersTabViewModel : OrdersTabViewModelBase
     {
-        public MainOrdersTabViewModel(ILoadingStatusProvider loadingStatusProvider)
-            : base(loadingStatusProvider)
+        private readonly TradeServices _services;
+
+        public MainOrdersTabViewModel(TradeServices services)
+            : base(services)
         {
+            _services = services;
+            _services.Trading.Changed += Refresh;
+            Refresh();
         }
 
-        public void Show(IEnumerable<IOrderViewModel> orders)
+        public override void Dispose()
         {
-            SetItems(orders);
+            _services.Trading.Changed -= Refresh;
+            base.Dispose();
+        }
+
+        private void Refresh()
+        {
+            SetItems(_services.OrderRows(o => true));
         }
     }
 }

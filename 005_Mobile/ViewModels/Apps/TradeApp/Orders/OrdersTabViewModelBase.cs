@@ -40,6 +40,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
 
         protected void SetItems(IEnumerable<IOrderViewModel> items)
         {
+            foreach (IDisposable row in _items.OfType<IDisposable>().ToArray())
+            {
+                row.Dispose();
+            }
+
             _items.Clear();
             foreach (IOrderViewModel item in items)
             {

@@ -1,25 +1,31 @@
-using System.Collections.Generic;
-using System.Linq;
-using Common.Domain.Repositories;
-
 namespace Mobile.ViewModels.Apps.TradeApp.Orders
 {
     /// <summary>
-    /// The pending orders of one symbol.
+    /// The pending orders of one symbol, refreshed as the account's trading changes.
     /// </summary>
     public sealed class SymbolOrdersTabViewModel : OrdersTabViewModelBase
     {
         private readonly string _symbolName;
+        private readonly TradeServices _services;
 
-        public SymbolOrdersTabViewModel(string symbolName, ILoadingStatusProvider loadingStatusProvider)
-            : base(loadingStatusProvider)
+        public SymbolOrdersTabViewModel(string symbolName, TradeServices services)
+            : base(services)
         {
             _symbolName = symbolName;
+            _services = services;
+            _services.Trading.Changed += Refresh;
+            Refresh();
         }
 
-        public void Show(IEnumerable<IOrderViewModel> orders)
+        public override void Dispose()
         {
-            SetItems(orders.Where(o => o.SymbolName == _symbolName));
+            _services.Trading.Changed -= Refresh;
+            base.Dispose();
+        }
+
+        private void Refresh()
+        {
+            SetItems(_services.OrderRows(o => o.Symbol.Name == _symbolName));
         }
     }
 }

@@ -1,21 +1,32 @@
-using System.Collections.Generic;
-using Common.Domain.Repositories;
+using Core.Container.Attributes;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Positions
 {
     /// <summary>
-    /// Every open position of the account.
+    /// Every open position of the account, refreshed as the account's trading changes.
     /// </summary>
+    [Export(InstanceKind.MultiInstance, typeof(MainPositionsTabViewModel))]
     public sealed class MainPositionsTabViewModel : PositionsTabViewModelBase
     {
-        public MainPositionsTabViewModel(ILoadingStatusProvider loadingStatusProvider)
-            : base(loadingStatusProvider)
+        private readonly TradeServices _services;
+
+        public MainPositionsTabViewModel(TradeServices services)
+            : base(services)
         {
+            _services = services;
+            _services.Trading.Changed += Refresh;
+            Refresh();
         }
 
-        public void Show(IEnumerable<IPositionViewModel> positions)
+        public override void Dispose()
         {
-            SetPositions(positions);
+            _services.Trading.Changed -= Refresh;
+            base.Dispose();
+        }
+
+        private void Refresh()
+        {
+            SetPositions(_services.PositionRows(p => true));
         }
     }
 }

@@ -48,6 +48,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
 
         protected void SetPositions(IEnumerable<IPositionViewModel> positions)
         {
+            foreach (IDisposable row in _positions.OfType<IDisposable>().ToArray())
+            {
+                row.Dispose();
+            }
+
             _positions.Clear();
             foreach (IPositionViewModel position in positions)
             {

@@ -1,25 +1,31 @@
-using System.Collections.Generic;
-using System.Linq;
-using Common.Domain.Repositories;
-
 namespace Mobile.ViewModels.Apps.TradeApp.Positions
 {
     /// <summary>
-    /// The open positions of one symbol.
+    /// The open positions of one symbol, refreshed as the account's trading changes.
     /// </summary>
     public sealed class SymbolPositionsTabViewModel : PositionsTabViewModelBase
     {
         private readonly string _symbolName;
+        private readonly TradeServices _services;
 
-        public SymbolPositionsTabViewModel(string symbolName, ILoadingStatusProvider loadingStatusProvider)
-            : base(loadingStatusProvider)
+        public SymbolPositionsTabViewModel(string symbolName, TradeServices services)
+            : base(services)
         {
             _symbolName = symbolName;
+            _services = services;
+            _services.Trading.Changed += Refresh;
+            Refresh();
         }
 
-        public void Show(IEnumerable<IPositionViewModel> positions)
+        public override void Dispose()
         {
-            SetPositions(positions.Where(p => p.SymbolName == _symbolName));
+            _services.Trading.Changed -= Refresh;
+            base.Dispose();
+        }
+
+        private void Refresh()
+        {
+            SetPositions(_services.PositionRows(p => p.Symbol.Name == _symbolName));
         }
     }
 }

@@ -26,6 +26,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
     public sealed class SymbolOverviewServices
     {
         private readonly IFactory<IFluidOnBoardingRibbonViewModel> _ribbonFactory;
+        private readonly TradeServices _tradeServices;
 
         public SymbolOverviewServices(
             ITradingSessionsService tradingSessionsService,
@@ -38,8 +39,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             IDialogService dialogService,
             INavigationService navigationService,
             IFactory<IFluidOnBoardingRibbonViewModel> ribbonFactory,
-            ISymbolQuoteSource quoteSource)
+            ISymbolQuoteSource quoteSource,
+            TradeServices tradeServices)
         {
+            _tradeServices = tradeServices;
             QuoteSource = quoteSource;
             _ribbonFactory = ribbonFactory;
             TradingSessionsService = tradingSessionsService;
@@ -85,7 +88,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         /// </summary>
         public void OpenOrder(ISymbol symbol, TradeSide side, OrderType orderType = OrderType.Market)
         {
-            NavigationService.Navigate(new CreateOrderViewModel(symbol, side, orderType, this, _ribbonFactory.Create()));
+            NavigationService.Navigate(new CreateOrderViewModel(symbol, side, orderType, this, _tradeServices, _ribbonFactory.Create()));
         }
     }
 }

@@ -8,11 +8,14 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Apps.TradeApp.Positions;
+using Mobile.ViewModels.Apps.TradeApp.Orders;
+using Mobile.ViewModels.Apps.TradeApp.History;
 
 namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
 {
     /// <summary>
-    /// The trade app: its tabs (watchlist first, where the app opens), price alerts and bonuses.
+    /// The trade app: its tabs (watchlist first, where the app opens), positions, pending orders, history, price alerts and bonuses.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(TradeAppViewModel))]
     public class TradeAppViewModel : ViewModelBase, ITabbedPageViewModel, IDisposable
@@ -22,11 +25,17 @@ namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
 
         public TradeAppViewModel(
             WatchlistTabViewModel watchlistTabViewModel,
+            MainPositionsTabViewModel positionsTabViewModel,
+            MainOrdersTabViewModel ordersTabViewModel,
+            MainHistoryTabViewModel historyTabViewModel,
             MainPriceAlertsTabViewModel priceAlertsTabViewModel,
             BonusesTabViewModel bonusesTabViewModel,
             IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
         {
-            _tabs = new UIThreadCollection<ITabViewModel>(new ITabViewModel[] { watchlistTabViewModel, priceAlertsTabViewModel, bonusesTabViewModel });
+            _tabs = new UIThreadCollection<ITabViewModel>(new ITabViewModel[]
+            {
+                watchlistTabViewModel, positionsTabViewModel, ordersTabViewModel, historyTabViewModel, priceAlertsTabViewModel, bonusesTabViewModel
+            });
             _selectedTabViewModel = watchlistTabViewModel;
             FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
         }

@@ -2,7 +2,6 @@ using System;
 using Common.Domain.Symbols;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
-using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.Limit;
@@ -24,18 +23,22 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
     public sealed class CreateOrderViewModel : ViewModelBase, ITabbedPageViewModel, IDisposable
     {
         private readonly SymbolStatusMessageViewModel _statusMessage;
+        private readonly SymbolQuotesFeed _quotesFeed;
         private ITabViewModel _selectedTabViewModel;
 
-        public CreateOrderViewModel(ISymbol symbol, TradeSide tradeSide, OrderType orderType, SymbolOverviewServices services, IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+        public CreateOrderViewModel(ISymbol symbol, TradeSide tradeSide, OrderType orderType, SymbolOverviewServices services, TradeServices tradeServices, IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
         {
             _statusMessage = new SymbolStatusMessageViewModel(
                 new MarketDepthTradingAvailabilityViewModel(symbol, services.TradingSessionsService, services.UserTimeService));
-            var quotes = new SymbolQuotesViewModel();
-            Action<NewOrderRequest> send = request => services.DialogService.ShowMessageBoxAsync(
-                request.Symbol.Name,
-                $"The {request.OrderType} order to {request.TradeSide} {request.Volume:#,0.##} cannot be sent: there is no trading connection.",
-                "OK",
-                PublicCancellationToken.None);
+            _quotesFeed = new SymbolQuotesFeed(tradeServices.QuoteSource, symbol.Name);
+            var quotes = _quotesFeed.Quotes;
+            Action<NewOrderRequest> send = request =>
+            {
+                if (tradeServices.Send(request))
+                {
+                    tradeServices.NavigationService.Close(this);
+                }
+            };
             Func<DateTime> now = () => services.ToUserTime(DateTime.UtcNow);
             var tabs = new ITabViewModel[]
             {
@@ -70,6 +73,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         public void Dispose()
         {
             _statusMessage.Dispose();
+            _quotesFeed.Dispose();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Common.Domain.Symbols;
 using Common.Domain.Trade;
 using Core.Framework.Extension.Cancellation;
@@ -24,15 +25,20 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
     {
         private readonly NewOrderRequest _order;
         private readonly IDialogService _dialogService;
+        private readonly SymbolQuotesFeed _quotesFeed;
+        private readonly Action<NewOrderRequest> _modify;
         private decimal _limitRange = 10m;
 
-        public ModifyPendingOrderViewModel(NewOrderRequest order, Func<DateTime> nowInUserZone, IDialogService dialogService)
+        public ModifyPendingOrderViewModel(NewOrderRequest order, Func<DateTime> nowInUserZone, IDialogService dialogService,
+            SymbolQuotesFeed quotesFeed, Action<NewOrderRequest> modify, Func<Task> cancel)
         {
             _order = order;
             _dialogService = dialogService;
+            _quotesFeed = quotesFeed;
+            _modify = modify;
             ISymbol symbol = order.Symbol;
             var digits = new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1));
-            SymbolQuotesViewModel = new SymbolQuotesViewModel();
+            SymbolQuotesViewModel = quotesFeed.Quotes;
             var size = new SizeControlViewModel(
                 new SizeValuesViewModel(order.Volume, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m }),
                 "Quantity",
@@ -54,7 +60,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
             ExpiryViewModel = new PendingOrderExpiryViewModel(nowInUserZone, order.Expiry);
             ChangeHighLowDescriptionViewModel = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(SymbolQuotesViewModel.BidAskDescription);
             ModifyCommand = new MobileCommand(Modify);
-            CancelCommand = new MobileCommand(() => Tell($"Cancelling the {order.OrderType} order needs a trading connection, and there is none."));
+            CancelCommand = new MobileCommand(() => _ = cancel());
         }
 
         public string AnalyticScreenId => "ModifyPendingOrder";
@@ -109,12 +115,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
                 return;
             }
 
-            Tell($"Changing the {_order.OrderType} order needs a trading connection, and there is none.");
-        }
-
-        private void Tell(string message)
-        {
-            _dialogService.ShowMessageBoxAsync(_order.Symbol.Name, message, "OK", PublicCancellationToken.None);
+            _modify(new NewOrderRequest(_order.Symbol, _order.OrderType, _order.TradeSide, SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Value,
+                EntryPriceViewModel.Price,
+                TakeProfitViewModel.IsEnabled ? TakeProfitViewModel.EstimatedPriceViewModel.Value : (decimal?)null,
+                StopLossViewModel.IsEnabled ? StopLossViewModel.EstimatedPriceViewModel.Value : (decimal?)null, StopLossViewModel.IsTrailingStopLoss,
+                ExpiryViewModel.IsEnabled ? ExpiryViewModel.Date.Date + ExpiryViewModel.Time : (DateTime?)null, _order.Comment));
+            _dialogService.ShowMessageBoxAsync(_order.Symbol.Name, $"The {_order.OrderType} order is changed.", "OK", PublicCancellationToken.None);
         }
     }
 }

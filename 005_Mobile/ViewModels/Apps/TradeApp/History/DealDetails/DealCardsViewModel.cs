@@ -1,0 +1,161 @@
+using System;
+using System.Globalization;
+using Common.Domain.Symbols;
+using Common.Domain.Traders;
+using Common.Domain.Trading;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Price;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.ResultsAndFee;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Symbol;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Time;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Total;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Volume;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
+{
+    /// <summary>
+    /// The cards of a closing deal held by the account: its symbol and directions, sizes, prices, times and
+    /// result. The account's deals carry no swaps, commissions or fees, so those rows stay hidden.
+    /// </summary>
+    public sealed class DealCardsViewModel : ViewModelBase, IDealDetailsSymbolCardViewModel, IDealDetailsVolumeCardViewModel,
+        IDealDetailsPriceCardViewModel, IDealDetailsTimeCardViewModel, IDealDetailsResultsAndFeeCardViewModel, IDealDetailsTotalCardViewModel
+    {
+        private readonly TradeDeal _deal;
+        private readonly DigitsInfo _digits;
+        private readonly Func<DateTime, DateTime> _toUserTime;
+
+        public DealCardsViewModel(TradeDeal deal, Func<DateTime, DateTime> toUserTime)
+        {
+            _deal = deal;
+            _toUserTime = toUserTime;
+            _digits = new DigitsInfo(deal.Symbol.Digits, Math.Max(0, deal.Symbol.Digits - 1));
+            EntryPriceClickCommand = new MobileCommand(() => { }, () => false);
+        }
+
+        public DealDetailsViewModel.CardSet ToCardSet()
+        {
+            return new DealDetailsViewModel.CardSet { Symbol = this, Volume = this, Price = this, Time = this, ResultsAndFee = this, Total = this };
+        }
+
+        public string SymbolNameTitle => MobileStrings.Symbol;
+
+        public string SymbolName => _deal.Symbol.Name;
+
+        public string SymbolDescriptionTitle => MobileStrings.SymbolDescription;
+
+        public string SymbolDescription => _deal.Symbol.Description;
+
+        public string OpeningDirection => Side(_deal.TradeSide);
+
+        public string ClosingDirection => Side(_deal.TradeSide == TradeSide.Buy ? TradeSide.Sell : TradeSide.Buy);
+
+        public bool IsClosingDirectionVisible => true;
+
+        public string RequestedSizeTitle => MobileStrings.Size;
+
+        public string RequestedSizeValue => Amount(_deal.Volume);
+
+        public string FilledSizeTitle => MobileStrings.Size;
+
+        public string FilledSizeValue => Amount(_deal.Volume);
+
+        public string OpeningSizeTitle => MobileStrings.Size;
+
+        public string OpeningSizeValue => Amount(_deal.Volume);
+
+        public string FilledUsdVolume => Money(_deal.Volume * _deal.ClosePrice);
+
+        public string ClosingUsdVolume => Money(_deal.Volume * _deal.ClosePrice);
+
+        public string ClientBuysVolume => Amount(_deal.TradeSide == TradeSide.Sell ? _deal.Volume : 0m);
+
+        public string ClientSellsVolume => Amount(_deal.TradeSide == TradeSide.Buy ? _deal.Volume : 0m);
+
+        public bool AreUsdVolumesVisible => false;
+
+        public bool AreBuySellFieldsVisible => false;
+
+        public string OpeningPrice => _digits.FormatPrice(_deal.EntryPrice);
+
+        public string ClosingPrice => _digits.FormatPrice(_deal.ClosePrice);
+
+        public string SpotPrice => _digits.FormatPrice(_deal.ClosePrice);
+
+        public string EntryPrice => _digits.FormatPrice(_deal.EntryPrice);
+
+        public bool IsClosingPriceVisible => true;
+
+        public bool IsSpotPriceVisible => false;
+
+        public bool IsEntryPriceVisible => true;
+
+        public IMobileCommand EntryPriceClickCommand { get; }
+
+        public string OpeningTime => Time(_deal.OpenTimeUtc);
+
+        public string ExecutionTime => Time(_deal.CloseTimeUtc);
+
+        public string MatchingTime => Time(_deal.CloseTimeUtc);
+
+        public string ClosingTime => Time(_deal.CloseTimeUtc);
+
+        public bool IsExecutionTimeVisible => false;
+
+        public bool IsMatchingTimeVisible => false;
+
+        public bool IsClosingTimeVisible => true;
+
+        public string RealizedSwapsTitle => "Swaps";
+
+        public string RealizedSwaps => Money(0m);
+
+        public string RealizedBrokerCommission => Money(0m);
+
+        public string RealizedPartnerCommission => Money(0m);
+
+        public string RealizedCopyTradingCommission => Money(0m);
+
+        public string RealizedCurrencyConversionFee => Money(0m);
+
+        public string GrossRealizedPnL => Money(_deal.NetProfit);
+
+        public string NetRealizedPnL => Money(_deal.NetProfit);
+
+        public bool AreSwapsVisible => false;
+
+        public bool AreCommissionsAndFeesVisible => false;
+
+        public TradeSide Direction => _deal.TradeSide;
+
+        public string DirectionString => Side(_deal.TradeSide);
+
+        public string Quantity => Amount(_deal.Volume);
+
+        public string Volume => Money(_deal.Volume * _deal.EntryPrice);
+
+        public bool IsVolumeVisible => true;
+
+        private static string Side(TradeSide side)
+        {
+            return side == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell;
+        }
+
+        private static string Amount(decimal value)
+        {
+            return value.ToString("#,0.##", CultureInfo.CurrentCulture);
+        }
+
+        private static string Money(decimal value)
+        {
+            return value.ToString("#,0.00", CultureInfo.CurrentCulture);
+        }
+
+        private string Time(DateTime utc)
+        {
+            return _toUserTime(utc).ToString("g", CultureInfo.CurrentCulture);
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using System.Globalization;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
+using Common.Domain.Traders;
+using Common.Domain.Trading;
+using Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs;
+using Mobile.ViewModels.Base;
+
+namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify
+{
+    /// <summary>
+    /// The position on the modify screen: entry price, the price it would close at now and its net profit,
+    /// following the quotes.
+    /// </summary>
+    public sealed class ModifiedPositionViewModel : ViewModelBase, IModifiedPositionViewModel
+    {
+        private readonly TradePosition _position;
+        private readonly SymbolQuotesFeed _feed;
+        private readonly DigitsInfo _digits;
+
+        public ModifiedPositionViewModel(TradePosition position, SymbolQuotesFeed feed)
+        {
+            _position = position;
+            _feed = feed;
+            _digits = new DigitsInfo(position.Symbol.Digits, System.Math.Max(0, position.Symbol.Digits - 1));
+            _feed.Changed += () => RaisePropertyChanged(string.Empty);
+        }
+
+        public string EntryPrice => _digits.FormatPrice(_position.EntryPrice);
+
+        public string EstimatedClosePrice
+        {
+            get
+            {
+                Quote? close = _position.TradeSide == TradeSide.Buy ? _feed.Quotes.Bid : _feed.Quotes.Ask;
+                return close.HasValue ? close.Value.GetFormattedPrice() : "-";
+            }
+        }
+
+        public decimal? NetProfit => _feed.Quotes.Bid.HasValue && _feed.Quotes.Ask.HasValue
+            ? System.Math.Round(_position.ProfitAt(_feed.Quotes.Bid.Value.Price, _feed.Quotes.Ask.Value.Price), 2)
+            : (decimal?)null;
+
+        public string NetProfitText => NetProfit.HasValue ? NetProfit.Value.ToString("#,0.00", CultureInfo.CurrentCulture) : "-";
+
+        public string MarginText => $"Volume {(_position.Volume * _position.EntryPrice).ToString("#,0.00", CultureInfo.CurrentCulture)}";
+    }
+}

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Common.Domain.Repositories;
+using Common.Domain.Symbols.Quotes;
+using Common.Domain.Time;
+using Common.Domain.Trading;
+using Core.Container;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Apps.TradeApp.History;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails;
+using Mobile.ViewModels.Apps.TradeApp.Orders;
+using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
+using Mobile.ViewModels.Apps.TradeApp.Orders.Modify;
+using Mobile.ViewModels.Apps.TradeApp.Positions;
+using Mobile.ViewModels.Apps.TradeApp.Positions.Modify;
+using Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
+using Mobile.ViewModels.Services.Dialogs;
+using Mobile.ViewModels.Services.Navigation;
+
+namespace Mobile.ViewModels.Apps.TradeApp
+{
+    /// <summary>
+    /// What the positions, orders and history tabs and the order screens work through: the account's trading,
+    /// the quotes, the dialogs and the navigation. The trading is held in memory, so it never loads.
+    /// </summary>
+    [Export(InstanceKind.SingleInstance, typeof(TradeServices))]
+    public sealed class TradeServices : ILoadingStatusProvider
+    {
+        private readonly IFactory<IFluidOnBoardingRibbonViewModel> _ribbonFactory;
+
+        public TradeServices(
+            ITradingService trading,
+            ISymbolQuoteSource quoteSource,
+            IUserTimeService userTimeService,
+            IDialogService dialogService,
+            INavigationService navigationService,
+            IFactory<IFluidOnBoardingRibbonViewModel> ribbonFactory)
+        {
+            Trading = trading;
+            QuoteSource = quoteSource;
+            UserTimeService = userTimeService;
+            DialogService = dialogService;
+            NavigationService = navigationService;
+            _ribbonFactory = ribbonFactory;
+        }
+
+        public event Action IsLoadingChanged
+        {
+            add { }
+            remove { }
+        }
+
+        public bool IsLoading => false;
+
+        public ITradingService Trading { get; }
+
+        public ISymbolQuoteSource QuoteSource { get; }
+
+        public IUserTimeService UserTimeService { get; }
+
+        public IDialogService DialogService { get; }
+
+        public INavigationService NavigationService { get; }
+
+        public DateTime ToUserTime(DateTime utc)
+        {
+            return UserTimeService.UtcToUserTime(utc);
+        }
+
+        /// <summary>
+        /// Sends the ticket's order; tells why when the account does not take it.
+        /// </summary>
+        public bool Send(NewOrderRequest request)
+        {
+            DateTime? expiryUtc = request.Expiry.HasValue ? UserTimeService.UserTimeToUtc(request.Expiry.Value) : (DateTime?)null;
+            string error = Trading.Send(new TradeOrder(request.Symbol, request.OrderType, request.TradeSide, request.Volume, request.Price,
+                request.TakeProfit, request.StopLoss, request.IsTrailingStopLoss, expiryUtc, request.Comment));
+            return Report(request.Symbol.Name, error);
+        }
+
+        /// <summary>
+        /// Closes the position, after the user agrees unless <paramref name="confirmed"/>.
+        /// </summary>
+        public async Task ClosePositionAsync(TradePosition position, bool confirmed)
+        {
+            if (!confirmed && !await ConfirmAsync(position.Symbol.Name, $"Close the {position.TradeSide} position of {position.Volume:#,0.##} {position.Symbol.Name}?", "Close"))
+            {
+                return;
+            }
+
+            Report(position.Symbol.Name, Trading.ClosePosition(position.Id));
+        }
+
+        /// <summary>
+        /// Cancels the order, after the user agrees unless <paramref name="confirmed"/>.
+        /// </summary>
+        public async Task CancelOrderAsync(TradeOrder order, bool confirmed)
+        {
+            if (!confirmed && !await ConfirmAsync(order.Symbol.Name, $"Cancel the {order.TradeSide} {order.OrderType} order of {order.Volume:#,0.##} {order.Symbol.Name}?", "Cancel order"))
+            {
+                return;
+            }
+
+            Trading.CancelOrder(order.Id);
+        }
+
+        public void ShowPosition(TradePosition position)
+        {
+            var feed = new SymbolQuotesFeed(QuoteSource, position.Symbol.Name);
+            var modified = new ModifiedPositionViewModel(position, feed);
+            var tabs = new List<ITabViewModel>
+            {
+                new ModifyPositionMainTabViewModel(position.TradeSide, position.Volume, modified, feed.Quotes,
+                    volume => ChangeVolume(position, volume),
+                    () => Reverse(position),
+                    () => Report(position.Symbol.Name, Trading.Send(Copy(position, position.TradeSide, position.Volume))),
+                    () => _ = ClosePositionAsync(position, true)),
+                new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
+                    position.TakeProfit, position.StopLoss, feed.Quotes,
+                    (takeProfit, stopLoss, isTrailing) => Trading.ModifyPosition(position.Id, takeProfit, stopLoss, isTrailing)),
+                new ModifyPositionChartTabViewModel(null, chart => { })
+            };
+            NavigationService.Navigate(new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
+        }
+
+        public void ModifyOrder(TradeOrder order)
+        {
+            var request = new NewOrderRequest(order.Symbol, order.OrderType, order.TradeSide, order.Volume, order.Price, order.TakeProfit,
+                order.StopLoss, order.IsTrailingStopLoss, order.ExpiryUtc.HasValue ? ToUserTime(order.ExpiryUtc.Value) : (DateTime?)null, order.Comment);
+            var feed = new SymbolQuotesFeed(QuoteSource, order.Symbol.Name);
+            NavigationService.Navigate(new ModifyPendingOrderViewModel(request, () => ToUserTime(DateTime.UtcNow), DialogService, feed,
+                changed => Trading.ModifyOrder(order.Id, changed.Volume, changed.Price, changed.TakeProfit, changed.StopLoss, changed.IsTrailingStopLoss,
+                    changed.Expiry.HasValue ? UserTimeService.UserTimeToUtc(changed.Expiry.Value) : (DateTime?)null),
+                () => CancelOrderAsync(order, false)));
+        }
+
+        public void ShowDeal(TradeDeal deal)
+        {
+            NavigationService.Navigate(new DealDetailsViewModel(Task.FromResult(new DealCardsViewModel(deal, ToUserTime).ToCardSet())));
+        }
+
+        public IEnumerable<IPositionViewModel> PositionRows(Func<TradePosition, bool> filter)
+        {
+            return Trading.Positions.Where(filter).Select(p => new PositionViewModel(p, this)).ToArray();
+        }
+
+        public IEnumerable<IOrderViewModel> OrderRows(Func<TradeOrder, bool> filter)
+        {
+            return Trading.Orders.Where(filter).Select(o => new OrderViewModel(o, this)).ToArray();
+        }
+
+        public IReadOnlyList<IDealViewModel> DealRows()
+        {
+            return Trading.Deals.Select(d => (IDealViewModel)new DealViewModel(d, this)).ToArray();
+        }
+
+        private void ChangeVolume(TradePosition position, decimal volume)
+        {
+            if (volume < position.Volume)
+            {
+                Report(position.Symbol.Name, Trading.ClosePosition(position.Id, position.Volume - volume));
+            }
+            else if (volume > position.Volume)
+            {
+                Report(position.Symbol.Name, Trading.Send(Copy(position, position.TradeSide, volume - position.Volume)));
+            }
+        }
+
+        private void Reverse(TradePosition position)
+        {
+            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id)))
+            {
+                Common.Domain.Traders.TradeSide opposite = position.TradeSide == Common.Domain.Traders.TradeSide.Buy ? Common.Domain.Traders.TradeSide.Sell : Common.Domain.Traders.TradeSide.Buy;
+                Report(position.Symbol.Name, Trading.Send(Copy(position, opposite, position.Volume)));
+            }
+        }
+
+        private static TradeOrder Copy(TradePosition position, Common.Domain.Traders.TradeSide side, decimal volume)
+        {
+            return new TradeOrder(position.Symbol, Common.Domain.Trade.OrderType.Market, side, volume, null, null, null, false, null, position.Comment);
+        }
+
+        private async Task<bool> ConfirmAsync(string title, string question, string ok)
+        {
+            DialogResult<bool> result = await DialogService.ShowConfirmationAsync(title, question, ok, "Keep", PublicCancellationToken.None);
+            return result.IsSuccess && result.Value;
+        }
+
+        private bool Report(string title, string error)
+        {
+            if (error != null)
+            {
+                _ = DialogService.ShowMessageBoxAsync(title, error, "OK", PublicCancellationToken.None);
+            }
+
+            return error == null;
+        }
+    }
+}
