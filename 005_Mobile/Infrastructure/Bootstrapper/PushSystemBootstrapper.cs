@@ -16,10 +16,11 @@ namespace Mobile.Infrastructure.Bootstrapper
         private readonly IPushTokenLibrary _pushTokenLibrary;
         private readonly IPushTokenSource _pushTokenSource;
 
-        public PushSystemBootstrapper(IPushTokenLibrary pushTokenLibrary, IPushTokenSource pushTokenSource)
+        public PushSystemBootstrapper(IPushTokenLibrary pushTokenLibrary, IPushTokenSource pushTokenSource, PushTokenRefreshEventSource tokenRefreshEventSource)
         {
             _pushTokenLibrary = pushTokenLibrary;
             _pushTokenSource = pushTokenSource;
+            tokenRefreshEventSource.TokenRefreshed += RequestToken;
         }
 
         public string Token { get; private set; }

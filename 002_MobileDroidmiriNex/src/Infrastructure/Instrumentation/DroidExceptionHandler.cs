@@ -10,6 +10,7 @@ using Firebase.Crashlytics;
 using Java.Lang;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Services;
+using MainActivity = Mobile.Droid.miriNex.Services.MainActivity;
 using Mobile.Infrastructure.Instrumentation;
 using Mobile.ViewModels.Services.Dialogs;
 using Application = Android.App.Application;

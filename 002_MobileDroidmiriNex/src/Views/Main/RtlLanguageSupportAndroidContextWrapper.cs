@@ -32,7 +32,7 @@ namespace Mobile.Droid.miriNex.Views.Main
             }
 
             var locale = new Locale(service.LanguageCode);
-            var config = new Configuration();
+            var config = new Android.Content.Res.Configuration();
 
             // Changes the process-wide default locale as well, not just this context.
             Locale.Default = locale;

@@ -7,6 +7,21 @@ namespace Core.Framework.Extension.Extensions
 {
     public static class EnumerableExtensions
     {
+        /// <summary>A dictionary of the sequence; when two items share a key, <paramref name="onCollision"/> gives the value kept.</summary>
+        public static Dictionary<TKey, TValue> ToDictionary<TSource, TKey, TValue>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector,
+            Func<TSource, TValue> valueSelector, Func<TKey, TValue, TValue, TValue> onCollision)
+        {
+            var dictionary = new Dictionary<TKey, TValue>();
+            foreach (var item in source)
+            {
+                var key = keySelector(item);
+                var value = valueSelector(item);
+                dictionary[key] = dictionary.TryGetValue(key, out var existing) ? onCollision(key, existing, value) : value;
+            }
+
+            return dictionary;
+        }
+
         /// <summary>The position of <paramref name="item"/> in the sequence, or -1 when it is absent or the sequence is null.</summary>
         public static int IndexOf(this IEnumerable source, object item)
         {

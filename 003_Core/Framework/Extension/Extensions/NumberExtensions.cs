@@ -9,6 +9,9 @@ namespace Core.Framework.Extension.Extensions
 
         public static int ToInt(this double value) => (int)Math.Round(value, MidpointRounding.AwayFromZero);
 
+        /// <summary>The nearest whole number (halves away from zero).</summary>
+        public static double Round(this double value) => Math.Round(value, MidpointRounding.AwayFromZero);
+
         /// <summary>Drops the fractional part.</summary>
         public static int TruncateToInt(this double value) => (int)Math.Truncate(value);
 

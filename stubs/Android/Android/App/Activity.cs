@@ -82,6 +82,9 @@ namespace Android.App
             }
         }
 
+        /// <summary>The device keeps no task list, so this finishes the activity.</summary>
+        public void FinishAndRemoveTask() => Finish();
+
         public virtual void OnBackPressed() => Finish();
 
         public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)

@@ -45,6 +45,15 @@ namespace Android.Content
             }
         }
 
+        /// <summary>The MIME type a row was inserted with ("mime_type"), or null.</summary>
+        public string GetType(Android.Net.Uri uri)
+        {
+            lock (_rows)
+            {
+                return _rows.TryGetValue(uri.ToString(), out var row) && row.Values.TryGetValue("mime_type", out var type) ? type : null;
+            }
+        }
+
         public ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
         {
             var cursor = new MatrixCursor(projection ?? new[] { Android.Provider.OpenableColumns.DisplayName });

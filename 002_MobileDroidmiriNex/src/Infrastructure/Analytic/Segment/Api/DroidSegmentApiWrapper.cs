@@ -17,6 +17,7 @@ using Exception = System.Exception;
 
 namespace Mobile.Droid.miriNex.Infrastructure.Analytic.Segment.Api
 {
+    using Analytics = Com.Segment.Analytics.Analytics;
     /// <summary>
     /// Identify and Track are silently dropped until Initialize has built the singleton on the UI
     /// thread, so events raised earlier are lost.

@@ -10,7 +10,7 @@ namespace Core.Framework.Extension.Application.Instrumentation.Log
 
         void Warn(string message);
 
-        void Warn(Exception exception, string message);
+        void Warn(Exception exception, string message = null);
 
         void Error(string message);
 

@@ -4,7 +4,7 @@ using Task = Android.Gms.Tasks.Task;
 
 namespace Android.Gms.Auth.Api.Identity
 {
-    public interface ISignInClient
+    public interface ISignInClient : System.IDisposable
     {
         Task BeginSignIn(BeginSignInRequest request);
 
