@@ -2,6 +2,7 @@ using System;
 using Common.Domain.Copy.Roi;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Extensions;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
@@ -13,7 +14,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         public RoiPeriodViewModel(StrategyRoiPeriod period, Action<RoiPeriodViewModel> select)
         {
             Period = period;
-            Title = period.ToString();
+            Title = period.ToShortDisplayName();
             SelectCommand = new MobileCommand(() => select(this));
         }
 
