@@ -40,7 +40,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.Followers
 
             // The check box binding is one-way, so the check box only shows the expanded state.
             // Expanding and collapsing go through the row click, not through the check box.
-            bindingSet.BindChecked(GroupExpandedCheckBox, vm => vm.IsExpanded, mode: global::MvvmCross.Binding.MvxBindingMode.OneWay)
+            bindingSet.BindChecked(GroupExpandedCheckBox, vm => vm.IsExpanded, bindMode: global::MvvmCross.Binding.MvxBindingMode.OneWay)
                 .BindClick(ItemView, model => model.ToggleIsExpandedCommand)
                 .BindText(AccountLoginTextView, vm => vm.AccountViewModel.Title)
                 .BindDrawableId(AccountIconImageView, vm => vm.AccountViewModel.IsLive, isLive => isLive ? Resource.Drawable.cbot_icon : Resource.Drawable.account)
