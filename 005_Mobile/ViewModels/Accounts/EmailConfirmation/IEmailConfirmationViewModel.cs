@@ -1,8 +1,9 @@
+using System.ComponentModel;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Accounts.EmailConfirmation
 {
-    public interface IEmailConfirmationViewModel
+    public interface IEmailConfirmationViewModel : INotifyPropertyChanged
     {
         string InformationText { get; }
 

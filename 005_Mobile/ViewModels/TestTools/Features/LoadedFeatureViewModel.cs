@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Mobile.ViewModels.TestTools.Features
 {
@@ -18,5 +19,7 @@ namespace Mobile.ViewModels.TestTools.Features
         public IReadOnlyList<string> TypeNames { get; }
 
         public int ExportCount => TypeNames.Count;
+
+        public string ExportCountText => ExportCount.ToString(CultureInfo.InvariantCulture);
     }
 }

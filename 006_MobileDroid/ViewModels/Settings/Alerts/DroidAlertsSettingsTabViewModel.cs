@@ -30,15 +30,14 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
             DeviceCloudNotificationsSettings = new DeviceCloudNotificationsSettingsViewModel(storage, deviceProvider);
             EmailConfirmationViewModel = emailConfirmationViewModel;
             _accountsSelector.PropertyChanged += OnSelectorChanged;
-            if (emailConfirmationViewModel is INotifyPropertyChanged confirmation)
-            {
-                confirmation.PropertyChanged += OnConfirmationChanged;
-            }
+            EmailConfirmationViewModel.PropertyChanged += OnConfirmationChanged;
 
             SwitchToCurrentAccount();
         }
 
         public string AnalyticScreenId => "AlertsSettings";
+
+        public string Title => "Alerts";
 
         public TradeAccountNotificationsSettingsViewModel CurrentTradeAccountNotificationsSettings
         {
@@ -57,10 +56,7 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
         public void Dispose()
         {
             _accountsSelector.PropertyChanged -= OnSelectorChanged;
-            if (EmailConfirmationViewModel is INotifyPropertyChanged confirmation)
-            {
-                confirmation.PropertyChanged -= OnConfirmationChanged;
-            }
+            EmailConfirmationViewModel.PropertyChanged -= OnConfirmationChanged;
 
             (_accountsSelector as IDisposable)?.Dispose();
         }

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using Common.Domain.Traders;
-using Mobile.ViewModels.Controls.SizeControl;
+using Mobile.Analytics;
+using Mobile.ViewModels.Apps.TradeApp.Orders.Controls.LabelSize;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
@@ -15,6 +16,9 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
         ISizeViewModelWithDescription SizeViewModel { get; }
 
         IBlotterQuotesViewModel QuotesViewModel { get; }
+
+        /// <summary>Whether a single or a double tap sends the order.</summary>
+        TapTradeMode TapTradeMode { get; }
 
         IMobileCommand SellSingleTapCommand { get; }
 
