@@ -2,7 +2,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter.BrokerMessages
 {
     using Android.Views;
     using Core.Framework.Extension.Extensions;
-    using Extensions;
+    using Mobile.Droid.miriNex.Extensions;
     using global::MvvmCross.Binding.BindingContext;
     using global::MvvmCross.Binding.Droid.BindingContext;
     using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;

@@ -1,7 +1,7 @@
 namespace Mobile.Droid.miriNex.Views.Blotter.BrokerMessages
 {
     using Android.Views;
-    using Extensions;
+    using Mobile.Droid.miriNex.Extensions;
     using global::MvvmCross.Binding.BindingContext;
     using global::MvvmCross.Binding.Droid.BindingContext;
     using Mobile.LocalizedStrings;

@@ -9,10 +9,10 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Platform.Converters;
 using Color = Android.Graphics.Color;
-using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
 
 namespace Mobile.Droid.miriNex.Views.Blotter.Trade
 {
+    using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
     /// <summary>
     /// Card for a rejected order. Views inside the stub are looked up on each property access, so
     /// they only resolve once the base has inflated the stub layout.

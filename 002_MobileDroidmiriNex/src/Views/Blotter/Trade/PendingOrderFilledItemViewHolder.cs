@@ -8,10 +8,10 @@ using Mobile.ViewModels.Converters;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using Color = Android.Graphics.Color;
-using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
 
 namespace Mobile.Droid.miriNex.Views.Blotter.Trade
 {
+    using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
     /// <summary>
     /// Card for a pending order that got filled. It follows the same stub pattern as the rejected
     /// card, plus an icon, a main image and an optional action button.

@@ -39,6 +39,7 @@ public abstract class DecoratedRecyclerViewBase : AndroidX.RecyclerView.Widget.R
         SetLayoutManager(new LinearLayoutManager(context));
         SetAdapter(Adapter);
         Adapter.ItemClicked += OnItemClicked;
+        Adapter.MvxViewHolderBound += OnViewHolderBound;
     }
 
     protected DecoratedRecyclerViewBase(IntPtr javaReference, JniHandleOwnership transfer)
@@ -149,6 +150,30 @@ public abstract class DecoratedRecyclerViewBase : AndroidX.RecyclerView.Widget.R
             _isItemsSourcePending = false;
             IsItemsSourceInflated = true;
             ItemsSourceInflated?.Invoke();
+        }
+    }
+
+    /// <summary>
+    /// The index in ItemsSource of the row bound last (the list binds rows as they scroll into
+    /// view); -1 before any; LastBoundItemPositionChanged follows each change.
+    /// </summary>
+    public int LastBoundItemPosition { get; private set; } = -1;
+
+    public event EventHandler LastBoundItemPositionChanged;
+
+    private void OnViewHolderBound(MvxViewHolderBoundEventArgs e)
+    {
+        var viewType = e.Holder.ItemViewType;
+        if (viewType == (int)DecoratedRecyclerViewType.Header || viewType == (int)DecoratedRecyclerViewType.Footer)
+        {
+            return;
+        }
+
+        var index = e.Position - (Adapter.HasHeader ? 1 : 0);
+        if (index != LastBoundItemPosition)
+        {
+            LastBoundItemPosition = index;
+            LastBoundItemPositionChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 

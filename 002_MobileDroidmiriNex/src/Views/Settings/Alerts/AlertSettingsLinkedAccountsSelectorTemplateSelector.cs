@@ -2,6 +2,7 @@ using System;
 using Android.Views;
 using MvvmCross.Binding.Droid.Views;
 using Mobile.Droid.miriNex.Views.Account.ManageAccounts;
+using Mobile.Droid.miriNex.Views.Account.Selector;
 using Mobile.ViewModels.Accounts.Selector;
 
 namespace Mobile.Droid.miriNex.Views.Settings.Alerts

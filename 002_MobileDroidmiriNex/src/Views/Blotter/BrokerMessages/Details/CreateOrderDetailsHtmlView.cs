@@ -3,7 +3,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter.BrokerMessages.Details
     using Android.Views;
     using Android.Webkit;
     using Android.Widget;
-    using Extensions;
+    using Mobile.Droid.miriNex.Extensions;
     using global::MvvmCross.Binding.BindingContext;
     using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details;
     using Mobile.Droid.miriNex.Views.Browser;
