@@ -15,6 +15,8 @@ namespace MvvmCross.Binding.BindingContext
             _owner = owner;
         }
 
+        public TOwningTarget Owner => _owner;
+
         public MvxFluentBindingDescription<TChildTarget, TSource> Bind<TChildTarget>(TChildTarget childTarget)
         {
             var description = new MvxFluentBindingDescription<TChildTarget, TSource>(childTarget);
