@@ -112,6 +112,16 @@ namespace Android.App
         public static void StartActivity(Type activityType) =>
             Invoke(() => StartActivity(new Intent(Application, activityType).SetAction(Intent.ActionMain).AddFlags(ActivityFlags.NewTask), null, -1));
 
+        /// <summary>The screen's rotation; portrait (0) at start.</summary>
+        public static SurfaceOrientation Rotation { get; private set; } = SurfaceOrientation.Rotation0;
+
+        /// <summary>Turns the screen and tells the application of the configuration change, as Android does.</summary>
+        public static void Rotate(SurfaceOrientation rotation)
+        {
+            Rotation = rotation;
+            Invoke(() => Application.OnConfigurationChanged(Application.Resources.Configuration));
+        }
+
         /// <summary>Runs the action on the main thread (what it throws goes to the app's unhandled-exception handler, as on Android), then waits until the main looper is idle.</summary>
         public static void Invoke(Action action)
         {

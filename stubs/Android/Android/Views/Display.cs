@@ -1,4 +1,4 @@
-// Stand-in for android.view.Display: the stand-in device's screen, in portrait.
+// Stand-in for android.view.Display: the stand-in device's screen, in portrait until Device.Rotate turns it.
 using Android.App;
 using Android.Util;
 
@@ -10,6 +10,6 @@ namespace Android.Views
         {
         }
 
-        public SurfaceOrientation Rotation => SurfaceOrientation.Rotation0;
+        public SurfaceOrientation Rotation => Device.Rotation;
     }
 }
