@@ -16,6 +16,7 @@ namespace TradingServer
             Strategy(1004, "Calm Carry", true, 0m, 0m, 30, -4.2m, 18, 21000m)
         };
         private readonly Dictionary<long, List<Copying>> _copyings = new Dictionary<long, List<Copying>>();
+        private readonly HashSet<long> _statementsByEmail = new HashSet<long>();
         private long _nextCopyingId = 9000001;
 
         public CopyTrading(UserDirectory users)
@@ -120,6 +121,25 @@ namespace TradingServer
 
                 copying.EquityStopLoss = threshold > 0 ? threshold : null;
                 return new JsonObject { ["equityStopLoss"] = copying.EquityStopLoss };
+            }
+        }
+
+        /// <summary>Whether the statements of the user's copying accounts are e-mailed (one switch for all of them).</summary>
+        public JsonObject SetEmailStatements(string authToken, bool enabled)
+        {
+            lock (_copyings)
+            {
+                long userId = _users.UserIdOf(authToken);
+                if (enabled)
+                {
+                    _statementsByEmail.Add(userId);
+                }
+                else
+                {
+                    _statementsByEmail.Remove(userId);
+                }
+
+                return new JsonObject { ["enabled"] = enabled };
             }
         }
 

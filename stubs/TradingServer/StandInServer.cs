@@ -184,6 +184,8 @@ namespace TradingServer
                     return new JsonObject();
                 case "GetBonusTransactions":
                     return _bonuses.Get((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
+                case "SetEmailStatements":
+                    return _copy.SetEmailStatements((string)payload["authToken"], (bool?)payload["enabled"] ?? false);
                 case "SignOut":
                     _users.SignOut((string)payload["authToken"]);
                     return new JsonObject();
