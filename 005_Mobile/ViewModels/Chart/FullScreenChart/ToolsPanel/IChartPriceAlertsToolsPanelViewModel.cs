@@ -9,7 +9,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
     {
         bool IsEditButtonSelected { get; }
 
-        Color? EditButtonBackgroundColor { get; }
+        Color EditButtonBackgroundColor { get; }
 
         IMobileCommand EditCommand { get; }
 

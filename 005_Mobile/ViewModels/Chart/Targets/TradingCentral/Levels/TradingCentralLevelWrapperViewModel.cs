@@ -1,3 +1,4 @@
+using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
 
@@ -6,7 +7,7 @@ namespace Mobile.ViewModels.Chart.Targets.TradingCentral.Levels
     /// <summary>
     /// A Trading Central level placed on a chart panel.
     /// </summary>
-    public class TradingCentralLevelWrapperViewModel
+    public class TradingCentralLevelWrapperViewModel : ViewModelBase
     {
         public TradingCentralLevelWrapperViewModel(ITradingCentralLevelViewModel tradingCentralLevelViewModel,
                                                    IPanelContext panelContext,
