@@ -123,7 +123,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
                 new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
                     position.TakeProfit, position.StopLoss, feed.Quotes,
                     (takeProfit, stopLoss, isTrailing) => Trading.ModifyPosition(position.Id, takeProfit, stopLoss, isTrailing)),
-                new ModifyPositionChartTabViewModel(null, chart => { })
+                new ModifyPositionChartTabViewModel(null, null, chart => { }, () => { })
             };
             NavigationService.Navigate(new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
         }

@@ -2,26 +2,35 @@ using System;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Chart.Context;
+using Mobile.ViewModels.Chart.EmbeddedChart;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
 {
     /// <summary>
-    /// The position's symbol on a chart; a double tap opens it full screen.
+    /// The position's symbol on a chart; a double tap opens it full screen, a tap on the period switches
+    /// to the next one.
     /// </summary>
-    public sealed class ModifyPositionChartTabViewModel : ViewModelBase, ITabViewModel, ITitleProvider
+    public sealed class ModifyPositionChartTabViewModel : ViewModelBase, ITabViewModel, ITitleProvider, IEmbeddedChartViewModel
     {
-        public ModifyPositionChartTabViewModel(IChartViewModel chartViewModel, Action<IChartViewModel> showFullScreen)
+        public ModifyPositionChartTabViewModel(IChartViewModel chartViewModel, IChartContextViewModel chartContext, Action<IChartViewModel> showFullScreen, Action switchTimeFrame)
         {
             ChartViewModel = chartViewModel;
+            ChartFramePeriodViewModel = chartContext;
             ShowFullScreenChartCommand = new MobileCommand(() => showFullScreen(ChartViewModel), () => ChartViewModel != null);
+            SwitchTimeFrameShortTapCommand = new MobileCommand(switchTimeFrame, () => ChartFramePeriodViewModel != null);
         }
 
         public string Title => "Chart";
 
         public IChartViewModel ChartViewModel { get; }
 
+        public IChartContextViewModel ChartFramePeriodViewModel { get; }
+
         public IMobileCommand ShowFullScreenChartCommand { get; }
+
+        public IMobileCommand SwitchTimeFrameShortTapCommand { get; }
     }
 }
