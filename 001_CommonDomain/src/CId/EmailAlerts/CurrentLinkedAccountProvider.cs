@@ -14,8 +14,8 @@ namespace Common.Domain.CId.EmailAlerts
 {
     /// <summary>
     /// The account the user works in: the one last switched to, else the first the server lists.
-    /// The accounts are loaded when the user signs in; a switch to an account not loaded yet is
-    /// kept and applied once it is.
+    /// The accounts are loaded when the user signs in, and again on a switch to an account not loaded
+    /// yet (one made since), which is applied once it is.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ICurrentLinkedAccountProvider), typeof(CurrentLinkedAccountProvider))]
     public sealed class CurrentLinkedAccountProvider : ICurrentLinkedAccountProvider
@@ -41,7 +41,15 @@ namespace Common.Domain.CId.EmailAlerts
         public void SwitchTo(long ctidTraderAccountId)
         {
             _currentAccountId = ctidTraderAccountId;
-            Apply();
+            if (_accounts.Any(a => a.CtidTraderAccountId == ctidTraderAccountId))
+            {
+                Apply();
+            }
+            else if (_connection.IsReady)
+            {
+                // An account made since the last load (a new demo or live one).
+                _ = ReloadAsync();
+            }
         }
 
         private async Task ReloadAsync()
