@@ -46,15 +46,15 @@ namespace Mobile.Droid.miriNex.Extensions
         {
             // Hint color
             set.BindOneWay(materialIncrementableNumericControl, (v, value) => v.DefaultHintColor = value.ToAndroidColor(),
-                    vm => vm.MainThreadChartColorsViewModel.Configuration.MenuLabelForeground_HalfTransparent.Value);
+                    vm => vm.MainThreadChartColorsViewModel.Configuration.MenuLabelForeground_HalfTransparent);
 
             // Focused hint color
             set.BindOneWay(materialIncrementableNumericControl, (v, value) => v.ActiveHintColor = value.ToAndroidColor(),
-                vm => vm.MainThreadChartColorsViewModel.Configuration.ActiveHintTextColor.Value);
+                vm => vm.MainThreadChartColorsViewModel.Configuration.ActiveHintTextColor);
 
             // Text color
             set.BindOneWay(materialIncrementableNumericControl, (v, value) => v.TextColor = value.ToAndroidColor(),
-                vm => vm.MainThreadChartColorsViewModel.Configuration.MenuLabelForeground_QuarterTransparent.Value);
+                vm => vm.MainThreadChartColorsViewModel.Configuration.MenuLabelForeground_QuarterTransparent);
 
             // Theme
             set.BindOneWay(materialIncrementableNumericControl, (v, value) => v.SetTheme(value), vm => vm.MainThreadChartColorsViewModel.Theme);
@@ -68,10 +68,10 @@ namespace Mobile.Droid.miriNex.Extensions
             MaterialDateButton materialDateButton) where T : IMainThreadChartColorsViewModelProvider
         {
             // Hint color
-            set.BindOneWay(materialDateButton, (v, value) => v.SetHintTextColor(value.ToAndroidColor()), vm => vm.MainThreadChartColorsViewModel.Configuration.MenuLabelForeground_HalfTransparent.Value);
+            set.BindOneWay(materialDateButton, (v, value) => v.SetHintTextColor(value.ToAndroidColor()), vm => vm.MainThreadChartColorsViewModel.Configuration.MenuLabelForeground_HalfTransparent);
 
             // Text color
-            set.BindOneWay(materialDateButton, (v, value) => v.SetMainTextColor(value.ToAndroidColor()), vm => vm.MainThreadChartColorsViewModel.Configuration.MenuLabelForeground_QuarterTransparent.Value);
+            set.BindOneWay(materialDateButton, (v, value) => v.SetMainTextColor(value.ToAndroidColor()), vm => vm.MainThreadChartColorsViewModel.Configuration.MenuLabelForeground_QuarterTransparent);
 
             // Background
             set.BindOneWay(materialDateButton, (v, value) => v.SetBackgroundResource(value == Theme.Dark ? Resource.Drawable.SelectorMainBackgroundDark : Resource.Drawable.SelectorMainBackgroundAlternate), vm => vm.MainThreadChartColorsViewModel.Theme);

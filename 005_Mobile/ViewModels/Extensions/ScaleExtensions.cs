@@ -1,7 +1,7 @@
 namespace Mobile.ViewModels.Extensions
 {
     /// <summary>
-    /// Converts density-independent units to physical pixels with the display density given at
+    /// Converts density-independent units to physical pixels and back with the display density given at
     /// start-up.
     /// </summary>
     public static class ScaleExtensions
@@ -41,6 +41,11 @@ namespace Mobile.ViewModels.Extensions
         public static float ToPixelsFloat(this float value)
         {
             return (float)ToPixels(value);
+        }
+
+        public static double ToDiu(this float pixels)
+        {
+            return pixels / Density;
         }
     }
 }

@@ -16,7 +16,8 @@ namespace Mobile.Views.Canvas
                         Cap? cap = null,
                         bool dither = false,
                         ColorFilterSettings imageColorFilterSettings = default,
-                        bool isText = false)
+                        bool isText = false,
+                        ColorFilterSettings fillColorFilter = default)
         {
             Color = color;
             Width = width;
@@ -28,6 +29,7 @@ namespace Mobile.Views.Canvas
             Dither = dither;
             ImageColorFilterSettings = imageColorFilterSettings;
             IsText = isText;
+            FillColorFilter = fillColorFilter;
         }
 
         public Color Color { get; }
@@ -49,5 +51,8 @@ namespace Mobile.Views.Canvas
         public ColorFilterSettings ImageColorFilterSettings { get; }
 
         public bool IsText { get; }
+
+        /// <summary>A colour filter applied to what the paint fills (e.g. tinting a drawn bitmap).</summary>
+        public ColorFilterSettings FillColorFilter { get; }
     }
 }

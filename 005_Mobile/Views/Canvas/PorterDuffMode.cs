@@ -8,6 +8,7 @@ namespace Mobile.Views.Canvas
         SrcIn,
         Dst,
         DstOver,
-        DstIn
+        DstIn,
+        SrcAtop
     }
 }

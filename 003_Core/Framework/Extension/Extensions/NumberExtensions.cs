@@ -15,6 +15,9 @@ namespace Core.Framework.Extension.Extensions
         /// <summary>Drops the fractional part.</summary>
         public static int TruncateToInt(this double value) => (int)Math.Truncate(value);
 
+        /// <summary>Narrowing cast; precision beyond float's is lost.</summary>
+        public static float ToFloat(this double value) => (float)value;
+
         /// <summary>Keeps at most <paramref name="digits"/> digits after the dot, dropping (not rounding) the rest.</summary>
         public static decimal CutFractionalPart(this decimal value, int digits)
         {

@@ -15,7 +15,7 @@ namespace Mobile.ViewModels.Chart.Crosshair
 
         bool IsActive { get; }
 
-        IValueViewModel<DateTime?> DateTimeViewModel { get; }
+        ICrosshairDateTimeViewModel DateTimeViewModel { get; }
 
         IPriceLineViewModel UIThreadPriceLineViewModel { get; }
     }

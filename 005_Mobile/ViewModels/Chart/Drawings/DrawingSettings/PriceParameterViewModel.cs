@@ -1,9 +1,10 @@
 using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Validation;
 
 namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings
 {
     /// <summary>A drawing's anchor price, stepped by the symbol's tick size.</summary>
-    public sealed class PriceParameterViewModel : DrawingParameterViewModel
+    public sealed class PriceParameterViewModel : DrawingParameterViewModel, IViewModelWithValidation
     {
         private decimal _value;
 
@@ -16,6 +17,8 @@ namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings
         }
 
         public decimal StepSize { get; }
+
+        public ValidationErrors Errors { get; } = new ValidationErrors();
 
         public int MaxDigitsAfterDot { get; }
 

@@ -1,12 +1,13 @@
 using System;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Validation;
 
 namespace Mobile.ViewModels.Chart.Settings.Parameters
 {
     /// <summary>
     /// A numeric indicator parameter (period, deviation …) kept within its bounds.
     /// </summary>
-    public sealed class NumberParameterViewModel<T> : ViewModelBase where T : struct, IComparable<T>
+    public sealed class NumberParameterViewModel<T> : ViewModelBase, IViewModelWithValidation where T : struct, IComparable<T>
     {
         private T _value;
 
@@ -20,6 +21,9 @@ namespace Mobile.ViewModels.Chart.Settings.Parameters
         }
 
         public string Name { get; }
+
+        /// <summary>Stays empty: values outside the bounds are brought within them.</summary>
+        public ValidationErrors Errors { get; } = new ValidationErrors();
 
         public T? MinValue { get; }
 

@@ -32,7 +32,7 @@ public static class DrawableSeparatorFactory
         {
             var rectangle = args.RoundingRectangle;
             var x = args.X + (Width ?? 0f) / 2f;
-            args.Canvas.DrawLine(x, rectangle.Top + rectangle.Height / 4f, x, rectangle.Bottom - rectangle.Height / 4f, _paint());
+            args.Canvas.DrawLine(x, rectangle.Top + rectangle.Height() / 4f, x, rectangle.Bottom - rectangle.Height() / 4f, _paint());
         }
 
         public IDrawableItem ApplyResources(Resources resources) => new Separator(_paint, resources.GetDimension(Resource.Dimension.lines_width));

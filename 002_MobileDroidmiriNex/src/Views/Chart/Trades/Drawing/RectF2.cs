@@ -1,7 +1,7 @@
 namespace Mobile.Droid.miriNex.Views.Chart.Trades.Drawing;
 
 /// <summary>
-/// A rectangle by its edges, as a value.
+/// A rectangle by its edges, as a value; sizes read as in Android's RectF.
 /// </summary>
 public readonly struct RectF2
 {
@@ -18,5 +18,6 @@ public readonly struct RectF2
     public float Right { get; }
     public float Bottom { get; }
     public float CenterY => (Top + Bottom) / 2f;
-    public float Height => Bottom - Top;
+    public float Width() => Right - Left;
+    public float Height() => Bottom - Top;
 }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using Android.Content;
 using Android.Graphics;
+using Bitmap = Android.Graphics.Bitmap;
 using Android.Util;
 using Android.Views;
 using Common.Domain.Chart;

@@ -5,6 +5,7 @@ using Android.Graphics;
 using Android.OS;
 using Android.Util;
 using Android.Views;
+using miriNex;
 using Common.Domain.Performance;
 using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;

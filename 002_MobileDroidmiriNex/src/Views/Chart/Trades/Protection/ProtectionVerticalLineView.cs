@@ -1,6 +1,7 @@
 using Android.Content;
 using Android.Graphics;
 using Android.Util;
+using miriNex;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Services.Cache;
 using Mobile.Droid.miriNex.Views.Controls;

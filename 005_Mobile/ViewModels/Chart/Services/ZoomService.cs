@@ -1,8 +1,7 @@
 using System;
 using Core.Container.Attributes;
-using Mobile.ViewModels.Chart.Services;
 
-namespace Mobile.ViewModels.Chart
+namespace Mobile.ViewModels.Chart.Services
 {
     /// <summary>
     /// Pinch zoom: bar spacing scales with the pinch between the platform's minimum bar width and a fixed maximum;

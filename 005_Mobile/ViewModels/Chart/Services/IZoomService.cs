@@ -1,4 +1,4 @@
-namespace Mobile.ViewModels.Chart
+namespace Mobile.ViewModels.Chart.Services
 {
     public interface IZoomService
     {
