@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Common.Domain.Blotter.Events;
+using Common.Domain.Blotter.Filter;
+using Common.Domain.CId.Account;
+using Common.Domain.Connection.Tasks;
+using Common.Domain.Copy;
+using Common.Domain.Repositories.Collections;
+using Common.Domain.ValueSources;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Cancellation;
+
+namespace Common.Domain.Blotter
+{
+    /// <summary>
+    /// The feed of the signed-in user, newest first: the trading accounts the user opened, as the
+    /// server lists them, less the kinds the filter excludes. The whole feed comes in one load, at
+    /// sign-in, on refresh and after each change of the filter; an event keeps its object across loads.
+    /// </summary>
+    [Export(InstanceKind.SingleInstance, typeof(IBlotterItemRepository))]
+    public class BlotterItemRepository : IBlotterItemRepository
+    {
+        private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(BlotterItemRepository));
+
+        private readonly CopyTradingConnection _connection;
+        private readonly BlotterFilterRepository _filterRepository;
+        private readonly FeedItems _items = new FeedItems();
+        private readonly Dictionary<long, IBlotterItem> _known = new Dictionary<long, IBlotterItem>();
+        private bool _isLoading;
+
+        public BlotterItemRepository(CopyTradingConnection connection, BlotterFilterRepository filterRepository)
+        {
+            _connection = connection;
+            _filterRepository = filterRepository;
+            _connection.Ready += Refresh;
+            _filterRepository.FilterChanged += Refresh;
+            if (_connection.IsReady)
+            {
+                Refresh();
+            }
+        }
+
+        public IRepositoryItems<IBlotterItem> Items => _items;
+
+        /// <summary>New events come with each load, so none wait.</summary>
+        public IValueSource<bool> HasUpdates { get; } = new FlagValueSource();
+
+        /// <summary>The whole feed comes in one load, so there is no older page.</summary>
+        public IValueSource<bool> HasMoreHistory { get; } = new FlagValueSource();
+
+        public bool IsLoading
+        {
+            get => _isLoading;
+            private set
+            {
+                if (_isLoading != value)
+                {
+                    _isLoading = value;
+                    IsLoadingChanged?.Invoke();
+                }
+            }
+        }
+
+        public event Action IsLoadingChanged;
+
+        public void RequestUpdates()
+        {
+            Refresh();
+        }
+
+        public void RequestMoreHistory()
+        {
+        }
+
+        public void Refresh()
+        {
+            _ = LoadAsync();
+        }
+
+        private async Task LoadAsync()
+        {
+            if (!_connection.IsReady)
+            {
+                return;
+            }
+
+            IsLoading = true;
+            try
+            {
+                RequestResult<JsonElement> result = await _connection.SendAsync("GetAccounts", null, PublicCancellationToken.None);
+                if (!result.Succeed)
+                {
+                    _logger.Warn("The feed could not be loaded");
+                    return;
+                }
+
+                CIdTraderAccount[] accounts = result.Response.GetProperty("accounts").Deserialize<CIdTraderAccount[]>(CopyTradingConnection.Options);
+                IReadOnlyCollection<BlotterItemType> excluded = _filterRepository.Filter.ExcludedTypes;
+                IEnumerable<IBlotterItem> items = accounts.Select(AccountCreated);
+                _items.Set(items.Where(i => !excluded.Contains(i.ItemType)).OrderByDescending(i => i.UtcItemTime).ToList());
+            }
+            catch (Exception exception)
+            {
+                _logger.Warn(exception, "The feed could not be loaded");
+            }
+            finally
+            {
+                IsLoading = false;
+            }
+        }
+
+        private IBlotterItem AccountCreated(CIdTraderAccount account)
+        {
+            var item = new AccountCreatedItem(account.CtidTraderAccountId, account.TraderRegistrationTimestamp, "AccountCreated",
+                account.TraderLogin, account.IsLive, account.DepositCurrency, account.Leverage, account.AccountType);
+            if (_known.TryGetValue(account.CtidTraderAccountId, out IBlotterItem known))
+            {
+                known.Update(item);
+                return known;
+            }
+
+            _known[account.CtidTraderAccountId] = item;
+            return item;
+        }
+
+        private sealed class FeedItems : RepositoryItemsCollection<IBlotterItem>
+        {
+            public void Set(IEnumerable<IBlotterItem> items)
+            {
+                Reset(items);
+            }
+        }
+
+        private sealed class FlagValueSource : AbstractValueSource<bool>, IValueSource<bool>
+        {
+            public override bool Value => false;
+
+            public void Dispose()
+            {
+            }
+        }
+    }
+}
