@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Domain.Repositories;
+using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Services.Dialogs;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders
@@ -17,9 +18,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
         private readonly UIThreadCollection<IOrderViewModel> _items = new UIThreadCollection<IOrderViewModel>();
         private readonly MobileCommand _cancelAllCommand;
 
-        protected OrdersTabViewModelBase(ILoadingStatusProvider loadingStatusProvider)
+        private readonly TradeServices _services;
+
+        protected OrdersTabViewModelBase(TradeServices services)
         {
-            LoadingStatusViewModel = new LoadingStatusViewModel(loadingStatusProvider);
+            _services = services;
+            LoadingStatusViewModel = new LoadingStatusViewModel(services);
             _cancelAllCommand = new MobileCommand(CancelAll, () => _items.Count > 0);
         }
 
@@ -55,11 +59,22 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
             _cancelAllCommand.RaiseCanExecuteChanged();
         }
 
-        private void CancelAll()
+        /// <summary>
+        /// Asks once, then cancels every order of the list.
+        /// </summary>
+        private async void CancelAll()
         {
-            foreach (IOrderViewModel item in _items.ToArray())
+            IOrderViewModel[] items = _items.ToArray();
+            DialogResult<bool> answer = await _services.DialogService.ShowConfirmationAsync(
+                Title, $"Cancel all {items.Length} orders?", "Cancel orders", "Keep", PublicCancellationToken.None);
+            if (!answer.IsSuccess || !answer.Value)
             {
-                item.CancelOrderSingleTapCommand.Execute(null);
+                return;
+            }
+
+            foreach (IOrderViewModel item in items)
+            {
+                item.CancelOrderDoubleTapCommand.Execute(null);
             }
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Domain.Repositories;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
@@ -10,16 +9,19 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.TradeApp.Positions
 {
     /// <summary>
-    /// A table of open positions; the footer button closes every position of the table.
+    /// A table of open positions; the footer button closes the position, or picks which of several to close.
     /// </summary>
     public abstract class PositionsTabViewModelBase : ViewModelBase, IPositionsTabViewModel, ITitleProvider, IDisposable
     {
         private readonly UIThreadCollection<IPositionViewModel> _positions = new UIThreadCollection<IPositionViewModel>();
         private readonly MobileCommand _closePositionsCommand;
 
-        protected PositionsTabViewModelBase(ILoadingStatusProvider loadingStatusProvider)
+        private readonly TradeServices _services;
+
+        protected PositionsTabViewModelBase(TradeServices services)
         {
-            LoadingStatusViewModel = new LoadingStatusViewModel(loadingStatusProvider);
+            _services = services;
+            LoadingStatusViewModel = new LoadingStatusViewModel(services);
             _closePositionsCommand = new MobileCommand(CloseAll, () => _positions.Count > 0);
         }
 
@@ -64,11 +66,18 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
             _closePositionsCommand.RaiseCanExecuteChanged();
         }
 
+        /// <summary>
+        /// One position closes (after asking); several open the screen that picks which of them to close.
+        /// </summary>
         private void CloseAll()
         {
-            foreach (IPositionViewModel position in _positions.ToArray())
+            if (_positions.Count == 1)
             {
-                position.CloseSingleTapCommand.Execute(null);
+                _positions[0].CloseSingleTapCommand.Execute(null);
+            }
+            else
+            {
+                _services.NavigationService.Navigate(new CloseFilteredPositions.ExtendedCloseFilteredPositionsViewModel(_positions.ToArray(), _services.NavigationService));
             }
         }
     }

@@ -28,7 +28,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.CloseFilteredPositions
                 {
                     foreach (IPositionViewModel position in Matching().ToArray())
                     {
-                        position.CloseSingleTapCommand.Execute(null);
+                        position.CloseDoubleTapCommand.Execute(null);
                     }
 
                     navigationService.Close(this);
