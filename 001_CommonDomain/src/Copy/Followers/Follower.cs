@@ -35,6 +35,8 @@ namespace Common.Domain.Copy.Followers
 
         public bool IsStopped { get; private set; }
 
+        public FollowerStatus Status => IsStopped ? FollowerStatus.Stopped : FollowerStatus.Replicating;
+
         public event Action Updated;
 
         public void Update(long parentAccountId, decimal equity, decimal? equityStopLossThreshold, bool isStopped)

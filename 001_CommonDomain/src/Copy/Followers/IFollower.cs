@@ -29,6 +29,8 @@ namespace Common.Domain.Copy.Followers
         /// </summary>
         decimal? EquityStopLossThreshold { get; }
 
+        FollowerStatus Status { get; }
+
         event Action Updated;
     }
 }

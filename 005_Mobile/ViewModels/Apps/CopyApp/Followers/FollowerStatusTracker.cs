@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Followers.CopyingManagement;
 using Core.Container.Attributes;
 
@@ -7,15 +9,17 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
 {
     /// <summary>
     /// The copying state of each follower as the user starts, stops and restarts copyings; a follower
-    /// not heard of is copying.
+    /// not heard of is as the copy trading service last told.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(FollowerStatusTracker))]
     public sealed class FollowerStatusTracker
     {
         private readonly Dictionary<long, CopyingStatus> _statuses = new Dictionary<long, CopyingStatus>();
+        private readonly IFollowerRepository _followerRepository;
 
-        public FollowerStatusTracker(ICopyingManagementEventSource eventSource)
+        public FollowerStatusTracker(ICopyingManagementEventSource eventSource, IFollowerRepository followerRepository)
         {
+            _followerRepository = followerRepository;
             eventSource.CopyingStarted += (id, deposit) => Set(id, CopyingStatus.Replicating);
             eventSource.CopyingStopped += id => Set(id, CopyingStatus.Stopped);
             eventSource.CopyingRestarted += id => Set(id, CopyingStatus.Replicating);
@@ -25,7 +29,13 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
 
         public CopyingStatus GetStatus(long followerId)
         {
-            return _statuses.TryGetValue(followerId, out CopyingStatus status) ? status : CopyingStatus.Replicating;
+            if (_statuses.TryGetValue(followerId, out CopyingStatus status))
+            {
+                return status;
+            }
+
+            IFollower follower = _followerRepository.Followers.FirstOrDefault(f => f.Id == followerId);
+            return follower?.Status == FollowerStatus.Stopped ? CopyingStatus.Stopped : CopyingStatus.Replicating;
         }
 
         public void Set(long followerId, CopyingStatus status)
