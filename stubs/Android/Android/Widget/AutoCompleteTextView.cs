@@ -29,7 +29,7 @@ namespace Android.Widget
         {
         }
 
-        public IListAdapter Adapter { get; private set; }
+        public IListAdapter Adapter { get; set; }
 
         public void SetAdapter(IListAdapter adapter) => Adapter = adapter;
     }

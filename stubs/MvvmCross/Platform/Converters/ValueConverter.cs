@@ -24,7 +24,11 @@ namespace MvvmCross.Platform.Converters
             return _convertsBack.Value && Fits<TTo>(value) ? TypedConvertBack((TTo)value, parameter) : MvxBindingConstant.UnsetValue;
         }
 
-        protected abstract TTo TypedConvert(TFrom value, object parameter);
+        /// <summary>Without an override (or for values an override leaves to the base) the target type's default.</summary>
+        protected virtual TTo TypedConvert(TFrom value, object parameter)
+        {
+            return default;
+        }
 
         protected virtual TFrom TypedConvertBack(TTo value, object parameter)
         {

@@ -17,5 +17,14 @@ namespace AndroidX.ConstraintLayout.Widget
         protected Guideline(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        /// <summary>Where the guideline sits, as a fraction of the parent's extent.</summary>
+        public float GuidelinePercent { get; private set; }
+
+        public void SetGuidelinePercent(float ratio)
+        {
+            GuidelinePercent = ratio;
+            RequestLayout();
+        }
     }
 }

@@ -31,5 +31,8 @@ namespace AndroidX.Core.Widget
         }
 
         public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
+
+        /// <summary>How far the content is scrolled down, in pixels.</summary>
+        public int ComputeVerticalScrollOffset() => ScrollY;
     }
 }
