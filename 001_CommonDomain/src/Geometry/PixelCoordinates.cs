@@ -20,6 +20,17 @@ namespace Common.Domain.Geometry
             return new PixelCoordinates(point.X + delta.X, point.Y + delta.Y);
         }
 
+        /// <summary>Coordinate-wise sum; halved with <c>/ 2d</c> it gives the midpoint.</summary>
+        public static PixelCoordinates operator +(PixelCoordinates left, PixelCoordinates right)
+        {
+            return new PixelCoordinates(left.X + right.X, left.Y + right.Y);
+        }
+
+        public static PixelCoordinates operator /(PixelCoordinates point, double divisor)
+        {
+            return new PixelCoordinates(point.X / divisor, point.Y / divisor);
+        }
+
         public static PixelDelta operator -(PixelCoordinates left, PixelCoordinates right)
         {
             return new PixelDelta(left.X - right.X, left.Y - right.Y);
