@@ -34,6 +34,26 @@ namespace Mobile.Droid.Infrastructure.Views
         View = Normal,
         Isolated = Normal,
         MEDIUM = Normal,
-        Lower = Low
+
+        // Names the chart's crosshair and protection lines use.
+        Fast = High,
+        Chart = Normal,
+
+        Lower = Low,
+
+        // Names the bindable views, fragments and their base classes use: inflated in the
+        // constructor (or blocking the fragment's view creation), on attach at a priority ...
+        Immediately = Immediate,
+        Constructor = Immediate,
+        Blocking = Immediate,
+        OnAttachedToWindow = High,
+        Default = Normal,
+        Async = Normal,
+        Large = Low,
+
+        // ... or never on attach: only when the owner asks (these are never scheduled).
+        OnDemand = 100,
+        NonLazy = 101,
+        Never = 102
     }
 }

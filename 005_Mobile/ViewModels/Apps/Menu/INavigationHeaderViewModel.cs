@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Mobile.ViewModels.Accounts;
 using Mobile.ViewModels.Accounts.Selector;
 using MvvmCross.Platform.Core;
@@ -7,7 +8,7 @@ namespace Mobile.ViewModels.Apps.Menu
     /// <summary>
     /// The top of the side menu: the signed-in user, the account picker and the broker logo.
     /// </summary>
-    public interface INavigationHeaderViewModel
+    public interface INavigationHeaderViewModel : INotifyPropertyChanged
     {
         ILinkedAccountsSelectorViewModel LinkedAccountsSelectorViewModel { get; }
 

@@ -2,6 +2,7 @@ using Common.Domain.Application.Configuration;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Accounts;
 using Mobile.ViewModels.Accounts.Selector;
+using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Browser;
 using Mobile.ViewModels.Services.Navigation;
@@ -11,7 +12,7 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.Menu
 {
     [Export(typeof(INavigationHeaderViewModel), InstanceKind.MultiInstance)]
-    public class NavigationHeaderViewModel : INavigationHeaderViewModel
+    public class NavigationHeaderViewModel : ViewModelBase, INavigationHeaderViewModel
     {
         public NavigationHeaderViewModel(
             ICurrentCIdDetailsViewModel currentCIdDetailsViewModel,

@@ -5,7 +5,7 @@ namespace Mobile.ViewModels.Base.Tabs
     /// <summary>
     /// The view model of one tab of a tabbed screen.
     /// </summary>
-    public interface ITabViewModel : INotifyPropertyChanged
+    public interface ITabViewModel : INotifyPropertyChanged, ITitleProvider
     {
     }
 }

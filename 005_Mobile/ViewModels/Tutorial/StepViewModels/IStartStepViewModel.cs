@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Tutorial.StepViewModels
@@ -5,7 +6,7 @@ namespace Mobile.ViewModels.Tutorial.StepViewModels
     /// <summary>
     /// The offer to take the tutorial.
     /// </summary>
-    public interface IStartStepViewModel
+    public interface IStartStepViewModel : INotifyPropertyChanged
     {
         string Text { get; }
 

@@ -1,10 +1,11 @@
 using System;
+using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Tutorial.StepViewModels
 {
-    public sealed class StartStepViewModel : IStartStepViewModel
+    public sealed class StartStepViewModel : ViewModelBase, IStartStepViewModel
     {
         public StartStepViewModel(Action start, Action notNow)
         {

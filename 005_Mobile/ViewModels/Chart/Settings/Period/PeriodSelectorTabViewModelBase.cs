@@ -32,6 +32,17 @@ namespace Mobile.ViewModels.Chart.Settings.Period
 
         public ChartFramePeriodType Type { get; }
 
+        /// <summary>The tab's title: the kind of frame ("Time", "Tick", "Renko", "Range", "Heikin Ashi").</summary>
+        public string Title => Type switch
+        {
+            ChartFramePeriodType.TimeFrame => "Time",
+            ChartFramePeriodType.TickFrame => "Tick",
+            ChartFramePeriodType.RenkoFrame => "Renko",
+            ChartFramePeriodType.RangeFrame => "Range",
+            ChartFramePeriodType.HeikinAshiFrame => "Heikin Ashi",
+            _ => Type.ToString()
+        };
+
         public IReadOnlyList<IPeriodSelectorItemViewModel> Items => _items;
 
         public int? IndexToScroll { get; }
