@@ -68,7 +68,7 @@ namespace Mobile.Droid.miriNex.Views
 			{
 				// Removes every "mailto:", so "mailto:name@host" is copied as "name@host".
 				var url = urlSpan.URL?.Replace("mailto:", "");
-				var copyTextToClipboardService = Mobile.Core.Framework.Extension.Application.Resolver.Instance.Resolve<ICopyTextToClipboardService>();
+				var copyTextToClipboardService = global::Core.Framework.Extension.Application.Resolver.Instance.Resolve<ICopyTextToClipboardService>();
 				copyTextToClipboardService.CopyToClipboard(url);
 				global::Android.Widget.Toast.MakeText(view.Context, string.Format(MobileStrings._0_WasCopiedToClipboard, url), ToastLength.Long)?.Show();
 			}

@@ -133,7 +133,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             var comboBoxAdapter = TriggerSidesComboBox.Adapter;
 
             // Combo items render as plain text from each item's Title.
-            comboBoxAdapter.SetPlainTextItemView(wrapper => wrapper.Title);
+            comboBoxAdapter.SetPlainTextItemView<IListOptionViewModel>(wrapper => wrapper.Title);
 
             TriggerSidesComboBox.ItemsSource = viewModel.TriggerMethods;
             TriggerSidesComboBox.SelectedItem = viewModel.SelectedTriggerMethod;

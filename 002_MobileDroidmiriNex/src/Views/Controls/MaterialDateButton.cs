@@ -82,7 +82,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
                 return;
 
             var message = HintTextView?.Text ?? MobileStrings.Date;
-            if (Mode == DateTimeSelectionKind.Date)
+            if (Mode == DateTimeSelectionKind.DateCalendar)
             {
                 // A missing date opens the picker on today; a missing time opens on midnight.
                 var now = DateTime.Now;

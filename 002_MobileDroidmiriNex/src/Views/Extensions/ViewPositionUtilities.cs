@@ -9,7 +9,7 @@ namespace Mobile.Droid.miriNex.Views.Extensions
         /// The caller supplies the two-element array so it can be reused between calls; its old
         /// contents are overwritten.
         /// </summary>
-        public static Rectangle GetViewRectangleOnScreen(View view, int[] sharedUninitializedLocationStorage) {
+        public static Rectangle GetViewRectangleOnScreen(this View view, int[] sharedUninitializedLocationStorage) {
             view.GetLocationOnScreen(sharedUninitializedLocationStorage);
             int viewTopLocationOnScreen = sharedUninitializedLocationStorage[0];
             int viewLeftLocationOnScreen = sharedUninitializedLocationStorage[1];

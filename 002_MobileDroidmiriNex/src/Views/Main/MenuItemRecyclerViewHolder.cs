@@ -35,7 +35,7 @@ namespace Mobile.Droid.miriNex.Views.Main
             // The title colour follows IsDangerousAction, so a risky entry turns red and switches
             // back to the primary colour when the flag clears on a reused holder.
             bindingSet.BindOneWay(TitleView,
-                (TextView d, bool value) => { d.SetTextColor(value ? ColorFromResourceId(Resource.Color.danger_icon) : ColorFromResourceId(Resource.Color.icon_primary)); },
+                (TextView d, bool value) => { d.SetTextColor(value ? ColorExtensions.ColorFromResourceId(Resource.Color.danger_icon) : ColorExtensions.ColorFromResourceId(Resource.Color.icon_primary)); },
                 vm => vm.IsDangerousAction);
 
             bindingSet.BindImageResourceFromId(IconImageView, vm => vm.MenuIconType, MenuIconTypeToResourceIdConverter.Instance);

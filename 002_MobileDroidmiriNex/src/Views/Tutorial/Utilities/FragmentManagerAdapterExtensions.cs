@@ -1,7 +1,7 @@
 using AndroidX.Fragment.App;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 
-namespace Mobile.Droid.miriNex.Views.Tutorial.Utilities
+namespace Mobile.Droid.miriNex.Views.Extensions
 {
     public static class FragmentManagerAdapterExtensions
     {

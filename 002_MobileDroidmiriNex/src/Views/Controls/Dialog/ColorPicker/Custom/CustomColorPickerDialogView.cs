@@ -51,8 +51,8 @@ namespace Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom
                 .BindProperty(colorAreaView, view => view.MainColor, model => model.ColorPickerViewModel.ColorAreaViewModel.MainColor)
                 .BindProperty(colorSelectorView, view => view.CurrentColor, model => model.ColorPickerViewModel.ColorAreaViewModel.CurrentColor)
                 .BindProperty(colorScaleView, view => view.Colors, model => model.ColorPickerViewModel.ColorAreaViewModel.ColorScale)
-                .BindProperty(colorSelectorView, view => view.CirclePosition, model => model.ColorPickerViewModel.ColorAreaViewModel.ColorAreaPosition, MvvmCross.Binding.MvxBindingMode.TwoWay)
-                .BindProperty(colorScaleView, view => view.Position, model => model.ColorPickerViewModel.ColorAreaViewModel.ColorScalePosition, MvvmCross.Binding.MvxBindingMode.TwoWay);
+                .BindProperty(colorSelectorView, view => view.CirclePosition, model => model.ColorPickerViewModel.ColorAreaViewModel.ColorAreaPosition, global::MvvmCross.Binding.MvxBindingMode.TwoWay)
+                .BindProperty(colorScaleView, view => view.Position, model => model.ColorPickerViewModel.ColorAreaViewModel.ColorScalePosition, global::MvvmCross.Binding.MvxBindingMode.TwoWay);
 
             // The fifth swatch is optional in the layout and is bound only when it is found.
             if (lastUsedColorCircleView5 != null)
