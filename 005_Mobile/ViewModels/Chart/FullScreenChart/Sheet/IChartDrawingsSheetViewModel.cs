@@ -1,9 +1,10 @@
+using System.ComponentModel;
 using Mobile.ViewModels.Chart.Colors;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
 {
-    public interface IChartDrawingsSheetViewModel : IMainThreadChartColorsViewModelProvider
+    public interface IChartDrawingsSheetViewModel : IMainThreadChartColorsViewModelProvider, INotifyPropertyChanged
     {
         IMobileCommand AddHorizontalLineCommand { get; }
 
