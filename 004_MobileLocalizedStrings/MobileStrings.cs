@@ -489,5 +489,18 @@ namespace Mobile.LocalizedStrings
         public static string ChartTutorial_Trade_Subtitle => ResourceManager.GetString("ChartTutorial_Trade_Subtitle", Culture);
         public static string Done => ResourceManager.GetString("Done", Culture);
         public static string Next => ResourceManager.GetString("Next", Culture);
+        public static string ChartOption_Grid => ResourceManager.GetString("ChartOption_Grid", Culture);
+        public static string ChartOption_GridLines => ResourceManager.GetString("ChartOption_GridLines", Culture);
+        public static string DrawingType_HorizontalLine => ResourceManager.GetString("DrawingType_HorizontalLine", Culture);
+        public static string DrawingType_VerticalLine => ResourceManager.GetString("DrawingType_VerticalLine", Culture);
+        public static string DrawingType_TrendLine => ResourceManager.GetString("DrawingType_TrendLine", Culture);
+        public static string DrawingType_Ray => ResourceManager.GetString("DrawingType_Ray", Culture);
+        public static string DrawingType_ArrowLine => ResourceManager.GetString("DrawingType_ArrowLine", Culture);
+        public static string DrawingType_FibonacciRetracement => ResourceManager.GetString("DrawingType_FibonacciRetracement", Culture);
+        public static string DrawingType_Rectangle => ResourceManager.GetString("DrawingType_Rectangle", Culture);
+        public static string DrawingType_Triangle => ResourceManager.GetString("DrawingType_Triangle", Culture);
+        public static string DrawingType_EquidistantPriceChannel => ResourceManager.GetString("DrawingType_EquidistantPriceChannel", Culture);
+        public static string DrawingSetting_Width => ResourceManager.GetString("DrawingSetting_Width", Culture);
+        public static string DrawingSetting_Dashed => ResourceManager.GetString("DrawingSetting_Dashed", Culture);
     }
 }

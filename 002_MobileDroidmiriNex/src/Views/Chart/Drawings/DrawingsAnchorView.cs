@@ -41,6 +41,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Drawings
 
 		public Theme ChartTheme
 		{
+			get => _chartTheme;
 			set
 			{
 				_chartTheme = value;
