@@ -11,6 +11,7 @@ using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Apps.TradeApp.History;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails;
+using Mobile.ViewModels.Apps.TradeApp.History.Filter;
 using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Apps.TradeApp.Orders.Modify;
@@ -47,6 +48,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             DialogService = dialogService;
             NavigationService = navigationService;
             _ribbonFactory = ribbonFactory;
+            HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
         }
 
         public event Action IsLoadingChanged
@@ -66,6 +68,11 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public IDialogService DialogService { get; }
 
         public INavigationService NavigationService { get; }
+
+        /// <summary>
+        /// The period and order the history tabs show; the history filter screen edits it.
+        /// </summary>
+        public HistoryFilterViewModel HistoryFilter { get; }
 
         public DateTime ToUserTime(DateTime utc)
         {

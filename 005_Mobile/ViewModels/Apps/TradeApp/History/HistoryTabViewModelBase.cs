@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common.Domain.Repositories;
 using Common.Domain.Trade.History;
 using Mobile.ViewModels.Apps.TradeApp.History.Header;
 using Mobile.ViewModels.Base;
@@ -24,11 +23,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
         private IReadOnlyList<IDealViewModel> _deals = new IDealViewModel[0];
         private IReadOnlyList<IDealViewModel> _items = new IDealViewModel[0];
 
-        protected HistoryTabViewModelBase(TabsViewType tabsViewType, ILoadingStatusProvider loadingStatusProvider)
+        private readonly TradeServices _services;
+        private IReadOnlyList<IDealViewModel> _allDeals = new IDealViewModel[0];
+
+        protected HistoryTabViewModelBase(TabsViewType tabsViewType, TradeServices services)
         {
             TabsViewType = tabsViewType;
-            LoadingStatusViewModel = new LoadingStatusViewModel(loadingStatusProvider);
+            _services = services;
+            LoadingStatusViewModel = new LoadingStatusViewModel(services);
             _header = new HistoryTabHeaderViewModel(Sort);
+            _services.HistoryFilter.PropertyChanged += OnFilterChanged;
         }
 
         public string Title => "History";
@@ -45,20 +49,37 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
 
         public IValueViewModel<decimal> RealizedTotalPL => _realizedTotalPL;
 
-        public string FilterDescriptionString => $"{_deals.Count} deals";
+        public string FilterDescriptionString => _services.HistoryFilter.FromDate.HasValue && _services.HistoryFilter.ToDate.HasValue
+            ? $"{_deals.Count} deals, {_services.HistoryFilter.FromDate.Value:d} - {_services.HistoryFilter.ToDate.Value:d}"
+            : $"{_deals.Count} deals";
 
         public virtual void Dispose()
         {
+            _services.HistoryFilter.PropertyChanged -= OnFilterChanged;
             LoadingStatusViewModel.Dispose();
         }
 
+        /// <summary>
+        /// Shows the deals the history filter's period holds (by closing day).
+        /// </summary>
         protected void SetDeals(IEnumerable<IDealViewModel> deals, decimal accountTotal)
         {
-            _deals = deals.ToArray();
+            _allDeals = deals.ToArray();
+            DateTime? from = _services.HistoryFilter.FromDate;
+            DateTime? to = _services.HistoryFilter.ToDate;
+            _deals = _allDeals
+                .Where(d => !d.ClosingTime.Value.HasValue
+                    || ((!from.HasValue || d.ClosingTime.Value.Value.Date >= from.Value) && (!to.HasValue || d.ClosingTime.Value.Value.Date <= to.Value)))
+                .ToArray();
             _realizedPL.Value = _deals.Sum(d => d.NetPL);
             _realizedTotalPL.Value = accountTotal;
             RaisePropertyChanged(nameof(FilterDescriptionString));
             Sort();
+        }
+
+        private void OnFilterChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            SetDeals(_allDeals, _realizedTotalPL.Value);
         }
 
         private void Sort()
