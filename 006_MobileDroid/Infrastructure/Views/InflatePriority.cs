@@ -51,6 +51,9 @@ namespace Mobile.Droid.Infrastructure.Views
         Async = Normal,
         Large = Low,
 
+        // A strategy's history tab: after its tabbed page's tabs.
+        AfterTabs = Low,
+
         // ... or never on attach: only when the owner asks (these are never scheduled).
         OnDemand = 100,
         NonLazy = 101,
