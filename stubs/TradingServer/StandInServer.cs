@@ -134,6 +134,8 @@ namespace TradingServer
                     return _users.DepositDemo((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["amount"] ?? 0, (string)payload["comment"]);
                 case "WithdrawDemo":
                     return _users.WithdrawDemo((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["amount"] ?? 0, (string)payload["comment"]);
+                case "GetTransactions":
+                    return _users.GetTransactions((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "GetChatMessages":
                     return _chat.GetMessages(_users.UserIdOf((string)payload["authToken"]));
                 case "SendChatMessage":

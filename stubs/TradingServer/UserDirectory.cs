@@ -140,6 +140,11 @@ namespace TradingServer
                     Balance = balance,
                     RegisteredUtc = DateTime.UtcNow
                 };
+                if (balance > 0)
+                {
+                    account.Transactions.Add(Transaction(balance, null));
+                }
+
                 user.Accounts.Add(account);
                 return Describe(account);
             }
@@ -168,6 +173,17 @@ namespace TradingServer
                 }
 
                 account.Balance -= amount;
+            }
+        }
+
+        /// <summary>The account's deposits and withdrawals, oldest first.</summary>
+        public JsonObject GetTransactions(string authToken, long accountId)
+        {
+            lock (_sync)
+            {
+                Account account = SessionOf(authToken).User.Accounts.FirstOrDefault(a => a.Id == accountId)
+                    ?? throw new RequestFailedException("AccountNotFound", "No such trading account");
+                return new JsonObject { ["transactions"] = new JsonArray(account.Transactions.Select(t => (JsonNode)t.DeepClone()).ToArray()) };
             }
         }
 
@@ -206,8 +222,14 @@ namespace TradingServer
                 }
 
                 account.Balance += isWithdrawal ? -amount : amount;
+                account.Transactions.Add(Transaction(isWithdrawal ? -amount : amount, comment));
                 return new JsonObject { ["balance"] = account.Balance };
             }
+        }
+
+        private static JsonObject Transaction(decimal amount, string comment)
+        {
+            return new JsonObject { ["timeUtc"] = DateTime.UtcNow, ["amount"] = amount, ["comment"] = comment };
         }
 
         private Session SessionOf(string authToken)
@@ -318,6 +340,9 @@ namespace TradingServer
             public decimal Balance { get; set; }
 
             public DateTime RegisteredUtc { get; set; }
+
+            /// <summary>Deposits (positive) and withdrawals (negative), oldest first.</summary>
+            public List<JsonObject> Transactions { get; } = new List<JsonObject>();
         }
     }
 }
