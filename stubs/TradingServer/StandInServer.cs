@@ -26,6 +26,7 @@ namespace TradingServer
         private readonly Market _market = new Market();
         private readonly PriceAlerts _priceAlerts;
         private readonly Bonuses _bonuses;
+        private readonly BrokerNews _brokerNews;
 
         public StandInServer(int port)
         {
@@ -33,6 +34,7 @@ namespace TradingServer
             _copy = new CopyTrading(_users);
             _priceAlerts = new PriceAlerts(_users, _market);
             _bonuses = new Bonuses(_users);
+            _brokerNews = new BrokerNews(_users);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -186,6 +188,8 @@ namespace TradingServer
                     return new JsonObject();
                 case "GetBonusTransactions":
                     return _bonuses.Get((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
+                case "GetFeedNews":
+                    return _brokerNews.Get((string)payload["authToken"]);
                 case "SetEmailStatements":
                     return _copy.SetEmailStatements((string)payload["authToken"], (bool?)payload["enabled"] ?? false);
                 case "SignOut":

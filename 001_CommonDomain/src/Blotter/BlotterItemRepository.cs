@@ -4,6 +4,8 @@ using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Common.Domain.Blotter.Events;
+using Common.Domain.Blotter.Events.BrokerMessages;
+using Common.Domain.Blotter.Events.FxStreetNews;
 using Common.Domain.Blotter.Filter;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection.Tasks;
@@ -17,8 +19,8 @@ using Core.Framework.Extension.Cancellation;
 namespace Common.Domain.Blotter
 {
     /// <summary>
-    /// The feed of the signed-in user, newest first: the trading accounts the user opened, as the
-    /// server lists them, less the kinds the filter excludes. The whole feed comes in one load, at
+    /// The feed of the signed-in user, newest first: the trading accounts the user opened, the broker's
+    /// messages and the market news, as the server lists them, less the kinds the filter excludes. The whole feed comes in one load, at
     /// sign-in, on refresh and after each change of the filter; an event keeps its object across loads.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(IBlotterItemRepository))]
@@ -99,8 +101,14 @@ namespace Common.Domain.Blotter
                 }
 
                 CIdTraderAccount[] accounts = result.Response.GetProperty("accounts").Deserialize<CIdTraderAccount[]>(CopyTradingConnection.Options);
-                IReadOnlyCollection<BlotterItemType> excluded = _filterRepository.Filter.ExcludedTypes;
+                RequestResult<JsonElement> news = await _connection.SendAsync("GetFeedNews", null, PublicCancellationToken.None);
                 IEnumerable<IBlotterItem> items = accounts.Select(AccountCreated);
+                if (news.Succeed)
+                {
+                    items = items.Concat(news.Response.GetProperty("items").EnumerateArray().Select(News).ToList());
+                }
+
+                IReadOnlyCollection<BlotterItemType> excluded = _filterRepository.Filter.ExcludedTypes;
                 _items.Set(items.Where(i => !excluded.Contains(i.ItemType)).OrderByDescending(i => i.UtcItemTime).ToList());
             }
             catch (Exception exception)
@@ -117,13 +125,31 @@ namespace Common.Domain.Blotter
         {
             var item = new AccountCreatedItem(account.CtidTraderAccountId, account.TraderRegistrationTimestamp, "AccountCreated",
                 account.TraderLogin, account.IsLive, account.DepositCurrency, account.Leverage, account.AccountType);
-            if (_known.TryGetValue(account.CtidTraderAccountId, out IBlotterItem known))
+            return Known(account.CtidTraderAccountId, item);
+        }
+
+        private IBlotterItem News(JsonElement news)
+        {
+            long id = news.GetProperty("id").GetInt64();
+            DateTime time = news.GetProperty("utcTime").GetDateTime();
+            string title = news.GetProperty("title").GetString();
+            string html = news.GetProperty("html").GetString();
+            string imageUrl = news.GetProperty("imageUrl").GetString();
+            IBlotterItem item = news.GetProperty("kind").GetString() == "BrokerMessage"
+                ? new BrokerMessageNewsItem(id, time, title, html, imageUrl)
+                : new BlotterNewsItem(id, time, title, news.GetProperty("summary").GetString(), html, imageUrl);
+            return Known(-id, item);
+        }
+
+        private IBlotterItem Known(long key, IBlotterItem item)
+        {
+            if (_known.TryGetValue(key, out IBlotterItem known))
             {
                 known.Update(item);
                 return known;
             }
 
-            _known[account.CtidTraderAccountId] = item;
+            _known[key] = item;
             return item;
         }
 

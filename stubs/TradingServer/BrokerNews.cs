@@ -1,0 +1,48 @@
+// Stand-in for the broker's messages and the market news of the events feed: a few items published at the server's start, in memory.
+using System;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+namespace TradingServer
+{
+    public sealed class BrokerNews
+    {
+        private readonly UserDirectory _users;
+        private readonly JsonObject[] _items;
+
+        public BrokerNews(UserDirectory users)
+        {
+            _users = users;
+            DateTime now = DateTime.UtcNow;
+            _items = new[]
+            {
+                Item(1, "BrokerMessage", now.AddHours(-1), "Holiday trading hours",
+                     "Markets close early on Friday.", "<p>Markets close early on Friday. Pending orders stay active.</p>"),
+                Item(2, "News", now.AddHours(-2), "Dollar steadies ahead of payrolls",
+                     "The dollar held its gains as traders wait for the jobs report.", "<p>The dollar held its gains as traders wait for the jobs report.</p>"),
+                Item(3, "News", now.AddHours(-5), "Gold edges higher",
+                     "Gold rose for a third day on a softer dollar.", "<p>Gold rose for a third day on a softer dollar.</p>"),
+            };
+        }
+
+        public JsonObject Get(string authToken)
+        {
+            _users.UserIdOf(authToken);
+            return new JsonObject { ["items"] = new JsonArray(_items.Select(i => (JsonNode)i.DeepClone()).ToArray()) };
+        }
+
+        private static JsonObject Item(long id, string kind, DateTime utcTime, string title, string summary, string html)
+        {
+            return new JsonObject
+            {
+                ["id"] = id,
+                ["kind"] = kind,
+                ["utcTime"] = utcTime,
+                ["title"] = title,
+                ["summary"] = summary,
+                ["html"] = html,
+                ["imageUrl"] = string.Empty
+            };
+        }
+    }
+}
