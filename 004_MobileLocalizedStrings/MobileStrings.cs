@@ -502,5 +502,7 @@ namespace Mobile.LocalizedStrings
         public static string DrawingType_EquidistantPriceChannel => ResourceManager.GetString("DrawingType_EquidistantPriceChannel", Culture);
         public static string DrawingSetting_Width => ResourceManager.GetString("DrawingSetting_Width", Culture);
         public static string DrawingSetting_Dashed => ResourceManager.GetString("DrawingSetting_Dashed", Culture);
+        public static string IndicatorParameter_Source => ResourceManager.GetString("IndicatorParameter_Source", Culture);
+        public static string IndicatorParameter_MovingAverageType => ResourceManager.GetString("IndicatorParameter_MovingAverageType", Culture);
     }
 }
