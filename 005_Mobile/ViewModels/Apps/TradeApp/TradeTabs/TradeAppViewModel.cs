@@ -11,11 +11,12 @@ using Mobile.ViewModels.Instrumentation.Collections;
 using Mobile.ViewModels.Apps.TradeApp.Positions;
 using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.ViewModels.Apps.TradeApp.History;
+using Mobile.ViewModels.Apps.TradeApp.Transactions;
 
 namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
 {
     /// <summary>
-    /// The trade app: its tabs (watchlist first, where the app opens), positions, pending orders, history, price alerts and bonuses.
+    /// The trade app: its tabs (watchlist first, where the app opens), positions, pending orders, history, transactions, price alerts and bonuses.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(TradeAppViewModel))]
     public class TradeAppViewModel : ViewModelBase, ITabbedPageViewModel, IDisposable
@@ -28,13 +29,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
             MainPositionsTabViewModel positionsTabViewModel,
             MainOrdersTabViewModel ordersTabViewModel,
             MainHistoryTabViewModel historyTabViewModel,
+            TransactionsTabViewModel transactionsTabViewModel,
             MainPriceAlertsTabViewModel priceAlertsTabViewModel,
             BonusesTabViewModel bonusesTabViewModel,
             IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
         {
             _tabs = new UIThreadCollection<ITabViewModel>(new ITabViewModel[]
             {
-                watchlistTabViewModel, positionsTabViewModel, ordersTabViewModel, historyTabViewModel, priceAlertsTabViewModel, bonusesTabViewModel
+                watchlistTabViewModel, positionsTabViewModel, ordersTabViewModel, historyTabViewModel, transactionsTabViewModel, priceAlertsTabViewModel,
+                bonusesTabViewModel
             });
             _selectedTabViewModel = watchlistTabViewModel;
             FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
