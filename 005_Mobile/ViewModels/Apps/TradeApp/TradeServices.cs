@@ -120,6 +120,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         {
             var feed = new SymbolQuotesFeed(QuoteSource, position.Symbol.Name);
             var modified = new ModifiedPositionViewModel(position, feed);
+            var cards = new PositionCardsViewModel(position, feed, Trading, ToUserTime);
             var tabs = new List<ITabViewModel>
             {
                 new ModifyPositionMainTabViewModel(position.TradeSide, position.Volume, modified, feed.Quotes,
@@ -130,7 +131,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
                 new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
                     position.TakeProfit, position.StopLoss, feed.Quotes,
                     (takeProfit, stopLoss, isTrailing) => Trading.ModifyPosition(position.Id, takeProfit, stopLoss, isTrailing)),
-                new ModifyPositionChartTabViewModel(null, null, chart => { }, () => { })
+                new ModifyPositionChartTabViewModel(null, null, chart => { }, () => { }),
+                new ModifyPositionDetailsTabViewModel(cards, cards, cards, cards, cards)
             };
             NavigationService.Navigate(new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
         }
