@@ -19,8 +19,8 @@ using Core.Framework.Extension.Cancellation;
 namespace Common.Domain.Blotter
 {
     /// <summary>
-    /// The feed of the signed-in user, newest first: the trading accounts the user opened, the broker's
-    /// messages and the market news, as the server lists them, less the kinds the filter excludes. The whole feed comes in one load, at
+    /// The feed of the signed-in user, newest first: the trading accounts the user opened, their
+    /// deposits and withdrawals, the broker's messages and the market news, as the server lists them, less the kinds the filter excludes. The whole feed comes in one load, at
     /// sign-in, on refresh and after each change of the filter; an event keeps its object across loads.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(IBlotterItemRepository))]
@@ -103,6 +103,15 @@ namespace Common.Domain.Blotter
                 CIdTraderAccount[] accounts = result.Response.GetProperty("accounts").Deserialize<CIdTraderAccount[]>(CopyTradingConnection.Options);
                 RequestResult<JsonElement> news = await _connection.SendAsync("GetFeedNews", null, PublicCancellationToken.None);
                 IEnumerable<IBlotterItem> items = accounts.Select(AccountCreated);
+                foreach (CIdTraderAccount account in accounts)
+                {
+                    RequestResult<JsonElement> transactions = await _connection.SendAsync("GetTransactions", new { accountId = account.CtidTraderAccountId }, PublicCancellationToken.None);
+                    if (transactions.Succeed)
+                    {
+                        items = items.Concat(Funds(account, transactions.Response.GetProperty("transactions")));
+                    }
+                }
+
                 if (news.Succeed)
                 {
                     items = items.Concat(news.Response.GetProperty("items").EnumerateArray().Select(News).ToList());
@@ -126,6 +135,29 @@ namespace Common.Domain.Blotter
             var item = new AccountCreatedItem(account.CtidTraderAccountId, account.TraderRegistrationTimestamp, "AccountCreated",
                 account.TraderLogin, account.IsLive, account.DepositCurrency, account.Leverage, account.AccountType);
             return Known(account.CtidTraderAccountId, item);
+        }
+
+        /// <summary>The account's deposits and withdrawals (oldest first from the server), each with the balance after it.</summary>
+        private List<IBlotterItem> Funds(CIdTraderAccount account, JsonElement transactions)
+        {
+            var items = new List<IBlotterItem>();
+            decimal balance = 0;
+            long number = 0;
+            foreach (JsonElement transaction in transactions.EnumerateArray())
+            {
+                decimal amount = transaction.GetProperty("amount").GetDecimal();
+                DateTime time = transaction.GetProperty("timeUtc").GetDateTime();
+                string note = transaction.TryGetProperty("comment", out JsonElement comment) && comment.ValueKind == JsonValueKind.String ? comment.GetString() : null;
+                balance += amount;
+                number++;
+                long id = account.CtidTraderAccountId * 100000 + number;
+                IBlotterItem item = amount >= 0
+                    ? new DepositBlotterItem(account, id, time, amount, note, balance)
+                    : new WithdrawalBlotterItem(account, id, time, -amount, note, balance);
+                items.Add(Known(id, item));
+            }
+
+            return items;
         }
 
         private IBlotterItem News(JsonElement news)
