@@ -1,4 +1,5 @@
 // Stand-in for the broker's copy trading service: the strategies anyone can copy and each user's copyings, in memory.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -27,6 +28,28 @@ namespace TradingServer
         public JsonObject GetStrategyProviders()
         {
             return new JsonObject { ["strategyProviders"] = new JsonArray(_strategies.Select(s => (JsonNode)s.DeepClone()).ToArray()) };
+        }
+
+        /// <summary>The strategy's daily return since it started a year ago, in percent, ending at its all-time ROI.</summary>
+        public JsonObject GetStrategyRoi(long strategyId)
+        {
+            JsonObject strategy = _strategies.FirstOrDefault(s => (long)s["id"] == strategyId)
+                ?? throw new RequestFailedException("StrategyNotFound", "No such strategy");
+            double allTimeRoi = (double)(decimal)strategy["allTimeRoi"];
+            DateTime today = DateTime.UtcNow.Date;
+            var points = new JsonArray();
+            for (int day = 0; day <= 365; day++)
+            {
+                double share = day / 365.0;
+                double wave = Math.Sin(day / 9.0 + strategyId) * 3 * Math.Sin(Math.PI * share);
+                points.Add(new JsonObject
+                {
+                    ["dateTime"] = today.AddDays(day - 365),
+                    ["roi"] = Math.Round(allTimeRoi * share + wave, 2)
+                });
+            }
+
+            return new JsonObject { ["points"] = points };
         }
 
         public JsonObject GetFollowers(string authToken)

@@ -154,6 +154,8 @@ namespace TradingServer
                     return new JsonObject();
                 case "GetStrategyProviders":
                     return _copy.GetStrategyProviders();
+                case "GetStrategyRoi":
+                    return _copy.GetStrategyRoi((long?)payload["strategyProviderId"] ?? 0);
                 case "GetFollowers":
                     return _copy.GetFollowers((string)payload["authToken"]);
                 case "StartCopying":

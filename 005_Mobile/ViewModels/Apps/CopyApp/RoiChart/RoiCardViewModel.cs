@@ -29,6 +29,12 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
 
         public RoiChartViewModel RoiChartViewModel => _chart;
 
+        /// <summary>Shows the selected period's points again, as the source tells them now.</summary>
+        public void Refresh()
+        {
+            Select(StatisticPeriodsList.Cast<RoiPeriodViewModel>().First(p => p.IsSelected));
+        }
+
         private void Select(RoiPeriodViewModel period)
         {
             foreach (RoiPeriodViewModel item in StatisticPeriodsList)

@@ -15,13 +15,19 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
     {
         private readonly FavoriteStrategyProvidersStore _favorites;
         private readonly StrategyProviderMainDetailsViewModel _details;
+        private readonly IStrategyRoiRepository _roiRepository;
+        private readonly RoiChartViewModel _roiChart;
 
-        public StrategyProviderListItemViewModel(IStrategyProvider strategyProvider, FavoriteStrategyProvidersStore favorites, Action<IStrategyProvider> showDetails)
+        public StrategyProviderListItemViewModel(IStrategyProvider strategyProvider, FavoriteStrategyProvidersStore favorites, IStrategyRoiRepository roiRepository,
+            Action<IStrategyProvider> showDetails)
         {
             StrategyProvider = strategyProvider;
             _favorites = favorites;
+            _roiRepository = roiRepository;
             _details = new StrategyProviderMainDetailsViewModel(strategyProvider);
-            RoiChartViewModel = new RoiChartViewModel(strategyProvider.IsLive, StrategyRoiPeriod.AllTime);
+            _roiChart = new RoiChartViewModel(strategyProvider.IsLive, StrategyRoiPeriod.AllTime);
+            _roiChart.Update(StrategyRoiPeriod.AllTime, roiRepository.GetRois(strategyProvider, StrategyRoiPeriod.AllTime));
+            _roiRepository.Loaded += OnRoisLoaded;
             ToggleIsFavoriteStatusCommand = new MobileCommand(() => favorites.Toggle(strategyProvider));
             ShowDetailsCommand = new MobileCommand(() => showDetails(strategyProvider));
             ShareCommand = new MobileCommand(null);
@@ -33,7 +39,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 
         public IStrategyProviderMainDetailsViewModel MainDetailsViewModel => _details;
 
-        public IRoiChartViewModel RoiChartViewModel { get; }
+        public IRoiChartViewModel RoiChartViewModel => _roiChart;
 
         public bool IsFavorite => _favorites.IsFavorite(StrategyProvider);
 
@@ -46,7 +52,16 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
         public void Dispose()
         {
             _favorites.Changed -= OnFavoritesChanged;
+            _roiRepository.Loaded -= OnRoisLoaded;
             StrategyProvider.Updated -= _details.Refresh;
+        }
+
+        private void OnRoisLoaded(long strategyProviderId)
+        {
+            if (strategyProviderId == StrategyProvider.Id)
+            {
+                _roiChart.Update(StrategyRoiPeriod.AllTime, _roiRepository.GetRois(StrategyProvider, StrategyRoiPeriod.AllTime));
+            }
         }
 
         private void OnFavoritesChanged()

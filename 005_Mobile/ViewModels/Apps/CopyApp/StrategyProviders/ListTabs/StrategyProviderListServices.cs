@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common.Domain.Copy.Roi;
 using Common.Domain.Copy.StrategyProviders;
 using Core.Container;
 using Core.Container.Attributes;
@@ -19,17 +20,21 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 
         public StrategyProviderListServices(
             IStrategyProviderRepository strategyProviderRepository,
+            IStrategyRoiRepository roiRepository,
             FavoriteStrategyProvidersStore favorites,
             INavigationService navigationService,
             IFactory<IStrategyProvider, StrategyProviderDetailsTabbedViewModel> detailsFactory)
         {
             StrategyProviderRepository = strategyProviderRepository;
+            RoiRepository = roiRepository;
             Favorites = favorites;
             _navigationService = navigationService;
             _detailsFactory = detailsFactory;
         }
 
         public IStrategyProviderRepository StrategyProviderRepository { get; }
+
+        public IStrategyRoiRepository RoiRepository { get; }
 
         public FavoriteStrategyProvidersStore Favorites { get; }
 

@@ -50,7 +50,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
             DisposeItems();
             _items = GetStrategyProviders()
                 .Where(s => Search.Matches(s.Name))
-                .Select(s => new StrategyProviderListItemViewModel(s, _services.Favorites, _services.ShowDetails))
+                .Select(s => new StrategyProviderListItemViewModel(s, _services.Favorites, _services.RoiRepository, _services.ShowDetails))
                 .ToList();
             RaisePropertyChanged(nameof(StrategyProviders));
             RaisePropertyChanged(nameof(IsNoStrategiesFoundTextVisible));

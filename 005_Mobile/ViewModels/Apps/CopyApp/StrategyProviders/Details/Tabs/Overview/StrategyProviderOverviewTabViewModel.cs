@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Copy.Followers;
@@ -20,19 +21,26 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
     /// (the user picks which when there are several).
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(StrategyProviderOverviewTabViewModel))]
-    public sealed class StrategyProviderOverviewTabViewModel : ViewModelBase, IStrategyProviderOverviewTabViewModel
+    public sealed class StrategyProviderOverviewTabViewModel : ViewModelBase, IStrategyProviderOverviewTabViewModel, IDisposable
     {
         private readonly IReadOnlyList<IFollower> _relatedFollowers;
+        private readonly IStrategyProvider _strategyProvider;
+        private readonly IStrategyRoiRepository _roiRepository;
+        private readonly RoiCardViewModel _roiCard;
 
         public StrategyProviderOverviewTabViewModel(
             IStrategyProvider strategyProvider,
             IFollowerRepository followerRepository,
+            IStrategyRoiRepository roiRepository,
             CopyingNavigator navigator,
             INavigationService navigationService,
             IFactory<IReadOnlyList<IFollower>, SelectInvestmentDialogFragmentViewModel> selectInvestmentFactory)
         {
             _relatedFollowers = followerRepository.Followers.Where(f => f.StrategyProvider.Id == strategyProvider.Id).ToList();
-            RoiCardViewModel = new RoiCardViewModel(strategyProvider.IsLive, _ => new Roi[0]);
+            _strategyProvider = strategyProvider;
+            _roiRepository = roiRepository;
+            _roiCard = new RoiCardViewModel(strategyProvider.IsLive, period => roiRepository.GetRois(strategyProvider, period));
+            _roiRepository.Loaded += OnRoisLoaded;
             DetailsCardViewModel = new StrategyProviderDetailsCardViewModel(strategyProvider);
             NavigateToRelatedFollowerCommand = new MobileCommand(
                 () =>
@@ -51,7 +59,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 
         public string Title => "Overview";
 
-        public IStrategyProviderRoiCardViewModel RoiCardViewModel { get; }
+        public IStrategyProviderRoiCardViewModel RoiCardViewModel => _roiCard;
 
         public IStrategyProviderTradeStatisticCardViewModel TradeStatisticCardViewModel => null;
 
@@ -62,5 +70,18 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         public bool CanNavigateToRelatedFollower => _relatedFollowers.Count > 0;
 
         public IMobileCommand NavigateToRelatedFollowerCommand { get; }
+
+        public void Dispose()
+        {
+            _roiRepository.Loaded -= OnRoisLoaded;
+        }
+
+        private void OnRoisLoaded(long strategyProviderId)
+        {
+            if (strategyProviderId == _strategyProvider.Id)
+            {
+                _roiCard.Refresh();
+            }
+        }
     }
 }
