@@ -75,8 +75,8 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart
 				.BindTextColor(ConnectionStateTextView, vm => vm.ChartViewModel.ColorsViewModel.Configuration.ConnectionStatusPanelTextColor, PclColorToAndroidColorConverter.Instance)
 				.BindVisibility(ConnectionStatusView, vm => vm.ConnectionStatusViewModel.Value, ConnectionStatusToVisibilityConverter.Instance)
 				.BindBackgroundToPclColor(
-					view: ConnectionStatusView,
-					bindFromExpression: vm => vm.ChartViewModel.ColorsViewModel.Configuration.ConnectionStatusPanelBackgroundColor);
+					target: ConnectionStatusView,
+					sourceProperty: vm => vm.ChartViewModel.ColorsViewModel.Configuration.ConnectionStatusPanelBackgroundColor);
 
 			// IndeterminateTintList exists only from Lollipop on; older devices keep the default
 			// spinner tint.
@@ -94,9 +94,9 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart
 			// follows the chart theme.
 			bindingSet.BindClickAndEnability(BackImageView, vm => vm.BackCommand)
 				.BindImageResourceFromId(
-					view: BackImageView,
-					bindFromExpression: vm => vm.ChartViewModel.ColorsViewModel.Theme,
-					bindFromValueConverter: ChartThemeToBackButtonResourceIdConverter.Instance);
+					target: BackImageView,
+					sourceProperty: vm => vm.ChartViewModel.ColorsViewModel.Theme,
+					converter: ChartThemeToBackButtonResourceIdConverter.Instance);
 
 			// Child views get sub view models as their data context and bind their own members
 			// against them.
