@@ -1,3 +1,5 @@
+using Mobile.ViewModels.Chart.Panels.Indicators.Ichimoku;
+using Mobile.ViewModels.Chart.Panels.Title;
 using Mobile.ViewModels.Chart.Targets.Bbsp;
 using Mobile.ViewModels.Chart.Targets.TradingCentral;
 using Mobile.ViewModels.Chart.Trades;
@@ -25,5 +27,9 @@ namespace Mobile.ViewModels.Chart.Panels
         IBbspTargetViewModel BbspTarget { get; }
 
         IChartHangingRequestsWarningsViewModel UIThreadChartHangingRequestsWarningsViewModel { get; }
+
+        IPanelTitleCollectionViewModel TitleCollectionViewModel { get; }
+
+        ICloudsOfIchimokusViewModel CloudsOfIchimokusViewModel { get; }
     }
 }
