@@ -26,7 +26,6 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
     public sealed class SymbolOverviewServices
     {
         private readonly IFactory<IFluidOnBoardingRibbonViewModel> _ribbonFactory;
-        private readonly TradeServices _tradeServices;
 
         public SymbolOverviewServices(
             ITradingSessionsService tradingSessionsService,
@@ -42,7 +41,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             ISymbolQuoteSource quoteSource,
             TradeServices tradeServices)
         {
-            _tradeServices = tradeServices;
+            TradeServices = tradeServices;
             QuoteSource = quoteSource;
             _ribbonFactory = ribbonFactory;
             TradingSessionsService = tradingSessionsService;
@@ -59,6 +58,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public ITradingSessionsService TradingSessionsService { get; }
 
         public ISymbolQuoteSource QuoteSource { get; }
+
+        public TradeServices TradeServices { get; }
 
         public IUserTimeService UserTimeService { get; }
 
@@ -88,7 +89,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         /// </summary>
         public void OpenOrder(ISymbol symbol, TradeSide side, OrderType orderType = OrderType.Market)
         {
-            NavigationService.Navigate(new CreateOrderViewModel(symbol, side, orderType, this, _tradeServices, _ribbonFactory.Create()));
+            NavigationService.Navigate(new CreateOrderViewModel(symbol, side, orderType, this, TradeServices, _ribbonFactory.Create()));
         }
     }
 }

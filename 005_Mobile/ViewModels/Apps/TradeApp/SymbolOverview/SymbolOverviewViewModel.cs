@@ -1,7 +1,11 @@
 using System;
+using System.Linq;
 using Common.Domain.Symbols;
 using Core.Container.Attributes;
+using Mobile.ViewModels.Apps.TradeApp.History;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
+using Mobile.ViewModels.Apps.TradeApp.Orders;
+using Mobile.ViewModels.Apps.TradeApp.Positions;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
@@ -11,7 +15,8 @@ using Mobile.ViewModels.Instrumentation.Collections;
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
 {
     /// <summary>
-    /// One symbol's overview: its main tab of cards, with a notice over it while the market is closed.
+    /// One symbol's overview: its main tab of cards, its positions, pending orders and history, with a notice over
+    /// it while the market is closed.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(SymbolOverviewViewModel))]
     public sealed class SymbolOverviewViewModel : ViewModelBase, ITabbedPageViewModel, IDisposable
@@ -27,7 +32,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             _statusMessage = new SymbolStatusMessageViewModel(availability);
             _mainTab = new SymbolOverviewRegularTradeMainTabViewModel(symbol, services, availability);
             _selectedTabViewModel = _mainTab;
-            TabViewModelCollection = new UIThreadCollection<ITabViewModel>(new ITabViewModel[] { _mainTab });
+            TabViewModelCollection = new UIThreadCollection<ITabViewModel>(new ITabViewModel[]
+            {
+                _mainTab,
+                new SymbolPositionsTabViewModel(symbol.Name, services.TradeServices),
+                new SymbolOrdersTabViewModel(symbol.Name, services.TradeServices),
+                new SymbolHistoryTabViewModel(symbol.Name, services.TradeServices)
+            });
             FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
         }
 
@@ -53,7 +64,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
 
         public void Dispose()
         {
-            _mainTab.Dispose();
+            foreach (IDisposable tab in TabViewModelCollection.OfType<IDisposable>())
+            {
+                tab.Dispose();
+            }
+
             _statusMessage.Dispose();
         }
     }
