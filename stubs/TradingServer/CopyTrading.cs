@@ -52,6 +52,50 @@ namespace TradingServer
             return new JsonObject { ["points"] = points };
         }
 
+        /// <summary>The strategy's open positions and its last closed deals, the same on every ask.</summary>
+        public JsonObject GetStrategyTrading(long strategyId)
+        {
+            if (_strategies.All(s => (long)s["id"] != strategyId))
+            {
+                throw new RequestFailedException("StrategyNotFound", "No such strategy");
+            }
+
+            string[] symbols = { "EURUSD", "GBPUSD", "USDJPY", "XAUUSD", "US500" };
+            var random = new Random((int)strategyId);
+            DateTime now = DateTime.UtcNow;
+            var positions = new JsonArray();
+            for (int i = 0; i < 3; i++)
+            {
+                positions.Add(new JsonObject
+                {
+                    ["symbolName"] = symbols[random.Next(symbols.Length)],
+                    ["tradeSide"] = random.Next(2) == 0 ? "Buy" : "Sell",
+                    ["volume"] = random.Next(1, 20) * 1000,
+                    ["entryPrice"] = Math.Round(1 + random.NextDouble(), 5),
+                    ["profit"] = Math.Round(random.NextDouble() * 400 - 150, 2),
+                    ["openTime"] = now.AddHours(-random.Next(1, 240))
+                });
+            }
+
+            var deals = new JsonArray();
+            DateTime closing = now;
+            for (int i = 0; i < 12; i++)
+            {
+                closing = closing.AddHours(-random.Next(2, 48));
+                deals.Add(new JsonObject
+                {
+                    ["symbolName"] = symbols[random.Next(symbols.Length)],
+                    ["side"] = random.Next(2) == 0 ? "Buy" : "Sell",
+                    ["size"] = random.Next(1, 20) * 1000,
+                    ["netPL"] = Math.Round(random.NextDouble() * 500 - 200, 2),
+                    ["openingTime"] = closing.AddHours(-random.Next(1, 72)),
+                    ["closingTime"] = closing
+                });
+            }
+
+            return new JsonObject { ["positions"] = positions, ["deals"] = deals };
+        }
+
         public JsonObject GetFollowers(string authToken)
         {
             lock (_copyings)

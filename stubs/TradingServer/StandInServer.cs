@@ -156,6 +156,8 @@ namespace TradingServer
                     return _copy.GetStrategyProviders();
                 case "GetStrategyRoi":
                     return _copy.GetStrategyRoi((long?)payload["strategyProviderId"] ?? 0);
+                case "GetStrategyTrading":
+                    return _copy.GetStrategyTrading((long?)payload["strategyProviderId"] ?? 0);
                 case "GetFollowers":
                     return _copy.GetFollowers((string)payload["authToken"]);
                 case "StartCopying":

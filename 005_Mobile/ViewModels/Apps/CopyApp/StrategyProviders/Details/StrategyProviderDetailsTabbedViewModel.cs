@@ -8,7 +8,9 @@ using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Followers;
 using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs;
+using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.History;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview;
+using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Positions;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Commands;
@@ -20,8 +22,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details
 {
     /// <summary>
-    /// One strategy: its overview and description, and the button that starts copying it, or restarts the user's
-    /// stopped copying of it.
+    /// One strategy: its overview, positions, history and description tabs, and the button that starts
+    /// copying it, or restarts the user's stopped copying of it.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(StrategyProviderDetailsTabbedViewModel))]
     public sealed class StrategyProviderDetailsTabbedViewModel : ViewModelBase, IStrategyProviderDetailsTabbedViewModel
@@ -38,11 +40,16 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details
             IFactory<IStrategyProvider, StartCopyingViewModel> startCopyingFactory,
             IFactory<IStrategyProvider, StrategyProviderOverviewTabViewModel> overviewFactory,
             IFactory<IStrategyProvider, StrategyProviderDescriptionTabViewModel> descriptionFactory,
+            IFactory<IStrategyProvider, StrategyProviderPositionsTabViewModel> positionsFactory,
+            IFactory<IStrategyProvider, StrategyProviderHistoryTabViewModel> historyFactory,
             IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
         {
             StrategyProviderOverviewTabViewModel overview = overviewFactory.Create(strategyProvider);
             _selectedTab = overview;
-            TabViewModelCollection = new UIThreadCollection<ITabViewModel>(new ITabViewModel[] { overview, descriptionFactory.Create(strategyProvider) });
+            TabViewModelCollection = new UIThreadCollection<ITabViewModel>(new ITabViewModel[]
+            {
+                overview, positionsFactory.Create(strategyProvider), historyFactory.Create(strategyProvider), descriptionFactory.Create(strategyProvider)
+            });
             FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
             IFollower stopped = followerRepository.Followers.FirstOrDefault(
                 f => f.StrategyProvider.Id == strategyProvider.Id && statusTracker.GetStatus(f.Id) == CopyingStatus.Stopped);

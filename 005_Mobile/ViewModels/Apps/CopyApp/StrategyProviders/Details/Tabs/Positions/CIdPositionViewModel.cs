@@ -1,0 +1,37 @@
+using System;
+using Common.Domain.Copy.StrategyProviders.Trading;
+using Common.Domain.Traders;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Positions
+{
+    /// <summary>
+    /// An open position of a strategy, with the way to its details.
+    /// </summary>
+    public sealed class CIdPositionViewModel : ViewModelBase, ICIdPositionViewModel
+    {
+        private readonly StrategyProviderPosition _position;
+
+        public CIdPositionViewModel(StrategyProviderPosition position, Action<ICIdPositionViewModel> showDetails)
+        {
+            _position = position;
+            ShowDetailsCommand = new MobileCommand(() => showDetails(this));
+        }
+
+        public string SymbolName => _position.SymbolName;
+
+        public TradeSide TradeSide => _position.TradeSide;
+
+        public decimal Volume => _position.Volume;
+
+        public decimal Profit => _position.Profit;
+
+        public decimal EntryPrice => _position.EntryPrice;
+
+        public DateTime OpenDateTime => _position.OpenTime;
+
+        public IMobileCommand ShowDetailsCommand { get; }
+    }
+}
