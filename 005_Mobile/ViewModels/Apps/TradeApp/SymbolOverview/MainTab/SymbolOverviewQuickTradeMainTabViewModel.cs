@@ -1,4 +1,6 @@
 using Common.Domain.Symbols;
+using Common.Domain.Trade;
+using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Main;
 using Mobile.ViewModels.Controls.SizeControl;
@@ -7,7 +9,7 @@ using Mobile.ViewModels.Symbols.Trade.QuickTrade;
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
 {
     /// <summary>
-    /// The main tab with quick trade buttons: a double tap trades the size set beside them.
+    /// The main tab with quick trade buttons: a double tap sends a market order of the size set beside them.
     /// </summary>
     public sealed class SymbolOverviewQuickTradeMainTabViewModel : SymbolOverviewMainTabViewModelBase
     {
@@ -15,12 +17,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
             : base(symbol, services, availability)
         {
             var size = new SizeControlViewModel(
-                new SizeValuesViewModel(0.01m, 0.01m, 100m, 0.01m, "Lots", new[] { 0.01m, 0.1m, 0.5m, 1m, 5m, 10m }),
+                new SizeValuesViewModel(1000m, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m }),
                 "Quantity",
-                "Lots");
+                "Units");
             SymbolOverviewMainCardViewModel = new SymbolOverviewQuickTradeMainCardViewModel(
                 SymbolTradeHeaderViewModel,
-                new SymbolQuickTradeViewModel(QuotesViewModel, size, false, (side, volume) => services.OpenOrder(symbol, side)));
+                new SymbolQuickTradeViewModel(QuotesViewModel, size, false, (side, volume) => services.TradeServices.Send(
+                    new NewOrderRequest(symbol, OrderType.Market, side, volume, null, null, null, false, null, null))));
         }
 
         public ISymbolOverviewQuickTradeMainCardViewModel SymbolOverviewMainCardViewModel { get; }
