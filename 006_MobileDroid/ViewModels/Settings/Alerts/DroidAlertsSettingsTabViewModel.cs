@@ -21,6 +21,7 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
         private readonly IPlatformSpecificSettingsStorage _storage;
         private readonly Dictionary<long, TradeAccountNotificationsSettingsViewModel> _settingsByAccount = new Dictionary<long, TradeAccountNotificationsSettingsViewModel>();
         private TradeAccountNotificationsSettingsViewModel _current;
+        private long _currentAccountId;
 
         public DroidAlertsSettingsTabViewModel(ILinkedAccountsSelectorViewModel accountsSelector, IPlatformSpecificSettingsStorage storage,
                                                IDeviceNotificationsSettingsProvider deviceProvider, IEmailConfirmationViewModel emailConfirmationViewModel)
@@ -49,9 +50,9 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
 
         public IEmailConfirmationViewModel EmailConfirmationViewModel { get; }
 
-        public bool IsEnabled => EmailConfirmationViewModel.IsEmailConfirmed;
+        public bool IsEnabled => _currentAccountId != 0;
 
-        public string TabInfoMessage => IsEnabled ? string.Empty : "Confirm your e-mail to change the alerts";
+        public string TabInfoMessage => IsEnabled ? string.Empty : "Open a trading account to set its alerts";
 
         public void Dispose()
         {
@@ -71,22 +72,27 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
 
         private void OnConfirmationChanged(object sender, PropertyChangedEventArgs e)
         {
-            _current?.SetIsEnabled(IsEnabled);
-            RaisePropertyChanged(nameof(IsEnabled));
-            RaisePropertyChanged(nameof(TabInfoMessage));
+            _current?.SetIsEmailConfirmed(EmailConfirmationViewModel.IsEmailConfirmed);
         }
 
         private void SwitchToCurrentAccount()
         {
             long accountId = (_accountsSelector.CurrentAccount as LinkedAccountViewModel)?.Account.CtidTraderAccountId ?? 0;
+            bool accountChanged = accountId != _currentAccountId;
+            _currentAccountId = accountId;
             if (!_settingsByAccount.TryGetValue(accountId, out TradeAccountNotificationsSettingsViewModel settings))
             {
                 settings = new TradeAccountNotificationsSettingsViewModel(_accountsSelector, accountId, _storage);
                 _settingsByAccount.Add(accountId, settings);
             }
 
-            settings.SetIsEnabled(IsEnabled);
+            settings.SetIsEmailConfirmed(EmailConfirmationViewModel.IsEmailConfirmed);
             CurrentTradeAccountNotificationsSettings = settings;
+            if (accountChanged)
+            {
+                RaisePropertyChanged(nameof(IsEnabled));
+                RaisePropertyChanged(nameof(TabInfoMessage));
+            }
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
     public class EmailStatementSettingViewModel : ViewModelBase, IEmailAlertViewModel
     {
         private bool _isEmailNotificationsEnabled;
-        private bool _isEnabled = true;
+        private bool _isEnabled;
 
         public EmailStatementSettingViewModel(string title, bool isEmailNotificationsEnabled)
         {

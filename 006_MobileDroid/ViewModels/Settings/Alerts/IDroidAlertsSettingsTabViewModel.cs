@@ -15,7 +15,7 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
 
         IEmailConfirmationViewModel EmailConfirmationViewModel { get; }
 
-        /// <summary>The alerts can be changed once the user's e-mail is confirmed.</summary>
+        /// <summary>The alerts can be set once a trading account is picked.</summary>
         bool IsEnabled { get; }
 
         string TabInfoMessage { get; }

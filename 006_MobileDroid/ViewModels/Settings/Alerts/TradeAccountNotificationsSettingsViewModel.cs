@@ -48,17 +48,18 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
 
         public bool ShowMarginCallsTitle => MarginCallAlerts.Count > 0;
 
-        public void SetIsEnabled(bool isEnabled)
+        /// <summary>E-mail alerts can be switched once the user's e-mail address is confirmed.</summary>
+        public void SetIsEmailConfirmed(bool isEmailConfirmed)
         {
             foreach (object alert in Alerts.Concat(MarginCallAlerts))
             {
                 if (alert is EmailAlertViewModel pushAndEmail)
                 {
-                    pushAndEmail.IsEnabled = isEnabled;
+                    pushAndEmail.IsEmailNotificationsEnabledChangeable = isEmailConfirmed;
                 }
                 else if (alert is EmailStatementSettingViewModel statements)
                 {
-                    statements.IsEnabled = isEnabled;
+                    statements.IsEnabled = isEmailConfirmed;
                 }
             }
         }
