@@ -16,8 +16,8 @@ namespace Mobile.Droid.Infrastructure.Services
 
         private readonly string _name;
         private readonly HashSet<string> _doneKeys = new HashSet<string>();
-        private readonly HashSet<string> _queuedKeys = new HashSet<string>();
-        private readonly Queue<(Action Operation, string Key, IPublicCancellationToken Token)> _queue = new Queue<(Action, string, IPublicCancellationToken)>();
+        private readonly Dictionary<string, IPublicCancellationToken> _queuedTokens = new Dictionary<string, IPublicCancellationToken>();
+        private readonly Queue<(Action Operation, string Key)> _queue = new Queue<(Action, string)>();
         private Handler _handler;
         private bool _isPosted;
 
@@ -28,12 +28,19 @@ namespace Mobile.Droid.Infrastructure.Services
 
         public void EnqueueIfNotDone(Action operation, string operationKey, IPublicCancellationToken cancellationToken)
         {
-            if (_doneKeys.Contains(operationKey) || !_queuedKeys.Add(operationKey))
+            if (_doneKeys.Contains(operationKey))
             {
                 return;
             }
 
-            _queue.Enqueue((operation, operationKey, cancellationToken));
+            // A step still waiting keeps its place and takes the newer token.
+            bool isQueued = _queuedTokens.ContainsKey(operationKey);
+            _queuedTokens[operationKey] = cancellationToken;
+            if (!isQueued)
+            {
+                _queue.Enqueue((operation, operationKey));
+            }
+
             PostNext();
         }
 
@@ -52,8 +59,9 @@ namespace Mobile.Droid.Infrastructure.Services
         private void RunNext()
         {
             _isPosted = false;
-            (Action operation, string key, IPublicCancellationToken token) = _queue.Dequeue();
-            _queuedKeys.Remove(key);
+            (Action operation, string key) = _queue.Dequeue();
+            IPublicCancellationToken token = _queuedTokens[key];
+            _queuedTokens.Remove(key);
             if (token == null || !token.IsCanceled)
             {
                 try
