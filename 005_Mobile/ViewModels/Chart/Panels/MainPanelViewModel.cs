@@ -1,0 +1,117 @@
+using System;
+using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.Context;
+using Mobile.ViewModels.Chart.Crosshair.Tool;
+using Mobile.ViewModels.Chart.Panels.Indicators;
+using Mobile.ViewModels.Chart.Panels.Indicators.Ichimoku;
+using Mobile.ViewModels.Chart.Panels.Title;
+using Mobile.ViewModels.Chart.Targets.Bbsp;
+using Mobile.ViewModels.Chart.Targets.TradingCentral;
+using Mobile.ViewModels.Chart.Trades;
+using Mobile.ViewModels.Converters;
+
+namespace Mobile.ViewModels.Chart.Panels
+{
+    /// <summary>
+    /// The chart's main panel: the bars with their price axis, the ask and bid lines, the crosshair, the positions,
+    /// orders and alerts at their prices, the indicator lines drawn over the bars, and the title with the symbol and
+    /// period. Its prices fit the visible bars while auto-scaling.
+    /// </summary>
+    public sealed class MainPanelViewModel : PanelViewModelBase, IMainPanelViewModel, IDisposable
+    {
+        private readonly ChartContext _chartContext;
+        private readonly ChartContextViewModel _chartContextViewModel;
+        private readonly CrosshairToolPanelViewModel _crosshairToolPanelViewModel;
+        private readonly MainPanelStateViewModel _state;
+        private readonly PanelTitleViewModel _title;
+
+        public MainPanelViewModel(ChartContext chartContext, PanelContext panelContext, ChartContextViewModel chartContextViewModel,
+                                  IChartOptionsViewModel chartOptionsViewModel, IChartColorsViewModel colorsViewModel)
+            : base(chartContext, panelContext)
+        {
+            _chartContext = chartContext;
+            _chartContextViewModel = chartContextViewModel;
+            ChartOptionsViewModel = chartOptionsViewModel;
+            ColorsViewModel = colorsViewModel;
+            AskLineViewModelWrapper = new PriceLineViewModel(panelContext, colorsViewModel);
+            BidLineViewModelWrapper = new PriceLineViewModel(panelContext, colorsViewModel);
+            _crosshairToolPanelViewModel = new CrosshairToolPanelViewModel(panelContext, colorsViewModel);
+            _state = new MainPanelStateViewModel(ScrollToTheEnd);
+            _title = new PanelTitleViewModel(GetTitle(), colorsViewModel);
+            TitleCollectionViewModel = new PanelTitleCollectionViewModel(_title);
+            _chartContextViewModel.PropertyChanged += OnChartContextViewModelPropertyChanged;
+        }
+
+        public override IChartContextViewModel ChartContextViewModel => _chartContextViewModel;
+
+        public override IChartOptionsViewModel ChartOptionsViewModel { get; }
+
+        public override IChartColorsViewModel ColorsViewModel { get; }
+
+        public override IValueViewModel<bool> IsPeriodSeparatorsVisibleViewModel { get; } = new ChartValueViewModel<bool>(true);
+
+        public override IIndicatorLineCollectionViewModel IndicatorLineCollectionViewModel { get; } = new IndicatorLineCollectionViewModel();
+
+        public override ICrosshairToolPanelViewModel CrosshairToolPanelViewModel => _crosshairToolPanelViewModel;
+
+        public IPriceLineViewModelWrapper AskLineViewModelWrapper { get; }
+
+        public IPriceLineViewModelWrapper BidLineViewModelWrapper { get; }
+
+        public ILoadingStatusViewModel LoadingStatusViewModel => _state;
+
+        public IPlotTypeViewModel PlotTypeViewModel => _state;
+
+        public bool ShowTickVolume => false;
+
+        public IScrollToDefaultPositionViewModel ScrollToDefaultPositionViewModel => _state;
+
+        public IChartPriceScrollablesViewModel ChartPriceScrollables { get; } = new ChartPriceScrollablesViewModel();
+
+        public ITradingCentralTargetViewModel TradingCentralTarget => null;
+
+        public IBbspTargetViewModel BbspTarget => null;
+
+        public IChartHangingRequestsWarningsViewModel UIThreadChartHangingRequestsWarningsViewModel => _state;
+
+        public IPanelTitleCollectionViewModel TitleCollectionViewModel { get; }
+
+        public ICloudsOfIchimokusViewModel CloudsOfIchimokusViewModel { get; } = new CloudsOfIchimokusViewModel();
+
+        public void Dispose()
+        {
+            _chartContextViewModel.PropertyChanged -= OnChartContextViewModelPropertyChanged;
+            _crosshairToolPanelViewModel.Dispose();
+        }
+
+        protected override MinMax GetVisibleMinMax(int first, int last)
+        {
+            var data = ChartContext.UIThreadDataManager;
+            var minMax = MinMax.Empty;
+            for (int i = first; i <= last && i < data.RecordCount; i++)
+            {
+                minMax = minMax.Add(data.Low[i]).Add(data.High[i]);
+            }
+
+            return minMax;
+        }
+
+        private void ScrollToTheEnd()
+        {
+            int recordCount = ChartContext.UIThreadDataManager.RecordCount;
+            double visibleBars = SizeProvider.Width / Math.Max(1, _chartContext.ZoomParameters.BarDistance);
+            ChangePosition(new ChartXCoordinate(Math.Max(0, recordCount - (int)visibleBars + 1), 0), CoercionMode.StayInMinMax);
+        }
+
+        private string GetTitle()
+        {
+            string period = ChartFramePeriodToStringConverter.Instance.Convert(_chartContextViewModel.ChartFramePeriod);
+            return string.IsNullOrEmpty(_chartContext.SymbolName) ? period : _chartContext.SymbolName + ", " + period;
+        }
+
+        private void OnChartContextViewModelPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            _title.Title = GetTitle();
+        }
+    }
+}
