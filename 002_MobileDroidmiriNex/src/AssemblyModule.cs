@@ -41,6 +41,7 @@ using Mobile.Droid.miriNex.Views.Chart;
 using Mobile.Droid.miriNex.Views.Chart.Scroll;
 using Mobile.Droid.miriNex.Views.GestureRecognizers;
 using Mobile.Droid.miriNex.Views.Main;
+using Mobile.Droid.miriNex.Views.Tutorial;
 using Mobile.Droid.miriNex.Views.Tutorial.Utilities;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.List;
 using Mobile.Droid.miriNex.ValueSources;

@@ -87,6 +87,11 @@ namespace Core.Container.Build
             return RegisterType<TImplementation>(true, typeof(TImplementation));
         }
 
+        public IRegistration RegisterSingleInstance<TImplementation>()
+        {
+            return RegisterType<TImplementation>(true);
+        }
+
         public IRegistration RegisterInstancePerDependency<TImplementation, TService>()
             where TImplementation : TService
         {

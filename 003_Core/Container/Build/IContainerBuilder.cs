@@ -25,6 +25,9 @@ namespace Core.Container.Build
 
         IRegistration RegisterSingleInstanceAsSelf<TImplementation>();
 
+        /// <summary>A single instance resolved as the services its registration names with <see cref="IRegistration.As{TService}"/>.</summary>
+        IRegistration RegisterSingleInstance<TImplementation>();
+
         IRegistration RegisterInstancePerDependency<TImplementation, TService>()
             where TImplementation : TService;
 

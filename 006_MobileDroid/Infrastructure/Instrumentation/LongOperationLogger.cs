@@ -1,4 +1,3 @@
-using Mobile.Infrastructure.Instrumentation;
 
 namespace Mobile.Droid.Infrastructure.Instrumentation
 {

@@ -1,4 +1,4 @@
-namespace Mobile.Infrastructure.Instrumentation
+namespace Mobile.Droid.Infrastructure.Instrumentation
 {
     /// <summary>
     /// Logs operations on the UI thread that took too long.
