@@ -27,6 +27,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         private readonly IStrategyProvider _strategyProvider;
         private readonly IStrategyRoiRepository _roiRepository;
         private readonly RoiCardViewModel _roiCard;
+        private readonly StrategyProviderFollowersCardViewModel _followersCard;
 
         public StrategyProviderOverviewTabViewModel(
             IStrategyProvider strategyProvider,
@@ -42,6 +43,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
             _roiCard = new RoiCardViewModel(strategyProvider.IsLive, period => roiRepository.GetRois(strategyProvider, period));
             _roiRepository.Loaded += OnRoisLoaded;
             DetailsCardViewModel = new StrategyProviderDetailsCardViewModel(strategyProvider);
+            _followersCard = new StrategyProviderFollowersCardViewModel(strategyProvider);
+            strategyProvider.Updated += _followersCard.Refresh;
             NavigateToRelatedFollowerCommand = new MobileCommand(
                 () =>
                 {
@@ -65,7 +68,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 
         public IStrategyProviderDetailsCardViewModel DetailsCardViewModel { get; }
 
-        public IStrategyProviderFollowersCardViewModel FollowersCardViewModel => null;
+        public IStrategyProviderFollowersCardViewModel FollowersCardViewModel => _followersCard;
 
         public bool CanNavigateToRelatedFollower => _relatedFollowers.Count > 0;
 
@@ -74,6 +77,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
         public void Dispose()
         {
             _roiRepository.Loaded -= OnRoisLoaded;
+            _strategyProvider.Updated -= _followersCard.Refresh;
         }
 
         private void OnRoisLoaded(long strategyProviderId)
