@@ -57,6 +57,43 @@ namespace TradingServer
             }
         }
 
+        /// <summary>
+        /// The last <paramref name="count"/> bars of <paramref name="periodMinutes"/> minutes of a symbol, oldest first, the last one
+        /// ending at its current bid: a walk back from that price, the same for a symbol and period every time.
+        /// </summary>
+        public JsonObject GetTrendBars(string symbolName, int periodMinutes, int count)
+        {
+            lock (_sync)
+            {
+                Instrument instrument = _instruments.FirstOrDefault(i => i.Name == symbolName) ?? throw new RequestFailedException("UnknownSymbol", "The symbol is not offered");
+                periodMinutes = Math.Clamp(periodMinutes, 1, 43200);
+                count = Math.Clamp(count, 1, 1000);
+                var random = new Random(symbolName.GetHashCode() ^ periodMinutes);
+                decimal step = instrument.Step * (decimal)Math.Max(1, Math.Sqrt(periodMinutes)) * 3;
+                DateTime lastOpen = new DateTime(DateTime.UtcNow.Ticks / TimeSpan.FromMinutes(periodMinutes).Ticks * TimeSpan.FromMinutes(periodMinutes).Ticks, DateTimeKind.Utc);
+                var bars = new JsonNode[count];
+                decimal close = instrument.Bid;
+                for (int i = count - 1; i >= 0; i--)
+                {
+                    decimal open = Math.Max(instrument.Step, close + step * random.Next(-5, 6) / 5);
+                    decimal high = Math.Max(open, close) + step * random.Next(0, 4) / 5;
+                    decimal low = Math.Max(instrument.Step, Math.Min(open, close) - step * random.Next(0, 4) / 5);
+                    bars[i] = new JsonObject
+                    {
+                        ["openTime"] = new DateTimeOffset(lastOpen.AddMinutes(-(double)periodMinutes * (count - 1 - i))).ToUnixTimeMilliseconds(),
+                        ["open"] = open,
+                        ["high"] = high,
+                        ["low"] = low,
+                        ["close"] = close,
+                        ["volume"] = random.Next(10, 500)
+                    };
+                    close = open;
+                }
+
+                return new JsonObject { ["trendBars"] = new JsonArray(bars) };
+            }
+        }
+
         public bool Offers(string symbolName)
         {
             return _instruments.Any(i => i.Name == symbolName);

@@ -180,6 +180,9 @@ namespace TradingServer
                 case "GetQuotes":
                     _users.UserIdOf((string)payload["authToken"]);
                     return _market.GetQuotes();
+                case "GetTrendBars":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _market.GetTrendBars((string)payload["symbolName"], (int?)payload["periodMinutes"] ?? 60, (int?)payload["count"] ?? 300);
                 case "GetPriceAlerts":
                     return _priceAlerts.Get((string)payload["authToken"]);
                 case "AddPriceAlert":
