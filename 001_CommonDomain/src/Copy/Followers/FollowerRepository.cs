@@ -14,8 +14,9 @@ using Core.Framework.Extension.Cancellation;
 namespace Common.Domain.Copy.Followers
 {
     /// <summary>
-    /// The user's copyings, loaded when the user signs in and again after each change the user makes;
-    /// a copying keeps its object across loads. IsReady flips off and on when copyings come or go.
+    /// The user's copyings, loaded when the user signs in and again after each change the user makes,
+    /// forgotten when the user signs out; a copying keeps its object across loads. IsReady flips off and
+    /// on when copyings come or go.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(IFollowerRepository), typeof(IFollowerEquityProvider), typeof(FollowerRepository))]
     public class FollowerRepository : ReadyStatusProviderBase, IFollowerRepository, IFollowerEquityProvider
@@ -29,6 +30,7 @@ namespace Common.Domain.Copy.Followers
             _connection = connection;
             _strategyProviders = strategyProviders;
             _strategyProviders.Ready += () => _ = ReloadAsync();
+            _connection.NotReady += Forget;
             eventSource.CopyingStarted += (id, deposit) => _ = ReloadAsync();
             eventSource.CopyingStopped += id => _ = ReloadAsync();
             eventSource.CopyingRestarted += id => _ = ReloadAsync();
@@ -83,6 +85,13 @@ namespace Common.Domain.Copy.Followers
             }
 
             IsReady = true;
+            Reloaded?.Invoke();
+        }
+
+        private void Forget()
+        {
+            _followers = new List<Follower>();
+            IsReady = false;
             Reloaded?.Invoke();
         }
     }

@@ -13,7 +13,7 @@ namespace Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSel
 {
     /// <summary>
     /// The user's trading accounts, loaded when the user signs in and again after each load of the copyings
-    /// (money moves between them); an account keeps its object across loads.
+    /// (money moves between them), forgotten when the user signs out; an account keeps its object across loads.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(IParentAccountsRepository))]
     public class ParentAccountsRepository : ReadyStatusProviderBase, IParentAccountsRepository
@@ -25,6 +25,7 @@ namespace Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSel
         {
             _connection = connection;
             _connection.Ready += () => _ = ReloadAsync();
+            _connection.NotReady += Forget;
             followerRepository.Reloaded += () => _ = ReloadAsync();
             if (_connection.IsReady)
             {
@@ -40,6 +41,13 @@ namespace Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSel
         {
             long? parentId = follower.ParentAccountParameters?.TraderId;
             return _accounts.FirstOrDefault(a => a.TraderId == parentId);
+        }
+
+        private void Forget()
+        {
+            _accounts = new List<CIdTraderAccount>();
+            IsReady = false;
+            AccountUpdated?.Invoke();
         }
 
         private async Task ReloadAsync()
