@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Common.Domain.TrendBars;
 
 namespace Mobile.AlgoModel.DataManager
 {
@@ -28,5 +29,25 @@ namespace Mobile.AlgoModel.DataManager
         public IReadOnlyList<double> Close => _close;
 
         public IReadOnlyList<double> TickVolume => _tickVolume;
+
+        /// <summary>Replaces the bars with <paramref name="bars"/>, oldest first.</summary>
+        public void Load(IReadOnlyList<TrendBar> bars)
+        {
+            _openTime.Clear();
+            _open.Clear();
+            _high.Clear();
+            _low.Clear();
+            _close.Clear();
+            _tickVolume.Clear();
+            foreach (var bar in bars)
+            {
+                _openTime.Add(new DateTimeOffset(bar.OpenTime.DateTime));
+                _open.Add(bar.Open);
+                _high.Add(bar.High);
+                _low.Add(bar.Low);
+                _close.Add(bar.Close);
+                _tickVolume.Add(bar.Volume);
+            }
+        }
     }
 }

@@ -1,7 +1,13 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
+using Common.Domain.ChartFrames;
 using Common.Domain.Drawings;
+using Common.Domain.Symbols.Quotes;
+using Common.Domain.TrendBars;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.AlgoModel.DataManager;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
@@ -12,32 +18,51 @@ using Mobile.ViewModels.Chart.Settings.Period;
 namespace Mobile.ViewModels.Chart
 {
     /// <summary>
-    /// A chart: its context (zoom, position, bars, drawings, crosshair), colours for the app's theme, and its main
-    /// panel. It is drawn in the period picked for charts.
+    /// A chart of a symbol: its context (zoom, position, bars, drawings, crosshair), colours for the app's theme, and
+    /// its main panel. The bars of the period picked for charts are loaded from the server (again when another
+    /// period is picked), and the ask and bid lines follow the symbol's prices.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(IChartViewModel))]
     public sealed class ChartViewModel : ViewModelBase, IChartViewModel, IDisposable
     {
         private const int MainPanelId = 0;
+        private const int BarCount = 300;
 
+        private readonly IChartFramePeriodSelectionService _periodSelection;
+        private readonly ITrendBarSource _trendBarSource;
+        private readonly ISymbolQuoteSource _quoteSource;
+        private readonly IUIThreadDispatcher _uiThreadDispatcher;
+        private readonly UIThreadDataManager _dataManager = new UIThreadDataManager();
         private readonly ChartContextViewModel _chartContextViewModel;
         private readonly MainPanelViewModel _mainPanelViewModel;
+        private readonly string _symbolName;
+        private PrivateCancellationToken _loading;
 
         public ChartViewModel(IChartFramePeriodSelectionService periodSelection, IChartOptionsViewModel chartOptionsViewModel,
                               IColorConfigurationProvider colorConfigurationProvider, IApplicationThemeForUIThreadProvider themeProvider,
-                              IMainThreadDrawingRepository drawingRepository)
+                              IMainThreadDrawingRepository drawingRepository, ITrendBarSource trendBarSource, ISymbolQuoteSource quoteSource,
+                              IUIThreadDispatcher uiThreadDispatcher, string symbolName = null)
         {
-            var dataManager = new UIThreadDataManager();
-            var calculator = new DateTimeTransformationCalculator(() => dataManager.OpenTime.Select(time => time.UtcDateTime).ToArray(), () => TimeSpan.Zero);
-            var chartContext = new ChartContext(new ZoomParameters(10, 7, 1), dataManager, calculator)
+            _periodSelection = periodSelection;
+            _trendBarSource = trendBarSource;
+            _quoteSource = quoteSource;
+            _uiThreadDispatcher = uiThreadDispatcher;
+            _symbolName = symbolName;
+            var calculator = new DateTimeTransformationCalculator(() => _dataManager.OpenTime.Select(time => time.UtcDateTime).ToArray(), () => TimeSpan.Zero);
+            var chartContext = new ChartContext(new ZoomParameters(10, 7, 1), _dataManager, calculator)
             {
-                UIThreadDrawingRepository = drawingRepository
+                UIThreadDrawingRepository = drawingRepository,
+                SymbolName = symbolName
             };
             ColorsViewModel = new ChartColorsViewModel(colorConfigurationProvider, themeProvider.Theme);
             _chartContextViewModel = new ChartContextViewModel(chartContext, periodSelection);
             _mainPanelViewModel = new MainPanelViewModel(chartContext, new PanelContext(MainPanelId, chartContext, null), _chartContextViewModel,
                                                          chartOptionsViewModel, ColorsViewModel);
             PanelsCollectionViewModel = new ChartPanelsCollectionViewModel(_mainPanelViewModel);
+            _periodSelection.Selected += OnPeriodSelected;
+            _quoteSource.QuotesChanged += OnQuotesChanged;
+            OnQuotesChanged(symbolName);
+            _ = LoadAsync(periodSelection.Current);
         }
 
         public bool Initialized => true;
@@ -52,8 +77,45 @@ namespace Mobile.ViewModels.Chart
 
         public void Dispose()
         {
+            _loading?.Cancel();
+            _periodSelection.Selected -= OnPeriodSelected;
+            _quoteSource.QuotesChanged -= OnQuotesChanged;
             _mainPanelViewModel.Dispose();
             _chartContextViewModel.Dispose();
+        }
+
+        private void OnPeriodSelected(ChartFramePeriod period)
+        {
+            _ = LoadAsync(period);
+        }
+
+        private async Task LoadAsync(ChartFramePeriod period)
+        {
+            if (_symbolName == null)
+            {
+                return;
+            }
+
+            _loading?.Cancel();
+            var loading = _loading = new PrivateCancellationToken();
+            _mainPanelViewModel.SetLoading(true);
+            bool isTimeFrame = period != null && (period.Type == ChartFramePeriodType.TimeFrame || period.Type == ChartFramePeriodType.HeikinAshiFrame);
+            var bars = await _trendBarSource.GetTrendBarsAsync(_symbolName, isTimeFrame ? period.Value : 1, BarCount, loading.PublicToken);
+            await _uiThreadDispatcher.ExecuteAsync(() =>
+            {
+                _dataManager.Load(bars);
+                _mainPanelViewModel.SetLoading(false);
+            }, DispatcherPriority.Normal, loading.PublicToken);
+        }
+
+        private void OnQuotesChanged(string symbolName)
+        {
+            if (symbolName == null || symbolName != _symbolName || !_quoteSource.TryGetQuotes(symbolName, out Quote bid, out Quote ask))
+            {
+                return;
+            }
+
+            _ = _uiThreadDispatcher.ExecuteAsync(() => _mainPanelViewModel.SetQuotes((double)bid.Price, (double)ask.Price));
         }
     }
 }

@@ -78,6 +78,23 @@ namespace Mobile.ViewModels.Chart.Panels
 
         public ICloudsOfIchimokusViewModel CloudsOfIchimokusViewModel { get; } = new CloudsOfIchimokusViewModel();
 
+        /// <summary>Shows whether bars are being loaded; once loaded, the panel shows the latest bars.</summary>
+        public void SetLoading(bool isLoading)
+        {
+            _state.IsLoading = isLoading;
+            if (!isLoading)
+            {
+                _title.Title = GetTitle();
+                ScrollToTheEnd();
+            }
+        }
+
+        public void SetQuotes(double? bid, double? ask)
+        {
+            ((PriceLineViewModel)BidLineViewModelWrapper).Price = bid;
+            ((PriceLineViewModel)AskLineViewModelWrapper).Price = ask;
+        }
+
         public void Dispose()
         {
             _chartContextViewModel.PropertyChanged -= OnChartContextViewModelPropertyChanged;
