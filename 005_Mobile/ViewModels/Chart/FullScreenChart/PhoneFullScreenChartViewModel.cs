@@ -1,5 +1,8 @@
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
+using Mobile.ViewModels.Chart.Panels;
+using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.ActionBar;
 using Mobile.ViewModels.Services.Navigation;
@@ -24,6 +27,32 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             ChartSheetViewModel = chartSheetViewModel;
             ConnectionStatusViewModel = connectionStatusViewModel;
             BackCommand = new MobileCommand(() => navigationService.Close(this));
+        }
+
+        /// <summary>
+        /// The full-screen chart of a chart: its sheets (plot type so far) and main tools over the chart's period and plot type.
+        /// </summary>
+        public static PhoneFullScreenChartViewModel Create(IChartViewModel chartViewModel, IChartFramePeriodSelectionService periodSelection,
+                                                           IValueViewModel<ConnectionStatusType> connectionStatusViewModel,
+                                                           INavigationService navigationService)
+        {
+            var colors = chartViewModel.ColorsViewModel;
+            var plotType = chartViewModel.PanelsCollectionViewModel.MainPanelViewModel.PlotTypeViewModel;
+            ChartSheetViewModel sheets = null;
+            sheets = new ChartSheetViewModel(colors)
+            {
+                PlotTypeSheetViewModel = new ChartPlotTypeSheetViewModel(colors, plotType, type =>
+                {
+                    if (plotType is MainPanelStateViewModel state)
+                    {
+                        state.PlotType = type;
+                    }
+                }, () => sheets.Hide())
+            };
+            var toolsPanel = new ChartToolsPanelViewModel(colors);
+            toolsPanel.ChartMainToolsPanelViewModel = new ChartMainToolsPanelViewModel(colors, sheets, periodSelection, plotType,
+                navigationService, () => toolsPanel.Show(SelectedToolsPanel.Crosshair));
+            return new PhoneFullScreenChartViewModel(chartViewModel, toolsPanel, sheets, connectionStatusViewModel, navigationService);
         }
 
         public string AnalyticScreenId => "FullScreenChart";
