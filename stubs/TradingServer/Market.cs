@@ -81,10 +81,10 @@ namespace TradingServer
                     bars[i] = new JsonObject
                     {
                         ["openTime"] = new DateTimeOffset(lastOpen.AddMinutes(-(double)periodMinutes * (count - 1 - i))).ToUnixTimeMilliseconds(),
-                        ["open"] = open,
-                        ["high"] = high,
-                        ["low"] = low,
-                        ["close"] = close,
+                        ["open"] = Math.Round(open, instrument.Digits),
+                        ["high"] = Math.Round(high, instrument.Digits),
+                        ["low"] = Math.Round(low, instrument.Digits),
+                        ["close"] = Math.Round(close, instrument.Digits),
                         ["volume"] = random.Next(10, 500)
                     };
                     close = open;
