@@ -68,7 +68,7 @@ namespace TradingServer
                 Instrument instrument = _instruments.FirstOrDefault(i => i.Name == symbolName) ?? throw new RequestFailedException("UnknownSymbol", "The symbol is not offered");
                 periodMinutes = Math.Clamp(periodMinutes, 1, 43200);
                 count = Math.Clamp(count, 1, 1000);
-                var random = new Random(symbolName.GetHashCode() ^ periodMinutes);
+                var random = new Random(symbolName.Aggregate(periodMinutes, (hash, c) => hash * 31 + c));
                 decimal step = instrument.Step * (decimal)Math.Max(1, Math.Sqrt(periodMinutes)) * 3;
                 DateTime lastOpen = new DateTime(DateTime.UtcNow.Ticks / TimeSpan.FromMinutes(periodMinutes).Ticks * TimeSpan.FromMinutes(periodMinutes).Ticks, DateTimeKind.Utc);
                 var bars = new JsonNode[count];
