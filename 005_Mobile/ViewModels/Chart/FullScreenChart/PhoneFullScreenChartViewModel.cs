@@ -1,3 +1,4 @@
+using Common.Domain.Chart;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
@@ -30,9 +31,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         }
 
         /// <summary>
-        /// The full-screen chart of a chart: its sheets (plot type so far) and main tools over the chart's period and plot type.
+        /// The full-screen chart of a chart: its sheets (plot type, favourite periods) and main tools over the chart's period and plot type.
         /// </summary>
         public static PhoneFullScreenChartViewModel Create(IChartViewModel chartViewModel, IChartFramePeriodSelectionService periodSelection,
+                                                           IFavoriteChartFramePeriodPersistenceService favoritePeriods,
                                                            IValueViewModel<ConnectionStatusType> connectionStatusViewModel,
                                                            INavigationService navigationService)
         {
@@ -47,7 +49,13 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                     {
                         state.PlotType = type;
                     }
-                }, () => sheets.Hide())
+                }, () => sheets.Hide()),
+                FramePeriodSheetViewModel = new ChartFramePeriodSheetViewModel(colors, periodSelection, favoritePeriods,
+                    new MobileCommand(() =>
+                    {
+                        sheets.Hide();
+                        navigationService.Navigate<PeriodSelectorTabbedViewModel>();
+                    }), () => sheets.Hide())
             };
             var toolsPanel = new ChartToolsPanelViewModel(colors);
             toolsPanel.ChartMainToolsPanelViewModel = new ChartMainToolsPanelViewModel(colors, sheets, periodSelection, plotType,
