@@ -35,7 +35,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
             IStrategyRoiRepository roiRepository,
             CopyingNavigator navigator,
             INavigationService navigationService,
-            IFactory<IReadOnlyList<IFollower>, SelectInvestmentDialogFragmentViewModel> selectInvestmentFactory)
+            IFactory<IReadOnlyList<IFollower>, SelectInvestmentDialogFragmentViewModel> selectInvestmentFactory,
+            IFactory<IStrategyProvider, StrategyProviderTradeStatisticCardViewModel> tradeStatisticFactory)
         {
             _relatedFollowers = followerRepository.Followers.Where(f => f.StrategyProvider.Id == strategyProvider.Id).ToList();
             _strategyProvider = strategyProvider;
@@ -43,6 +44,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
             _roiCard = new RoiCardViewModel(strategyProvider.IsLive, period => roiRepository.GetRois(strategyProvider, period));
             _roiRepository.Loaded += OnRoisLoaded;
             DetailsCardViewModel = new StrategyProviderDetailsCardViewModel(strategyProvider);
+            TradeStatisticCardViewModel = tradeStatisticFactory.Create(strategyProvider);
             _followersCard = new StrategyProviderFollowersCardViewModel(strategyProvider);
             strategyProvider.Updated += _followersCard.Refresh;
             NavigateToRelatedFollowerCommand = new MobileCommand(
@@ -64,7 +66,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 
         public IStrategyProviderRoiCardViewModel RoiCardViewModel => _roiCard;
 
-        public IStrategyProviderTradeStatisticCardViewModel TradeStatisticCardViewModel => null;
+        public IStrategyProviderTradeStatisticCardViewModel TradeStatisticCardViewModel { get; }
 
         public IStrategyProviderDetailsCardViewModel DetailsCardViewModel { get; }
 
