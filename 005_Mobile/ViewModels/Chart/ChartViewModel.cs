@@ -12,6 +12,7 @@ using Mobile.AlgoModel.DataManager;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
+using Mobile.ViewModels.Chart.IndicatorList;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Chart.Settings.Period;
 
@@ -41,7 +42,7 @@ namespace Mobile.ViewModels.Chart
         public ChartViewModel(IChartFramePeriodSelectionService periodSelection, IChartOptionsViewModel chartOptionsViewModel,
                               IColorConfigurationProvider colorConfigurationProvider, IApplicationThemeForUIThreadProvider themeProvider,
                               IMainThreadDrawingRepository drawingRepository, ITrendBarSource trendBarSource, ISymbolQuoteSource quoteSource,
-                              IUIThreadDispatcher uiThreadDispatcher, string symbolName = null)
+                              IUIThreadDispatcher uiThreadDispatcher, IChartIndicatorsService indicators, string symbolName = null)
         {
             _periodSelection = periodSelection;
             _trendBarSource = trendBarSource;
@@ -57,7 +58,7 @@ namespace Mobile.ViewModels.Chart
             ColorsViewModel = new ChartColorsViewModel(colorConfigurationProvider, themeProvider.Theme);
             _chartContextViewModel = new ChartContextViewModel(chartContext, periodSelection);
             _mainPanelViewModel = new MainPanelViewModel(chartContext, new PanelContext(MainPanelId, chartContext, null), _chartContextViewModel,
-                                                         chartOptionsViewModel, ColorsViewModel);
+                                                         chartOptionsViewModel, ColorsViewModel, indicators);
             PanelsCollectionViewModel = new ChartPanelsCollectionViewModel(_mainPanelViewModel);
             _periodSelection.Selected += OnPeriodSelected;
             _quoteSource.QuotesChanged += OnQuotesChanged;

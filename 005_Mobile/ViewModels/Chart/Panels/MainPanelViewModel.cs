@@ -2,6 +2,7 @@ using System;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Crosshair.Tool;
+using Mobile.ViewModels.Chart.IndicatorList;
 using Mobile.ViewModels.Chart.Panels.Indicators;
 using Mobile.ViewModels.Chart.Panels.Indicators.Ichimoku;
 using Mobile.ViewModels.Chart.Panels.Title;
@@ -24,11 +25,14 @@ namespace Mobile.ViewModels.Chart.Panels
         private readonly CrosshairToolPanelViewModel _crosshairToolPanelViewModel;
         private readonly MainPanelStateViewModel _state;
         private readonly PanelTitleViewModel _title;
+        private readonly IChartIndicatorsService _indicators;
+        private readonly IndicatorLineCollectionViewModel _indicatorLines = new IndicatorLineCollectionViewModel();
 
         public MainPanelViewModel(ChartContext chartContext, PanelContext panelContext, ChartContextViewModel chartContextViewModel,
-                                  IChartOptionsViewModel chartOptionsViewModel, IChartColorsViewModel colorsViewModel)
+                                  IChartOptionsViewModel chartOptionsViewModel, IChartColorsViewModel colorsViewModel, IChartIndicatorsService indicators)
             : base(chartContext, panelContext)
         {
+            _indicators = indicators;
             _chartContext = chartContext;
             _chartContextViewModel = chartContextViewModel;
             ChartOptionsViewModel = chartOptionsViewModel;
@@ -40,6 +44,8 @@ namespace Mobile.ViewModels.Chart.Panels
             _title = new PanelTitleViewModel(GetTitle(), colorsViewModel);
             TitleCollectionViewModel = new PanelTitleCollectionViewModel(_title);
             _chartContextViewModel.PropertyChanged += OnChartContextViewModelPropertyChanged;
+            _indicators.Changed += OnIndicatorsChanged;
+            OnIndicatorsChanged();
         }
 
         public override IChartContextViewModel ChartContextViewModel => _chartContextViewModel;
@@ -50,7 +56,7 @@ namespace Mobile.ViewModels.Chart.Panels
 
         public override IValueViewModel<bool> IsPeriodSeparatorsVisibleViewModel { get; } = new ChartValueViewModel<bool>(true);
 
-        public override IIndicatorLineCollectionViewModel IndicatorLineCollectionViewModel { get; } = new IndicatorLineCollectionViewModel();
+        public override IIndicatorLineCollectionViewModel IndicatorLineCollectionViewModel => _indicatorLines;
 
         public override ICrosshairToolPanelViewModel CrosshairToolPanelViewModel => _crosshairToolPanelViewModel;
 
@@ -85,6 +91,11 @@ namespace Mobile.ViewModels.Chart.Panels
             if (!isLoading)
             {
                 _title.Title = GetTitle();
+                foreach (MovingAverageLineViewModel line in _indicatorLines.IndicatorLines)
+                {
+                    line.Recalculate();
+                }
+
                 ScrollToTheEnd();
             }
         }
@@ -98,6 +109,8 @@ namespace Mobile.ViewModels.Chart.Panels
         public void Dispose()
         {
             _chartContextViewModel.PropertyChanged -= OnChartContextViewModelPropertyChanged;
+            _indicators.Changed -= OnIndicatorsChanged;
+            ClearIndicatorLines();
             _crosshairToolPanelViewModel.Dispose();
         }
 
@@ -118,6 +131,31 @@ namespace Mobile.ViewModels.Chart.Panels
             int recordCount = ChartContext.UIThreadDataManager.RecordCount;
             double visibleBars = SizeProvider.Width / Math.Max(1, _chartContext.ZoomParameters.BarDistance);
             ChangePosition(new ChartXCoordinate(Math.Max(0, recordCount - (int)visibleBars + 1), 0), CoercionMode.StayInMinMax);
+        }
+
+        /// <summary>Moving averages are drawn over the bars; other indicators need panels of their own.</summary>
+        private void OnIndicatorsChanged()
+        {
+            ClearIndicatorLines();
+            foreach (var indicator in _indicators.Items)
+            {
+                if (indicator.MovingAverage != null)
+                {
+                    _indicatorLines.IndicatorLines.Add(new MovingAverageLineViewModel(indicator, PanelContext));
+                }
+            }
+
+            RaiseRedrawRequired();
+        }
+
+        private void ClearIndicatorLines()
+        {
+            foreach (MovingAverageLineViewModel line in _indicatorLines.IndicatorLines)
+            {
+                line.Dispose();
+            }
+
+            _indicatorLines.IndicatorLines.Clear();
         }
 
         private string GetTitle()
