@@ -10,6 +10,8 @@ namespace Mobile.Droid.miriNex.Extensions
 	using global::MvvmCross.Platform.Converters;
 	using global::MvvmCross.Platform.Core;
 	using Mobile.Droid.Infrastructure.Views;
+	using Mobile.Droid.miriNex.Bindings;
+	using Mobile.Droid.miriNex.Converters;
 
 	/// <summary>
 	/// Bindings the trade screens use: a check box that also shows or hides the content it governs, a picker
@@ -28,8 +30,15 @@ namespace Mobile.Droid.miriNex.Extensions
 			where TOwningTarget : class, IMvxBindingContextOwner
 			where TChildTarget : CompoundButton
 		{
-			set.BindChecked(target, sourceProperty, MvxBindingMode.TwoWay);
-			set.BindVisibility(hidden, hiddenAppliedToView);
+			set.Bind(target)
+				.ForTargetBindingFactory(v => new MvxCompoundButtonCheckedTargetBinding2<TChildTarget>(v))
+				.To(sourceProperty)
+				.Mode(MvxBindingMode.TwoWay);
+			set.Bind(hidden)
+				.ForTargetBindingFactory(v => new ViewVisibilityBinding(v))
+				.To(hiddenAppliedToView)
+				.WithConversion(TrueToVisibleFalseToGoneConverter.Instance)
+				.WithFallback(ViewStates.Gone);
 			return set;
 		}
 
@@ -55,7 +64,10 @@ namespace Mobile.Droid.miriNex.Extensions
 			Expression<Func<TSource, IMobileCommand>> sourceCommand)
 			where TOwningTarget : class, IMvxBindingContextOwner
 		{
-			return set.BindClickAndEnability(target, sourceCommand);
+			set.Bind(target)
+				.ForTargetBindingFactory(v => new ClickAndEnabilityBinding(v))
+				.To(sourceCommand);
+			return set;
 		}
 	
 
@@ -67,7 +79,7 @@ namespace Mobile.Droid.miriNex.Extensions
 			where TOwningTarget : class, IMvxBindingContextOwner
 			where TDataContext : class, INotifyPropertyChanged
 		{
-			set.BindDataContext<TOwningTarget, TSource, TDataContext, TDataContext>(target, source);
+			set.Bind(target).For<TDataContext>(v => v.DataContext).To<TDataContext>(source);
 			return target;
 		}
 	}
