@@ -491,6 +491,14 @@ namespace Mobile.LocalizedStrings
         public static string Next => ResourceManager.GetString("Next", Culture);
         public static string ChartOption_Grid => ResourceManager.GetString("ChartOption_Grid", Culture);
         public static string ChartOption_GridLines => ResourceManager.GetString("ChartOption_GridLines", Culture);
+        public static string ChartOption_Positions => ResourceManager.GetString("ChartOption_Positions", Culture);
+        public static string ChartOption_Orders => ResourceManager.GetString("ChartOption_Orders", Culture);
+        public static string ChartOption_PeriodSeparators => ResourceManager.GetString("ChartOption_PeriodSeparators", Culture);
+        public static string ChartOption_TickVolume => ResourceManager.GetString("ChartOption_TickVolume", Culture);
+        public static string ChartOption_IndicatorTitles => ResourceManager.GetString("ChartOption_IndicatorTitles", Culture);
+        public static string ChartOption_Targets => ResourceManager.GetString("ChartOption_Targets", Culture);
+        public static string ChartOption_PriceAlerts => ResourceManager.GetString("ChartOption_PriceAlerts", Culture);
+        public static string ChartOption_ManualDrawingPlacement => ResourceManager.GetString("ChartOption_ManualDrawingPlacement", Culture);
         public static string DrawingType_HorizontalLine => ResourceManager.GetString("DrawingType_HorizontalLine", Culture);
         public static string DrawingType_VerticalLine => ResourceManager.GetString("DrawingType_VerticalLine", Culture);
         public static string DrawingType_TrendLine => ResourceManager.GetString("DrawingType_TrendLine", Culture);

@@ -12,6 +12,13 @@ namespace Mobile.ViewModels.Chart
         Ask = 1,
         Bid = 2,
         Grid = 4,
-        GridLines = 8
+        GridLines = 8,
+        Positions = 16,
+        Orders = 32,
+        PeriodSeparators = 64,
+        TickVolume = 128,
+        IndicatorTitles = 256,
+        Targets = 512,
+        PriceAlerts = 1024
     }
 }

@@ -2,7 +2,9 @@ using Common.Domain.Chart;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
+using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Chart.Panels;
+using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.ActionBar;
@@ -31,10 +33,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         }
 
         /// <summary>
-        /// The full-screen chart of a chart: its sheets (plot type, favourite periods) and main tools over the chart's period and plot type.
+        /// The full-screen chart of a chart: its sheets (plot type, favourite periods, options) and main tools over the chart's period and plot type.
         /// </summary>
         public static PhoneFullScreenChartViewModel Create(IChartViewModel chartViewModel, IChartFramePeriodSelectionService periodSelection,
                                                            IFavoriteChartFramePeriodPersistenceService favoritePeriods,
+                                                           ChartOptionsService chartOptions, IChartSettingsPersistenceService chartSettings,
                                                            IValueViewModel<ConnectionStatusType> connectionStatusViewModel,
                                                            INavigationService navigationService)
         {
@@ -55,7 +58,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                     {
                         sheets.Hide();
                         navigationService.Navigate<PeriodSelectorTabbedViewModel>();
-                    }), () => sheets.Hide())
+                    }), () => sheets.Hide()),
+                OptionsSheetViewModel = new ChartOptionsSheetViewModel(colors, chartOptions, chartSettings)
             };
             var toolsPanel = new ChartToolsPanelViewModel(colors);
             toolsPanel.ChartMainToolsPanelViewModel = new ChartMainToolsPanelViewModel(colors, sheets, periodSelection, plotType,

@@ -12,7 +12,9 @@ namespace Mobile.ViewModels.Chart.Options
     public sealed class ChartOptionsService : ViewModelBase, IChartOptionsViewModel
     {
         private const string OptionsKey = "ChartOptions";
-        private const ChartOption AllOptions = ChartOption.Ask | ChartOption.Bid | ChartOption.Grid | ChartOption.GridLines;
+        private const ChartOption AllOptions = ChartOption.Ask | ChartOption.Bid | ChartOption.Grid | ChartOption.GridLines
+                                               | ChartOption.Positions | ChartOption.Orders | ChartOption.PeriodSeparators | ChartOption.TickVolume
+                                               | ChartOption.IndicatorTitles | ChartOption.Targets | ChartOption.PriceAlerts;
 
         private readonly IPlatformSpecificSettingsStorage _settingsStorage;
         private ChartOption _options;
