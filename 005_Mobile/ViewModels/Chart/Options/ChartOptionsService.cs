@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Core.Container.Attributes;
 using Mobile.Infrastructure.PlatformSpecificSettings;
 using Mobile.ViewModels.Base;
@@ -5,7 +7,7 @@ using Mobile.ViewModels.Base;
 namespace Mobile.ViewModels.Chart.Options
 {
     /// <summary>
-    /// Which parts every chart shows (ask and bid lines, grid, indicator grid lines), kept between runs.
+    /// Which parts every chart shows (ask and bid lines, grid, period separators, tick volume, trades …), kept between runs.
     /// All are shown until the user turns them off.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IChartOptionsViewModel), typeof(ChartOptionsService))]

@@ -26,6 +26,7 @@ namespace Mobile.ViewModels.Chart.Panels
         private readonly MainPanelStateViewModel _state;
         private readonly PanelTitleViewModel _title;
         private readonly IChartIndicatorsService _indicators;
+        private readonly ChartValueViewModel<bool> _isPeriodSeparatorsVisible = new ChartValueViewModel<bool>(false);
         private readonly IndicatorLineCollectionViewModel _indicatorLines = new IndicatorLineCollectionViewModel();
 
         public MainPanelViewModel(ChartContext chartContext, PanelContext panelContext, ChartContextViewModel chartContextViewModel,
@@ -46,6 +47,8 @@ namespace Mobile.ViewModels.Chart.Panels
             _chartContextViewModel.PropertyChanged += OnChartContextViewModelPropertyChanged;
             _indicators.Changed += OnIndicatorsChanged;
             OnIndicatorsChanged();
+            ChartOptionsViewModel.PropertyChanged += OnOptionsChanged;
+            OnOptionsChanged(null, null);
         }
 
         public override IChartContextViewModel ChartContextViewModel => _chartContextViewModel;
@@ -54,7 +57,7 @@ namespace Mobile.ViewModels.Chart.Panels
 
         public override IChartColorsViewModel ColorsViewModel { get; }
 
-        public override IValueViewModel<bool> IsPeriodSeparatorsVisibleViewModel { get; } = new ChartValueViewModel<bool>(true);
+        public override IValueViewModel<bool> IsPeriodSeparatorsVisibleViewModel => _isPeriodSeparatorsVisible;
 
         public override IIndicatorLineCollectionViewModel IndicatorLineCollectionViewModel => _indicatorLines;
 
@@ -68,7 +71,7 @@ namespace Mobile.ViewModels.Chart.Panels
 
         public IPlotTypeViewModel PlotTypeViewModel => _state;
 
-        public bool ShowTickVolume => false;
+        public bool ShowTickVolume => ChartOptionsViewModel.Options.HasFlag(ChartOption.TickVolume);
 
         public IScrollToDefaultPositionViewModel ScrollToDefaultPositionViewModel => _state;
 
@@ -110,6 +113,7 @@ namespace Mobile.ViewModels.Chart.Panels
         {
             _chartContextViewModel.PropertyChanged -= OnChartContextViewModelPropertyChanged;
             _indicators.Changed -= OnIndicatorsChanged;
+            ChartOptionsViewModel.PropertyChanged -= OnOptionsChanged;
             ClearIndicatorLines();
             _crosshairToolPanelViewModel.Dispose();
         }
@@ -156,6 +160,12 @@ namespace Mobile.ViewModels.Chart.Panels
             }
 
             _indicatorLines.IndicatorLines.Clear();
+        }
+
+        private void OnOptionsChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            _isPeriodSeparatorsVisible.Value = ChartOptionsViewModel.Options.HasFlag(ChartOption.PeriodSeparators);
+            RaisePropertyChanged(nameof(ShowTickVolume));
         }
 
         private string GetTitle()
