@@ -11,10 +11,11 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.ComboBoxes;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels.Controls.ActionBar;
-using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
 
 namespace Mobile.Droid.miriNex.Views.Main
 {
+    using LocalizedStrings = Mobile.LocalizedStrings.MobileStrings;
+
     /// <summary>
     /// The registered Java name must match the tag used in the action bar layout XML.
     /// </summary>

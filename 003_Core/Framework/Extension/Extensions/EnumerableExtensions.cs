@@ -7,6 +7,37 @@ namespace Core.Framework.Extension.Extensions
 {
     public static class EnumerableExtensions
     {
+        /// <summary>The position of the first item that matches, or -1.</summary>
+        public static int IndexOf<T>(this IEnumerable<T> source, Func<T, bool> predicate)
+        {
+            var index = 0;
+            foreach (var item in source)
+            {
+                if (predicate(item))
+                {
+                    return index;
+                }
+
+                index++;
+            }
+
+            return -1;
+        }
+
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+            {
+                collection.Add(item);
+            }
+        }
+
+        /// <summary>"[A, B]": the items' type names, for log lines; "null" for no list.</summary>
+        public static string FormatForLog(this IEnumerable source)
+        {
+            return source == null ? "null" : "[" + string.Join(", ", source.Cast<object>().Select(item => item?.GetType().Name ?? "null")) + "]";
+        }
+
         /// <summary>A dictionary of the sequence; when two items share a key, <paramref name="onCollision"/> gives the value kept.</summary>
         public static Dictionary<TKey, TValue> ToDictionary<TSource, TKey, TValue>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector,
             Func<TSource, TValue> valueSelector, Func<TKey, TValue, TValue, TValue> onCollision)

@@ -6,7 +6,8 @@ namespace Mobile.ViewModels.Instrumentation.Collections
     /// <summary>
     /// A list the views read and watch on the UI thread.
     /// </summary>
-    public interface IUIThreadCollection<out T> : IReadOnlyList<T>, INotifyCollectionChanged
+    public interface IUIThreadCollection<T> : IReadOnlyList<T>, ICollection<T>, INotifyCollectionChanged
     {
+        new int Count { get; }
     }
 }
