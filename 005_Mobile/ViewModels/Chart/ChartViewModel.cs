@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.ChartFrames;
+using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Drawings;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.TrendBars;
@@ -42,7 +43,8 @@ namespace Mobile.ViewModels.Chart
         public ChartViewModel(IChartFramePeriodSelectionService periodSelection, IChartOptionsViewModel chartOptionsViewModel,
                               IColorConfigurationProvider colorConfigurationProvider, IApplicationThemeForUIThreadProvider themeProvider,
                               IMainThreadDrawingRepository drawingRepository, ITrendBarSource trendBarSource, ISymbolQuoteSource quoteSource,
-                              IUIThreadDispatcher uiThreadDispatcher, IChartIndicatorsService indicators, string symbolName = null)
+                              IUIThreadDispatcher uiThreadDispatcher, IChartIndicatorsService indicators, ICIdPriceAlertsRepository priceAlerts,
+                              string symbolName = null)
         {
             _periodSelection = periodSelection;
             _trendBarSource = trendBarSource;
@@ -58,7 +60,7 @@ namespace Mobile.ViewModels.Chart
             ColorsViewModel = new ChartColorsViewModel(colorConfigurationProvider, themeProvider.Theme);
             _chartContextViewModel = new ChartContextViewModel(chartContext, periodSelection);
             _mainPanelViewModel = new MainPanelViewModel(chartContext, new PanelContext(MainPanelId, chartContext, null), _chartContextViewModel,
-                                                         chartOptionsViewModel, ColorsViewModel, indicators);
+                                                         chartOptionsViewModel, ColorsViewModel, indicators, priceAlerts);
             PanelsCollectionViewModel = new ChartPanelsCollectionViewModel(_mainPanelViewModel);
             _periodSelection.Selected += OnPeriodSelected;
             _quoteSource.QuotesChanged += OnQuotesChanged;

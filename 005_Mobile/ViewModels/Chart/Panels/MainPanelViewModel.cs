@@ -1,4 +1,5 @@
 using System;
+using Common.Domain.CId.EmailAlerts;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Crosshair.Tool;
@@ -14,8 +15,8 @@ using Mobile.ViewModels.Converters;
 namespace Mobile.ViewModels.Chart.Panels
 {
     /// <summary>
-    /// The chart's main panel: the bars with their price axis, the ask and bid lines, the crosshair, the positions,
-    /// orders and alerts at their prices, the indicator lines drawn over the bars, and the title with the symbol and
+    /// The chart's main panel: the bars with their price axis, the ask and bid lines, the crosshair, the symbol's
+    /// price alerts at their prices, the indicator lines drawn over the bars, and the title with the symbol and
     /// period. Its prices fit the visible bars while auto-scaling.
     /// </summary>
     public sealed class MainPanelViewModel : PanelViewModelBase, IMainPanelViewModel, IDisposable
@@ -26,14 +27,17 @@ namespace Mobile.ViewModels.Chart.Panels
         private readonly MainPanelStateViewModel _state;
         private readonly PanelTitleViewModel _title;
         private readonly IChartIndicatorsService _indicators;
+        private readonly ChartPriceScrollablesViewModel _chartPriceScrollables;
         private readonly ChartValueViewModel<bool> _isPeriodSeparatorsVisible = new ChartValueViewModel<bool>(false);
         private readonly IndicatorLineCollectionViewModel _indicatorLines = new IndicatorLineCollectionViewModel();
 
         public MainPanelViewModel(ChartContext chartContext, PanelContext panelContext, ChartContextViewModel chartContextViewModel,
-                                  IChartOptionsViewModel chartOptionsViewModel, IChartColorsViewModel colorsViewModel, IChartIndicatorsService indicators)
+                                  IChartOptionsViewModel chartOptionsViewModel, IChartColorsViewModel colorsViewModel, IChartIndicatorsService indicators,
+                                  ICIdPriceAlertsRepository priceAlerts)
             : base(chartContext, panelContext)
         {
             _indicators = indicators;
+            _chartPriceScrollables = new ChartPriceScrollablesViewModel(priceAlerts, chartOptionsViewModel, panelContext);
             _chartContext = chartContext;
             _chartContextViewModel = chartContextViewModel;
             ChartOptionsViewModel = chartOptionsViewModel;
@@ -75,7 +79,7 @@ namespace Mobile.ViewModels.Chart.Panels
 
         public IScrollToDefaultPositionViewModel ScrollToDefaultPositionViewModel => _state;
 
-        public IChartPriceScrollablesViewModel ChartPriceScrollables { get; } = new ChartPriceScrollablesViewModel();
+        public IChartPriceScrollablesViewModel ChartPriceScrollables => _chartPriceScrollables;
 
         public ITradingCentralTargetViewModel TradingCentralTarget => null;
 
@@ -114,6 +118,7 @@ namespace Mobile.ViewModels.Chart.Panels
             _chartContextViewModel.PropertyChanged -= OnChartContextViewModelPropertyChanged;
             _indicators.Changed -= OnIndicatorsChanged;
             ChartOptionsViewModel.PropertyChanged -= OnOptionsChanged;
+            _chartPriceScrollables.Dispose();
             ClearIndicatorLines();
             _crosshairToolPanelViewModel.Dispose();
         }

@@ -1,23 +1,39 @@
+using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using Common.Domain.CId.EmailAlerts;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart.Context;
+using Mobile.ViewModels.Chart.PriceAlerts;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Chart.Trades
 {
     /// <summary>
-    /// The positions, orders and alerts drawn on a chart at their prices, the one drawn on top, and the warning shown
-    /// when there are more than the chart can draw.
+    /// What a chart draws at its prices: the price alerts of the chart's symbol while the chart options show them.
+    /// The item tapped last is drawn on top with its details. The limit warning shows when there are more items
+    /// than the chart draws.
     /// </summary>
-    public sealed class ChartPriceScrollablesViewModel : ViewModelBase, IChartPriceScrollablesViewModel, IChartPriceScrollablesMainThreadViewModel
+    public sealed class ChartPriceScrollablesViewModel : ViewModelBase, IChartPriceScrollablesViewModel, IChartPriceScrollablesMainThreadViewModel, IDisposable
     {
         private const int MaxItems = 100;
+        private readonly ICIdPriceAlertsRepository _alerts;
+        private readonly IChartOptionsViewModel _options;
+        private readonly IPanelContext _panelContext;
         private IChartPriceScrollableViewModel _topItem;
 
-        public ChartPriceScrollablesViewModel()
+        public ChartPriceScrollablesViewModel(ICIdPriceAlertsRepository alerts, IChartOptionsViewModel options, IPanelContext panelContext)
         {
-            Items.CollectionChanged += (s, e) => RaisePropertyChanged(nameof(IsWarningImageVisible));
-            ShowLimitWarningDialogCommand = new MobileCommand(() => { }, () => IsWarningImageVisible);
+            _alerts = alerts;
+            _options = options;
+            _panelContext = panelContext;
+            ShowLimitWarningDialogCommand = new MobileCommand(() => TopItem = Items.LastOrDefault(), () => IsWarningImageVisible);
+            _alerts.Notifications.Changed += Fill;
+            _alerts.NotificationUpdated += OnAlertUpdated;
+            _options.PropertyChanged += OnOptionsChanged;
+            Fill();
         }
 
         public IChartPriceScrollablesMainThreadViewModel MainThreadViewModel => this;
@@ -27,11 +43,60 @@ namespace Mobile.ViewModels.Chart.Trades
         public IChartPriceScrollableViewModel TopItem
         {
             get => _topItem;
-            set => SetProperty(ref _topItem, value);
+            set
+            {
+                if (_topItem is ChartPriceAlertViewModel previous)
+                {
+                    previous.IsExpanded = false;
+                }
+
+                SetProperty(ref _topItem, value);
+                if (_topItem is ChartPriceAlertViewModel current)
+                {
+                    current.IsExpanded = true;
+                }
+            }
         }
 
-        public bool IsWarningImageVisible => Items.Count > MaxItems;
+        public bool IsWarningImageVisible => Items.Count >= MaxItems;
 
         public IMobileCommand ShowLimitWarningDialogCommand { get; }
+
+        public void Dispose()
+        {
+            _alerts.Notifications.Changed -= Fill;
+            _alerts.NotificationUpdated -= OnAlertUpdated;
+            _options.PropertyChanged -= OnOptionsChanged;
+        }
+
+        private void Fill()
+        {
+            Items.Clear();
+            string symbolName = _panelContext.ChartContext.SymbolName;
+            if (symbolName != null && _options.Options.HasFlag(ChartOption.PriceAlerts))
+            {
+                foreach (var alert in _alerts.Notifications.Where(a => a.SymbolName == symbolName).Take(MaxItems).ToArray())
+                {
+                    Items.Add(new ChartPriceAlertViewModel(alert, _panelContext));
+                }
+            }
+
+            if (!Items.Contains(_topItem))
+            {
+                TopItem = null;
+            }
+
+            RaisePropertyChanged(nameof(IsWarningImageVisible));
+        }
+
+        private void OnAlertUpdated(IPriceAlert alert)
+        {
+            Fill();
+        }
+
+        private void OnOptionsChanged(object sender, PropertyChangedEventArgs e)
+        {
+            Fill();
+        }
     }
 }
