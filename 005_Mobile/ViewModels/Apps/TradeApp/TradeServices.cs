@@ -150,7 +150,10 @@ namespace Mobile.ViewModels.Apps.TradeApp
 
         public void ShowDeal(TradeDeal deal)
         {
-            NavigationService.Navigate(new DealDetailsViewModel(Task.FromResult(new DealCardsViewModel(deal, ToUserTime).ToCardSet())));
+            IReadOnlyList<TradeDeal> deals = Trading.Deals;
+            var cards = new DealCardsViewModel(deal, deals.Where(d => d.PositionId == deal.PositionId),
+                id => ShowDeal(Trading.Deals.First(d => d.Id == id)), ToUserTime);
+            NavigationService.Navigate(new DealDetailsViewModel(Task.FromResult(cards.ToCardSet())));
         }
 
         public IEnumerable<IPositionViewModel> PositionRows(Func<TradePosition, bool> filter)

@@ -1,15 +1,19 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Globalization;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Common.Domain.Trading;
 using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Info;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Price;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.ResultsAndFee;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Symbol;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Time;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Total;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Volume;
+using Mobile.ViewModels.Apps.TradeApp.History.Offsets;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
@@ -17,19 +21,24 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
 {
     /// <summary>
-    /// The cards of a closing deal held by the account: its symbol and directions, sizes, prices, times and
-    /// result. The account's deals carry no swaps, commissions or fees, so those rows stay hidden.
+    /// The cards of a closing deal held by the account: its symbol and directions, sizes, prices, times, result
+    /// and info (with the other deals that closed the same position, each opening its own details). The account's
+    /// deals carry no swaps, commissions or fees, so those rows stay hidden.
     /// </summary>
     public sealed class DealCardsViewModel : ViewModelBase, IDealDetailsSymbolCardViewModel, IDealDetailsVolumeCardViewModel,
-        IDealDetailsPriceCardViewModel, IDealDetailsTimeCardViewModel, IDealDetailsResultsAndFeeCardViewModel, IDealDetailsTotalCardViewModel
+        IDealDetailsPriceCardViewModel, IDealDetailsTimeCardViewModel, IDealDetailsResultsAndFeeCardViewModel, IDealDetailsTotalCardViewModel,
+        IDealDetailsInfoCardViewModel
     {
         private readonly TradeDeal _deal;
         private readonly DigitsInfo _digits;
         private readonly Func<DateTime, DateTime> _toUserTime;
 
-        public DealCardsViewModel(TradeDeal deal, Func<DateTime, DateTime> toUserTime)
+        public DealCardsViewModel(TradeDeal deal, IEnumerable<TradeDeal> samePositionDeals, Action<long> openDeal, Func<DateTime, DateTime> toUserTime)
         {
             _deal = deal;
+            ClosingDealsViewModel = new DealOffsetsViewModel(samePositionDeals.Where(d => d.Id != deal.Id)
+                .Select(d => (IDealOffsetViewModel)new DealOffsetViewModel(d.Id, openDeal)).ToArray());
+            ClosedByDealsViewModel = new DealOffsetsViewModel(new IDealOffsetViewModel[0]);
             _toUserTime = toUserTime;
             _digits = new DigitsInfo(deal.Symbol.Digits, Math.Max(0, deal.Symbol.Digits - 1));
             EntryPriceClickCommand = new MobileCommand(() => { }, () => false);
@@ -37,7 +46,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
 
         public DealDetailsViewModel.CardSet ToCardSet()
         {
-            return new DealDetailsViewModel.CardSet { Symbol = this, Volume = this, Price = this, Time = this, ResultsAndFee = this, Total = this };
+            return new DealDetailsViewModel.CardSet { Symbol = this, Volume = this, Price = this, Time = this, ResultsAndFee = this, Total = this, Info = this };
         }
 
         public string SymbolNameTitle => MobileStrings.Symbol;
@@ -137,6 +146,32 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
         public string Volume => Money(_deal.Volume * _deal.EntryPrice);
 
         public bool IsVolumeVisible => true;
+
+        public string DealID => _deal.Id.ToString(CultureInfo.InvariantCulture);
+
+        public string StatusString => "Filled";
+
+        public DealStatus StatusValue => DealStatus.Filled;
+
+        public string RequestingOrder => "-";
+
+        public string ResultingPosition => _deal.PositionId.ToString(CultureInfo.InvariantCulture);
+
+        public string PositionImpact => "Closing";
+
+        public DealOffsetsViewModel ClosingDealsViewModel { get; }
+
+        public DealOffsetsViewModel ClosedByDealsViewModel { get; }
+
+        public bool AreClosingDealsVisible => !ClosingDealsViewModel.IsEmpty;
+
+        public string Label => "-";
+
+        public string Comment => "-";
+
+        public string Channel => "-";
+
+        public bool IsChannelVisible => false;
 
         private static string Side(TradeSide side)
         {
