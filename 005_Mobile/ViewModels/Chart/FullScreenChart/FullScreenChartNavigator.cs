@@ -1,6 +1,7 @@
 using Common.Domain.Chart;
 using Common.Domain.CId.Authentication;
 using Core.Container.Attributes;
+using Mobile.ViewModels.Chart.IndicatorList;
 using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Chart.Settings.Period;
@@ -15,17 +16,19 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly IFavoriteChartFramePeriodPersistenceService _favoritePeriods;
         private readonly ChartOptionsService _chartOptions;
         private readonly IChartSettingsPersistenceService _chartSettings;
+        private readonly IChartIndicatorsService _indicators;
         private readonly ICIdMainConnectionManager _session;
         private readonly INavigationService _navigationService;
 
         public FullScreenChartNavigator(IChartFramePeriodSelectionService periodSelection, IFavoriteChartFramePeriodPersistenceService favoritePeriods,
                                         ChartOptionsService chartOptions, IChartSettingsPersistenceService chartSettings,
-                                        ICIdMainConnectionManager session, INavigationService navigationService)
+                                        IChartIndicatorsService indicators, ICIdMainConnectionManager session, INavigationService navigationService)
         {
             _periodSelection = periodSelection;
             _favoritePeriods = favoritePeriods;
             _chartOptions = chartOptions;
             _chartSettings = chartSettings;
+            _indicators = indicators;
             _session = session;
             _navigationService = navigationService;
         }
@@ -38,7 +41,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             }
 
             _navigationService.Navigate(PhoneFullScreenChartViewModel.Create(chartViewModel, _periodSelection, _favoritePeriods, _chartOptions,
-                _chartSettings, new ChartConnectionStatusViewModel(_session), _navigationService));
+                _chartSettings, _indicators, new ChartConnectionStatusViewModel(_session), _navigationService));
         }
     }
 }

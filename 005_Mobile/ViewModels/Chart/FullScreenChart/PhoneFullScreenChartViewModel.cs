@@ -2,6 +2,8 @@ using Common.Domain.Chart;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
+using Mobile.ViewModels.Chart.IndicatorList;
+using Mobile.ViewModels.Chart.IndicatorList.Menu;
 using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Chart.Settings;
@@ -33,11 +35,12 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         }
 
         /// <summary>
-        /// The full-screen chart of a chart: its sheets (plot type, favourite periods, options) and main tools over the chart's period and plot type.
+        /// The full-screen chart of a chart: its sheets (plot type, favourite periods, options, indicators) and main tools over the chart's period and plot type.
         /// </summary>
         public static PhoneFullScreenChartViewModel Create(IChartViewModel chartViewModel, IChartFramePeriodSelectionService periodSelection,
                                                            IFavoriteChartFramePeriodPersistenceService favoritePeriods,
                                                            ChartOptionsService chartOptions, IChartSettingsPersistenceService chartSettings,
+                                                           IChartIndicatorsService indicators,
                                                            IValueViewModel<ConnectionStatusType> connectionStatusViewModel,
                                                            INavigationService navigationService)
         {
@@ -59,7 +62,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                         sheets.Hide();
                         navigationService.Navigate<PeriodSelectorTabbedViewModel>();
                     }), () => sheets.Hide()),
-                OptionsSheetViewModel = new ChartOptionsSheetViewModel(colors, chartOptions, chartSettings)
+                OptionsSheetViewModel = new ChartOptionsSheetViewModel(colors, chartOptions, chartSettings),
+                IndicatorSheetViewModel = new ChartIndicatorSheetViewModel(colors, indicators, navigationService, () => sheets.Hide())
             };
             var toolsPanel = new ChartToolsPanelViewModel(colors);
             toolsPanel.ChartMainToolsPanelViewModel = new ChartMainToolsPanelViewModel(colors, sheets, periodSelection, plotType,

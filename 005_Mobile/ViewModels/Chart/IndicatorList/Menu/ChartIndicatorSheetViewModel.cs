@@ -1,0 +1,85 @@
+using System;
+using System.Collections;
+using System.Linq;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Navigation;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Chart.IndicatorList.Menu
+{
+    /// <summary>
+    /// The chart's indicator sheet: the indicators used on the chart, latest first, each added again with a tap; search and
+    /// edit open the chart's indicator list.
+    /// </summary>
+    public sealed class ChartIndicatorSheetViewModel : ViewModelBase, IChartIndicatorSheetViewModel, IDisposable
+    {
+        private readonly IChartIndicatorsService _indicators;
+        private readonly Action _close;
+        private IEnumerable _recentlyUsedIndicators;
+
+        public ChartIndicatorSheetViewModel(IChartColorsViewModel colorsViewModel, IChartIndicatorsService indicators,
+                                            INavigationService navigationService, Action close)
+        {
+            MainThreadChartColorsViewModel = colorsViewModel;
+            _indicators = indicators;
+            _close = close;
+            var openList = new MobileCommand(() =>
+            {
+                _close();
+                navigationService.Navigate<IndicatorCollectionViewModel>();
+            });
+            Search = openList;
+            Edit = openList;
+            _recentlyUsedIndicators = CreateItems();
+            _indicators.Changed += OnIndicatorsChanged;
+        }
+
+        public IChartColorsViewModel MainThreadChartColorsViewModel { get; }
+
+        public IEnumerable RecentlyUsedIndicators
+        {
+            get => _recentlyUsedIndicators;
+            private set
+            {
+                if (SetProperty(ref _recentlyUsedIndicators, value))
+                {
+                    RaisePropertyChanged(nameof(IsRecentlyUsedIndicatorsVisible));
+                }
+            }
+        }
+
+        public bool IsRecentlyUsedIndicatorsVisible => _recentlyUsedIndicators.Cast<object>().Any();
+
+        public IMobileCommand Search { get; }
+
+        public IMobileCommand Edit { get; }
+
+        public void Dispose()
+        {
+            _indicators.Changed -= OnIndicatorsChanged;
+        }
+
+        private IEnumerable CreateItems()
+        {
+            return _indicators.Items
+                .Select(indicator => indicator.Name)
+                .Reverse()
+                .Distinct()
+                .Select(name => new ChartIndicatorSheetItemViewModel(name, Add))
+                .ToList();
+        }
+
+        private void Add(string name)
+        {
+            _indicators.Add(name);
+            _close();
+        }
+
+        private void OnIndicatorsChanged()
+        {
+            RecentlyUsedIndicators = CreateItems();
+        }
+    }
+}
