@@ -5,6 +5,7 @@ using Common.Domain.ChartFrames;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Drawings;
 using Common.Domain.Symbols.Quotes;
+using Common.Domain.Trading;
 using Common.Domain.TrendBars;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
@@ -44,7 +45,7 @@ namespace Mobile.ViewModels.Chart
                               IColorConfigurationProvider colorConfigurationProvider, IApplicationThemeForUIThreadProvider themeProvider,
                               IMainThreadDrawingRepository drawingRepository, ITrendBarSource trendBarSource, ISymbolQuoteSource quoteSource,
                               IUIThreadDispatcher uiThreadDispatcher, IChartIndicatorsService indicators, ICIdPriceAlertsRepository priceAlerts,
-                              string symbolName = null)
+                              ITradingService tradingService, string symbolName = null)
         {
             _periodSelection = periodSelection;
             _trendBarSource = trendBarSource;
@@ -60,7 +61,8 @@ namespace Mobile.ViewModels.Chart
             ColorsViewModel = new ChartColorsViewModel(colorConfigurationProvider, themeProvider.Theme);
             _chartContextViewModel = new ChartContextViewModel(chartContext, periodSelection);
             _mainPanelViewModel = new MainPanelViewModel(chartContext, new PanelContext(MainPanelId, chartContext, null), _chartContextViewModel,
-                                                         chartOptionsViewModel, ColorsViewModel, indicators, priceAlerts);
+                                                         chartOptionsViewModel, ColorsViewModel, indicators, priceAlerts,
+                                                         tradingService, quoteSource);
             PanelsCollectionViewModel = new ChartPanelsCollectionViewModel(_mainPanelViewModel);
             _periodSelection.Selected += OnPeriodSelected;
             _quoteSource.QuotesChanged += OnQuotesChanged;

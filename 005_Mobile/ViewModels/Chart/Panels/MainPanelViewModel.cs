@@ -1,5 +1,7 @@
 using System;
 using Common.Domain.CId.EmailAlerts;
+using Common.Domain.Symbols.Quotes;
+using Common.Domain.Trading;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Crosshair.Tool;
@@ -16,7 +18,7 @@ namespace Mobile.ViewModels.Chart.Panels
 {
     /// <summary>
     /// The chart's main panel: the bars with their price axis, the ask and bid lines, the crosshair, the symbol's
-    /// price alerts at their prices, the indicator lines drawn over the bars, and the title with the symbol and
+    /// positions and price alerts at their prices, the indicator lines drawn over the bars, and the title with the symbol and
     /// period. Its prices fit the visible bars while auto-scaling.
     /// </summary>
     public sealed class MainPanelViewModel : PanelViewModelBase, IMainPanelViewModel, IDisposable
@@ -33,11 +35,11 @@ namespace Mobile.ViewModels.Chart.Panels
 
         public MainPanelViewModel(ChartContext chartContext, PanelContext panelContext, ChartContextViewModel chartContextViewModel,
                                   IChartOptionsViewModel chartOptionsViewModel, IChartColorsViewModel colorsViewModel, IChartIndicatorsService indicators,
-                                  ICIdPriceAlertsRepository priceAlerts)
+                                  ICIdPriceAlertsRepository priceAlerts, ITradingService tradingService, ISymbolQuoteSource quoteSource)
             : base(chartContext, panelContext)
         {
             _indicators = indicators;
-            _chartPriceScrollables = new ChartPriceScrollablesViewModel(priceAlerts, chartOptionsViewModel, panelContext);
+            _chartPriceScrollables = new ChartPriceScrollablesViewModel(priceAlerts, chartOptionsViewModel, panelContext, tradingService, quoteSource, colorsViewModel);
             _chartContext = chartContext;
             _chartContextViewModel = chartContextViewModel;
             ChartOptionsViewModel = chartOptionsViewModel;

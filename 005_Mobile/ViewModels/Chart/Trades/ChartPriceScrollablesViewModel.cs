@@ -3,16 +3,22 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using Common.Domain.CId.EmailAlerts;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
+using Common.Domain.Trading;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.PriceAlerts;
+using Mobile.ViewModels.Chart.Trades.Positions;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Chart.Trades
 {
     /// <summary>
-    /// What a chart draws at its prices: the price alerts of the chart's symbol while the chart options show them.
+    /// What a chart draws at its prices: the positions and the price alerts of the chart's symbol while the chart
+    /// options show them, the positions' profit following the symbol's prices.
     /// The item tapped last is drawn on top with its details. The limit warning shows when there are more items
     /// than the chart draws.
     /// </summary>
@@ -22,10 +28,17 @@ namespace Mobile.ViewModels.Chart.Trades
         private readonly ICIdPriceAlertsRepository _alerts;
         private readonly IChartOptionsViewModel _options;
         private readonly IPanelContext _panelContext;
+        private readonly ITradingService _tradingService;
+        private readonly ISymbolQuoteSource _quoteSource;
+        private readonly IChartColorsViewModel _colorsViewModel;
         private IChartPriceScrollableViewModel _topItem;
 
-        public ChartPriceScrollablesViewModel(ICIdPriceAlertsRepository alerts, IChartOptionsViewModel options, IPanelContext panelContext)
+        public ChartPriceScrollablesViewModel(ICIdPriceAlertsRepository alerts, IChartOptionsViewModel options, IPanelContext panelContext,
+                                              ITradingService tradingService, ISymbolQuoteSource quoteSource, IChartColorsViewModel colorsViewModel)
         {
+            _tradingService = tradingService;
+            _quoteSource = quoteSource;
+            _colorsViewModel = colorsViewModel;
             _alerts = alerts;
             _options = options;
             _panelContext = panelContext;
@@ -33,6 +46,8 @@ namespace Mobile.ViewModels.Chart.Trades
             _alerts.Notifications.Changed += Fill;
             _alerts.NotificationUpdated += OnAlertUpdated;
             _options.PropertyChanged += OnOptionsChanged;
+            _tradingService.Changed += Fill;
+            _quoteSource.QuotesChanged += OnQuotesChanged;
             Fill();
         }
 
@@ -67,12 +82,24 @@ namespace Mobile.ViewModels.Chart.Trades
             _alerts.Notifications.Changed -= Fill;
             _alerts.NotificationUpdated -= OnAlertUpdated;
             _options.PropertyChanged -= OnOptionsChanged;
+            _tradingService.Changed -= Fill;
+            _quoteSource.QuotesChanged -= OnQuotesChanged;
         }
 
         private void Fill()
         {
             Items.Clear();
             string symbolName = _panelContext.ChartContext.SymbolName;
+            if (symbolName != null && _options.Options.HasFlag(ChartOption.Positions))
+            {
+                foreach (var position in _tradingService.Positions.Where(p => p.Symbol?.Name == symbolName).Take(MaxItems).ToArray())
+                {
+                    Items.Add(new ChartPositionViewModel(position, position.Symbol.GetDigitsInfo().PipSize, _tradingService, _panelContext, _colorsViewModel));
+                }
+
+                OnQuotesChanged(symbolName);
+            }
+
             if (symbolName != null && _options.Options.HasFlag(ChartOption.PriceAlerts))
             {
                 foreach (var alert in _alerts.Notifications.Where(a => a.SymbolName == symbolName).Take(MaxItems).ToArray())
@@ -87,6 +114,19 @@ namespace Mobile.ViewModels.Chart.Trades
             }
 
             RaisePropertyChanged(nameof(IsWarningImageVisible));
+        }
+
+        private void OnQuotesChanged(string symbolName)
+        {
+            if (symbolName == null || symbolName != _panelContext.ChartContext.SymbolName || !_quoteSource.TryGetQuotes(symbolName, out Quote bid, out Quote ask))
+            {
+                return;
+            }
+
+            foreach (var position in Items.OfType<ChartPositionViewModel>())
+            {
+                position.Update(bid.Price, ask.Price, position.Position.Symbol.GetDigitsInfo().PipSize);
+            }
         }
 
         private void OnAlertUpdated(IPriceAlert alert)
