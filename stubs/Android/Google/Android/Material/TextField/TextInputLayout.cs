@@ -89,6 +89,11 @@ namespace Google.Android.Material.TextField
 
         public void SetErrorTextAppearance(int errorTextAppearance) => _errorTextAppearance = errorTextAppearance;
 
+        /// <summary>The style of the hint; kept, as nothing is drawn.</summary>
+        public int HintTextAppearance { get; private set; }
+
+        public void SetHintTextAppearance(int hintTextAppearance) => HintTextAppearance = hintTextAppearance;
+
         public override void AddView(View child, int index, ViewGroup.LayoutParams @params)
         {
             if (child is EditText editText && EditText == null)
