@@ -1,5 +1,6 @@
 using Common.Domain.Chart;
 using Common.Domain.CId.Authentication;
+using Common.Domain.Drawings;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Chart.IndicatorList;
 using Mobile.ViewModels.Chart.Options;
@@ -17,31 +18,34 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly ChartOptionsService _chartOptions;
         private readonly IChartSettingsPersistenceService _chartSettings;
         private readonly IChartIndicatorsService _indicators;
+        private readonly IMainThreadDrawingRepository _drawings;
         private readonly ICIdMainConnectionManager _session;
         private readonly INavigationService _navigationService;
 
         public FullScreenChartNavigator(IChartFramePeriodSelectionService periodSelection, IFavoriteChartFramePeriodPersistenceService favoritePeriods,
                                         ChartOptionsService chartOptions, IChartSettingsPersistenceService chartSettings,
-                                        IChartIndicatorsService indicators, ICIdMainConnectionManager session, INavigationService navigationService)
+                                        IChartIndicatorsService indicators, IMainThreadDrawingRepository drawings,
+                                        ICIdMainConnectionManager session, INavigationService navigationService)
         {
             _periodSelection = periodSelection;
             _favoritePeriods = favoritePeriods;
             _chartOptions = chartOptions;
             _chartSettings = chartSettings;
             _indicators = indicators;
+            _drawings = drawings;
             _session = session;
             _navigationService = navigationService;
         }
 
-        public void Show(IChartViewModel chartViewModel)
+        public void Show(IChartViewModel chartViewModel, string symbolName)
         {
             if (chartViewModel == null)
             {
                 return;
             }
 
-            _navigationService.Navigate(PhoneFullScreenChartViewModel.Create(chartViewModel, _periodSelection, _favoritePeriods, _chartOptions,
-                _chartSettings, _indicators, new ChartConnectionStatusViewModel(_session), _navigationService));
+            _navigationService.Navigate(PhoneFullScreenChartViewModel.Create(chartViewModel, symbolName, _periodSelection, _favoritePeriods, _chartOptions,
+                _chartSettings, _indicators, _drawings, new ChartConnectionStatusViewModel(_session), _navigationService));
         }
     }
 }

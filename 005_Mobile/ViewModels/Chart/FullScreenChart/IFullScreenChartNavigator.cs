@@ -5,6 +5,6 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
     /// </summary>
     public interface IFullScreenChartNavigator
     {
-        void Show(IChartViewModel chartViewModel);
+        void Show(IChartViewModel chartViewModel, string symbolName);
     }
 }

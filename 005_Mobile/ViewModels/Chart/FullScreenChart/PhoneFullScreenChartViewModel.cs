@@ -1,4 +1,5 @@
 using Common.Domain.Chart;
+using Common.Domain.Drawings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
@@ -35,12 +36,13 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         }
 
         /// <summary>
-        /// The full-screen chart of a chart: its sheets (plot type, favourite periods, options, indicators) and main tools over the chart's period and plot type.
+        /// The full-screen chart of a chart: its sheets (plot type, favourite periods, options, indicators, drawing tools) and main tools over the chart's period and plot type.
         /// </summary>
-        public static PhoneFullScreenChartViewModel Create(IChartViewModel chartViewModel, IChartFramePeriodSelectionService periodSelection,
+        public static PhoneFullScreenChartViewModel Create(IChartViewModel chartViewModel, string symbolName,
+                                                           IChartFramePeriodSelectionService periodSelection,
                                                            IFavoriteChartFramePeriodPersistenceService favoritePeriods,
                                                            ChartOptionsService chartOptions, IChartSettingsPersistenceService chartSettings,
-                                                           IChartIndicatorsService indicators,
+                                                           IChartIndicatorsService indicators, IMainThreadDrawingRepository drawings,
                                                            IValueViewModel<ConnectionStatusType> connectionStatusViewModel,
                                                            INavigationService navigationService)
         {
@@ -63,7 +65,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                         navigationService.Navigate<PeriodSelectorTabbedViewModel>();
                     }), () => sheets.Hide()),
                 OptionsSheetViewModel = new ChartOptionsSheetViewModel(colors, chartOptions, chartSettings),
-                IndicatorSheetViewModel = new ChartIndicatorSheetViewModel(colors, indicators, navigationService, () => sheets.Hide())
+                IndicatorSheetViewModel = new ChartIndicatorSheetViewModel(colors, indicators, navigationService, () => sheets.Hide()),
+                DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, symbolName, () => sheets.Hide())
             };
             var toolsPanel = new ChartToolsPanelViewModel(colors);
             toolsPanel.ChartMainToolsPanelViewModel = new ChartMainToolsPanelViewModel(colors, sheets, periodSelection, plotType,
