@@ -13,7 +13,7 @@ namespace Mobile.ViewModels.Chart.Trades
 {
     /// <summary>
     /// The stop loss or take profit line of a position: its price, the profit there and its distance from the entry
-    /// in pips. Dropping a dragged line applies the new price to the position; tapping the label's cross removes it.
+    /// in pips. Tapping the label's cross removes the protection from the position.
     /// </summary>
     public sealed class ProtectionLineViewModel : ViewModelBase, IChartProtectionViewModel, IProtectionDetailsViewModel
     {
@@ -51,16 +51,11 @@ namespace Mobile.ViewModels.Chart.Trades
 
         public double? ProtectionPrice => (double?)(_isStopLoss ? _position.StopLoss : _position.TakeProfit);
 
+        /// <summary>The price a protection would be set at from where its placeholder is drawn now.</summary>
         public double DirtyPrice
         {
             get => _dirtyPrice;
-            set
-            {
-                if (SetProperty(ref _dirtyPrice, value))
-                {
-                    Apply((decimal)value);
-                }
-            }
+            set => SetProperty(ref _dirtyPrice, value);
         }
 
         public double EntryPrice => (double)_position.EntryPrice;
