@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Domain.Chart;
+using Common.Domain.ChartFrames;
 using Common.Domain.Repositories;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Time;
@@ -19,6 +21,9 @@ using Mobile.ViewModels.Apps.TradeApp.Positions;
 using Mobile.ViewModels.Apps.TradeApp.Positions.Modify;
 using Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs;
 using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Chart.FullScreenChart;
+using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
@@ -33,6 +38,10 @@ namespace Mobile.ViewModels.Apps.TradeApp
     public sealed class TradeServices : ILoadingStatusProvider
     {
         private readonly IFactory<IFluidOnBoardingRibbonViewModel> _ribbonFactory;
+        private readonly IFactory<string, IChartViewModel> _chartFactory;
+        private readonly IFullScreenChartNavigator _fullScreenChartNavigator;
+        private readonly IChartFramePeriodSelectionService _periodSelection;
+        private readonly IFavoriteChartFramePeriodPersistenceService _favoritePeriods;
 
         public TradeServices(
             ITradingService trading,
@@ -40,7 +49,11 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IUserTimeService userTimeService,
             IDialogService dialogService,
             INavigationService navigationService,
-            IFactory<IFluidOnBoardingRibbonViewModel> ribbonFactory)
+            IFactory<IFluidOnBoardingRibbonViewModel> ribbonFactory,
+            IFactory<string, IChartViewModel> chartFactory,
+            IFullScreenChartNavigator fullScreenChartNavigator,
+            IChartFramePeriodSelectionService periodSelection,
+            IFavoriteChartFramePeriodPersistenceService favoritePeriods)
         {
             Trading = trading;
             QuoteSource = quoteSource;
@@ -48,6 +61,10 @@ namespace Mobile.ViewModels.Apps.TradeApp
             DialogService = dialogService;
             NavigationService = navigationService;
             _ribbonFactory = ribbonFactory;
+            _chartFactory = chartFactory;
+            _fullScreenChartNavigator = fullScreenChartNavigator;
+            _periodSelection = periodSelection;
+            _favoritePeriods = favoritePeriods;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
         }
 
@@ -121,6 +138,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             var feed = new SymbolQuotesFeed(QuoteSource, position.Symbol.Name);
             var modified = new ModifiedPositionViewModel(position, feed);
             var cards = new PositionCardsViewModel(position, feed, Trading, ToUserTime);
+            IChartViewModel chart = CreateChart(position.Symbol.Name);
             var tabs = new List<ITabViewModel>
             {
                 new ModifyPositionMainTabViewModel(position.TradeSide, position.Volume, modified, feed.Quotes,
@@ -131,10 +149,39 @@ namespace Mobile.ViewModels.Apps.TradeApp
                 new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
                     position.TakeProfit, position.StopLoss, feed.Quotes,
                     (takeProfit, stopLoss, isTrailing) => Trading.ModifyPosition(position.Id, takeProfit, stopLoss, isTrailing)),
-                new ModifyPositionChartTabViewModel(null, null, chart => { }, () => { }),
+                new ModifyPositionChartTabViewModel(chart, chart.PanelsCollectionViewModel.MainPanelViewModel.ChartContextViewModel,
+                    c => ShowFullScreenChart(c, position.Symbol.Name), SelectNextChartPeriod),
                 new ModifyPositionDetailsTabViewModel(cards, cards, cards, cards, cards)
             };
             NavigationService.Navigate(new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
+        }
+
+        /// <summary>
+        /// A chart of the symbol over the period picked for charts; the caller disposes it.
+        /// </summary>
+        public IChartViewModel CreateChart(string symbolName)
+        {
+            return _chartFactory.Create(symbolName);
+        }
+
+        public void ShowFullScreenChart(IChartViewModel chart, string symbolName)
+        {
+            _fullScreenChartNavigator.Show(chart, symbolName);
+        }
+
+        /// <summary>
+        /// Picks the period after the current one among the favourite periods, in the order their sheet shows them
+        /// (the time frames while there are none); after the last comes the first.
+        /// </summary>
+        public void SelectNextChartPeriod()
+        {
+            List<ChartFramePeriod> periods = _favoritePeriods.Items.OrderBy(p => p.Type).ThenBy(p => p.Value).ToList();
+            if (periods.Count == 0)
+            {
+                periods = PeriodValues.TimeFrameMinutes.Select(minutes => new ChartFramePeriod(ChartFramePeriodType.TimeFrame, minutes)).ToList();
+            }
+
+            _periodSelection.Select(periods[(periods.IndexOf(_periodSelection.Current) + 1) % periods.Count]);
         }
 
         public void ModifyOrder(TradeOrder order)

@@ -29,7 +29,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
             SymbolTradeHeaderViewModel = new SymbolTradeHeaderViewModel(
                 new SymbolInfoViewModel(symbol, services.CurrentWatchlistService, services.WatchlistManagerService, services.DialogService),
                 QuotesViewModel);
-            SymbolOverviewChartCardViewModel = new SymbolOverviewChartCardViewModel(chart => services.NavigationService.Navigate(chart as INavigatableViewModel));
+            var chartCard = new SymbolOverviewChartCardViewModel(chart => services.TradeServices.ShowFullScreenChart(chart, symbol.Name),
+                services.TradeServices.SelectNextChartPeriod);
+            chartCard.SetChart(services.TradeServices.CreateChart(symbol.Name));
+            SymbolOverviewChartCardViewModel = chartCard;
             SymbolOverviewSentimentsCardViewModel = new SymbolOverviewSentimentsCardViewModel(symbol.Name, services.LiveSentimentRepository);
             SymbolOverviewMarketDepthCardViewModel = new SymbolOverviewMarketDepthCardViewModel(symbol, availability, services.NavigationService);
             SymbolOverviewNewsCardViewModel = new SymbolOverviewNewsCardViewModel(
@@ -78,6 +81,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
             Services.QuoteSource.QuotesChanged -= OnQuotesChanged;
             SymbolTradeHeaderViewModel.Dispose();
             ((IDisposable)SymbolOverviewSentimentsCardViewModel).Dispose();
+            ((IDisposable)SymbolOverviewChartCardViewModel).Dispose();
         }
 
         private void OnQuotesChanged(string symbolName)

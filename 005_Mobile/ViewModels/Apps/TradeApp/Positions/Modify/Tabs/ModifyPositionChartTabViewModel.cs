@@ -11,9 +11,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
 {
     /// <summary>
     /// The position's symbol on a chart; a double tap opens it full screen, a tap on the period switches
-    /// to the next one.
+    /// to the next one. The tab owns the chart and disposes it.
     /// </summary>
-    public sealed class ModifyPositionChartTabViewModel : ViewModelBase, ITabViewModel, ITitleProvider, IEmbeddedChartViewModel
+    public sealed class ModifyPositionChartTabViewModel : ViewModelBase, ITabViewModel, ITitleProvider, IEmbeddedChartViewModel, IDisposable
     {
         public ModifyPositionChartTabViewModel(IChartViewModel chartViewModel, IChartContextViewModel chartContext, Action<IChartViewModel> showFullScreen, Action switchTimeFrame)
         {
@@ -32,5 +32,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
         public IMobileCommand ShowFullScreenChartCommand { get; }
 
         public IMobileCommand SwitchTimeFrameShortTapCommand { get; }
+
+        public void Dispose()
+        {
+            (ChartViewModel as IDisposable)?.Dispose();
+        }
     }
 }

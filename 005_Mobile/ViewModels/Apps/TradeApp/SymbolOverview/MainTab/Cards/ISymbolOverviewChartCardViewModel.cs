@@ -1,17 +1,14 @@
 using System;
-using System.ComponentModel;
 using Mobile.ViewModels.Chart;
-using MvvmCross.Platform.Core;
+using Mobile.ViewModels.Chart.EmbeddedChart;
 
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
 {
-    public interface ISymbolOverviewChartCardViewModel : INotifyPropertyChanged
+    public interface ISymbolOverviewChartCardViewModel : IEmbeddedChartViewModel
     {
         /// <summary>Null until a chart is made for the symbol.</summary>
         IChartViewModel ChartViewModel { get; }
 
         event Action ChartViewModelCreated;
-
-        IMobileCommand ShowFullScreenChartCommand { get; }
     }
 }
