@@ -10,8 +10,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Chart.IndicatorList.Menu
 {
     /// <summary>
-    /// The chart's indicator sheet: the indicators used on the chart, latest first, each added again with a tap; search and
-    /// edit open the chart's indicator list.
+    /// The chart's indicator sheet: the indicators used on the chart, latest first, each added again with a tap; search opens
+    /// the indicators to add, edit the chart's indicator list.
     /// </summary>
     public sealed class ChartIndicatorSheetViewModel : ViewModelBase, IChartIndicatorSheetViewModel, IDisposable
     {
@@ -25,13 +25,16 @@ namespace Mobile.ViewModels.Chart.IndicatorList.Menu
             MainThreadChartColorsViewModel = colorsViewModel;
             _indicators = indicators;
             _close = close;
-            var openList = new MobileCommand(() =>
+            Search = new MobileCommand(() =>
+            {
+                _close();
+                navigationService.Navigate<AddIndicator.AddIndicatorViewModel>();
+            });
+            Edit = new MobileCommand(() =>
             {
                 _close();
                 navigationService.Navigate<IndicatorCollectionViewModel>();
             });
-            Search = openList;
-            Edit = openList;
             _recentlyUsedIndicators = CreateItems();
             _indicators.Changed += OnIndicatorsChanged;
         }
