@@ -4,7 +4,6 @@ using Common.Domain.Trading.Signals.Common;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Targets.Common.Trade;
-using Mobile.ViewModels.Chart.Targets.TradingCentral.Details;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
@@ -13,7 +12,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Target
 {
     /// <summary>
     /// A Trading Central target in words: side, symbol, target and pivot prices; its details open the
-    /// chart's target details screen.
+    /// target details screen.
     /// </summary>
     public sealed class TargetBlotterContentViewModel : ViewModelBase, ITargetBlotterContentViewModel
     {
@@ -27,10 +26,8 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Target
                 + $", {target.PivotPrice.ToString(CultureInfo.CurrentCulture)}";
             Term = target.CreatedAt.ToLocalTime().ToString("dd.MM.yyyy", CultureInfo.CurrentCulture);
             ShowSettingsCommand = showSettingsCommand;
-            ShowDetailsCommand = new MobileCommand(() => navigationService.Navigate(new TradingCentralTargetDetailsViewModel(
-                StoryTitle, $"{target.SymbolName} {target.TargetPrice.ToString(CultureInfo.CurrentCulture)}",
-                target.CreatedAt.ToLocalTime().ToString("HH:mm dd.MM.yyyy", CultureInfo.CurrentCulture),
-                StorySummary, StorySummary, MobileStrings.TradingCentral, _image, TradeViewModel)));
+            ShowDetailsCommand = new MobileCommand(() => navigationService.Navigate(new BlotterTargetDetailsViewModel(
+                item, StoryTitle, StorySummary, _image, TradeViewModel)));
         }
 
         public string StoryTitle { get; }

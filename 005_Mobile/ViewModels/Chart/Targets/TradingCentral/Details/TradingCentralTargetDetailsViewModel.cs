@@ -7,7 +7,7 @@ namespace Mobile.ViewModels.Chart.Targets.TradingCentral.Details
     /// <summary>
     /// The full story of a Trading Central target, with a trade panel to act on it.
     /// </summary>
-    public sealed class TradingCentralTargetDetailsViewModel : ViewModelBase, INavigatableViewModel
+    public class TradingCentralTargetDetailsViewModel : ViewModelBase, INavigatableViewModel
     {
         public TradingCentralTargetDetailsViewModel(string targetTitle,
                                                     string symbolNameAndTargetPrice,
@@ -28,7 +28,7 @@ namespace Mobile.ViewModels.Chart.Targets.TradingCentral.Details
             TradeViewModel = tradeViewModel;
         }
 
-        public string AnalyticScreenId => "TradingCentralTargetDetails";
+        public virtual string AnalyticScreenId => "TradingCentralTargetDetails";
 
         public string TargetTitle { get; }
 
