@@ -1,0 +1,36 @@
+using Android.Views;
+using Android.Widget;
+using Mobile.Droid.miriNex.Extensions;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.TradeApp.News.Details;
+using MvvmCross.Binding.BindingContext;
+
+namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.News
+{
+    /// <summary>
+    /// One economic event on its own screen: its name and full name, time, country flag with currency, and its
+    /// description in full.
+    /// </summary>
+    public class NewsDetailsView : BaseFullScreenFragment<NewsDetailsViewModel>
+    {
+        protected override int LayoutId => Resource.Layout.news_details_view;
+
+        protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseFragment<NewsDetailsViewModel>, NewsDetailsViewModel> bindingSet)
+        {
+            base.CreateBindings(view, bindingSet);
+
+            NewsInfoView.ShowFullDescription = true;
+            bindingSet.BindDataContext(NewsInfoView, vm => vm.NewsInfoViewModel);
+        }
+
+        protected override void Localize(View view)
+        {
+            base.Localize(view);
+
+            TitleTextView.Text = MobileStrings.EconomicCalendar;
+        }
+
+        private TextView TitleTextView => FindViewById<TextView>(Resource.Id.title);
+        private NewsInfoView NewsInfoView => FindViewById<NewsInfoView>(Resource.Id.news_details_info_view);
+    }
+}
