@@ -6,7 +6,9 @@ namespace Mobile.Droid.miriNex.Extensions
 	using Android.Views;
 	using global::MvvmCross.Binding.BindingContext;
 	using global::MvvmCross.Platform.Converters;
+	using Mobile.Droid.miriNex.Views.Chart.Trades.Protection;
 	using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
+	using Mobile.ViewModels.Chart.Trades;
 
 	/// <summary>
 	/// Overloads that take the result of an inner Bind call on the same set first, so several
@@ -70,6 +72,19 @@ namespace Mobile.Droid.miriNex.Extensions
 			where TOwningTarget : class, IMvxBindingContextOwner
 		{
 			return set.BindImageTintFromResourceId(target, source, converter);
+		}
+
+		/// <summary>
+		/// The source before the view, as the fake protection view chains its bindings.
+		/// </summary>
+		public static MvxFluentBindingDescriptionSet<TOwningTarget, TSource> BindProtectionDirtyPrice<TOwningTarget, TSource, TChildTarget>(
+			this MvxFluentBindingDescriptionSet<TOwningTarget, TSource> set,
+			Expression<Func<TSource, IChartProtectionViewModel>> source,
+			TChildTarget target)
+			where TOwningTarget : class, IMvxBindingContextOwner
+			where TChildTarget : FakeProtectionDetailsView
+		{
+			return set.BindProtectionDirtyPrice(target, source);
 		}
 	}
 }

@@ -3,9 +3,8 @@ using System.Linq.Expressions;
 using Android.Runtime;
 using Android.Views;
 using Mobile.Droid.miriNex.Converters;
-using Mobile.Droid.miriNex.Views.Chart.Trades.Protection;
+using Mobile.Droid.miriNex.Bindings;
 using Mobile.ViewModels.Base.MvcAbstractions;
-using Mobile.ViewModels.Chart.Trades;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platform.Converters;
@@ -58,7 +57,7 @@ namespace Mobile.Droid.miriNex.Extensions
             where TChildTarget : class, IJavaObject
             where TValue : class
         {
-            return set.BindOneWayNullifyOnDispose(target, ToSetter(targetProperty), source);
+            return BindOneWayNullifyOnDispose(set, source, target, ToSetter(targetProperty));
         }
 
         public static MvxFluentBindingDescriptionSet<TOwningTarget, TSource> BindOneWay<TOwningTarget, TSource, TChildTarget, TValue>(
@@ -69,7 +68,11 @@ namespace Mobile.Droid.miriNex.Extensions
             where TOwningTarget : class, IMvxBindingContextOwner
             where TChildTarget : class, IJavaObject
         {
-            return set.BindOneWay(target, action, source);
+            set.Bind(target)
+                .ForTargetBindingFactory(v => new AndroidOneWayActionBinding<TChildTarget, TValue>(v, action))
+                .To(source)
+                .OneWay();
+            return set;
         }
 
         public static MvxFluentBindingDescriptionSet<TOwningTarget, TSource> BindOneWayNullifyOnDispose<TOwningTarget, TSource, TChildTarget, TValue>(
@@ -81,7 +84,11 @@ namespace Mobile.Droid.miriNex.Extensions
             where TChildTarget : class, IJavaObject
             where TValue : class
         {
-            return set.BindOneWayNullifyOnDispose(target, action, source);
+            set.Bind(target)
+                .ForTargetBindingFactory(v => new AndroidOneWayActionSetToNullAfterBindingBinding<TChildTarget, TValue>(v, action))
+                .To(source)
+                .OneWay();
+            return set;
         }
 
         /// <summary>
@@ -98,7 +105,7 @@ namespace Mobile.Droid.miriNex.Extensions
             where TChildTarget : class, IJavaObject
             where TValue : class
         {
-            return set.BindOneWayNullifyOnDispose(target, action, source);
+            return BindOneWayNullifyOnDispose(set, source, target, action);
         }
 
         public static MvxFluentBindingDescriptionSet<TOwningTarget, TSource> BindBounds<TOwningTarget, TSource, TChildTarget>(
@@ -108,17 +115,10 @@ namespace Mobile.Droid.miriNex.Extensions
             where TOwningTarget : class, IMvxBindingContextOwner
             where TChildTarget : class, IViewWithBounds
         {
-            return set.BindBounds(target, source);
-        }
-
-        public static MvxFluentBindingDescriptionSet<TOwningTarget, TSource> BindProtectionDirtyPrice<TOwningTarget, TSource, TChildTarget>(
-            this MvxFluentBindingDescriptionSet<TOwningTarget, TSource> set,
-            Expression<Func<TSource, IChartProtectionViewModel>> source,
-            TChildTarget target)
-            where TOwningTarget : class, IMvxBindingContextOwner
-            where TChildTarget : FakeProtectionDetailsView
-        {
-            return set.BindProtectionDirtyPrice(target, source);
+            set.Bind(target)
+                .ForTargetBindingFactory(v => new ViewBoundsBinding(v))
+                .To(source);
+            return set;
         }
 
         public static MvxFluentBindingDescriptionSet<TOwningTarget, TSource> BindProperty<TOwningTarget, TSource, TSourceProperty, TChildTarget, TChildTargetProperty>(
@@ -131,7 +131,8 @@ namespace Mobile.Droid.miriNex.Extensions
             where TOwningTarget : class, IMvxBindingContextOwner
             where TChildTarget : class
         {
-            return set.BindProperty(target, targetProperty, source, converter, null, mode);
+            set.Bind(target).For(targetProperty).To(source).Mode(mode).WithConversion(converter, null);
+            return set;
         }
 
         public static MvxFluentBindingDescriptionSet<TOwningTarget, TSource> BindVisibility<TOwningTarget, TSource, TSourceProperty, TChildTarget>(
@@ -143,7 +144,13 @@ namespace Mobile.Droid.miriNex.Extensions
             where TOwningTarget : class, IMvxBindingContextOwner
             where TChildTarget : View
         {
-            return set.BindVisibility(target, source, converter, fallback: fallbackValue);
+            // Without a fallback the view is Gone when the source cannot be read.
+            set.Bind(target)
+                .ForTargetBindingFactory(v => new ViewVisibilityBinding(v))
+                .To(source)
+                .WithConversion(converter, null)
+                .WithFallback(fallbackValue ?? ViewStates.Gone);
+            return set;
         }
 
         private static Action<TTarget, TValue> ToSetter<TTarget, TValue>(Expression<Func<TTarget, TValue>> property)
