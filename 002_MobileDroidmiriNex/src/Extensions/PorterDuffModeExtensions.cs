@@ -8,7 +8,7 @@ namespace Mobile.Droid.miriNex.Extensions
     public static class PorterDuffModeExtensions
     {
         /// <summary>
-        /// Only these seven modes are mapped. Any other value throws.
+        /// Only these eight modes are mapped. Any other value throws.
         /// </summary>
         public static PorterDuff.Mode ToAndroidMode(this PorterDuffMode porterDuffMode)
         {
@@ -21,6 +21,7 @@ namespace Mobile.Droid.miriNex.Extensions
                 PorterDuffMode.Dst => PorterDuff.Mode.Dst,
                 PorterDuffMode.DstOver => PorterDuff.Mode.DstOver,
                 PorterDuffMode.DstIn => PorterDuff.Mode.DstIn,
+                PorterDuffMode.SrcAtop => PorterDuff.Mode.SrcAtop,
                 _ => throw new ArgumentOutOfRangeException(nameof(porterDuffMode), porterDuffMode, null),
             };
         }

@@ -58,7 +58,13 @@ namespace Mobile.Droid.miriNex.Services.Cache
                 paint.StrokeCap = Paint.Cap.Round;
             }
 
+            // A paint holds one colour filter: the image's if set, else the fill's.
             var settings = paintKey.ImageColorFilterSettings;
+            if (settings.Equals(default(ColorFilterSettings)))
+            {
+                settings = paintKey.FillColorFilter;
+            }
+
             if (!settings.Equals(default(ColorFilterSettings)))
             {
                 paint.SetColorFilter(new PorterDuffColorFilter(settings.Color.ToAndroidColor(), settings.Mode.ToAndroidMode()));
