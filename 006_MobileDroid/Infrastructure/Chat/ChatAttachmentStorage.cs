@@ -1,3 +1,4 @@
+using Common.Domain.Chat.Attachments;
 using Mobile.Infrastructure.Chat.Attachments;
 
 namespace Mobile.Droid.Infrastructure.Chat
@@ -7,5 +8,11 @@ namespace Mobile.Droid.Infrastructure.Chat
     /// </summary>
     public class ChatAttachmentStorage : IChatAttachmentStorage
     {
+        public ChatAttachmentStorage(IChatAttachmentStorageLocationProvider locationProvider)
+        {
+            Location = locationProvider.Location;
+        }
+
+        public string Location { get; }
     }
 }

@@ -5,5 +5,7 @@ namespace Mobile.Infrastructure.Chat.Attachments
     /// </summary>
     public interface IChatAttachmentStorage
     {
+        /// <summary>The folder that keeps the attachments as files.</summary>
+        string Location { get; }
     }
 }

@@ -14,6 +14,7 @@ using Common.Domain.Connection.Tasks;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Threading;
+using Mobile.Infrastructure.Chat.Attachments;
 
 namespace Mobile.ViewModels.Apps.ChatApp.Service
 {
@@ -29,13 +30,13 @@ namespace Mobile.ViewModels.Apps.ChatApp.Service
 
         private readonly ServerConnection _connection;
         private readonly ICIdMainConnectionManager _connectionManager;
-        private readonly IChatAttachmentStorageLocationProvider _storage;
+        private readonly IChatAttachmentStorage _storage;
         private readonly IUIThreadDispatcher _uiThreadDispatcher;
         private readonly List<ChatMessage> _messages = new List<ChatMessage>();
         private readonly Timer _timer;
         private bool _isLoading = true;
 
-        public ChatService(ServerConnection connection, ICIdMainConnectionManager connectionManager, IChatAttachmentStorageLocationProvider storage, IUIThreadDispatcher uiThreadDispatcher)
+        public ChatService(ServerConnection connection, ICIdMainConnectionManager connectionManager, IChatAttachmentStorage storage, IUIThreadDispatcher uiThreadDispatcher)
         {
             _uiThreadDispatcher = uiThreadDispatcher;
             _connection = connection;
