@@ -7,6 +7,7 @@ using Mobile.Infrastructure.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Services.Navigation.BackStack;
+using Mobile.ViewModels.Services.Navigation.Registry;
 using NSubstitute;
 using Xunit;
 
@@ -23,7 +24,7 @@ namespace Mobile.Tests
         {
             _context.Resolve<FirstViewModel>().Returns(_ => new FirstViewModel());
             _context.Resolve<SecondViewModel>().Returns(_ => new SecondViewModel());
-            _navigation = new NavigationService(_context, _backStack, new InlineExecutor());
+            _navigation = new NavigationService(_context, _backStack, new InlineExecutor(), new ActiveTabViewModelRegistry());
         }
 
         [Fact]

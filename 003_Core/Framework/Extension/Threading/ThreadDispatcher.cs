@@ -1,3 +1,4 @@
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -104,6 +105,8 @@ namespace Core.Framework.Extension.Threading
             }
             catch (Exception exception)
             {
+                // Most callers post and forget, so the failure is logged as well as handed to the task.
+                LoggerFactory.GetClassLogger(nameof(ThreadDispatcher)).Error(exception, "Dispatched work failed");
                 completion.TrySetException(exception);
             }
         }

@@ -5,13 +5,16 @@ using Core.Container;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Infrastructure.Threading;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Services.Navigation.BackStack;
+using Mobile.ViewModels.Services.Navigation.Registry;
 
 namespace Mobile.ViewModels.Services.Navigation
 {
     /// <summary>
     /// Keeps the back stack on the main thread, creates the view models there and mirrors every
-    /// change to the UI thread's back stack.
+    /// change to the UI thread's back stack. A tabbed page's tabs are in the active tab registry (where
+    /// the tab views find them) while the page is on the stack.
     /// </summary>
     public sealed class NavigationService : INavigationService
     {
@@ -21,24 +24,27 @@ namespace Mobile.ViewModels.Services.Navigation
         private readonly IComponentContext _componentContext;
         private readonly UIThreadBackStack _uiThreadBackStack;
         private readonly IUIThreadExecutor _uiThreadExecutor;
+        private readonly IActiveTabViewModelRegistry _tabRegistry;
 
-        public NavigationService(IComponentContext componentContext, UIThreadBackStack uiThreadBackStack, IUIThreadExecutor uiThreadExecutor)
+        public NavigationService(IComponentContext componentContext, UIThreadBackStack uiThreadBackStack, IUIThreadExecutor uiThreadExecutor,
+                                 IActiveTabViewModelRegistry tabRegistry)
         {
             _componentContext = componentContext;
             _uiThreadBackStack = uiThreadBackStack;
             _uiThreadExecutor = uiThreadExecutor;
+            _tabRegistry = tabRegistry;
         }
 
         public void Navigate<TViewModel>() where TViewModel : class, INavigatableViewModel
         {
             BackStackItem item = Push(typeof(TViewModel));
-            item.SetViewModel(_componentContext.Resolve<TViewModel>());
+            SetViewModel(item, _componentContext.Resolve<TViewModel>());
         }
 
         public void Navigate(INavigatableViewModel viewModel)
         {
             BackStackItem item = Push(viewModel.GetType());
-            item.SetViewModel(viewModel);
+            SetViewModel(item, viewModel);
         }
 
         public void NavigateAsRoot<TViewModel>() where TViewModel : class, INavigatableViewModel
@@ -48,6 +54,7 @@ namespace Mobile.ViewModels.Services.Navigation
             Navigate<TViewModel>();
             foreach (BackStackItem item in closed.Reverse())
             {
+                UnregisterTabs(item);
                 _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(item));
             }
         }
@@ -61,6 +68,7 @@ namespace Mobile.ViewModels.Services.Navigation
             }
 
             _backStack.Remove(item);
+            UnregisterTabs(item);
             _logger.Info($"Close {item}");
             _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(item));
         }
@@ -74,9 +82,42 @@ namespace Mobile.ViewModels.Services.Navigation
 
             BackStackItem top = _backStack[_backStack.Count - 1];
             _backStack.RemoveAt(_backStack.Count - 1);
+            UnregisterTabs(top);
             _logger.Info($"Back from {top}");
             _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(top));
             return true;
+        }
+
+        private void SetViewModel(BackStackItem item, INavigatableViewModel viewModel)
+        {
+            if (viewModel is ITabbedPageViewModel tabbed && tabbed.TabViewModelCollection != null)
+            {
+                foreach (ITabViewModel tab in tabbed.TabViewModelCollection)
+                {
+                    _tabRegistry.Register(tab);
+                }
+
+                tabbed.TabViewModelCollection.CollectionChanged += (sender, args) =>
+                {
+                    foreach (ITabViewModel tab in args.NewItems ?? Array.Empty<ITabViewModel>())
+                    {
+                        _tabRegistry.Register(tab);
+                    }
+                };
+            }
+
+            item.SetViewModel(viewModel);
+        }
+
+        private void UnregisterTabs(BackStackItem item)
+        {
+            if (item.ViewModel is ITabbedPageViewModel tabbed && tabbed.TabViewModelCollection != null)
+            {
+                foreach (ITabViewModel tab in tabbed.TabViewModelCollection)
+                {
+                    _tabRegistry.Unregister(tab);
+                }
+            }
         }
 
         private BackStackItem Push(Type viewModelType)
