@@ -1,18 +1,23 @@
+using System;
+using System.Diagnostics;
 using Android.App;
 using Android.Content;
 using Android.Views;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.ViewModels.Services.DeviceOrientation;
+using TradingServer;
 using Xunit;
 
 namespace MobileDroidmiriNex.Tests
 {
     /// <summary>
-    /// Starts the app once, as examples/Run does: the application's OnCreate, then the launcher activity.
+    /// Starts the app once, as examples/Run does: the application's OnCreate, then the launcher activity, with the
+    /// server stand-in on a free loopback port.
     /// </summary>
     public class StartTests
     {
         private static readonly object _startLock = new object();
+        private static StandInServer _server;
 
         private static void StartApp()
         {
@@ -20,14 +25,29 @@ namespace MobileDroidmiriNex.Tests
             {
                 if (Device.Application == null)
                 {
+                    _server = new StandInServer(0);
+                    _server.Start();
+                    Environment.SetEnvironmentVariable("MIRINEX_SERVER_PORT", _server.Port.ToString());
                     Device.Start(typeof(DroidApplication));
                     Device.StartLauncher();
                 }
             }
         }
 
+        private static string WaitForScreen(string text)
+        {
+            var clock = Stopwatch.StartNew();
+            string screen;
+            while (!(screen = Device.DumpScreen()).Contains(text) && clock.Elapsed < TimeSpan.FromSeconds(15))
+            {
+                Device.WaitIdle(200);
+            }
+
+            return screen;
+        }
+
         [Fact]
-        public void TheAppOpensTheSignInScreenWhenNoAccountIsRemembered()
+        public void TheAppOpensTheSignInScreenAndASignUpThereOpensTheTradeApp()
         {
             StartApp();
             Device.WaitIdle(10000);
@@ -37,6 +57,16 @@ namespace MobileDroidmiriNex.Tests
             Assert.Contains("cIdLoginEmailCtidDecoratedEditText", screen);
             Assert.Contains("cIdLoginPasswordEditText", screen);
             Assert.Contains("cIdLoginLoginButton", screen);
+
+            Assert.True(Device.Tap("cIdLoginCreateANewAccountHyperlink"));
+            WaitForScreen("cIdCreateAccountSignUpButton");
+            Assert.True(Device.TypeText("cIdCreateAccountEmailCtidDecoratedEditText", "start@example.com"));
+            Assert.True(Device.TypeText("cIdCreateAccountPasswordDecoratedEditText", "Secret123!"));
+            Assert.True(Device.Tap("cIdCreateAccountSignUpButton"));
+
+            screen = WaitForScreen("\"Positions\"");
+            Assert.Contains("\"Watchlist\"", screen);
+            Assert.DoesNotContain("cIdCreateAccountSignUpButton", screen);
         }
 
         [Fact]
