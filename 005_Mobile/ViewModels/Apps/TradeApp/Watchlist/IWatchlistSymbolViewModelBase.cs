@@ -30,5 +30,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         /// <summary>Tells the user what the symbol's market state means.</summary>
         IMobileCommand DescribeSymbolStateCommand { get; }
+
+        /// <summary>Opens the symbol's overview; disabled for a symbol the account does not offer.</summary>
+        IMobileCommand ShowSymbolOverviewCommand { get; }
     }
 }

@@ -5,10 +5,13 @@ using System.Threading.Tasks;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Symbols;
 using Common.Domain.Watchlist;
+using Core.Container;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Services.Dialogs;
+using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 {
@@ -22,16 +25,21 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly ICurrentWatchlistService _currentWatchlistService;
         private readonly IAllWatchlistSymbolRepository _symbolRepository;
         private readonly IDialogService _dialogService;
+        private readonly IFactory<ISymbol, SymbolOverviewViewModel> _overviewFactory;
+        private readonly INavigationService _navigationService;
         private IReadOnlyDictionary<string, ISymbol> _symbolsByName;
         private IWatchlistModel _watchlist;
         private IReadOnlyList<IWatchlistSymbolViewModelBase> _items = Array.Empty<IWatchlistSymbolViewModelBase>();
         private bool _isLoading = true;
 
-        public WatchlistSymbolListViewModel(ICurrentWatchlistService currentWatchlistService, IAllWatchlistSymbolRepository symbolRepository, IDialogService dialogService)
+        public WatchlistSymbolListViewModel(ICurrentWatchlistService currentWatchlistService, IAllWatchlistSymbolRepository symbolRepository, IDialogService dialogService,
+            IFactory<ISymbol, SymbolOverviewViewModel> overviewFactory, INavigationService navigationService)
         {
             _currentWatchlistService = currentWatchlistService;
             _symbolRepository = symbolRepository;
             _dialogService = dialogService;
+            _overviewFactory = overviewFactory;
+            _navigationService = navigationService;
             _currentWatchlistService.CurrentChanged += OnCurrentChanged;
             _ = LoadSymbolsAsync();
         }
@@ -51,6 +59,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         public void OnSymbolsChanged(string key)
         {
             RebuildItems();
+        }
+
+        private void ShowSymbolOverview(ISymbol symbol)
+        {
+            _navigationService.Navigate(_overviewFactory.Create(symbol));
         }
 
         public void Dispose()
@@ -92,7 +105,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             }
 
             Items = (_watchlist?.Symbols ?? Array.Empty<string>())
-                .Select(name => (IWatchlistSymbolViewModelBase)new WatchlistSymbolViewModel(name, _symbolsByName.TryGetValue(name, out ISymbol symbol) ? symbol : null, _dialogService))
+                .Select(name => (IWatchlistSymbolViewModelBase)new WatchlistSymbolViewModel(name, _symbolsByName.TryGetValue(name, out ISymbol symbol) ? symbol : null, _dialogService, ShowSymbolOverview))
                 .ToArray();
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using Common.Domain.Symbols;
 using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Base;
@@ -13,7 +14,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
     /// </summary>
     public class WatchlistSymbolViewModel : ViewModelBase, IWatchlistSymbolViewModelBase
     {
-        public WatchlistSymbolViewModel(string symbolName, ISymbol symbol, IDialogService dialogService)
+        public WatchlistSymbolViewModel(string symbolName, ISymbol symbol, IDialogService dialogService, Action<ISymbol> showSymbolOverview)
         {
             SymbolName = symbolName;
             Symbol = symbol;
@@ -22,6 +23,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             SymbolPriceDeviationInPips = new SymbolPriceDeviation(PriceDeviationInPips, SymbolState);
             DescribeSymbolStateCommand = new MobileCommand(() =>
                 dialogService.ShowMessageBoxAsync(SymbolName, DescribeState(SymbolState), "OK", PublicCancellationToken.None));
+            ShowSymbolOverviewCommand = new MobileCommand(() => showSymbolOverview(symbol), () => symbol != null);
         }
 
         /// <summary>Null when the account does not offer the symbol.</summary>
@@ -44,6 +46,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         public ISymbolPriceDeviation SymbolPriceDeviationInPips { get; }
 
         public IMobileCommand DescribeSymbolStateCommand { get; }
+
+        public IMobileCommand ShowSymbolOverviewCommand { get; }
 
         private static string DescribeState(SymbolState state)
         {
