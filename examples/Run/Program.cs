@@ -28,7 +28,8 @@ namespace Run
                 switch (words[0])
                 {
                     case "tap" when words.Length > 1:
-                        Report(Device.Tap(words[1]), words[1]);
+                        var target = line.Trim().Substring(4).Trim();
+                        Report(Device.Tap(target), target);
                         break;
                     case "type" when words.Length > 1:
                         Report(Device.TypeText(words[1], words.Length > 2 ? words[2] : string.Empty), words[1]);
