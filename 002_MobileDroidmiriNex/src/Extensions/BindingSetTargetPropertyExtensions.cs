@@ -140,11 +140,12 @@ namespace Mobile.Droid.miriNex.Extensions
             TChildTarget target,
             Expression<Func<TSource, TSourceProperty>> source,
             ValueConverter<TSourceProperty, ViewStates> converter,
-            object fallbackValue)
+            ViewStates? fallbackValue)
             where TOwningTarget : class, IMvxBindingContextOwner
             where TChildTarget : View
         {
-            // Without a fallback the view is Gone when the source cannot be read.
+            // Without a fallback the view is Gone when the source cannot be read. The fallback is typed, so calls
+            // whose fourth argument is a converter parameter (a state, a flag) take the overload that passes it on.
             set.Bind(target)
                 .ForTargetBindingFactory(v => new ViewVisibilityBinding(v))
                 .To(source)
