@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
+using Common.Domain.Application.Configuration;
+using Core.Container.Attributes;
+using Mobile.Infrastructure.Analytic.Events.Handlers.InternalEvents.Properties;
+using Mobile.Infrastructure.Analytic.Segment.Api;
+
+namespace Mobile.Infrastructure.Analytic
+{
+    /// <summary>
+    /// Sends the app's analytic events to Segment: the event's type name (less "Event") and its public properties, under the
+    /// identified user, or anonymously when the build allows it.
+    /// </summary>
+    [Export(InstanceKind.SingleInstance, typeof(IAnalyticService))]
+    public sealed class AnalyticService : IAnalyticService
+    {
+        private const string Integrations = "All";
+
+        private readonly ISegmentApiWrapper _segment;
+        private readonly IBuildConfiguration _buildConfiguration;
+        private readonly TaskCompletionSource<bool> _initialization = new TaskCompletionSource<bool>();
+        private readonly string _anonymousId = Guid.NewGuid().ToString("N");
+        private string _userId;
+
+        public AnalyticService(ISegmentApiWrapper segment, IBuildConfiguration buildConfiguration)
+        {
+            _segment = segment;
+            _buildConfiguration = buildConfiguration;
+        }
+
+        public Task Initialization => _initialization.Task;
+
+        public void Initialize()
+        {
+            if (_initialization.Task.IsCompleted)
+            {
+                return;
+            }
+
+            _segment.Initialize(_buildConfiguration.SegmentToken);
+            _initialization.TrySetResult(true);
+        }
+
+        public void Identify(Dictionary<string, object> userProperties)
+        {
+            Initialize();
+            _userId = userProperties.TryGetValue("userId", out var userId) ? userId?.ToString() : _userId;
+            _segment.Identify(_userId ?? _anonymousId, userProperties.Select(p => new AnalyticEventProperty(p.Key, p.Value)), Integrations);
+        }
+
+        public void Reset()
+        {
+            _userId = null;
+        }
+
+        public void Track(IAnalyticEvent analyticEvent)
+        {
+            if (_userId == null && !_buildConfiguration.SendAnonymousSegmentEvents)
+            {
+                return;
+            }
+
+            Initialize();
+            var type = analyticEvent.GetType();
+            var name = type.Name.EndsWith("Event", StringComparison.Ordinal) ? type.Name.Substring(0, type.Name.Length - "Event".Length) : type.Name;
+            var properties = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(p => p.GetIndexParameters().Length == 0)
+                .Select(p => new AnalyticEventProperty(p.Name, p.GetValue(analyticEvent)));
+            _segment.Track(_userId, _anonymousId, name, properties, Integrations);
+        }
+    }
+}
