@@ -6,7 +6,7 @@ using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex.Navigation;
 using Mobile.Droid.miriNex.Services.MainActivity;
 using Mobile.Droid.Infrastructure.Views;
-using Mobile.ViewModels.Apps.Menu;
+using Mobile.Droid.ViewModels.Menu;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 
@@ -16,7 +16,7 @@ namespace Mobile.Droid.miriNex.Views.Main
     /// The launcher: hosts the back stack's fragments and hands back presses to the navigation service.
     /// </summary>
     [Activity]
-    public class MainActivity : BindableActivity<IMenuViewModel>
+    public class MainActivity : BindableActivity<IDroidMenuViewModel>
     {
         private FragmentManagerAdapter _fragmentManagerAdapter;
 
@@ -26,6 +26,10 @@ namespace Mobile.Droid.miriNex.Views.Main
         {
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.activity_main);
+
+            // The drawer's side menu shows this activity's menu view model once it is resolved.
+            BindingContext.DataContextChanged += (sender, args) =>
+                FindViewById<MenuNavigationView>(Resource.Id.mainMenuNavigationView).DataContext = ViewModel;
 
             RootResolver.Instance.Resolve<IUIThreadMainActivityProvider>().SetActivity(this);
             _fragmentManagerAdapter = new FragmentManagerAdapter(SupportFragmentManager, RootResolver.Instance.Resolve<IUIThreadNavigationEvents>());
