@@ -6,7 +6,7 @@ using Mobile.ViewModels.Controls.SymbolSelector;
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 {
     /// <summary>
-    /// The ticket's symbol, offered as the only choice.
+    /// The ticket's symbol, offered as the only choice (as the selector item the symbol combo box shows).
     /// </summary>
     public sealed class SingleSymbolSelectorViewModel : ViewModelBase, ISymbolSelectorViewModel
     {
@@ -14,8 +14,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 
         public SingleSymbolSelectorViewModel(ISymbol symbol)
         {
-            Symbols = new[] { symbol };
-            _selectedSymbol = symbol;
+            var item = new SymbolSelectorItemViewModel(symbol);
+            Symbols = new[] { item };
+            _selectedSymbol = item;
         }
 
         public IEnumerable Symbols { get; }
