@@ -17,10 +17,8 @@ namespace Mobile.Infrastructure.Localization
         public CurrentCultureService(IPlatformSpecificSettingsStorage settingsStorage)
         {
             string savedName = settingsStorage.GetString(AppCultureNameKey);
-            if (!string.IsNullOrEmpty(savedName))
-            {
-                Apply(CultureInfo.GetCultureInfo(savedName));
-            }
+            // The views read the UI culture of any thread (e.g. its decimal separator), so the phone's is applied too.
+            Apply(string.IsNullOrEmpty(savedName) ? CultureInfo.CurrentUICulture : CultureInfo.GetCultureInfo(savedName));
         }
 
         public event Action CurrentCultureChanged;
