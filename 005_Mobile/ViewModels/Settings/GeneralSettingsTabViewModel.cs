@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using Common.Domain.Localization;
@@ -117,8 +118,12 @@ namespace Mobile.ViewModels.Settings
 
         private IReadOnlyList<ILanguageViewModel> CreateLanguages()
         {
+            // A phone culture the app has no texts for (or the invariant one) shows its texts in the same language, else in English.
             string current = _currentCultureService.GetCurrentCultureName();
-            return AppLanguages.All.Select(culture => (ILanguageViewModel)new LanguageViewModel(culture, culture.Name == current)).ToList();
+            string language = CultureInfo.GetCultureInfo(current).TwoLetterISOLanguageName;
+            CultureInfo shown = AppLanguages.All.FirstOrDefault(culture => culture.Name == current)
+                ?? AppLanguages.All.FirstOrDefault(culture => culture.TwoLetterISOLanguageName == language) ?? AppLanguages.All[0];
+            return AppLanguages.All.Select(culture => (ILanguageViewModel)new LanguageViewModel(culture, culture == shown)).ToList();
         }
 
         private void OnCurrentCultureChanged()
