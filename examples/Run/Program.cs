@@ -41,6 +41,8 @@ namespace Run
                         Console.WriteLine(Device.DumpScreen());
                         break;
                     case "quit":
+                        // The app's own threads (the main thread's executor among them) would keep the process alive.
+                        Environment.Exit(0);
                         return;
                     default:
                         Console.WriteLine("commands: tap ID | type ID TEXT | back | print | quit");
