@@ -1,6 +1,7 @@
 using Android.Content;
 using Android.Util;
 using Android.Views;
+using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.Axes.Y;
 using Mobile.Droid.miriNex.Views.Chart.Drawings;

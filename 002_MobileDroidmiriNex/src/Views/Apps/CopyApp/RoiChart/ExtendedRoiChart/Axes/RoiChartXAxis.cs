@@ -210,7 +210,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart.ExtendedRoiChart.Axes
         private void RaiseLabelPositionsChanged(float[] labelPositions)
         {
             LabelPositions = labelPositions;
-            EventExtensions.Raise(LabelPositionsChanged);
+            LabelPositionsChanged.Raise();
         }
 
         /// <summary>

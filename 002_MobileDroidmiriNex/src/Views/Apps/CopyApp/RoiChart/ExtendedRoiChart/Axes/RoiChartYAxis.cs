@@ -235,7 +235,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart.ExtendedRoiChart.Axes
         private void RaiseLabelPositionsChanged(float[] labelPositions)
         {
             LabelPositions = labelPositions;
-            EventExtensions.Raise(LabelPositionsChanged);
+            LabelPositionsChanged.Raise();
         }
 
         public void SetCanvasContext(ICanvasContext canvasContext)
