@@ -1,10 +1,10 @@
 // Stand-in for MvvmCross: describes one binding: target property or binding factory, source path(s), mode, conversion.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
+using Android.Util;
 using MvvmCross.Binding.Bindings;
 using MvvmCross.Binding.Bindings.Source;
 using MvvmCross.Binding.Bindings.Target;
@@ -114,7 +114,7 @@ namespace MvvmCross.Binding.BindingContext
         {
             if (_target == null)
             {
-                Trace.WriteLine($"MvvmCross: binding target of type {typeof(TTarget).Name} is null; binding skipped");
+                Log.Warn("MvxBind", $"Binding target of type {typeof(TTarget).Name} is null; binding skipped");
                 return null;
             }
 
@@ -136,7 +136,14 @@ namespace MvvmCross.Binding.BindingContext
             IMvxTargetBindingFactory factory = Mvx.TryResolve(out IMvxTargetBindingFactory registered)
                 ? registered
                 : new ReflectionBasedTargetBindingFactory();
-            return factory.CreateBinding(_target, _targetName);
+            IMvxTargetBinding binding = factory.CreateBinding(_target, _targetName);
+            if (binding == null)
+            {
+                string source = string.Join(", ", _sourcePaths.Select(path => string.Join(".", path.Select(step => step.PropertyName))));
+                Log.Warn("MvxBind", $"Failed to create target binding for binding {_targetName} for {source} on {_target.GetType().Name}");
+            }
+
+            return binding;
         }
 
         private static Expression StripConvert(Expression expression)

@@ -1,7 +1,7 @@
 // Stand-in for MvvmCross: base of the UI-thread dispatchers; the one set up last is Instance.
 using System;
-using System.Diagnostics;
 using System.Threading.Tasks;
+using Android.Util;
 using MvvmCross.Base;
 
 namespace MvvmCross.Platform.Core
@@ -49,7 +49,7 @@ namespace MvvmCross.Platform.Core
             }
             catch (Exception exception)
             {
-                Trace.WriteLine("MvvmCross: exception masked on the main thread: " + exception);
+                Log.Warn("MvxMainThreadDispatcher", "Exception masked " + exception);
             }
         }
     }

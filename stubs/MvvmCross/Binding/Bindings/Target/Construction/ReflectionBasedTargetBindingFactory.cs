@@ -1,6 +1,5 @@
 // Stand-in for MvvmCross: finds a target property (or event) by name through reflection; null when there is none.
 using System.Reflection;
-using System.Diagnostics;
 
 namespace MvvmCross.Binding.Bindings.Target.Construction
 {
@@ -22,7 +21,6 @@ namespace MvvmCross.Binding.Bindings.Target.Construction
                 return new MvxEventNameTargetBinding(target, targetName);
             }
 
-            Trace.WriteLine($"MvvmCross: no property or event '{targetName}' on {target.GetType().Name}; binding skipped");
             return null;
         }
 
