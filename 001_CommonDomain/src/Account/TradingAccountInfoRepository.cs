@@ -1,12 +1,13 @@
 using Common.Domain.Application.Ready;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
+using Common.Domain.Symbols;
 using Core.Container.Attributes;
 
 namespace Common.Domain.Account
 {
     /// <summary>
-    /// The trading details of the current linked account (login, balance, leverage, kind, broker). On a
+    /// The trading details of the current linked account (login, balance, deposit currency, leverage, kind, broker). On a
     /// switch it turns not ready, takes the new account's details and turns ready again; balance changes
     /// of the account are passed on while it is current.
     /// </summary>
@@ -52,6 +53,7 @@ namespace Common.Domain.Account
             Info.IsLimitedRisk = _account.IsLimitedRisk;
             Info.IsFakeSpreadBetting = _account.IsFakeSpreadBetting;
             Info.RegistrationDate = _account.TraderRegistrationTimestamp;
+            Info.SetDepositAsset(new Asset(0, _account.DepositCurrency, _account.DepositCurrencyDigits));
             _account.Updated += OnAccountUpdated;
             OnAccountUpdated();
             IsReady = true;

@@ -1,30 +1,43 @@
+using System;
 using System.Globalization;
 using Common.Domain.CId.Account;
-using Common.Domain.Connection;
+using Common.Domain.CId.Authentication;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Accounts
 {
     /// <summary>
-    /// Reads the signed-in user's profile each time; empty while nobody is signed in.
+    /// Reads the signed-in user's profile each time; empty while nobody is signed in. The texts are read again each
+    /// time the identity connection connects.
     /// </summary>
     [Export(typeof(ICurrentCIdDetailsViewModel), InstanceKind.MultiInstance)]
-    public class CurrentCIdDetailsViewModel : ViewModelBase, ICurrentCIdDetailsViewModel
+    public class CurrentCIdDetailsViewModel : ViewModelBase, ICurrentCIdDetailsViewModel, IDisposable
     {
-        private readonly ICIdLoggedInUserService _loggedInUserService;
+        private readonly ICIdMainConnectionManager _connectionManager;
 
-        public CurrentCIdDetailsViewModel(ICIdLoggedInUserService loggedInUserService)
+        public CurrentCIdDetailsViewModel(ICIdMainConnectionManager connectionManager)
         {
-            _loggedInUserService = loggedInUserService;
+            _connectionManager = connectionManager;
+            _connectionManager.Connected += OnConnected;
         }
 
-        private ICIdUserProfile User => _loggedInUserService.LoggedInUser;
+        private ICIdUserProfile User => _connectionManager.LoggedInUser;
 
         public string CTraderId => User?.UserId.ToString(CultureInfo.InvariantCulture) ?? string.Empty;
 
         public string UserName => User?.Nickname ?? string.Empty;
 
         public string NavigationHeaderText => User?.Email ?? string.Empty;
+
+        public void Dispose()
+        {
+            _connectionManager.Connected -= OnConnected;
+        }
+
+        private void OnConnected()
+        {
+            RaisePropertyChanged(string.Empty);
+        }
     }
 }

@@ -1,8 +1,10 @@
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Common.Domain.Application;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Threading;
+using Mobile.Droid.miriNex.Infrastructure.ActivityResultsHandling;
 using Mobile.Droid.miriNex.Navigation;
 using Mobile.Droid.miriNex.Services.MainActivity;
 using Mobile.Droid.Infrastructure.Views;
@@ -53,6 +55,13 @@ namespace Mobile.Droid.miriNex.Views.Main
                     RootResolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(Finish);
                 }
             });
+        }
+
+        /// <summary>Results of activities started for a result (Google sign-in among them) go to their handlers.</summary>
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            ActivityResultsService.Instance.OnActivityResult(requestCode, resultCode, data);
         }
 
         protected override void OnDestroy()

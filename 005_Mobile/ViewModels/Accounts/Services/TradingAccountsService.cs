@@ -34,8 +34,14 @@ namespace Mobile.ViewModels.Accounts.Services
 
         public event Action AccountsChanged;
 
+        /// <summary>The signed-in user's accounts; none while nobody is signed in.</summary>
         public async Task<IReadOnlyList<LinkedTraderAccount>> GetAccountsAsync()
         {
+            if (AuthToken == null)
+            {
+                return Array.Empty<LinkedTraderAccount>();
+            }
+
             RequestResult<JsonElement> result = await _connection.SendAsync("GetAccounts", new { authToken = AuthToken }, CancellationToken.None);
             if (!result.Succeed)
             {

@@ -37,7 +37,8 @@ namespace Mobile.ViewModels.Controls.BalanceLine
 
         public event Action Changed;
 
-        public ITradingAccountInfo Account => _accountRepository?.TradingAccountInfo;
+        /// <summary>Null while the repository is not ready (no account yet, or one being switched to).</summary>
+        public ITradingAccountInfo Account => _accountRepository?.IsReady == true ? _accountRepository.TradingAccountInfo : null;
 
         public IAccountCalculatedInfoProvider Calculated => Account == null ? null : _calculatedInfoProvider;
 

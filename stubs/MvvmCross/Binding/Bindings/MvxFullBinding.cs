@@ -123,7 +123,16 @@ namespace MvvmCross.Binding.Bindings
 
             if (_converter != null && value != MvxBindingConstant.UnsetValue)
             {
-                value = _converter.Convert(value, _converterParameter);
+                try
+                {
+                    value = _converter.Convert(value, _converterParameter);
+                }
+                catch (Exception exception)
+                {
+                    // As MvvmCross does: a converter that throws (on a null the view model left, say) gives the fallback.
+                    Android.Util.Log.Debug("MvxBind", $"Problem seen during binding execution for {_converter.GetType().Name} - problem {exception.Message}");
+                    value = MvxBindingConstant.UnsetValue;
+                }
             }
 
             return value;

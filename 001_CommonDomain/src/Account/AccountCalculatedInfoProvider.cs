@@ -1,0 +1,140 @@
+using System;
+using Common.Domain.Symbols.Quotes;
+using Common.Domain.Trading;
+using Core.Container.Attributes;
+
+namespace Common.Domain.Account
+{
+    /// <summary>
+    /// The current account's figures from its balance and the trading service's open positions, priced by the
+    /// symbols' quotes and given in the deposit currency: equity is the balance plus the positions' P&amp;L (no
+    /// commissions or swaps are charged, so net and gross P&amp;L agree), used margin is each position's entry value
+    /// over the account's leverage. An amount in another currency is converted by the quotes of the symbol that pairs it
+    /// with the deposit currency; positions whose amounts cannot be converted yet count as nothing.
+    /// </summary>
+    [Export(InstanceKind.SingleInstance, typeof(IAccountCalculatedInfoProvider))]
+    public sealed class AccountCalculatedInfoProvider : IAccountCalculatedInfoProvider
+    {
+        private readonly ITradingAccountInfoRepository _accountRepository;
+        private readonly ITradingService _tradingService;
+        private readonly ISymbolQuoteSource _quoteSource;
+        private ITradingAccountInfo _subscribedAccount;
+
+        public AccountCalculatedInfoProvider(ITradingAccountInfoRepository accountRepository, ITradingService tradingService,
+                                             ISymbolQuoteSource quoteSource)
+        {
+            _accountRepository = accountRepository;
+            _tradingService = tradingService;
+            _quoteSource = quoteSource;
+            _accountRepository.IsReadyChanged += OnAccountChanged;
+            _tradingService.Changed += Recalculate;
+            _quoteSource.QuotesChanged += OnQuotesChanged;
+            OnAccountChanged();
+        }
+
+        public event Action Updated;
+
+        public decimal Equity { get; private set; }
+
+        public decimal MarginUsed { get; private set; }
+
+        public decimal FreeMargin => Equity - MarginUsed;
+
+        public decimal ActiveBonus { get; private set; }
+
+        public decimal? MarginLevel => MarginUsed == 0m ? (decimal?)null : Equity / MarginUsed * 100m;
+
+        public decimal NetProfit => GrossProfit;
+
+        public decimal GrossProfit { get; private set; }
+
+        public decimal CashEquity => Equity - ActiveBonus;
+
+        public decimal AvailableForWithdrawal => Math.Max(0m, Math.Min(Balance - ActiveBonus, FreeMargin));
+
+        private decimal Balance { get; set; }
+
+        private ITradingAccountInfo Account => _accountRepository.IsReady ? _accountRepository.TradingAccountInfo : null;
+
+        private void OnAccountChanged()
+        {
+            if (_subscribedAccount != null)
+            {
+                _subscribedAccount.Updated -= Recalculate;
+            }
+
+            _subscribedAccount = Account;
+            if (_subscribedAccount != null)
+            {
+                _subscribedAccount.Updated += Recalculate;
+            }
+
+            Recalculate();
+        }
+
+        private void OnQuotesChanged(string symbolName)
+        {
+            if (_tradingService.Positions.Count > 0)
+            {
+                Recalculate();
+            }
+        }
+
+        private void Recalculate()
+        {
+            ITradingAccountInfo account = Account;
+#pragma warning disable 618
+            string currency = account?.GetDepositAssetOrNull()?.Name;
+#pragma warning restore 618
+            decimal profit = 0m;
+            decimal margin = 0m;
+            if (account != null)
+            {
+                decimal leverage = Math.Max(1m, account.Leverage);
+                foreach (TradePosition position in _tradingService.Positions)
+                {
+                    if (_quoteSource.TryGetQuotes(position.Symbol.Name, out Quote bid, out Quote ask)
+                        && TryGetRate(position.Symbol.QuoteAsset.Name, currency, out decimal rate))
+                    {
+                        profit += position.ProfitAt(bid.Price, ask.Price) * rate;
+                        margin += position.Volume * position.EntryPrice / leverage * rate;
+                    }
+                }
+            }
+
+            Balance = account?.Balance ?? 0m;
+            ActiveBonus = (account?.BonusFromBroker ?? 0m) + (account?.BonusFromPartner ?? 0m);
+            GrossProfit = Math.Round(profit, 2);
+            MarginUsed = Math.Round(margin, 2);
+            Equity = Balance + GrossProfit;
+            Updated?.Invoke();
+        }
+
+        /// <summary>
+        /// What one unit of the currency is worth in the deposit currency: by the bid of the symbol quoting it in the
+        /// deposit currency, else by the inverse ask of the symbol quoting the deposit currency in it.
+        /// </summary>
+        private bool TryGetRate(string fromCurrency, string toCurrency, out decimal rate)
+        {
+            rate = 1m;
+            if (string.Equals(fromCurrency, toCurrency, StringComparison.OrdinalIgnoreCase))
+            {
+                return true;
+            }
+
+            if (_quoteSource.TryGetQuotes(fromCurrency + toCurrency, out Quote bid, out _))
+            {
+                rate = bid.Price;
+                return true;
+            }
+
+            if (_quoteSource.TryGetQuotes(toCurrency + fromCurrency, out _, out Quote ask) && ask.Price > 0m)
+            {
+                rate = 1m / ask.Price;
+                return true;
+            }
+
+            return false;
+        }
+    }
+}
