@@ -80,8 +80,9 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
 
         private MarginCallEmailAlertViewModel MarginCall(EmailAlertType type, int index)
         {
-            long percent = _storage.GetLong(_prefix + type + ".Level") ?? Levels[index].Percent;
-            MarginLevel level = Levels.FirstOrDefault(l => l.Percent == percent);
+            // The storage reads a level never saved as 0, which no level has.
+            long? percent = _storage.GetLong(_prefix + type + ".Level");
+            MarginLevel level = Levels.FirstOrDefault(l => l.Percent == percent) ?? Levels[index];
             var alert = new MarginCallEmailAlertViewModel($"{MobileStrings.MarginLevel} {index + 1}", Levels, level, Get(type + ".Push", index == 0));
             alert.PropertyChanged += (sender, e) =>
             {
