@@ -7,6 +7,8 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.CId;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Commands.Async;
+using Mobile.ViewModels.CreateAccount.Demo;
+using Mobile.ViewModels.CreateAccount.Live;
 using Mobile.ViewModels.Services.Browser;
 using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
@@ -14,7 +16,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.Droid.ViewModels.CId
 {
     /// <summary>
-    /// For a user without trading accounts whose broker opens them on its site: the site's pages in the browser, or another identity.
+    /// For a user without trading accounts: a live or demo account, on the broker's site when the build names its pages, else on
+    /// the app's own screens; or another identity.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(CreateFirstAccountInExternalBrowserDialogFragmentViewModel))]
     public class CreateFirstAccountInExternalBrowserDialogFragmentViewModel : ViewModelBase, ICreateFirstAccountInExternalBrowserDialogFragmentViewModel
@@ -29,8 +32,8 @@ namespace Mobile.Droid.ViewModels.CId
             _connectionManagerFactory = connectionManagerFactory;
             string liveUrl = buildConfiguration.ElronexBrokerInfo?.OpenLiveAccountInfo?.Url;
             string demoUrl = buildConfiguration.ElronexBrokerInfo?.OpenDemoAccountInfo?.Url;
-            OpenLiveAccountCommand = new MobileCommand(() => browserService.OpenExternalBrowser(liveUrl), () => !string.IsNullOrEmpty(liveUrl));
-            OpenDemoAccountCommand = new MobileCommand(() => browserService.OpenExternalBrowser(demoUrl), () => !string.IsNullOrEmpty(demoUrl));
+            OpenLiveAccountCommand = new MobileCommand(() => OpenAccount<CreateLiveAccountViewModel>(browserService, liveUrl));
+            OpenDemoAccountCommand = new MobileCommand(() => OpenAccount<CreateDemoAccountViewModel>(browserService, demoUrl));
             ChangeMiriNexIdCommand = new AsyncCommand(ChangeMiriNexIdAsync);
         }
 
@@ -41,6 +44,21 @@ namespace Mobile.Droid.ViewModels.CId
         public IMobileCommand OpenDemoAccountCommand { get; }
 
         public IMobileCommand ChangeMiriNexIdCommand { get; }
+
+        /// <summary>The broker's page in the browser when the build names one, else the app's own screen.</summary>
+        private void OpenAccount<TCreateAccountViewModel>(IBrowserService browserService, string url)
+            where TCreateAccountViewModel : class, INavigatableViewModel
+        {
+            _navigationService.Close(this);
+            if (string.IsNullOrEmpty(url))
+            {
+                _navigationService.Navigate<TCreateAccountViewModel>();
+            }
+            else
+            {
+                browserService.OpenExternalBrowser(url);
+            }
+        }
 
         private async Task ChangeMiriNexIdAsync()
         {

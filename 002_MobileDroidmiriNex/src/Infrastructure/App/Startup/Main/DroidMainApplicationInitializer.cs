@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Common.Domain.Application.Configuration;
 using Core.Container;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
+using Mobile.Droid.ViewModels.CId;
 using Mobile.Infrastructure.Analytic.CustomInAppEvents.EventHandlers;
 using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.Bootstrapper;
@@ -38,6 +39,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
         {
             base.InitializeServicesTheMustBeStartedWithHighPriorityBeforeFirstNavigation();
             Resolve<IPushSystemBootstrapper>().Start();
+            Resolve<FirstAccountOffer>();
             // The in-app event handlers are only created when at least one analytics sink is
             // enabled. Resolving the collection instantiates all of them.
             if (BuildConfiguration.SendFirebaseAnalytics || BuildConfiguration.SendFacebookAnalytics)
