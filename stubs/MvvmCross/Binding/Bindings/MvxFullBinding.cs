@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Android.Util;
 using MvvmCross.Binding.Bindings.Source;
 using MvvmCross.Binding.Bindings.Target;
 using MvvmCross.Binding.Combiners;
@@ -129,8 +130,8 @@ namespace MvvmCross.Binding.Bindings
                 }
                 catch (Exception exception)
                 {
-                    // As MvvmCross does: a converter that throws (on a null the view model left, say) gives the fallback.
-                    Android.Util.Log.Debug("MvxBind", $"Problem seen during binding execution for {_converter.GetType().Name} - problem {exception.Message}");
+                    // As MvvmCross does: a failing converter is reported and the binding takes its fallback.
+                    Log.Warn("MvxBind", $"Problem seen during binding execution for {_converter.GetType().Name} - problem {exception}");
                     value = MvxBindingConstant.UnsetValue;
                 }
             }

@@ -195,7 +195,7 @@ public class DecoratedRecyclerViewAdapter : RecyclerView.Adapter, IMvxRecyclerAd
         var holder = creator != null ? creator(view, itemBindingContext) : new MvxRecyclerViewHolder(view, itemBindingContext);
         if (viewType != (int)DecoratedRecyclerViewType.Header && viewType != (int)DecoratedRecyclerViewType.Footer)
         {
-            holder.IsClickable = ItemTemplateSelector?.IsClickable(viewType) ?? false;
+            holder.IsClickable = ItemTemplateSelector?.IsClickable(viewType) ?? true;
             holder.ItemSelected += position => ItemClicked?.Invoke(position - HeaderOffset);
         }
 
