@@ -24,7 +24,7 @@ namespace Mobile.Tests
         {
             _context.Resolve<FirstViewModel>().Returns(_ => new FirstViewModel());
             _context.Resolve<SecondViewModel>().Returns(_ => new SecondViewModel());
-            _navigation = new NavigationService(_context, _backStack, new InlineExecutor(), new ActiveTabViewModelRegistry());
+            _navigation = new NavigationService(_context, _backStack, new InlineExecutor(), new InlineExecutor(), new ActiveTabViewModelRegistry());
         }
 
         [Fact]
@@ -55,7 +55,7 @@ namespace Mobile.Tests
             Assert.Same(_backStack.TopView, _adapter.Added.Last());
         }
 
-        private sealed class InlineExecutor : IUIThreadExecutor
+        private sealed class InlineExecutor : IUIThreadExecutor, IMainThreadExecutor
         {
             public int? ThreadId => Environment.CurrentManagedThreadId;
 

@@ -24,53 +24,67 @@ namespace Mobile.ViewModels.Services.Navigation
         private readonly IComponentContext _componentContext;
         private readonly UIThreadBackStack _uiThreadBackStack;
         private readonly IUIThreadExecutor _uiThreadExecutor;
+        private readonly IMainThreadExecutor _mainThreadExecutor;
         private readonly IActiveTabViewModelRegistry _tabRegistry;
 
         public NavigationService(IComponentContext componentContext, UIThreadBackStack uiThreadBackStack, IUIThreadExecutor uiThreadExecutor,
-                                 IActiveTabViewModelRegistry tabRegistry)
+                                 IMainThreadExecutor mainThreadExecutor, IActiveTabViewModelRegistry tabRegistry)
         {
             _componentContext = componentContext;
             _uiThreadBackStack = uiThreadBackStack;
             _uiThreadExecutor = uiThreadExecutor;
+            _mainThreadExecutor = mainThreadExecutor;
             _tabRegistry = tabRegistry;
         }
 
         public void Navigate<TViewModel>() where TViewModel : class, INavigatableViewModel
         {
-            BackStackItem item = Push(typeof(TViewModel));
-            SetViewModel(item, _componentContext.Resolve<TViewModel>());
+            OnMainThread(() =>
+            {
+                BackStackItem item = Push(typeof(TViewModel));
+                SetViewModel(item, _componentContext.Resolve<TViewModel>());
+            });
         }
 
         public void Navigate(INavigatableViewModel viewModel)
         {
-            BackStackItem item = Push(viewModel.GetType());
-            SetViewModel(item, viewModel);
+            OnMainThread(() =>
+            {
+                BackStackItem item = Push(viewModel.GetType());
+                SetViewModel(item, viewModel);
+            });
         }
 
         public void NavigateAsRoot<TViewModel>() where TViewModel : class, INavigatableViewModel
         {
-            BackStackItem[] closed = _backStack.ToArray();
-            _backStack.Clear();
-            Navigate<TViewModel>();
-            foreach (BackStackItem item in closed.Reverse())
+            OnMainThread(() =>
             {
-                UnregisterTabs(item);
-                _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(item));
-            }
+                BackStackItem[] closed = _backStack.ToArray();
+                _backStack.Clear();
+                Navigate<TViewModel>();
+                foreach (BackStackItem item in closed.Reverse())
+                {
+                    UnregisterTabs(item);
+                    _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(item));
+                }
+            });
         }
 
         public void Close(INavigatableViewModel viewModel)
         {
-            BackStackItem item = _backStack.FirstOrDefault(i => ReferenceEquals(i.ViewModel, viewModel));
-            if (item == null)
+            OnMainThread(() =>
             {
-                return;
-            }
+                BackStackItem item = _backStack.FirstOrDefault(i => ReferenceEquals(i.ViewModel, viewModel));
+                if (item == null)
+                {
+                    return;
+                }
 
-            _backStack.Remove(item);
-            UnregisterTabs(item);
-            _logger.Info($"Close {item}");
-            _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(item));
+                _backStack.Remove(item);
+                UnregisterTabs(item);
+                _logger.Info($"Close {item}");
+                _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(item));
+            });
         }
 
         public bool GoBack()
@@ -117,6 +131,19 @@ namespace Mobile.ViewModels.Services.Navigation
                 {
                     _tabRegistry.Unregister(tab);
                 }
+            }
+        }
+
+        /// <summary>Runs at once on the main thread; from any other thread (a command run by a click), queued to it.</summary>
+        private void OnMainThread(Action action)
+        {
+            if (_mainThreadExecutor.ThreadId == Environment.CurrentManagedThreadId)
+            {
+                action();
+            }
+            else
+            {
+                _mainThreadExecutor.Execute(action);
             }
         }
 
