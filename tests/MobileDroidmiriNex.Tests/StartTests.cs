@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using Android.App;
 using Android.Content;
 using Android.Views;
@@ -28,6 +29,8 @@ namespace MobileDroidmiriNex.Tests
                     _server = new StandInServer(0);
                     _server.Start();
                     Environment.SetEnvironmentVariable("MIRINEX_SERVER_PORT", _server.Port.ToString());
+                    // A device of its own, so no user remembered by an earlier run is signed in.
+                    Environment.SetEnvironmentVariable("ANDROID_DEVICE_DATA", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
                     Device.Start(typeof(DroidApplication));
                     Device.StartLauncher();
                 }

@@ -1,7 +1,12 @@
-// Stand-in for the device's shared preferences: named in-memory maps that live as long as the process.
+// Stand-in for the device's shared preferences: named maps, each kept as an XML file in the app's data folder
+// (shared_prefs/<name>.xml, as Android keeps them), so they outlive the process.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
+using Android.App;
 
 namespace Android.Content
 {
@@ -9,6 +14,19 @@ namespace Android.Content
     {
         private static readonly Dictionary<string, DeviceSharedPreferences> _byName = new Dictionary<string, DeviceSharedPreferences>();
         private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+        private readonly string _path;
+
+        private DeviceSharedPreferences(string name)
+        {
+            _path = Path.Combine(Device.DataPath, "shared_prefs", name + ".xml");
+            if (File.Exists(_path))
+            {
+                foreach (XElement entry in XElement.Load(_path).Elements())
+                {
+                    _values[(string)entry.Attribute("name")] = Parse(entry);
+                }
+            }
+        }
 
         public IDictionary<string, object> All
         {
@@ -25,7 +43,7 @@ namespace Android.Content
         {
             lock (_byName)
             {
-                return _byName.TryGetValue(name, out var preferences) ? preferences : _byName[name] = new DeviceSharedPreferences();
+                return _byName.TryGetValue(name, out var preferences) ? preferences : _byName[name] = new DeviceSharedPreferences(name);
             }
         }
 
@@ -51,6 +69,45 @@ namespace Android.Content
 
         protected override void Dispose(bool disposing)
         {
+        }
+
+        private static object Parse(XElement entry)
+        {
+            string value = (string)entry.Attribute("value");
+            switch (entry.Name.LocalName)
+            {
+                case "long":
+                    return long.Parse(value, CultureInfo.InvariantCulture);
+                case "int":
+                    return int.Parse(value, CultureInfo.InvariantCulture);
+                case "boolean":
+                    return bool.Parse(value);
+                case "float":
+                    return float.Parse(value, CultureInfo.InvariantCulture);
+                default:
+                    return entry.Value;
+            }
+        }
+
+        private static XElement Format(KeyValuePair<string, object> pair)
+        {
+            var name = new XAttribute("name", pair.Key);
+            switch (pair.Value)
+            {
+                case string text:
+                    return new XElement("string", name, text);
+                case bool flag:
+                    return new XElement("boolean", name, new XAttribute("value", flag ? "true" : "false"));
+                default:
+                    string type = pair.Value is long ? "long" : pair.Value is int ? "int" : "float";
+                    return new XElement(type, name, new XAttribute("value", Convert.ToString(pair.Value, CultureInfo.InvariantCulture)));
+            }
+        }
+
+        private void Save()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(_path));
+            new XElement("map", _values.Where(p => p.Value != null).Select(Format)).Save(_path);
         }
 
         private T Get<T>(string key, T defValue)
@@ -91,6 +148,7 @@ namespace Android.Content
                 {
                     _changes.ForEach(change => change(_owner._values));
                     _changes.Clear();
+                    _owner.Save();
                 }
 
                 return true;
