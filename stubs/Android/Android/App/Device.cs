@@ -1,6 +1,7 @@
 // The stand-in device: runs the main looper, creates the Application, drives activities and windows, delivers input and prints the screen.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -34,11 +35,21 @@ namespace Android.App
 
         internal static ContentResolver ContentResolver { get; } = new ContentResolver();
 
+        /// <summary>The app's data folder on the device, kept between starts: the ANDROID_DEVICE_DATA variable, else one in the temp folder.</summary>
+        internal static string DataPath
+        {
+            get
+            {
+                var path = System.Environment.GetEnvironmentVariable("ANDROID_DEVICE_DATA");
+                return string.IsNullOrEmpty(path) ? Path.Combine(Path.GetTempPath(), "android-device", PackageName) : path;
+            }
+        }
+
         internal static Java.IO.File CacheDir
         {
             get
             {
-                var path = Path.Combine(Path.GetTempPath(), "android-device", PackageName, "cache");
+                var path = Path.Combine(DataPath, "cache");
                 Directory.CreateDirectory(path);
                 return new Java.IO.File(path);
             }
@@ -62,9 +73,16 @@ namespace Android.App
 
         internal static Context CurrentContext => (Context)CurrentActivity ?? Application;
 
+        /// <summary>The phone's locale, applied to the app's culture at start as Xamarin.Android does.</summary>
+        public static CultureInfo PhoneLocale { get; } = CultureInfo.GetCultureInfo("en-US");
+
         /// <summary>Starts the main thread, creates the application of the given type there and calls its OnCreate.</summary>
         public static void Start(Type applicationType)
         {
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = PhoneLocale;
+            CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = PhoneLocale;
+            Java.Util.Locale.Default = new Java.Util.Locale(PhoneLocale.TwoLetterISOLanguageName);
+            Android.OS.LocaleList.Default = new Android.OS.LocaleList(Java.Util.Locale.Default);
             using var ready = new ManualResetEventSlim();
             Exception failure = null;
             var thread = new Thread(() =>
