@@ -1,5 +1,6 @@
 using Common.Domain.Application;
 using Common.Domain.Application.Configuration;
+using Common.Domain.Network;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Menu;
 using Mobile.ViewModels.Controls.BalanceLine;
@@ -21,10 +22,11 @@ namespace Mobile.Droid.ViewModels.Menu
             ITroubleshootingReportService troubleshootingReportService,
             IBuildConfiguration buildConfiguration,
             INavigationService navigationService,
+            INetworkStateProvider networkStateProvider,
             ILogoutService logoutService = null,
             IBalanceLineViewModel balanceLineViewModel = null)
             : base(navigationHeaderViewModel, cultureNotificationService, troubleshootingReportService, buildConfiguration,
-                navigationService, logoutService, balanceLineViewModel)
+                navigationService, networkStateProvider, logoutService, balanceLineViewModel)
         {
         }
     }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Common.Domain.Application;
 using Common.Domain.Application.Configuration;
+using Common.Domain.Network;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Menu.Items.Settings;
 using Mobile.ViewModels.Controls.BalanceLine;
@@ -12,7 +13,8 @@ using Mobile.ViewModels.Troubleshooting;
 namespace Mobile.ViewModels.Apps.Menu
 {
     /// <summary>
-    /// The side menu's entries: settings, problem report and, where the build allows it, signing out.
+    /// The side menu's entries: settings, problem report (marked while the device has no network) and, where the build
+    /// allows it, signing out.
     /// </summary>
     [Export(typeof(IMenuViewModel), InstanceKind.MultiInstance)]
     public class MenuViewModel : IMenuViewModel
@@ -23,15 +25,20 @@ namespace Mobile.ViewModels.Apps.Menu
             ITroubleshootingReportService troubleshootingReportService,
             IBuildConfiguration buildConfiguration,
             INavigationService navigationService,
+            INetworkStateProvider networkStateProvider,
             ILogoutService logoutService = null,
             IBalanceLineViewModel balanceLineViewModel = null)
         {
             NavigationHeaderViewModel = navigationHeaderViewModel;
             BalanceLineViewModel = balanceLineViewModel;
+            var reportItem = new MenuItemViewModel("Report a problem", MenuIconType.ReportProblem, troubleshootingReportService.Report);
+            void ShowNetworkState() => reportItem.HasAccent = networkStateProvider.NetworkState == NetworkState.Disconnected;
+            ShowNetworkState();
+            networkStateProvider.NetworkStateChanged += ShowNetworkState;
             var items = new List<object>
             {
                 new SettingsMenuItemViewModel("Settings", navigationService.Navigate<SettingsViewModel>, cultureNotificationService),
-                new MenuItemViewModel("Report a problem", MenuIconType.ReportProblem, troubleshootingReportService.Report)
+                reportItem
             };
             if (logoutService != null && logoutService.IsAllowed && !buildConfiguration.DisableSignOutButton)
             {

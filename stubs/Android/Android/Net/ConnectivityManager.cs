@@ -1,4 +1,4 @@
-// Stand-in for android.net.ConnectivityManager: the device has one validated Wi-Fi network; callbacks hear about it on the main looper.
+// Stand-in for android.net.ConnectivityManager: the device has one validated Wi-Fi network, which the device can lose and regain; callbacks hear about it on the main looper.
 using System.Collections.Generic;
 using Android.OS;
 
@@ -13,8 +13,9 @@ namespace Android.Net
             new[] { TransportType.Wifi });
 
         private readonly LinkProperties _linkProperties = new LinkProperties("wlan0");
+        private bool _connected = true;
 
-        public Network[] GetAllNetworks() => new[] { _network };
+        public Network[] GetAllNetworks() => _connected ? new[] { _network } : new Network[0];
 
         public NetworkCapabilities GetNetworkCapabilities(Network network) => network == _network ? _capabilities : null;
 
@@ -25,13 +26,40 @@ namespace Android.Net
             _callbacks.Add(networkCallback);
             new Handler(Looper.MainLooper).Post(() =>
             {
-                if (_callbacks.Contains(networkCallback))
+                if (_callbacks.Contains(networkCallback) && _connected)
                 {
-                    networkCallback.OnAvailable(_network);
-                    networkCallback.OnCapabilitiesChanged(_network, _capabilities);
-                    networkCallback.OnLinkPropertiesChanged(_network, _linkProperties);
+                    Announce(networkCallback);
                 }
             });
+        }
+
+        /// <summary>The Wi-Fi network comes or goes; every registered callback hears of it.</summary>
+        internal void SetConnected(bool connected)
+        {
+            if (_connected == connected)
+            {
+                return;
+            }
+
+            _connected = connected;
+            foreach (var callback in _callbacks.ToArray())
+            {
+                if (connected)
+                {
+                    Announce(callback);
+                }
+                else
+                {
+                    callback.OnLost(_network);
+                }
+            }
+        }
+
+        private void Announce(NetworkCallback networkCallback)
+        {
+            networkCallback.OnAvailable(_network);
+            networkCallback.OnCapabilitiesChanged(_network, _capabilities);
+            networkCallback.OnLinkPropertiesChanged(_network, _linkProperties);
         }
 
         public void UnregisterNetworkCallback(NetworkCallback networkCallback) => _callbacks.Remove(networkCallback);
