@@ -1,16 +1,18 @@
 namespace Mobile.Infrastructure.Pushes.Messages
 {
     /// <summary>
-    /// A push message read as a system notification: title, subtitle, body, image, link and up
-    /// to two actions, sound and vibration ("1" or "true").
+    /// A push message read as a system notification: title, subtitle, body, image, link (the app's own link
+    /// when the message has none) and up to two actions, sound and vibration ("1" or "true").
     /// </summary>
     public sealed class PushNotification : Notifications.IPlatformNotification
     {
         private readonly PushData _data;
+        private readonly string _appLink;
 
-        public PushNotification(PushData data)
+        public PushNotification(PushData data, string appLink)
         {
             _data = data;
+            _appLink = appLink;
         }
 
         public string Title => _data.Get("title");
@@ -21,7 +23,7 @@ namespace Mobile.Infrastructure.Pushes.Messages
 
         public string ImageUrl => _data.Get("image");
 
-        public string DefaultLink => _data.Get("link");
+        public string DefaultLink => string.IsNullOrWhiteSpace(_data.Get("link")) ? _appLink : _data.Get("link");
 
         public string FirstActionTitle => _data.Get("action1_title");
 

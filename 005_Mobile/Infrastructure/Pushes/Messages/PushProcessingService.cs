@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common.Domain.Application.Configuration;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Threading;
@@ -8,7 +9,8 @@ namespace Mobile.Infrastructure.Pushes.Messages
 {
     /// <summary>
     /// Shows each push message as a system notification, in the order they arrived; messages
-    /// that arrive before the main services exist wait for them.
+    /// that arrive before the main services exist wait for them. A message without a link opens the app by its own
+    /// link (the build's custom scheme).
     /// </summary>
     public class PushProcessingService : IPushProcessingService
     {
@@ -16,10 +18,12 @@ namespace Mobile.Infrastructure.Pushes.Messages
 
         private readonly IMainThreadDispatcher _mainThreadDispatcher;
         private readonly Queue<PushData> _pending = new Queue<PushData>();
+        private readonly string _appLink;
 
-        public PushProcessingService(IMainThreadDispatcher mainThreadDispatcher)
+        public PushProcessingService(IMainThreadDispatcher mainThreadDispatcher, IBuildConfiguration buildConfiguration)
         {
             _mainThreadDispatcher = mainThreadDispatcher;
+            _appLink = buildConfiguration.CustomLinkScheme + "://";
         }
 
         public async void Enqueue(PushData pushData)
@@ -41,7 +45,7 @@ namespace Mobile.Infrastructure.Pushes.Messages
                     continue;
                 }
 
-                notificationService.Show(new PushNotification(next));
+                notificationService.Show(new PushNotification(next, _appLink));
             }
         }
     }
