@@ -1,12 +1,13 @@
 using System;
 using Android.App;
+using Android.Content;
 using Mobile.Droid.miriNex.Infrastructure;
 
 namespace Run
 {
     /// <summary>
     /// Starts the app as Android does (the application's OnCreate, then the launcher activity) and reads
-    /// commands: tap ID, type ID TEXT, back, print, quit.
+    /// commands: tap ID, type ID TEXT, back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, quit.
     /// </summary>
     public static class Program
     {
@@ -29,10 +30,10 @@ namespace Run
                 {
                     case "tap" when words.Length > 1:
                         var target = line.Trim().Substring(4).Trim();
-                        Report(Device.Tap(target), target);
+                        Report(Device.Tap(target), $"view '{target}' on the screen");
                         break;
                     case "type" when words.Length > 1:
-                        Report(Device.TypeText(words[1], words.Length > 2 ? words[2] : string.Empty), words[1]);
+                        Report(Device.TypeText(words[1], words.Length > 2 ? words[2] : string.Empty), $"view '{words[1]}' on the screen");
                         break;
                     case "back":
                         Device.Back();
@@ -40,22 +41,35 @@ namespace Run
                     case "print":
                         Console.WriteLine(Device.DumpScreen());
                         break;
+                    case "push" when words.Length > 1:
+                        var push = line.Trim().Substring(5).Split('|');
+                        Report(Device.DeliverToService(new Intent("com.google.firebase.MESSAGING_EVENT").PutExtra("title", push[0]).PutExtra("body", push.Length > 1 ? push[1] : null).PutExtra("link", push.Length > 2 ? push[2] : null)), "service takes the push");
+                        break;
+                    case "open" when words.Length > 1 && int.TryParse(words[1], out var notificationId):
+                        Report(Device.OpenNotification(notificationId), $"notification #{notificationId} is shown");
+                        break;
+                    case "network" when words.Length > 1 && (words[1] == "off" || words[1] == "on"):
+                        Device.SetNetworkConnected(words[1] == "on");
+                        break;
+                    case "link" when words.Length > 1:
+                        Report(Device.OpenLink(words[1]), $"activity takes {words[1]}");
+                        break;
                     case "quit":
                         // The app's own threads (the main thread's executor among them) would keep the process alive.
                         Environment.Exit(0);
                         return;
                     default:
-                        Console.WriteLine("commands: tap ID | type ID TEXT | back | print | quit");
+                        Console.WriteLine("commands: tap ID | type ID TEXT | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | quit");
                         break;
                 }
             }
         }
 
-        private static void Report(bool done, string id)
+        private static void Report(bool done, string missing)
         {
             if (!done)
             {
-                Console.WriteLine($"no view '{id}' on the screen");
+                Console.WriteLine("no " + missing);
             }
         }
     }

@@ -1,19 +1,27 @@
+using System.Collections.Generic;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Common.Domain.Application;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Threading;
+using Firebase.DynamicLinks;
+using Mobile.Droid.miriNex.Infrastructure.Analytic.BranchIO;
+using Mobile.Droid.miriNex.Infrastructure.Analytic.CustomInAppEvents;
+using Mobile.Droid.miriNex.Infrastructure.DeepLinks;
 using Mobile.Droid.miriNex.Navigation;
 using Mobile.Droid.miriNex.Services.MainActivity;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.ViewModels.Menu;
+using Mobile.Infrastructure.Providers.Deeplinks;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 
 namespace Mobile.Droid.miriNex.Views.Main
 {
     /// <summary>
-    /// The launcher: hosts the back stack's fragments and hands back presses to the navigation service.
+    /// The launcher: hosts the back stack's fragments, hands back presses to the navigation service and the links it is
+    /// started with (a deep link, a notification, another app) to the deep-link provider.
     /// </summary>
     [Activity]
     public class MainActivity : BindableActivity<IDroidMenuViewModel>
@@ -42,6 +50,15 @@ namespace Mobile.Droid.miriNex.Views.Main
                 RootResolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(
                     () => RootResolver.Instance.Resolve<IUIThreadBackStackViewsManager>().Attach(_fragmentManagerAdapter, activator));
             });
+
+            DroidBranchService.InitializeIfNeeded(this);
+            HandleLink(Intent);
+        }
+
+        protected override void OnNewIntent(Intent intent)
+        {
+            base.OnNewIntent(intent);
+            HandleLink(intent);
         }
 
         public override void OnBackPressed()
@@ -53,6 +70,15 @@ namespace Mobile.Droid.miriNex.Views.Main
                     RootResolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(Finish);
                 }
             });
+        }
+
+        private void HandleLink(Intent intent)
+        {
+            IDictionary<string, string> parameters = IntentParameterTranslator.Translate(intent);
+            Resolver.Instance.ExecuteInMainThreadWhenInitialized(() => Resolver.Instance.Resolve<IDeeplinkProvider>().Handle(parameters));
+            FirebaseDynamicLinks.Instance.GetDynamicLink(intent).AddOnSuccessListener(this, new FirebaseDynamicLinksSuccessListener(
+                link => Resolver.Instance.ExecuteInMainThreadWhenInitialized(
+                    () => Resolver.Instance.Resolve<IDeeplinkProvider>().Handle(new Dictionary<string, string> { { "deeplink", link } }))));
         }
 
         protected override void OnDestroy()

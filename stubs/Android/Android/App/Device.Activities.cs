@@ -10,7 +10,7 @@ namespace Android.App
     {
         internal static void StartActivity(Intent intent, Activity caller, int requestCode)
         {
-            if (intent.ComponentType == null)
+            if (!ResolveActivity(intent))
             {
                 Android.Util.Log.Info("Device", $"No activity handles intent {intent.Action} {intent.Type}; ignored");
                 return;
@@ -18,7 +18,7 @@ namespace Android.App
 
             var previous = _activities.LastOrDefault(a => a.State == Activity.ActivityState.Resumed);
             var existing = _activities.FirstOrDefault(a => a.GetType() == intent.ComponentType && !a.IsFinishing);
-            if (existing != null && (intent.Flags & (ActivityFlags.ClearTop | ActivityFlags.SingleTop)) != 0)
+            if (existing != null && ((intent.Flags & (ActivityFlags.ClearTop | ActivityFlags.SingleTop)) != 0 || LaunchesSingle(existing.GetType())))
             {
                 foreach (var above in _activities.SkipWhile(a => a != existing).Skip(1).ToArray())
                 {

@@ -195,6 +195,7 @@ namespace Android.App
                     .FirstOrDefault(a => a.Descendants("category").Any(c => c.Attributes().Any(n => n.Value == Intent.CategoryLauncher)))
                     ?.Attributes().FirstOrDefault(a => a.Name.LocalName == "name")?.Value;
                 Theme = new Resources.Theme(theme?.Value);
+                ReadManifestActivities(root.Element("application"));
             }
 
             Theme ??= new Resources.Theme(LayoutInflater.SafeTypes(appAssembly)

@@ -11,6 +11,17 @@ namespace Android.Gms.Tasks
 
         public abstract Java.Lang.Exception Exception { get; }
 
+        /// <summary>The task is complete already, so a successful one calls the listener at once.</summary>
+        public Task AddOnSuccessListener(Android.App.Activity activity, IOnSuccessListener listener)
+        {
+            if (IsSuccessful)
+            {
+                listener.OnSuccess(Result);
+            }
+
+            return this;
+        }
+
         internal static Task Completed(Java.Lang.Object result) => new CompletedTask(result, null);
 
         internal static Task Failed(Java.Lang.Exception exception) => new CompletedTask(null, exception);
