@@ -25,6 +25,8 @@ using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.FullScreenChart;
 using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
+using Mobile.ViewModels.Dialogs.PromptReview;
+using Mobile.ViewModels.Notifications;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
 
@@ -42,6 +44,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
         private readonly IFullScreenChartNavigator _fullScreenChartNavigator;
         private readonly IChartFramePeriodSelectionService _periodSelection;
         private readonly IFavoriteChartFramePeriodPersistenceService _favoritePeriods;
+        private readonly NotificationPanelViewModel _notificationPanel;
+        private readonly IPromptReviewService _promptReviewService;
 
         public TradeServices(
             ITradingService trading,
@@ -53,7 +57,9 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IFactory<string, IChartViewModel> chartFactory,
             IFullScreenChartNavigator fullScreenChartNavigator,
             IChartFramePeriodSelectionService periodSelection,
-            IFavoriteChartFramePeriodPersistenceService favoritePeriods)
+            IFavoriteChartFramePeriodPersistenceService favoritePeriods,
+            NotificationPanelViewModel notificationPanel,
+            IPromptReviewService promptReviewService)
         {
             Trading = trading;
             QuoteSource = quoteSource;
@@ -65,6 +71,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
             _fullScreenChartNavigator = fullScreenChartNavigator;
             _periodSelection = periodSelection;
             _favoritePeriods = favoritePeriods;
+            _notificationPanel = notificationPanel;
+            _promptReviewService = promptReviewService;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
         }
 
@@ -104,11 +112,11 @@ namespace Mobile.ViewModels.Apps.TradeApp
             DateTime? expiryUtc = request.Expiry.HasValue ? UserTimeService.UserTimeToUtc(request.Expiry.Value) : (DateTime?)null;
             string error = Trading.Send(new TradeOrder(request.Symbol, request.OrderType, request.TradeSide, request.Volume, request.Price,
                 request.TakeProfit, request.StopLoss, request.IsTrailingStopLoss, expiryUtc, request.Comment));
-            return Report(request.Symbol.Name, error);
+            return Report(request.Symbol.Name, error, $"{request.TradeSide} {request.OrderType} order of {request.Volume:#,0.##} placed");
         }
 
         /// <summary>
-        /// Closes the position, after the user agrees unless <paramref name="confirmed"/>.
+        /// Closes the position, after the user agrees unless <paramref name="confirmed"/>; a profit may bring the review prompt.
         /// </summary>
         public async Task ClosePositionAsync(TradePosition position, bool confirmed)
         {
@@ -117,7 +125,11 @@ namespace Mobile.ViewModels.Apps.TradeApp
                 return;
             }
 
-            Report(position.Symbol.Name, Trading.ClosePosition(position.Id));
+            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), Closed(position, position.Volume)))
+            {
+                // The account's deposit currency stands for US dollars here.
+                _promptReviewService.OnTradeClosed(Trading.Deals.Last(d => d.PositionId == position.Id).NetProfit);
+            }
         }
 
         /// <summary>
@@ -144,7 +156,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
                 new ModifyPositionMainTabViewModel(position.TradeSide, position.Volume, modified, feed.Quotes,
                     volume => ChangeVolume(position, volume),
                     () => Reverse(position),
-                    () => Report(position.Symbol.Name, Trading.Send(Copy(position, position.TradeSide, position.Volume))),
+                    () => Report(position.Symbol.Name, Trading.Send(Copy(position, position.TradeSide, position.Volume)), Opened(position.TradeSide, position.Volume)),
                     () => _ = ClosePositionAsync(position, true)),
                 new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
                     position.TakeProfit, position.StopLoss, feed.Quotes,
@@ -222,20 +234,20 @@ namespace Mobile.ViewModels.Apps.TradeApp
         {
             if (volume < position.Volume)
             {
-                Report(position.Symbol.Name, Trading.ClosePosition(position.Id, position.Volume - volume));
+                Report(position.Symbol.Name, Trading.ClosePosition(position.Id, position.Volume - volume), Closed(position, position.Volume - volume));
             }
             else if (volume > position.Volume)
             {
-                Report(position.Symbol.Name, Trading.Send(Copy(position, position.TradeSide, volume - position.Volume)));
+                Report(position.Symbol.Name, Trading.Send(Copy(position, position.TradeSide, volume - position.Volume)), Opened(position.TradeSide, volume - position.Volume));
             }
         }
 
         private void Reverse(TradePosition position)
         {
-            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id)))
+            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), Closed(position, position.Volume)))
             {
                 Common.Domain.Traders.TradeSide opposite = position.TradeSide == Common.Domain.Traders.TradeSide.Buy ? Common.Domain.Traders.TradeSide.Sell : Common.Domain.Traders.TradeSide.Buy;
-                Report(position.Symbol.Name, Trading.Send(Copy(position, opposite, position.Volume)));
+                Report(position.Symbol.Name, Trading.Send(Copy(position, opposite, position.Volume)), Opened(opposite, position.Volume));
             }
         }
 
@@ -250,8 +262,22 @@ namespace Mobile.ViewModels.Apps.TradeApp
             return result.IsSuccess && result.Value;
         }
 
-        private bool Report(string title, string error)
+        private static string Closed(TradePosition position, decimal volume)
         {
+            return $"{position.TradeSide} position of {volume:#,0.##} closed";
+        }
+
+        private static string Opened(Common.Domain.Traders.TradeSide side, decimal volume)
+        {
+            return $"{side} market order of {volume:#,0.##} filled";
+        }
+
+        /// <summary>
+        /// Shows the result in the notification panel (the text of what was done, or the error); an error is also told in a message box.
+        /// </summary>
+        private bool Report(string title, string error, string done)
+        {
+            _notificationPanel.ShowTradingResult(new NotificationViewModel(title, error ?? done), error == null);
             if (error != null)
             {
                 _ = DialogService.ShowMessageBoxAsync(title, error, "OK", PublicCancellationToken.None);
