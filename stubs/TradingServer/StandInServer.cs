@@ -27,6 +27,7 @@ namespace TradingServer
         private readonly PriceAlerts _priceAlerts;
         private readonly Bonuses _bonuses;
         private readonly BrokerNews _brokerNews;
+        private readonly BrokerStatus _brokerStatus = BrokerStatus.FromSettings();
 
         public StandInServer(int port)
         {
@@ -81,6 +82,12 @@ namespace TradingServer
                     string line;
                     while ((line = await reader.ReadLineAsync(_stop.Token)) != null)
                     {
+                        if (line.StartsWith("GET ", StringComparison.Ordinal))
+                        {
+                            await AnswerHttpAsync(line, reader, writer);
+                            return;
+                        }
+
                         await writer.WriteLineAsync(Answer(line));
                     }
                 }
@@ -88,6 +95,19 @@ namespace TradingServer
                 {
                 }
             }
+        }
+
+        /// <summary>The web server's part: GET of the maintenance document; the connection closes after the answer.</summary>
+        private async Task AnswerHttpAsync(string requestLine, StreamReader reader, StreamWriter writer)
+        {
+            while (!string.IsNullOrEmpty(await reader.ReadLineAsync(_stop.Token)))
+            {
+            }
+
+            string body = requestLine.Split(' ')[1].EndsWith("/maintenance.json", StringComparison.Ordinal) ? _brokerStatus.GetMaintenance().ToJsonString() : null;
+            string status = body == null ? "404 Not Found" : "200 OK";
+            body ??= string.Empty;
+            await writer.WriteAsync($"HTTP/1.1 {status}\r\nContent-Type: application/json\r\nContent-Length: {Encoding.UTF8.GetByteCount(body)}\r\nConnection: close\r\n\r\n{body}");
         }
 
         private string Answer(string line)
@@ -199,6 +219,8 @@ namespace TradingServer
                     return _brokerNews.Get((string)payload["authToken"]);
                 case "SetEmailStatements":
                     return _copy.SetEmailStatements((string)payload["authToken"], (bool?)payload["enabled"] ?? false);
+                case "GetBrokers":
+                    return _brokerStatus.GetBrokers();
                 case "SignOut":
                     _users.SignOut((string)payload["authToken"]);
                     return new JsonObject();

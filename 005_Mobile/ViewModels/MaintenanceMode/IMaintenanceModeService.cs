@@ -13,5 +13,8 @@ namespace Mobile.ViewModels.MaintenanceMode
 
         /// <summary>Announces a maintenance window and shows the maintenance screen.</summary>
         void Start(DateTime endTimeUtc, string message);
+
+        /// <summary>Ends the window now; the maintenance screen closes.</summary>
+        void End();
     }
 }

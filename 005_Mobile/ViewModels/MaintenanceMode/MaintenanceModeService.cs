@@ -24,5 +24,10 @@ namespace Mobile.ViewModels.MaintenanceMode
             Message = message;
             _navigationService.Navigate<MaintenanceModeViewModel>();
         }
+
+        public void End()
+        {
+            EndTimeUtc = DateTime.UtcNow;
+        }
     }
 }

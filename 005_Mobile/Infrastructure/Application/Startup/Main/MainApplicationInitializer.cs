@@ -5,6 +5,8 @@ using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Infrastructure.Localization;
 using Mobile.Bootstrapper;
+using Mobile.ViewModels.Dialogs.BrokerIsSuspendedDialog;
+using Mobile.ViewModels.MaintenanceMode;
 
 namespace Mobile.Infrastructure.Application.Startup.Main
 {
@@ -53,11 +55,14 @@ namespace Mobile.Infrastructure.Application.Startup.Main
         }
 
         /// <summary>
-        /// The language switch handler listens from the first screen on.
+        /// The language switch handler listens from the first screen on; the maintenance and suspended-broker notices
+        /// show over any screen.
         /// </summary>
         protected virtual void InitializeServicesTheMustBeStartedWithHighPriorityBeforeFirstNavigation()
         {
             Resolve<ILanguageSwitchHandler>();
+            Resolve<IMaintenanceModeChecker>().Start();
+            Resolve<BrokerIsSuspendedMonitor>();
         }
 
         protected abstract void InvokeStartupHandler();
