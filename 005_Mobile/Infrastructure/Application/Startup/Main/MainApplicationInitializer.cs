@@ -5,6 +5,8 @@ using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Infrastructure.Localization;
 using Mobile.Bootstrapper;
+using Mobile.Infrastructure.Analytic;
+using Mobile.Infrastructure.Analytic.AppsFlyer;
 using Mobile.ViewModels.Dialogs.BrokerIsSuspendedDialog;
 using Mobile.ViewModels.MaintenanceMode;
 
@@ -56,11 +58,13 @@ namespace Mobile.Infrastructure.Application.Startup.Main
 
         /// <summary>
         /// The language switch handler listens from the first screen on; the maintenance and suspended-broker notices
-        /// show over any screen.
+        /// show over any screen; analytics and attribution start before the user signs in.
         /// </summary>
         protected virtual void InitializeServicesTheMustBeStartedWithHighPriorityBeforeFirstNavigation()
         {
             Resolve<ILanguageSwitchHandler>();
+            Resolve<AnalyticUserMonitor>();
+            Resolve<IAppsFlyerService>().InitializeIfNeeded();
             Resolve<IMaintenanceModeChecker>().Start();
             Resolve<BrokerIsSuspendedMonitor>();
         }
