@@ -15,7 +15,7 @@ namespace MobileDroidmiriNex.Tests
     /// Starts the app once, as examples/Run does: the application's OnCreate, then the launcher activity, with the
     /// server stand-in on a free loopback port.
     /// </summary>
-    public class StartTests
+    public partial class StartTests
     {
         private static readonly object _startLock = new object();
         private static StandInServer _server;
