@@ -23,7 +23,11 @@ namespace Mobile.Droid.miriNex.Extensions
 
             _kindToIdMap = new Dictionary<AppKind, int>
             {
-                { AppKind.Manual, Resource.Id.menu_item_manual_trading },
+                { AppKind.Manual, Resource.Id.tradeApp },
+                { AppKind.Copy, Resource.Id.copyApp },
+                { AppKind.Blotter, Resource.Id.blotterApp },
+                { AppKind.FundsManagement, Resource.Id.fundsManagementApp },
+                { AppKind.Chat, Resource.Id.chatApp },
                 { AppKind.Dynamic, Resource.Id.menu_item_dynamic_trading },
                 { AppKind.Panel, Resource.Id.menu_item_panel_trading },
                 { AppKind.SmartTrading, Resource.Id.menu_item_smart_trading },

@@ -9,6 +9,10 @@ namespace Common.Domain.Services.App
         SmartTrading,
         Rpa,
         Panel,
-        Dynamic
+        Dynamic,
+        Copy,
+        Blotter,
+        FundsManagement,
+        Chat
     }
 }
