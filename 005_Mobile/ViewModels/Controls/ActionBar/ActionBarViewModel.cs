@@ -5,24 +5,28 @@ using Core.Container.Attributes;
 using Mobile.ViewModels.Accounts.Selector;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Controls.SymbolSelector;
+using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Controls.ActionBar
 {
     /// <summary>
     /// Shows the connection state while the device is offline or the app is connecting; otherwise
-    /// the plain title when one is set, else the account picker.
+    /// the plain title when one is set, else the account picker. The plain title is the title of the
+    /// screen or tab on top, when it has one.
     /// </summary>
     [Export(typeof(IActionBarViewModel), InstanceKind.MultiInstance)]
     public class ActionBarViewModel : ViewModelBase, IActionBarViewModel, IDisposable
     {
         private readonly INetworkStateProvider _networkStateProvider;
         private readonly ICIdMainConnectionManager _connectionManager;
+        private readonly ITopViewModelService _topViewModelService;
         private string _plainTitle;
 
         public ActionBarViewModel(
             INetworkStateProvider networkStateProvider,
             ICIdMainConnectionManager connectionManager,
             ITopRightButtonsViewModel topRightButtonsViewModel,
+            ITopViewModelService topViewModelService,
             ILinkedAccountsSelectorViewModel traderAccountsSelectorViewModel = null,
             ISymbolSelectorViewModel symbolSelectorViewModel = null)
         {
@@ -33,6 +37,8 @@ namespace Mobile.ViewModels.Controls.ActionBar
             SymbolSelectorViewModel = symbolSelectorViewModel;
             _networkStateProvider.NetworkStateChanged += OnStateChanged;
             _connectionManager.IsReadyChanged += OnStateChanged;
+            _topViewModelService = topViewModelService;
+            _topViewModelService.CurrentTabViewModelChanged += OnCurrentTabViewModelChanged;
         }
 
         public TitleViewType TitleViewType
@@ -76,6 +82,12 @@ namespace Mobile.ViewModels.Controls.ActionBar
         {
             _networkStateProvider.NetworkStateChanged -= OnStateChanged;
             _connectionManager.IsReadyChanged -= OnStateChanged;
+            _topViewModelService.CurrentTabViewModelChanged -= OnCurrentTabViewModelChanged;
+        }
+
+        private void OnCurrentTabViewModelChanged()
+        {
+            PlainTitle = (_topViewModelService.CurrentTabViewModel as ITitleProvider)?.Title;
         }
 
         private void OnStateChanged()

@@ -8,30 +8,28 @@ using Mobile.ViewModels.Services.Navigation;
 namespace Mobile.ViewModels.Controls.ActionBar
 {
     /// <summary>
-    /// Each time a screen is shown (on the UI thread), takes the toolbar buttons of the screen on top.
+    /// Each time another screen or tab is shown (on the UI thread), takes the toolbar buttons of the screen or tab on top.
     /// </summary>
     [Export(typeof(ITopRightButtonsViewModel), InstanceKind.MultiInstance)]
     public class TopRightButtonsViewModel : ITopRightButtonsViewModel, IDisposable
     {
         private readonly UIThreadCollection<IToolbarItemViewModel> _items = new UIThreadCollection<IToolbarItemViewModel>();
         private readonly ITopViewModelService _topViewModelService;
-        private readonly IUIThreadViewShownEventSource _viewShownEventSource;
 
-        public TopRightButtonsViewModel(ITopViewModelService topViewModelService, IUIThreadViewShownEventSource viewShownEventSource)
+        public TopRightButtonsViewModel(ITopViewModelService topViewModelService)
         {
             _topViewModelService = topViewModelService;
-            _viewShownEventSource = viewShownEventSource;
-            _viewShownEventSource.ViewShown += OnViewShownInUIThread;
+            _topViewModelService.CurrentTabViewModelChanged += OnCurrentTabViewModelChangedInUIThread;
         }
 
         public IUIThreadCollection<IToolbarItemViewModel> TabToolbarItemViewModelUIThreadCollection => _items;
 
         public void Dispose()
         {
-            _viewShownEventSource.ViewShown -= OnViewShownInUIThread;
+            _topViewModelService.CurrentTabViewModelChanged -= OnCurrentTabViewModelChangedInUIThread;
         }
 
-        private void OnViewShownInUIThread()
+        private void OnCurrentTabViewModelChangedInUIThread()
         {
             IReadOnlyList<IToolbarItemViewModel> items = (_topViewModelService.CurrentTabViewModel as ITabToolbarItemsProvider)?.ToolbarItems
                 ?? Array.Empty<IToolbarItemViewModel>();

@@ -5,15 +5,17 @@ using Common.Domain.Trade.History;
 using Mobile.ViewModels.Apps.TradeApp.History.Header;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Base.TabToolbarItems;
 using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Commands;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History
 {
     /// <summary>
     /// Closed deals sorted by the header's column, with the realized result of the deals shown
-    /// (and, on the account's tab, the total).
+    /// (and, on the account's tab, the total); the toolbar's filter opens the history filter.
     /// </summary>
-    public abstract class HistoryTabViewModelBase : ViewModelBase, IHistoryTabViewModel, ITitleProvider, IDisposable
+    public abstract class HistoryTabViewModelBase : ViewModelBase, IHistoryTabViewModel, ITitleProvider, ITabToolbarItemsProvider, IDisposable
     {
         private readonly HistoryTabHeaderViewModel _header;
         private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal> _realizedPL =
@@ -33,9 +35,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
             LoadingStatusViewModel = new LoadingStatusViewModel(services);
             _header = new HistoryTabHeaderViewModel(Sort);
             _services.HistoryFilter.PropertyChanged += OnFilterChanged;
+            ToolbarItems = new IToolbarItemViewModel[]
+            {
+                new ToolbarItemViewModel(null, TabToolbarItemKind.Filter, new MobileCommand(() => services.NavigationService.Navigate(services.HistoryFilter)))
+            };
         }
 
         public string Title => "History";
+
+        public IReadOnlyList<IToolbarItemViewModel> ToolbarItems { get; }
 
         public IHistoryTabHeaderViewModelBase HistoryTabHeaderViewModel => _header;
 
