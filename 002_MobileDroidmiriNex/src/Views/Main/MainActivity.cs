@@ -1,3 +1,4 @@
+using System;
 using Android.App;
 using Android.OS;
 using Common.Domain.Application;
@@ -5,15 +6,20 @@ using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex.Navigation;
 using Mobile.Droid.miriNex.Services.MainActivity;
+using Mobile.Droid.miriNex.Views.Notifications;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.ViewModels.Menu;
+using Mobile.ViewModels.Apps.BottomMenu;
+using Mobile.ViewModels.Controls.ActionBar;
+using Mobile.ViewModels.Notifications;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 
 namespace Mobile.Droid.miriNex.Views.Main
 {
     /// <summary>
-    /// The launcher: hosts the back stack's fragments and hands back presses to the navigation service.
+    /// The launcher: hosts the back stack's fragments between the action bar and the bottom navigation, and hands
+    /// back presses to the navigation service.
     /// </summary>
     [Activity]
     public class MainActivity : BindableActivity<IDroidMenuViewModel>
@@ -34,6 +40,12 @@ namespace Mobile.Droid.miriNex.Views.Main
             RootResolver.Instance.Resolve<IUIThreadMainActivityProvider>().SetActivity(this);
             _fragmentManagerAdapter = new FragmentManagerAdapter(SupportFragmentManager, RootResolver.Instance.Resolve<IUIThreadNavigationEvents>());
 
+            // The action bar, the notification panel and the bottom navigation get their view models from the main
+            // container once it is ready, as the back stack does below.
+            SetDataContextWhenInitialized<IActionBarViewModel>(viewModel => FindViewById<ActionBarView>(Resource.Id.mainActionBarView).DataContext = viewModel);
+            SetDataContextWhenInitialized<INotificationPanelViewModel>(viewModel => FindViewById<NotificationPanelView>(Resource.Id.mainNotificationPanelView).DataContext = viewModel);
+            SetDataContextWhenInitialized<IBottomMenuViewModel>(viewModel => FindViewById<BottomMenuView>(Resource.Id.mainBottomMenuView).DataContext = viewModel);
+
             // The activator needs the main container, so the back stack attaches once services are ready;
             // screens opened before that are replayed.
             Resolver.Instance.ExecuteInMainThreadWhenInitialized(() =>
@@ -41,6 +53,15 @@ namespace Mobile.Droid.miriNex.Views.Main
                 var activator = new MainActivityFragmentActivator(this, Resolver.Instance.Resolve<IDataContextBundleService>());
                 RootResolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(
                     () => RootResolver.Instance.Resolve<IUIThreadBackStackViewsManager>().Attach(_fragmentManagerAdapter, activator));
+            });
+        }
+
+        private static void SetDataContextWhenInitialized<TViewModel>(Action<TViewModel> setDataContext)
+        {
+            Resolver.Instance.ExecuteInMainThreadWhenInitialized(() =>
+            {
+                var viewModel = Resolver.Instance.Resolve<TViewModel>();
+                RootResolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(() => setDataContext(viewModel));
             });
         }
 
