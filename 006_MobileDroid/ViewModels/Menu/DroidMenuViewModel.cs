@@ -1,9 +1,11 @@
 using Common.Domain.Application;
 using Common.Domain.Application.Configuration;
+using Common.Domain.CId.ELRONEX;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Menu;
 using Mobile.ViewModels.Controls.BalanceLine;
 using Mobile.ViewModels.Localization;
+using Mobile.ViewModels.Services.Browser;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Troubleshooting;
 
@@ -21,10 +23,12 @@ namespace Mobile.Droid.ViewModels.Menu
             ITroubleshootingReportService troubleshootingReportService,
             IBuildConfiguration buildConfiguration,
             INavigationService navigationService,
+            IBrowserService browserService,
+            IElronexBrowserService elronexBrowserService,
             ILogoutService logoutService = null,
             IBalanceLineViewModel balanceLineViewModel = null)
             : base(navigationHeaderViewModel, cultureNotificationService, troubleshootingReportService, buildConfiguration,
-                navigationService, logoutService, balanceLineViewModel)
+                navigationService, browserService, elronexBrowserService, logoutService, balanceLineViewModel)
         {
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Services.Navigation
@@ -14,6 +15,9 @@ namespace Mobile.ViewModels.Services.Navigation
 
         /// <summary>Closes every open screen and shows the given one.</summary>
         void NavigateAsRoot<TViewModel>() where TViewModel : class, INavigatableViewModel;
+
+        /// <summary>Closes every open screen and shows the given one, its view model prepared by the action before it shows.</summary>
+        void NavigateAsRoot<TViewModel>(Action<TViewModel> prepare) where TViewModel : class, INavigatableViewModel;
 
         /// <summary>Closes the screen of the view model, wherever it is in the stack.</summary>
         void Close(INavigatableViewModel viewModel);

@@ -57,11 +57,19 @@ namespace Mobile.ViewModels.Services.Navigation
 
         public void NavigateAsRoot<TViewModel>() where TViewModel : class, INavigatableViewModel
         {
+            NavigateAsRoot<TViewModel>(viewModel => { });
+        }
+
+        public void NavigateAsRoot<TViewModel>(Action<TViewModel> prepare) where TViewModel : class, INavigatableViewModel
+        {
             OnMainThread(() =>
             {
                 BackStackItem[] closed = _backStack.ToArray();
                 _backStack.Clear();
-                Navigate<TViewModel>();
+                BackStackItem root = Push(typeof(TViewModel));
+                var viewModel = _componentContext.Resolve<TViewModel>();
+                prepare(viewModel);
+                SetViewModel(root, viewModel);
                 foreach (BackStackItem item in closed.Reverse())
                 {
                     UnregisterTabs(item);
