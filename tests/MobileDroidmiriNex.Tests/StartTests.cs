@@ -73,6 +73,40 @@ namespace MobileDroidmiriNex.Tests
         }
 
         [Fact]
+        public void AfterASignUpTheBottomNavigationSwitchesBetweenTheApps()
+        {
+            StartApp();
+            Device.WaitIdle(10000);
+            if (!Device.DumpScreen().Contains("cIdLoginLoginButton"))
+            {
+                Assert.True(Device.Tap("Sign out"));
+                WaitForScreen("cIdLoginLoginButton");
+            }
+
+            Assert.True(Device.Tap("cIdLoginCreateANewAccountHyperlink"));
+            WaitForScreen("cIdCreateAccountSignUpButton");
+            Assert.True(Device.TypeText("cIdCreateAccountEmailCtidDecoratedEditText", "apps@example.com"));
+            Assert.True(Device.TypeText("cIdCreateAccountPasswordDecoratedEditText", "Secret123!"));
+            Assert.True(Device.Tap("cIdCreateAccountSignUpButton"));
+            WaitForScreen("\"Positions\"");
+
+            Assert.True(Device.Tap("copyApp"));
+            Assert.Contains("strategyProvidersListView", WaitForScreen("strategyProvidersListView"));
+            Assert.True(Device.Tap("chatApp"));
+            Assert.Contains("chat_app_view_draft_message_edit_text", WaitForScreen("chat_app_view_draft_message_edit_text"));
+            Assert.True(Device.Tap("fundsManagementApp"));
+            Assert.Contains("depositDemoView", WaitForScreen("depositDemoView"));
+            Assert.True(Device.Tap("tradeApp"));
+            var screen = WaitForScreen("\"Positions\"");
+            Assert.Contains("#tradeApp \"Trade\" (selected)", screen);
+            Assert.DoesNotContain("depositDemoView", screen);
+
+            // Signed out again, as the sign-in test expects to find the app.
+            Assert.True(Device.Tap("Sign out"));
+            WaitForScreen("cIdLoginLoginButton");
+        }
+
+        [Fact]
         public void TurningTheScreenSwitchesBetweenPortraitAndLandscape()
         {
             StartApp();
