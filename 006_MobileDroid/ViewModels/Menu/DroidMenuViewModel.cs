@@ -1,10 +1,12 @@
 using Common.Domain.Application;
 using Common.Domain.Application.Configuration;
+using Common.Domain.CId.ELRONEX;
 using Common.Domain.Network;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Menu;
 using Mobile.ViewModels.Controls.BalanceLine;
 using Mobile.ViewModels.Localization;
+using Mobile.ViewModels.Services.Browser;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Troubleshooting;
 
@@ -22,11 +24,13 @@ namespace Mobile.Droid.ViewModels.Menu
             ITroubleshootingReportService troubleshootingReportService,
             IBuildConfiguration buildConfiguration,
             INavigationService navigationService,
+            IBrowserService browserService,
+            IElronexBrowserService elronexBrowserService,
             INetworkStateProvider networkStateProvider,
             ILogoutService logoutService = null,
             IBalanceLineViewModel balanceLineViewModel = null)
             : base(navigationHeaderViewModel, cultureNotificationService, troubleshootingReportService, buildConfiguration,
-                navigationService, networkStateProvider, logoutService, balanceLineViewModel)
+                navigationService, browserService, elronexBrowserService, networkStateProvider, logoutService, balanceLineViewModel)
         {
         }
     }
