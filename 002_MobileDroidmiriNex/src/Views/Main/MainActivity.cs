@@ -25,9 +25,9 @@ using Mobile.ViewModels.Services.Navigation.BackStack;
 namespace Mobile.Droid.miriNex.Views.Main
 {
     /// <summary>
-    /// The launcher: hosts the back stack's fragments between the action bar and the bottom navigation, hands
-    /// back presses to the navigation service and the links it is started with (a deep link, a notification, another
-    /// app) to the deep-link provider.
+    /// The launcher: hosts the back stack's fragments between the action bar and the bottom navigation, hands back
+    /// presses to the navigation service and the links it is started with (a deep link, a notification, another app)
+    /// to the deep-link provider.
     /// </summary>
     [Activity]
     public class MainActivity : BindableActivity<IDroidMenuViewModel>

@@ -27,7 +27,8 @@ namespace Mobile.ViewModels.Apps.Menu
     /// The side menu's entries: deposit and withdrawal, the trade app's price alerts and order history, the partner
     /// centre and the share screen (where the build has a partner program), identity verification, the personal area
     /// (Elronex builds), the licence agreement (where the build links one), settings, problem report (marked while the
-    /// device has no network) and, where the build allows it, signing out.
+    /// device has no network) and, where the build
+    /// allows it, signing out.
     /// </summary>
     [Export(typeof(IMenuViewModel), InstanceKind.MultiInstance)]
     public class MenuViewModel : IMenuViewModel
@@ -46,6 +47,10 @@ namespace Mobile.ViewModels.Apps.Menu
         {
             NavigationHeaderViewModel = navigationHeaderViewModel;
             BalanceLineViewModel = balanceLineViewModel;
+            var reportItem = new MenuItemViewModel("Report a problem", MenuIconType.ReportProblem, troubleshootingReportService.Report);
+            void ShowNetworkState() => reportItem.HasAccent = networkStateProvider.NetworkState == NetworkState.Disconnected;
+            ShowNetworkState();
+            networkStateProvider.NetworkStateChanged += ShowNetworkState;
             var items = new List<object>
             {
                 new MenuItemViewModel("Deposit and withdraw", MenuIconType.DepositAndWithdraw, navigationService.NavigateAsRoot<FundsManagementViewModel>),
@@ -70,10 +75,6 @@ namespace Mobile.ViewModels.Apps.Menu
             }
 
             items.Add(new SettingsMenuItemViewModel("Settings", navigationService.Navigate<SettingsViewModel>, cultureNotificationService));
-            var reportItem = new MenuItemViewModel("Report a problem", MenuIconType.ReportProblem, troubleshootingReportService.Report);
-            void ShowNetworkState() => reportItem.HasAccent = networkStateProvider.NetworkState == NetworkState.Disconnected;
-            ShowNetworkState();
-            networkStateProvider.NetworkStateChanged += ShowNetworkState;
             items.Add(reportItem);
             if (logoutService != null && logoutService.IsAllowed && !buildConfiguration.DisableSignOutButton)
             {
