@@ -5,6 +5,10 @@ using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Infrastructure.Localization;
 using Mobile.Bootstrapper;
+using Mobile.Infrastructure.Analytic;
+using Mobile.Infrastructure.Analytic.AppsFlyer;
+using Mobile.ViewModels.Dialogs.BrokerIsSuspendedDialog;
+using Mobile.ViewModels.MaintenanceMode;
 
 namespace Mobile.Infrastructure.Application.Startup.Main
 {
@@ -53,11 +57,16 @@ namespace Mobile.Infrastructure.Application.Startup.Main
         }
 
         /// <summary>
-        /// The language switch handler listens from the first screen on.
+        /// The language switch handler listens from the first screen on; the maintenance and suspended-broker notices
+        /// show over any screen; analytics and attribution start before the user signs in.
         /// </summary>
         protected virtual void InitializeServicesTheMustBeStartedWithHighPriorityBeforeFirstNavigation()
         {
             Resolve<ILanguageSwitchHandler>();
+            Resolve<AnalyticUserMonitor>();
+            Resolve<IAppsFlyerService>().InitializeIfNeeded();
+            Resolve<IMaintenanceModeChecker>().Start();
+            Resolve<BrokerIsSuspendedMonitor>();
         }
 
         protected abstract void InvokeStartupHandler();
