@@ -56,7 +56,7 @@ namespace MobileDroidmiriNex.Tests
         }
 
         [Fact]
-        public void AfterASignUpTheDrawerHeaderShowsTheUsersIdNameAndEmail()
+        public void AfterASignUpTheDrawerHeaderShowsTheUsersIdNameAndEmailAndActivationAsksForTheDetails()
         {
             SignUp("header@example.com");
 
@@ -64,6 +64,11 @@ namespace MobileDroidmiriNex.Tests
             Assert.Matches("#NavigationHeader_CTraderId \"\\d+\"", screen);
             Assert.Contains("#NavigationHeader_Username \"header\"", screen);
             Assert.Contains("#NavigationHeader_Header \"header@example.com\"", screen);
+
+            Assert.True(Device.Tap("Identity verification"));
+            Assert.Contains("\"Personal details\"", WaitForScreen("\"Personal details\""));
+            Assert.True(Device.Tap("activateAccountView_continueOrActivateButton"));
+            Assert.Contains("\"Required\"", WaitForScreen("\"Required\""));
             SignOut();
         }
 
