@@ -27,6 +27,8 @@ namespace TradingServer
         private readonly PriceAlerts _priceAlerts;
         private readonly Bonuses _bonuses;
         private readonly BrokerNews _brokerNews;
+        private readonly MarketDepth _marketDepth;
+        private readonly EconomicCalendar _economicCalendar = new EconomicCalendar();
 
         public StandInServer(int port)
         {
@@ -35,6 +37,7 @@ namespace TradingServer
             _priceAlerts = new PriceAlerts(_users, _market);
             _bonuses = new Bonuses(_users);
             _brokerNews = new BrokerNews(_users);
+            _marketDepth = new MarketDepth(_market);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -183,6 +186,12 @@ namespace TradingServer
                 case "GetTrendBars":
                     _users.UserIdOf((string)payload["authToken"]);
                     return _market.GetTrendBars((string)payload["symbolName"], (int?)payload["periodMinutes"] ?? 60, (int?)payload["count"] ?? 300);
+                case "GetMarketDepth":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _marketDepth.Get((string)payload["symbolName"]);
+                case "GetEconomicEvents":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _economicCalendar.GetEvents();
                 case "GetPriceAlerts":
                     return _priceAlerts.Get((string)payload["authToken"]);
                 case "AddPriceAlert":

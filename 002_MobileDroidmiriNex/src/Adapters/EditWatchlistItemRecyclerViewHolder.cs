@@ -1,14 +1,18 @@
 using System;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
+using Mobile.Droid.miriNex.Extensions;
+using Mobile.Droid.miriNex.Views;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.Watchlists;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
+using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 
 namespace Mobile.Droid.miriNex.Adapters
 {
     /// <summary>
-    /// A symbol row of the watchlist editor; pressing its sort handle starts dragging the row.
+    /// A symbol row of the watchlist editor; pressing its sort handle starts dragging the row, its remove button takes the
+    /// symbol out of the watchlist.
     /// </summary>
     public class EditWatchlistItemRecyclerViewHolder : WatchlistItemRecyclerViewHolderBase<IWatchlistSymbolViewModelBase>
     {
@@ -21,6 +25,12 @@ namespace Mobile.Droid.miriNex.Adapters
             _itemTouchHelper = itemTouchHelper;
             _sortIcon = itemView.FindViewById(Resource.Id.watchlistSymbolRow_sortIcon);
             _sortIcon.Touch += OnSortIconTouch;
+        }
+
+        protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<IWatchlistSymbolViewModelBase>, IWatchlistSymbolViewModelBase> bindingSet)
+        {
+            base.CreateBindings(view, bindingSet);
+            bindingSet.BindClickAndEnability(view.FindViewById(Resource.Id.removeSymbolButton), vm => vm.RemoveFromWatchlistCommand);
         }
 
         private void OnSortIconTouch(object sender, View.TouchEventArgs e)

@@ -12,30 +12,32 @@ using Mobile.ViewModels.Services.Dialogs;
 namespace Mobile.ViewModels.Symbols.Info
 {
     /// <summary>
-    /// A symbol's header facts; the star adds it to or removes it from the current watchlist.
+    /// A symbol's header facts with the day's range and change; the star adds it to or removes it from the current watchlist.
     /// </summary>
     public sealed class SymbolInfoViewModel : ViewModelBase, ISymbolInfoViewModel, IDisposable
     {
         private readonly ISymbol _symbol;
         private readonly ICurrentWatchlistService _currentWatchlistService;
+        private readonly SymbolDailyStatistics _statistics;
 
         public SymbolInfoViewModel(
             ISymbol symbol,
+            SymbolDailyStatistics statistics,
             ICurrentWatchlistService currentWatchlistService,
             IWatchlistManagerService watchlistManagerService,
             IDialogService dialogService)
         {
             _symbol = symbol;
             _currentWatchlistService = currentWatchlistService;
+            _statistics = statistics;
             Status = new SymbolStatusViewModel(SymbolState.Tradable);
-            SymbolPriceDeviationInPercentage = new SymbolPriceDeviation(null, Status.SymbolState);
-            SymbolPriceDeviationInPips = new SymbolPriceDeviation(null, Status.SymbolState);
             ManageSymbolInWatchlistsCommand = new MobileCommand(
                 () => Toggle(watchlistManagerService),
                 () => _currentWatchlistService.Current is IDynamicWatchlistModel && _currentWatchlistService.Current.IsEditable);
             DescribeSymbolStateCommand = new MobileCommand(() =>
                 dialogService.ShowMessageBoxAsync(symbol.Name, "The market is open.", "OK", PublicCancellationToken.None));
             _currentWatchlistService.CurrentChanged += OnWatchlistChanged;
+            _statistics.Changed += OnStatisticsChanged;
         }
 
         public string Name => _symbol.Name;
@@ -45,17 +47,17 @@ namespace Mobile.ViewModels.Symbols.Info
         public bool IsBelongsToCurrentWatchlist =>
             _currentWatchlistService.Current?.Symbols?.Contains(_symbol.Name) == true;
 
-        public decimal? PriceDeviationInPercentage => null;
+        public decimal? PriceDeviationInPercentage => _statistics.PriceDeviationInPercentage;
 
-        public decimal? PriceDeviationInPips => null;
+        public decimal? PriceDeviationInPips => _statistics.PriceDeviationInPips;
 
-        public ISymbolPriceDeviation SymbolPriceDeviationInPercentage { get; }
+        public ISymbolPriceDeviation SymbolPriceDeviationInPercentage => new SymbolPriceDeviation(PriceDeviationInPercentage, Status.SymbolState);
 
-        public ISymbolPriceDeviation SymbolPriceDeviationInPips { get; }
+        public ISymbolPriceDeviation SymbolPriceDeviationInPips => new SymbolPriceDeviation(PriceDeviationInPips, Status.SymbolState);
 
-        public string High => null;
+        public string High => _statistics.High;
 
-        public string Low => null;
+        public string Low => _statistics.Low;
 
         public IMobileCommand ManageSymbolInWatchlistsCommand { get; }
 
@@ -64,6 +66,7 @@ namespace Mobile.ViewModels.Symbols.Info
         public void Dispose()
         {
             _currentWatchlistService.CurrentChanged -= OnWatchlistChanged;
+            _statistics.Changed -= OnStatisticsChanged;
         }
 
         private void Toggle(IWatchlistManagerService watchlistManagerService)
@@ -79,6 +82,11 @@ namespace Mobile.ViewModels.Symbols.Info
             }
 
             RaisePropertyChanged(nameof(IsBelongsToCurrentWatchlist));
+        }
+
+        private void OnStatisticsChanged()
+        {
+            RaisePropertyChanged(string.Empty);
         }
 
         private void OnWatchlistChanged()

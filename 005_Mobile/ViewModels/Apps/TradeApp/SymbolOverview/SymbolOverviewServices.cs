@@ -3,6 +3,7 @@ using Common.Domain.Autochartist;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.CId.Sentiments;
 using Common.Domain.CId.Watchlist;
+using Common.Domain.EconomicCalendar;
 using Common.Domain.Symbols.TradingSessions;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
@@ -11,11 +12,14 @@ using Common.Domain.Trade;
 using Common.Domain.Traders;
 using Core.Container.Attributes;
 using Core.Container;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Symbols.AffectedSymbols;
+using Mobile.ViewModels.Symbols.Info;
 
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
 {
@@ -39,8 +43,18 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             INavigationService navigationService,
             IFactory<IFluidOnBoardingRibbonViewModel> ribbonFactory,
             ISymbolQuoteSource quoteSource,
-            TradeServices tradeServices)
+            TradeServices tradeServices,
+            SymbolDailyStatisticsRepository dailyStatisticsRepository,
+            IMarketDepthSource marketDepthSource,
+            IEconomicCalendarRepository economicCalendarRepository,
+            AffectedSymbolsService affectedSymbolsService,
+            IUIThreadDispatcher uiThreadDispatcher)
         {
+            DailyStatisticsRepository = dailyStatisticsRepository;
+            MarketDepthSource = marketDepthSource;
+            EconomicCalendarRepository = economicCalendarRepository;
+            AffectedSymbolsService = affectedSymbolsService;
+            UIThreadDispatcher = uiThreadDispatcher;
             TradeServices = tradeServices;
             QuoteSource = quoteSource;
             _ribbonFactory = ribbonFactory;
@@ -60,6 +74,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public ISymbolQuoteSource QuoteSource { get; }
 
         public TradeServices TradeServices { get; }
+
+        public SymbolDailyStatisticsRepository DailyStatisticsRepository { get; }
+
+        public IMarketDepthSource MarketDepthSource { get; }
+
+        public IEconomicCalendarRepository EconomicCalendarRepository { get; }
+
+        public AffectedSymbolsService AffectedSymbolsService { get; }
+
+        public IUIThreadDispatcher UIThreadDispatcher { get; }
 
         public IUserTimeService UserTimeService { get; }
 

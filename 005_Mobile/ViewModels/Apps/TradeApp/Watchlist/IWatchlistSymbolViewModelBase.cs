@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
 using Mobile.ViewModels.Symbols.Info;
 using MvvmCross.Platform.Core;
 
@@ -11,6 +12,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
     public interface IWatchlistSymbolViewModelBase : INotifyPropertyChanged
     {
         string SymbolName { get; }
+
+        /// <summary>Null while no price is known.</summary>
+        Quote? Bid { get; }
+
+        Quote? Ask { get; }
 
         string High { get; }
 
@@ -33,5 +39,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         /// <summary>Opens the symbol's overview; disabled for a symbol the account does not offer.</summary>
         IMobileCommand ShowSymbolOverviewCommand { get; }
+
+        /// <summary>Takes the symbol out of the watchlist; disabled when the watchlist cannot be edited.</summary>
+        IMobileCommand RemoveFromWatchlistCommand { get; }
     }
 }

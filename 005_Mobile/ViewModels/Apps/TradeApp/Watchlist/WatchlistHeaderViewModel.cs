@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Watchlist;
-using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.TradeApp.FindAndAddTree;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
@@ -19,7 +18,6 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
     /// Picks, creates and edits watchlists. A read-only watchlist (popular markets) is edited by
     /// first saving a copy of it under a new name.
     /// </summary>
-    [Export(typeof(IWatchlistHeaderViewModel), InstanceKind.MultiInstance)]
     public class WatchlistHeaderViewModel : ViewModelBase, IWatchlistHeaderViewModel, IDisposable
     {
         private readonly IAllWatchlistRepository _repository;
@@ -119,7 +117,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
                 return Task.CompletedTask;
             }
 
-            return CreateAsync("This watchlist is read-only. Save a copy to edit it", current.Name, current.Symbols);
+            return DuplicateReadOnlyAsync(current);
+        }
+
+        /// <summary>
+        /// A read-only watchlist is edited through a copy: here the name of the copy is asked in the plain input dialog.
+        /// </summary>
+        protected virtual Task DuplicateReadOnlyAsync(IWatchlistModel watchlist)
+        {
+            return CreateAsync("This watchlist is read-only. Save a copy to edit it", watchlist.Name, watchlist.Symbols);
         }
 
         private async Task CreateAsync(string title, string defaultName, IEnumerable<string> symbols)
@@ -127,11 +133,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             DialogResult<string> result = await _dialogService.ShowTextInputDialogAsync(new InputDialogOptions
             {
                 Title = title,
+                Description = "The name must not be empty or the name of another watchlist.",
                 DefaultInputText = defaultName,
                 OkButton = "OK",
-                CancelButton = "Cancel"
+                CancelButton = "Cancel",
+                Validator = new WatchlistNameValidator(_repository.Items)
             });
-            if (!result.IsSuccess || string.IsNullOrWhiteSpace(result.Value))
+            if (!result.IsSuccess)
             {
                 return;
             }

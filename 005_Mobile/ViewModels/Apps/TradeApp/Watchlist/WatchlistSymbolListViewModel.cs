@@ -12,12 +12,14 @@ using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Symbols.Info;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 {
     /// <summary>
     /// Rebuilds the rows whenever the current watchlist or its symbols change; the account's symbols
-    /// are looked up once, so rows of symbols the account lacks show as absent.
+    /// are looked up once, so rows of symbols the account lacks show as absent. Each row follows its symbol's prices until it
+    /// is replaced.
     /// </summary>
     [Export(typeof(IWatchlistSymbolListViewModel), InstanceKind.MultiInstance)]
     public class WatchlistSymbolListViewModel : ViewModelBase, IWatchlistSymbolListViewModel, ISymbolsChangedEventListener, IDisposable
@@ -27,19 +29,24 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly IDialogService _dialogService;
         private readonly IFactory<ISymbol, SymbolOverviewViewModel> _overviewFactory;
         private readonly INavigationService _navigationService;
+        private readonly SymbolDailyStatisticsRepository _statisticsRepository;
+        private readonly IWatchlistManagerService _watchlistManagerService;
         private IReadOnlyDictionary<string, ISymbol> _symbolsByName;
         private IWatchlistModel _watchlist;
         private IReadOnlyList<IWatchlistSymbolViewModelBase> _items = Array.Empty<IWatchlistSymbolViewModelBase>();
         private bool _isLoading = true;
 
         public WatchlistSymbolListViewModel(ICurrentWatchlistService currentWatchlistService, IAllWatchlistSymbolRepository symbolRepository, IDialogService dialogService,
-            IFactory<ISymbol, SymbolOverviewViewModel> overviewFactory, INavigationService navigationService)
+            IFactory<ISymbol, SymbolOverviewViewModel> overviewFactory, INavigationService navigationService, SymbolDailyStatisticsRepository statisticsRepository,
+            IWatchlistManagerService watchlistManagerService)
         {
             _currentWatchlistService = currentWatchlistService;
             _symbolRepository = symbolRepository;
             _dialogService = dialogService;
             _overviewFactory = overviewFactory;
             _navigationService = navigationService;
+            _statisticsRepository = statisticsRepository;
+            _watchlistManagerService = watchlistManagerService;
             _currentWatchlistService.CurrentChanged += OnCurrentChanged;
             _ = LoadSymbolsAsync();
         }
@@ -70,6 +77,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         {
             _currentWatchlistService.CurrentChanged -= OnCurrentChanged;
             _watchlist?.SymbolsChangedEvent.RemoveListener(this);
+            DisposeItems();
         }
 
         private async Task LoadSymbolsAsync()
@@ -104,9 +112,30 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
                 return;
             }
 
+            DisposeItems();
             Items = (_watchlist?.Symbols ?? Array.Empty<string>())
-                .Select(name => (IWatchlistSymbolViewModelBase)new WatchlistSymbolViewModel(name, _symbolsByName.TryGetValue(name, out ISymbol symbol) ? symbol : null, _dialogService, ShowSymbolOverview))
+                .Select(name => (IWatchlistSymbolViewModelBase)CreateItem(name, _symbolsByName.TryGetValue(name, out ISymbol symbol) ? symbol : null))
                 .ToArray();
+        }
+
+        private WatchlistSymbolViewModel CreateItem(string symbolName, ISymbol symbol)
+        {
+            SymbolDailyStatistics statistics = symbol == null ? null : _statisticsRepository.Get(symbol);
+            Action<string> remove = null;
+            if (_watchlist is IDynamicWatchlistModel watchlist && watchlist.IsEditable)
+            {
+                remove = name => _watchlistManagerService.RemoveSymbolFromWatchlist(watchlist, name);
+            }
+
+            return new WatchlistSymbolViewModel(symbolName, symbol, statistics, _dialogService, ShowSymbolOverview, remove);
+        }
+
+        private void DisposeItems()
+        {
+            foreach (IDisposable item in _items.OfType<IDisposable>())
+            {
+                item.Dispose();
+            }
         }
     }
 }

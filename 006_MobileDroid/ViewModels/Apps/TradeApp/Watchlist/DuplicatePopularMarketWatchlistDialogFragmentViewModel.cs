@@ -1,5 +1,6 @@
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Watchlist;
+using Common.Domain.Watchlist;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.ViewModels.Base;
@@ -10,7 +11,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.Droid.ViewModels.Apps.TradeApp.Watchlist
 {
     /// <summary>
-    /// Saves a copy of the current read-only watchlist under the typed name and makes the copy current.
+    /// Saves a copy of the current read-only watchlist under the typed name and makes the copy current; a name that is empty or
+    /// taken is refused, with the reason shown.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(DuplicatePopularMarketWatchlistDialogFragmentViewModel))]
     public class DuplicatePopularMarketWatchlistDialogFragmentViewModel : ViewModelBase, IDuplicatePopularMarketWatchlistDialogFragmentViewModel
@@ -21,18 +23,21 @@ namespace Mobile.Droid.ViewModels.Apps.TradeApp.Watchlist
         private readonly IWatchlistModel _source;
         private readonly string _brokerName;
         private readonly MobileCommand _submitCommand;
+        private readonly WatchlistNameValidator _validator;
         private string _name;
 
         public DuplicatePopularMarketWatchlistDialogFragmentViewModel(ICurrentWatchlistService currentWatchlistService, IWatchlistManagerService watchlistManagerService,
-                                                                      INavigationService navigationService, IBuildConfiguration buildConfiguration)
+                                                                      INavigationService navigationService, IBuildConfiguration buildConfiguration,
+                                                                      IAllWatchlistRepository repository)
         {
+            _validator = new WatchlistNameValidator(repository.Items);
             _currentWatchlistService = currentWatchlistService;
             _watchlistManagerService = watchlistManagerService;
             _navigationService = navigationService;
             _brokerName = buildConfiguration.OriginalImmutableSimplifiedName;
             _source = currentWatchlistService.Current;
             _name = _source?.Name;
-            _submitCommand = new MobileCommand(Submit, () => _source != null && !string.IsNullOrWhiteSpace(Name));
+            _submitCommand = new MobileCommand(Submit, () => _source != null && Description == null);
             CancelCommand = new MobileCommand(() => _navigationService.Close(this));
         }
 
@@ -45,12 +50,14 @@ namespace Mobile.Droid.ViewModels.Apps.TradeApp.Watchlist
             {
                 if (SetProperty(ref _name, value))
                 {
+                    RaisePropertyChanged(nameof(Description));
                     _submitCommand.RaiseCanExecuteChanged();
                 }
             }
         }
 
-        public string Description => _source?.Name;
+        /// <summary>Why the typed name is refused; null when it is accepted.</summary>
+        public string Description => _validator.GetErrorMessage(Name);
 
         public IMobileCommand CancelCommand { get; }
 

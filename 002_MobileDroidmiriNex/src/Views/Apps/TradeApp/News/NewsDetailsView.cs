@@ -9,7 +9,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.News
 {
     /// <summary>
     /// One economic event on its own screen: its name and full name, time, country flag with currency, and its
-    /// description in full.
+    /// description in full; its button lists the symbols of the event's currency.
     /// </summary>
     public class NewsDetailsView : BaseFullScreenFragment<NewsDetailsViewModel>
     {
@@ -20,7 +20,9 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.News
             base.CreateBindings(view, bindingSet);
 
             NewsInfoView.ShowFullDescription = true;
-            bindingSet.BindDataContext(NewsInfoView, vm => vm.NewsInfoViewModel);
+            bindingSet
+                .BindDataContext(NewsInfoView, vm => vm.NewsInfoViewModel)
+                .BindClickAndEnability(ViewAffectedSymbolsButton, vm => vm.ShowAffectedSymbolsCommand);
         }
 
         protected override void Localize(View view)
@@ -28,9 +30,11 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.News
             base.Localize(view);
 
             TitleTextView.Text = MobileStrings.EconomicCalendar;
+            ViewAffectedSymbolsButton.Text = MobileStrings.ViewAffectedSymbols;
         }
 
         private TextView TitleTextView => FindViewById<TextView>(Resource.Id.title);
+        private Button ViewAffectedSymbolsButton => FindViewById<Button>(Resource.Id.viewAffectedSymbolsButton);
         private NewsInfoView NewsInfoView => FindViewById<NewsInfoView>(Resource.Id.news_details_info_view);
     }
 }

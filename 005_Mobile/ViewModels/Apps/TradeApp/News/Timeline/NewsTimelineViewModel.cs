@@ -7,6 +7,7 @@ using Mobile.ViewModels.Apps.TradeApp.News.Details;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Symbols.AffectedSymbols;
 
 namespace Mobile.ViewModels.Apps.TradeApp.News.Timeline
 {
@@ -16,11 +17,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.News.Timeline
     public sealed class NewsTimelineViewModel : ViewModelBase, INewsTimelineViewModel
     {
         private readonly INavigationService _navigationService;
+        private readonly AffectedSymbolsService _affectedSymbolsService;
         private int _selectedEventIndex = -1;
 
-        public NewsTimelineViewModel(IEnumerable<IEconomicEventInfo> events, Func<DateTime, DateTime> toUserTime, DateTime nowInUserZone, INavigationService navigationService)
+        public NewsTimelineViewModel(IEnumerable<IEconomicEventInfo> events, Func<DateTime, DateTime> toUserTime, DateTime nowInUserZone, INavigationService navigationService,
+            AffectedSymbolsService affectedSymbolsService)
         {
             _navigationService = navigationService;
+            _affectedSymbolsService = affectedSymbolsService;
             var items = new List<object>();
             int? firstComing = null;
             foreach (var day in events
@@ -60,7 +64,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.News.Timeline
                 _selectedEventIndex = value;
                 if (value >= 0 && value < Items.Count && Items[value] is NewsInfoViewModel item)
                 {
-                    _navigationService.Navigate(new NewsDetailsViewModel(item));
+                    _navigationService.Navigate(new NewsDetailsViewModel(item, _affectedSymbolsService));
                 }
             }
         }

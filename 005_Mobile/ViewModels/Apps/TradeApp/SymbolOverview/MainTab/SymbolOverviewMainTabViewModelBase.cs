@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Common.Domain.EconomicCalendar;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
@@ -27,16 +26,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
             Services.QuoteSource.QuotesChanged += OnQuotesChanged;
             OnQuotesChanged(symbol.Name);
             SymbolTradeHeaderViewModel = new SymbolTradeHeaderViewModel(
-                new SymbolInfoViewModel(symbol, services.CurrentWatchlistService, services.WatchlistManagerService, services.DialogService),
+                new SymbolInfoViewModel(symbol, services.DailyStatisticsRepository.Get(symbol), services.CurrentWatchlistService,
+                    services.WatchlistManagerService, services.DialogService),
                 QuotesViewModel);
             var chartCard = new SymbolOverviewChartCardViewModel(chart => services.TradeServices.ShowFullScreenChart(chart, symbol.Name),
                 services.TradeServices.SelectNextChartPeriod);
             chartCard.SetChart(services.TradeServices.CreateChart(symbol.Name));
             SymbolOverviewChartCardViewModel = chartCard;
             SymbolOverviewSentimentsCardViewModel = new SymbolOverviewSentimentsCardViewModel(symbol.Name, services.LiveSentimentRepository);
-            SymbolOverviewMarketDepthCardViewModel = new SymbolOverviewMarketDepthCardViewModel(symbol, availability, services.NavigationService);
-            SymbolOverviewNewsCardViewModel = new SymbolOverviewNewsCardViewModel(
-                new IEconomicEventInfo[0], services.ToUserTime, services.ToUserTime(DateTime.UtcNow), services.NavigationService);
+            SymbolOverviewMarketDepthCardViewModel = new SymbolOverviewMarketDepthCardViewModel(symbol, availability, services);
+            SymbolOverviewNewsCardViewModel = new SymbolOverviewNewsCardViewModel(symbol, services);
             SymbolOverviewSymbolDescriptionCardViewModel = new SymbolOverviewSymbolDescriptionCardViewModel(symbol);
             SymbolOverviewAutochartistsCardViewModel = new SymbolOverviewAutochartistsCardViewModel(
                 symbol.Name, symbol.AutochartistAlias, services.BrokerName, services.AutochartistRepository, services.ToUserTime, services.NavigationService);
@@ -82,6 +81,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
             SymbolTradeHeaderViewModel.Dispose();
             ((IDisposable)SymbolOverviewSentimentsCardViewModel).Dispose();
             ((IDisposable)SymbolOverviewChartCardViewModel).Dispose();
+            ((IDisposable)SymbolOverviewMarketDepthCardViewModel).Dispose();
         }
 
         private void OnQuotesChanged(string symbolName)

@@ -1,4 +1,4 @@
-namespace Mobile.ViewModels.Apps.TradeApp.MarketDepth
+namespace Common.Domain.Symbols.Quotes
 {
     /// <summary>
     /// A price level of the order book and the volume offered at it.
