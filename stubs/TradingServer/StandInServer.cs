@@ -29,6 +29,7 @@ namespace TradingServer
         private readonly BrokerNews _brokerNews;
         private readonly MarketDepth _marketDepth;
         private readonly EconomicCalendar _economicCalendar = new EconomicCalendar();
+        private readonly Agreements _agreements;
 
         public StandInServer(int port)
         {
@@ -38,6 +39,7 @@ namespace TradingServer
             _bonuses = new Bonuses(_users);
             _brokerNews = new BrokerNews(_users);
             _marketDepth = new MarketDepth(_market);
+            _agreements = new Agreements(_users);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -192,6 +194,11 @@ namespace TradingServer
                 case "GetEconomicEvents":
                     _users.UserIdOf((string)payload["authToken"]);
                     return _economicCalendar.GetEvents();
+                case "GetUnconfirmedAgreements":
+                    return _agreements.GetUnconfirmed((string)payload["authToken"]);
+                case "ConfirmAgreement":
+                    _agreements.Confirm((string)payload["authToken"], (string)payload["agreementType"]);
+                    return new JsonObject();
                 case "GetPriceAlerts":
                     return _priceAlerts.Get((string)payload["authToken"]);
                 case "AddPriceAlert":

@@ -29,6 +29,7 @@ namespace Android
         public sealed class Id
         {
             public const int Content = 16908290;
+            public const int Custom = 16908331;
         }
 
         public sealed class Layout

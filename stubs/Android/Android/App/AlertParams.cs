@@ -93,7 +93,10 @@ namespace Android.App
 
             if (View != null)
             {
-                root.AddView(View);
+                // As on Android, the dialog's own view sits in the frame android:id/custom.
+                var custom = new FrameLayout(context) { Id = Android.Resource.Id.Custom };
+                custom.AddView(View);
+                root.AddView(custom);
             }
 
             if (ButtonSpecs.Count > 0)

@@ -78,7 +78,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         public IMobileCommand CreateWatchlistCommand => _createWatchlistCommand;
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             _repository.Items.Changed -= OnItemsChanged;
             _currentWatchlistService.CurrentChanged -= OnCurrentChanged;
