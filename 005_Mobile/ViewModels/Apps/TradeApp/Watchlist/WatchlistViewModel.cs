@@ -33,7 +33,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         public string Name => Model.Name;
 
-        public bool IsRemovable => _dynamicModel != null;
+        public bool IsRemovable => _dynamicModel != null && Model.IsEditable;
 
         public IMobileCommand RemoveWatchlistCommand { get; }
 
