@@ -51,7 +51,6 @@ namespace TradingServer
             {
                 ["events"] = new JsonArray(events.OrderBy(e => e.Time).Select(e => (JsonNode)new JsonObject
                 {
-                    ["id"] = $"{e.Release.Country}-{e.Release.Title}-{e.Time:yyyyMMddHHmm}",
                     ["title"] = e.Release.Title,
                     ["country"] = e.Release.Country,
                     ["currency"] = e.Release.Currency,
