@@ -20,8 +20,9 @@ namespace Common.Domain.Blotter
 {
     /// <summary>
     /// The feed of the signed-in user, newest first: the trading accounts the user opened, their
-    /// deposits and withdrawals, the broker's messages and the market news, as the server lists them, less the kinds the filter excludes. The whole feed comes in one load, at
-    /// sign-in, on refresh and after each change of the filter; an event keeps its object across loads.
+    /// deposits and withdrawals, the broker's messages and the market news, as the server lists them, and the user's trading, less the kinds the filter excludes. The whole feed comes in one load, at
+    /// sign-in, on refresh and after each change of the filter; an event keeps its object across loads. New trading
+    /// events wait for the next load (HasUpdates).
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(IBlotterItemRepository))]
     public class BlotterItemRepository : IBlotterItemRepository
@@ -30,14 +31,18 @@ namespace Common.Domain.Blotter
 
         private readonly CopyTradingConnection _connection;
         private readonly BlotterFilterRepository _filterRepository;
+        private readonly TradingBlotterItems _trades;
         private readonly FeedItems _items = new FeedItems();
         private readonly Dictionary<long, IBlotterItem> _known = new Dictionary<long, IBlotterItem>();
+        private readonly FlagValueSource _hasUpdates = new FlagValueSource();
         private bool _isLoading;
 
-        public BlotterItemRepository(CopyTradingConnection connection, BlotterFilterRepository filterRepository)
+        public BlotterItemRepository(CopyTradingConnection connection, BlotterFilterRepository filterRepository, TradingBlotterItems trades)
         {
             _connection = connection;
             _filterRepository = filterRepository;
+            _trades = trades;
+            _trades.Added += () => _hasUpdates.Set(true);
             _connection.Ready += Refresh;
             _filterRepository.FilterChanged += Refresh;
             if (_connection.IsReady)
@@ -48,8 +53,8 @@ namespace Common.Domain.Blotter
 
         public IRepositoryItems<IBlotterItem> Items => _items;
 
-        /// <summary>New events come with each load, so none wait.</summary>
-        public IValueSource<bool> HasUpdates { get; } = new FlagValueSource();
+        /// <summary>True when trading made events since the last load.</summary>
+        public IValueSource<bool> HasUpdates => _hasUpdates;
 
         /// <summary>The whole feed comes in one load, so there is no older page.</summary>
         public IValueSource<bool> HasMoreHistory { get; } = new FlagValueSource();
@@ -91,6 +96,7 @@ namespace Common.Domain.Blotter
             }
 
             IsLoading = true;
+            _hasUpdates.Set(false);
             try
             {
                 RequestResult<JsonElement> result = await _connection.SendAsync("GetAccounts", null, PublicCancellationToken.None);
@@ -116,6 +122,8 @@ namespace Common.Domain.Blotter
                 {
                     items = items.Concat(news.Response.GetProperty("items").EnumerateArray().Select(News).ToList());
                 }
+
+                items = items.Concat(_trades.Items);
 
                 IReadOnlyCollection<BlotterItemType> excluded = _filterRepository.Filter.ExcludedTypes;
                 _items.Set(items.Where(i => !excluded.Contains(i.ItemType)).OrderByDescending(i => i.UtcItemTime).ToList());
@@ -195,7 +203,18 @@ namespace Common.Domain.Blotter
 
         private sealed class FlagValueSource : AbstractValueSource<bool>, IValueSource<bool>
         {
-            public override bool Value => false;
+            private bool _value;
+
+            public override bool Value => _value;
+
+            public void Set(bool value)
+            {
+                if (_value != value)
+                {
+                    _value = value;
+                    Invalidate();
+                }
+            }
 
             public void Dispose()
             {

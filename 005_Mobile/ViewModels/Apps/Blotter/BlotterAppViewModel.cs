@@ -16,8 +16,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.Blotter
 {
     /// <summary>
-    /// The feed of events: newest first as the repository holds them, newer ones on request, older
-    /// ones loaded as the user scrolls near the end.
+    /// The feed of events: newest first as the repository holds them, newer ones on request (at once when the
+    /// feed opens), older ones loaded as the user scrolls near the end.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(BlotterAppViewModel))]
     public sealed class BlotterAppViewModel : ViewModelBase, INavigatableViewModel, ITabToolbarItemsProvider, IDisposable
@@ -48,6 +48,12 @@ namespace Mobile.ViewModels.Apps.Blotter
             _repository.HasUpdates.Invalidated += OnHasUpdatesChanged;
             _repository.HasMoreHistory.Invalidated += OnLoadingChanged;
             OnItemsChanged();
+
+            // A feed opened anew shows the events made since the last load.
+            if (repository.HasUpdates.Value)
+            {
+                ShowNewEvents();
+            }
         }
 
         public string AnalyticScreenId => "Blotter";

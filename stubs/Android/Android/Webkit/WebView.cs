@@ -82,7 +82,8 @@ namespace Android.Webkit
 
         public bool CanGoBack() => _index > 0;
 
-        internal override string DumpText => Url;
+        /// <summary>The text of the HTML it was given, else its URL.</summary>
+        internal override string DumpText => Data != null ? System.Text.RegularExpressions.Regex.Replace(Data, "<[^>]*>", string.Empty) : Url;
 
         public void GoBack()
         {

@@ -11,12 +11,12 @@ namespace Mobile.ViewModels.Apps.Blotter.Filter
 {
     /// <summary>
     /// A group of filter switches: checked when all of its switches are, checking it checks them all;
-    /// tells once per change by the user.
+    /// tells once per change by the user (its check box sets IsChecked through its binding, then its click
+    /// runs ToggleIsCheckedCommand).
     /// </summary>
     public sealed class BlotterFilterGroupViewModel : ViewModelBase, ICheckBoxTreeGroupViewModel
     {
         private readonly IReadOnlyList<BlotterFilterItemViewModel> _items;
-        private bool _isSettingAll;
         private bool _isUpdating;
 
         public BlotterFilterGroupViewModel(string title, IReadOnlyList<BlotterFilterItemViewModel> items)
@@ -28,7 +28,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Filter
                 item.IsCheckedChanged += OnItemChanged;
             }
 
-            ToggleIsCheckedCommand = new MobileCommand(() => IsChecked = !IsChecked);
+            ToggleIsCheckedCommand = new MobileCommand(() => Changed?.Invoke());
         }
 
         public event Action Changed;
@@ -44,14 +44,12 @@ namespace Mobile.ViewModels.Apps.Blotter.Filter
             get => _items.Count > 0 && _items.All(i => i.IsChecked);
             set
             {
-                _isSettingAll = true;
                 foreach (BlotterFilterItemViewModel item in _items)
                 {
                     item.IsChecked = value;
                 }
 
-                _isSettingAll = false;
-                OnItemChanged();
+                RaisePropertyChanged(nameof(IsChecked));
             }
         }
 
@@ -71,11 +69,6 @@ namespace Mobile.ViewModels.Apps.Blotter.Filter
 
         private void OnItemChanged()
         {
-            if (_isSettingAll)
-            {
-                return;
-            }
-
             RaisePropertyChanged(nameof(IsChecked));
             Changed?.Invoke();
         }

@@ -7,7 +7,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.Blotter.Filter
 {
     /// <summary>
-    /// One switch of the feed filter: an event kind, an alias or a broker message topic.
+    /// One switch of the feed filter: an event kind, an alias or a broker message topic. Its check box sets
+    /// IsChecked through its binding, then its click runs ToggleIsCheckedCommand, which tells the user's change.
     /// </summary>
     public sealed class BlotterFilterItemViewModel : ViewModelBase, ISimpleCheckBoxTreeItemViewModel
     {
@@ -18,9 +19,10 @@ namespace Mobile.ViewModels.Apps.Blotter.Filter
             Key = key;
             Title = title;
             _isChecked = isChecked;
-            ToggleIsCheckedCommand = new MobileCommand(() => IsChecked = !IsChecked);
+            ToggleIsCheckedCommand = new MobileCommand(() => IsCheckedChanged?.Invoke());
         }
 
+        /// <summary>Raised when the user switched it.</summary>
         public event Action IsCheckedChanged;
 
         public object Key { get; }
@@ -30,13 +32,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Filter
         public bool IsChecked
         {
             get => _isChecked;
-            set
-            {
-                if (SetProperty(ref _isChecked, value))
-                {
-                    IsCheckedChanged?.Invoke();
-                }
-            }
+            set => SetProperty(ref _isChecked, value);
         }
 
         public IMobileCommand ToggleIsCheckedCommand { get; }

@@ -20,6 +20,7 @@ using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Apps.Blotter.Items.Unknown;
 using Mobile.ViewModels.Apps.Blotter.Items.Withdrawal;
 using Mobile.ViewModels.Apps.CopyApp.Followers;
+using Mobile.ViewModels.Browser.HtmlViewer;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
@@ -107,7 +108,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                 case ICtidLoginItem ctidLogin:
                     return new CtidLoginItemViewModel(ctidLogin, new MobileCommand(null));
                 case IBlotterNewsItem news:
-                    return new FxStreetNewsItemViewModel(news, ShowHtml(news.HtmlDescription));
+                    return new FxStreetNewsItemViewModel(news, ShowText(news.HtmlDescription));
                 case IEconomicCalendarBlotterItem economicEvent:
                     return new EconomicCalendarItemViewModel(economicEvent);
                 case IBrokerMessageAffectedSymbolNewsItem affectedSymbol:
@@ -117,7 +118,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                         new MobileCommand(() => _navigationService.Navigate(new CreateOrderHtmlViewModel(createOrder.HtmlDescription, null))));
                 case IBrokerMessageNewsItem brokerNews when item.ItemType == BlotterItemType.BrokerMessageNews
                     || item.ItemType == BlotterItemType.BrokerMessageNewsWithImage:
-                    return new BrokerNewsItemViewModel(brokerNews, ShowHtml(brokerNews.HtmlDescription));
+                    return new BrokerNewsItemViewModel(brokerNews, ShowText(brokerNews.HtmlDescription));
                 default:
                     return new UnknownBlotterItemViewModel(item);
             }
@@ -147,6 +148,12 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
         private IMobileCommand ShowHtml(string html)
         {
             return new MobileCommand(() => _navigationService.Navigate(new ShowAffectedSymbolsHtmlViewModel(html)));
+        }
+
+        /// <summary>The whole text of a news story or a message, in the app's browser.</summary>
+        private IMobileCommand ShowText(string html)
+        {
+            return new MobileCommand(() => _navigationService.Navigate(new HtmlViewerViewModel(html)));
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
         private readonly IMarketOrderFilledEventInfo _info;
 
         public MarketOrderFilledItemViewModel(IMarketOrderFilledBlotterItem item, IPositionActionViewModel positionAction)
-            : base(item, MobileStrings.TradingNotification_OrdersFilled, item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
+            : base(item, string.Format(MobileStrings.TradingNotification_OrdersFilled, 1), item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
         {
             _info = item.EventInfo;
             PositionActionViewModel = positionAction;

@@ -1,6 +1,7 @@
 using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.Traders;
 using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Apps.Blotter.Filter;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
@@ -10,14 +11,14 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
         private readonly IPositionClosedEventInfo _info;
 
         public PositionClosedItemViewModel(IPositionClosedBlotterItem item, IPositionActionViewModel positionAction)
-            : base(item, item.EventInfo.PositionClosedType.ToString(), item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
+            : base(item, BlotterFilterGroupViewModel.ToWords(item.EventInfo.PositionClosedType.ToString()), item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
         {
             _info = item.EventInfo;
             ActionText = positionAction.Text;
             ActionCommand = positionAction.Command;
         }
 
-        public override string MainMessageText => $"{MobileStrings.ClosedBy} {_info.PositionClosedType} {FormatPrice(_info.ExecutionPrice)}";
+        public override string MainMessageText => $"{Title} {FormatPrice(_info.ExecutionPrice)}";
 
         public string DirectionText => _info.TradeSide == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell;
 

@@ -5,7 +5,7 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details
 {
     /// <summary>
-    /// The whole text of a message or news story of the feed.
+    /// The whole text of a broker's message about symbols of the feed.
     /// </summary>
     public class ShowAffectedSymbolsHtmlViewModel : ViewModelBase, INavigatableViewModel
     {
