@@ -1,0 +1,90 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Common.Connection;
+using Common.Domain.Blotter;
+using Common.Domain.Blotter.Filter;
+using Common.Domain.Blotter.Filter.Update;
+using Common.Domain.CId.Authentication;
+using Common.Domain.CId.EmailAlerts;
+using Common.Domain.Copy;
+using Common.Domain.Copy.Followers;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
+using Common.Domain.Trade;
+using Common.Domain.Traders;
+using Common.Domain.Trading;
+using Mobile.ViewModels.Apps.Blotter;
+using Mobile.ViewModels.Apps.Blotter.Filter;
+using Mobile.ViewModels.Apps.Blotter.Items;
+using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;
+using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;
+using Mobile.ViewModels.Apps.Blotter.Items.Trade;
+using Mobile.ViewModels.Browser.HtmlViewer;
+using Mobile.ViewModels.Services.Navigation;
+using NSubstitute;
+using TradingServer;
+using Xunit;
+
+namespace Mobile.Tests
+{
+    public class BlotterTests
+    {
+        [Fact]
+        public async Task TheFeedListsATradeAndTheBrokersMessagesHidesAKindTurnedOffAndOpensANewsStory()
+        {
+            using var server = new StandInServer(0);
+            server.Start();
+            using var connection = new ServerConnection("127.0.0.1", server.Port);
+            var signIn = new CIdMainConnectionManager(connection);
+            await signIn.SignUp("feed@example.com", "Secret123!", false);
+            var quotes = Substitute.For<ISymbolQuoteSource>();
+            quotes.TryGetQuotes("EURUSD", out Arg.Any<Quote>(), out Arg.Any<Quote>()).Returns(call =>
+            {
+                call[1] = new Quote(1.1000m, default);
+                call[2] = new Quote(1.1002m, default);
+                return true;
+            });
+            var symbol = Substitute.For<ISymbol>();
+            symbol.Name.Returns("EURUSD");
+            symbol.BaseAsset.Name.Returns("EUR");
+            var trading = new TradingService(quotes);
+            Assert.Null(trading.Send(new TradeOrder(symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, null, false, null, null)));
+            var filters = new BlotterFilterRepository();
+            var repository = new BlotterItemRepository(new CopyTradingConnection(connection, signIn), filters,
+                new TradingBlotterItems(trading, Substitute.For<ICurrentLinkedAccountProvider>()));
+            var navigation = Substitute.For<INavigationService>();
+            var feed = new BlotterAppViewModel(repository, new BlotterItemViewModelFactory(navigation, Substitute.For<IFollowerRepository>(), null), navigation);
+
+            await Until(() => feed.Items.Any(i => i is IMarketOrderFilledItemViewModel));
+            Assert.Contains(feed.Items, i => i is IBrokerNewsItemViewModel);
+            var filter = new FilterEventsViewModel(filters, new BlotterFilterPartialUpdateService(filters, new PartialUpdateRequestToBlotterFilterTranslator()));
+            var tradingGroup = filter.Groups.Cast<BlotterFilterGroupViewModel>().First(g => g.Title == "Trading");
+
+            // As the group's check box does: its binding sets the value, then its click runs the command.
+            tradingGroup.IsChecked = false;
+            tradingGroup.ToggleIsCheckedCommand.Execute(null);
+            await Until(() => !feed.Items.Any(i => i is IMarketOrderFilledItemViewModel));
+            Assert.Contains(feed.Items, i => i is IBrokerNewsItemViewModel);
+
+            tradingGroup.IsChecked = true;
+            tradingGroup.ToggleIsCheckedCommand.Execute(null);
+            await Until(() => feed.Items.Any(i => i is IMarketOrderFilledItemViewModel));
+
+            feed.Items.OfType<IFxStreetNewsItemViewModel>().First().ShowDetailsCommand.Execute(null);
+            navigation.Received(1).Navigate(Arg.Is<HtmlViewerViewModel>(d => d.Html.Length > 0));
+        }
+
+        private static async Task Until(Func<bool> condition)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(clock.Elapsed < TimeSpan.FromSeconds(10), "The feed did not change in time");
+                await Task.Delay(50);
+            }
+        }
+    }
+}
