@@ -1,4 +1,4 @@
-// Stand-in for the broker's messages and the market news of the events feed: a few items published at the server's start, in memory.
+// Stand-in for the broker's messages (each on a topic) and the market news of the events feed: a few items published at the server's start, in memory.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -16,12 +16,14 @@ namespace TradingServer
             DateTime now = DateTime.UtcNow;
             _items = new[]
             {
-                Item(1, "BrokerMessage", now.AddHours(-1), "Holiday trading hours",
+                Item(1, "BrokerMessage", "Trading hours", now.AddHours(-1), "Holiday trading hours",
                      "Markets close early on Friday.", "<p>Markets close early on Friday. Pending orders stay active.</p>"),
-                Item(2, "News", now.AddHours(-2), "Dollar steadies ahead of payrolls",
+                Item(2, "News", null, now.AddHours(-2), "Dollar steadies ahead of payrolls",
                      "The dollar held its gains as traders wait for the jobs report.", "<p>The dollar held its gains as traders wait for the jobs report.</p>"),
-                Item(3, "News", now.AddHours(-5), "Gold edges higher",
+                Item(3, "News", null, now.AddHours(-5), "Gold edges higher",
                      "Gold rose for a third day on a softer dollar.", "<p>Gold rose for a third day on a softer dollar.</p>"),
+                Item(4, "BrokerMessage", "Service", now.AddHours(-8), "Platform maintenance on Sunday",
+                     "Sign-in may be slow for a few minutes.", "<p>Sign-in may be slow for a few minutes on Sunday morning.</p>"),
             };
         }
 
@@ -31,12 +33,13 @@ namespace TradingServer
             return new JsonObject { ["items"] = new JsonArray(_items.Select(i => (JsonNode)i.DeepClone()).ToArray()) };
         }
 
-        private static JsonObject Item(long id, string kind, DateTime utcTime, string title, string summary, string html)
+        private static JsonObject Item(long id, string kind, string topic, DateTime utcTime, string title, string summary, string html)
         {
             return new JsonObject
             {
                 ["id"] = id,
                 ["kind"] = kind,
+                ["topic"] = topic,
                 ["utcTime"] = utcTime,
                 ["title"] = title,
                 ["summary"] = summary,

@@ -18,6 +18,7 @@ using Common.Domain.Traders;
 using Common.Domain.Trading;
 using Mobile.ViewModels.Apps.Blotter;
 using Mobile.ViewModels.Apps.Blotter.Filter;
+using Mobile.ViewModels.Apps.Blotter.Filter.BrokerMessages;
 using Mobile.ViewModels.Apps.Blotter.Items;
 using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;
 using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;
@@ -33,7 +34,7 @@ namespace Mobile.Tests
     public class BlotterTests
     {
         [Fact]
-        public async Task TheFeedListsATradeAndTheBrokersMessagesHidesAKindTurnedOffAndOpensANewsStory()
+        public async Task TheFeedListsATradeAndTheBrokersMessagesHidesAKindOrATopicTurnedOffAndOpensANewsStory()
         {
             using var server = new StandInServer(0);
             server.Start();
@@ -53,14 +54,15 @@ namespace Mobile.Tests
             var trading = new TradingService(quotes);
             Assert.Null(trading.Send(new TradeOrder(symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, null, false, null, null)));
             var filters = new BlotterFilterRepository();
+            var updates = new BlotterFilterPartialUpdateService(filters, new PartialUpdateRequestToBlotterFilterTranslator());
             var repository = new BlotterItemRepository(new CopyTradingConnection(connection, signIn), filters,
-                new TradingBlotterItems(trading, Substitute.For<ICurrentLinkedAccountProvider>()));
+                new TradingBlotterItems(trading, Substitute.For<ICurrentLinkedAccountProvider>()), updates);
             var navigation = Substitute.For<INavigationService>();
             var feed = new BlotterAppViewModel(repository, new BlotterItemViewModelFactory(navigation, Substitute.For<IFollowerRepository>(), null), navigation);
 
             await Until(() => feed.Items.Any(i => i is IMarketOrderFilledItemViewModel));
             Assert.Contains(feed.Items, i => i is IBrokerNewsItemViewModel);
-            var filter = new FilterEventsViewModel(filters, new BlotterFilterPartialUpdateService(filters, new PartialUpdateRequestToBlotterFilterTranslator()));
+            var filter = new FilterEventsViewModel(filters, updates, navigation);
             var tradingGroup = filter.Groups.Cast<BlotterFilterGroupViewModel>().First(g => g.Title == "Trading");
 
             // As the group's check box does: its binding sets the value, then its click runs the command.
@@ -72,6 +74,13 @@ namespace Mobile.Tests
             tradingGroup.IsChecked = true;
             tradingGroup.ToggleIsCheckedCommand.Execute(null);
             await Until(() => feed.Items.Any(i => i is IMarketOrderFilledItemViewModel));
+
+            // A topic of the broker's messages turned off on its own screen hides its messages only.
+            await Until(() => filters.Filter.BrokerMessages.Count == 2);
+            var topics = new BrokerMessagesViewModel(filters, updates).AllItemsGroupViewModel.Items.First(i => i.Title == "Service");
+            topics.IsChecked = false;
+            topics.ToggleIsCheckedCommand.Execute(null);
+            await Until(() => feed.Items.OfType<IBrokerNewsItemViewModel>().Count() == 1);
 
             feed.Items.OfType<IFxStreetNewsItemViewModel>().First().ShowDetailsCommand.Execute(null);
             navigation.Received(1).Navigate(Arg.Is<HtmlViewerViewModel>(d => d.Html.Length > 0));

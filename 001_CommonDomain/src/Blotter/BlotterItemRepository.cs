@@ -7,6 +7,7 @@ using Common.Domain.Blotter.Events;
 using Common.Domain.Blotter.Events.BrokerMessages;
 using Common.Domain.Blotter.Events.FxStreetNews;
 using Common.Domain.Blotter.Filter;
+using Common.Domain.Blotter.Filter.Update;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection.Tasks;
 using Common.Domain.Copy;
@@ -20,7 +21,7 @@ namespace Common.Domain.Blotter
 {
     /// <summary>
     /// The feed of the signed-in user, newest first: the trading accounts the user opened, their
-    /// deposits and withdrawals, the broker's messages and the market news, as the server lists them, and the user's trading, less the kinds the filter excludes. The whole feed comes in one load, at
+    /// deposits and withdrawals, the broker's messages and the market news, as the server lists them, and the user's trading, less the kinds and the broker message topics the filter switches off (a topic seen first joins the filter, on). The whole feed comes in one load, at
     /// sign-in, on refresh and after each change of the filter; an event keeps its object across loads. New trading
     /// events wait for the next load (HasUpdates).
     /// </summary>
@@ -32,16 +33,19 @@ namespace Common.Domain.Blotter
         private readonly CopyTradingConnection _connection;
         private readonly BlotterFilterRepository _filterRepository;
         private readonly TradingBlotterItems _trades;
+        private readonly IBlotterFilterPartialUpdateService _updateService;
         private readonly FeedItems _items = new FeedItems();
         private readonly Dictionary<long, IBlotterItem> _known = new Dictionary<long, IBlotterItem>();
         private readonly FlagValueSource _hasUpdates = new FlagValueSource();
         private bool _isLoading;
 
-        public BlotterItemRepository(CopyTradingConnection connection, BlotterFilterRepository filterRepository, TradingBlotterItems trades)
+        public BlotterItemRepository(CopyTradingConnection connection, BlotterFilterRepository filterRepository, TradingBlotterItems trades,
+            IBlotterFilterPartialUpdateService updateService)
         {
             _connection = connection;
             _filterRepository = filterRepository;
             _trades = trades;
+            _updateService = updateService;
             _trades.Added += () => _hasUpdates.Set(true);
             _connection.Ready += Refresh;
             _filterRepository.FilterChanged += Refresh;
@@ -123,10 +127,11 @@ namespace Common.Domain.Blotter
                     items = items.Concat(news.Response.GetProperty("items").EnumerateArray().Select(News).ToList());
                 }
 
-                items = items.Concat(_trades.Items);
-
-                IReadOnlyCollection<BlotterItemType> excluded = _filterRepository.Filter.ExcludedTypes;
-                _items.Set(items.Where(i => !excluded.Contains(i.ItemType)).OrderByDescending(i => i.UtcItemTime).ToList());
+                List<IBlotterItem> all = items.Concat(_trades.Items).ToList();
+                IBlotterFilter filter = _filterRepository.Filter;
+                _items.Set(all.Where(i => !filter.ExcludedTypes.Contains(i.ItemType) && !IsTopicOff(i, filter))
+                    .OrderByDescending(i => i.UtcItemTime).ToList());
+                await AddNewTopicsAsync(all, filter);
             }
             catch (Exception exception)
             {
@@ -135,6 +140,24 @@ namespace Common.Domain.Blotter
             finally
             {
                 IsLoading = false;
+            }
+        }
+
+        private static bool IsTopicOff(IBlotterItem item, IBlotterFilter filter)
+        {
+            return item is BrokerMessageNewsItem message && message.Topic != null
+                && filter.BrokerMessages.TryGetValue(message.Topic, out bool isOn) && !isOn;
+        }
+
+        /// <summary>Topics of broker messages the filter has no switch for yet join it, switched on.</summary>
+        private async Task AddNewTopicsAsync(IEnumerable<IBlotterItem> items, IBlotterFilter filter)
+        {
+            string[] topics = items.OfType<BrokerMessageNewsItem>().Select(m => m.Topic)
+                .Where(t => t != null && !filter.BrokerMessages.ContainsKey(t)).Distinct().ToArray();
+            if (topics.Length > 0)
+            {
+                var switches = filter.BrokerMessages.Concat(topics.Select(t => new KeyValuePair<string, bool>(t, true))).ToDictionary(p => p.Key, p => p.Value);
+                await _updateService.UpdateFilterAsync(new PartialUpdateFilterRequest(brokerMessages: switches), PublicCancellationToken.None);
             }
         }
 
@@ -176,7 +199,7 @@ namespace Common.Domain.Blotter
             string html = news.GetProperty("html").GetString();
             string imageUrl = news.GetProperty("imageUrl").GetString();
             IBlotterItem item = news.GetProperty("kind").GetString() == "BrokerMessage"
-                ? new BrokerMessageNewsItem(id, time, title, html, imageUrl)
+                ? new BrokerMessageNewsItem(id, time, title, html, imageUrl, news.GetProperty("topic").GetString())
                 : new BlotterNewsItem(id, time, title, news.GetProperty("summary").GetString(), html, imageUrl);
             return Known(-id, item);
         }

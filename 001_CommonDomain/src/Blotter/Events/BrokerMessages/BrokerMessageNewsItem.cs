@@ -3,16 +3,18 @@ using System;
 namespace Common.Domain.Blotter.Events.BrokerMessages
 {
     /// <summary>
-    /// A message of the broker in the feed; with an image it shows in the larger row.
+    /// A message of the broker in the feed, on a topic the filter can switch off; with an image it shows in the
+    /// larger row.
     /// </summary>
     public class BrokerMessageNewsItem : BlotterItemBase, IBrokerMessageNewsItem
     {
-        public BrokerMessageNewsItem(long id, DateTime utcItemTime, string title, string htmlDescription, string imageUrl)
+        public BrokerMessageNewsItem(long id, DateTime utcItemTime, string title, string htmlDescription, string imageUrl, string topic)
             : base(id, string.IsNullOrEmpty(imageUrl) ? BlotterItemType.BrokerMessageNews : BlotterItemType.BrokerMessageNewsWithImage, utcItemTime, "BrokerMessage")
         {
             Title = title;
             HtmlDescription = htmlDescription;
             ImageUrl = imageUrl;
+            Topic = topic;
         }
 
         public string Title { get; }
@@ -20,5 +22,8 @@ namespace Common.Domain.Blotter.Events.BrokerMessages
         public string HtmlDescription { get; }
 
         public string ImageUrl { get; }
+
+        /// <summary>The key of its switch in the filter's broker messages; null when it has none.</summary>
+        public string Topic { get; }
     }
 }

@@ -14,7 +14,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Filter
     /// tells once per change by the user (its check box sets IsChecked through its binding, then its click
     /// runs ToggleIsCheckedCommand).
     /// </summary>
-    public sealed class BlotterFilterGroupViewModel : ViewModelBase, ICheckBoxTreeGroupViewModel
+    public class BlotterFilterGroupViewModel : ViewModelBase, ICheckBoxTreeGroupViewModel
     {
         private readonly IReadOnlyList<BlotterFilterItemViewModel> _items;
         private bool _isUpdating;

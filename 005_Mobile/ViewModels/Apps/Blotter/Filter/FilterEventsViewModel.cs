@@ -6,17 +6,22 @@ using Common.Domain.Blotter.Filter;
 using Common.Domain.Blotter.Filter.Update;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Mobile.ViewModels.Apps.Blotter.Filter.BrokerMessages;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.ViewModels.Apps.Blotter.Filter
 {
     /// <summary>
     /// Which kinds of events the feed shows, in groups; each change is sent to the server as the
-    /// list of hidden kinds.
+    /// list of hidden kinds. The broker messages' topics are switched on their own screen.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(FilterEventsViewModel))]
     public sealed class FilterEventsViewModel : ViewModelBase, INavigatableViewModel
     {
+        private const string BrokerMessagesTitle = "Broker Messages";
+
         private static readonly (string Title, BlotterItemType[] Types)[] GroupTypes =
         {
             ("Trading", new[] { BlotterItemType.MarketOrderFilled, BlotterItemType.PendingOrderFilled, BlotterItemType.OrderRejected, BlotterItemType.PositionModified, BlotterItemType.PositionClosed }),
@@ -24,7 +29,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Filter
             ("Copy", Enum.GetValues(typeof(BlotterItemType)).Cast<BlotterItemType>().Where(t => t.ToString().StartsWith("Copy", StringComparison.Ordinal)).ToArray()),
             ("News", new[] { BlotterItemType.FinancialNews, BlotterItemType.FinancialNewsWithImage, BlotterItemType.CryptoNews, BlotterItemType.CryptoNewsWithImage, BlotterItemType.EconomicCalendar }),
             ("Signals", new[] { BlotterItemType.Target, BlotterItemType.Autochartist }),
-            ("Broker Messages", Enum.GetValues(typeof(BlotterItemType)).Cast<BlotterItemType>().Where(t => t.ToString().StartsWith("BrokerMessage", StringComparison.Ordinal)).ToArray()),
+            (BrokerMessagesTitle, Enum.GetValues(typeof(BlotterItemType)).Cast<BlotterItemType>().Where(t => t.ToString().StartsWith("BrokerMessage", StringComparison.Ordinal)).ToArray()),
             ("Security", new[] { BlotterItemType.CtidLogin })
         };
 
@@ -32,14 +37,21 @@ namespace Mobile.ViewModels.Apps.Blotter.Filter
         private readonly IBlotterFilterPartialUpdateService _updateService;
         private readonly List<BlotterFilterGroupViewModel> _groups;
 
-        public FilterEventsViewModel(IBlotterFilterRepository filterRepository, IBlotterFilterPartialUpdateService updateService)
+        public FilterEventsViewModel(IBlotterFilterRepository filterRepository, IBlotterFilterPartialUpdateService updateService, INavigationService navigationService)
         {
             _filterRepository = filterRepository;
             _updateService = updateService;
             IReadOnlyCollection<BlotterItemType> excluded = filterRepository.Filter?.ExcludedTypes ?? new BlotterItemType[0];
-            _groups = GroupTypes.Select(g => new BlotterFilterGroupViewModel(g.Title, g.Types
-                .Select(t => new BlotterFilterItemViewModel(t, BlotterFilterGroupViewModel.ToWords(t.ToString()), !excluded.Contains(t)))
-                .ToList())).ToList();
+            bool hasTopics = filterRepository.Filter?.BrokerMessages.Count > 0;
+            _groups = GroupTypes.Select(g =>
+            {
+                List<BlotterFilterItemViewModel> items = g.Types
+                    .Select(t => new BlotterFilterItemViewModel(t, BlotterFilterGroupViewModel.ToWords(t.ToString()), !excluded.Contains(t)))
+                    .ToList();
+                return g.Title == BrokerMessagesTitle
+                    ? new BlotterFilterGroupWithSettingsViewModel(g.Title, items, hasTopics, new MobileCommand(navigationService.Navigate<BrokerMessagesViewModel>))
+                    : new BlotterFilterGroupViewModel(g.Title, items);
+            }).ToList();
             foreach (BlotterFilterGroupViewModel group in _groups)
             {
                 group.Changed += () => Send(group);
