@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using Android.App;
 using Android.Content;
 using Android.Views;
@@ -14,7 +15,7 @@ namespace MobileDroidmiriNex.Tests
     /// Starts the app once, as examples/Run does: the application's OnCreate, then the launcher activity, with the
     /// server stand-in on a free loopback port.
     /// </summary>
-    public class StartTests
+    public partial class StartTests
     {
         private static readonly object _startLock = new object();
         private static StandInServer _server;
@@ -28,6 +29,8 @@ namespace MobileDroidmiriNex.Tests
                     _server = new StandInServer(0);
                     _server.Start();
                     Environment.SetEnvironmentVariable("MIRINEX_SERVER_PORT", _server.Port.ToString());
+                    // A device of its own, so no user remembered by an earlier run is signed in.
+                    Environment.SetEnvironmentVariable("ANDROID_DEVICE_DATA", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
                     Device.Start(typeof(DroidApplication));
                     Device.StartLauncher();
                 }
@@ -67,6 +70,40 @@ namespace MobileDroidmiriNex.Tests
             screen = WaitForScreen("\"Positions\"");
             Assert.Contains("\"Watchlist\"", screen);
             Assert.DoesNotContain("cIdCreateAccountSignUpButton", screen);
+        }
+
+        [Fact]
+        public void AfterASignUpTheBottomNavigationSwitchesBetweenTheApps()
+        {
+            StartApp();
+            Device.WaitIdle(10000);
+            if (!Device.DumpScreen().Contains("cIdLoginLoginButton"))
+            {
+                Assert.True(Device.Tap("Sign out"));
+                WaitForScreen("cIdLoginLoginButton");
+            }
+
+            Assert.True(Device.Tap("cIdLoginCreateANewAccountHyperlink"));
+            WaitForScreen("cIdCreateAccountSignUpButton");
+            Assert.True(Device.TypeText("cIdCreateAccountEmailCtidDecoratedEditText", "apps@example.com"));
+            Assert.True(Device.TypeText("cIdCreateAccountPasswordDecoratedEditText", "Secret123!"));
+            Assert.True(Device.Tap("cIdCreateAccountSignUpButton"));
+            WaitForScreen("\"Positions\"");
+
+            Assert.True(Device.Tap("copyApp"));
+            Assert.Contains("strategyProvidersListView", WaitForScreen("strategyProvidersListView"));
+            Assert.True(Device.Tap("chatApp"));
+            Assert.Contains("chat_app_view_draft_message_edit_text", WaitForScreen("chat_app_view_draft_message_edit_text"));
+            Assert.True(Device.Tap("fundsManagementApp"));
+            Assert.Contains("depositDemoView", WaitForScreen("depositDemoView"));
+            Assert.True(Device.Tap("tradeApp"));
+            var screen = WaitForScreen("\"Positions\"");
+            Assert.Contains("#tradeApp \"Trade\" (selected)", screen);
+            Assert.DoesNotContain("depositDemoView", screen);
+
+            // Signed out again, as the sign-in test expects to find the app.
+            Assert.True(Device.Tap("Sign out"));
+            WaitForScreen("cIdLoginLoginButton");
         }
 
         [Fact]
