@@ -28,6 +28,9 @@ namespace TradingServer
         private readonly Bonuses _bonuses;
         private readonly BrokerNews _brokerNews;
         private readonly BrokerStatus _brokerStatus = BrokerStatus.FromSettings();
+        private readonly MarketDepth _marketDepth;
+        private readonly EconomicCalendar _economicCalendar = new EconomicCalendar();
+        private readonly Agreements _agreements;
 
         public StandInServer(int port)
         {
@@ -36,6 +39,8 @@ namespace TradingServer
             _priceAlerts = new PriceAlerts(_users, _market);
             _bonuses = new Bonuses(_users);
             _brokerNews = new BrokerNews(_users);
+            _marketDepth = new MarketDepth(_market);
+            _agreements = new Agreements(_users);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -203,6 +208,17 @@ namespace TradingServer
                 case "GetTrendBars":
                     _users.UserIdOf((string)payload["authToken"]);
                     return _market.GetTrendBars((string)payload["symbolName"], (int?)payload["periodMinutes"] ?? 60, (int?)payload["count"] ?? 300);
+                case "GetMarketDepth":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _marketDepth.Get((string)payload["symbolName"]);
+                case "GetEconomicEvents":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _economicCalendar.GetEvents();
+                case "GetUnconfirmedAgreements":
+                    return _agreements.GetUnconfirmed((string)payload["authToken"]);
+                case "ConfirmAgreement":
+                    _agreements.Confirm((string)payload["authToken"], (string)payload["agreementType"]);
+                    return new JsonObject();
                 case "GetPriceAlerts":
                     return _priceAlerts.Get((string)payload["authToken"]);
                 case "AddPriceAlert":
