@@ -60,7 +60,9 @@ namespace Mobile.Droid.miriNex.Views.Controls
                 return base.CreateBindableView(dataContext, parent, templateId);
             }
 
-            return _funcAsViewFactory(BindingContext.LayoutInflaterHolder, dataContext, parent, templateId);
+            var view = _funcAsViewFactory(BindingContext.LayoutInflaterHolder, dataContext, parent, templateId);
+            view.Initialize();
+            return view;
         }
 
         public void SetFuncAsViewFactory(Func<IMvxLayoutInflaterHolder, object, ViewGroup, int, BaseListItemView> func)

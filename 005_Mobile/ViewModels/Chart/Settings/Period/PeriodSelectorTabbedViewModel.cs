@@ -25,9 +25,11 @@ namespace Mobile.ViewModels.Chart.Settings.Period
 
         public PeriodSelectorTabbedViewModel(IChartFramePeriodSelectionService selection,
                                              IFavoriteChartFramePeriodPersistenceService favorites,
-                                             INavigationService navigationService)
+                                             INavigationService navigationService,
+                                             IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
         {
             _selection = selection;
+            FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
             _navigationService = navigationService;
             _tabs = new UIThreadCollection<ITabViewModel>(new PeriodSelectorTabViewModelBase[]
             {
@@ -55,7 +57,7 @@ namespace Mobile.ViewModels.Chart.Settings.Period
 
         public bool IsInitialized => true;
 
-        public IFluidOnBoardingRibbonViewModel FluidOnBoardingRibbonViewModel => null;
+        public IFluidOnBoardingRibbonViewModel FluidOnBoardingRibbonViewModel { get; }
 
         public void Dispose()
         {
@@ -63,6 +65,8 @@ namespace Mobile.ViewModels.Chart.Settings.Period
             {
                 tab.Dispose();
             }
+
+            (FluidOnBoardingRibbonViewModel as IDisposable)?.Dispose();
         }
 
         private void Apply(ChartFramePeriod period)
