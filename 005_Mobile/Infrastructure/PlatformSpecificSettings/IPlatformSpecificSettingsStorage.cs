@@ -1,7 +1,8 @@
 namespace Mobile.Infrastructure.PlatformSpecificSettings
 {
     /// <summary>
-    /// Small values kept by the platform between runs; getters return null for missing keys.
+    /// Small values kept by the platform between runs. A missing string reads as null; Android reads a missing flag as
+    /// false and a missing number as 0.
     /// </summary>
     public interface IPlatformSpecificSettingsStorage
     {

@@ -8,12 +8,13 @@ namespace Mobile.ViewModels.Chart.Options
 {
     /// <summary>
     /// Which parts every chart shows (ask and bid lines, grid, period separators, tick volume, trades …), kept between runs.
-    /// All are shown until the user turns them off.
+    /// All are shown until the user turns them off: what is kept is the options turned off, as the platform's storage reads
+    /// a missing number as 0.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IChartOptionsViewModel), typeof(ChartOptionsService))]
     public sealed class ChartOptionsService : ViewModelBase, IChartOptionsViewModel
     {
-        private const string OptionsKey = "ChartOptions";
+        private const string HiddenOptionsKey = "ChartOptions.Hidden";
         private const ChartOption AllOptions = ChartOption.Ask | ChartOption.Bid | ChartOption.Grid | ChartOption.GridLines
                                                | ChartOption.Positions | ChartOption.Orders | ChartOption.PeriodSeparators | ChartOption.TickVolume
                                                | ChartOption.IndicatorTitles | ChartOption.Targets | ChartOption.PriceAlerts;
@@ -24,7 +25,7 @@ namespace Mobile.ViewModels.Chart.Options
         public ChartOptionsService(IPlatformSpecificSettingsStorage settingsStorage)
         {
             _settingsStorage = settingsStorage;
-            _options = (ChartOption)(_settingsStorage.GetLong(OptionsKey) ?? (long)AllOptions);
+            _options = AllOptions & ~(ChartOption)(_settingsStorage.GetLong(HiddenOptionsKey) ?? 0);
         }
 
         public ChartOption Options
@@ -34,7 +35,7 @@ namespace Mobile.ViewModels.Chart.Options
             {
                 if (SetProperty(ref _options, value))
                 {
-                    _settingsStorage.SetLong(OptionsKey, (long)value);
+                    _settingsStorage.SetLong(HiddenOptionsKey, (long)(AllOptions & ~value));
                 }
             }
         }
