@@ -6,7 +6,7 @@ namespace Run
 {
     /// <summary>
     /// Starts the app as Android does (the application's OnCreate, then the launcher activity) and reads
-    /// commands: tap ID, type ID TEXT, back, print, quit.
+    /// commands: tap ID, hold ID (a long press), type ID TEXT, back, print, quit.
     /// </summary>
     public static class Program
     {
@@ -31,6 +31,10 @@ namespace Run
                         var target = line.Trim().Substring(4).Trim();
                         Report(Device.Tap(target), target);
                         break;
+                    case "hold" when words.Length > 1:
+                        var held = line.Trim().Substring(5).Trim();
+                        Report(Device.LongPress(held), held);
+                        break;
                     case "type" when words.Length > 1:
                         Report(Device.TypeText(words[1], words.Length > 2 ? words[2] : string.Empty), words[1]);
                         break;
@@ -45,7 +49,7 @@ namespace Run
                         Environment.Exit(0);
                         return;
                     default:
-                        Console.WriteLine("commands: tap ID | type ID TEXT | back | print | quit");
+                        Console.WriteLine("commands: tap ID | hold ID | type ID TEXT | back | print | quit");
                         break;
                 }
             }

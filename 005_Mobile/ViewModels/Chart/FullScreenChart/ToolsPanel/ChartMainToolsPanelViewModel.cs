@@ -4,6 +4,7 @@ using Common.Domain.Chart;
 using Common.Domain.ChartFrames;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.Drawings;
 using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Chart.Settings.Period;
@@ -15,7 +16,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
 {
     /// <summary>
     /// The chart's main tools: a short tap opens (or closes) the tool's sheet, a long tap opens its full screen where it has
-    /// one (period selector, chart options); the crosshair tool switches to the crosshair panel.
+    /// one (period selector, the list of drawings, chart options); the crosshair tool switches to the crosshair panel.
     /// </summary>
     public sealed class ChartMainToolsPanelViewModel : ViewModelBase, IChartMainToolsPanelViewModel, IDisposable
     {
@@ -41,7 +42,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             OrderShortTapCommand = new MobileCommand(() => _sheets.Toggle(ChartSheetKind.Symbol));
             OrderLongTapCommand = OrderShortTapCommand;
             DrawingShortTapCommand = new MobileCommand(() => _sheets.Toggle(ChartSheetKind.Drawings));
-            DrawingLongTapCommand = DrawingShortTapCommand;
+            DrawingLongTapCommand = new MobileCommand(() => OpenScreen<DrawingCollectionViewModel>(navigationService));
             CrosshairShortTapCommand = new MobileCommand(() =>
             {
                 _sheets.Hide();
