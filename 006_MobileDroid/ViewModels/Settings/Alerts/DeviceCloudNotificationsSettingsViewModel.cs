@@ -4,7 +4,8 @@ using Mobile.ViewModels.Base;
 namespace Mobile.Droid.ViewModels.Settings.Alerts
 {
     /// <summary>
-    /// Sound and vibration of the push notifications on this device, kept in the device's settings.
+    /// Sound and vibration of the push notifications on this device, kept in the device's settings (as text, since
+    /// the platform reads a missing flag as false and both start on).
     /// </summary>
     public class DeviceCloudNotificationsSettingsViewModel : ViewModelBase
     {
@@ -24,24 +25,29 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
 
         public bool IsSoundEnabled
         {
-            get => _storage.GetBoolean(SoundKey) ?? true;
+            get => Read(SoundKey);
             set => Save(SoundKey, value);
         }
 
         public bool IsVibrationEnabled
         {
-            get => _storage.GetBoolean(VibrationKey) ?? true;
+            get => Read(VibrationKey);
             set => Save(VibrationKey, value);
+        }
+
+        private bool Read(string key)
+        {
+            return !bool.TryParse(_storage.GetString(key), out bool value) || value;
         }
 
         private void Save(string key, bool value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
-            if (_storage.GetBoolean(key) == value)
+            if (Read(key) == value)
             {
                 return;
             }
 
-            _storage.SetBoolean(key, value);
+            _storage.SetString(key, value.ToString());
             RaisePropertyChanged(propertyName);
         }
     }

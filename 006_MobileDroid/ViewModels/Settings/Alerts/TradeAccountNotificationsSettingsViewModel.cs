@@ -9,8 +9,9 @@ using Mobile.ViewModels.Settings.EmailAlerts.MarginCallAlerts;
 namespace Mobile.Droid.ViewModels.Settings.Alerts
 {
     /// <summary>
-    /// The alerts of one trading account: trading and funds alerts, e-mail statements and three margin
-    /// call levels; every change is kept in the device's settings under the account's id.
+    /// The alerts of one trading account: trading, funds and price alerts, e-mail statements and three margin
+    /// call levels; every change is kept in the device's settings under the account's id (as text, since the
+    /// platform reads a missing flag as false and a missing number as 0, and switches start on or off by kind).
     /// </summary>
     public class TradeAccountNotificationsSettingsViewModel
     {
@@ -23,7 +24,7 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
         {
             TradeAccountsViewModel = tradeAccountsViewModel;
             _storage = storage;
-            _prefix = $"Alerts.{ctidTraderAccountId}.";
+            _prefix = Prefix(ctidTraderAccountId);
 
             var alerts = new List<object>
             {
@@ -32,6 +33,7 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
                 PushAndEmail(EmailAlertType.PendingOrderFilled, MobileStrings.TradingNotification_OrdersFilled),
                 PushAndEmail(EmailAlertType.DepositWithdraw, MobileStrings.DepositAsNoun),
                 PushAndEmail(EmailAlertType.StopOutLevel, MobileStrings.StopOut),
+                PushAndEmail(EmailAlertType.PriceAlert, MobileStrings.ChartOption_PriceAlerts),
                 Statements(),
             };
             Alerts = alerts;
@@ -47,6 +49,12 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
         public IReadOnlyList<MarginCallEmailAlertViewModel> MarginCallAlerts { get; }
 
         public bool ShowMarginCallsTitle => MarginCallAlerts.Count > 0;
+
+        /// <summary>Whether the account's alerts of this kind are pushed to the device (they are until switched off).</summary>
+        public static bool IsPushEnabled(IPlatformSpecificSettingsStorage storage, long ctidTraderAccountId, EmailAlertType type)
+        {
+            return Read(storage, Prefix(ctidTraderAccountId) + type + ".Push", true);
+        }
 
         /// <summary>E-mail alerts can be switched once the user's e-mail address is confirmed.</summary>
         public void SetIsEmailConfirmed(bool isEmailConfirmed)
@@ -74,32 +82,44 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
         private EmailStatementSettingViewModel Statements()
         {
             var alert = new EmailStatementSettingViewModel("E-mail statements", Get("Statements.Email", false));
-            alert.PropertyChanged += (sender, e) => _storage.SetBoolean(_prefix + "Statements.Email", alert.IsEmailNotificationsEnabled);
+            alert.PropertyChanged += (sender, e) => Set("Statements.Email", alert.IsEmailNotificationsEnabled);
             return alert;
         }
 
         private MarginCallEmailAlertViewModel MarginCall(EmailAlertType type, int index)
         {
-            long percent = _storage.GetLong(_prefix + type + ".Level") ?? Levels[index].Percent;
+            long percent = long.TryParse(_storage.GetString(_prefix + type + ".Level"), out long saved) ? saved : Levels[index].Percent;
             MarginLevel level = Levels.FirstOrDefault(l => l.Percent == percent);
             var alert = new MarginCallEmailAlertViewModel($"{MobileStrings.MarginLevel} {index + 1}", Levels, level, Get(type + ".Push", index == 0));
             alert.PropertyChanged += (sender, e) =>
             {
                 SaveSwitches(type, alert);
-                _storage.SetLong(_prefix + type + ".Level", alert.SelectedMarginLevel.Percent);
+                _storage.SetString(_prefix + type + ".Level", alert.SelectedMarginLevel.Percent.ToString());
             };
             return alert;
         }
 
+        private static string Prefix(long ctidTraderAccountId) => $"Alerts.{ctidTraderAccountId}.";
+
+        private static bool Read(IPlatformSpecificSettingsStorage storage, string key, bool defaultValue)
+        {
+            return bool.TryParse(storage.GetString(key), out bool value) ? value : defaultValue;
+        }
+
         private bool Get(string key, bool defaultValue)
         {
-            return _storage.GetBoolean(_prefix + key) ?? defaultValue;
+            return Read(_storage, _prefix + key, defaultValue);
+        }
+
+        private void Set(string key, bool value)
+        {
+            _storage.SetString(_prefix + key, value.ToString());
         }
 
         private void SaveSwitches(EmailAlertType type, EmailAlertViewModel alert)
         {
-            _storage.SetBoolean(_prefix + type + ".Push", alert.IsPushNotificationsEnabled);
-            _storage.SetBoolean(_prefix + type + ".Email", alert.IsEmailNotificationsEnabled);
+            Set(type + ".Push", alert.IsPushNotificationsEnabled);
+            Set(type + ".Email", alert.IsEmailNotificationsEnabled);
         }
     }
 }

@@ -9,6 +9,7 @@ using Mobile.Droid.Infrastructure.Navigation;
 using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
 using Mobile.Droid.Infrastructure.Warmup;
+using Mobile.Droid.ViewModels.Settings.Alerts;
 using Mobile.Infrastructure.Application.Startup.Main.IdleState;
 using Mobile.Infrastructure.TestInstrumentation.GarbageCollection;
 using Mobile.Infrastructure.Tutorial.Daemons.Analytic;
@@ -43,6 +44,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
             Resolve<IDroidMemoryCleanupUIThreadService>();
             Resolve<IHideKeyboardOnNavigationMonitor>();
             Resolve<IChartSettingsPersistenceService>();
+            Resolve<FiredPriceAlertNotifier>();
 
             InitializeTutorialIfNeed();
 
