@@ -417,8 +417,13 @@ namespace Mobile.Droid.miriNex.Views.Controls
             // not checked twice.
             if (_triggerCount > 0) return;
 
-            // A cleared field stays empty instead of being validated and replaced.
-            if (EditText.Text == "") return;
+            // A cleared field stays empty instead of being validated and replaced; its value (0) is
+            // still reported, so a form's rule sees that no value is given.
+            if (EditText.Text == "")
+            {
+                ValueChanged.Raise(this);
+                return;
+            }
 
             SetValueWithValidation(Value, false);
         }
