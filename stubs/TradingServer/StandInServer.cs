@@ -27,6 +27,7 @@ namespace TradingServer
         private readonly PriceAlerts _priceAlerts;
         private readonly Bonuses _bonuses;
         private readonly BrokerNews _brokerNews;
+        private readonly TradingCentralTargets _targets;
 
         public StandInServer(int port)
         {
@@ -35,6 +36,7 @@ namespace TradingServer
             _priceAlerts = new PriceAlerts(_users, _market);
             _bonuses = new Bonuses(_users);
             _brokerNews = new BrokerNews(_users);
+            _targets = new TradingCentralTargets(_market);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -183,6 +185,9 @@ namespace TradingServer
                 case "GetTrendBars":
                     _users.UserIdOf((string)payload["authToken"]);
                     return _market.GetTrendBars((string)payload["symbolName"], (int?)payload["periodMinutes"] ?? 60, (int?)payload["count"] ?? 300);
+                case "GetTradingCentralTarget":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _targets.Get((string)payload["symbolName"]);
                 case "GetPriceAlerts":
                     return _priceAlerts.Get((string)payload["authToken"]);
                 case "AddPriceAlert":

@@ -6,6 +6,7 @@ using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Drawings;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading;
+using Common.Domain.Trading.Signals.Common;
 using Common.Domain.TrendBars;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
@@ -34,6 +35,7 @@ namespace Mobile.ViewModels.Chart
         private readonly IChartFramePeriodSelectionService _periodSelection;
         private readonly ITrendBarSource _trendBarSource;
         private readonly ISymbolQuoteSource _quoteSource;
+        private readonly ITradingCentralTargetSource _targetSource;
         private readonly IUIThreadDispatcher _uiThreadDispatcher;
         private readonly UIThreadDataManager _dataManager = new UIThreadDataManager();
         private readonly ChartContextViewModel _chartContextViewModel;
@@ -45,11 +47,12 @@ namespace Mobile.ViewModels.Chart
                               IColorConfigurationProvider colorConfigurationProvider, IApplicationThemeForUIThreadProvider themeProvider,
                               IMainThreadDrawingRepository drawingRepository, ITrendBarSource trendBarSource, ISymbolQuoteSource quoteSource,
                               IUIThreadDispatcher uiThreadDispatcher, IChartIndicatorsService indicators, ICIdPriceAlertsRepository priceAlerts,
-                              ITradingService tradingService, string symbolName = null)
+                              ITradingService tradingService, ITradingCentralTargetSource targetSource, string symbolName = null)
         {
             _periodSelection = periodSelection;
             _trendBarSource = trendBarSource;
             _quoteSource = quoteSource;
+            _targetSource = targetSource;
             _uiThreadDispatcher = uiThreadDispatcher;
             _symbolName = symbolName;
             var calculator = new DateTimeTransformationCalculator(() => _dataManager.OpenTime.Select(time => time.UtcDateTime).ToArray(), () => TimeSpan.Zero);
@@ -111,6 +114,10 @@ namespace Mobile.ViewModels.Chart
                 _dataManager.Load(bars);
                 _mainPanelViewModel.SetLoading(false);
             }, DispatcherPriority.Normal, loading.PublicToken);
+            ITradingCentralTarget target = await _targetSource.GetTargetAsync(_symbolName, loading.PublicToken);
+            double pipSize = _quoteSource.TryGetQuotes(_symbolName, out Quote bid, out _) ? (double)bid.DigitsInfo.PipSize : 1;
+            await _uiThreadDispatcher.ExecuteAsync(() => _mainPanelViewModel.SetTradingCentralTarget(target, pipSize), DispatcherPriority.Normal,
+                                                   loading.PublicToken);
         }
 
         private void OnQuotesChanged(string symbolName)

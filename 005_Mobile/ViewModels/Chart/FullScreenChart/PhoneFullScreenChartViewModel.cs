@@ -1,5 +1,7 @@
 using Common.Domain.Chart;
+using System;
 using Common.Domain.Drawings;
+using Common.Domain.Trading.Signals.Common;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
@@ -9,6 +11,8 @@ using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Chart.Settings.Period;
+using Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet;
+using Mobile.ViewModels.Chart.Targets.TradingCentral.Settings;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.ActionBar;
 using Mobile.ViewModels.Services.Navigation;
@@ -19,8 +23,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
     /// <summary>
     /// The full-screen chart on a phone: the chart, its tools panel and sheets, the connection banner; back closes it.
     /// </summary>
-    public sealed class PhoneFullScreenChartViewModel : ViewModelBase, IPhoneFullScreenChartViewModel
+    public sealed class PhoneFullScreenChartViewModel : ViewModelBase, IPhoneFullScreenChartViewModel, IDisposable
     {
+        private Action _dispose;
+
         public PhoneFullScreenChartViewModel(
             IChartViewModel chartViewModel,
             IChartToolsPanelViewModel chartToolsPanelViewModel,
@@ -36,7 +42,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         }
 
         /// <summary>
-        /// The full-screen chart of a chart: its sheets (plot type, favourite periods, options, indicators, drawing tools) and main tools over the chart's period and plot type.
+        /// The full-screen chart of a chart: its sheets (plot type, favourite periods, options, indicators, drawing tools, the Trading Central target
+        /// tapped on the chart) and main tools over the chart's period and plot type.
         /// </summary>
         public static PhoneFullScreenChartViewModel Create(IChartViewModel chartViewModel, string symbolName,
                                                            IChartFramePeriodSelectionService periodSelection,
@@ -49,6 +56,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             var colors = chartViewModel.ColorsViewModel;
             var plotType = chartViewModel.PanelsCollectionViewModel.MainPanelViewModel.PlotTypeViewModel;
             ChartSheetViewModel sheets = null;
+            var targetSheet = new TradingCentralChartTargetSheetViewModel();
+            var targetSettings = new TargetSettingsViewModel();
             sheets = new ChartSheetViewModel(colors)
             {
                 PlotTypeSheetViewModel = new ChartPlotTypeSheetViewModel(colors, plotType, type =>
@@ -66,12 +75,29 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                     }), () => sheets.Hide()),
                 OptionsSheetViewModel = new ChartOptionsSheetViewModel(colors, chartOptions, chartSettings),
                 IndicatorSheetViewModel = new ChartIndicatorSheetViewModel(colors, indicators, navigationService, () => sheets.Hide()),
-                DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, symbolName, () => sheets.Hide())
+                DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, symbolName, () => sheets.Hide()),
+                TradingCentralTargetSheetViewModel = targetSheet
             };
             var toolsPanel = new ChartToolsPanelViewModel(colors);
             toolsPanel.ChartMainToolsPanelViewModel = new ChartMainToolsPanelViewModel(colors, sheets, periodSelection, plotType,
                 navigationService, () => toolsPanel.Show(SelectedToolsPanel.Crosshair));
-            return new PhoneFullScreenChartViewModel(chartViewModel, toolsPanel, sheets, connectionStatusViewModel, navigationService);
+            var fullScreenChart = new PhoneFullScreenChartViewModel(chartViewModel, toolsPanel, sheets, connectionStatusViewModel, navigationService);
+            if (chartViewModel.PanelsCollectionViewModel.MainPanelViewModel is MainPanelViewModel mainPanel)
+            {
+                void ShowTarget(ITradingCentralTarget target)
+                {
+                    targetSheet.TargetActionSheetContentViewModel = new TradingCentralTargetActionSheetContentViewModel(target, targetSettings, navigationService);
+                    if (sheets.SelectedSheet != ChartSheetKind.TradingCentral)
+                    {
+                        sheets.Toggle(ChartSheetKind.TradingCentral);
+                    }
+                }
+
+                mainPanel.TradingCentralTargetSelected += ShowTarget;
+                fullScreenChart._dispose = () => mainPanel.TradingCentralTargetSelected -= ShowTarget;
+            }
+
+            return fullScreenChart;
         }
 
         public string AnalyticScreenId => "FullScreenChart";
@@ -85,5 +111,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public IValueViewModel<ConnectionStatusType> ConnectionStatusViewModel { get; }
 
         public IMobileCommand BackCommand { get; }
+
+        public void Dispose()
+        {
+            _dispose?.Invoke();
+        }
     }
 }

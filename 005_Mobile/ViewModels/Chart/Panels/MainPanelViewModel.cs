@@ -2,6 +2,7 @@ using System;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading;
+using Common.Domain.Trading.Signals.Common;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Crosshair.Tool;
@@ -18,8 +19,8 @@ namespace Mobile.ViewModels.Chart.Panels
 {
     /// <summary>
     /// The chart's main panel: the bars with their price axis, the ask and bid lines, the crosshair, the symbol's
-    /// positions and price alerts at their prices, the indicator lines drawn over the bars, and the title with the symbol and
-    /// period. Its prices fit the visible bars while auto-scaling.
+    /// positions and price alerts at their prices, the indicator lines drawn over the bars, the symbol's Trading Central target
+    /// while targets are shown, and the title with the symbol and period. Its prices fit the visible bars while auto-scaling.
     /// </summary>
     public sealed class MainPanelViewModel : PanelViewModelBase, IMainPanelViewModel, IDisposable
     {
@@ -32,6 +33,9 @@ namespace Mobile.ViewModels.Chart.Panels
         private readonly ChartPriceScrollablesViewModel _chartPriceScrollables;
         private readonly ChartValueViewModel<bool> _isPeriodSeparatorsVisible = new ChartValueViewModel<bool>(false);
         private readonly IndicatorLineCollectionViewModel _indicatorLines = new IndicatorLineCollectionViewModel();
+        private ITradingCentralTarget _target;
+        private double _targetPipSize;
+        private TradingCentralTargetViewModel _tradingCentralTarget;
 
         public MainPanelViewModel(ChartContext chartContext, PanelContext panelContext, ChartContextViewModel chartContextViewModel,
                                   IChartOptionsViewModel chartOptionsViewModel, IChartColorsViewModel colorsViewModel, IChartIndicatorsService indicators,
@@ -56,6 +60,9 @@ namespace Mobile.ViewModels.Chart.Panels
             ChartOptionsViewModel.PropertyChanged += OnOptionsChanged;
             OnOptionsChanged(null, null);
         }
+
+        /// <summary>Raised when the Trading Central target's level is tapped.</summary>
+        public event Action<ITradingCentralTarget> TradingCentralTargetSelected;
 
         public override IChartContextViewModel ChartContextViewModel => _chartContextViewModel;
 
@@ -83,7 +90,7 @@ namespace Mobile.ViewModels.Chart.Panels
 
         public IChartPriceScrollablesViewModel ChartPriceScrollables => _chartPriceScrollables;
 
-        public ITradingCentralTargetViewModel TradingCentralTarget => null;
+        public ITradingCentralTargetViewModel TradingCentralTarget => _tradingCentralTarget;
 
         public IBbspTargetViewModel BbspTarget => null;
 
@@ -107,6 +114,14 @@ namespace Mobile.ViewModels.Chart.Panels
 
                 ScrollToTheEnd();
             }
+        }
+
+        /// <summary>The symbol's Trading Central target (null when it has none); pips are counted in the symbol's pip size.</summary>
+        public void SetTradingCentralTarget(ITradingCentralTarget target, double pipSize)
+        {
+            _target = target;
+            _targetPipSize = pipSize;
+            UpdateTradingCentralTarget();
         }
 
         public void SetQuotes(double? bid, double? ask)
@@ -173,6 +188,15 @@ namespace Mobile.ViewModels.Chart.Panels
         {
             _isPeriodSeparatorsVisible.Value = ChartOptionsViewModel.Options.HasFlag(ChartOption.PeriodSeparators);
             RaisePropertyChanged(nameof(ShowTickVolume));
+            UpdateTradingCentralTarget();
+        }
+
+        private void UpdateTradingCentralTarget()
+        {
+            TradingCentralTargetViewModel shown = _target != null && ChartOptionsViewModel.Options.HasFlag(ChartOption.Targets)
+                ? new TradingCentralTargetViewModel(_target, _targetPipSize, PanelContext, ColorsViewModel, target => TradingCentralTargetSelected?.Invoke(target))
+                : null;
+            SetProperty(ref _tradingCentralTarget, shown, nameof(TradingCentralTarget));
         }
 
         private string GetTitle()
