@@ -3,6 +3,7 @@ using Common.Domain.Chart;
 using Common.Domain.ChartFrames;
 using Common.Domain.Drawings;
 using Common.Domain.Repositories.Collections;
+using Core.Framework.Extension.Threading;
 using Mobile.Infrastructure.PlatformSpecificSettings;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Drawings;
@@ -33,7 +34,7 @@ namespace Mobile.Tests
             var navigation = Substitute.For<INavigationService>();
             var chart = PhoneFullScreenChartViewModel.Create(Substitute.For<IChartViewModel>(), "EURUSD", selection, favorites,
                 new ChartOptionsService(Substitute.For<IPlatformSpecificSettingsStorage>()), Substitute.For<IChartSettingsPersistenceService>(),
-                Substitute.For<IChartIndicatorsService>(), Substitute.For<IMainThreadDrawingRepository>(),
+                Substitute.For<IChartIndicatorsService>(), Substitute.For<IMainThreadDrawingRepository>(), Substitute.For<IMainThreadDispatcher>(),
                 Substitute.For<IValueViewModel<ConnectionStatusType>>(), navigation);
             var tools = chart.ChartToolsPanelViewModel.ChartMainToolsPanelViewModel;
             var sheet = chart.ChartSheetViewModel.FramePeriodSheetViewModel;

@@ -2,6 +2,7 @@ using Common.Domain.Chart;
 using Common.Domain.CId.Authentication;
 using Common.Domain.Drawings;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Chart.IndicatorList;
 using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Chart.Settings;
@@ -19,12 +20,13 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly IChartSettingsPersistenceService _chartSettings;
         private readonly IChartIndicatorsService _indicators;
         private readonly IMainThreadDrawingRepository _drawings;
+        private readonly IMainThreadDispatcher _mainThreadDispatcher;
         private readonly ICIdMainConnectionManager _session;
         private readonly INavigationService _navigationService;
 
         public FullScreenChartNavigator(IChartFramePeriodSelectionService periodSelection, IFavoriteChartFramePeriodPersistenceService favoritePeriods,
                                         ChartOptionsService chartOptions, IChartSettingsPersistenceService chartSettings,
-                                        IChartIndicatorsService indicators, IMainThreadDrawingRepository drawings,
+                                        IChartIndicatorsService indicators, IMainThreadDrawingRepository drawings, IMainThreadDispatcher mainThreadDispatcher,
                                         ICIdMainConnectionManager session, INavigationService navigationService)
         {
             _periodSelection = periodSelection;
@@ -33,6 +35,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             _chartSettings = chartSettings;
             _indicators = indicators;
             _drawings = drawings;
+            _mainThreadDispatcher = mainThreadDispatcher;
             _session = session;
             _navigationService = navigationService;
         }
@@ -45,7 +48,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             }
 
             _navigationService.Navigate(PhoneFullScreenChartViewModel.Create(chartViewModel, symbolName, _periodSelection, _favoritePeriods, _chartOptions,
-                _chartSettings, _indicators, _drawings, new ChartConnectionStatusViewModel(_session), _navigationService));
+                _chartSettings, _indicators, _drawings, _mainThreadDispatcher, new ChartConnectionStatusViewModel(_session), _navigationService));
         }
     }
 }

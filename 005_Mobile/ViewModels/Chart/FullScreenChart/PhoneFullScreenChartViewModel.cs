@@ -2,6 +2,7 @@ using Common.Domain.Chart;
 using System;
 using Common.Domain.Drawings;
 using Common.Domain.Trading.Signals.Common;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
@@ -50,6 +51,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                                                            IFavoriteChartFramePeriodPersistenceService favoritePeriods,
                                                            ChartOptionsService chartOptions, IChartSettingsPersistenceService chartSettings,
                                                            IChartIndicatorsService indicators, IMainThreadDrawingRepository drawings,
+                                                           IMainThreadDispatcher mainThreadDispatcher,
                                                            IValueViewModel<ConnectionStatusType> connectionStatusViewModel,
                                                            INavigationService navigationService)
         {
@@ -75,7 +77,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                     }), () => sheets.Hide()),
                 OptionsSheetViewModel = new ChartOptionsSheetViewModel(colors, chartOptions, chartSettings),
                 IndicatorSheetViewModel = new ChartIndicatorSheetViewModel(colors, indicators, navigationService, () => sheets.Hide()),
-                DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, symbolName, () => sheets.Hide()),
+                DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide()),
                 TradingCentralTargetSheetViewModel = targetSheet
             };
             var toolsPanel = new ChartToolsPanelViewModel(colors);

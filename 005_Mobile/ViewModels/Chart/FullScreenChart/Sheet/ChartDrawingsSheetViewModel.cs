@@ -1,5 +1,6 @@
 using System;
 using Common.Domain.Drawings;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Commands;
@@ -8,19 +9,19 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
 {
     /// <summary>
-    /// The chart's drawing tools: each adds its drawing to the chart's symbol (placed as the drawing placement setting says)
-    /// and closes the sheet.
+    /// The chart's drawing tools: each adds its drawing to the chart's symbol (placed as the drawing placement setting says,
+    /// on the main thread, where the drawings are kept) and closes the sheet.
     /// </summary>
     public sealed class ChartDrawingsSheetViewModel : ViewModelBase, IChartDrawingsSheetViewModel
     {
-        public ChartDrawingsSheetViewModel(IChartColorsViewModel colorsViewModel, IMainThreadDrawingRepository drawings, string symbolName,
-                                           Action close)
+        public ChartDrawingsSheetViewModel(IChartColorsViewModel colorsViewModel, IMainThreadDrawingRepository drawings,
+                                           IMainThreadDispatcher mainThreadDispatcher, string symbolName, Action close)
         {
             MainThreadChartColorsViewModel = colorsViewModel;
 
             IMobileCommand Add(DrawingType type) => new MobileCommand(() =>
             {
-                drawings.AddDrawing(symbolName, type, true);
+                mainThreadDispatcher.ExecuteAsync(() => drawings.AddDrawing(symbolName, type, true));
                 close();
             });
 
