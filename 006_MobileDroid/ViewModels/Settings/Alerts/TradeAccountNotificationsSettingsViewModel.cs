@@ -30,7 +30,7 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
             {
                 PushAndEmail(EmailAlertType.TakeProfitHit, MobileStrings.TakeProfit),
                 PushAndEmail(EmailAlertType.StopLossHit, MobileStrings.StopLoss),
-                PushAndEmail(EmailAlertType.PendingOrderFilled, MobileStrings.TradingNotification_OrdersFilled),
+                PushAndEmail(EmailAlertType.PendingOrderFilled, "Pending order filled"),
                 PushAndEmail(EmailAlertType.DepositWithdraw, MobileStrings.DepositAsNoun),
                 PushAndEmail(EmailAlertType.StopOutLevel, MobileStrings.StopOut),
                 PushAndEmail(EmailAlertType.PriceAlert, MobileStrings.ChartOption_PriceAlerts),
