@@ -52,11 +52,14 @@ namespace Mobile.Droid.Infrastructure.Views
 
         private void PrebindAndBind()
         {
-            TViewModel viewModel = _view.DataContext;
-            if (viewModel == null)
+            // The untyped data context is asked first: a view of a value (a list item's enum or struct) reads null as no
+            // value, which its typed data context cannot hold.
+            if (_view.BindingContext.DataContext == null)
             {
                 return;
             }
+
+            TViewModel viewModel = _view.DataContext;
 
             BindMode mode = _view.Prebind(viewModel);
             if (_isBound && mode != BindMode.CreateBindingsAfterBind && mode != BindMode.Full)

@@ -4,7 +4,7 @@ namespace Mobile.ViewModels.Settings.EmailAlerts.MarginCallAlerts
     /// A margin level (equity to used margin, in percent) a margin call alert fires at, with an optional hint
     /// such as the broker's stop-out level.
     /// </summary>
-    public sealed class MarginLevel
+    public readonly struct MarginLevel
     {
         public MarginLevel(int percent, string hint = null)
         {
