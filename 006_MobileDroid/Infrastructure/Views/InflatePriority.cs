@@ -35,8 +35,9 @@ namespace Mobile.Droid.Infrastructure.Views
         Isolated = Normal,
         MEDIUM = Normal,
 
-        // Names the chart's crosshair and protection lines use.
-        Fast = High,
+        // Names the chart's crosshair and protection lines use; the crosshair is inflated as it is attached, as its panel
+        // sets its colour when it binds.
+        Fast = Immediate,
         Chart = Normal,
 
         Lower = Low,
