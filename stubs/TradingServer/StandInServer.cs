@@ -27,6 +27,10 @@ namespace TradingServer
         private readonly PriceAlerts _priceAlerts;
         private readonly Bonuses _bonuses;
         private readonly BrokerNews _brokerNews;
+        private readonly BrokerStatus _brokerStatus = BrokerStatus.FromSettings();
+        private readonly MarketDepth _marketDepth;
+        private readonly EconomicCalendar _economicCalendar = new EconomicCalendar();
+        private readonly Agreements _agreements;
         private readonly TradingCentralTargets _targets;
 
         public StandInServer(int port)
@@ -36,6 +40,8 @@ namespace TradingServer
             _priceAlerts = new PriceAlerts(_users, _market);
             _bonuses = new Bonuses(_users);
             _brokerNews = new BrokerNews(_users);
+            _marketDepth = new MarketDepth(_market);
+            _agreements = new Agreements(_users);
             _targets = new TradingCentralTargets(_market);
         }
 
@@ -83,6 +89,12 @@ namespace TradingServer
                     string line;
                     while ((line = await reader.ReadLineAsync(_stop.Token)) != null)
                     {
+                        if (line.StartsWith("GET ", StringComparison.Ordinal))
+                        {
+                            await AnswerHttpAsync(line, reader, writer);
+                            return;
+                        }
+
                         await writer.WriteLineAsync(Answer(line));
                     }
                 }
@@ -90,6 +102,19 @@ namespace TradingServer
                 {
                 }
             }
+        }
+
+        /// <summary>The web server's part: GET of the maintenance document; the connection closes after the answer.</summary>
+        private async Task AnswerHttpAsync(string requestLine, StreamReader reader, StreamWriter writer)
+        {
+            while (!string.IsNullOrEmpty(await reader.ReadLineAsync(_stop.Token)))
+            {
+            }
+
+            string body = requestLine.Split(' ')[1].EndsWith("/maintenance.json", StringComparison.Ordinal) ? _brokerStatus.GetMaintenance().ToJsonString() : null;
+            string status = body == null ? "404 Not Found" : "200 OK";
+            body ??= string.Empty;
+            await writer.WriteAsync($"HTTP/1.1 {status}\r\nContent-Type: application/json\r\nContent-Length: {Encoding.UTF8.GetByteCount(body)}\r\nConnection: close\r\n\r\n{body}");
         }
 
         private string Answer(string line)
@@ -185,6 +210,17 @@ namespace TradingServer
                 case "GetTrendBars":
                     _users.UserIdOf((string)payload["authToken"]);
                     return _market.GetTrendBars((string)payload["symbolName"], (int?)payload["periodMinutes"] ?? 60, (int?)payload["count"] ?? 300);
+                case "GetMarketDepth":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _marketDepth.Get((string)payload["symbolName"]);
+                case "GetEconomicEvents":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _economicCalendar.GetEvents();
+                case "GetUnconfirmedAgreements":
+                    return _agreements.GetUnconfirmed((string)payload["authToken"]);
+                case "ConfirmAgreement":
+                    _agreements.Confirm((string)payload["authToken"], (string)payload["agreementType"]);
+                    return new JsonObject();
                 case "GetTradingCentralTarget":
                     _users.UserIdOf((string)payload["authToken"]);
                     return _targets.Get((string)payload["symbolName"]);
@@ -204,6 +240,8 @@ namespace TradingServer
                     return _brokerNews.Get((string)payload["authToken"]);
                 case "SetEmailStatements":
                     return _copy.SetEmailStatements((string)payload["authToken"], (bool?)payload["enabled"] ?? false);
+                case "GetBrokers":
+                    return _brokerStatus.GetBrokers();
                 case "SignOut":
                     _users.SignOut((string)payload["authToken"]);
                     return new JsonObject();
