@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Common.Domain.Account;
+using Common.Domain.Application.Configuration;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.CId.EmailAlerts.PriceAlerts;
 using Common.Domain.PopupNotifications;
@@ -48,7 +49,7 @@ namespace MobileDroid.Tests
             var uiThread = Substitute.For<IUIThreadDispatcher>();
             uiThread.ExecuteAsync(Arg.Do<Action>(action => action()), Arg.Any<DispatcherPriority>(), Arg.Any<IPublicCancellationToken>()).Returns(Task.CompletedTask);
             _ = new FiredPriceAlertNotifier((ICIdPriceAlertsRepository)alerts, panel, device, accounts, Substitute.For<IPlatformSpecificSettingsStorage>(),
-                Substitute.For<IDeviceNotificationsSettingsProvider>(), uiThread);
+                Substitute.For<IDeviceNotificationsSettingsProvider>(), uiThread, Substitute.For<IBuildConfiguration>());
 
             ((ICIdPriceAlertsRepository)alerts).PriceAlertTriggered += Raise.Event<Action<IPriceAlert>>(
                 new PriceAlert(1, "EURUSD", QuoteType.Bid, ConditionType.GreaterOrEqual, 1.1m, string.Empty, true));

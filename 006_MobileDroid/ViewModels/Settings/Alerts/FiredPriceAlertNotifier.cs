@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.CId.EmailAlerts.PriceAlerts;
@@ -31,11 +32,12 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
         private readonly IPlatformSpecificSettingsStorage _storage;
         private readonly DeviceCloudNotificationsSettingsViewModel _deviceSettings;
         private readonly IUIThreadDispatcher _uiThreadDispatcher;
+        private readonly string _appLink;
 
         public FiredPriceAlertNotifier(ICIdPriceAlertsRepository alerts, NotificationPanelViewModel panel,
                                        IPlatformNotificationService deviceNotifications, ICurrentLinkedAccountProvider accountProvider,
                                        IPlatformSpecificSettingsStorage storage, IDeviceNotificationsSettingsProvider deviceProvider,
-                                       IUIThreadDispatcher uiThreadDispatcher)
+                                       IUIThreadDispatcher uiThreadDispatcher, IBuildConfiguration buildConfiguration)
         {
             _alerts = alerts;
             _panel = panel;
@@ -44,6 +46,7 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
             _storage = storage;
             _deviceSettings = new DeviceCloudNotificationsSettingsViewModel(storage, deviceProvider);
             _uiThreadDispatcher = uiThreadDispatcher;
+            _appLink = buildConfiguration.CustomLinkScheme + "://";
             _alerts.PriceAlertTriggered += OnPriceAlertTriggered;
         }
 
@@ -75,10 +78,9 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
                 {
                     { "title", caption },
                     { "body", description },
-                    { "link", string.Empty },
                     { "sound", _deviceSettings.IsSoundEnabled.ToString() },
                     { "vibrate", _deviceSettings.IsVibrationEnabled.ToString() }
-                })));
+                }), _appLink));
             }
         }
     }
