@@ -31,6 +31,7 @@ namespace TradingServer
         private readonly MarketDepth _marketDepth;
         private readonly EconomicCalendar _economicCalendar = new EconomicCalendar();
         private readonly Agreements _agreements;
+        private readonly TradingCentralTargets _targets;
 
         public StandInServer(int port)
         {
@@ -41,6 +42,7 @@ namespace TradingServer
             _brokerNews = new BrokerNews(_users);
             _marketDepth = new MarketDepth(_market);
             _agreements = new Agreements(_users);
+            _targets = new TradingCentralTargets(_market);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -219,6 +221,9 @@ namespace TradingServer
                 case "ConfirmAgreement":
                     _agreements.Confirm((string)payload["authToken"], (string)payload["agreementType"]);
                     return new JsonObject();
+                case "GetTradingCentralTarget":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _targets.Get((string)payload["symbolName"]);
                 case "GetPriceAlerts":
                     return _priceAlerts.Get((string)payload["authToken"]);
                 case "AddPriceAlert":
