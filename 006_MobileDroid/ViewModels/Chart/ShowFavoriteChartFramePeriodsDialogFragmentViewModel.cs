@@ -16,8 +16,9 @@ namespace Mobile.Droid.ViewModels.Chart
     /// Lists the favourite chart periods (the chart's current one marked); picking one selects it for the chart,
     /// "all periods" opens the period selector. The list follows the favourites while the dialog is open.
     /// </summary>
-    [Export(InstanceKind.MultiInstance, typeof(ShowFavoriteChartFramePeriodsDialogFragmentViewModel))]
-    public sealed class ShowFavoriteChartFramePeriodsDialogFragmentViewModel : ViewModelBase, IShowFavoriteChartFramePeriodsDialogFragmentViewModel, IDisposable
+    [Export(InstanceKind.MultiInstance, typeof(ShowFavoriteChartFramePeriodsDialogFragmentViewModel), typeof(IFavoriteChartFramePeriodsViewModel))]
+    public sealed class ShowFavoriteChartFramePeriodsDialogFragmentViewModel : ViewModelBase, IShowFavoriteChartFramePeriodsDialogFragmentViewModel,
+                                                                              IFavoriteChartFramePeriodsViewModel, IDisposable
     {
         private readonly IChartFramePeriodSelectionService _selection;
         private readonly IFavoriteChartFramePeriodPersistenceService _favorites;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Common.Domain.Chart;
-using Common.Domain.ChartFrames;
 using Common.Domain.Repositories;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Time;
@@ -42,8 +40,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         private readonly IFactory<IFluidOnBoardingRibbonViewModel> _ribbonFactory;
         private readonly IFactory<string, IChartViewModel> _chartFactory;
         private readonly IFullScreenChartNavigator _fullScreenChartNavigator;
-        private readonly IChartFramePeriodSelectionService _periodSelection;
-        private readonly IFavoriteChartFramePeriodPersistenceService _favoritePeriods;
+        private readonly IFactory<IFavoriteChartFramePeriodsViewModel> _favoritePeriodsFactory;
         private readonly NotificationPanelViewModel _notificationPanel;
         private readonly IPromptReviewService _promptReviewService;
 
@@ -56,8 +53,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IFactory<IFluidOnBoardingRibbonViewModel> ribbonFactory,
             IFactory<string, IChartViewModel> chartFactory,
             IFullScreenChartNavigator fullScreenChartNavigator,
-            IChartFramePeriodSelectionService periodSelection,
-            IFavoriteChartFramePeriodPersistenceService favoritePeriods,
+            IFactory<IFavoriteChartFramePeriodsViewModel> favoritePeriodsFactory,
             NotificationPanelViewModel notificationPanel,
             IPromptReviewService promptReviewService)
         {
@@ -69,8 +65,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             _ribbonFactory = ribbonFactory;
             _chartFactory = chartFactory;
             _fullScreenChartNavigator = fullScreenChartNavigator;
-            _periodSelection = periodSelection;
-            _favoritePeriods = favoritePeriods;
+            _favoritePeriodsFactory = favoritePeriodsFactory;
             _notificationPanel = notificationPanel;
             _promptReviewService = promptReviewService;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
@@ -162,7 +157,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
                     position.TakeProfit, position.StopLoss, feed.Quotes,
                     (takeProfit, stopLoss, isTrailing) => Trading.ModifyPosition(position.Id, takeProfit, stopLoss, isTrailing)),
                 new ModifyPositionChartTabViewModel(chart, chart.PanelsCollectionViewModel.MainPanelViewModel.ChartContextViewModel,
-                    c => ShowFullScreenChart(c, position.Symbol.Name), SelectNextChartPeriod),
+                    c => ShowFullScreenChart(c, position.Symbol.Name), ShowFavoriteChartPeriods),
                 new ModifyPositionDetailsTabViewModel(cards, cards, cards, cards, cards)
             };
             NavigationService.Navigate(new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
@@ -182,18 +177,11 @@ namespace Mobile.ViewModels.Apps.TradeApp
         }
 
         /// <summary>
-        /// Picks the period after the current one among the favourite periods, in the order their sheet shows them
-        /// (the time frames while there are none); after the last comes the first.
+        /// Opens the dialog of the favourite chart periods, where one is picked for the charts.
         /// </summary>
-        public void SelectNextChartPeriod()
+        public void ShowFavoriteChartPeriods()
         {
-            List<ChartFramePeriod> periods = _favoritePeriods.Items.OrderBy(p => p.Type).ThenBy(p => p.Value).ToList();
-            if (periods.Count == 0)
-            {
-                periods = PeriodValues.TimeFrameMinutes.Select(minutes => new ChartFramePeriod(ChartFramePeriodType.TimeFrame, minutes)).ToList();
-            }
-
-            _periodSelection.Select(periods[(periods.IndexOf(_periodSelection.Current) + 1) % periods.Count]);
+            NavigationService.Navigate(_favoritePeriodsFactory.Create());
         }
 
         public void ModifyOrder(TradeOrder order)

@@ -30,7 +30,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
                     services.WatchlistManagerService, services.DialogService),
                 QuotesViewModel);
             var chartCard = new SymbolOverviewChartCardViewModel(chart => services.TradeServices.ShowFullScreenChart(chart, symbol.Name),
-                services.TradeServices.SelectNextChartPeriod);
+                services.TradeServices.ShowFavoriteChartPeriods);
             chartCard.SetChart(services.TradeServices.CreateChart(symbol.Name));
             SymbolOverviewChartCardViewModel = chartCard;
             SymbolOverviewSentimentsCardViewModel = new SymbolOverviewSentimentsCardViewModel(symbol.Name, services.LiveSentimentRepository);

@@ -10,8 +10,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
 {
     /// <summary>
-    /// The position's symbol on a chart; a double tap opens it full screen, a tap on the period switches
-    /// to the next one. The tab owns the chart and disposes it.
+    /// The position's symbol on a chart; a double tap opens it full screen, a tap on the period opens
+    /// the favourite periods to switch to. The tab owns the chart and disposes it.
     /// </summary>
     public sealed class ModifyPositionChartTabViewModel : ViewModelBase, ITabViewModel, ITitleProvider, IEmbeddedChartViewModel, IDisposable
     {

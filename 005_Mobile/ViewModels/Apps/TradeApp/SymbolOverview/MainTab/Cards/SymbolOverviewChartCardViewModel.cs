@@ -8,8 +8,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
 {
     /// <summary>
-    /// The small chart of the symbol; a double tap opens it full screen, a tap on the period switches to the next
-    /// one, once the chart exists. The card owns the chart and disposes it.
+    /// The small chart of the symbol; a double tap opens it full screen, a tap on the period opens the favourite
+    /// periods to switch to, once the chart exists. The card owns the chart and disposes it.
     /// </summary>
     public sealed class SymbolOverviewChartCardViewModel : ViewModelBase, ISymbolOverviewChartCardViewModel, IDisposable
     {
