@@ -1,10 +1,20 @@
+using System;
 using System.Linq;
+using System.Threading.Tasks;
+using Common.Domain.Account;
 using Common.Domain.Chart;
 using Common.Domain.ChartFrames;
+using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Drawings;
+using Common.Domain.Drawings.HorizontalLine;
 using Common.Domain.Repositories.Collections;
+using Common.Domain.Watchlist;
+using Core.Container;
+using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Threading;
 using Mobile.Infrastructure.PlatformSpecificSettings;
+using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
+using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Drawings;
 using Mobile.ViewModels.Chart.FullScreenChart;
@@ -35,7 +45,7 @@ namespace Mobile.Tests
             var chart = PhoneFullScreenChartViewModel.Create(Substitute.For<IChartViewModel>(), "EURUSD", selection, favorites,
                 new ChartOptionsService(Substitute.For<IPlatformSpecificSettingsStorage>()), Substitute.For<IChartSettingsPersistenceService>(),
                 Substitute.For<IChartIndicatorsService>(), Substitute.For<IMainThreadDrawingRepository>(), Substitute.For<IMainThreadDispatcher>(),
-                Substitute.For<IValueViewModel<ConnectionStatusType>>(), navigation);
+                Substitute.For<IUIThreadDispatcher>(), Substitute.For<IValueViewModel<ConnectionStatusType>>(), Substitute.For<IFactory<ChartPriceAlertsViewModel>>(), navigation);
             var tools = chart.ChartToolsPanelViewModel.ChartMainToolsPanelViewModel;
             var sheet = chart.ChartSheetViewModel.FramePeriodSheetViewModel;
 
@@ -52,6 +62,39 @@ namespace Mobile.Tests
 
             tools.DrawingLongTapCommand.Execute();
             navigation.Received(1).Navigate<DrawingCollectionViewModel>();
+        }
+
+        [Fact]
+        public void AHorizontalLineAddedToTheChartOpensItsToolsWhoseAlertToolOpensTheSymbolsPriceAlertsUntilTheLineIsRemoved()
+        {
+            var items = new RepositoryItemsCollection<IMainThreadDrawing>();
+            var drawings = Substitute.For<IMainThreadDrawingRepository>();
+            drawings.Items.Returns(items);
+            drawings.When(d => d.Remove(Arg.Any<IMainThreadDrawing>())).Do(call => items.Remove(call.Arg<IMainThreadDrawing>()));
+            var mainThread = Substitute.For<IMainThreadDispatcher>();
+            mainThread.ExecuteAsync(Arg.Do<Action>(action => action()), Arg.Any<DispatcherPriority>(), Arg.Any<IPublicCancellationToken>()).Returns(Task.CompletedTask);
+            var uiThread = Substitute.For<IUIThreadDispatcher>();
+            uiThread.ExecuteAsync(Arg.Do<Action>(action => action()), Arg.Any<DispatcherPriority>(), Arg.Any<IPublicCancellationToken>()).Returns(Task.CompletedTask);
+            var priceAlerts = Substitute.For<IFactory<ChartPriceAlertsViewModel>>();
+            priceAlerts.Create().Returns(_ => new ChartPriceAlertsViewModel(new PriceAlertsListViewModel(Substitute.For<ICIdPriceAlertsRepository>(),
+                Substitute.For<IPriceAlertService>(), Substitute.For<IAllWatchlistSymbolRepository>(), Substitute.For<ICurrentLinkedAccountProvider>(),
+                Substitute.For<ISharingStatusDetectionService>())));
+            var navigation = Substitute.For<INavigationService>();
+            var chart = PhoneFullScreenChartViewModel.Create(Substitute.For<IChartViewModel>(), "EURUSD", new ChartFramePeriodSelectionService(),
+                Substitute.For<IFavoriteChartFramePeriodPersistenceService>(), new ChartOptionsService(Substitute.For<IPlatformSpecificSettingsStorage>()),
+                Substitute.For<IChartSettingsPersistenceService>(), Substitute.For<IChartIndicatorsService>(), drawings, mainThread, uiThread,
+                Substitute.For<IValueViewModel<ConnectionStatusType>>(), priceAlerts, navigation);
+            var tools = chart.ChartToolsPanelViewModel;
+
+            items.Add(new HorizontalLinePrototype("EURUSD", "line"));
+            Assert.Equal(SelectedToolsPanel.Drawing, tools.SelectedToolsPanel);
+            Assert.True(tools.ChartDrawingToolsPanelViewModel.CreatePriceAlertCommand.CanExecute());
+            tools.ChartDrawingToolsPanelViewModel.OpenPriceAlertScreenCommand.Execute();
+            navigation.Received(1).Navigate(Arg.Is<INavigatableViewModel>(screen => ((ChartPriceAlertsViewModel)screen).SymbolName == "EURUSD"));
+
+            tools.ChartDrawingToolsPanelViewModel.RemoveCommand.Execute();
+            Assert.Empty(items);
+            Assert.Equal(SelectedToolsPanel.Main, tools.SelectedToolsPanel);
         }
 
         [Fact]

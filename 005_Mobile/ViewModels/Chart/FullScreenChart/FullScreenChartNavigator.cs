@@ -1,8 +1,10 @@
 using Common.Domain.Chart;
 using Common.Domain.CId.Authentication;
 using Common.Domain.Drawings;
+using Core.Container;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Threading;
+using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Chart.IndicatorList;
 using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Chart.Settings;
@@ -21,12 +23,15 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly IChartIndicatorsService _indicators;
         private readonly IMainThreadDrawingRepository _drawings;
         private readonly IMainThreadDispatcher _mainThreadDispatcher;
+        private readonly IUIThreadDispatcher _uiThreadDispatcher;
+        private readonly IFactory<ChartPriceAlertsViewModel> _priceAlertsFactory;
         private readonly ICIdMainConnectionManager _session;
         private readonly INavigationService _navigationService;
 
         public FullScreenChartNavigator(IChartFramePeriodSelectionService periodSelection, IFavoriteChartFramePeriodPersistenceService favoritePeriods,
                                         ChartOptionsService chartOptions, IChartSettingsPersistenceService chartSettings,
                                         IChartIndicatorsService indicators, IMainThreadDrawingRepository drawings, IMainThreadDispatcher mainThreadDispatcher,
+                                        IUIThreadDispatcher uiThreadDispatcher, IFactory<ChartPriceAlertsViewModel> priceAlertsFactory,
                                         ICIdMainConnectionManager session, INavigationService navigationService)
         {
             _periodSelection = periodSelection;
@@ -36,6 +41,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             _indicators = indicators;
             _drawings = drawings;
             _mainThreadDispatcher = mainThreadDispatcher;
+            _uiThreadDispatcher = uiThreadDispatcher;
+            _priceAlertsFactory = priceAlertsFactory;
             _session = session;
             _navigationService = navigationService;
         }
@@ -48,7 +55,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             }
 
             _navigationService.Navigate(PhoneFullScreenChartViewModel.Create(chartViewModel, symbolName, _periodSelection, _favoritePeriods, _chartOptions,
-                _chartSettings, _indicators, _drawings, _mainThreadDispatcher, new ChartConnectionStatusViewModel(_session), _navigationService));
+                _chartSettings, _indicators, _drawings, _mainThreadDispatcher, _uiThreadDispatcher, new ChartConnectionStatusViewModel(_session),
+                _priceAlertsFactory, _navigationService));
         }
     }
 }

@@ -2,7 +2,9 @@ using Common.Domain.Chart;
 using System;
 using Common.Domain.Drawings;
 using Common.Domain.Trading.Signals.Common;
+using Core.Container;
 using Core.Framework.Extension.Threading;
+using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
@@ -44,15 +46,16 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
         /// <summary>
         /// The full-screen chart of a chart: its sheets (plot type, favourite periods, options, indicators, drawing tools, the Trading Central target
-        /// tapped on the chart) and main tools over the chart's period and plot type.
+        /// tapped on the chart), main tools over the chart's period and plot type, and the tools of the drawing last added.
         /// </summary>
         public static PhoneFullScreenChartViewModel Create(IChartViewModel chartViewModel, string symbolName,
                                                            IChartFramePeriodSelectionService periodSelection,
                                                            IFavoriteChartFramePeriodPersistenceService favoritePeriods,
                                                            ChartOptionsService chartOptions, IChartSettingsPersistenceService chartSettings,
                                                            IChartIndicatorsService indicators, IMainThreadDrawingRepository drawings,
-                                                           IMainThreadDispatcher mainThreadDispatcher,
+                                                           IMainThreadDispatcher mainThreadDispatcher, IUIThreadDispatcher uiThreadDispatcher,
                                                            IValueViewModel<ConnectionStatusType> connectionStatusViewModel,
+                                                           IFactory<ChartPriceAlertsViewModel> priceAlertsFactory,
                                                            INavigationService navigationService)
         {
             var colors = chartViewModel.ColorsViewModel;
@@ -80,10 +83,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide()),
                 TradingCentralTargetSheetViewModel = targetSheet
             };
-            var toolsPanel = new ChartToolsPanelViewModel(colors);
+            ChartToolsPanelViewModel toolsPanel = null;
+            var drawingTools = new ChartDrawingToolsPanelViewModel(colors, sheets, drawings, mainThreadDispatcher, uiThreadDispatcher, symbolName,
+                priceAlertsFactory, navigationService, isShown => toolsPanel.Show(isShown ? SelectedToolsPanel.Drawing : SelectedToolsPanel.Main));
+            toolsPanel = new ChartToolsPanelViewModel(colors) { ChartDrawingToolsPanelViewModel = drawingTools };
             toolsPanel.ChartMainToolsPanelViewModel = new ChartMainToolsPanelViewModel(colors, sheets, periodSelection, plotType,
                 navigationService, () => toolsPanel.Show(SelectedToolsPanel.Crosshair));
             var fullScreenChart = new PhoneFullScreenChartViewModel(chartViewModel, toolsPanel, sheets, connectionStatusViewModel, navigationService);
+            fullScreenChart._dispose = drawingTools.Dispose;
             if (chartViewModel.PanelsCollectionViewModel.MainPanelViewModel is MainPanelViewModel mainPanel)
             {
                 void ShowTarget(ITradingCentralTarget target)
@@ -96,7 +103,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 }
 
                 mainPanel.TradingCentralTargetSelected += ShowTarget;
-                fullScreenChart._dispose = () => mainPanel.TradingCentralTargetSelected -= ShowTarget;
+                fullScreenChart._dispose += () => mainPanel.TradingCentralTargetSelected -= ShowTarget;
             }
 
             return fullScreenChart;

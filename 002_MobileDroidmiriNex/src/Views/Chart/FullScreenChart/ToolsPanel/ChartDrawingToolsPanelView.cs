@@ -62,12 +62,12 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel
             set.BindClick(RotateCounterclockwiseImageView, vm => vm.RotateCounterclockwiseCommand)
                 .BindImageTintFromResourceId(RotateCounterclockwiseImageView, vm => vm.MainThreadChartColorsViewModel.Theme,
                     ThemeToChartSelectableIconResourceIdConverter.Instance)
-                .BindVisibility(RotateCounterclockwiseImageView, vm => vm.CanRotate, null);
+                .BindVisibility(RotateCounterclockwiseImageView, vm => vm.CanRotate);
 
             set.BindClick(RotateClockwiseImageView, vm => vm.RotateClockwiseCommand)
                 .BindImageTintFromResourceId(RotateClockwiseImageView, vm => vm.MainThreadChartColorsViewModel.Theme,
                     ThemeToChartSelectableIconResourceIdConverter.Instance)
-                .BindVisibility(RotateClockwiseImageView, vm => vm.CanRotate, null);
+                .BindVisibility(RotateClockwiseImageView, vm => vm.CanRotate);
 
             set.BindClick(DuplicateImageView, vm => vm.DuplicateCommand)
                 .BindImageTintFromResourceId(DuplicateImageView, vm => vm.MainThreadChartColorsViewModel.Theme,
