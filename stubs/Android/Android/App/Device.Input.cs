@@ -50,7 +50,9 @@ namespace Android.App
                 var time = System.Environment.TickCount64;
                 for (var target = view; target != null; target = target.Parent as View)
                 {
-                    var (x, y) = (target.Width / 2f, target.Height / 2f);
+                    // A finger lands on what the view shows: the middle of what it drew, else its middle.
+                    var drawn = target == view ? view.DrawnArea : null;
+                    var (x, y) = drawn != null ? ((drawn.Left + drawn.Right) / 2, (drawn.Top + drawn.Bottom) / 2) : (target.Width / 2f, target.Height / 2f);
                     if (!target.DispatchTouchEvent(MotionEvent.Obtain(time, time, MotionEventActions.Down, x, y, MetaKeyStates.None)))
                     {
                         continue;

@@ -21,6 +21,7 @@ namespace Android.App
         private static readonly List<Window> _dialogWindows = new List<Window>();
         private static readonly Dictionary<string, Java.Lang.Object> _services = new Dictionary<string, Java.Lang.Object>();
         private static bool _traversalScheduled;
+        private static bool _layoutRequested;
         private static string _launcherName;
 
         /// <summary>The app's Resources folder; by default the ANDROID_APP_RESOURCES variable, else Resources beside the program.</summary>
@@ -268,6 +269,13 @@ namespace Android.App
 
         internal static void ScheduleTraversal()
         {
+            _layoutRequested = true;
+            ScheduleDraw();
+        }
+
+        /// <summary>A draw pass (after a layout pass when one was asked for), as Android's host runs one after a change.</summary>
+        internal static void ScheduleDraw()
+        {
             if (_traversalScheduled || MainHandler == null)
             {
                 return;
@@ -281,16 +289,27 @@ namespace Android.App
         {
             _traversalScheduled = false;
             var metrics = Resources.DisplayMetrics;
-            foreach (var window in Windows().ToArray())
+            if (_layoutRequested)
             {
-                var decor = window.DecorView;
-                decor.Measure(
-                    View.MeasureSpec.MakeMeasureSpec(metrics.WidthPixels, MeasureSpecMode.Exactly),
-                    View.MeasureSpec.MakeMeasureSpec(metrics.HeightPixels, MeasureSpecMode.Exactly));
-                decor.Layout(0, 0, metrics.WidthPixels, metrics.HeightPixels);
+                _layoutRequested = false;
+                foreach (var window in Windows().ToArray())
+                {
+                    var decor = window.DecorView;
+                    decor.Measure(
+                        View.MeasureSpec.MakeMeasureSpec(metrics.WidthPixels, MeasureSpecMode.Exactly),
+                        View.MeasureSpec.MakeMeasureSpec(metrics.HeightPixels, MeasureSpecMode.Exactly));
+                    decor.Layout(0, 0, metrics.WidthPixels, metrics.HeightPixels);
+                }
+
+                ViewTreeObserver.DispatchGlobalLayout();
             }
 
-            ViewTreeObserver.DispatchGlobalLayout();
+            foreach (var window in Windows().ToArray())
+            {
+                var canvas = new Android.Graphics.Canvas();
+                canvas.SetSize(metrics.WidthPixels, metrics.HeightPixels);
+                window.DecorView.Draw(canvas);
+            }
         }
 
         internal static IEnumerable<Window> Windows()

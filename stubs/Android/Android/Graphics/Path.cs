@@ -9,6 +9,9 @@ namespace Android.Graphics
 
         public bool IsEmpty => _bounds == null;
 
+        /// <summary>The area the path's points span; null while it has none.</summary>
+        internal RectF Bounds => _bounds;
+
         public void Reset() => _bounds = null;
 
         public void MoveTo(float x, float y) => Include(x, y);

@@ -1,13 +1,16 @@
-// Stand-in for android.view.View: background, drawing and animations (nothing is rendered).
+// Stand-in for android.view.View: background, drawing (the device's draw pass runs OnDraw on a canvas that renders nothing) and animations.
 namespace Android.Views
 {
     public partial class View
     {
-        public bool WillNotDraw { get; private set; }
+        private bool? _willNotDraw;
+
+        /// <summary>Whether OnDraw is skipped: as on Android, a view group draws nothing of its own until told to (or given a background).</summary>
+        public bool WillNotDraw => _willNotDraw ?? this is ViewGroup;
 
         public LayerType LayerType { get; private set; }
 
-        public void SetWillNotDraw(bool willNotDraw) => WillNotDraw = willNotDraw;
+        public void SetWillNotDraw(bool willNotDraw) => _willNotDraw = willNotDraw;
 
         public void SetLayerType(LayerType layerType, Android.Graphics.Paint paint) => LayerType = layerType;
 
@@ -55,11 +58,20 @@ namespace Android.Views
         /// <summary>Whether the view changed since it was last drawn (it starts undrawn).</summary>
         public bool IsDirty { get; private set; } = true;
 
+        /// <summary>Where the view's own OnDraw last drew, in its own coordinates; null when it drew nothing.</summary>
+        internal Android.Graphics.RectF DrawnArea { get; private set; }
+
         public virtual void Draw(Android.Graphics.Canvas canvas)
         {
             IsDirty = false;
             Background?.Draw(canvas);
-            OnDraw(canvas);
+            if (!WillNotDraw || Background != null)
+            {
+                canvas.Drawn = null;
+                OnDraw(canvas);
+                DrawnArea = canvas.Drawn;
+            }
+
             DispatchDraw(canvas);
         }
 

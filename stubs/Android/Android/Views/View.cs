@@ -354,8 +354,14 @@ namespace Android.Views
             return true;
         }
 
+        /// <summary>Asks for the view to be drawn again in the device's next draw pass.</summary>
         public virtual void Invalidate()
         {
+            IsDirty = true;
+            if (IsAttachedToWindow)
+            {
+                Device.ScheduleDraw();
+            }
         }
 
         public virtual void RequestLayout()

@@ -11,6 +11,7 @@ namespace Android.Views
     public partial class ViewGroup : View, IViewParent
     {
         private readonly List<View> _children = new List<View>();
+        private bool _attaching;
 
         public ViewGroup(Context context) : base(context)
         {
@@ -73,7 +74,7 @@ namespace Android.Views
             child.LayoutParameters = @params;
             child.Parent = this;
             _children.Insert(index < 0 || index > _children.Count ? _children.Count : index, child);
-            if (IsAttachedToWindow)
+            if (IsAttachedToWindow && !_attaching)
             {
                 child.DispatchAttachedToWindow();
             }
@@ -149,7 +150,17 @@ namespace Android.Views
 
         internal override void DispatchAttachedToWindow()
         {
-            base.DispatchAttachedToWindow();
+            // As on Android, children added while the group itself is told of the attach are attached once, below.
+            _attaching = true;
+            try
+            {
+                base.DispatchAttachedToWindow();
+            }
+            finally
+            {
+                _attaching = false;
+            }
+
             foreach (var child in _children.ToArray())
             {
                 child.DispatchAttachedToWindow();
@@ -164,6 +175,17 @@ namespace Android.Views
             }
 
             base.DispatchDetachedFromWindow();
+        }
+
+        /// <summary>Draws the shown children, each on a canvas of its own size.</summary>
+        protected override void DispatchDraw(Android.Graphics.Canvas canvas)
+        {
+            foreach (var child in _children.Where(c => c.Visibility == ViewStates.Visible).ToArray())
+            {
+                var childCanvas = new Android.Graphics.Canvas();
+                childCanvas.SetSize(child.Width, child.Height);
+                child.Draw(childCanvas);
+            }
         }
 
         protected void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec)

@@ -1,4 +1,4 @@
-// Stand-in for android.widget.ImageView.
+// Stand-in for android.widget.ImageView: keeps its image, measured by the image's size.
 using System;
 using Android.App;
 using Android.Content;
@@ -41,6 +41,14 @@ namespace Android.Widget
         public int ImageAlpha { get; set; } = 255;
 
         public Android.Graphics.ColorFilter ColorFilter { get; private set; }
+
+        /// <summary>Measures its image (a blank placeholder declares its size, if any).</summary>
+        protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            var width = Math.Max(0, _drawable?.IntrinsicWidth ?? 0) + PaddingLeft + PaddingRight;
+            var height = Math.Max(0, _drawable?.IntrinsicHeight ?? 0) + PaddingTop + PaddingBottom;
+            SetMeasuredDimension(ViewGroup.ResolveSize(Math.Max(width, MinimumWidth), widthMeasureSpec), ViewGroup.ResolveSize(Math.Max(height, MinimumHeight), heightMeasureSpec));
+        }
 
         public virtual void SetImageResource(int resId)
         {

@@ -1,4 +1,4 @@
-// Stand-in for android.widget.LinearLayout.
+// Stand-in for android.widget.LinearLayout: children one after another; weighted ones share the space the others leave.
 using System;
 using System.Linq;
 using Android.Content;
@@ -47,9 +47,31 @@ namespace Android.Widget
             var along = 0;
             var across = 0;
             var vertical = Orientation == Orientation.Vertical;
-            foreach (var child in Children.Where(c => c.Visibility != ViewStates.Gone))
+            var shown = Children.Where(c => c.Visibility != ViewStates.Gone).ToArray();
+            var weighted = shown.Where(c => (c.LayoutParameters as LayoutParams)?.Weight > 0).ToArray();
+            foreach (var child in shown.Except(weighted))
             {
                 MeasureChild(child, widthMeasureSpec, heightMeasureSpec);
+                Add(child);
+            }
+
+            // Weighted children share what the others leave, each by its weight.
+            var spec = vertical ? heightMeasureSpec : widthMeasureSpec;
+            var left = MeasureSpec.GetMode(spec) == MeasureSpecMode.Unspecified ? 0
+                : Math.Max(0, MeasureSpec.GetSize(spec) - along - (vertical ? PaddingTop + PaddingBottom : PaddingLeft + PaddingRight));
+            var totalWeight = weighted.Sum(c => ((LayoutParams)c.LayoutParameters).Weight);
+            foreach (var child in weighted)
+            {
+                var lp = (LayoutParams)child.LayoutParameters;
+                var share = MeasureSpec.MakeMeasureSpec((int)(left * lp.Weight / totalWeight), MeasureSpecMode.Exactly);
+                child.Measure(
+                    vertical ? GetChildMeasureSpec(widthMeasureSpec, PaddingLeft + PaddingRight + lp.LeftMargin + lp.RightMargin, lp.Width) : share,
+                    vertical ? share : GetChildMeasureSpec(heightMeasureSpec, PaddingTop + PaddingBottom + lp.TopMargin + lp.BottomMargin, lp.Height));
+                Add(child);
+            }
+
+            void Add(View child)
+            {
                 var m = child.LayoutParameters as MarginLayoutParams;
                 var width = child.MeasuredWidth + (m?.LeftMargin ?? 0) + (m?.RightMargin ?? 0);
                 var height = child.MeasuredHeight + (m?.TopMargin ?? 0) + (m?.BottomMargin ?? 0);

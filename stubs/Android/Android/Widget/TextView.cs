@@ -68,6 +68,15 @@ namespace Android.Widget
             Editable = 2
         }
 
+        /// <summary>Measures its text as the stand-in's Layout sets it: half the text size wide and 1.2 times high a character.</summary>
+        protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            var lines = Text.Split('\n');
+            var width = (int)System.Math.Ceiling(lines.Max(l => l.Length) * TextSize / 2) + PaddingLeft + PaddingRight;
+            var height = (int)System.Math.Ceiling(System.Math.Min(lines.Length, MaxLines) * TextSize * 1.2f) + PaddingTop + PaddingBottom;
+            SetMeasuredDimension(ViewGroup.ResolveSize(System.Math.Max(width, MinimumWidth), widthMeasureSpec), ViewGroup.ResolveSize(System.Math.Max(height, MinimumHeight), heightMeasureSpec));
+        }
+
         public string Text
         {
             get => _text?.ToString() ?? string.Empty;
