@@ -8,6 +8,7 @@ using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading;
 using Common.Domain.Trading.Signals.Common;
 using Common.Domain.TrendBars;
+using Common.Domain.ValueSources;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Threading;
@@ -63,7 +64,7 @@ namespace Mobile.ViewModels.Chart
             };
             ColorsViewModel = new ChartColorsViewModel(colorConfigurationProvider, themeProvider.Theme);
             _chartContextViewModel = new ChartContextViewModel(chartContext, periodSelection);
-            _mainPanelViewModel = new MainPanelViewModel(chartContext, new PanelContext(MainPanelId, chartContext, null), _chartContextViewModel,
+            _mainPanelViewModel = new MainPanelViewModel(chartContext, new PanelContext(MainPanelId, chartContext, new ScalePrecisionValueSource(quoteSource, symbolName)), _chartContextViewModel,
                                                          chartOptionsViewModel, ColorsViewModel, indicators, priceAlerts,
                                                          tradingService, quoteSource);
             PanelsCollectionViewModel = new ChartPanelsCollectionViewModel(_mainPanelViewModel);
@@ -128,6 +129,27 @@ namespace Mobile.ViewModels.Chart
             }
 
             _ = _uiThreadDispatcher.ExecuteAsync(() => _mainPanelViewModel.SetQuotes((double)bid.Price, (double)ask.Price));
+        }
+
+        /// <summary>
+        /// The digits of the symbol's prices, which the chart's prices show (2, as the panel takes, until its quotes arrive).
+        /// </summary>
+        private sealed class ScalePrecisionValueSource : AbstractValueSource<int>, IValueSource<int>
+        {
+            private readonly ISymbolQuoteSource _quoteSource;
+            private readonly string _symbolName;
+
+            public ScalePrecisionValueSource(ISymbolQuoteSource quoteSource, string symbolName)
+            {
+                _quoteSource = quoteSource;
+                _symbolName = symbolName;
+            }
+
+            public override int Value => _symbolName != null && _quoteSource.TryGetQuotes(_symbolName, out Quote bid, out _) ? bid.DigitsInfo.Digits : 2;
+
+            public void Dispose()
+            {
+            }
         }
     }
 }

@@ -34,6 +34,16 @@ namespace Mobile.Droid.miriNex.Views.Chart
             BindingContext.DataContextChanged += OnDataContextChanged;
         }
 
+        protected override void OnAfterInflate()
+        {
+            // A data context set before the layout inflated (the chart's panels are given theirs as they are made) gets its
+            // controllers once the views they drive exist.
+            if (DataContext != null)
+            {
+                OnDataContextChanged(this, EventArgs.Empty);
+            }
+        }
+
         private void OnDataContextChanged(object sender, EventArgs e)
         {
             // Old controllers are disposed first so the previous view model never has two live
