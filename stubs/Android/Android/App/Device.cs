@@ -46,6 +46,16 @@ namespace Android.App
             }
         }
 
+        internal static Java.IO.File FilesDir
+        {
+            get
+            {
+                var path = Path.Combine(DataPath, "files");
+                Directory.CreateDirectory(path);
+                return new Java.IO.File(path);
+            }
+        }
+
         internal static Java.IO.File CacheDir
         {
             get

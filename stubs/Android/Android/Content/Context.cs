@@ -41,6 +41,8 @@ namespace Android.Content
 
         public virtual Java.IO.File CacheDir => Device.CacheDir;
 
+        public virtual Java.IO.File FilesDir => Device.FilesDir;
+
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => DeviceSharedPreferences.Named(name);
 
         public Android.Graphics.Color GetColor(int id) => Resources.GetColor(id, Theme);
