@@ -104,6 +104,15 @@ namespace TradingServer
             }
         }
 
+        /// <summary>How many copyings of the strategy run now, of all users.</summary>
+        public int RunningCopyings(long strategyId)
+        {
+            lock (_copyings)
+            {
+                return _copyings.Values.Sum(copyings => copyings.Count(c => c.StrategyId == strategyId && !c.IsStopped));
+            }
+        }
+
         public JsonObject StartCopying(string authToken, long strategyId, long accountId, decimal deposit, decimal equityStopLoss)
         {
             if (_strategies.All(s => (long)s["id"] != strategyId))

@@ -32,6 +32,9 @@ namespace TradingServer
         private readonly EconomicCalendar _economicCalendar = new EconomicCalendar();
         private readonly Agreements _agreements;
         private readonly TradingCentralTargets _targets;
+        private readonly BbspTargets _bbspTargets;
+        private readonly AutochartistPatterns _autochartist;
+        private readonly Sentiments _sentiments;
 
         public StandInServer(int port)
         {
@@ -43,6 +46,9 @@ namespace TradingServer
             _marketDepth = new MarketDepth(_market);
             _agreements = new Agreements(_users);
             _targets = new TradingCentralTargets(_market);
+            _bbspTargets = new BbspTargets(_market);
+            _autochartist = new AutochartistPatterns(_market);
+            _sentiments = new Sentiments(_copy);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -224,6 +230,15 @@ namespace TradingServer
                 case "GetTradingCentralTarget":
                     _users.UserIdOf((string)payload["authToken"]);
                     return _targets.Get((string)payload["symbolName"]);
+                case "GetBbspTarget":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _bbspTargets.Get((string)payload["symbolName"]);
+                case "GetAutochartistPatterns":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _autochartist.Get((string)payload["symbolAlias"]);
+                case "GetSentiment":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _sentiments.Get((string)payload["symbolName"]);
                 case "GetPriceAlerts":
                     return _priceAlerts.Get((string)payload["authToken"]);
                 case "AddPriceAlert":
