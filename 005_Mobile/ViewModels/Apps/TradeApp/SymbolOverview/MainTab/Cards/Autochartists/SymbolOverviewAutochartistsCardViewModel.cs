@@ -65,7 +65,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
 
         public IAutochartistViewModel LastFullyLoadedAutochartistViewModel => _current;
 
-        public bool IsLoadingAutochartistImage => _current != null && _current.ImageViewModel.Image == null;
+        /// <summary>While the shown pattern's picture, if it has one, has not arrived.</summary>
+        public bool IsLoadingAutochartistImage => _current != null && _shown[_index].Url != null && _current.ImageViewModel.Image == null;
 
         public string SelectedAutochartistAndCountString => _shown.Length == 0 ? string.Empty : $"{_index + 1}/{_shown.Length}";
 
