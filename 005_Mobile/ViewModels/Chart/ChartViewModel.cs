@@ -1,11 +1,14 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Domain.Application.Configuration;
 using Common.Domain.ChartFrames;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Drawings;
+using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading;
+using Common.Domain.Trading.Signals.Bbsp;
 using Common.Domain.Trading.Signals.Common;
 using Common.Domain.TrendBars;
 using Core.Container.Attributes;
@@ -24,7 +27,8 @@ namespace Mobile.ViewModels.Chart
     /// <summary>
     /// A chart of a symbol: its context (zoom, position, bars, drawings, crosshair), colours for the app's theme, and
     /// its main panel. The bars of the period picked for charts are loaded from the server (again when another
-    /// period is picked), and the ask and bid lines follow the symbol's prices.
+    /// period is picked) with the symbol's targets (BBSP ones in a build that offers them), and the ask and bid lines follow
+    /// the symbol's prices.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(IChartViewModel))]
     public sealed class ChartViewModel : ViewModelBase, IChartViewModel, IDisposable
@@ -36,6 +40,8 @@ namespace Mobile.ViewModels.Chart
         private readonly ITrendBarSource _trendBarSource;
         private readonly ISymbolQuoteSource _quoteSource;
         private readonly ITradingCentralTargetSource _targetSource;
+        private readonly IBbspTargetSource _bbspTargetSource;
+        private readonly bool _isBbspEnabled;
         private readonly IUIThreadDispatcher _uiThreadDispatcher;
         private readonly UIThreadDataManager _dataManager = new UIThreadDataManager();
         private readonly ChartContextViewModel _chartContextViewModel;
@@ -47,12 +53,15 @@ namespace Mobile.ViewModels.Chart
                               IColorConfigurationProvider colorConfigurationProvider, IApplicationThemeForUIThreadProvider themeProvider,
                               IMainThreadDrawingRepository drawingRepository, ITrendBarSource trendBarSource, ISymbolQuoteSource quoteSource,
                               IUIThreadDispatcher uiThreadDispatcher, IChartIndicatorsService indicators, ICIdPriceAlertsRepository priceAlerts,
-                              ITradingService tradingService, ITradingCentralTargetSource targetSource, string symbolName = null)
+                              ITradingService tradingService, ITradingCentralTargetSource targetSource, IBbspTargetSource bbspTargetSource,
+                              IBuildConfiguration buildConfiguration, string symbolName = null)
         {
             _periodSelection = periodSelection;
             _trendBarSource = trendBarSource;
             _quoteSource = quoteSource;
             _targetSource = targetSource;
+            _bbspTargetSource = bbspTargetSource;
+            _isBbspEnabled = buildConfiguration.IsBbspEnabled;
             _uiThreadDispatcher = uiThreadDispatcher;
             _symbolName = symbolName;
             var calculator = new DateTimeTransformationCalculator(() => _dataManager.OpenTime.Select(time => time.UtcDateTime).ToArray(), () => TimeSpan.Zero);
@@ -115,9 +124,15 @@ namespace Mobile.ViewModels.Chart
                 _mainPanelViewModel.SetLoading(false);
             }, DispatcherPriority.Normal, loading.PublicToken);
             ITradingCentralTarget target = await _targetSource.GetTargetAsync(_symbolName, loading.PublicToken);
-            double pipSize = _quoteSource.TryGetQuotes(_symbolName, out Quote bid, out _) ? (double)bid.DigitsInfo.PipSize : 1;
-            await _uiThreadDispatcher.ExecuteAsync(() => _mainPanelViewModel.SetTradingCentralTarget(target, pipSize), DispatcherPriority.Normal,
+            DigitsInfo digits = _quoteSource.TryGetQuotes(_symbolName, out Quote bid, out _) ? bid.DigitsInfo : new DigitsInfo(-1, 0);
+            await _uiThreadDispatcher.ExecuteAsync(() => _mainPanelViewModel.SetTradingCentralTarget(target, (double)digits.PipSize), DispatcherPriority.Normal,
                                                    loading.PublicToken);
+            if (_isBbspEnabled)
+            {
+                BbspTarget bbspTarget = await _bbspTargetSource.GetTargetAsync(_symbolName, loading.PublicToken);
+                await _uiThreadDispatcher.ExecuteAsync(() => _mainPanelViewModel.SetBbspTarget(bbspTarget, digits), DispatcherPriority.Normal,
+                                                       loading.PublicToken);
+            }
         }
 
         private void OnQuotesChanged(string symbolName)

@@ -1,6 +1,7 @@
 using Common.Domain.Chart;
 using System;
 using Common.Domain.Drawings;
+using Common.Domain.Trading.Signals.Bbsp;
 using Common.Domain.Trading.Signals.Common;
 using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
@@ -12,6 +13,10 @@ using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Chart.Settings.Period;
+using Mobile.ViewModels.Chart.Targets.Bbsp;
+using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets;
+using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets.LongShort;
+using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets.Neutral;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.Settings;
 using Mobile.ViewModels.Commands;
@@ -43,8 +48,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         }
 
         /// <summary>
-        /// The full-screen chart of a chart: its sheets (plot type, favourite periods, options, indicators, drawing tools, the Trading Central target
-        /// tapped on the chart) and main tools over the chart's period and plot type.
+        /// The full-screen chart of a chart: its sheets (plot type, favourite periods, options, indicators, drawing tools, the Trading Central or
+        /// BBSP target tapped on the chart) and main tools over the chart's period and plot type.
         /// </summary>
         public static PhoneFullScreenChartViewModel Create(IChartViewModel chartViewModel, string symbolName,
                                                            IChartFramePeriodSelectionService periodSelection,
@@ -60,6 +65,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             ChartSheetViewModel sheets = null;
             var targetSheet = new TradingCentralChartTargetSheetViewModel();
             var targetSettings = new TargetSettingsViewModel();
+            var bbspNeutralSheet = new BbspTargetChartSheetViewModel<IBbspNeutralTargetChartSheetContentViewModel>();
+            var bbspLongShortSheet = new BbspTargetChartSheetViewModel<IBbspLongShortTargetChartSheetContentViewModel>();
             sheets = new ChartSheetViewModel(colors)
             {
                 PlotTypeSheetViewModel = new ChartPlotTypeSheetViewModel(colors, plotType, type =>
@@ -78,7 +85,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 OptionsSheetViewModel = new ChartOptionsSheetViewModel(colors, chartOptions, chartSettings),
                 IndicatorSheetViewModel = new ChartIndicatorSheetViewModel(colors, indicators, navigationService, () => sheets.Hide()),
                 DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide()),
-                TradingCentralTargetSheetViewModel = targetSheet
+                TradingCentralTargetSheetViewModel = targetSheet,
+                BbspNeutralTargetSheetViewModel = bbspNeutralSheet,
+                BbspLongShortTargetSheetViewModel = bbspLongShortSheet
             };
             var toolsPanel = new ChartToolsPanelViewModel(colors);
             toolsPanel.ChartMainToolsPanelViewModel = new ChartMainToolsPanelViewModel(colors, sheets, periodSelection, plotType,
@@ -95,8 +104,32 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                     }
                 }
 
+                void ShowBbspTarget(BbspTargetViewModel target)
+                {
+                    var content = new BbspTargetChartSheetContentViewModel(target, navigationService);
+                    ChartSheetKind kind = target.Target.Kind == BbspTargetKind.Neutral ? ChartSheetKind.BbspNeutral : ChartSheetKind.BbspLongShort;
+                    if (kind == ChartSheetKind.BbspNeutral)
+                    {
+                        bbspNeutralSheet.ContentViewModel = content;
+                    }
+                    else
+                    {
+                        bbspLongShortSheet.ContentViewModel = content;
+                    }
+
+                    if (sheets.SelectedSheet != kind)
+                    {
+                        sheets.Toggle(kind);
+                    }
+                }
+
                 mainPanel.TradingCentralTargetSelected += ShowTarget;
-                fullScreenChart._dispose = () => mainPanel.TradingCentralTargetSelected -= ShowTarget;
+                mainPanel.BbspTargetSelected += ShowBbspTarget;
+                fullScreenChart._dispose = () =>
+                {
+                    mainPanel.TradingCentralTargetSelected -= ShowTarget;
+                    mainPanel.BbspTargetSelected -= ShowBbspTarget;
+                };
             }
 
             return fullScreenChart;

@@ -1,7 +1,9 @@
 using System;
 using Common.Domain.CId.EmailAlerts;
+using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading;
+using Common.Domain.Trading.Signals.Bbsp;
 using Common.Domain.Trading.Signals.Common;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
@@ -19,8 +21,8 @@ namespace Mobile.ViewModels.Chart.Panels
 {
     /// <summary>
     /// The chart's main panel: the bars with their price axis, the ask and bid lines, the crosshair, the symbol's
-    /// positions and price alerts at their prices, the indicator lines drawn over the bars, the symbol's Trading Central target
-    /// while targets are shown, and the title with the symbol and period. Its prices fit the visible bars while auto-scaling.
+    /// positions and price alerts at their prices, the indicator lines drawn over the bars, the symbol's Trading Central and BBSP
+    /// targets while targets are shown, and the title with the symbol and period. Its prices fit the visible bars while auto-scaling.
     /// </summary>
     public sealed class MainPanelViewModel : PanelViewModelBase, IMainPanelViewModel, IDisposable
     {
@@ -36,6 +38,10 @@ namespace Mobile.ViewModels.Chart.Panels
         private ITradingCentralTarget _target;
         private double _targetPipSize;
         private TradingCentralTargetViewModel _tradingCentralTarget;
+        private readonly BbspTargetSettingsViewModel _bbspSettings = new BbspTargetSettingsViewModel();
+        private BbspTarget _bbsp;
+        private DigitsInfo _bbspDigits;
+        private BbspTargetViewModel _bbspTarget;
 
         public MainPanelViewModel(ChartContext chartContext, PanelContext panelContext, ChartContextViewModel chartContextViewModel,
                                   IChartOptionsViewModel chartOptionsViewModel, IChartColorsViewModel colorsViewModel, IChartIndicatorsService indicators,
@@ -63,6 +69,9 @@ namespace Mobile.ViewModels.Chart.Panels
 
         /// <summary>Raised when the Trading Central target's level is tapped.</summary>
         public event Action<ITradingCentralTarget> TradingCentralTargetSelected;
+
+        /// <summary>Raised when a level of the BBSP target is tapped.</summary>
+        public event Action<BbspTargetViewModel> BbspTargetSelected;
 
         public override IChartContextViewModel ChartContextViewModel => _chartContextViewModel;
 
@@ -92,7 +101,7 @@ namespace Mobile.ViewModels.Chart.Panels
 
         public ITradingCentralTargetViewModel TradingCentralTarget => _tradingCentralTarget;
 
-        public IBbspTargetViewModel BbspTarget => null;
+        public IBbspTargetViewModel BbspTarget => _bbspTarget;
 
         public IChartHangingRequestsWarningsViewModel UIThreadChartHangingRequestsWarningsViewModel => _state;
 
@@ -124,6 +133,14 @@ namespace Mobile.ViewModels.Chart.Panels
             UpdateTradingCentralTarget();
         }
 
+        /// <summary>The symbol's BBSP target (null when it has none), its prices in the symbol's digits.</summary>
+        public void SetBbspTarget(BbspTarget target, DigitsInfo digits)
+        {
+            _bbsp = target;
+            _bbspDigits = digits;
+            UpdateBbspTarget();
+        }
+
         public void SetQuotes(double? bid, double? ask)
         {
             ((PriceLineViewModel)BidLineViewModelWrapper).Price = bid;
@@ -138,6 +155,7 @@ namespace Mobile.ViewModels.Chart.Panels
             _chartPriceScrollables.Dispose();
             ClearIndicatorLines();
             _crosshairToolPanelViewModel.Dispose();
+            _bbspTarget?.Dispose();
         }
 
         protected override MinMax GetVisibleMinMax(int first, int last)
@@ -189,6 +207,16 @@ namespace Mobile.ViewModels.Chart.Panels
             _isPeriodSeparatorsVisible.Value = ChartOptionsViewModel.Options.HasFlag(ChartOption.PeriodSeparators);
             RaisePropertyChanged(nameof(ShowTickVolume));
             UpdateTradingCentralTarget();
+            UpdateBbspTarget();
+        }
+
+        private void UpdateBbspTarget()
+        {
+            _bbspTarget?.Dispose();
+            BbspTargetViewModel shown = _bbsp != null && ChartOptionsViewModel.Options.HasFlag(ChartOption.Targets)
+                ? new BbspTargetViewModel(_bbsp, _bbspDigits, PanelContext, ColorsViewModel, _bbspSettings, target => BbspTargetSelected?.Invoke(target))
+                : null;
+            SetProperty(ref _bbspTarget, shown, nameof(BbspTarget));
         }
 
         private void UpdateTradingCentralTarget()
