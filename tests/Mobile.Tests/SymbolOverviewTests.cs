@@ -2,6 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Connection;
+using Common.Domain.Autochartist;
+using Common.Domain.CId.Authentication;
+using Common.Domain.CId.Sentiments;
+using Common.Domain.Copy;
 using Common.Domain.EconomicCalendar;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
@@ -9,13 +14,17 @@ using Common.Domain.Time;
 using Common.Domain.Watchlist;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Threading;
+using Core.Framework.Extension.Threading.Timers.PowerConsuming;
+using Mobile.ViewModels.Apps.TradeApp.Autochartists.Details;
 using Mobile.ViewModels.Apps.TradeApp.News.Details;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochartists;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Symbols.AffectedSymbols;
 using NSubstitute;
+using TradingServer;
 using Xunit;
 
 namespace Mobile.Tests
@@ -80,6 +89,38 @@ namespace Mobile.Tests
             newsCard.ShowDetailsCommand.Execute();
             ((NewsDetailsViewModel)opened).ShowAffectedSymbolsCommand.Execute();
             Assert.Equal(new[] { "EURUSD", "USDJPY" }, ((AffectedSymbolListViewModel)opened).Items.Select(i => i.Name));
+        }
+
+        [Fact]
+        public async Task TheSentimentsCardShowsTheServersLongShortSplitAndTheAutochartistCardAPatternThatOpensItsDetails()
+        {
+            using var server = new StandInServer(0);
+            server.Start();
+            using var connection = new ServerConnection("127.0.0.1", server.Port);
+            var signIn = new CIdMainConnectionManager(connection);
+            await signIn.SignUp("cards@example.com", "Secret123!", false);
+            var serverConnection = new CopyTradingConnection(connection, signIn);
+            var sentiments = new LiveSentimentRepository(serverConnection, Substitute.For<IPowerConsumingMainThreadTimerFactory>());
+            var navigation = Substitute.For<INavigationService>();
+
+            var sentimentsCard = new SymbolOverviewSentimentsCardViewModel("EURUSD", sentiments);
+            var unheldCard = new SymbolOverviewSentimentsCardViewModel("AUDUSD", sentiments);
+            var autochartistCard = new SymbolOverviewAutochartistsCardViewModel("EURUSD", "EURUSD", "Elronex", new AutochartistRepository(serverConnection),
+                                                                                time => time, navigation);
+            for (int wait = 0; wait < 200 && !(sentimentsCard.Visibility == SymbolSentimentVisibility.BottomCard && autochartistCard.IsVisible); wait++)
+            {
+                await Task.Delay(50);
+            }
+
+            Assert.Equal(SymbolSentimentVisibility.BottomCard, sentimentsCard.Visibility);
+            Assert.Equal(100, sentimentsCard.BuyPercentage + sentimentsCard.SellPercentage);
+            Assert.Equal(SymbolSentimentVisibility.Hidden, unheldCard.Visibility);
+            Assert.True(autochartistCard.IsVisible);
+            Assert.Equal("M15", autochartistCard.TimeFrames[0].Name);
+            Assert.False(string.IsNullOrEmpty(autochartistCard.AutochartistViewModel.PatternString));
+            autochartistCard.ShowDetailsCommand.Execute();
+            navigation.Received(1).Navigate(Arg.Is<AutochartistDetailsViewModel>(details =>
+                details.SymbolName == "EURUSD" && details.AutochartistViewModel == autochartistCard.AutochartistViewModel));
         }
     }
 }
