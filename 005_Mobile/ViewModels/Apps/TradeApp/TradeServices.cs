@@ -11,6 +11,7 @@ using Common.Domain.Trading;
 using Core.Container;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.History;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails;
 using Mobile.ViewModels.Apps.TradeApp.History.Filter;
@@ -53,7 +54,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IFactory<string, IChartViewModel> chartFactory,
             IFullScreenChartNavigator fullScreenChartNavigator,
             IChartFramePeriodSelectionService periodSelection,
-            IFavoriteChartFramePeriodPersistenceService favoritePeriods)
+            IFavoriteChartFramePeriodPersistenceService favoritePeriods,
+            IUIThreadDispatcher uiThreadDispatcher)
         {
             Trading = trading;
             QuoteSource = quoteSource;
@@ -65,6 +67,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             _fullScreenChartNavigator = fullScreenChartNavigator;
             _periodSelection = periodSelection;
             _favoritePeriods = favoritePeriods;
+            UIThreadDispatcher = uiThreadDispatcher;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
         }
 
@@ -85,6 +88,11 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public IDialogService DialogService { get; }
 
         public INavigationService NavigationService { get; }
+
+        /// <summary>
+        /// The thread the lists' collections change on; the trading changes on the quotes' thread.
+        /// </summary>
+        public IUIThreadDispatcher UIThreadDispatcher { get; }
 
         /// <summary>
         /// The period and order the history tabs show; the history filter screen edits it.

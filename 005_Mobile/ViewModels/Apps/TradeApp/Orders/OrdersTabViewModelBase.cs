@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
@@ -44,19 +45,23 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
 
         protected void SetItems(IEnumerable<IOrderViewModel> items)
         {
-            foreach (IDisposable row in _items.OfType<IDisposable>().ToArray())
+            // The trading changes on the quotes' thread; the list and its rows change on the UI thread.
+            _services.UIThreadDispatcher.ExecuteAsync(() =>
             {
-                row.Dispose();
-            }
+                foreach (IDisposable row in _items.OfType<IDisposable>().ToArray())
+                {
+                    row.Dispose();
+                }
 
-            _items.Clear();
-            foreach (IOrderViewModel item in items)
-            {
-                _items.Add(item);
-            }
+                _items.Clear();
+                foreach (IOrderViewModel item in items)
+                {
+                    _items.Add(item);
+                }
 
-            RaisePropertyChanged(nameof(IsCancelAllVisible));
-            _cancelAllCommand.RaiseCanExecuteChanged();
+                RaisePropertyChanged(nameof(IsCancelAllVisible));
+                _cancelAllCommand.RaiseCanExecuteChanged();
+            }, DispatcherPriority.Auto);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
@@ -50,20 +51,24 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
 
         protected void SetPositions(IEnumerable<IPositionViewModel> positions)
         {
-            foreach (IDisposable row in _positions.OfType<IDisposable>().ToArray())
+            // The trading changes on the quotes' thread; the list and its rows change on the UI thread.
+            _services.UIThreadDispatcher.ExecuteAsync(() =>
             {
-                row.Dispose();
-            }
+                foreach (IDisposable row in _positions.OfType<IDisposable>().ToArray())
+                {
+                    row.Dispose();
+                }
 
-            _positions.Clear();
-            foreach (IPositionViewModel position in positions)
-            {
-                _positions.Add(position);
-            }
+                _positions.Clear();
+                foreach (IPositionViewModel position in positions)
+                {
+                    _positions.Add(position);
+                }
 
-            RaisePropertyChanged(nameof(ClosePositionsCommandText));
-            RaisePropertyChanged(nameof(IsClosePositionsCommandVisible));
-            _closePositionsCommand.RaiseCanExecuteChanged();
+                RaisePropertyChanged(nameof(ClosePositionsCommandText));
+                RaisePropertyChanged(nameof(IsClosePositionsCommandVisible));
+                _closePositionsCommand.RaiseCanExecuteChanged();
+            }, DispatcherPriority.Auto);
         }
 
         /// <summary>
