@@ -1,9 +1,11 @@
+using System.Globalization;
 using MvvmCross.Platform.Converters;
 
 namespace Mobile.ViewModels.Converters
 {
     /// <summary>
-    /// A decimal as text, in the format the binding passes as parameter (plain otherwise).
+    /// A decimal as text, in the format the binding passes as parameter (plain otherwise); typed text back as the
+    /// decimal it reads as in the user's culture, zero when it reads as none (empty).
     /// </summary>
     public sealed class DecimalToStringConverter : ValueConverter<decimal, string>
     {
@@ -22,6 +24,11 @@ namespace Mobile.ViewModels.Converters
         protected override string TypedConvert(decimal value, object parameter)
         {
             return StringFormatConverter.Instance.Convert(value, parameter);
+        }
+
+        protected override decimal TypedConvertBack(string value, object parameter)
+        {
+            return decimal.TryParse(value, NumberStyles.Number, CultureInfo.CurrentCulture, out decimal result) ? result : 0m;
         }
     }
 }

@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Validation;
 
 namespace Mobile.ViewModels.Controls.SizeControl
 {
     /// <summary>
-    /// A size kept between the minimum and the maximum and rounded down to the step.
+    /// A size kept between the minimum and the maximum and rounded down to the step; none (an emptied field reads
+    /// as zero) is an error.
     /// </summary>
     public sealed class SizeValuesViewModel : ViewModelBase, ISizeValuesViewModel
     {
@@ -31,7 +33,8 @@ namespace Mobile.ViewModels.Controls.SizeControl
             get => _value;
             set
             {
-                if (!SetProperty(ref _value, Normalize(value)))
+                Errors[nameof(Value)] = value <= 0 ? "Enter a size." : null;
+                if (!SetProperty(ref _value, value <= 0 ? 0m : Normalize(value)))
                 {
                     RaisePropertyChanged();
                 }
@@ -41,6 +44,8 @@ namespace Mobile.ViewModels.Controls.SizeControl
         }
 
         public IValueViewModel<IReadOnlyList<SizeControlItem>> PredefinedValues { get; }
+
+        public ValidationErrors Errors { get; } = new ValidationErrors();
 
         public string Label { get; }
 

@@ -14,7 +14,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
 {
 	/// <summary>
 	/// Quantity input of the order screens: an editable spinner holding the size as text, with the
-	/// preset sizes to pick from and the units as its label.
+	/// preset sizes to pick from, the units as its label and the size's error under it.
 	/// </summary>
 	[Register("mirinex.SizeControl")]
 	public class SizeControl : BindableView<SizeControl, ISizeViewModel>
@@ -76,6 +76,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
 			bindingSet
 				.BindProperty(EditableBindableSpinner, v => v.Text, vm => vm.SizeValuesViewModel.Value, DecimalToStringConverter.Instance)
 				.BindProperty(EditableBindableSpinner, v => v.ItemsSource, vm => vm.SizeValuesViewModel.PredefinedValues.Value);
+			bindingSet.Bind(EditableBindableSpinner).For("Error").To<string>(vm => vm.SizeValuesViewModel.Errors[nameof(ISizeValuesViewModel.Value)]).OneWay();
 		}
 	}
 }

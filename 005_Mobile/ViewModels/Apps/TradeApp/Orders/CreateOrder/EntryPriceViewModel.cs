@@ -75,9 +75,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         private void Validate()
         {
             decimal? market = _marketPrice(_tradeSide);
-            if (_price == null || market == null)
+            // An emptied price field reads as zero.
+            if (_price == null || _price <= 0 || market == null)
             {
-                Errors[nameof(Price)] = _price == null ? "Enter a price." : null;
+                Errors[nameof(Price)] = _price == null || _price <= 0 ? "Enter a price." : null;
                 return;
             }
 

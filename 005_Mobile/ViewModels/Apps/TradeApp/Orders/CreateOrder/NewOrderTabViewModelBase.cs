@@ -15,7 +15,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 {
     /// <summary>
     /// What every new order tab has: side, size, take profit and stop loss from the entry price,
-    /// comment; placing it is refused while a protection has an error.
+    /// comment; placing it is refused while the size or a protection has an error.
     /// </summary>
     public abstract class NewOrderTabViewModelBase : ViewModelBase, INewOrderTabViewModel, ITitleProvider
     {
@@ -32,10 +32,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
             _send = send;
             SymbolQuotesViewModel = quotes;
             var digits = new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1));
-            var size = new SizeControlViewModel(
-                new SizeValuesViewModel(1000m, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m }),
-                "Quantity",
-                "Units");
+            var sizeValues = new SizeValuesViewModel(1000m, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m });
+            sizeValues.ValueChanged += UpdateDescription;
+            var size = new SizeControlViewModel(sizeValues, "Quantity", "Units");
             SizeWithExpectedMarginViewModel = new SizeWithExpectedMarginViewModel(size, 1m, 0m, side => EntryPrice);
             TakeProfitViewModel = new SymbolProtectionViewModel(false, digits, 20m, () => EntryPrice, () => size.SizeValuesViewModel.Value, () => null);
             StopLossViewModel = new SymbolStopLossViewModel(digits, 20m, () => EntryPrice, () => size.SizeValuesViewModel.Value, () => null);
@@ -51,6 +50,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         protected abstract decimal? EntryPrice { get; }
 
         protected virtual DateTime? Expiry => null;
+
+        /// <summary>True while a field of the ticket shows an error, so the order is not placed.</summary>
+        protected virtual bool HasErrors => TakeProfitViewModel.Errors.HasErrors || StopLossViewModel.Errors.HasErrors
+            || SizeWithExpectedMarginViewModel.SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Errors.HasErrors;
 
         public ISymbol Symbol { get; }
 
@@ -91,12 +94,20 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
             SizeWithExpectedMarginViewModel.SetTradeSide(_tradeSide);
             TakeProfitViewModel.SetTradeSide(_tradeSide);
             StopLossViewModel.SetTradeSide(_tradeSide);
+            UpdateDescription();
+        }
+
+        /// <summary>
+        /// The place button's second line: the side, the size and the symbol.
+        /// </summary>
+        private void UpdateDescription()
+        {
             _description.Value = $"{_tradeSide} {SizeWithExpectedMarginViewModel.SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Value:#,0.##} {Symbol.Name}";
         }
 
         private void PlaceOrder()
         {
-            if (TakeProfitViewModel.Errors.HasErrors || StopLossViewModel.Errors.HasErrors)
+            if (HasErrors)
             {
                 return;
             }

@@ -46,6 +46,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
 
         protected override decimal? EntryPrice => _entryPrice?.Price;
 
+        protected override bool HasErrors => base.HasErrors || _entryPrice.Errors.HasErrors;
+
         protected override DateTime? Expiry => ((PendingOrderExpiryViewModel)ExpiryViewModel).Expiry;
     }
 }
