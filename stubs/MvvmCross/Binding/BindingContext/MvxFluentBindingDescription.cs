@@ -123,6 +123,9 @@ namespace MvvmCross.Binding.BindingContext
                 return _targetBindingFactory(_target);
             }
 
+            // A binding that names no target property binds the view's default one, as the Android binding
+            // builder registers it (a text view's text).
+            _targetName ??= _target is Android.Widget.TextView ? "Text" : null;
             if (_targetName == null)
             {
                 throw new MvxException("Binding on {0} names no target property", _target);

@@ -4,16 +4,18 @@ using System.Linq;
 using Common.Domain.Trade.History;
 using Mobile.ViewModels.Apps.TradeApp.History.Header;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.TabToolbarItems;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Commands;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History
 {
     /// <summary>
     /// Closed deals sorted by the header's column, with the realized result of the deals shown
-    /// (and, on the account's tab, the total).
+    /// (and, on the account's tab, the total); the action bar's filter item opens the history filter.
     /// </summary>
-    public abstract class HistoryTabViewModelBase : ViewModelBase, IHistoryTabViewModel, ITitleProvider, IDisposable
+    public abstract class HistoryTabViewModelBase : ViewModelBase, IHistoryTabViewModel, ITitleProvider, ITabToolbarItemsProvider, IDisposable
     {
         private readonly HistoryTabHeaderViewModel _header;
         private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal> _realizedPL =
@@ -33,6 +35,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
             LoadingStatusViewModel = new LoadingStatusViewModel(services);
             _header = new HistoryTabHeaderViewModel(Sort);
             _services.HistoryFilter.PropertyChanged += OnFilterChanged;
+            ToolbarItems = new IToolbarItemViewModel[]
+            {
+                new ToolbarItemViewModel("Filter", TabToolbarItemKind.Filter, new MobileCommand(() => _services.NavigationService.Navigate(_services.HistoryFilter)))
+            };
         }
 
         public string Title => "History";
@@ -44,6 +50,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
         public LoadingStatusViewModel LoadingStatusViewModel { get; }
 
         public TabsViewType TabsViewType { get; }
+
+        public IReadOnlyList<IToolbarItemViewModel> ToolbarItems { get; }
 
         public IValueViewModel<decimal> RealizedPL => _realizedPL;
 

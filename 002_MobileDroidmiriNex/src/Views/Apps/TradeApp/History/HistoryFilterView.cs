@@ -70,8 +70,8 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History
                     (v, value) => v.SetDateText("{0:dd/MM/yyyy}".Format(value)),
                     vm => vm.ToDate)
                 .BindProperty(ToMaterialDateButton, v => v.Date, vm => vm.ToDate, MvxBindingMode.TwoWay)
-                .BindVisibility(FromMaterialDateButton, vm => vm.IsCustomPeriodControlsAvailable, null)
-                .BindVisibility(ToMaterialDateButton, vm => vm.IsCustomPeriodControlsAvailable, null)
+                .BindVisibility(FromMaterialDateButton, vm => vm.IsCustomPeriodControlsAvailable, fallback: null)
+                .BindVisibility(ToMaterialDateButton, vm => vm.IsCustomPeriodControlsAvailable, fallback: null)
                 .BindClick(ResetDefaultButton, vm => vm.ResetDefaultCommand)
                 .BindInvertedVisibility(ResetDefaultButton, vm => vm.IsInDefaultState);
         }
