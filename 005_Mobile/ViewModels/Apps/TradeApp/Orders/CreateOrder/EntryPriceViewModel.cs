@@ -12,7 +12,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 {
     /// <summary>
     /// A limit waits for a better price than the market (below it to buy), a stop for a worse one
-    /// (above it to buy); a price on the wrong side is an error.
+    /// (above it to buy); the distance tells how far the market has to go (negative when it is there
+    /// already, and the order fills at once). No price is an error.
     /// </summary>
     public sealed class EntryPriceViewModel : ViewModelBase, IEntryPriceViewModel
     {
@@ -76,16 +77,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         {
             decimal? market = _marketPrice(_tradeSide);
             // An emptied price field reads as zero.
-            if (_price == null || _price <= 0 || market == null)
+            Errors[nameof(Price)] = _price == null || _price <= 0 ? "Enter a price." : null;
+            if (Errors[nameof(Price)] != null || market == null)
             {
-                Errors[nameof(Price)] = _price == null || _price <= 0 ? "Enter a price." : null;
                 return;
             }
 
             bool above = (_tradeSide == TradeSide.Buy) == _isStop;
             decimal distance = above ? _price.Value - market.Value : market.Value - _price.Value;
             _distance.Value = Math.Round(distance / PipSize, 1);
-            Errors[nameof(Price)] = distance <= 0 ? (above ? "The price must be above the market price." : "The price must be below the market price.") : null;
         }
     }
 }

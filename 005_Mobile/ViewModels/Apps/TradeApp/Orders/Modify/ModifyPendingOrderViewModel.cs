@@ -110,7 +110,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
 
         private void Modify()
         {
-            if (EntryPriceViewModel.Errors.HasErrors || TakeProfitViewModel.Errors.HasErrors || StopLossViewModel.Errors.HasErrors)
+            if (EntryPriceViewModel.Errors.HasErrors || TakeProfitViewModel.Errors.HasErrors || StopLossViewModel.Errors.HasErrors
+                || SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Errors.HasErrors)
             {
                 return;
             }
