@@ -6,7 +6,7 @@ namespace Run
 {
     /// <summary>
     /// Starts the app as Android does (the application's OnCreate, then the launcher activity) and reads
-    /// commands: tap ID, type ID TEXT, back, print, quit.
+    /// commands: tap ID, doubletap ID, type ID TEXT, back, print, quit.
     /// </summary>
     public static class Program
     {
@@ -31,6 +31,10 @@ namespace Run
                         var target = line.Trim().Substring(4).Trim();
                         Report(Device.Tap(target), target);
                         break;
+                    case "doubletap" when words.Length > 1:
+                        var doubleTapTarget = line.Trim().Substring(10).Trim();
+                        Report(Device.DoubleTap(doubleTapTarget), doubleTapTarget);
+                        break;
                     case "type" when words.Length > 1:
                         Report(Device.TypeText(words[1], words.Length > 2 ? words[2] : string.Empty), words[1]);
                         break;
@@ -45,7 +49,7 @@ namespace Run
                         Environment.Exit(0);
                         return;
                     default:
-                        Console.WriteLine("commands: tap ID | type ID TEXT | back | print | quit");
+                        Console.WriteLine("commands: tap ID | doubletap ID | type ID TEXT | back | print | quit");
                         break;
                 }
             }
