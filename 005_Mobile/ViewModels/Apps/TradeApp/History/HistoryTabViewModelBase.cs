@@ -4,8 +4,8 @@ using System.Linq;
 using Common.Domain.Trade.History;
 using Mobile.ViewModels.Apps.TradeApp.History.Header;
 using Mobile.ViewModels.Base;
-using Mobile.ViewModels.Base.TabToolbarItems;
 using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Base.TabToolbarItems;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Commands;
 
@@ -13,7 +13,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
 {
     /// <summary>
     /// Closed deals sorted by the header's column, with the realized result of the deals shown
-    /// (and, on the account's tab, the total); the action bar's filter item opens the history filter.
+    /// (and, on the account's tab, the total); the toolbar's filter opens the history filter.
     /// </summary>
     public abstract class HistoryTabViewModelBase : ViewModelBase, IHistoryTabViewModel, ITitleProvider, ITabToolbarItemsProvider, IDisposable
     {
@@ -37,11 +37,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
             _services.HistoryFilter.PropertyChanged += OnFilterChanged;
             ToolbarItems = new IToolbarItemViewModel[]
             {
-                new ToolbarItemViewModel("Filter", TabToolbarItemKind.Filter, new MobileCommand(() => _services.NavigationService.Navigate(_services.HistoryFilter)))
+                new ToolbarItemViewModel(null, TabToolbarItemKind.Filter, new MobileCommand(() => services.NavigationService.Navigate(services.HistoryFilter)))
             };
         }
 
         public string Title => "History";
+
+        public IReadOnlyList<IToolbarItemViewModel> ToolbarItems { get; }
 
         public IHistoryTabHeaderViewModelBase HistoryTabHeaderViewModel => _header;
 
@@ -50,8 +52,6 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
         public LoadingStatusViewModel LoadingStatusViewModel { get; }
 
         public TabsViewType TabsViewType { get; }
-
-        public IReadOnlyList<IToolbarItemViewModel> ToolbarItems { get; }
 
         public IValueViewModel<decimal> RealizedPL => _realizedPL;
 
