@@ -47,6 +47,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         private readonly IFavoriteChartFramePeriodPersistenceService _favoritePeriods;
         private readonly NotificationPanelViewModel _notificationPanel;
         private readonly IPromptReviewService _promptReviewService;
+        private readonly IMainThreadDispatcher _mainThreadDispatcher;
 
         public TradeServices(
             ITradingService trading,
@@ -61,7 +62,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IFavoriteChartFramePeriodPersistenceService favoritePeriods,
             NotificationPanelViewModel notificationPanel,
             IPromptReviewService promptReviewService,
-            IUIThreadDispatcher uiThreadDispatcher)
+            IUIThreadDispatcher uiThreadDispatcher,
+            IMainThreadDispatcher mainThreadDispatcher)
         {
             Trading = trading;
             QuoteSource = quoteSource;
@@ -76,6 +78,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             _notificationPanel = notificationPanel;
             _promptReviewService = promptReviewService;
             UIThreadDispatcher = uiThreadDispatcher;
+            _mainThreadDispatcher = mainThreadDispatcher;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
         }
 
@@ -155,25 +158,29 @@ namespace Mobile.ViewModels.Apps.TradeApp
 
         public void ShowPosition(TradePosition position)
         {
-            var feed = new SymbolQuotesFeed(QuoteSource, position.Symbol.Name);
-            var modified = new ModifiedPositionViewModel(position, feed);
-            var cards = new PositionCardsViewModel(position, feed, Trading, ToUserTime);
-            IChartViewModel chart = CreateChart(position.Symbol.Name);
-            var tabs = new List<ITabViewModel>
+            // The chart's view models are made on the main thread, as the chart's repositories expect.
+            _mainThreadDispatcher.ExecuteAsync(() =>
             {
-                new ModifyPositionMainTabViewModel(position.TradeSide, position.Volume, modified, feed.Quotes,
-                    volume => ChangeVolume(position, volume),
-                    () => Reverse(position),
-                    () => Report(position.Symbol.Name, Trading.Send(Copy(position, position.TradeSide, position.Volume)), Opened(position.TradeSide, position.Volume)),
-                    () => _ = ClosePositionAsync(position, true)),
-                new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
-                    position.TakeProfit, position.StopLoss, feed.Quotes,
-                    (takeProfit, stopLoss, isTrailing) => Trading.ModifyPosition(position.Id, takeProfit, stopLoss, isTrailing)),
-                new ModifyPositionChartTabViewModel(chart, chart.PanelsCollectionViewModel.MainPanelViewModel.ChartContextViewModel,
-                    c => ShowFullScreenChart(c, position.Symbol.Name), SelectNextChartPeriod),
-                new ModifyPositionDetailsTabViewModel(cards, cards, cards, cards, cards)
-            };
-            NavigationService.Navigate(new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
+                var feed = new SymbolQuotesFeed(QuoteSource, position.Symbol.Name);
+                var modified = new ModifiedPositionViewModel(position, feed);
+                var cards = new PositionCardsViewModel(position, feed, Trading, ToUserTime);
+                IChartViewModel chart = CreateChart(position.Symbol.Name);
+                var tabs = new List<ITabViewModel>
+                {
+                    new ModifyPositionMainTabViewModel(position.TradeSide, position.Volume, modified, feed.Quotes,
+                        volume => ChangeVolume(position, volume),
+                        () => Reverse(position),
+                        () => Report(position.Symbol.Name, Trading.Send(Copy(position, position.TradeSide, position.Volume)), Opened(position.TradeSide, position.Volume)),
+                        () => _ = ClosePositionAsync(position, true)),
+                    new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
+                        position.TakeProfit, position.StopLoss, feed.Quotes,
+                        (takeProfit, stopLoss, isTrailing) => Trading.ModifyPosition(position.Id, takeProfit, stopLoss, isTrailing)),
+                    new ModifyPositionChartTabViewModel(chart, chart.PanelsCollectionViewModel.MainPanelViewModel.ChartContextViewModel,
+                        c => ShowFullScreenChart(c, position.Symbol.Name), SelectNextChartPeriod),
+                    new ModifyPositionDetailsTabViewModel(cards, cards, cards, cards, cards)
+                };
+                NavigationService.Navigate(new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
+            });
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Positions
@@ -82,8 +83,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
             }
             else
             {
-                _services.NavigationService.Navigate(new CloseFilteredPositions.ExtendedCloseFilteredPositionsViewModel(_positions.ToArray(), _services.NavigationService));
+                _services.NavigationService.Navigate(CreateClosePositionsViewModel(_positions.ToArray(), _services.NavigationService));
             }
+        }
+
+        /// <summary>
+        /// The screen that picks which of several positions to close: by side, result and symbol.
+        /// </summary>
+        protected virtual INavigatableViewModel CreateClosePositionsViewModel(IReadOnlyList<IPositionViewModel> positions, INavigationService navigationService)
+        {
+            return new CloseFilteredPositions.ExtendedCloseFilteredPositionsViewModel(positions, navigationService);
         }
     }
 }

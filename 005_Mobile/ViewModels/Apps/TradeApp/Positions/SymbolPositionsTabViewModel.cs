@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Services.Navigation;
+
 namespace Mobile.ViewModels.Apps.TradeApp.Positions
 {
     /// <summary>
@@ -21,6 +25,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
         {
             _services.Trading.Changed -= Refresh;
             base.Dispose();
+        }
+
+        /// <summary>
+        /// The positions are of one symbol, so the screen picks by side and result only.
+        /// </summary>
+        protected override INavigatableViewModel CreateClosePositionsViewModel(IReadOnlyList<IPositionViewModel> positions, INavigationService navigationService)
+        {
+            return new CloseFilteredPositions.CloseFilteredPositionsViewModel(positions, navigationService);
         }
 
         private void Refresh()

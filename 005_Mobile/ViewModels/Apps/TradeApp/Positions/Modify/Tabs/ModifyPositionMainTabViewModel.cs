@@ -12,7 +12,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
 {
     /// <summary>
     /// A new size (smaller closes part, larger adds) or the other side (reverse) lights the sticky
-    /// button, which applies it; double and close act at once.
+    /// button, which applies it (not while the size is empty); double and close act at once.
     /// </summary>
     public sealed class ModifyPositionMainTabViewModel : ViewModelBase, IModifyPositionMainTabViewModel, ITitleProvider
     {
@@ -75,7 +75,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
         public ISymbolQuotesViewModel SymbolInfoViewModel { get; }
 
         public StickyButtonState StickyButtonState =>
-            _direction != _side || _size.SizeValuesViewModel.Value != _volume ? StickyButtonState.Selected : StickyButtonState.Normal;
+            (_direction != _side || _size.SizeValuesViewModel.Value != _volume) && !_size.SizeValuesViewModel.Errors.HasErrors
+                ? StickyButtonState.Selected
+                : StickyButtonState.Normal;
 
         public string StickyButtonTitle => _direction != _side ? "Reverse position"
             : _size.SizeValuesViewModel.Value < _volume ? "Close part"
