@@ -4,7 +4,7 @@ using MvvmCross.Platform.Converters;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class HistoryFilterPeriodToStringConverter : ValueConverter<HistoryFilterPeriod, string>
+    public sealed class HistoryFilterPeriodToStringConverter : EnumToStringConverter<HistoryFilterPeriod>
     {
         public static readonly HistoryFilterPeriodToStringConverter Instance = new HistoryFilterPeriodToStringConverter();
 

@@ -3,7 +3,7 @@ using MvvmCross.Platform.Converters;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class HistoryFilterSortByOptionsToStringConverter : ValueConverter<HistoryFilterSortByOptions, string>
+    public sealed class HistoryFilterSortByOptionsToStringConverter : EnumToStringConverter<HistoryFilterSortByOptions>
     {
         public static readonly HistoryFilterSortByOptionsToStringConverter Instance = new HistoryFilterSortByOptionsToStringConverter();
 

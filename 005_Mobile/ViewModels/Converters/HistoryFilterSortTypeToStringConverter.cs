@@ -3,7 +3,7 @@ using MvvmCross.Platform.Converters;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class HistoryFilterSortTypeToStringConverter : ValueConverter<HistoryFilterSortingType, string>
+    public sealed class HistoryFilterSortTypeToStringConverter : EnumToStringConverter<HistoryFilterSortingType>
     {
         public static readonly HistoryFilterSortTypeToStringConverter Instance = new HistoryFilterSortTypeToStringConverter();
 

@@ -12,7 +12,7 @@ using Mobile.ViewModels.Commands;
 namespace Mobile.ViewModels.Apps.TradeApp.History
 {
     /// <summary>
-    /// Closed deals sorted by the header's column, with the realized result of the deals shown
+    /// Closed deals sorted by the header's column (or the history filter's), with the realized result of the deals shown
     /// (and, on the account's tab, the total); the toolbar's filter opens the history filter.
     /// </summary>
     public abstract class HistoryTabViewModelBase : ViewModelBase, IHistoryTabViewModel, ITitleProvider, ITabToolbarItemsProvider, IDisposable
@@ -87,6 +87,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
 
         private void OnFilterChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
+            _header.SetSort(_services.HistoryFilter.SortBy, _services.HistoryFilter.SortingType);
             SetDeals(_allDeals, _realizedTotalPL.Value);
         }
 

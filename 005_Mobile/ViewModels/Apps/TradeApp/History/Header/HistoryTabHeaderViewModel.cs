@@ -44,9 +44,17 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.Header
             HistoryFilterSortingType type = sortBy == _sortBy && _sortingType == HistoryFilterSortingType.Descending
                 ? HistoryFilterSortingType.Ascending
                 : HistoryFilterSortingType.Descending;
-            SetProperty(ref _sortBy, sortBy, nameof(SortBy));
-            SetProperty(ref _sortingType, type, nameof(SortingType));
+            SetSort(sortBy, type);
             _sortChanged();
+        }
+
+        /// <summary>
+        /// The column and order the history filter picked.
+        /// </summary>
+        public void SetSort(HistoryFilterSortByOptions sortBy, HistoryFilterSortingType sortingType)
+        {
+            SetProperty(ref _sortBy, sortBy, nameof(SortBy));
+            SetProperty(ref _sortingType, sortingType, nameof(SortingType));
         }
     }
 }
