@@ -16,6 +16,7 @@ using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Services.QuickTrade;
 
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
 {
@@ -39,9 +40,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             INavigationService navigationService,
             IFactory<IFluidOnBoardingRibbonViewModel> ribbonFactory,
             ISymbolQuoteSource quoteSource,
-            TradeServices tradeServices)
+            TradeServices tradeServices,
+            IQuickTradeSettingsService quickTradeSettings)
         {
             TradeServices = tradeServices;
+            QuickTradeSettings = quickTradeSettings;
             QuoteSource = quoteSource;
             _ribbonFactory = ribbonFactory;
             TradingSessionsService = tradingSessionsService;
@@ -60,6 +63,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public ISymbolQuoteSource QuoteSource { get; }
 
         public TradeServices TradeServices { get; }
+
+        /// <summary>
+        /// Whether the main tab trades at once from its buttons, and with which protections.
+        /// </summary>
+        public IQuickTradeSettingsService QuickTradeSettings { get; }
 
         public IUserTimeService UserTimeService { get; }
 

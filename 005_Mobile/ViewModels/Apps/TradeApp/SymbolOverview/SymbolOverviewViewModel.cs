@@ -15,13 +15,13 @@ using Mobile.ViewModels.Instrumentation.Collections;
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
 {
     /// <summary>
-    /// One symbol's overview: its main tab of cards, its positions, pending orders and history, with a notice over
-    /// it while the market is closed.
+    /// One symbol's overview: its main tab of cards (with quick trade buttons while quick trade is on), its
+    /// positions, pending orders and history, with a notice over it while the market is closed.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(SymbolOverviewViewModel))]
     public sealed class SymbolOverviewViewModel : ViewModelBase, ITabbedPageViewModel, IDisposable
     {
-        private readonly SymbolOverviewRegularTradeMainTabViewModel _mainTab;
+        private readonly SymbolOverviewMainTabViewModelBase _mainTab;
         private readonly SymbolStatusMessageViewModel _statusMessage;
         private ITabViewModel _selectedTabViewModel;
 
@@ -30,7 +30,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             Symbol = symbol;
             var availability = new MarketDepthTradingAvailabilityViewModel(symbol, services.TradingSessionsService, services.UserTimeService);
             _statusMessage = new SymbolStatusMessageViewModel(availability);
-            _mainTab = new SymbolOverviewRegularTradeMainTabViewModel(symbol, services, availability);
+            _mainTab = services.QuickTradeSettings.IsEnabled
+                ? new SymbolOverviewQuickTradeMainTabViewModel(symbol, services, availability)
+                : (SymbolOverviewMainTabViewModelBase)new SymbolOverviewRegularTradeMainTabViewModel(symbol, services, availability);
             _selectedTabViewModel = _mainTab;
             TabViewModelCollection = new UIThreadCollection<ITabViewModel>(new ITabViewModel[]
             {

@@ -21,10 +21,20 @@ namespace Mobile.ViewModels.Symbols.Trade.QuickTrade
         {
             QuotesViewModel = quotesViewModel;
             SizeViewModel = sizeViewModel;
-            SellCommand = new MobileCommand(() => trade(TradeSide.Sell, sizeViewModel.SizeValuesViewModel.Value), () => isSingleTap);
-            BuyCommand = new MobileCommand(() => trade(TradeSide.Buy, sizeViewModel.SizeValuesViewModel.Value), () => isSingleTap);
-            SellDoubleTapCommand = new MobileCommand(() => trade(TradeSide.Sell, sizeViewModel.SizeValuesViewModel.Value), () => !isSingleTap);
-            BuyDoubleTapCommand = new MobileCommand(() => trade(TradeSide.Buy, sizeViewModel.SizeValuesViewModel.Value), () => !isSingleTap);
+            // The single-tap commands also keep the buttons enabled, so they always run; they trade only in
+            // single-tap mode.
+            SellCommand = new MobileCommand(() => Trade(isSingleTap, TradeSide.Sell));
+            BuyCommand = new MobileCommand(() => Trade(isSingleTap, TradeSide.Buy));
+            SellDoubleTapCommand = new MobileCommand(() => Trade(!isSingleTap, TradeSide.Sell));
+            BuyDoubleTapCommand = new MobileCommand(() => Trade(!isSingleTap, TradeSide.Buy));
+
+            void Trade(bool isThisTap, TradeSide side)
+            {
+                if (isThisTap)
+                {
+                    trade(side, sizeViewModel.SizeValuesViewModel.Value);
+                }
+            }
         }
 
         public ISymbolQuotesViewModel QuotesViewModel { get; }
