@@ -48,7 +48,7 @@ namespace Mobile.Tests
             userTime.UtcToUserTime(Arg.Any<DateTime>()).Returns(call => call.Arg<DateTime>());
             _services = new TradeServices(_trading, _quotes, userTime, _dialogs, _navigation,
                 null, null, null, null, null, new NotificationPanelViewModel(), Substitute.For<Mobile.ViewModels.Dialogs.PromptReview.IPromptReviewService>(),
-                inline, inline);
+                inline, inline, Substitute.For<Core.Container.IFactory<TradeDeal, Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing.IDealDetailsClosingDealMapCardViewModel>>());
         }
 
         [Fact]

@@ -14,6 +14,7 @@ using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.History;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing;
 using Mobile.ViewModels.Apps.TradeApp.History.Filter;
 using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
@@ -48,6 +49,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         private readonly NotificationPanelViewModel _notificationPanel;
         private readonly IPromptReviewService _promptReviewService;
         private readonly IMainThreadDispatcher _mainThreadDispatcher;
+        private readonly IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> _closingDealCardFactory;
 
         public TradeServices(
             ITradingService trading,
@@ -63,7 +65,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
             NotificationPanelViewModel notificationPanel,
             IPromptReviewService promptReviewService,
             IUIThreadDispatcher uiThreadDispatcher,
-            IMainThreadDispatcher mainThreadDispatcher)
+            IMainThreadDispatcher mainThreadDispatcher,
+            IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> closingDealCardFactory)
         {
             Trading = trading;
             QuoteSource = quoteSource;
@@ -79,6 +82,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             _promptReviewService = promptReviewService;
             UIThreadDispatcher = uiThreadDispatcher;
             _mainThreadDispatcher = mainThreadDispatcher;
+            _closingDealCardFactory = closingDealCardFactory;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
         }
 
@@ -227,7 +231,9 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IReadOnlyList<TradeDeal> deals = Trading.Deals;
             var cards = new DealCardsViewModel(deal, deals.Where(d => d.PositionId == deal.PositionId),
                 id => ShowDeal(Trading.Deals.First(d => d.Id == id)), ToUserTime);
-            NavigationService.Navigate(new DealDetailsViewModel(Task.FromResult(cards.ToCardSet())));
+            DealDetailsViewModel.CardSet cardSet = cards.ToCardSet();
+            cardSet.ClosingDeal = _closingDealCardFactory.Create(deal);
+            NavigationService.Navigate(new DealDetailsViewModel(Task.FromResult(cardSet)));
         }
 
         public IEnumerable<IPositionViewModel> PositionRows(Func<TradePosition, bool> filter)
