@@ -33,7 +33,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
             SymbolQuotesViewModel = quotes;
             var digits = new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1));
             var sizeValues = new SizeValuesViewModel(1000m, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m });
-            sizeValues.ValueChanged += UpdateDescription;
+            sizeValues.ValueChanged += OnSizeChanged;
             var size = new SizeControlViewModel(sizeValues, "Quantity", "Units");
             SizeWithExpectedMarginViewModel = new SizeWithExpectedMarginViewModel(size, 1m, 0m, side => EntryPrice);
             TakeProfitViewModel = new SymbolProtectionViewModel(false, digits, 20m, () => EntryPrice, () => size.SizeValuesViewModel.Value, () => null);
@@ -94,6 +94,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
             SizeWithExpectedMarginViewModel.SetTradeSide(_tradeSide);
             TakeProfitViewModel.SetTradeSide(_tradeSide);
             StopLossViewModel.SetTradeSide(_tradeSide);
+            UpdateDescription();
+        }
+
+        /// <summary>
+        /// The protections' profits and the place button follow the size.
+        /// </summary>
+        private void OnSizeChanged()
+        {
+            TakeProfitViewModel.Update();
+            StopLossViewModel.Update();
             UpdateDescription();
         }
 
