@@ -7,7 +7,7 @@ namespace Run
 {
     /// <summary>
     /// Starts the app as Android does (the application's OnCreate, then the launcher activity) and reads
-    /// commands: tap ID, doubletap ID, type ID TEXT, back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, quit.
+    /// commands: tap ID, doubletap ID, hold ID (a long press), type ID TEXT, back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, quit.
     /// </summary>
     public static class Program
     {
@@ -36,6 +36,10 @@ namespace Run
                         var doubleTapTarget = line.Trim().Substring(10).Trim();
                         Report(Device.DoubleTap(doubleTapTarget), $"view '{doubleTapTarget}' on the screen");
                         break;
+                    case "hold" when words.Length > 1:
+                        var held = line.Trim().Substring(5).Trim();
+                        Report(Device.LongPress(held), $"view '{held}' on the screen");
+                        break;
                     case "type" when words.Length > 1:
                         Report(Device.TypeText(words[1], words.Length > 2 ? words[2] : string.Empty), $"view '{words[1]}' on the screen");
                         break;
@@ -63,7 +67,7 @@ namespace Run
                         Environment.Exit(0);
                         return;
                     default:
-                        Console.WriteLine("commands: tap ID | doubletap ID | type ID TEXT | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | quit");
+                        Console.WriteLine("commands: tap ID | doubletap ID | hold ID | type ID TEXT | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | quit");
                         break;
                 }
             }

@@ -28,6 +28,10 @@ namespace TradingServer
         private readonly Bonuses _bonuses;
         private readonly BrokerNews _brokerNews;
         private readonly BrokerStatus _brokerStatus = BrokerStatus.FromSettings();
+        private readonly MarketDepth _marketDepth;
+        private readonly EconomicCalendar _economicCalendar = new EconomicCalendar();
+        private readonly Agreements _agreements;
+        private readonly TradingCentralTargets _targets;
 
         public StandInServer(int port)
         {
@@ -36,6 +40,9 @@ namespace TradingServer
             _priceAlerts = new PriceAlerts(_users, _market);
             _bonuses = new Bonuses(_users);
             _brokerNews = new BrokerNews(_users);
+            _marketDepth = new MarketDepth(_market);
+            _agreements = new Agreements(_users);
+            _targets = new TradingCentralTargets(_market);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -203,6 +210,20 @@ namespace TradingServer
                 case "GetTrendBars":
                     _users.UserIdOf((string)payload["authToken"]);
                     return _market.GetTrendBars((string)payload["symbolName"], (int?)payload["periodMinutes"] ?? 60, (int?)payload["count"] ?? 300);
+                case "GetMarketDepth":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _marketDepth.Get((string)payload["symbolName"]);
+                case "GetEconomicEvents":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _economicCalendar.GetEvents();
+                case "GetUnconfirmedAgreements":
+                    return _agreements.GetUnconfirmed((string)payload["authToken"]);
+                case "ConfirmAgreement":
+                    _agreements.Confirm((string)payload["authToken"], (string)payload["agreementType"]);
+                    return new JsonObject();
+                case "GetTradingCentralTarget":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _targets.Get((string)payload["symbolName"]);
                 case "GetPriceAlerts":
                     return _priceAlerts.Get((string)payload["authToken"]);
                 case "AddPriceAlert":

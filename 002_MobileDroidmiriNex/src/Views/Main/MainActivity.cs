@@ -7,6 +7,7 @@ using Common.Domain.Application;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Threading;
 using Firebase.DynamicLinks;
+using Mobile.Droid.miriNex.Infrastructure.ActivityResultsHandling;
 using Mobile.Droid.miriNex.Infrastructure.Analytic.BranchIO;
 using Mobile.Droid.miriNex.Infrastructure.Analytic.CustomInAppEvents;
 using Mobile.Droid.miriNex.Infrastructure.DeepLinks;
@@ -100,6 +101,13 @@ namespace Mobile.Droid.miriNex.Views.Main
             FirebaseDynamicLinks.Instance.GetDynamicLink(intent).AddOnSuccessListener(this, new FirebaseDynamicLinksSuccessListener(
                 link => Resolver.Instance.ExecuteInMainThreadWhenInitialized(
                     () => Resolver.Instance.Resolve<IDeeplinkProvider>().Handle(new Dictionary<string, string> { { "deeplink", link } }))));
+        }
+
+        /// <summary>Results of activities started for a result (Google sign-in among them) go to their handlers.</summary>
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            ActivityResultsService.Instance.OnActivityResult(requestCode, resultCode, data);
         }
 
         protected override void OnDestroy()
