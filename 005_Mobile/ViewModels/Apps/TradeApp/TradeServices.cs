@@ -148,16 +148,17 @@ namespace Mobile.ViewModels.Apps.TradeApp
         }
 
         /// <summary>
-        /// Cancels the order, after the user agrees unless <paramref name="confirmed"/>.
+        /// Cancels the order, after the user agrees unless <paramref name="confirmed"/>; whether it was cancelled.
         /// </summary>
-        public async Task CancelOrderAsync(TradeOrder order, bool confirmed)
+        public async Task<bool> CancelOrderAsync(TradeOrder order, bool confirmed)
         {
             if (!confirmed && !await ConfirmAsync(order.Symbol.Name, $"Cancel the {order.TradeSide} {order.OrderType} order of {order.Volume:#,0.##} {order.Symbol.Name}?", "Cancel order"))
             {
-                return;
+                return false;
             }
 
             Trading.CancelOrder(order.Id);
+            return true;
         }
 
         public void ShowPosition(TradePosition position)
@@ -220,10 +221,19 @@ namespace Mobile.ViewModels.Apps.TradeApp
             var request = new NewOrderRequest(order.Symbol, order.OrderType, order.TradeSide, order.Volume, order.Price, order.TakeProfit,
                 order.StopLoss, order.IsTrailingStopLoss, order.ExpiryUtc.HasValue ? ToUserTime(order.ExpiryUtc.Value) : (DateTime?)null, order.Comment);
             var feed = new SymbolQuotesFeed(QuoteSource, order.Symbol.Name);
-            NavigationService.Navigate(new ModifyPendingOrderViewModel(request, () => ToUserTime(DateTime.UtcNow), DialogService, feed,
+            ModifyPendingOrderViewModel modify = null;
+            modify = new ModifyPendingOrderViewModel(request, () => ToUserTime(DateTime.UtcNow), DialogService, feed,
                 changed => Trading.ModifyOrder(order.Id, changed.Volume, changed.Price, changed.TakeProfit, changed.StopLoss, changed.IsTrailingStopLoss,
                     changed.Expiry.HasValue ? UserTimeService.UserTimeToUtc(changed.Expiry.Value) : (DateTime?)null),
-                () => CancelOrderAsync(order, false)));
+                async () =>
+                {
+                    // A cancelled order has nothing left to modify.
+                    if (await CancelOrderAsync(order, false))
+                    {
+                        NavigationService.Close(modify);
+                    }
+                });
+            NavigationService.Navigate(modify);
         }
 
         public void ShowDeal(TradeDeal deal)
