@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.Symbols;
@@ -30,7 +29,7 @@ namespace Mobile.Tests
     /// </summary>
     public class TradingTests
     {
-        private readonly Quotes _quotes = new Quotes();
+        private readonly ISymbolQuoteSource _quotes = Substitute.For<ISymbolQuoteSource>();
         private readonly ISymbol _symbol = Substitute.For<ISymbol>();
         private readonly IDialogService _dialogs = Substitute.For<IDialogService>();
         private readonly INavigationService _navigation = Substitute.For<INavigationService>();
@@ -41,7 +40,7 @@ namespace Mobile.Tests
         {
             _symbol.Name.Returns("EURUSD");
             _symbol.Digits.Returns(5);
-            _quotes.Set("EURUSD", 1.10000m, 1.10010m);
+            SetQuotes(1.10000m, 1.10010m);
             _trading = new TradingService(_quotes);
             var inline = new ThreadDispatcher(action => action(), () => true);
             var userTime = Substitute.For<Common.Domain.Time.IUserTimeService>();
@@ -94,7 +93,7 @@ namespace Mobile.Tests
             Buy(2000m);
             Assert.Equal(2, tab.Positions.Count);
 
-            _quotes.Set("EURUSD", 1.10110m, 1.10120m);
+            SetQuotes(1.10110m, 1.10120m);
             Assert.Equal(1m, tab.Positions[0].NetProfit);
 
             _dialogs.ShowConfirmationAsync(null, null, null, null, null).ReturnsForAnyArgs(Task.FromResult(DialogResult.Success(true)));
@@ -122,7 +121,7 @@ namespace Mobile.Tests
             Assert.Empty(tab.Items);
 
             _trading.Send(new TradeOrder(_symbol, Common.Domain.Trade.OrderType.Limit, TradeSide.Buy, 1000m, 1.10000m, null, null, false, null, null));
-            _quotes.Set("EURUSD", 1.09990m, 1.10000m);
+            SetQuotes(1.09990m, 1.10000m);
             Assert.Empty(tab.Items);
             Assert.Equal(1.10000m, Assert.Single(_trading.Positions).EntryPrice);
         }
@@ -132,7 +131,7 @@ namespace Mobile.Tests
         {
             var tab = new MainHistoryTabViewModel(_services);
             Buy(1000m);
-            _quotes.Set("EURUSD", 1.10210m, 1.10220m);
+            SetQuotes(1.10210m, 1.10220m);
             _trading.ClosePosition(_trading.Positions.Single().Id);
 
             IDealViewModel deal = Assert.Single(tab.Items);
@@ -143,30 +142,19 @@ namespace Mobile.Tests
             Assert.Equal("EURUSD", details.SymbolCardViewModel.SymbolName);
         }
 
+        private void SetQuotes(decimal bid, decimal ask)
+        {
+            _quotes.TryGetQuotes("EURUSD", out Arg.Any<Quote>(), out Arg.Any<Quote>()).Returns(call =>
+            {
+                (call[1], call[2]) = (new Quote(bid, default), new Quote(ask, default));
+                return true;
+            });
+            _quotes.QuotesChanged += Raise.Event<Action<string>>("EURUSD");
+        }
+
         private void Buy(decimal volume)
         {
             Assert.True(_services.Send(new NewOrderRequest(_symbol, Common.Domain.Trade.OrderType.Market, TradeSide.Buy, volume, null, null, null, false, null, null)));
-        }
-
-        private sealed class Quotes : ISymbolQuoteSource
-        {
-            private readonly Dictionary<string, (decimal Bid, decimal Ask)> _prices = new Dictionary<string, (decimal, decimal)>();
-
-            public event Action<string> QuotesChanged;
-
-            public void Set(string symbolName, decimal bid, decimal ask)
-            {
-                _prices[symbolName] = (bid, ask);
-                QuotesChanged?.Invoke(symbolName);
-            }
-
-            public bool TryGetQuotes(string symbolName, out Quote bid, out Quote ask)
-            {
-                bool known = _prices.TryGetValue(symbolName, out var prices);
-                bid = new Quote(prices.Bid, default);
-                ask = new Quote(prices.Ask, default);
-                return known;
-            }
         }
     }
 }
