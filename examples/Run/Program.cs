@@ -7,7 +7,7 @@ namespace Run
 {
     /// <summary>
     /// Starts the app as Android does (the application's OnCreate, then the launcher activity) and reads
-    /// commands: tap ID, hold ID (a long press), type ID TEXT, back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, quit.
+    /// commands: tap ID, doubletap ID, hold ID (a long press), type ID TEXT, back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, quit.
     /// </summary>
     public static class Program
     {
@@ -31,6 +31,10 @@ namespace Run
                     case "tap" when words.Length > 1:
                         var target = line.Trim().Substring(4).Trim();
                         Report(Device.Tap(target), $"view '{target}' on the screen");
+                        break;
+                    case "doubletap" when words.Length > 1:
+                        var doubleTapTarget = line.Trim().Substring(10).Trim();
+                        Report(Device.DoubleTap(doubleTapTarget), $"view '{doubleTapTarget}' on the screen");
                         break;
                     case "hold" when words.Length > 1:
                         var held = line.Trim().Substring(5).Trim();
@@ -63,7 +67,7 @@ namespace Run
                         Environment.Exit(0);
                         return;
                     default:
-                        Console.WriteLine("commands: tap ID | hold ID | type ID TEXT | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | quit");
+                        Console.WriteLine("commands: tap ID | doubletap ID | hold ID | type ID TEXT | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | quit");
                         break;
                 }
             }
