@@ -19,6 +19,7 @@ namespace MobileDroidmiriNex.Tests
     {
         private static readonly object _startLock = new object();
         private static StandInServer _server;
+        private static readonly StringWriter _log = new StringWriter();
 
         private static void StartApp()
         {
@@ -26,6 +27,8 @@ namespace MobileDroidmiriNex.Tests
             {
                 if (Device.Application == null)
                 {
+                    // The app's log (Android's Log writes to the console) is kept, so a test can read what the app reported.
+                    Console.SetOut(TextWriter.Synchronized(_log));
                     _server = new StandInServer(0);
                     _server.Start();
                     Environment.SetEnvironmentVariable("MIRINEX_SERVER_PORT", _server.Port.ToString());
@@ -70,6 +73,9 @@ namespace MobileDroidmiriNex.Tests
             screen = WaitForScreen("\"Positions\"");
             Assert.Contains("\"Watchlist\"", screen);
             Assert.DoesNotContain("cIdCreateAccountSignUpButton", screen);
+            // View models are made on the main thread and their collections change on the UI thread.
+            Device.WaitIdle(2000);
+            Assert.DoesNotContain("[ThreadAssert]", _log.ToString());
         }
 
         [Fact]
