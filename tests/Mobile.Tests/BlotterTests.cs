@@ -57,7 +57,7 @@ namespace Mobile.Tests
             var updates = new BlotterFilterPartialUpdateService(filters, new PartialUpdateRequestToBlotterFilterTranslator());
             var repository = new BlotterItemRepository(new CopyTradingConnection(connection, signIn), filters,
                 new TradingBlotterItems(trading, Substitute.For<ICurrentLinkedAccountProvider>()), updates);
-            var navigation = Substitute.For<INavigationService>();
+            var navigation = NavigationSubstitute.Create();
             var feed = new BlotterAppViewModel(repository, new BlotterItemViewModelFactory(navigation, Substitute.For<IFollowerRepository>(), null), navigation);
 
             await Until(() => feed.Items.Any(i => i is IMarketOrderFilledItemViewModel));

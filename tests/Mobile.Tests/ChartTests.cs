@@ -44,7 +44,7 @@ namespace Mobile.Tests
             favorites.Items.Returns(favoriteItems);
             favorites.When(f => f.AddFavorite(Arg.Any<ChartFramePeriod>())).Do(call => favoriteItems.Add(call.Arg<ChartFramePeriod>()));
             var selection = new ChartFramePeriodSelectionService();
-            var navigation = Substitute.For<INavigationService>();
+            var navigation = NavigationSubstitute.Create();
             var chart = PhoneFullScreenChartViewModel.Create(Substitute.For<IChartViewModel>(), "EURUSD", selection, favorites,
                 new ChartOptionsService(Substitute.For<IPlatformSpecificSettingsStorage>()), Substitute.For<IChartSettingsPersistenceService>(),
                 Substitute.For<IChartIndicatorsService>(), Substitute.For<IMainThreadDrawingRepository>(), Substitute.For<IMainThreadDispatcher>(),
@@ -105,7 +105,7 @@ namespace Mobile.Tests
             var chart = new ChartViewModel(selection, options, Substitute.For<IColorConfigurationProvider>(), Substitute.For<IApplicationThemeForUIThreadProvider>(),
                 Substitute.For<IMainThreadDrawingRepository>(), trendBars, Substitute.For<ISymbolQuoteSource>(), uiThread, Substitute.For<IChartIndicatorsService>(),
                 Substitute.For<ICIdPriceAlertsRepository>(), Substitute.For<ITradingService>(), Substitute.For<ITradingCentralTargetSource>(), bbsp, build, "EURUSD");
-            var navigation = Substitute.For<INavigationService>();
+            var navigation = NavigationSubstitute.Create();
             var fullScreen = PhoneFullScreenChartViewModel.Create(chart, "EURUSD", selection, Substitute.For<IFavoriteChartFramePeriodPersistenceService>(), options,
                 Substitute.For<IChartSettingsPersistenceService>(), Substitute.For<IChartIndicatorsService>(), Substitute.For<IMainThreadDrawingRepository>(),
                 Substitute.For<IMainThreadDispatcher>(), Substitute.For<IValueViewModel<ConnectionStatusType>>(), navigation);

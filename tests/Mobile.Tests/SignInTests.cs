@@ -21,7 +21,7 @@ namespace Mobile.Tests
     {
         private readonly ICIdMainConnectionManager _connectionManager = Substitute.For<ICIdMainConnectionManager>();
         private readonly ICIdLoginPersistenceService _loginPersistence = Substitute.For<ICIdLoginPersistenceService>();
-        private readonly INavigationService _navigation = Substitute.For<INavigationService>();
+        private readonly INavigationService _navigation = NavigationSubstitute.Create();
 
         [Fact]
         public void StartShowsTheLogInScreenWhenNoAccountIsRememberedAndSignsInAgainOtherwise()

@@ -59,7 +59,7 @@ namespace Mobile.Tests
             userTime.UtcToUserTime(Arg.Any<DateTime>()).Returns(call => call.Arg<DateTime>());
             var symbolRepository = Substitute.For<IAllWatchlistSymbolRepository>();
             symbolRepository.TryGetSymbolsAsync(Arg.Any<IPublicCancellationToken>()).Returns(Task.FromResult<IReadOnlyCollection<ISymbol>>(_symbols));
-            var navigation = Substitute.For<INavigationService>();
+            var navigation = NavigationSubstitute.Create();
             INavigatableViewModel opened = null;
             navigation.Navigate(Arg.Do<INavigatableViewModel>(viewModel => opened = viewModel));
             var services = new SymbolOverviewServices(null, userTime, null, null, null, null, null, null, navigation, null, null, null, null, depth, calendar,
@@ -101,7 +101,7 @@ namespace Mobile.Tests
             await signIn.SignUp("cards@example.com", "Secret123!", false);
             var serverConnection = new CopyTradingConnection(connection, signIn);
             var sentiments = new LiveSentimentRepository(serverConnection, Substitute.For<IPowerConsumingMainThreadTimerFactory>());
-            var navigation = Substitute.For<INavigationService>();
+            var navigation = NavigationSubstitute.Create();
 
             var sentimentsCard = new SymbolOverviewSentimentsCardViewModel("EURUSD", sentiments);
             var unheldCard = new SymbolOverviewSentimentsCardViewModel("AUDUSD", sentiments);

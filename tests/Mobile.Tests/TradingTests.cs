@@ -32,7 +32,7 @@ namespace Mobile.Tests
         private readonly ISymbolQuoteSource _quotes = Substitute.For<ISymbolQuoteSource>();
         private readonly ISymbol _symbol = Substitute.For<ISymbol>();
         private readonly IDialogService _dialogs = Substitute.For<IDialogService>();
-        private readonly INavigationService _navigation = Substitute.For<INavigationService>();
+        private readonly INavigationService _navigation = NavigationSubstitute.Create();
         private readonly TradingService _trading;
         private readonly TradeServices _services;
 
@@ -138,7 +138,7 @@ namespace Mobile.Tests
             Assert.Equal((2m, 2m), (deal.NetPL, tab.RealizedPL.Value));
 
             deal.ShowDealDetailsCommand.Execute(null);
-            var details = (DealDetailsViewModel)_navigation.ReceivedCalls().Single().GetArguments()[0];
+            var details = (DealDetailsViewModel)_navigation.ReceivedCalls().Last().GetArguments()[0];
             Assert.Equal("EURUSD", details.SymbolCardViewModel.SymbolName);
         }
 

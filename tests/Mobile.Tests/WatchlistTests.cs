@@ -40,7 +40,7 @@ namespace Mobile.Tests
             var dialogs = Substitute.For<IDialogService>();
             InputDialogOptions asked = null;
             dialogs.ShowTextInputDialogAsync(Arg.Do<InputDialogOptions>(o => asked = o)).Returns(Task.FromResult(DialogResult.Success("Majors")));
-            var navigation = Substitute.For<INavigationService>();
+            var navigation = NavigationSubstitute.Create();
 
             new WatchlistHeaderViewModel(watchlists, current, cloud, dialogs, navigation, Substitute.For<IBuildConfiguration>()).CreateWatchlistCommand.Execute();
 

@@ -53,7 +53,7 @@ namespace Mobile.ViewModels.Apps.ChatApp
             _indexToScroll = _messages.Count > 0 ? Messages.Count - 1 : (int?)null;
             LoadingStatusViewModel = new LoadingStatusViewModel(chatService);
             _sendMessageCommand = new AsyncCommand(SendAsync, () => !IsSendingMessage && !IsAttachFileVisible);
-            ShowAttachmentSourcePickerCommand = new MobileCommand(() => navigationService.Navigate(pickerFactory.Create()));
+            ShowAttachmentSourcePickerCommand = new MobileCommand(() => navigationService.Navigate(() => pickerFactory.Create()));
             DiscardAttachmentCommand = new MobileCommand(() => _draftAttachment.Attachment = null);
             _chatService.MessageAdded += OnMessageAdded;
             _draftAttachment.Changed += OnDraftAttachmentChanged;

@@ -184,7 +184,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
                         c => ShowFullScreenChart(c, position.Symbol.Name), SelectNextChartPeriod),
                     new ModifyPositionDetailsTabViewModel(cards, cards, cards, cards, cards)
                 };
-                NavigationService.Navigate(new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
+                NavigationService.Navigate(() => new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
             });
         }
 
@@ -243,7 +243,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
                 id => ShowDeal(Trading.Deals.First(d => d.Id == id)), ToUserTime);
             DealDetailsViewModel.CardSet cardSet = cards.ToCardSet();
             cardSet.ClosingDeal = _closingDealCardFactory.Create(deal);
-            NavigationService.Navigate(new DealDetailsViewModel(Task.FromResult(cardSet)));
+            NavigationService.Navigate(() => new DealDetailsViewModel(Task.FromResult(cardSet)));
         }
 
         public IEnumerable<IPositionViewModel> PositionRows(Func<TradePosition, bool> filter)

@@ -47,7 +47,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 return;
             }
 
-            _navigationService.Navigate(PhoneFullScreenChartViewModel.Create(chartViewModel, symbolName, _periodSelection, _favoritePeriods, _chartOptions,
+            _navigationService.Navigate(() => PhoneFullScreenChartViewModel.Create(chartViewModel, symbolName, _periodSelection, _favoritePeriods, _chartOptions,
                 _chartSettings, _indicators, _drawings, _mainThreadDispatcher, new ChartConnectionStatusViewModel(_session), _navigationService));
         }
     }

@@ -32,7 +32,7 @@ namespace Mobile.ViewModels.Dialogs.PromptReview
             }
 
             _shown = true;
-            _navigationService.Navigate(new PromptReviewViewModel(_analyticService, _browserService, _buildConfiguration, _navigationService, profitInUsd));
+            _navigationService.Navigate(() => new PromptReviewViewModel(_analyticService, _browserService, _buildConfiguration, _navigationService, profitInUsd));
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Mobile.ViewModels.Services.Browser
 
         public void OpenInnerBrowser(string url)
         {
-            _navigationService.Navigate(_browserViewModelFactory.Create(url));
+            _navigationService.Navigate(() => _browserViewModelFactory.Create(url));
         }
 
         public abstract void OpenExternalBrowser(string url);

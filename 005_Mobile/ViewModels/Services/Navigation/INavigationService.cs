@@ -13,6 +13,9 @@ namespace Mobile.ViewModels.Services.Navigation
         /// <summary>Shows an already created view model; its type picks the screen.</summary>
         void Navigate(INavigatableViewModel viewModel);
 
+        /// <summary>Creates the view model on the main thread, where view models live, and shows it.</summary>
+        void Navigate(Func<INavigatableViewModel> createViewModel);
+
         /// <summary>Closes every open screen and shows the given one.</summary>
         void NavigateAsRoot<TViewModel>() where TViewModel : class, INavigatableViewModel;
 

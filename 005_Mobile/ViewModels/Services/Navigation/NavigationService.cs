@@ -55,6 +55,11 @@ namespace Mobile.ViewModels.Services.Navigation
             });
         }
 
+        public void Navigate(Func<INavigatableViewModel> createViewModel)
+        {
+            OnMainThread(() => Navigate(createViewModel()));
+        }
+
         public void NavigateAsRoot<TViewModel>() where TViewModel : class, INavigatableViewModel
         {
             NavigateAsRoot<TViewModel>(viewModel => { });

@@ -16,7 +16,7 @@ namespace Mobile.ViewModels.Symbols.AffectedSymbols
         {
             Name = symbol.Name;
             Description = symbol.Description;
-            ShowSymbolOverviewCommand = new MobileCommand(() => navigationService.Navigate(overviewFactory.Create(symbol)));
+            ShowSymbolOverviewCommand = new MobileCommand(() => navigationService.Navigate(() => overviewFactory.Create(symbol)));
         }
 
         public string Name { get; }

@@ -33,7 +33,7 @@ namespace Mobile.ViewModels.Symbols.AffectedSymbols
         {
             IReadOnlyCollection<ISymbol> symbols = await _symbolRepository.TryGetSymbolsAsync(PublicCancellationToken.None);
             IEnumerable<ISymbol> affected = symbols.Where(s => s.BaseAsset?.Name == currency || s.QuoteAsset?.Name == currency);
-            _navigationService.Navigate(new AffectedSymbolListViewModel(affected, _overviewFactory, _navigationService));
+            _navigationService.Navigate(() => new AffectedSymbolListViewModel(affected, _overviewFactory, _navigationService));
         }
     }
 }

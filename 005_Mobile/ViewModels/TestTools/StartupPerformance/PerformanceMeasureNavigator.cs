@@ -24,7 +24,7 @@ namespace Mobile.ViewModels.TestTools.StartupPerformance
 
         private void ShowDetails(PerformanceMeasure measure)
         {
-            _navigationService.Navigate(new PerformanceMeasureDetailsViewModel(CreateRow(measure), this));
+            _navigationService.Navigate(() => new PerformanceMeasureDetailsViewModel(CreateRow(measure), this));
         }
     }
 }

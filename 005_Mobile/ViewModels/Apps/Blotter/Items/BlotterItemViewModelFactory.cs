@@ -115,7 +115,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                     return new BrokerNewsAffectedSymbolsItemViewModel(affectedSymbol, ShowHtml(affectedSymbol.HtmlDescription));
                 case IBrokerMessageCreateNewOrderItem createOrder:
                     return new BrokerNewsCreateOrderItemViewModel(createOrder,
-                        new MobileCommand(() => _navigationService.Navigate(new CreateOrderHtmlViewModel(createOrder.HtmlDescription, null))));
+                        new MobileCommand(() => _navigationService.Navigate(() => new CreateOrderHtmlViewModel(createOrder.HtmlDescription, null))));
                 case IBrokerMessageNewsItem brokerNews when item.ItemType == BlotterItemType.BrokerMessageNews
                     || item.ItemType == BlotterItemType.BrokerMessageNewsWithImage:
                     return new BrokerNewsItemViewModel(brokerNews, ShowText(brokerNews.HtmlDescription));
@@ -147,13 +147,13 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
 
         private IMobileCommand ShowHtml(string html)
         {
-            return new MobileCommand(() => _navigationService.Navigate(new ShowAffectedSymbolsHtmlViewModel(html)));
+            return new MobileCommand(() => _navigationService.Navigate(() => new ShowAffectedSymbolsHtmlViewModel(html)));
         }
 
         /// <summary>The whole text of a news story or a message, in the app's browser.</summary>
         private IMobileCommand ShowText(string html)
         {
-            return new MobileCommand(() => _navigationService.Navigate(new HtmlViewerViewModel(html)));
+            return new MobileCommand(() => _navigationService.Navigate(() => new HtmlViewerViewModel(html)));
         }
     }
 }

@@ -43,16 +43,16 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
             _details = details;
         }
 
-        public void ShowAddFunds(IFollower follower) => _navigationService.Navigate(_addFunds.Create(follower));
+        public void ShowAddFunds(IFollower follower) => _navigationService.Navigate(() => _addFunds.Create(follower));
 
-        public void ShowRemoveFunds(IFollower follower) => _navigationService.Navigate(_removeFunds.Create(follower));
+        public void ShowRemoveFunds(IFollower follower) => _navigationService.Navigate(() => _removeFunds.Create(follower));
 
-        public void ShowRestartCopying(IFollower follower) => _navigationService.Navigate(_restartCopying.Create(follower));
+        public void ShowRestartCopying(IFollower follower) => _navigationService.Navigate(() => _restartCopying.Create(follower));
 
-        public void ShowStopCopying(IFollower follower) => _navigationService.Navigate(_stopCopying.Create(follower));
+        public void ShowStopCopying(IFollower follower) => _navigationService.Navigate(() => _stopCopying.Create(follower));
 
-        public void ShowSetEquityStopLoss(IFollower follower) => _navigationService.Navigate(_setEquityStopLoss.Create(follower));
+        public void ShowSetEquityStopLoss(IFollower follower) => _navigationService.Navigate(() => _setEquityStopLoss.Create(follower));
 
-        public void ShowDetails(IFollower follower) => _navigationService.Navigate(_details.Create(follower));
+        public void ShowDetails(IFollower follower) => _navigationService.Navigate(() => _details.Create(follower));
     }
 }

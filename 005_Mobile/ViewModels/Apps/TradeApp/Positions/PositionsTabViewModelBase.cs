@@ -83,7 +83,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
             }
             else
             {
-                _services.NavigationService.Navigate(CreateClosePositionsViewModel(_positions.ToArray(), _services.NavigationService));
+                _services.NavigationService.Navigate(() => CreateClosePositionsViewModel(_positions.ToArray(), _services.NavigationService));
             }
         }
 

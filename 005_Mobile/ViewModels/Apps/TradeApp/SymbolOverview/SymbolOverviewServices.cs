@@ -121,7 +121,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         /// </summary>
         public void OpenOrder(ISymbol symbol, TradeSide side, OrderType orderType = OrderType.Market)
         {
-            NavigationService.Navigate(new CreateOrderViewModel(symbol, side, orderType, this, TradeServices, _ribbonFactory.Create()));
+            NavigationService.Navigate(() => new CreateOrderViewModel(symbol, side, orderType, this, TradeServices, _ribbonFactory.Create()));
         }
     }
 }

@@ -70,7 +70,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         private void ShowSymbolOverview(ISymbol symbol)
         {
-            _navigationService.Navigate(_overviewFactory.Create(symbol));
+            _navigationService.Navigate(() => _overviewFactory.Create(symbol));
         }
 
         public void Dispose()

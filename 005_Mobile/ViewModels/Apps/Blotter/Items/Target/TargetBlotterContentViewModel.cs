@@ -26,7 +26,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Target
                 + $", {target.PivotPrice.ToString(CultureInfo.CurrentCulture)}";
             Term = target.CreatedAt.ToLocalTime().ToString("dd.MM.yyyy", CultureInfo.CurrentCulture);
             ShowSettingsCommand = showSettingsCommand;
-            ShowDetailsCommand = new MobileCommand(() => navigationService.Navigate(new BlotterTargetDetailsViewModel(
+            ShowDetailsCommand = new MobileCommand(() => navigationService.Navigate(() => new BlotterTargetDetailsViewModel(
                 item, StoryTitle, StorySummary, _image, TradeViewModel)));
         }
 

@@ -62,7 +62,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details
                 }
                 else
                 {
-                    navigationService.Navigate(startCopyingFactory.Create(strategyProvider));
+                    navigationService.Navigate(() => startCopyingFactory.Create(strategyProvider));
                 }
             });
         }

@@ -34,7 +34,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
             ShowMoreCommand = new MobileCommand(Rebuild, () => FooterViewModel.CanLoadMore);
             ToolbarItems = base.ToolbarItems
                 .Append(new ToolbarItemViewModel(null, TabToolbarItemKind.Filter, new MobileCommand(navigationService.Navigate<StrategyProvidersFilterViewModel>)))
-                .Append(new ToolbarItemViewModel(null, TabToolbarItemKind.SortList, new MobileCommand(() => navigationService.Navigate(sortDialogFactory.Create()))))
+                .Append(new ToolbarItemViewModel(null, TabToolbarItemKind.SortList, new MobileCommand(() => navigationService.Navigate(() => sortDialogFactory.Create()))))
                 .ToList();
             Rebuild();
         }

@@ -42,7 +42,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 
         public void ShowDetails(IStrategyProvider strategyProvider)
         {
-            _navigationService.Navigate(_detailsFactory.Create(strategyProvider));
+            _navigationService.Navigate(() => _detailsFactory.Create(strategyProvider));
         }
     }
 }

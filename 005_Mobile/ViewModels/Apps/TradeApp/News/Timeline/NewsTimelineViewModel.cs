@@ -64,7 +64,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.News.Timeline
                 _selectedEventIndex = value;
                 if (value >= 0 && value < Items.Count && Items[value] is NewsInfoViewModel item)
                 {
-                    _navigationService.Navigate(new NewsDetailsViewModel(item, _affectedSymbolsService));
+                    _navigationService.Navigate(() => new NewsDetailsViewModel(item, _affectedSymbolsService));
                 }
             }
         }

@@ -25,7 +25,7 @@ namespace Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet
             string title = $"{target.TradeSide} {target.SymbolName}";
             string summary = string.Format(MobileStrings.Target_0, target.TargetPrice.ToString(CultureInfo.CurrentCulture))
                              + $", {target.PivotPrice.ToString(CultureInfo.CurrentCulture)}";
-            ShowDetailsCommand = new MobileCommand(() => navigationService.Navigate(new TradingCentralTargetDetailsViewModel(
+            ShowDetailsCommand = new MobileCommand(() => navigationService.Navigate(() => new TradingCentralTargetDetailsViewModel(
                 title, SymbolNameAndTargetPrice, UserDateTimeString, summary, summary, MobileStrings.TradingCentral, null, TradeViewModel)));
             ShowSettingsCommand = new MobileCommand(() => navigationService.Navigate(settings));
         }

@@ -42,7 +42,7 @@ namespace Mobile.ViewModels.TestTools.MemoryTraffic.Tabs.Allocations
 
         private void ShowDetails(MemoryTrafficAllocationViewModel allocation)
         {
-            _navigationService.Navigate(new MemoryTrafficAllocationDetailsViewModel(allocation, _clipboardService));
+            _navigationService.Navigate(() => new MemoryTrafficAllocationDetailsViewModel(allocation, _clipboardService));
         }
     }
 }

@@ -31,7 +31,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
             CollectionViewModel = new MarketDepthCollectionViewModel();
             MarketDepthTradingAvailabilityViewModel = availability;
             NavigateToMarketDepthPageCommand = new MobileCommand(
-                () => services.NavigationService.Navigate(new MarketDepthPageViewModel(symbol, CollectionViewModel)));
+                () => services.NavigationService.Navigate(() => new MarketDepthPageViewModel(symbol, CollectionViewModel)));
             _depthSource.DepthChanged += OnDepthChanged;
             _subscription = _depthSource.Subscribe(symbol.Name);
         }

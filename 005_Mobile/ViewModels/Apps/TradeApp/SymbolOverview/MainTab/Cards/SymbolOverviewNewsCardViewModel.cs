@@ -28,10 +28,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
         public SymbolOverviewNewsCardViewModel(ISymbol symbol, SymbolOverviewServices services)
         {
             _services = services;
-            MoreEventsCommand = new MobileCommand(() => services.NavigationService.Navigate(new NewsTimelineViewModel(
+            MoreEventsCommand = new MobileCommand(() => services.NavigationService.Navigate(() => new NewsTimelineViewModel(
                 _events, services.ToUserTime, services.ToUserTime(DateTime.UtcNow), services.NavigationService, services.AffectedSymbolsService)));
             _showDetailsCommand = new MobileCommand(
-                () => services.NavigationService.Navigate(new NewsDetailsViewModel(MainNewsInfoViewModel, services.AffectedSymbolsService)),
+                () => services.NavigationService.Navigate(() => new NewsDetailsViewModel(MainNewsInfoViewModel, services.AffectedSymbolsService)),
                 () => MainNewsInfoViewModel != null);
             _ = LoadAsync(symbol);
         }

@@ -56,7 +56,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
                     }
                     else
                     {
-                        navigationService.Navigate(selectInvestmentFactory.Create(_relatedFollowers));
+                        navigationService.Navigate(() => selectInvestmentFactory.Create(_relatedFollowers));
                     }
                 },
                 () => CanNavigateToRelatedFollower);

@@ -63,7 +63,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Position
 
         private void ShowDetails(ICIdPositionViewModel position)
         {
-            _navigationService.Navigate(_detailsFactory.Create(position));
+            _navigationService.Navigate(() => _detailsFactory.Create(position));
         }
     }
 }

@@ -43,7 +43,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
             _previousCommand = new MobileCommand(() => Show(_index - 1), () => _index > 0);
             _nextCommand = new MobileCommand(() => Show(_index + 1), () => _index < _shown.Length - 1);
             _showDetailsCommand = new MobileCommand(
-                () => navigationService.Navigate(new AutochartistDetailsViewModel(_symbolName, _current, TradeViewModel)),
+                () => navigationService.Navigate(() => new AutochartistDetailsViewModel(_symbolName, _current, TradeViewModel)),
                 () => _current != null);
             if (!string.IsNullOrEmpty(symbolAlias))
             {
