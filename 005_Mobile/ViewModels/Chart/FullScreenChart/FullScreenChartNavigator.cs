@@ -54,7 +54,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 return;
             }
 
-            _navigationService.Navigate(PhoneFullScreenChartViewModel.Create(chartViewModel, symbolName, _periodSelection, _favoritePeriods, _chartOptions,
+            _navigationService.Navigate(() => PhoneFullScreenChartViewModel.Create(chartViewModel, symbolName, _periodSelection, _favoritePeriods, _chartOptions,
                 _chartSettings, _indicators, _drawings, _mainThreadDispatcher, _uiThreadDispatcher, new ChartConnectionStatusViewModel(_session),
                 _priceAlertsFactory, _navigationService));
         }

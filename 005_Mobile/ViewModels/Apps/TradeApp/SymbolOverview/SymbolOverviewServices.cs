@@ -18,6 +18,7 @@ using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Services.QuickTrade;
 using Mobile.ViewModels.Symbols.AffectedSymbols;
 using Mobile.ViewModels.Symbols.Info;
 
@@ -48,7 +49,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             IMarketDepthSource marketDepthSource,
             IEconomicCalendarRepository economicCalendarRepository,
             AffectedSymbolsService affectedSymbolsService,
-            IUIThreadDispatcher uiThreadDispatcher)
+            IUIThreadDispatcher uiThreadDispatcher,
+            IQuickTradeSettingsService quickTradeSettings)
         {
             DailyStatisticsRepository = dailyStatisticsRepository;
             MarketDepthSource = marketDepthSource;
@@ -56,6 +58,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             AffectedSymbolsService = affectedSymbolsService;
             UIThreadDispatcher = uiThreadDispatcher;
             TradeServices = tradeServices;
+            QuickTradeSettings = quickTradeSettings;
             QuoteSource = quoteSource;
             _ribbonFactory = ribbonFactory;
             TradingSessionsService = tradingSessionsService;
@@ -74,6 +77,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public ISymbolQuoteSource QuoteSource { get; }
 
         public TradeServices TradeServices { get; }
+
+        /// <summary>
+        /// Whether the main tab trades at once from its buttons, and with which protections.
+        /// </summary>
+        public IQuickTradeSettingsService QuickTradeSettings { get; }
 
         public SymbolDailyStatisticsRepository DailyStatisticsRepository { get; }
 
@@ -113,7 +121,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         /// </summary>
         public void OpenOrder(ISymbol symbol, TradeSide side, OrderType orderType = OrderType.Market)
         {
-            NavigationService.Navigate(new CreateOrderViewModel(symbol, side, orderType, this, TradeServices, _ribbonFactory.Create()));
+            NavigationService.Navigate(() => new CreateOrderViewModel(symbol, side, orderType, this, TradeServices, _ribbonFactory.Create()));
         }
     }
 }

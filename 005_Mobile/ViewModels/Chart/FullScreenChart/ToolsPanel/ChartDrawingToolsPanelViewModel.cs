@@ -61,9 +61,12 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             OpenPriceAlertScreenCommand = new MobileCommand(() =>
             {
                 _sheets.Hide();
-                ChartPriceAlertsViewModel priceAlerts = priceAlertsFactory.Create();
-                priceAlerts.SymbolName = _symbolName;
-                navigationService.Navigate(priceAlerts);
+                navigationService.Navigate(() =>
+                {
+                    ChartPriceAlertsViewModel priceAlerts = priceAlertsFactory.Create();
+                    priceAlerts.SymbolName = _symbolName;
+                    return priceAlerts;
+                });
             });
             ToggleLockCommand = new MobileCommand(() =>
             {
