@@ -23,8 +23,7 @@ namespace Mobile.Droid.ViewModels.Chart
         private readonly IChartFramePeriodSelectionService _selection;
         private readonly IFavoriteChartFramePeriodPersistenceService _favorites;
         private readonly INavigationService _navigationService;
-        private readonly UIThreadCollection<IShowFavoriteChartFramePeriodsDialogFragmentItemViewModel> _items =
-            new UIThreadCollection<IShowFavoriteChartFramePeriodsDialogFragmentItemViewModel>();
+        private readonly UIThreadCollection<IShowFavoriteChartFramePeriodsDialogFragmentItemViewModel> _items;
 
         public ShowFavoriteChartFramePeriodsDialogFragmentViewModel(IChartFramePeriodSelectionService selection,
                                                                     IFavoriteChartFramePeriodPersistenceService favorites,
@@ -39,8 +38,9 @@ namespace Mobile.Droid.ViewModels.Chart
                 _navigationService.Navigate<PeriodSelectorTabbedViewModel>();
             });
             CloseCommand = new MobileCommand(() => _navigationService.Close(this));
+            // The view model is made on the main thread, so its first rows are made with the list, not added to it.
+            _items = new UIThreadCollection<IShowFavoriteChartFramePeriodsDialogFragmentItemViewModel>(CreateItems());
             _favorites.Items.Changed += Fill;
-            Fill();
         }
 
         public string AnalyticScreenId => "Favorite chart periods";
@@ -59,10 +59,17 @@ namespace Mobile.Droid.ViewModels.Chart
         private void Fill()
         {
             _items.Clear();
-            foreach (var period in _favorites.Items.ToArray())
+            foreach (var item in CreateItems())
             {
-                _items.Add(new ShowFavoriteChartFramePeriodsDialogFragmentItemViewModel(period, period.Equals(_selection.Current), Select));
+                _items.Add(item);
             }
+        }
+
+        private IShowFavoriteChartFramePeriodsDialogFragmentItemViewModel[] CreateItems()
+        {
+            return _favorites.Items.ToArray()
+                .Select(period => new ShowFavoriteChartFramePeriodsDialogFragmentItemViewModel(period, period.Equals(_selection.Current), Select))
+                .ToArray<IShowFavoriteChartFramePeriodsDialogFragmentItemViewModel>();
         }
 
         private void Select(ChartFramePeriod period)
