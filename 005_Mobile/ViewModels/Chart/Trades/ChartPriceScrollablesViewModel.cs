@@ -10,6 +10,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.PriceAlerts;
+using Mobile.ViewModels.Chart.Trades.PendingOrders;
 using Mobile.ViewModels.Chart.Trades.Positions;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
@@ -17,9 +18,9 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Chart.Trades
 {
     /// <summary>
-    /// What a chart draws at its prices: the positions and the price alerts of the chart's symbol while the chart
-    /// options show them, the positions' profit following the symbol's prices.
-    /// The item tapped last is drawn on top with its details. The limit warning shows when there are more items
+    /// What a chart draws at its prices: the positions, the pending orders and the price alerts of the chart's symbol
+    /// while the chart options show them, the positions' profit and the orders' validity following the symbol's prices.
+    /// The item tapped last is drawn on top with its details (an order selected, with its grip). The limit warning shows when there are more items
     /// than the chart draws.
     /// </summary>
     public sealed class ChartPriceScrollablesViewModel : ViewModelBase, IChartPriceScrollablesViewModel, IChartPriceScrollablesMainThreadViewModel, IDisposable
@@ -60,16 +61,9 @@ namespace Mobile.ViewModels.Chart.Trades
             get => _topItem;
             set
             {
-                if (_topItem is ChartPriceAlertViewModel previous)
-                {
-                    previous.IsExpanded = false;
-                }
-
+                Select(_topItem, false);
                 SetProperty(ref _topItem, value);
-                if (_topItem is ChartPriceAlertViewModel current)
-                {
-                    current.IsExpanded = true;
-                }
+                Select(_topItem, true);
             }
         }
 
@@ -97,8 +91,17 @@ namespace Mobile.ViewModels.Chart.Trades
                     Items.Add(new ChartPositionViewModel(position, position.Symbol.GetDigitsInfo().PipSize, _tradingService, _panelContext, _colorsViewModel));
                 }
 
-                OnQuotesChanged(symbolName);
             }
+
+            if (symbolName != null && _options.Options.HasFlag(ChartOption.Orders))
+            {
+                foreach (var order in _tradingService.Orders.Where(o => o.Symbol?.Name == symbolName).Take(MaxItems).ToArray())
+                {
+                    Items.Add(new ChartPendingOrderViewModel(order, order.Symbol.GetDigitsInfo().PipSize, _tradingService, _panelContext, _colorsViewModel));
+                }
+            }
+
+            OnQuotesChanged(symbolName);
 
             if (symbolName != null && _options.Options.HasFlag(ChartOption.PriceAlerts))
             {
@@ -108,10 +111,8 @@ namespace Mobile.ViewModels.Chart.Trades
                 }
             }
 
-            if (!Items.Contains(_topItem))
-            {
-                TopItem = null;
-            }
+            // The items are made anew, so the one on top is found again by what it shows.
+            TopItem = Items.FirstOrDefault(item => IsSame(item, _topItem));
 
             RaisePropertyChanged(nameof(IsWarningImageVisible));
         }
@@ -127,6 +128,35 @@ namespace Mobile.ViewModels.Chart.Trades
             {
                 position.Update(bid.Price, ask.Price, position.Position.Symbol.GetDigitsInfo().PipSize);
             }
+
+            foreach (var order in Items.OfType<ChartPendingOrderViewModel>())
+            {
+                order.Update(bid.Price, ask.Price);
+            }
+        }
+
+        private static void Select(IChartPriceScrollableViewModel item, bool isSelected)
+        {
+            switch (item)
+            {
+                case ChartPriceAlertViewModel alert:
+                    alert.IsExpanded = isSelected;
+                    break;
+                case ChartPendingOrderViewModel order:
+                    order.IsSelected = isSelected;
+                    break;
+            }
+        }
+
+        private static bool IsSame(IChartPriceScrollableViewModel item, IChartPriceScrollableViewModel other)
+        {
+            return (item, other) switch
+            {
+                (ChartPositionViewModel position, ChartPositionViewModel otherPosition) => position.Position.Id == otherPosition.Position.Id,
+                (ChartPendingOrderViewModel order, ChartPendingOrderViewModel otherOrder) => order.Order.Id == otherOrder.Order.Id,
+                (ChartPriceAlertViewModel alert, ChartPriceAlertViewModel otherAlert) => alert.Alert.Id == otherAlert.Alert.Id,
+                _ => false
+            };
         }
 
         private void OnAlertUpdated(IPriceAlert alert)

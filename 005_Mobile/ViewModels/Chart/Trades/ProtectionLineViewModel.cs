@@ -12,13 +12,16 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Chart.Trades
 {
     /// <summary>
-    /// The stop loss or take profit line of a position: its price, the profit there and its distance from the entry
-    /// in pips. Tapping the label's cross removes the protection from the position.
+    /// The stop loss or take profit line of a position or a pending order: its price, the profit there and its distance
+    /// from the entry in pips. Tapping the label's cross removes the protection from the position or the order.
     /// </summary>
     public sealed class ProtectionLineViewModel : ViewModelBase, IChartProtectionViewModel, IProtectionDetailsViewModel
     {
-        private readonly TradePosition _position;
-        private readonly ITradingService _tradingService;
+        private readonly decimal? _protectionPrice;
+        private readonly decimal _entryPrice;
+        private readonly TradeSide _tradeSide;
+        private readonly decimal _volume;
+        private readonly Action<decimal?> _apply;
         private readonly bool _isStopLoss;
         private readonly decimal _pipSize;
         private Bounds _bounds;
@@ -26,15 +29,36 @@ namespace Mobile.ViewModels.Chart.Trades
 
         public ProtectionLineViewModel(TradePosition position, bool isStopLoss, decimal pipSize, ITradingService tradingService,
                                        IPanelContext panelContext, IChartColorsViewModel colorsViewModel)
+            : this(isStopLoss ? position.StopLoss : position.TakeProfit, position.EntryPrice, position.TradeSide, position.Volume, isStopLoss, pipSize,
+                   panelContext, colorsViewModel,
+                   price => tradingService.ModifyPosition(position.Id, isStopLoss ? position.TakeProfit : price, isStopLoss ? price : position.StopLoss,
+                                                          position.IsTrailingStopLoss))
         {
-            _position = position;
+        }
+
+        public ProtectionLineViewModel(TradeOrder order, bool isStopLoss, decimal pipSize, ITradingService tradingService,
+                                       IPanelContext panelContext, IChartColorsViewModel colorsViewModel)
+            : this(isStopLoss ? order.StopLoss : order.TakeProfit, order.Price ?? 0m, order.TradeSide, order.Volume, isStopLoss, pipSize,
+                   panelContext, colorsViewModel,
+                   price => tradingService.ModifyOrder(order.Id, order.Volume, order.Price, isStopLoss ? order.TakeProfit : price,
+                                                       isStopLoss ? price : order.StopLoss, order.IsTrailingStopLoss, order.ExpiryUtc))
+        {
+        }
+
+        private ProtectionLineViewModel(decimal? protectionPrice, decimal entryPrice, TradeSide tradeSide, decimal volume, bool isStopLoss,
+                                        decimal pipSize, IPanelContext panelContext, IChartColorsViewModel colorsViewModel, Action<decimal?> apply)
+        {
+            _protectionPrice = protectionPrice;
+            _entryPrice = entryPrice;
+            _tradeSide = tradeSide;
+            _volume = volume;
             _isStopLoss = isStopLoss;
             _pipSize = pipSize;
-            _tradingService = tradingService;
+            _apply = apply;
             PanelContext = panelContext;
             ColorsViewModel = colorsViewModel;
             _dirtyPrice = ProtectionPrice ?? EntryPrice;
-            RemoveProtectionSingleTapCommand = new MobileCommand(() => Apply(null));
+            RemoveProtectionSingleTapCommand = new MobileCommand(() => _apply(null));
             RemoveProtectionDoubleTapCommand = RemoveProtectionSingleTapCommand;
             FormattedProfitViewModel = new ChartValueViewModel<string>(FormatProfit());
         }
@@ -49,7 +73,7 @@ namespace Mobile.ViewModels.Chart.Trades
             set => SetProperty(ref _bounds, value);
         }
 
-        public double? ProtectionPrice => (double?)(_isStopLoss ? _position.StopLoss : _position.TakeProfit);
+        public double? ProtectionPrice => (double?)_protectionPrice;
 
         /// <summary>The price a protection would be set at from where its placeholder is drawn now.</summary>
         public double DirtyPrice
@@ -58,9 +82,9 @@ namespace Mobile.ViewModels.Chart.Trades
             set => SetProperty(ref _dirtyPrice, value);
         }
 
-        public double EntryPrice => (double)_position.EntryPrice;
+        public double EntryPrice => (double)_entryPrice;
 
-        public int DirectionCoefficient => (_position.TradeSide == TradeSide.Buy) == !_isStopLoss ? 1 : -1;
+        public int DirectionCoefficient => (_tradeSide == TradeSide.Buy) == !_isStopLoss ? 1 : -1;
 
         public ProtectionColor ProtectionColor => _isStopLoss ? ProtectionColor.Red : ProtectionColor.Green;
 
@@ -71,7 +95,7 @@ namespace Mobile.ViewModels.Chart.Trades
         public string Title => _isStopLoss ? MobileStrings.StopLoss : MobileStrings.TakeProfit;
 
         public string PipsWithTitle => ProtectionPrice.HasValue
-            ? (((decimal)ProtectionPrice.Value - _position.EntryPrice) / _pipSize * (_position.TradeSide == TradeSide.Buy ? 1 : -1)).ToString("0.0") + " pips"
+            ? (((decimal)ProtectionPrice.Value - _entryPrice) / _pipSize * (_tradeSide == TradeSide.Buy ? 1 : -1)).ToString("0.0") + " pips"
             : string.Empty;
 
         public IValueViewModel<string> FormattedProfitViewModel { get; }
@@ -87,16 +111,8 @@ namespace Mobile.ViewModels.Chart.Trades
                 return string.Empty;
             }
 
-            decimal price = (decimal)ProtectionPrice.Value;
-            decimal profit = _position.ProfitAt(price, price);
+            decimal profit = (_protectionPrice.Value - _entryPrice) * _volume * (_tradeSide == TradeSide.Buy ? 1 : -1);
             return (profit > 0 ? "+" : string.Empty) + profit.ToString("0.00");
-        }
-
-        private void Apply(decimal? price)
-        {
-            decimal? stopLoss = _isStopLoss ? price : _position.StopLoss;
-            decimal? takeProfit = _isStopLoss ? _position.TakeProfit : price;
-            _tradingService.ModifyPosition(_position.Id, takeProfit, stopLoss, _position.IsTrailingStopLoss);
         }
     }
 }

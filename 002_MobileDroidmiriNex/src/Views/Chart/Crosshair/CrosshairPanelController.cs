@@ -51,7 +51,6 @@ namespace Mobile.Droid.miriNex.Views.Chart.Crosshair
         private void OnTouch(object sender, View.TouchEventArgs args)
         {
             var e = args.Event;
-            args.Handled = false;
             switch (e.ActionMasked)
             {
                 case MotionEventActions.Down:

@@ -5,14 +5,14 @@ using Mobile.ViewModels.Chart.Controllers;
 using Mobile.ViewModels.Chart.PriceAlerts;
 using Mobile.ViewModels.Chart.Trades;
 using Mobile.ViewModels.Chart.Trades.PendingOrders;
-using Mobile.ViewModels.Chart.Trades.Positions.EntryPrice;
+using Mobile.ViewModels.Chart.Trades.Positions;
 using Mobile.ViewModels.Extensions;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Trades
 {
     /// <summary>
     /// A tap on the panel brings to the top the position, order or alert whose price line is nearest the finger,
-    /// when one is close enough, so overlapping labels can be reached.
+    /// when one is close enough, so overlapping labels can be reached; a tap away from them all lets the top one go.
     /// </summary>
     public sealed class ChartPriceScrollableCollectionController : IChartPriceScrollableCollectionController
     {
@@ -41,7 +41,6 @@ namespace Mobile.Droid.miriNex.Views.Chart.Trades
         private void OnTouch(object sender, View.TouchEventArgs args)
         {
             var e = args.Event;
-            args.Handled = false;
             if (e.ActionMasked == MotionEventActions.Down)
             {
                 (_downX, _downY) = (e.GetX(), e.GetY());
@@ -67,8 +66,8 @@ namespace Mobile.Droid.miriNex.Views.Chart.Trades
             {
                 double? price = item switch
                 {
-                    IPositionEntryPriceViewModel position => position.Price,
-                    IPendingOrderEntryPriceViewModel order => order.Price,
+                    IChartPositionViewModel position => position.EntryPriceViewModel?.Price,
+                    IChartPendingOrderViewModel order => order.EntryPriceViewModel?.Price,
                     IChartPriceAlertViewModel alert => alert.Price,
                     _ => null
                 };
@@ -85,10 +84,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Trades
                 }
             }
 
-            if (nearest != null)
-            {
-                mainThreadViewModel.TopItem = nearest;
-            }
+            mainThreadViewModel.TopItem = nearest;
         }
     }
 }
