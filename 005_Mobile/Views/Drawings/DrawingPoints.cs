@@ -24,22 +24,32 @@ namespace Mobile.Views.Drawings
                     return new (DateTime?, double?)[] { (null, horizontalLine.Price) };
                 case IVerticalLine verticalLine:
                     return new (DateTime?, double?)[] { (verticalLine.DateTime, null) };
-                case IMainThreadBeam beam:
-                    return Of(beam.StartPoint, beam.EndPoint);
-                case IMainThreadRectangle rectangle:
-                    return Of(rectangle.StartPoint, rectangle.EndPoint);
-                case IMainThreadTriangle triangle:
-                    return Of(triangle.FirstPoint, triangle.SecondPoint, triangle.ThirdPoint);
-                case IMainThreadFibonacciRetracement fibonacci:
-                    return Of(fibonacci.StartPoint, fibonacci.EndPoint);
-                case IMainThreadEquidistantPriceChannel channel:
-                    return Of(channel.StartPoint, channel.EndPoint);
                 default:
-                    return Array.Empty<(DateTime?, double?)>();
+                    return Of(GetPoints(drawing));
             }
         }
 
-        private static IEnumerable<(DateTime?, double?)> Of(params IPoint[] points)
+        /// <summary>The points of a drawing placed by points (none for a horizontal or vertical line).</summary>
+        public static IPoint[] GetPoints(IMainThreadDrawing drawing)
+        {
+            switch (drawing)
+            {
+                case IMainThreadBeam beam:
+                    return new[] { beam.StartPoint, beam.EndPoint };
+                case IMainThreadRectangle rectangle:
+                    return new[] { rectangle.StartPoint, rectangle.EndPoint };
+                case IMainThreadTriangle triangle:
+                    return new[] { triangle.FirstPoint, triangle.SecondPoint, triangle.ThirdPoint };
+                case IMainThreadFibonacciRetracement fibonacci:
+                    return new[] { fibonacci.StartPoint, fibonacci.EndPoint };
+                case IMainThreadEquidistantPriceChannel channel:
+                    return new[] { channel.StartPoint, channel.EndPoint };
+                default:
+                    return Array.Empty<IPoint>();
+            }
+        }
+
+        private static IEnumerable<(DateTime?, double?)> Of(IPoint[] points)
         {
             foreach (var point in points)
             {

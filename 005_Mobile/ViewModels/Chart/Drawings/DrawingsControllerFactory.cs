@@ -12,7 +12,7 @@ namespace Mobile.ViewModels.Chart.Drawings
         public IDrawingsController Create(IDrawingsView drawingsView, IViewWithSize gridArea, IPanelContext panelContext,
                                           IMainThreadDrawingRepository drawingRepository, IDrawingFilter filter)
         {
-            return new DrawingsController(drawingsView, panelContext, drawingRepository, filter);
+            return new DrawingsController(drawingsView, gridArea, panelContext, drawingRepository, filter);
         }
     }
 }
