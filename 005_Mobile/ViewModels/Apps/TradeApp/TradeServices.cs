@@ -170,7 +170,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
                     new ModifyPositionMainTabViewModel(position.TradeSide, position.Volume, modified, feed.Quotes,
                         volume => ChangeVolume(position, volume),
                         () => Reverse(position),
-                        () => Report(position.Symbol.Name, Trading.Send(Copy(position, position.TradeSide, position.Volume)), Opened(position.TradeSide, position.Volume)),
+                        () => Double(position),
                         () => _ = ClosePositionAsync(position, true)),
                     new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
                         position.TakeProfit, position.StopLoss, feed.Quotes,
@@ -261,7 +261,18 @@ namespace Mobile.ViewModels.Apps.TradeApp
             }
         }
 
-        private void Reverse(TradePosition position)
+        /// <summary>
+        /// Opens another position of the same side and size.
+        /// </summary>
+        public void Double(TradePosition position)
+        {
+            Report(position.Symbol.Name, Trading.Send(Copy(position, position.TradeSide, position.Volume)), Opened(position.TradeSide, position.Volume));
+        }
+
+        /// <summary>
+        /// Closes the position and opens one of the same size on the other side.
+        /// </summary>
+        public void Reverse(TradePosition position)
         {
             if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), Closed(position, position.Volume)))
             {

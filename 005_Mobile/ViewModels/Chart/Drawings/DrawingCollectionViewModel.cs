@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.ComponentModel;
 using System.Linq;
 using Common.Domain.Drawings;
-using Common.Domain.Drawings.HorizontalLine;
 using Core.Container.Attributes;
-using Core.Framework.Extension.System;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Drawings.DrawingSettings;
-using Mobile.ViewModels.Chart.Settings.Parameters;
 using Mobile.ViewModels.Dialogs.ColorPicker;
 using Mobile.ViewModels.Instrumentation.Collections;
 
@@ -25,12 +21,6 @@ namespace Mobile.ViewModels.Chart.Drawings
     [Export(InstanceKind.MultiInstance, typeof(DrawingCollectionViewModel))]
     public sealed class DrawingCollectionViewModel : ViewModelBase, IDrawingCollectionViewModel, IDisposable
     {
-        private static readonly Color[] Swatches =
-        {
-            Color.FromArgb(255, 255, 255, 255), Color.FromArgb(255, 0, 0, 0), Color.FromArgb(255, 234, 67, 53), Color.FromArgb(255, 251, 188, 5),
-            Color.FromArgb(255, 52, 168, 83), Color.FromArgb(255, 66, 133, 244), Color.FromArgb(255, 156, 39, 176), Color.FromArgb(255, 255, 109, 0)
-        };
-
         private readonly IMainThreadDrawingRepository _repository;
         private readonly IColorSelectionService _colorSelectionService;
         private readonly IChartColorsViewModel _colors;
@@ -120,29 +110,7 @@ namespace Mobile.ViewModels.Chart.Drawings
 
         private IReadOnlyList<object> CreateParameters(IMainThreadDrawing drawing)
         {
-            var color = new ColorRowParameterViewModel(MobileStrings.Color, _colors, drawing.Color, Swatches, _colorSelectionService);
-            var width = new DrawingNumberParameterViewModel<int>(MobileStrings.DrawingSetting_Width, _colors, Math.Max(1, drawing.LineWidth), 1, 5, 1);
-            var dashed = new SwitchBooleanParameterViewModel(MobileStrings.DrawingSetting_Dashed, _colors, drawing.LineDash > 0);
-            color.PropertyChanged += (s, e) => Apply(e, nameof(ColorRowParameterViewModel.Color), () => drawing.Color = color.Color);
-            width.PropertyChanged += (s, e) => Apply(e, nameof(width.Value), () => drawing.LineWidth = width.Value);
-            dashed.PropertyChanged += (s, e) => Apply(e, nameof(dashed.Value), () => drawing.LineDash = dashed.Value ? 4 : 0);
-            var parameters = new List<object> { color, width, dashed };
-            if (drawing is IHorizontalLine horizontalLine)
-            {
-                var price = new PriceParameterViewModel(MobileStrings.Price, _colors, (decimal)(horizontalLine.Price ?? 0), 0.00001m, 5);
-                price.PropertyChanged += (s, e) => Apply(e, nameof(price.Value), () => horizontalLine.Price = (double)price.Value);
-                parameters.Add(price);
-            }
-
-            return parameters;
-        }
-
-        private static void Apply(PropertyChangedEventArgs e, string propertyName, Action apply)
-        {
-            if (e.PropertyName == propertyName)
-            {
-                apply();
-            }
+            return new DrawingSettingRows(drawing, _colors, _colorSelectionService).All;
         }
 
         private static string GetTitle(IMainThreadDrawing drawing)

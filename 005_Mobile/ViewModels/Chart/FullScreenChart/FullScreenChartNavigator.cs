@@ -27,12 +27,13 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly IFactory<ChartPriceAlertsViewModel> _priceAlertsFactory;
         private readonly ICIdMainConnectionManager _session;
         private readonly INavigationService _navigationService;
+        private readonly ChartToolsServices _tools;
 
         public FullScreenChartNavigator(IChartFramePeriodSelectionService periodSelection, IFavoriteChartFramePeriodPersistenceService favoritePeriods,
                                         ChartOptionsService chartOptions, IChartSettingsPersistenceService chartSettings,
                                         IChartIndicatorsService indicators, IMainThreadDrawingRepository drawings, IMainThreadDispatcher mainThreadDispatcher,
                                         IUIThreadDispatcher uiThreadDispatcher, IFactory<ChartPriceAlertsViewModel> priceAlertsFactory,
-                                        ICIdMainConnectionManager session, INavigationService navigationService)
+                                        ICIdMainConnectionManager session, INavigationService navigationService, ChartToolsServices tools)
         {
             _periodSelection = periodSelection;
             _favoritePeriods = favoritePeriods;
@@ -45,6 +46,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             _priceAlertsFactory = priceAlertsFactory;
             _session = session;
             _navigationService = navigationService;
+            _tools = tools;
         }
 
         public void Show(IChartViewModel chartViewModel, string symbolName)
@@ -56,7 +58,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
             _navigationService.Navigate(() => PhoneFullScreenChartViewModel.Create(chartViewModel, symbolName, _periodSelection, _favoritePeriods, _chartOptions,
                 _chartSettings, _indicators, _drawings, _mainThreadDispatcher, _uiThreadDispatcher, new ChartConnectionStatusViewModel(_session),
-                _priceAlertsFactory, _navigationService));
+                _priceAlertsFactory, _navigationService, _tools));
         }
     }
 }

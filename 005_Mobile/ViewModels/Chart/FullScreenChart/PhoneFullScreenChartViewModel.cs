@@ -1,5 +1,6 @@
 using Common.Domain.Chart;
 using System;
+using System.ComponentModel;
 using Common.Domain.Drawings;
 using Common.Domain.Trading.Signals.Bbsp;
 using Common.Domain.Trading.Signals.Common;
@@ -7,12 +8,15 @@ using Core.Container;
 using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart.Drawings;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
+using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
 using Mobile.ViewModels.Chart.IndicatorList;
 using Mobile.ViewModels.Chart.IndicatorList.Menu;
 using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Chart.Panels;
+using Mobile.ViewModels.Chart.PriceAlerts;
 using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.ViewModels.Chart.Targets.Bbsp;
@@ -21,6 +25,9 @@ using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets.LongShort;
 using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets.Neutral;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.Settings;
+using Mobile.ViewModels.Chart.Trades;
+using Mobile.ViewModels.Chart.Trades.PendingOrders;
+using Mobile.ViewModels.Chart.Trades.Positions;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.ActionBar;
 using Mobile.ViewModels.Services.Navigation;
@@ -52,6 +59,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         /// <summary>
         /// The full-screen chart of a chart: its sheets (plot type, favourite periods, options, indicators, drawing tools, the Trading Central or
         /// BBSP target tapped on the chart), main tools over the chart's period and plot type, and the tools of the drawing last added.
+        /// Given the tools' services, the chart also offers the tools of the position, order or price alert selected on it (with the sheet that
+        /// moves an alert), the crosshair tools, and the drawing's details, coordinates and price alert sheets.
         /// </summary>
         public static PhoneFullScreenChartViewModel Create(IChartViewModel chartViewModel, string symbolName,
                                                            IChartFramePeriodSelectionService periodSelection,
@@ -61,15 +70,28 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                                                            IMainThreadDispatcher mainThreadDispatcher, IUIThreadDispatcher uiThreadDispatcher,
                                                            IValueViewModel<ConnectionStatusType> connectionStatusViewModel,
                                                            IFactory<ChartPriceAlertsViewModel> priceAlertsFactory,
-                                                           INavigationService navigationService)
+                                                           INavigationService navigationService, ChartToolsServices tools = null)
         {
             var colors = chartViewModel.ColorsViewModel;
+            var mainPanelContext = chartViewModel.PanelsCollectionViewModel.MainPanelViewModel.PanelContext;
             var plotType = chartViewModel.PanelsCollectionViewModel.MainPanelViewModel.PlotTypeViewModel;
             ChartSheetViewModel sheets = null;
             var targetSheet = new TradingCentralChartTargetSheetViewModel();
             var targetSettings = new TargetSettingsViewModel();
             var bbspNeutralSheet = new BbspTargetChartSheetViewModel<IBbspNeutralTargetChartSheetContentViewModel>();
             var bbspLongShortSheet = new BbspTargetChartSheetViewModel<IBbspLongShortTargetChartSheetContentViewModel>();
+            var editAlertSheet = tools != null ? new ChartEditPriceAlertSheetViewModel(colors, tools.PriceAlertService, mainPanelContext) : null;
+            var createAlertSheet = tools != null
+                ? new ChartCreatePriceAlertSheetViewModel(colors, tools.PriceAlertService, tools.QuoteSource, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide())
+                : null;
+            var detailsSheet = tools != null
+                ? new DrawingDetailsSheetViewModel(colors, tools.ColorSelectionService, new MobileCommand(() =>
+                {
+                    sheets.Hide();
+                    navigationService.Navigate<DrawingCollectionViewModel>();
+                }))
+                : null;
+            var coordinatesSheet = tools != null ? new DrawingCoordinatesSheetViewModel(colors) : null;
             sheets = new ChartSheetViewModel(colors)
             {
                 PlotTypeSheetViewModel = new ChartPlotTypeSheetViewModel(colors, plotType, type =>
@@ -90,16 +112,66 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide()),
                 TradingCentralTargetSheetViewModel = targetSheet,
                 BbspNeutralTargetSheetViewModel = bbspNeutralSheet,
-                BbspLongShortTargetSheetViewModel = bbspLongShortSheet
+                BbspLongShortTargetSheetViewModel = bbspLongShortSheet,
+                EditPriceAlertSheetViewModel = editAlertSheet,
+                CreatePriceAlertSheetViewModel = createAlertSheet,
+                DrawingDetailsSheetViewModel = detailsSheet,
+                DrawingCoordinatesSheetViewModel = coordinatesSheet
             };
             ChartToolsPanelViewModel toolsPanel = null;
             var drawingTools = new ChartDrawingToolsPanelViewModel(colors, sheets, drawings, mainThreadDispatcher, uiThreadDispatcher, symbolName,
                 priceAlertsFactory, navigationService, isShown => toolsPanel.Show(isShown ? SelectedToolsPanel.Drawing : SelectedToolsPanel.Main));
-            toolsPanel = new ChartToolsPanelViewModel(colors) { ChartDrawingToolsPanelViewModel = drawingTools };
+            var crosshairTools = tools != null
+                ? new ChartCrosshairToolsPanelViewModel(colors, mainPanelContext, tools.QuoteSource, () =>
+                {
+                    if (toolsPanel.SelectedToolsPanel == SelectedToolsPanel.Crosshair)
+                    {
+                        toolsPanel.Show(SelectedToolsPanel.Main);
+                    }
+                })
+                : null;
+            toolsPanel = new ChartToolsPanelViewModel(colors)
+            {
+                ChartDrawingToolsPanelViewModel = drawingTools,
+                ChartCrosshairToolsPanelViewModel = crosshairTools,
+                ChartPositionToolsPanelViewModel = tools != null ? new ChartPositionToolsPanelViewModel(colors, tools.TradeServices) : null,
+                ChartOrderToolsPanelViewModel = tools != null ? new ChartOrderToolsPanelViewModel(colors, tools.TradeServices) : null,
+                ChartPriceAlertsToolsPanelViewModel = tools != null ? new ChartPriceAlertsToolsPanelViewModel(colors, sheets, editAlertSheet, tools.PriceAlertService) : null
+            };
             toolsPanel.ChartMainToolsPanelViewModel = new ChartMainToolsPanelViewModel(colors, sheets, periodSelection, plotType,
-                navigationService, () => toolsPanel.Show(SelectedToolsPanel.Crosshair));
+                navigationService, () =>
+                {
+                    crosshairTools?.TurnOn();
+                    toolsPanel.Show(SelectedToolsPanel.Crosshair);
+                });
             var fullScreenChart = new PhoneFullScreenChartViewModel(chartViewModel, toolsPanel, sheets, connectionStatusViewModel, navigationService);
             fullScreenChart._dispose = drawingTools.Dispose;
+            if (tools != null)
+            {
+                void OnDrawingChanged(object sender, PropertyChangedEventArgs e)
+                {
+                    if (e.PropertyName == nameof(ChartDrawingToolsPanelViewModel.Drawing))
+                    {
+                        createAlertSheet.Drawing = detailsSheet.Drawing = coordinatesSheet.Drawing = drawingTools.Drawing;
+                        if (drawingTools.Drawing == null
+                            && sheets.SelectedSheet is ChartSheetKind.CreatePriceAlert or ChartSheetKind.DrawingDetails or ChartSheetKind.DrawingCoordinates)
+                        {
+                            sheets.Hide();
+                        }
+                    }
+                }
+
+                drawingTools.PropertyChanged += OnDrawingChanged;
+                fullScreenChart._dispose += () =>
+                {
+                    drawingTools.PropertyChanged -= OnDrawingChanged;
+                    crosshairTools.Dispose();
+                    createAlertSheet.Dispose();
+                    detailsSheet.Dispose();
+                    coordinatesSheet.Dispose();
+                };
+            }
+
             if (chartViewModel.PanelsCollectionViewModel.MainPanelViewModel is MainPanelViewModel mainPanel)
             {
                 void ShowTarget(ITradingCentralTarget target)
@@ -130,6 +202,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                     }
                 }
 
+                fullScreenChart._dispose += JoinSelection(mainPanel.ChartPriceScrollables.MainThreadViewModel, toolsPanel, sheets);
                 mainPanel.TradingCentralTargetSelected += ShowTarget;
                 mainPanel.BbspTargetSelected += ShowBbspTarget;
                 fullScreenChart._dispose += () =>
@@ -140,6 +213,52 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             }
 
             return fullScreenChart;
+        }
+
+        /// <summary>
+        /// The position, order or price alert selected on the chart shows its tools (where the chart offers them); once none is,
+        /// the main tools come back. The selected one's tools keep working on it as the chart's items are made anew.
+        /// </summary>
+        private static Action JoinSelection(IChartPriceScrollablesMainThreadViewModel scrollables, ChartToolsPanelViewModel toolsPanel, ChartSheetViewModel sheets)
+        {
+            object selected = null;
+
+            void OnSelected(object sender, PropertyChangedEventArgs e)
+            {
+                if (e.PropertyName != nameof(IChartPriceScrollablesMainThreadViewModel.TopItem))
+                {
+                    return;
+                }
+
+                var (item, panel) = scrollables.TopItem switch
+                {
+                    ChartPositionViewModel position when toolsPanel.ChartPositionToolsPanelViewModel is ChartPositionToolsPanelViewModel tools
+                        => ((object)(tools.Position = position.Position), SelectedToolsPanel.Position),
+                    ChartPendingOrderViewModel order when toolsPanel.ChartOrderToolsPanelViewModel is ChartOrderToolsPanelViewModel tools
+                        => (tools.Order = order.Order, SelectedToolsPanel.Order),
+                    ChartPriceAlertViewModel alert when toolsPanel.ChartPriceAlertsToolsPanelViewModel is ChartPriceAlertsToolsPanelViewModel tools
+                        => (tools.Alert = alert.Alert, SelectedToolsPanel.PriceAlerts),
+                    _ => (null, SelectedToolsPanel.Main)
+                };
+                if (Equals(item, selected))
+                {
+                    return;
+                }
+
+                selected = item;
+                if (item != null || toolsPanel.SelectedToolsPanel is SelectedToolsPanel.Position or SelectedToolsPanel.Order or SelectedToolsPanel.PriceAlerts)
+                {
+                    if (sheets.SelectedSheet == ChartSheetKind.EditPriceAlert)
+                    {
+                        sheets.Hide();
+                    }
+
+                    toolsPanel.Show(panel);
+                }
+            }
+
+            scrollables.PropertyChanged += OnSelected;
+            return () => scrollables.PropertyChanged -= OnSelected;
         }
 
         public string AnalyticScreenId => "FullScreenChart";

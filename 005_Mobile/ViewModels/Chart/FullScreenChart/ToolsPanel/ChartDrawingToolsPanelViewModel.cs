@@ -85,6 +85,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
 
         public IChartColorsViewModel MainThreadChartColorsViewModel { get; }
 
+        /// <summary>The drawing worked on; null while there is none.</summary>
+        public IMainThreadDrawing Drawing => _drawing;
+
         public bool CanRotate => _drawing is IMainThreadFibonacciRetracement;
 
         public bool IsLocked => _drawing?.IsLocked ?? false;
@@ -153,6 +156,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
         private void Select(IMainThreadDrawing drawing)
         {
             _drawing = drawing;
+            RaisePropertyChanged(nameof(Drawing));
             RaisePropertyChanged(nameof(CanRotate));
             RaisePropertyChanged(nameof(IsLocked));
             _createPriceAlertCommand.RaiseCanExecuteChanged();

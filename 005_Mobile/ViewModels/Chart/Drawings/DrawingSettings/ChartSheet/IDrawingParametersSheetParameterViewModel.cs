@@ -15,6 +15,6 @@ namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet
 
         IMobileCommand TapCommand { get; }
 
-        IEnumerable<IDrawingParametersSheetParameterViewModel> ContainedParameters { get; }
+        IEnumerable<object> ContainedParameters { get; }
     }
 }
