@@ -24,6 +24,7 @@ using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.Crosshair;
 using Mobile.ViewModels.Chart.Drawings;
 using Mobile.ViewModels.Chart.FullScreenChart;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
@@ -35,6 +36,15 @@ using Mobile.ViewModels.Chart.Targets.Bbsp.Details.LongShort;
 using Mobile.ViewModels.Controls.ActionBar;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Services.Navigation;
+using Common.Domain.CId.EmailAlerts.PriceAlerts;
+using Common.Domain.Symbols;
+using Common.Domain.Trade;
+using Common.Domain.Traders;
+using Mobile.ViewModels.Apps.TradeApp;
+using Mobile.ViewModels.Chart.Drawings.DrawingSettings;
+using Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet;
+using Mobile.ViewModels.Chart.Trades.PendingOrders;
+using Mobile.ViewModels.Dialogs.ColorPicker;
 using NSubstitute;
 using Xunit;
 
@@ -161,6 +171,95 @@ namespace Mobile.Tests
             sheet.HeaderViewModel.ShowDetailsCommand.Execute();
             navigation.Received(1).Navigate(Arg.Is<BbspLongShortTargetDetailsScreenViewModel>(details =>
                 details.PricesViewModel.TargetPrice == "1.098" && details.PricesViewModel.PivotPrice == "1.102" && details.CommonDetailsViewModel.TargetTitle == "Short EURUSD"));
+        }
+
+        [Fact]
+        public void APendingOrderSelectedOnTheChartShowsItsToolsUntilItsCrossCancelsIt()
+        {
+            var symbol = Substitute.For<ISymbol>();
+            symbol.Name.Returns("EURUSD");
+            symbol.Digits.Returns(5);
+            var quotes = Substitute.For<ISymbolQuoteSource>();
+            quotes.TryGetQuotes("EURUSD", out Arg.Any<Quote>(), out Arg.Any<Quote>()).Returns(call =>
+            {
+                (call[1], call[2]) = (new Quote(1.1m, default), new Quote(1.1001m, default));
+                return true;
+            });
+            var trading = new TradingService(quotes);
+            trading.Send(new TradeOrder(symbol, OrderType.Limit, TradeSide.Buy, 1000m, 1.09m, null, 1.08m, false, null, null));
+            var trendBars = Substitute.For<ITrendBarSource>();
+            trendBars.GetTrendBarsAsync("EURUSD", Arg.Any<int>(), Arg.Any<int>(), Arg.Any<IPublicCancellationToken>()).Returns(Array.Empty<TrendBar>());
+            var selection = new ChartFramePeriodSelectionService();
+            var options = new ChartOptionsService(Substitute.For<IPlatformSpecificSettingsStorage>());
+            var chart = new ChartViewModel(selection, options, Substitute.For<IColorConfigurationProvider>(), Substitute.For<IApplicationThemeForUIThreadProvider>(),
+                Substitute.For<IMainThreadDrawingRepository>(), trendBars, quotes, Substitute.For<IUIThreadDispatcher>(), Substitute.For<IChartIndicatorsService>(),
+                Substitute.For<ICIdPriceAlertsRepository>(), trading, Substitute.For<ITradingCentralTargetSource>(), Substitute.For<IBbspTargetSource>(),
+                Substitute.For<IBuildConfiguration>(), "EURUSD");
+            var fullScreen = PhoneFullScreenChartViewModel.Create(chart, "EURUSD", selection, Substitute.For<IFavoriteChartFramePeriodPersistenceService>(), options,
+                Substitute.For<IChartSettingsPersistenceService>(), Substitute.For<IChartIndicatorsService>(), Substitute.For<IMainThreadDrawingRepository>(),
+                Substitute.For<IMainThreadDispatcher>(), Substitute.For<IUIThreadDispatcher>(), Substitute.For<IValueViewModel<ConnectionStatusType>>(),
+                Substitute.For<IFactory<ChartPriceAlertsViewModel>>(), NavigationSubstitute.Create(), Tools(quotes, Substitute.For<IPriceAlertService>()));
+            var items = chart.PanelsCollectionViewModel.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel;
+
+            var order = Assert.IsAssignableFrom<IChartPendingOrderViewModel>(Assert.Single(items.Items));
+            Assert.Equal((1.09, 1.08), (order.EntryPriceViewModel.Price, order.StopLossViewModel.ProtectionPrice));
+            items.TopItem = order;
+            Assert.Equal(SelectedToolsPanel.Order, fullScreen.ChartToolsPanelViewModel.SelectedToolsPanel);
+            Assert.True(order.EntryPriceViewModel.PendingOrderDetails.IsSelected);
+
+            order.EntryPriceViewModel.PendingOrderDetails.CloseCommand.Execute();
+            Assert.Empty(trading.Orders);
+            Assert.Empty(items.Items);
+            Assert.Equal(SelectedToolsPanel.Main, fullScreen.ChartToolsPanelViewModel.SelectedToolsPanel);
+        }
+
+        [Fact]
+        public void AHorizontalLinesSheetsSetItsWidthAndTurnItIntoAnAskAlertAtItsPrice()
+        {
+            var items = new RepositoryItemsCollection<IMainThreadDrawing>();
+            var drawings = Substitute.For<IMainThreadDrawingRepository>();
+            drawings.Items.Returns(items);
+            drawings.When(d => d.Remove(Arg.Any<IMainThreadDrawing>())).Do(call => items.Remove(call.Arg<IMainThreadDrawing>()));
+            var inline = new ThreadDispatcher(action => action(), () => true);
+            var quotes = Substitute.For<ISymbolQuoteSource>();
+            quotes.TryGetQuotes("EURUSD", out Arg.Any<Quote>(), out Arg.Any<Quote>()).Returns(call =>
+            {
+                (call[1], call[2]) = (new Quote(1.1m, new DigitsInfo(5, 4)), new Quote(1.1001m, new DigitsInfo(5, 4)));
+                return true;
+            });
+            var alerts = Substitute.For<IPriceAlertService>();
+            alerts.AddPriceAlertAsync(default, default, default, default, default, default, default).ReturnsForAnyArgs(7L);
+            var chartViewModel = Substitute.For<IChartViewModel>();
+            chartViewModel.PanelsCollectionViewModel.MainPanelViewModel.PanelContext.ChartContext.CrosshairToolModel.Returns(new CrosshairToolModel());
+            var chart = PhoneFullScreenChartViewModel.Create(chartViewModel, "EURUSD", new ChartFramePeriodSelectionService(),
+                Substitute.For<IFavoriteChartFramePeriodPersistenceService>(), new ChartOptionsService(Substitute.For<IPlatformSpecificSettingsStorage>()),
+                Substitute.For<IChartSettingsPersistenceService>(), Substitute.For<IChartIndicatorsService>(), drawings, inline, inline,
+                Substitute.For<IValueViewModel<ConnectionStatusType>>(), Substitute.For<IFactory<ChartPriceAlertsViewModel>>(), NavigationSubstitute.Create(),
+                Tools(quotes, alerts));
+            var tools = chart.ChartToolsPanelViewModel.ChartDrawingToolsPanelViewModel;
+            var line = new HorizontalLinePrototype("EURUSD", "line") { Price = 1.2 };
+            items.Add(line);
+
+            tools.OpenDrawingEditorSheetCommand.Execute();
+            var thickness = chart.ChartSheetViewModel.DrawingDetailsSheetViewModel.Parameters.Last();
+            thickness.TapCommand.Execute();
+            Assert.Same(thickness, chart.ChartSheetViewModel.DrawingDetailsSheetViewModel.SelectedParameter);
+            thickness.ContainedParameters.OfType<DrawingNumberParameterViewModel<int>>().Single().Value = 3;
+            Assert.Equal((3, SheetDrawingParameterIcon.LineThicknessIconThick), (line.LineWidth, thickness.Icon));
+
+            tools.CreatePriceAlertCommand.Execute();
+            var sheet = chart.ChartSheetViewModel.CreatePriceAlertSheetViewModel;
+            Assert.Equal(ChartSheetKind.CreatePriceAlert, chart.ChartSheetViewModel.SelectedSheet);
+            Assert.Equal((1.2m, "Ask ≥", "Ask 1.10010"), (sheet.Price, sheet.AskPriceAlertTitle, sheet.AskPriceAlertDetails));
+            sheet.CreateAskPriceAlertCommand.Execute();
+            alerts.Received(1).AddPriceAlertAsync("EURUSD", QuoteType.Ask, ConditionType.GreaterOrEqual, 1.2m, string.Empty, true, Arg.Any<IPublicCancellationToken>());
+            Assert.Empty(items);
+            Assert.Null(chart.ChartSheetViewModel.SelectedSheet);
+        }
+
+        private static ChartToolsServices Tools(ISymbolQuoteSource quotes, IPriceAlertService alerts)
+        {
+            return new ChartToolsServices(Substitute.For<IFactory<TradeServices>>(), alerts, quotes, Substitute.For<IColorSelectionService>());
         }
     }
 }
