@@ -44,6 +44,7 @@ using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Chart.Drawings.DrawingSettings;
 using Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet;
 using Mobile.ViewModels.Chart.Trades.PendingOrders;
+using Mobile.ViewModels.Chart.Trades.Positions;
 using Mobile.ViewModels.Dialogs.ColorPicker;
 using NSubstitute;
 using Xunit;
@@ -174,7 +175,7 @@ namespace Mobile.Tests
         }
 
         [Fact]
-        public void APendingOrderSelectedOnTheChartShowsItsToolsUntilItsCrossCancelsIt()
+        public void APositionOrAPendingOrderSelectedOnTheChartShowsItsToolsUntilTheOrdersCrossCancelsIt()
         {
             var symbol = Substitute.For<ISymbol>();
             symbol.Name.Returns("EURUSD");
@@ -187,6 +188,7 @@ namespace Mobile.Tests
             });
             var trading = new TradingService(quotes);
             trading.Send(new TradeOrder(symbol, OrderType.Limit, TradeSide.Buy, 1000m, 1.09m, null, 1.08m, false, null, null));
+            trading.Send(new TradeOrder(symbol, OrderType.Market, TradeSide.Sell, 2000m, null, null, null, false, null, null));
             var trendBars = Substitute.For<ITrendBarSource>();
             trendBars.GetTrendBarsAsync("EURUSD", Arg.Any<int>(), Arg.Any<int>(), Arg.Any<IPublicCancellationToken>()).Returns(Array.Empty<TrendBar>());
             var selection = new ChartFramePeriodSelectionService();
@@ -201,7 +203,10 @@ namespace Mobile.Tests
                 Substitute.For<IFactory<ChartPriceAlertsViewModel>>(), NavigationSubstitute.Create(), Tools(quotes, Substitute.For<IPriceAlertService>()));
             var items = chart.PanelsCollectionViewModel.MainPanelViewModel.ChartPriceScrollables.MainThreadViewModel;
 
-            var order = Assert.IsAssignableFrom<IChartPendingOrderViewModel>(Assert.Single(items.Items));
+            var position = items.Items.OfType<IChartPositionViewModel>().Single();
+            items.TopItem = position;
+            Assert.Equal(SelectedToolsPanel.Position, fullScreen.ChartToolsPanelViewModel.SelectedToolsPanel);
+            var order = items.Items.OfType<IChartPendingOrderViewModel>().Single();
             Assert.Equal((1.09, 1.08), (order.EntryPriceViewModel.Price, order.StopLossViewModel.ProtectionPrice));
             items.TopItem = order;
             Assert.Equal(SelectedToolsPanel.Order, fullScreen.ChartToolsPanelViewModel.SelectedToolsPanel);
@@ -209,7 +214,7 @@ namespace Mobile.Tests
 
             order.EntryPriceViewModel.PendingOrderDetails.CloseCommand.Execute();
             Assert.Empty(trading.Orders);
-            Assert.Empty(items.Items);
+            Assert.IsAssignableFrom<IChartPositionViewModel>(Assert.Single(items.Items));
             Assert.Equal(SelectedToolsPanel.Main, fullScreen.ChartToolsPanelViewModel.SelectedToolsPanel);
         }
 
