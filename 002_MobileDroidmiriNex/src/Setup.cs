@@ -6,6 +6,9 @@ using Mobile.Infrastructure.Configuration;
 using Common.Domain.Application;
 using Mobile.Droid.miriNex.ValueSources;
 using Mobile.Infrastructure.Instrumentation;
+using Mobile.Droid.miriNex.Bindings;
+using Mobile.Droid.miriNex.Views.Controls;
+using MvvmCross.Binding.Bindings.Target.Construction;
 using MvvmCross.Binding.Droid;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Core.Platform;
@@ -69,6 +72,17 @@ namespace Mobile.Droid.miriNex
             }
         }
         
+        /// <summary>
+        /// The app's custom target bindings, named as the binding-set extensions bind them.
+        /// </summary>
+        protected override void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)
+        {
+            registry.RegisterCustomBindingFactory<NumericControl>("InitialValue",
+                control => new NumericControlInitialValueBinding(control));
+
+            base.FillTargetFactories(registry);
+        }
+
         /// <summary>
         /// Unlike the other steps, this one passes an explicit name, level and kind to the
         /// measurement.

@@ -63,13 +63,23 @@ namespace MvvmCross.Core.Platform
 
         protected abstract IMvxMainThreadDispatcher CreateViewDispatcher();
 
-        /// <summary>Registers the default target binding factory unless one is registered already.</summary>
+        /// <summary>
+        /// Registers the target binding factory unless one is registered already: the registry that
+        /// <see cref="FillTargetFactories"/> fills, over the reflection factory.
+        /// </summary>
         protected virtual void InitializeBindingBuilder()
         {
             if (!Mvx.CanResolve<IMvxTargetBindingFactory>())
             {
-                Mvx.RegisterSingleton<IMvxTargetBindingFactory>(new ReflectionBasedTargetBindingFactory());
+                var registry = new MvxTargetBindingFactoryRegistry(new ReflectionBasedTargetBindingFactory());
+                FillTargetFactories(registry);
+                Mvx.RegisterSingleton<IMvxTargetBindingFactory>(registry);
             }
+        }
+
+        /// <summary>The app registers its custom target bindings (by view type and name) here.</summary>
+        protected virtual void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)
+        {
         }
 
         /// <summary>Last step; marks the setup done.</summary>
