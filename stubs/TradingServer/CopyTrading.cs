@@ -11,7 +11,7 @@ namespace TradingServer
         private readonly UserDirectory _users;
         private readonly List<JsonObject> _strategies = new List<JsonObject>
         {
-            Strategy(1001, "Steady Trend", true, 0.2m, 0.02m, 100, 38.5m, 412, 1250000m),
+            Strategy(1001, "Steady Trend", false, 0.2m, 0.02m, 100, 38.5m, 412, 1250000m),
             Strategy(1002, "Scalper EURUSD", true, 0.3m, 0m, 200, 12.1m, 57, 96000m),
             Strategy(1003, "Gold Swing", false, 0m, 0m, 50, 64.9m, 1290, 3100000m),
             Strategy(1004, "Calm Carry", true, 0m, 0m, 30, -4.2m, 18, 21000m)

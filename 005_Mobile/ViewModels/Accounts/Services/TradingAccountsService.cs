@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
+using System.Text.Json.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
 using Common.Connection;
+using Common.Domain.Account.Events;
+using Common.Domain.CId.Account;
 using Common.Domain.CId.Authentication;
 using Common.Domain.Connection;
 using Common.Domain.Connection.Tasks;
@@ -17,18 +20,20 @@ namespace Mobile.ViewModels.Accounts.Services
     [Export(InstanceKind.SingleInstance, typeof(TradingAccountsService))]
     public class TradingAccountsService
     {
-        private static readonly JsonSerializerOptions Options = new JsonSerializerOptions { PropertyNameCaseInsensitive = true };
+        private static readonly JsonSerializerOptions Options = new JsonSerializerOptions { PropertyNameCaseInsensitive = true, Converters = { new JsonStringEnumConverter() } };
 
         private readonly ServerConnection _connection;
         private readonly ICIdLoggedInUserService _loggedInUserService;
+        private readonly IAccountCreatedEventSource _accountCreatedEventSource;
         private readonly HashSet<long> _hiddenAccountIds = new HashSet<long>();
         private readonly Dictionary<long, string> _accountNames = new Dictionary<long, string>();
         private readonly Dictionary<long, string> _sharedWith = new Dictionary<long, string>();
 
-        public TradingAccountsService(ServerConnection connection, ICIdMainConnectionManager connectionManager)
+        public TradingAccountsService(ServerConnection connection, ICIdMainConnectionManager connectionManager, IAccountCreatedEventSource accountCreatedEventSource)
         {
             _connection = connection;
             _loggedInUserService = connectionManager;
+            _accountCreatedEventSource = accountCreatedEventSource;
             connectionManager.Connected += () => AccountsChanged?.Invoke();
         }
 
@@ -67,6 +72,7 @@ namespace Mobile.ViewModels.Accounts.Services
             if (result.Succeed)
             {
                 AccountsChanged?.Invoke();
+                _accountCreatedEventSource.Raise(new AccountCreatedEventArgs(result.Response.Deserialize<CIdTraderAccount>(Options)));
             }
 
             return result.Succeed ? null : result.Error;

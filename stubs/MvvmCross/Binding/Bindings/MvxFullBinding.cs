@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Android.Util;
 using MvvmCross.Binding.Bindings.Source;
 using MvvmCross.Binding.Bindings.Target;
 using MvvmCross.Binding.Combiners;
@@ -123,7 +124,16 @@ namespace MvvmCross.Binding.Bindings
 
             if (_converter != null && value != MvxBindingConstant.UnsetValue)
             {
-                value = _converter.Convert(value, _converterParameter);
+                try
+                {
+                    value = _converter.Convert(value, _converterParameter);
+                }
+                catch (Exception exception)
+                {
+                    // As MvvmCross does: a failing converter is reported and the binding takes its fallback.
+                    Log.Warn("MvxBind", $"Problem seen during binding execution for {_converter.GetType().Name} - problem {exception}");
+                    value = MvxBindingConstant.UnsetValue;
+                }
             }
 
             return value;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
+using Common.Domain.Account.Events;
 using Common.Domain.Application.Ready;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection.Tasks;
@@ -12,8 +13,9 @@ using Core.Framework.Extension.Cancellation;
 namespace Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector
 {
     /// <summary>
-    /// The user's trading accounts, loaded when the user signs in and again after each load of the copyings
-    /// (money moves between them), forgotten when the user signs out; an account keeps its object across loads.
+    /// The user's trading accounts, loaded when the user signs in, when the user creates one and again after each
+    /// load of the copyings (money moves between them), forgotten when the user signs out; an account keeps its
+    /// object across loads.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(IParentAccountsRepository))]
     public class ParentAccountsRepository : ReadyStatusProviderBase, IParentAccountsRepository
@@ -21,12 +23,13 @@ namespace Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSel
         private readonly CopyTradingConnection _connection;
         private List<CIdTraderAccount> _accounts = new List<CIdTraderAccount>();
 
-        public ParentAccountsRepository(CopyTradingConnection connection, FollowerRepository followerRepository)
+        public ParentAccountsRepository(CopyTradingConnection connection, FollowerRepository followerRepository, IAccountCreatedEventSource accountCreatedEventSource)
         {
             _connection = connection;
             _connection.Ready += () => _ = ReloadAsync();
             _connection.NotReady += Forget;
             followerRepository.Reloaded += () => _ = ReloadAsync();
+            accountCreatedEventSource.AccountCreated += args => _ = ReloadAsync();
             if (_connection.IsReady)
             {
                 _ = ReloadAsync();
