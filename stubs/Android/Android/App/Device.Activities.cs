@@ -12,7 +12,9 @@ namespace Android.App
         {
             if (intent.ComponentType == null)
             {
-                Android.Util.Log.Info("Device", $"No activity handles intent {intent.Action} {intent.Type}; ignored");
+                // A chooser names the intent it offers; its text is what a share sends.
+                var offered = intent.Extras?.Get(Intent.ExtraIntent) as Intent ?? intent;
+                Android.Util.Log.Info("Device", $"No activity handles intent {intent.Action} {offered.Type} {offered.GetStringExtra("android.intent.extra.TEXT")}; ignored");
                 return;
             }
 

@@ -1,30 +1,34 @@
 using Common.Domain.Application.Configuration;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
-using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.PartnerProgram;
+using Mobile.ViewModels.TestTools.Clipboard;
+using Mobile.ViewModels.TestTools.Sharing;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders
 {
     /// <summary>
-    /// The link to the broker's web platform, where a trader becomes a strategy provider. Copying and
-    /// sharing it need the device's clipboard and share sheet, which the app layer has no service for
-    /// yet; until then the link is shown to be copied by hand.
+    /// The link to the broker's web platform, where a trader becomes a strategy provider, to copy to
+    /// the device's clipboard or share through its share sheet.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(BecomeStrategyProviderPageViewModel))]
     public sealed class BecomeStrategyProviderPageViewModel : ViewModelBase, IBecomeStrategyProviderPageViewModel
     {
-        public BecomeStrategyProviderPageViewModel(IBuildConfiguration buildConfiguration)
+        private readonly ShareLinkCommands _commands;
+
+        public BecomeStrategyProviderPageViewModel(IBuildConfiguration buildConfiguration, IClipboardService clipboardService,
+                                                   ITextSharingService textSharingService = null)
         {
-            Link = buildConfiguration.CTraderWebUrl;
+            _commands = new ShareLinkCommands(buildConfiguration.CTraderWebUrl, clipboardService, textSharingService);
         }
 
         public string AnalyticScreenId => "CopyBecomeStrategyProvider";
 
-        public string Link { get; }
+        public string Link => _commands.Link;
 
-        public IMobileCommand CopyCommand { get; } = new MobileCommand(null);
+        public IMobileCommand CopyCommand => _commands.CopyCommand;
 
-        public IMobileCommand ShareCommand { get; } = new MobileCommand(null);
+        public IMobileCommand ShareCommand => _commands.ShareCommand;
     }
 }

@@ -55,6 +55,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying
             _selector.SelectedAccountChanged += OnAccountChanged;
             _rules = new CopyRulesViewModel(new StartCopyingRulesValidator(strategyProvider, _selector, plantStatusFactory, alreadyCopiedFactory));
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(strategyProvider);
+            FeesViewModel = new StartCopyingFeesViewModel(performanceFee: strategyProvider.PerformanceFee.ToString("0.00%", CultureInfo.CurrentCulture),
+                managementFee: strategyProvider.ManagementFee.ToString("0.00%", CultureInfo.CurrentCulture));
             _startCopyingCommand = new AsyncCommand(StartAsync, () => _amount > 0 && _rules.CanStartCopy && !Errors.HasErrors);
             _rules.CanStartCopyChanged += _startCopyingCommand.RaiseCanExecuteChanged;
             ShowAmountInfoCommand = new MobileCommand(() => ShowMessage(MobileStrings.AmountToInvest, MobileStrings.Copy_AddFunds_WarningMessage));
@@ -85,7 +87,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying
 
         public string AvailableFundsFormatted => _selector.SelectedAccount?.Account.Balance?.ToString("N" + AssetDigits, CultureInfo.CurrentCulture) ?? "-";
 
-        public IStartCopyingFeesViewModel FeesViewModel { get; } = new StartCopyingFeesViewModel();
+        public IStartCopyingFeesViewModel FeesViewModel { get; }
 
         public IStartCopyingWarningsViewModel WarningsViewModel => _rules;
 

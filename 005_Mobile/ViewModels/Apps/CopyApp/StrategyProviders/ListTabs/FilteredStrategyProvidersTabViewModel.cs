@@ -3,6 +3,7 @@ using System.Linq;
 using Common.Domain.Copy.StrategyProviders;
 using Core.Container;
 using Core.Container.Attributes;
+using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Filter;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Sort;
 using Mobile.ViewModels.Base.TabToolbarItems;
@@ -14,7 +15,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 {
     /// <summary>
-    /// The known strategies that pass the filter and the search.
+    /// The known strategies that pass the filter and the search; its toolbar also leads to becoming a
+    /// strategy provider.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(FilteredStrategyProvidersTabViewModel))]
     public sealed class FilteredStrategyProvidersTabViewModel : StrategyProvidersTabViewModelBase, IFilteredStrategyProvidersTabViewModel, ILoadingStatusViewModel
@@ -35,6 +37,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
             ToolbarItems = base.ToolbarItems
                 .Append(new ToolbarItemViewModel(null, TabToolbarItemKind.Filter, new MobileCommand(navigationService.Navigate<StrategyProvidersFilterViewModel>)))
                 .Append(new ToolbarItemViewModel(null, TabToolbarItemKind.SortList, new MobileCommand(() => navigationService.Navigate(sortDialogFactory.Create()))))
+                .Append(new ToolbarItemViewModel(MobileStrings.BecomeStrategyProviderToEarnMoreByBroadcastingYourTradingStrategies, TabToolbarItemKind.Help,
+                    new MobileCommand(navigationService.Navigate<BecomeStrategyProviderPageViewModel>)))
                 .ToList();
             Rebuild();
         }
