@@ -1,9 +1,8 @@
 using Common.Domain.Copy.StrategyProviders.Filter.Options;
-using MvvmCross.Platform.Converters;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class StrategyAgeToStringConverter : ValueConverter<StrategyAge, string>
+    public sealed class StrategyAgeToStringConverter : EnumToStringConverterBase<StrategyAge>
     {
         public static readonly StrategyAgeToStringConverter Instance = new StrategyAgeToStringConverter();
 

@@ -1,9 +1,8 @@
 using Common.Domain.Copy.StrategyProviders.Filter.Options;
-using MvvmCross.Platform.Converters;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class StrategyFollowersAmountToStringConverter : ValueConverter<StrategyFollowersAmount, string>
+    public sealed class StrategyFollowersAmountToStringConverter : EnumToStringConverterBase<StrategyFollowersAmount>
     {
         public static readonly StrategyFollowersAmountToStringConverter Instance = new StrategyFollowersAmountToStringConverter();
 

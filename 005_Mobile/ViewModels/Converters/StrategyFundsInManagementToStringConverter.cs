@@ -1,9 +1,8 @@
 using Common.Domain.Copy.StrategyProviders.Filter.Options;
-using MvvmCross.Platform.Converters;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class StrategyFundsInManagementToStringConverter : ValueConverter<StrategyFundsInManagement, string>
+    public sealed class StrategyFundsInManagementToStringConverter : EnumToStringConverterBase<StrategyFundsInManagement>
     {
         public static readonly StrategyFundsInManagementToStringConverter Instance = new StrategyFundsInManagementToStringConverter();
 

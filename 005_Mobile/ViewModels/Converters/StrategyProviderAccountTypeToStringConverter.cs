@@ -1,9 +1,8 @@
 using Common.Domain.Copy.StrategyProviders.Filter.Options;
-using MvvmCross.Platform.Converters;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class StrategyProviderAccountTypeToStringConverter : ValueConverter<StrategyProviderAccountType, string>
+    public sealed class StrategyProviderAccountTypeToStringConverter : EnumToStringConverterBase<StrategyProviderAccountType>
     {
         public static readonly StrategyProviderAccountTypeToStringConverter Instance = new StrategyProviderAccountTypeToStringConverter();
 

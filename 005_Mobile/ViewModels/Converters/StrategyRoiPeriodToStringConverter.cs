@@ -1,9 +1,8 @@
 using Common.Domain.Copy.Roi;
-using MvvmCross.Platform.Converters;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class StrategyRoiPeriodToStringConverter : ValueConverter<StrategyRoiPeriod, string>
+    public sealed class StrategyRoiPeriodToStringConverter : EnumToStringConverterBase<StrategyRoiPeriod>
     {
         public static readonly StrategyRoiPeriodToStringConverter Instance = new StrategyRoiPeriodToStringConverter();
 

@@ -1,9 +1,8 @@
 using Common.Domain.Copy.StrategyProviders.Filter.Options;
-using MvvmCross.Platform.Converters;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class StrategyRoiToStringConverter : ValueConverter<StrategyRoi, string>
+    public sealed class StrategyRoiToStringConverter : EnumToStringConverterBase<StrategyRoi>
     {
         public static readonly StrategyRoiToStringConverter Instance = new StrategyRoiToStringConverter();
 
