@@ -45,6 +45,7 @@ using Mobile.Droid.miriNex.Views.Tutorial;
 using Mobile.Droid.miriNex.Views.Tutorial.Utilities;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.List;
 using Mobile.Droid.miriNex.ValueSources;
+using Mobile.Droid.ViewModels.Apps.ChatApp.Attachments;
 using Mobile.Droid.ViewModels.Commands;
 using Mobile.Droid.ViewModels.Dialogs;
 using Mobile.Droid.ViewModels.Instrumentation;
@@ -218,6 +219,7 @@ namespace Mobile.Droid.miriNex
             builder.RegisterSingleInstanceAsSelf<UIThreadPolicyInitializer>();
             builder.RegisterSingleInstance<ProfileRejectedDialogService, IProfileRejectedDialogService>();
             builder.RegisterSingleInstance<DroidSharedAttachmentReader, ISharedAttachmentReader>();
+            builder.RegisterSingleInstance<DroidFileChooser, IDroidFileChooser>();
             builder.RegisterSingleInstance<DroidSharedAttachmentUriParser, ISharedAttachmentUriParser>();
             builder.RegisterSingleInstance<FileProviderWrapper, IFileProviderWrapper>();
             builder.RegisterSingleInstance<DroidHttpClientFactory, IHttpClientFactory>();

@@ -4,6 +4,7 @@ using Android.OS;
 using Common.Domain.Application;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Threading;
+using Mobile.Droid.miriNex.Infrastructure.ActivityResultsHandling;
 using Mobile.Droid.miriNex.Navigation;
 using Mobile.Droid.miriNex.Services.MainActivity;
 using Mobile.Droid.miriNex.Views.Notifications;
@@ -74,6 +75,13 @@ namespace Mobile.Droid.miriNex.Views.Main
                     RootResolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(Finish);
                 }
             });
+        }
+
+        /// <summary>Results of the screens started for one (the file chooser, sign-in pages) go to their handlers.</summary>
+        protected override void OnActivityResult(int requestCode, Result resultCode, Android.Content.Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            ActivityResultsService.Instance.OnActivityResult(requestCode, resultCode, data);
         }
 
         protected override void OnDestroy()

@@ -8,12 +8,31 @@ namespace Android.App
 {
     public static partial class Device
     {
+        /// <summary>
+        /// The device's file picker, asked for content: the user picks the newest file in the device's Downloads
+        /// folder; with none there the pick is cancelled. The result reaches the caller as Android delivers it, later.
+        /// </summary>
+        private static void PickFile(Activity caller, int requestCode)
+        {
+            var folder = new System.IO.DirectoryInfo(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath);
+            var file = folder.GetFiles().OrderByDescending(f => f.LastWriteTimeUtc).FirstOrDefault();
+            Android.Util.Log.Info("Device", file == null ? $"The file picker finds no file in {folder.FullName}; cancelled" : $"The file picker picks {file.FullName}");
+            var data = file == null ? null : new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(file.FullName)));
+            new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => caller.PerformActivityResult(requestCode, file == null ? (int)Result.Canceled : (int)Result.Ok, data));
+        }
+
         internal static void StartActivity(Intent intent, Activity caller, int requestCode)
         {
             if (intent.ComponentType == null)
             {
                 // A chooser names the intent it offers; its text is what a share sends.
                 var offered = intent.Extras?.Get(Intent.ExtraIntent) as Intent ?? intent;
+                if (offered.Action == Intent.ActionGetContent && caller != null && requestCode >= 0)
+                {
+                    PickFile(caller, requestCode);
+                    return;
+                }
+
                 Android.Util.Log.Info("Device", $"No activity handles intent {intent.Action} {offered.Type} {offered.GetStringExtra("android.intent.extra.TEXT")}; ignored");
                 return;
             }

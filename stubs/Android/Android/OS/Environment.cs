@@ -1,4 +1,4 @@
-// Stand-in for android.os.Environment: the device's shared storage is a folder in the temp directory.
+// Stand-in for android.os.Environment: the device's shared storage is the storage folder in the device's data folder.
 using System.IO;
 
 namespace Android.OS
@@ -9,7 +9,7 @@ namespace Android.OS
 
         public static Java.IO.File GetExternalStoragePublicDirectory(string type)
         {
-            var path = Path.Combine(Path.GetTempPath(), "android-device", "storage", type ?? string.Empty);
+            var path = Path.Combine(Android.App.Device.DataPath, "storage", type ?? string.Empty);
             Directory.CreateDirectory(path);
             return new Java.IO.File(path);
         }
