@@ -12,7 +12,7 @@ namespace Mobile.Droid.miriNex.Views.PartnerProgram.PartnerCenter.Refer
     /// Refer tab: the referral link with copy and share actions, the terms link, and the request to
     /// become a partner.
     /// </summary>
-    public class ReferTabView : BaseFullScreenFragment<ReferTabViewModel>
+    public class ReferTabView : TabFragment<ReferTabViewModel>
     {
         protected override int LayoutId => Resource.Layout.ReferTabView;
         protected override void CreateBindings(Android.Views.View view, MvxFluentBindingDescriptionSet<BaseFragment<ReferTabViewModel>, ReferTabViewModel> bindingSet)
