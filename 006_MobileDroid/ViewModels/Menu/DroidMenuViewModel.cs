@@ -1,6 +1,7 @@
 using Common.Domain.Application;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.ELRONEX;
+using Common.Domain.Network;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Menu;
 using Mobile.ViewModels.Controls.BalanceLine;
@@ -25,10 +26,11 @@ namespace Mobile.Droid.ViewModels.Menu
             INavigationService navigationService,
             IBrowserService browserService,
             IElronexBrowserService elronexBrowserService,
+            INetworkStateProvider networkStateProvider,
             ILogoutService logoutService = null,
             IBalanceLineViewModel balanceLineViewModel = null)
             : base(navigationHeaderViewModel, cultureNotificationService, troubleshootingReportService, buildConfiguration,
-                navigationService, browserService, elronexBrowserService, logoutService, balanceLineViewModel)
+                navigationService, browserService, elronexBrowserService, networkStateProvider, logoutService, balanceLineViewModel)
         {
         }
     }

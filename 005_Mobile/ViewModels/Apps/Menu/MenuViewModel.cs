@@ -3,6 +3,7 @@ using System.Linq;
 using Common.Domain.Application;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.ELRONEX;
+using Common.Domain.Network;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.FundsManagementApp;
 using Mobile.ViewModels.Apps.Menu.Items.Settings;
@@ -25,7 +26,8 @@ namespace Mobile.ViewModels.Apps.Menu
     /// <summary>
     /// The side menu's entries: deposit and withdrawal, the trade app's price alerts and order history, the partner
     /// centre and the share screen (where the build has a partner program), identity verification, the personal area
-    /// (Elronex builds), the licence agreement (where the build links one), settings, problem report and, where the build
+    /// (Elronex builds), the licence agreement (where the build links one), settings, problem report (marked while the
+    /// device has no network) and, where the build
     /// allows it, signing out.
     /// </summary>
     [Export(typeof(IMenuViewModel), InstanceKind.MultiInstance)]
@@ -39,11 +41,16 @@ namespace Mobile.ViewModels.Apps.Menu
             INavigationService navigationService,
             IBrowserService browserService,
             IElronexBrowserService elronexBrowserService,
+            INetworkStateProvider networkStateProvider,
             ILogoutService logoutService = null,
             IBalanceLineViewModel balanceLineViewModel = null)
         {
             NavigationHeaderViewModel = navigationHeaderViewModel;
             BalanceLineViewModel = balanceLineViewModel;
+            var reportItem = new MenuItemViewModel("Report a problem", MenuIconType.ReportProblem, troubleshootingReportService.Report);
+            void ShowNetworkState() => reportItem.HasAccent = networkStateProvider.NetworkState == NetworkState.Disconnected;
+            ShowNetworkState();
+            networkStateProvider.NetworkStateChanged += ShowNetworkState;
             var items = new List<object>
             {
                 new MenuItemViewModel("Deposit and withdraw", MenuIconType.DepositAndWithdraw, navigationService.NavigateAsRoot<FundsManagementViewModel>),
@@ -68,7 +75,7 @@ namespace Mobile.ViewModels.Apps.Menu
             }
 
             items.Add(new SettingsMenuItemViewModel("Settings", navigationService.Navigate<SettingsViewModel>, cultureNotificationService));
-            items.Add(new MenuItemViewModel("Report a problem", MenuIconType.ReportProblem, troubleshootingReportService.Report));
+            items.Add(reportItem);
             if (logoutService != null && logoutService.IsAllowed && !buildConfiguration.DisableSignOutButton)
             {
                 items.Add(new MenuItemViewModel("Sign out", MenuIconType.SignOut, () => logoutService.LogoutAsync(), isDangerousAction: true));
