@@ -36,9 +36,12 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
             ShowMoreCommand = new MobileCommand(Rebuild, () => FooterViewModel.CanLoadMore);
             ToolbarItems = base.ToolbarItems
                 .Append(new ToolbarItemViewModel(null, TabToolbarItemKind.Filter, new MobileCommand(navigationService.Navigate<StrategyProvidersFilterViewModel>)))
-                .Append(new ToolbarItemViewModel(null, TabToolbarItemKind.SortList, new MobileCommand(() => navigationService.Navigate(sortDialogFactory.Create()))))
                 .Append(new ToolbarItemViewModel(MobileStrings.BecomeStrategyProviderToEarnMoreByBroadcastingYourTradingStrategies, TabToolbarItemKind.Help,
                     new MobileCommand(navigationService.Navigate<BecomeStrategyProviderPageViewModel>)))
+                .Append(new ToolbarMenuViewModel(null, TabToolbarItemKind.MoreOptions, new IToolbarItemViewModel[]
+                {
+                    new ToolbarItemViewModel(MobileStrings.SortBy, TabToolbarItemKind.SortList, new MobileCommand(() => navigationService.Navigate(sortDialogFactory.Create())))
+                }))
                 .ToList();
             Rebuild();
         }
