@@ -11,8 +11,10 @@ using Common.Domain.Trading;
 using Core.Container;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.History;
 using Mobile.ViewModels.Apps.TradeApp.History.DealDetails;
+using Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing;
 using Mobile.ViewModels.Apps.TradeApp.History.Filter;
 using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
@@ -46,6 +48,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
         private readonly IFavoriteChartFramePeriodPersistenceService _favoritePeriods;
         private readonly NotificationPanelViewModel _notificationPanel;
         private readonly IPromptReviewService _promptReviewService;
+        private readonly IMainThreadDispatcher _mainThreadDispatcher;
+        private readonly IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> _closingDealCardFactory;
 
         public TradeServices(
             ITradingService trading,
@@ -59,7 +63,10 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IChartFramePeriodSelectionService periodSelection,
             IFavoriteChartFramePeriodPersistenceService favoritePeriods,
             NotificationPanelViewModel notificationPanel,
-            IPromptReviewService promptReviewService)
+            IPromptReviewService promptReviewService,
+            IUIThreadDispatcher uiThreadDispatcher,
+            IMainThreadDispatcher mainThreadDispatcher,
+            IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> closingDealCardFactory)
         {
             Trading = trading;
             QuoteSource = quoteSource;
@@ -73,6 +80,9 @@ namespace Mobile.ViewModels.Apps.TradeApp
             _favoritePeriods = favoritePeriods;
             _notificationPanel = notificationPanel;
             _promptReviewService = promptReviewService;
+            UIThreadDispatcher = uiThreadDispatcher;
+            _mainThreadDispatcher = mainThreadDispatcher;
+            _closingDealCardFactory = closingDealCardFactory;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
         }
 
@@ -93,6 +103,11 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public IDialogService DialogService { get; }
 
         public INavigationService NavigationService { get; }
+
+        /// <summary>
+        /// The thread the lists' collections change on; the trading changes on the quotes' thread.
+        /// </summary>
+        public IUIThreadDispatcher UIThreadDispatcher { get; }
 
         /// <summary>
         /// The period and order the history tabs show; the history filter screen edits it.
@@ -133,39 +148,44 @@ namespace Mobile.ViewModels.Apps.TradeApp
         }
 
         /// <summary>
-        /// Cancels the order, after the user agrees unless <paramref name="confirmed"/>.
+        /// Cancels the order, after the user agrees unless <paramref name="confirmed"/>; whether it was cancelled.
         /// </summary>
-        public async Task CancelOrderAsync(TradeOrder order, bool confirmed)
+        public async Task<bool> CancelOrderAsync(TradeOrder order, bool confirmed)
         {
             if (!confirmed && !await ConfirmAsync(order.Symbol.Name, $"Cancel the {order.TradeSide} {order.OrderType} order of {order.Volume:#,0.##} {order.Symbol.Name}?", "Cancel order"))
             {
-                return;
+                return false;
             }
 
             Trading.CancelOrder(order.Id);
+            return true;
         }
 
         public void ShowPosition(TradePosition position)
         {
-            var feed = new SymbolQuotesFeed(QuoteSource, position.Symbol.Name);
-            var modified = new ModifiedPositionViewModel(position, feed);
-            var cards = new PositionCardsViewModel(position, feed, Trading, ToUserTime);
-            IChartViewModel chart = CreateChart(position.Symbol.Name);
-            var tabs = new List<ITabViewModel>
+            // The chart's view models are made on the main thread, as the chart's repositories expect.
+            _mainThreadDispatcher.ExecuteAsync(() =>
             {
-                new ModifyPositionMainTabViewModel(position.TradeSide, position.Volume, modified, feed.Quotes,
-                    volume => ChangeVolume(position, volume),
-                    () => Reverse(position),
-                    () => Report(position.Symbol.Name, Trading.Send(Copy(position, position.TradeSide, position.Volume)), Opened(position.TradeSide, position.Volume)),
-                    () => _ = ClosePositionAsync(position, true)),
-                new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
-                    position.TakeProfit, position.StopLoss, feed.Quotes,
-                    (takeProfit, stopLoss, isTrailing) => Trading.ModifyPosition(position.Id, takeProfit, stopLoss, isTrailing)),
-                new ModifyPositionChartTabViewModel(chart, chart.PanelsCollectionViewModel.MainPanelViewModel.ChartContextViewModel,
-                    c => ShowFullScreenChart(c, position.Symbol.Name), SelectNextChartPeriod),
-                new ModifyPositionDetailsTabViewModel(cards, cards, cards, cards, cards)
-            };
-            NavigationService.Navigate(new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
+                var feed = new SymbolQuotesFeed(QuoteSource, position.Symbol.Name);
+                var modified = new ModifiedPositionViewModel(position, feed);
+                var cards = new PositionCardsViewModel(position, feed, Trading, ToUserTime);
+                IChartViewModel chart = CreateChart(position.Symbol.Name);
+                var tabs = new List<ITabViewModel>
+                {
+                    new ModifyPositionMainTabViewModel(position.TradeSide, position.Volume, modified, feed.Quotes,
+                        volume => ChangeVolume(position, volume),
+                        () => Reverse(position),
+                        () => Report(position.Symbol.Name, Trading.Send(Copy(position, position.TradeSide, position.Volume)), Opened(position.TradeSide, position.Volume)),
+                        () => _ = ClosePositionAsync(position, true)),
+                    new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
+                        position.TakeProfit, position.StopLoss, feed.Quotes,
+                        (takeProfit, stopLoss, isTrailing) => Trading.ModifyPosition(position.Id, takeProfit, stopLoss, isTrailing)),
+                    new ModifyPositionChartTabViewModel(chart, chart.PanelsCollectionViewModel.MainPanelViewModel.ChartContextViewModel,
+                        c => ShowFullScreenChart(c, position.Symbol.Name), SelectNextChartPeriod),
+                    new ModifyPositionDetailsTabViewModel(cards, cards, cards, cards, cards)
+                };
+                NavigationService.Navigate(() => new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
+            });
         }
 
         /// <summary>
@@ -201,10 +221,19 @@ namespace Mobile.ViewModels.Apps.TradeApp
             var request = new NewOrderRequest(order.Symbol, order.OrderType, order.TradeSide, order.Volume, order.Price, order.TakeProfit,
                 order.StopLoss, order.IsTrailingStopLoss, order.ExpiryUtc.HasValue ? ToUserTime(order.ExpiryUtc.Value) : (DateTime?)null, order.Comment);
             var feed = new SymbolQuotesFeed(QuoteSource, order.Symbol.Name);
-            NavigationService.Navigate(new ModifyPendingOrderViewModel(request, () => ToUserTime(DateTime.UtcNow), DialogService, feed,
+            ModifyPendingOrderViewModel modify = null;
+            modify = new ModifyPendingOrderViewModel(request, () => ToUserTime(DateTime.UtcNow), DialogService, feed,
                 changed => Trading.ModifyOrder(order.Id, changed.Volume, changed.Price, changed.TakeProfit, changed.StopLoss, changed.IsTrailingStopLoss,
                     changed.Expiry.HasValue ? UserTimeService.UserTimeToUtc(changed.Expiry.Value) : (DateTime?)null),
-                () => CancelOrderAsync(order, false)));
+                async () =>
+                {
+                    // A cancelled order has nothing left to modify.
+                    if (await CancelOrderAsync(order, false))
+                    {
+                        NavigationService.Close(modify);
+                    }
+                });
+            NavigationService.Navigate(modify);
         }
 
         public void ShowDeal(TradeDeal deal)
@@ -212,7 +241,9 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IReadOnlyList<TradeDeal> deals = Trading.Deals;
             var cards = new DealCardsViewModel(deal, deals.Where(d => d.PositionId == deal.PositionId),
                 id => ShowDeal(Trading.Deals.First(d => d.Id == id)), ToUserTime);
-            NavigationService.Navigate(new DealDetailsViewModel(Task.FromResult(cards.ToCardSet())));
+            DealDetailsViewModel.CardSet cardSet = cards.ToCardSet();
+            cardSet.ClosingDeal = _closingDealCardFactory.Create(deal);
+            NavigationService.Navigate(() => new DealDetailsViewModel(Task.FromResult(cardSet)));
         }
 
         public IEnumerable<IPositionViewModel> PositionRows(Func<TradePosition, bool> filter)

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Positions
@@ -50,20 +52,24 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
 
         protected void SetPositions(IEnumerable<IPositionViewModel> positions)
         {
-            foreach (IDisposable row in _positions.OfType<IDisposable>().ToArray())
+            // The trading changes on the quotes' thread; the list and its rows change on the UI thread.
+            _services.UIThreadDispatcher.ExecuteAsync(() =>
             {
-                row.Dispose();
-            }
+                foreach (IDisposable row in _positions.OfType<IDisposable>().ToArray())
+                {
+                    row.Dispose();
+                }
 
-            _positions.Clear();
-            foreach (IPositionViewModel position in positions)
-            {
-                _positions.Add(position);
-            }
+                _positions.Clear();
+                foreach (IPositionViewModel position in positions)
+                {
+                    _positions.Add(position);
+                }
 
-            RaisePropertyChanged(nameof(ClosePositionsCommandText));
-            RaisePropertyChanged(nameof(IsClosePositionsCommandVisible));
-            _closePositionsCommand.RaiseCanExecuteChanged();
+                RaisePropertyChanged(nameof(ClosePositionsCommandText));
+                RaisePropertyChanged(nameof(IsClosePositionsCommandVisible));
+                _closePositionsCommand.RaiseCanExecuteChanged();
+            }, DispatcherPriority.Auto);
         }
 
         /// <summary>
@@ -77,8 +83,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
             }
             else
             {
-                _services.NavigationService.Navigate(new CloseFilteredPositions.ExtendedCloseFilteredPositionsViewModel(_positions.ToArray(), _services.NavigationService));
+                _services.NavigationService.Navigate(() => CreateClosePositionsViewModel(_positions.ToArray(), _services.NavigationService));
             }
+        }
+
+        /// <summary>
+        /// The screen that picks which of several positions to close: by side, result and symbol.
+        /// </summary>
+        protected virtual INavigatableViewModel CreateClosePositionsViewModel(IReadOnlyList<IPositionViewModel> positions, INavigationService navigationService)
+        {
+            return new CloseFilteredPositions.ExtendedCloseFilteredPositionsViewModel(positions, navigationService);
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
                     new MobileCommand(navigationService.Navigate<BecomeStrategyProviderPageViewModel>)))
                 .Append(new ToolbarMenuViewModel(null, TabToolbarItemKind.MoreOptions, new IToolbarItemViewModel[]
                 {
-                    new ToolbarItemViewModel(MobileStrings.SortBy, TabToolbarItemKind.SortList, new MobileCommand(() => navigationService.Navigate(sortDialogFactory.Create())))
+                    new ToolbarItemViewModel(MobileStrings.SortBy, TabToolbarItemKind.SortList, new MobileCommand(() => navigationService.Navigate(() => sortDialogFactory.Create())))
                 }))
                 .ToList();
             Rebuild();

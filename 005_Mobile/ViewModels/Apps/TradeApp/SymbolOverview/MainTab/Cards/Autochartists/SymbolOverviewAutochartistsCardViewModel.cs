@@ -43,7 +43,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
             _previousCommand = new MobileCommand(() => Show(_index - 1), () => _index > 0);
             _nextCommand = new MobileCommand(() => Show(_index + 1), () => _index < _shown.Length - 1);
             _showDetailsCommand = new MobileCommand(
-                () => navigationService.Navigate(new AutochartistDetailsViewModel(_symbolName, _current, TradeViewModel)),
+                () => navigationService.Navigate(() => new AutochartistDetailsViewModel(_symbolName, _current, TradeViewModel)),
                 () => _current != null);
             if (!string.IsNullOrEmpty(symbolAlias))
             {
@@ -65,7 +65,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
 
         public IAutochartistViewModel LastFullyLoadedAutochartistViewModel => _current;
 
-        public bool IsLoadingAutochartistImage => _current != null && _current.ImageViewModel.Image == null;
+        /// <summary>While the shown pattern's picture, if it has one, has not arrived.</summary>
+        public bool IsLoadingAutochartistImage => _current != null && _shown[_index].Url != null && _current.ImageViewModel.Image == null;
 
         public string SelectedAutochartistAndCountString => _shown.Length == 0 ? string.Empty : $"{_index + 1}/{_shown.Length}";
 
