@@ -30,6 +30,7 @@ namespace Common.Domain.Copy.Followers
             _connection = connection;
             _strategyProviders = strategyProviders;
             _strategyProviders.Ready += () => _ = ReloadAsync();
+            _connection.Ready += () => _ = ReloadAsync();
             _connection.NotReady += Forget;
             eventSource.CopyingStarted += (id, deposit) => _ = ReloadAsync();
             eventSource.CopyingStopped += id => _ = ReloadAsync();
