@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection.Tasks;
 using Common.Domain.Copy;
+using Common.Domain.Copy.Followers;
 using Common.Domain.ValueSources;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
@@ -14,8 +15,9 @@ namespace Common.Domain.CId.EmailAlerts
 {
     /// <summary>
     /// The account the user works in: the one last switched to, else the first the server lists.
-    /// The accounts are loaded when the user signs in, and again on a switch to an account not loaded
-    /// yet (one made since), which is applied once it is.
+    /// The accounts are loaded when the user signs in, again after each load of the copyings (money moves
+    /// between them and the accounts), and on a switch to an account not loaded yet (one made since), which is
+    /// applied once it is.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ICurrentLinkedAccountProvider), typeof(CurrentLinkedAccountProvider))]
     public sealed class CurrentLinkedAccountProvider : ICurrentLinkedAccountProvider
@@ -25,10 +27,11 @@ namespace Common.Domain.CId.EmailAlerts
         private List<CIdTraderAccount> _accounts = new List<CIdTraderAccount>();
         private long? _currentAccountId;
 
-        public CurrentLinkedAccountProvider(CopyTradingConnection connection)
+        public CurrentLinkedAccountProvider(CopyTradingConnection connection, FollowerRepository followerRepository)
         {
             _connection = connection;
             _connection.Ready += () => _ = ReloadAsync();
+            followerRepository.Reloaded += () => _ = ReloadAsync();
             if (_connection.IsReady)
             {
                 _ = ReloadAsync();
