@@ -79,11 +79,8 @@ namespace Android.App
 
             activity.Window.DecorView.DispatchAttachedToWindow();
             activity.Window.DecorView.RequestLayout();
-            if (previous != null)
-            {
-                previous.Window.DecorView.DispatchDetachedFromWindow();
-                previous.PerformStop();
-            }
+            // A covered activity stops, its views stay attached to its window until it is destroyed, as on Android.
+            previous?.PerformStop();
 
             if ((intent.Flags & ActivityFlags.ClearTask) != 0)
             {
@@ -167,7 +164,11 @@ namespace Android.App
                 }
 
                 next.PerformResume();
-                next.Window.DecorView.DispatchAttachedToWindow();
+                if (!next.Window.DecorView.IsAttachedToWindow)
+                {
+                    next.Window.DecorView.DispatchAttachedToWindow();
+                }
+
                 next.Window.DecorView.RequestLayout();
             }
 
