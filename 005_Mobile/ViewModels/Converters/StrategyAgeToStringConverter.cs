@@ -2,7 +2,7 @@ using Common.Domain.Copy.StrategyProviders.Filter.Options;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class StrategyAgeToStringConverter : EnumToStringConverterBase<StrategyAge>
+    public sealed class StrategyAgeToStringConverter : EnumToStringConverter<StrategyAge>
     {
         public static readonly StrategyAgeToStringConverter Instance = new StrategyAgeToStringConverter();
 

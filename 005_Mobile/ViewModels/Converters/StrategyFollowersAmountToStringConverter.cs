@@ -2,7 +2,7 @@ using Common.Domain.Copy.StrategyProviders.Filter.Options;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class StrategyFollowersAmountToStringConverter : EnumToStringConverterBase<StrategyFollowersAmount>
+    public sealed class StrategyFollowersAmountToStringConverter : EnumToStringConverter<StrategyFollowersAmount>
     {
         public static readonly StrategyFollowersAmountToStringConverter Instance = new StrategyFollowersAmountToStringConverter();
 

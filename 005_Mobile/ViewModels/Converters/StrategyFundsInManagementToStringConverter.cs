@@ -2,7 +2,7 @@ using Common.Domain.Copy.StrategyProviders.Filter.Options;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class StrategyFundsInManagementToStringConverter : EnumToStringConverterBase<StrategyFundsInManagement>
+    public sealed class StrategyFundsInManagementToStringConverter : EnumToStringConverter<StrategyFundsInManagement>
     {
         public static readonly StrategyFundsInManagementToStringConverter Instance = new StrategyFundsInManagementToStringConverter();
 

@@ -2,7 +2,7 @@ using Common.Domain.Copy.StrategyProviders.Filter.Options;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class StrategyProviderAccountTypeToStringConverter : EnumToStringConverterBase<StrategyProviderAccountType>
+    public sealed class StrategyProviderAccountTypeToStringConverter : EnumToStringConverter<StrategyProviderAccountType>
     {
         public static readonly StrategyProviderAccountTypeToStringConverter Instance = new StrategyProviderAccountTypeToStringConverter();
 

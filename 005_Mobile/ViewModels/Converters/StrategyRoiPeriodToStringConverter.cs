@@ -2,7 +2,7 @@ using Common.Domain.Copy.Roi;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class StrategyRoiPeriodToStringConverter : EnumToStringConverterBase<StrategyRoiPeriod>
+    public sealed class StrategyRoiPeriodToStringConverter : EnumToStringConverter<StrategyRoiPeriod>
     {
         public static readonly StrategyRoiPeriodToStringConverter Instance = new StrategyRoiPeriodToStringConverter();
 

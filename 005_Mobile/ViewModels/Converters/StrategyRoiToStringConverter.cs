@@ -2,7 +2,7 @@ using Common.Domain.Copy.StrategyProviders.Filter.Options;
 
 namespace Mobile.ViewModels.Converters
 {
-    public sealed class StrategyRoiToStringConverter : EnumToStringConverterBase<StrategyRoi>
+    public sealed class StrategyRoiToStringConverter : EnumToStringConverter<StrategyRoi>
     {
         public static readonly StrategyRoiToStringConverter Instance = new StrategyRoiToStringConverter();
 
