@@ -187,11 +187,15 @@ namespace Android.App
 
         private static View FindShown(string idNameOrText)
         {
+            // "name#N" is the N-th shown view of that id or text (views sharing an id, such as toolbar buttons).
+            var hash = idNameOrText.LastIndexOf('#');
+            var index = hash > 0 && int.TryParse(idNameOrText.Substring(hash + 1), out var number) && number > 0 ? number - 1 : 0;
+            idNameOrText = index > 0 ? idNameOrText.Substring(0, hash) : idNameOrText;
             foreach (var window in Windows().Reverse().ToArray())
             {
                 var views = Descendants(window.DecorView).Where(v => v.IsShown).ToList();
-                var view = views.FirstOrDefault(v => v.Id > 0 && Table.NameOf(v.Id).Name == idNameOrText)
-                    ?? views.FirstOrDefault(v => v is TextView t && t.Text == idNameOrText);
+                var view = views.Where(v => v.Id > 0 && Table.NameOf(v.Id).Name == idNameOrText).ElementAtOrDefault(index)
+                    ?? views.Where(v => v is TextView t && t.Text == idNameOrText).ElementAtOrDefault(index);
                 if (view != null)
                 {
                     return view;
