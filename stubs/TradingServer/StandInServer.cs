@@ -169,6 +169,8 @@ namespace TradingServer
                     return _users.DepositDemo((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["amount"] ?? 0, (string)payload["comment"]);
                 case "WithdrawDemo":
                     return _users.WithdrawDemo((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["amount"] ?? 0, (string)payload["comment"]);
+                case "BookDealProfit":
+                    return _users.BookDealProfit((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["profit"] ?? 0);
                 case "GetTransactions":
                     return _users.GetTransactions((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "GetChatMessages":

@@ -7,7 +7,7 @@ using System.Text.Json.Nodes;
 
 namespace TradingServer
 {
-    public sealed class UserDirectory
+    public sealed partial class UserDirectory
     {
         private const decimal MaxDemoTransfer = 1000000000m;
 

@@ -1,12 +1,22 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Common.Connection;
 using Common.Domain.Account;
+using Common.Domain.CId.Account;
+using Common.Domain.CId.Authentication;
+using Common.Domain.CId.EmailAlerts;
+using Common.Domain.Copy;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
 using Common.Domain.Trading;
+using Common.Domain.ValueSources;
 using NSubstitute;
+using TradingServer;
 using Xunit;
 
 namespace CommonDomain.Tests
@@ -15,16 +25,21 @@ namespace CommonDomain.Tests
     {
         private readonly Quotes _quotes = new Quotes();
         private readonly ISymbol _symbol = Substitute.For<ISymbol>();
+        private readonly IValueSource<ICIdTraderAccount> _currentAccount = Substitute.For<IValueSource<ICIdTraderAccount>>();
+        private readonly ICurrentLinkedAccountProvider _accounts = Substitute.For<ICurrentLinkedAccountProvider>();
+        private readonly CopyTradingConnection _noServer = new CopyTradingConnection(new ServerConnection("127.0.0.1", 0), Substitute.For<ICIdMainConnectionManager>());
 
         public TradingServiceTests()
         {
             _symbol.Name.Returns("EURUSD");
+            _accounts.CurrentLinkedAccount.Returns(_currentAccount);
+            _currentAccount.Value.Returns((ICIdTraderAccount)null);
         }
 
         [Fact]
         public void AMarketBuyFillsAtTheAskAndItsStopLossClosesItAtTheBidIntoADeal()
         {
-            var trading = new TradingService(_quotes);
+            var trading = new TradingService(_quotes, _accounts, _noServer);
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
 
             Assert.Null(trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, 1.0950m, false, null, null)));
@@ -43,7 +58,7 @@ namespace CommonDomain.Tests
         [Fact]
         public void ABuyLimitWaitsUntilTheAskReachesItsPriceAndAnOrderWithoutVolumeOrPriceIsRefused()
         {
-            var trading = new TradingService(_quotes);
+            var trading = new TradingService(_quotes, _accounts, _noServer);
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
 
             Assert.NotNull(trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 0m, null, null, null, false, null, null)));
@@ -60,9 +75,71 @@ namespace CommonDomain.Tests
         }
 
         [Fact]
+        public void EachAccountKeepsItsOwnTradingAndTheCurrentAccountsIsGiven()
+        {
+            var demo = new CIdTraderAccount { CtidTraderAccountId = 1 };
+            var live = new CIdTraderAccount { CtidTraderAccountId = 2, IsLive = true };
+            _currentAccount.Value.Returns(demo);
+            var trading = new TradingService(_quotes, _accounts, _noServer);
+            var changes = 0;
+            trading.Changed += () => changes++;
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, 1.0950m, false, null, null));
+            trading.Send(new TradeOrder(_symbol, OrderType.Limit, TradeSide.Buy, 1000m, 1.0990m, null, null, false, null, null));
+
+            _currentAccount.Value.Returns(live);
+            _currentAccount.Invalidated += Raise.Event<Action>();
+            Assert.Equal(3, changes);
+            Assert.Empty(trading.Positions);
+            Assert.Empty(trading.Orders);
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Sell, 2000m, null, null, null, false, null, null));
+
+            // The demo account's stop loss and limit order work while the live one is current.
+            _quotes.Set("EURUSD", 1.0949m, 1.0951m);
+            Assert.Equal(TradeSide.Sell, Assert.Single(trading.Positions).TradeSide);
+            Assert.Empty(trading.Deals);
+
+            _currentAccount.Value.Returns(demo);
+            _currentAccount.Invalidated += Raise.Event<Action>();
+            Assert.Equal(1.0951m, Assert.Single(trading.Positions).EntryPrice);
+            Assert.Empty(trading.Orders);
+            Assert.Equal(1.0949m, Assert.Single(trading.Deals).ClosePrice);
+        }
+
+        [Fact]
+        public async Task ClosingAPositionBooksItsProfitOrLossInTheAccountsBalanceOnTheServer()
+        {
+            using var server = new StandInServer(0);
+            server.Start();
+            using var connection = new ServerConnection("127.0.0.1", server.Port);
+            var signIn = new CIdMainConnectionManager(connection);
+            await signIn.SignUp("deals@example.com", "Secret123!", false);
+            var user = new CopyTradingConnection(connection, signIn);
+            await user.SendAsync("CreateAccount", new { isLive = false, depositCurrency = "USD", leverage = 100, balance = 5000m }, null);
+            var accounts = new CurrentLinkedAccountProvider(user);
+            await Until(() => accounts.CurrentLinkedAccount.Value != null);
+            ICIdTraderAccount account = accounts.CurrentLinkedAccount.Value;
+            _symbol.QuoteAsset.Returns(new Asset(2, "USD", 5));
+            var trading = new TradingService(_quotes, accounts, user);
+
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 10000m, null, null, null, false, null, null));
+            _quotes.Set("EURUSD", 1.1052m, 1.1054m);
+            trading.ClosePosition(Assert.Single(trading.Positions).Id);
+            await Until(() => account.Balance == 5050m);
+
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Sell, 10000m, null, null, null, false, null, null));
+            _quotes.Set("EURUSD", 1.1072m, 1.1074m);
+            trading.ClosePosition(Assert.Single(trading.Positions).Id);
+            await Until(() => account.Balance == 5028m);
+            JsonElement listed = (await user.SendAsync("GetAccounts", null, null)).Response;
+            Assert.Equal(5028m, listed.GetProperty("accounts")[0].GetProperty("balance").GetDecimal());
+        }
+
+        [Fact]
         public void TheAccountFiguresFollowTheOpenPositionsPricedInTheDepositCurrency()
         {
-            var trading = new TradingService(_quotes);
+            var trading = new TradingService(_quotes, _accounts, _noServer);
             var info = new TradingAccountInfo { Leverage = 100 };
             info.SetBalance(5000m, 1);
             info.SetDepositAsset(new Asset(0, "USD", 2));
@@ -92,6 +169,16 @@ namespace CommonDomain.Tests
             Assert.Equal(5210m, figures.Equity);
             Assert.Equal(23m, figures.MarginUsed);
             Assert.Equal(5187m, figures.FreeMargin);
+        }
+
+        private static async Task Until(Func<bool> condition)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(clock.Elapsed < TimeSpan.FromSeconds(10), "The account did not change in time");
+                await Task.Delay(50);
+            }
         }
 
         private sealed class Quotes : ISymbolQuoteSource

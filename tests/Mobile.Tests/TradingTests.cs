@@ -1,6 +1,11 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Connection;
+using Common.Domain.CId.Account;
+using Common.Domain.CId.Authentication;
+using Common.Domain.CId.EmailAlerts;
+using Common.Domain.Copy;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Traders;
@@ -41,7 +46,9 @@ namespace Mobile.Tests
             _symbol.Name.Returns("EURUSD");
             _symbol.Digits.Returns(5);
             SetQuotes(1.10000m, 1.10010m);
-            _trading = new TradingService(_quotes);
+            var noAccount = Substitute.For<ICurrentLinkedAccountProvider>();
+            noAccount.CurrentLinkedAccount.Value.Returns((ICIdTraderAccount)null);
+            _trading = new TradingService(_quotes, noAccount, new CopyTradingConnection(new ServerConnection("127.0.0.1", 0), Substitute.For<ICIdMainConnectionManager>()));
             var inline = new ThreadDispatcher(action => action(), () => true);
             var userTime = Substitute.For<Common.Domain.Time.IUserTimeService>();
             userTime.UtcToUserTime(Arg.Any<DateTime>()).Returns(call => call.Arg<DateTime>());

@@ -94,7 +94,7 @@ namespace Common.Domain.Account
                 foreach (TradePosition position in _tradingService.Positions)
                 {
                     if (_quoteSource.TryGetQuotes(position.Symbol.Name, out Quote bid, out Quote ask)
-                        && TryGetRate(position.Symbol.QuoteAsset.Name, currency, out decimal rate))
+                        && _quoteSource.TryGetRate(position.Symbol.QuoteAsset.Name, currency, out decimal rate))
                     {
                         profit += position.ProfitAt(bid.Price, ask.Price) * rate;
                         margin += position.Volume * position.EntryPrice / leverage * rate;
@@ -108,33 +108,6 @@ namespace Common.Domain.Account
             MarginUsed = Math.Round(margin, 2);
             Equity = Balance + GrossProfit;
             Updated?.Invoke();
-        }
-
-        /// <summary>
-        /// What one unit of the currency is worth in the deposit currency: by the bid of the symbol quoting it in the
-        /// deposit currency, else by the inverse ask of the symbol quoting the deposit currency in it.
-        /// </summary>
-        private bool TryGetRate(string fromCurrency, string toCurrency, out decimal rate)
-        {
-            rate = 1m;
-            if (string.Equals(fromCurrency, toCurrency, StringComparison.OrdinalIgnoreCase))
-            {
-                return true;
-            }
-
-            if (_quoteSource.TryGetQuotes(fromCurrency + toCurrency, out Quote bid, out _))
-            {
-                rate = bid.Price;
-                return true;
-            }
-
-            if (_quoteSource.TryGetQuotes(toCurrency + fromCurrency, out _, out Quote ask) && ask.Price > 0m)
-            {
-                rate = 1m / ask.Price;
-                return true;
-            }
-
-            return false;
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Common.Domain.Trading
 {
     /// <summary>
-    /// The account's positions, pending orders and closing deals, and the trading operations on them.
+    /// The current linked account's positions, pending orders and closing deals, and the trading operations on them.
     /// </summary>
     public interface ITradingService
     {
