@@ -115,12 +115,11 @@ namespace CommonDomain.Tests
             var signIn = new CIdMainConnectionManager(connection);
             await signIn.SignUp("deals@example.com", "Secret123!", false);
             var user = new CopyTradingConnection(connection, signIn);
-            await user.SendAsync("CreateAccount", new { isLive = false, depositCurrency = "USD", leverage = 100, balance = 5000m }, null);
-            var accounts = new CurrentLinkedAccountProvider(user);
-            await Until(() => accounts.CurrentLinkedAccount.Value != null);
-            ICIdTraderAccount account = accounts.CurrentLinkedAccount.Value;
+            JsonElement created = (await user.SendAsync("CreateAccount", new { isLive = false, depositCurrency = "USD", leverage = 100, balance = 5000m }, null)).Response;
+            var account = new CIdTraderAccount { CtidTraderAccountId = created.GetProperty("ctidTraderAccountId").GetInt64(), DepositCurrency = "USD", Balance = 5000m };
+            _currentAccount.Value.Returns(account);
             _symbol.QuoteAsset.Returns(new Asset(2, "USD", 5));
-            var trading = new TradingService(_quotes, accounts, user);
+            var trading = new TradingService(_quotes, _accounts, user);
 
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
             trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 10000m, null, null, null, false, null, null));
