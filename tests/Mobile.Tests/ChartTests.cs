@@ -2,11 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Connection;
 using Common.Domain.Account;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Chart;
 using Common.Domain.ChartFrames;
+using Common.Domain.CId.Authentication;
 using Common.Domain.CId.EmailAlerts;
+using Common.Domain.Copy;
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.HorizontalLine;
 using Common.Domain.Repositories.Collections;
@@ -186,7 +189,8 @@ namespace Mobile.Tests
                 (call[1], call[2]) = (new Quote(1.1m, default), new Quote(1.1001m, default));
                 return true;
             });
-            var trading = new TradingService(quotes);
+            var trading = new TradingService(quotes, Substitute.For<ICurrentLinkedAccountProvider>(),
+                new CopyTradingConnection(new ServerConnection("127.0.0.1", 0), Substitute.For<ICIdMainConnectionManager>()));
             trading.Send(new TradeOrder(symbol, OrderType.Limit, TradeSide.Buy, 1000m, 1.09m, null, 1.08m, false, null, null));
             trading.Send(new TradeOrder(symbol, OrderType.Market, TradeSide.Sell, 2000m, null, null, null, false, null, null));
             var trendBars = Substitute.For<ITrendBarSource>();
