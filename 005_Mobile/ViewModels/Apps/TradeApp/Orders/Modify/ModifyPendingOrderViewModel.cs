@@ -58,7 +58,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
             stopLoss.IsTrailingStopLoss = order.IsTrailingStopLoss;
             StopLossViewModel = stopLoss;
             ExpiryViewModel = new PendingOrderExpiryViewModel(nowInUserZone, order.Expiry);
-            ChangeHighLowDescriptionViewModel = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(SymbolQuotesViewModel.BidAskDescription);
+            var bidAskDescription = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(SymbolQuotesViewModel.BidAskDescription);
+            // The line follows the quotes, as the prices beside it do.
+            SymbolQuotesViewModel.PropertyChanged += (sender, args) => bidAskDescription.Value = SymbolQuotesViewModel.BidAskDescription;
+            ChangeHighLowDescriptionViewModel = bidAskDescription;
             ModifyCommand = new MobileCommand(Modify);
             CancelCommand = new MobileCommand(() => _ = cancel());
         }

@@ -19,7 +19,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market
             : base(symbol, tradeSide, quotes, send)
         {
             SymbolSelectorViewModel = new SingleSymbolSelectorViewModel(symbol);
-            ChangeHighLowDescriptionViewModel = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(quotes.BidAskDescription);
+            var bidAskDescription = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(quotes.BidAskDescription);
+            // The line follows the quotes, as the prices beside it do.
+            quotes.PropertyChanged += (sender, args) => bidAskDescription.Value = quotes.BidAskDescription;
+            ChangeHighLowDescriptionViewModel = bidAskDescription;
         }
 
         public override string Title => "Market";

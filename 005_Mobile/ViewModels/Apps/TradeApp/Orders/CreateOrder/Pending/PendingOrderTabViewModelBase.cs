@@ -31,7 +31,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
             };
             ExpiryViewModel = new PendingOrderExpiryViewModel(nowInUserZone);
             SymbolSelectorViewModel = new SingleSymbolSelectorViewModel(symbol);
-            ChangeHighLowDescriptionViewModel = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(quotes.BidAskDescription);
+            var bidAskDescription = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(quotes.BidAskDescription);
+            // The line follows the quotes, as the prices beside it do.
+            quotes.PropertyChanged += (sender, args) => bidAskDescription.Value = quotes.BidAskDescription;
+            ChangeHighLowDescriptionViewModel = bidAskDescription;
         }
 
         public Task Initialization => Task.CompletedTask;
