@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Mobile.Droid.miriNex.Infrastructure;
@@ -7,7 +9,7 @@ namespace Run
 {
     /// <summary>
     /// Starts the app as Android does (the application's OnCreate, then the launcher activity) and reads
-    /// commands: tap ID, doubletap ID, hold ID (a long press), type ID TEXT, back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, quit.
+    /// commands: tap ID, doubletap ID, hold ID (a long press), drag ID DX DY, pinch ID SCALE, type ID TEXT, back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, quit.
     /// </summary>
     public static class Program
     {
@@ -40,6 +42,12 @@ namespace Run
                         var held = line.Trim().Substring(5).Trim();
                         Report(Device.LongPress(held), $"view '{held}' on the screen");
                         break;
+                    case "drag" when words.Length > 2 && TryGesture(line, 2, out var dragged, out var amounts):
+                        Report(Device.Swipe(dragged, amounts[0], amounts[1]), $"view '{dragged}' on the screen");
+                        break;
+                    case "pinch" when words.Length > 2 && TryGesture(line, 1, out var pinched, out var scale):
+                        Report(Device.Pinch(pinched, scale[0]), $"view '{pinched}' on the screen");
+                        break;
                     case "type" when words.Length > 1:
                         Report(Device.TypeText(words[1], words.Length > 2 ? words[2] : string.Empty), $"view '{words[1]}' on the screen");
                         break;
@@ -67,10 +75,19 @@ namespace Run
                         Environment.Exit(0);
                         return;
                     default:
-                        Console.WriteLine("commands: tap ID | doubletap ID | hold ID | type ID TEXT | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | quit");
+                        Console.WriteLine("commands: tap ID | doubletap ID | hold ID | drag ID DX DY | pinch ID SCALE | type ID TEXT | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | quit");
                         break;
                 }
             }
+        }
+
+        /// <summary>Splits "command ID N1 .. Nn" into the view (spaces allowed) and its last n numbers.</summary>
+        private static bool TryGesture(string line, int count, out string view, out float[] numbers)
+        {
+            var words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            view = string.Join(' ', words.Skip(1).Take(words.Length - 1 - count));
+            numbers = words.Skip(words.Length - count).Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out var n) ? n : float.NaN).ToArray();
+            return view.Length > 0 && numbers.All(n => !float.IsNaN(n));
         }
 
         private static void Report(bool done, string missing)

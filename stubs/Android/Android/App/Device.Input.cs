@@ -31,11 +31,54 @@ namespace Android.App
         /// <summary>Taps the view twice in quick succession.</summary>
         public static bool DoubleTap(string idNameOrText) => Touch(idNameOrText, 2, 0, 0);
 
-        /// <summary>Drags a finger across the view from its centre by (dx, dy) pixels, as a swipe or scroll.</summary>
+        /// <summary>Drags a finger across the view from its centre by (dx, dy) pixels, as a swipe, scroll or drag.</summary>
         public static bool Swipe(string idNameOrText, float dx, float dy) => Touch(idNameOrText, 1, dx, dy);
 
-        /// <summary>Sends down, moves and up to the view, or to the nearest parent that takes the down, as Android does for untouched children.</summary>
-        private static bool Touch(string idNameOrText, int taps, float dx, float dy)
+        /// <summary>Pinches the view: two fingers side by side on its centre, half its width apart, move until their span is scale times as wide.</summary>
+        public static bool Pinch(string idNameOrText, float scale) => Gesture(idNameOrText, (view, root, x, y, time) =>
+        {
+            var span = Math.Max(view.Width / 2f, 1f);
+            var ids = new[] { 0, 1 };
+            MotionEvent At(long at, MotionEventActions action, float width) =>
+                MotionEvent.Obtain(time, time + at, action, ids, new[] { x - width / 2, x + width / 2 }, new[] { y, y });
+            root.DispatchTouchEvent(MotionEvent.Obtain(time, time, MotionEventActions.Down, x - span / 2, y, MetaKeyStates.None));
+            root.DispatchTouchEvent(At(10, MotionEventActions.Pointer2Down, span));
+            for (var step = 1; step <= 5; step++)
+            {
+                root.DispatchTouchEvent(At(10 + step * 20, MotionEventActions.Move, span * (1 + (scale - 1) * step / 5)));
+            }
+
+            root.DispatchTouchEvent(At(130, MotionEventActions.Pointer2Up, span * scale));
+            root.DispatchTouchEvent(MotionEvent.Obtain(time, time + 140, MotionEventActions.Up, x - span * scale / 2, y, MetaKeyStates.None));
+        });
+
+        /// <summary>The view the finger is put on while a gesture is delivered; view groups hand the down towards it.</summary>
+        internal static View TouchedView { get; private set; }
+
+        /// <summary>Delivers down, moves and up (and a second tap) of one finger put on the view.</summary>
+        private static bool Touch(string idNameOrText, int taps, float dx, float dy) => Gesture(idNameOrText, (view, root, x, y, time) =>
+        {
+            root.DispatchTouchEvent(MotionEvent.Obtain(time, time, MotionEventActions.Down, x, y, MetaKeyStates.None));
+            for (var step = 1; step <= 5 && (dx != 0 || dy != 0); step++)
+            {
+                root.DispatchTouchEvent(MotionEvent.Obtain(time, time + step * 20, MotionEventActions.Move, x + dx * step / 5, y + dy * step / 5, MetaKeyStates.None));
+            }
+
+            root.DispatchTouchEvent(MotionEvent.Obtain(time, time + 120, MotionEventActions.Up, x + dx, y + dy, MetaKeyStates.None));
+            for (var tap = 1; tap < taps; tap++)
+            {
+                var next = time + tap * 150;
+                root.DispatchTouchEvent(MotionEvent.Obtain(next, next, MotionEventActions.Down, x, y, MetaKeyStates.None));
+                root.DispatchTouchEvent(MotionEvent.Obtain(next, next + 50, MotionEventActions.Up, x, y, MetaKeyStates.None));
+            }
+        });
+
+        /// <summary>
+        /// Puts the finger(s) on the shown view and lets the gesture deliver its events to the view's window root, which
+        /// dispatches them down the view tree as Android does: to the child under the finger, back up to the parents while
+        /// none takes it. The gesture is given the view, the root, where the finger lands in the root's coordinates and the time.
+        /// </summary>
+        private static bool Gesture(string idNameOrText, Action<View, View, float, float, long> deliver)
         {
             var found = false;
             Invoke(() =>
@@ -47,34 +90,33 @@ namespace Android.App
                 }
 
                 found = true;
-                var time = System.Environment.TickCount64;
-                for (var target = view; target != null; target = target.Parent as View)
+                var (root, x, y) = FingerOn(view);
+                TouchedView = view;
+                try
                 {
-                    // A finger lands on what the view shows: the middle of what it drew, else its middle.
-                    var drawn = target == view ? view.DrawnArea : null;
-                    var (x, y) = drawn != null ? ((drawn.Left + drawn.Right) / 2, (drawn.Top + drawn.Bottom) / 2) : (target.Width / 2f, target.Height / 2f);
-                    if (!target.DispatchTouchEvent(MotionEvent.Obtain(time, time, MotionEventActions.Down, x, y, MetaKeyStates.None)))
-                    {
-                        continue;
-                    }
-
-                    for (var step = 1; step <= 5 && (dx != 0 || dy != 0); step++)
-                    {
-                        target.DispatchTouchEvent(MotionEvent.Obtain(time, time + step * 20, MotionEventActions.Move, x + dx * step / 5, y + dy * step / 5, MetaKeyStates.None));
-                    }
-
-                    target.DispatchTouchEvent(MotionEvent.Obtain(time, time + 120, MotionEventActions.Up, x + dx, y + dy, MetaKeyStates.None));
-                    for (var tap = 1; tap < taps; tap++)
-                    {
-                        var next = time + tap * 150;
-                        target.DispatchTouchEvent(MotionEvent.Obtain(next, next, MotionEventActions.Down, x, y, MetaKeyStates.None));
-                        target.DispatchTouchEvent(MotionEvent.Obtain(next, next + 50, MotionEventActions.Up, x, y, MetaKeyStates.None));
-                    }
-
-                    return;
+                    deliver(view, root, x, y, System.Environment.TickCount64);
+                }
+                finally
+                {
+                    TouchedView = null;
                 }
             });
             return found;
+        }
+
+        /// <summary>The view's window root and where, in the root's coordinates, a finger lands on what the view shows: the middle of what it drew, else its middle.</summary>
+        private static (View Root, float X, float Y) FingerOn(View view)
+        {
+            var drawn = view.DrawnArea;
+            var (x, y) = drawn != null ? ((drawn.Left + drawn.Right) / 2, (drawn.Top + drawn.Bottom) / 2) : (view.Width / 2f, view.Height / 2f);
+            var root = view;
+            for (; root.Parent is View parent; root = parent)
+            {
+                x += root.X - parent.ScrollX;
+                y += root.Y - parent.ScrollY;
+            }
+
+            return (root, x, y);
         }
 
         /// <summary>Focuses the shown text field with this id name (or the first one inside that view) and replaces its text, as typing does.</summary>
@@ -189,8 +231,10 @@ namespace Android.App
         {
             // "name#N" is the N-th shown view of that id or text (views sharing an id, such as toolbar buttons).
             var hash = idNameOrText.LastIndexOf('#');
-            var index = hash > 0 && int.TryParse(idNameOrText.Substring(hash + 1), out var number) && number > 0 ? number - 1 : 0;
-            idNameOrText = index > 0 ? idNameOrText.Substring(0, hash) : idNameOrText;
+            var number = 0;
+            var numbered = hash > 0 && int.TryParse(idNameOrText.Substring(hash + 1), out number) && number > 0;
+            var index = numbered ? number - 1 : 0;
+            idNameOrText = numbered ? idNameOrText.Substring(0, hash) : idNameOrText;
             foreach (var window in Windows().Reverse().ToArray())
             {
                 var views = Descendants(window.DecorView).Where(v => v.IsShown).ToList();

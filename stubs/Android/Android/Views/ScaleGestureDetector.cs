@@ -1,4 +1,7 @@
-// Stand-in for android.view.ScaleGestureDetector: the stand-in device delivers one pointer, so no pinch ever starts.
+// Stand-in for android.view.ScaleGestureDetector: from two or more pointers it tells a pinch's begin, each change of
+// the span between the fingers (around their focus) and its end, when fingers go down or up.
+using System;
+using System.Linq;
 using Android.Content;
 using Android.Runtime;
 
@@ -34,13 +37,46 @@ namespace Android.Views
 
         public float PreviousSpanY { get; private set; }
 
-        public bool IsInProgress => false;
+        public bool IsInProgress { get; private set; }
 
         public bool OnTouchEvent(MotionEvent e)
         {
-            FocusX = e.GetX();
-            FocusY = e.GetY();
-            return e.PointerCount > 1;
+            var action = e.ActionMasked;
+            var configChanged = action == MotionEventActions.Down || action == MotionEventActions.Up || action == MotionEventActions.Cancel
+                || action == MotionEventActions.PointerDown || action == MotionEventActions.PointerUp;
+            if (configChanged && IsInProgress)
+            {
+                _listener.OnScaleEnd(this);
+                IsInProgress = false;
+            }
+
+            // The pointer going up no longer counts; a gesture that ends leaves none.
+            var lifted = action == MotionEventActions.PointerUp ? e.ActionIndex : -1;
+            var pointers = action == MotionEventActions.Up || action == MotionEventActions.Cancel
+                ? Array.Empty<int>()
+                : Enumerable.Range(0, e.PointerCount).Where(i => i != lifted).ToArray();
+            if (pointers.Length > 0)
+            {
+                FocusX = pointers.Average(i => e.GetX(i));
+                FocusY = pointers.Average(i => e.GetY(i));
+            }
+
+            CurrentSpanX = pointers.Length > 1 ? 2 * pointers.Average(i => Math.Abs(e.GetX(i) - FocusX)) : 0;
+            CurrentSpanY = pointers.Length > 1 ? 2 * pointers.Average(i => Math.Abs(e.GetY(i) - FocusY)) : 0;
+            if (configChanged)
+            {
+                (PreviousSpanX, PreviousSpanY) = (CurrentSpanX, CurrentSpanY);
+                if (pointers.Length > 1 && !IsInProgress)
+                {
+                    IsInProgress = _listener.OnScaleBegin(this);
+                }
+            }
+            else if (action == MotionEventActions.Move && IsInProgress && _listener.OnScale(this))
+            {
+                (PreviousSpanX, PreviousSpanY) = (CurrentSpanX, CurrentSpanY);
+            }
+
+            return true;
         }
 
         public class SimpleOnScaleGestureListener : Java.Lang.Object, IOnScaleGestureListener

@@ -1,4 +1,5 @@
-// Stand-in for androidx.constraintlayout.widget.ConstraintLayout: a view group that keeps each child's constraints as values.
+// Stand-in for androidx.constraintlayout.widget.ConstraintLayout: a view group that keeps each child's constraints as
+// values and lays its children out one over another; a child that matches the parent takes the layout's size.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -28,6 +29,21 @@ namespace AndroidX.ConstraintLayout.Widget
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
 
         protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
+
+        /// <summary>Measures the children by their content, then gives those that match the parent the layout's size.</summary>
+        protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
+            for (var i = 0; i < ChildCount; i++)
+            {
+                var child = GetChildAt(i);
+                var lp = child.LayoutParameters;
+                if (child.Visibility != ViewStates.Gone && lp != null && (lp.Width == LayoutParams.MatchParent || lp.Height == LayoutParams.MatchParent))
+                {
+                    MeasureChild(child, MeasureSpec.MakeMeasureSpec(MeasuredWidth, MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(MeasuredHeight, MeasureSpecMode.Exactly));
+                }
+            }
+        }
 
         public new class LayoutParams : MarginLayoutParams
         {

@@ -85,6 +85,9 @@ namespace AndroidX.RecyclerView.Widget
             return base.DispatchTouchEvent(e);
         }
 
+        /// <summary>As on Android, a list with a layout manager takes the touches its items leave, so it gets the rest of the gesture.</summary>
+        public override bool OnTouchEvent(MotionEvent e) => base.OnTouchEvent(e) || _layoutManager != null;
+
         private int RowHeight => System.Math.Max(1, _holders.Count > 0 ? _holders[0].ItemView.Height : 0);
 
         private void SetScrollState(int state)
