@@ -13,6 +13,17 @@ namespace Common.Domain.Trading
         /// </summary>
         event Action Changed;
 
+        /// <summary>
+        /// Raised for each event of every trading account of the user: orders filled, placed, cancelled, expired or
+        /// rejected, positions closed or modified (on their quotes too: stop losses, take profits, pending fills).
+        /// </summary>
+        event Action<TradeEvent> Traded;
+
+        /// <summary>
+        /// Every event so far of all the user's trading accounts, oldest first.
+        /// </summary>
+        IReadOnlyList<TradeEvent> Events { get; }
+
         IReadOnlyList<TradePosition> Positions { get; }
 
         IReadOnlyList<TradeOrder> Orders { get; }

@@ -10,7 +10,7 @@ namespace Common.Domain.Trading
     public sealed class TradeDeal
     {
         public TradeDeal(long id, long positionId, ISymbol symbol, TradeSide tradeSide, decimal volume, decimal entryPrice,
-            decimal closePrice, DateTime openTimeUtc, DateTime closeTimeUtc, decimal netProfit)
+            decimal closePrice, DateTime openTimeUtc, DateTime closeTimeUtc, decimal netProfit, TradeCloseReason closeReason)
         {
             Id = id;
             PositionId = positionId;
@@ -22,6 +22,7 @@ namespace Common.Domain.Trading
             OpenTimeUtc = openTimeUtc;
             CloseTimeUtc = closeTimeUtc;
             NetProfit = netProfit;
+            CloseReason = closeReason;
         }
 
         public long Id { get; }
@@ -46,5 +47,10 @@ namespace Common.Domain.Trading
         public DateTime CloseTimeUtc { get; }
 
         public decimal NetProfit { get; }
+
+        /// <summary>
+        /// What closed the position: the user, its stop loss or take profit, a stop out.
+        /// </summary>
+        public TradeCloseReason CloseReason { get; }
     }
 }

@@ -41,6 +41,11 @@ namespace Common.Domain.Trading
         public string Comment { get; }
 
         /// <summary>
+        /// The pending order that opened the position; null when a market order did.
+        /// </summary>
+        public long? OrderId { get; internal set; }
+
+        /// <summary>
         /// The result of closing the position at the given bid and ask, in the symbol's quote currency.
         /// </summary>
         public decimal ProfitAt(decimal bid, decimal ask)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
+using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Connection.Tasks;
@@ -21,7 +22,8 @@ namespace Common.Domain.Trading
     /// account's: market orders fill at once at the ask (buy) or bid (sell); pending orders fill when the price reaches
     /// them (limit orders at a better price, stop and stop limit orders at a worse one) or end at their expiry;
     /// positions close at their take profit or stop loss; each close leaves a deal, whose P&amp;L the server books in
-    /// the account's balance, in its deposit currency (no commission or swap is charged).
+    /// the account's balance, in its deposit currency (no commission or swap is charged). Each order's and position's
+    /// event of every account is kept and raised as <see cref="Traded"/>.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ITradingService))]
     public sealed class TradingService : ITradingService
@@ -33,6 +35,8 @@ namespace Common.Domain.Trading
         private readonly CopyTradingConnection _connection;
         private readonly object _sync = new object();
         private readonly Dictionary<long, Book> _books = new Dictionary<long, Book>();
+        private readonly List<TradeEvent> _events = new List<TradeEvent>();
+        private readonly List<TradeEvent> _unraised = new List<TradeEvent>();
         private long _lastId;
 
         public TradingService(ISymbolQuoteSource quoteSource, ICurrentLinkedAccountProvider accountProvider, CopyTradingConnection connection)
@@ -45,6 +49,13 @@ namespace Common.Domain.Trading
         }
 
         public event Action Changed;
+
+        public event Action<TradeEvent> Traded;
+
+        public IReadOnlyList<TradeEvent> Events
+        {
+            get { lock (_sync) { return _events.ToArray(); } }
+        }
 
         public IReadOnlyList<TradePosition> Positions
         {
@@ -65,14 +76,14 @@ namespace Common.Domain.Trading
         {
             if (order.Volume <= 0)
             {
-                return "The order's volume must be above zero.";
+                return Reject(order, "The order's volume must be above zero.");
             }
 
             if (order.OrderType == OrderType.Market)
             {
                 if (!_quoteSource.TryGetQuotes(order.Symbol.Name, out Quote bid, out Quote ask))
                 {
-                    return $"There is no price of {order.Symbol.Name} yet.";
+                    return Reject(order, $"There is no price of {order.Symbol.Name} yet.");
                 }
 
                 lock (_sync)
@@ -84,19 +95,35 @@ namespace Common.Domain.Trading
             {
                 if (!order.Price.HasValue)
                 {
-                    return "The order needs a price.";
+                    return Reject(order, "The order needs a price.");
                 }
 
                 lock (_sync)
                 {
                     order.Id = ++_lastId;
                     order.OpenTimeUtc = DateTime.UtcNow;
-                    Current.Orders.Add(order);
+                    Book book = Current;
+                    book.Orders.Add(order);
+                    Add(new TradeEvent(TradeEventKind.PendingOrderPlaced, book.Account, order, null, null, order.Volume));
                 }
             }
 
-            Changed?.Invoke();
+            Notify(true);
             return null;
+        }
+
+        /// <summary>
+        /// Keeps the refusal of the order as an event; the reason.
+        /// </summary>
+        private string Reject(TradeOrder order, string reason)
+        {
+            lock (_sync)
+            {
+                Add(new TradeEvent(TradeEventKind.OrderRejected, Current.Account, order, null, null, order.Volume, null, reason));
+            }
+
+            Notify(false);
+            return reason;
         }
 
         public string ClosePosition(long positionId, decimal? volume = null)
@@ -115,10 +142,10 @@ namespace Common.Domain.Trading
                     return $"There is no price of {position.Symbol.Name} yet.";
                 }
 
-                Close(book, position, volume ?? position.Volume, bid.Price, ask.Price);
+                Close(book, position, volume ?? position.Volume, bid.Price, ask.Price, TradeCloseReason.User);
             }
 
-            Changed?.Invoke();
+            Notify(true);
             return null;
         }
 
@@ -165,10 +192,18 @@ namespace Common.Domain.Trading
         {
             lock (_sync)
             {
-                Current.Orders.RemoveAll(o => o.Id == orderId);
+                Book book = Current;
+                TradeOrder order = book.Orders.FirstOrDefault(o => o.Id == orderId);
+                if (order == null)
+                {
+                    return;
+                }
+
+                book.Orders.Remove(order);
+                Add(new TradeEvent(TradeEventKind.PendingOrderCancelled, book.Account, order, null, null, order.Volume));
             }
 
-            Changed?.Invoke();
+            Notify(true);
         }
 
         private void OnQuotesChanged(string symbolName)
@@ -190,10 +225,7 @@ namespace Common.Domain.Trading
                 }
             }
 
-            if (changed)
-            {
-                Changed?.Invoke();
-            }
+            Notify(changed);
         }
 
         /// <summary>
@@ -208,6 +240,7 @@ namespace Common.Domain.Trading
                 if (order.ExpiryUtc.HasValue && order.ExpiryUtc.Value <= now)
                 {
                     book.Orders.Remove(order);
+                    Add(new TradeEvent(TradeEventKind.PendingOrderExpired, book.Account, order, null, null, order.Volume));
                     changed = true;
                 }
                 else if (IsReached(order, bid, ask))
@@ -226,7 +259,7 @@ namespace Common.Domain.Trading
                 bool stopLossHit = position.StopLoss.HasValue && (isBuy ? closePrice <= position.StopLoss : closePrice >= position.StopLoss);
                 if (takeProfitHit || stopLossHit)
                 {
-                    Close(book, position, position.Volume, bid, ask);
+                    Close(book, position, position.Volume, bid, ask, stopLossHit ? TradeCloseReason.StopLoss : TradeCloseReason.TakeProfit);
                     changed = true;
                 }
             }
@@ -250,23 +283,36 @@ namespace Common.Domain.Trading
             {
                 TakeProfit = order.TakeProfit,
                 StopLoss = order.StopLoss,
-                IsTrailingStopLoss = order.IsTrailingStopLoss
+                IsTrailingStopLoss = order.IsTrailingStopLoss,
+                OrderId = order.Id == 0 ? (long?)null : order.Id
             };
             book.Positions.Add(position);
+            Add(new TradeEvent(order.Id == 0 ? TradeEventKind.MarketOrderFilled : TradeEventKind.PendingOrderFilled, book.Account, order,
+                position, null, order.Volume));
         }
 
-        private void Close(Book book, TradePosition position, decimal volume, decimal bid, decimal ask)
+        /// <summary>
+        /// Closes the volume of the position for the reason, leaving a deal: the position closed, or modified when part
+        /// of it closed or a stop out closed it.
+        /// </summary>
+        private void Close(Book book, TradePosition position, decimal volume, decimal bid, decimal ask, TradeCloseReason reason)
         {
             volume = Math.Min(volume, position.Volume);
             decimal closePrice = position.TradeSide == TradeSide.Buy ? bid : ask;
             decimal profit = position.ProfitAt(bid, ask) * volume / position.Volume;
-            book.Deals.Add(new TradeDeal(++_lastId, position.Id, position.Symbol, position.TradeSide, volume, position.EntryPrice,
-                closePrice, position.OpenTimeUtc, DateTime.UtcNow, profit));
+            var deal = new TradeDeal(++_lastId, position.Id, position.Symbol, position.TradeSide, volume, position.EntryPrice,
+                closePrice, position.OpenTimeUtc, DateTime.UtcNow, profit, reason);
+            book.Deals.Add(deal);
             position.Volume -= volume;
             if (position.Volume <= 0)
             {
                 book.Positions.Remove(position);
             }
+
+            PositionModifiedType? modifiedType = reason == TradeCloseReason.StopOut ? PositionModifiedType.ByStopOut
+                : position.Volume > 0 ? PositionModifiedType.VolumeDecreased : (PositionModifiedType?)null;
+            Add(new TradeEvent(modifiedType.HasValue ? TradeEventKind.PositionModified : TradeEventKind.PositionClosed, book.Account,
+                null, position, deal, volume, modifiedType));
 
             if (book.Account == null)
             {
@@ -297,6 +343,38 @@ namespace Common.Domain.Trading
             }
 
             account.UpdateBalanceIfNeeded(result.Response.GetProperty("balance").GetDecimal(), result.Response.GetProperty("balanceVersion").GetInt64());
+        }
+
+        /// <summary>
+        /// Keeps the event, to be raised once the lock is let go.
+        /// </summary>
+        private void Add(TradeEvent tradeEvent)
+        {
+            _events.Add(tradeEvent);
+            _unraised.Add(tradeEvent);
+        }
+
+        /// <summary>
+        /// Raises the events kept since last time, outside the lock, then <see cref="Changed"/> when the trading changed.
+        /// </summary>
+        private void Notify(bool changed)
+        {
+            TradeEvent[] events;
+            lock (_sync)
+            {
+                events = _unraised.ToArray();
+                _unraised.Clear();
+            }
+
+            foreach (TradeEvent tradeEvent in events)
+            {
+                Traded?.Invoke(tradeEvent);
+            }
+
+            if (changed)
+            {
+                Changed?.Invoke();
+            }
         }
 
         /// <summary>
