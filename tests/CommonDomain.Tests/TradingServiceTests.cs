@@ -5,6 +5,7 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using Common.Connection;
 using Common.Domain.Account;
+using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.Authentication;
 using Common.Domain.CId.EmailAlerts;
@@ -72,6 +73,22 @@ namespace CommonDomain.Tests
             _quotes.Set("EURUSD", 1.0987m, 1.0989m);
             Assert.Empty(trading.Orders);
             Assert.Equal(1.0989m, Assert.Single(trading.Positions).EntryPrice);
+        }
+
+        [Fact]
+        public void ReverseClosesTheBuyIntoADealAndLeavesASellOfTheSameVolumeReportedAsReversed()
+        {
+            var trading = new TradingService(_quotes, _accounts, _noServer);
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 2000m, null, null, null, false, null, null));
+
+            Assert.Null(trading.ReversePosition(Assert.Single(trading.Positions).Id));
+
+            TradePosition sell = Assert.Single(trading.Positions);
+            Assert.Equal((TradeSide.Sell, 2000m, 1.1000m), (sell.TradeSide, sell.Volume, sell.EntryPrice));
+            Assert.Equal(2000m, Assert.Single(trading.Deals).Volume);
+            TradeEvent reversed = trading.Events[^1];
+            Assert.Equal((PositionModifiedType.Reversed, sell), (reversed.ModifiedType, reversed.Position));
         }
 
         [Fact]

@@ -41,6 +41,11 @@ namespace Common.Domain.Trading
         /// </summary>
         string ClosePosition(long positionId, decimal? volume = null);
 
+        /// <summary>
+        /// Closes the position and opens one of the same volume on the other side at the current price; the error text when it cannot.
+        /// </summary>
+        string ReversePosition(long positionId);
+
         void ModifyPosition(long positionId, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss);
 
         void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc);

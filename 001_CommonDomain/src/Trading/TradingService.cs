@@ -149,6 +149,34 @@ namespace Common.Domain.Trading
             return null;
         }
 
+        public string ReversePosition(long positionId)
+        {
+            lock (_sync)
+            {
+                Book book = Current;
+                TradePosition position = book.Positions.FirstOrDefault(p => p.Id == positionId);
+                if (position == null)
+                {
+                    return "The position is closed already.";
+                }
+
+                if (!_quoteSource.TryGetQuotes(position.Symbol.Name, out Quote bid, out Quote ask))
+                {
+                    return $"There is no price of {position.Symbol.Name} yet.";
+                }
+
+                decimal volume = position.Volume;
+                TradeSide opposite = position.TradeSide == TradeSide.Buy ? TradeSide.Sell : TradeSide.Buy;
+                TradeDeal deal = Close(book, position, volume, bid.Price, ask.Price, TradeCloseReason.User, false);
+                TradePosition reversed = Open(book, new TradeOrder(position.Symbol, OrderType.Market, opposite, volume, null, null, null, false, null,
+                    position.Comment), opposite == TradeSide.Buy ? ask.Price : bid.Price, false);
+                Add(new TradeEvent(TradeEventKind.PositionModified, book.Account, null, reversed, deal, volume, PositionModifiedType.Reversed));
+            }
+
+            Notify(true);
+            return null;
+        }
+
         public void ModifyPosition(long positionId, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss)
         {
             lock (_sync)
@@ -277,7 +305,10 @@ namespace Common.Domain.Trading
                 : (isBuy ? market >= price : market <= price);
         }
 
-        private void Open(Book book, TradeOrder order, decimal price)
+        /// <summary>
+        /// Opens a position as the order asks, at the price; reported as the order's fill unless not <paramref name="isReported"/>.
+        /// </summary>
+        private TradePosition Open(Book book, TradeOrder order, decimal price, bool isReported = true)
         {
             var position = new TradePosition(++_lastId, order.Symbol, order.TradeSide, order.Volume, price, DateTime.UtcNow, order.Comment)
             {
@@ -287,15 +318,21 @@ namespace Common.Domain.Trading
                 OrderId = order.Id == 0 ? (long?)null : order.Id
             };
             book.Positions.Add(position);
-            Add(new TradeEvent(order.Id == 0 ? TradeEventKind.MarketOrderFilled : TradeEventKind.PendingOrderFilled, book.Account, order,
-                position, null, order.Volume));
+            if (isReported)
+            {
+                Add(new TradeEvent(order.Id == 0 ? TradeEventKind.MarketOrderFilled : TradeEventKind.PendingOrderFilled, book.Account, order,
+                    position, null, order.Volume));
+            }
+
+            return position;
         }
 
         /// <summary>
         /// Closes the volume of the position for the reason, leaving a deal: the position closed, or modified when part
-        /// of it closed or a stop out closed it.
+        /// of it closed or a stop out closed it (unless not <paramref name="isReported"/>).
         /// </summary>
-        private void Close(Book book, TradePosition position, decimal volume, decimal bid, decimal ask, TradeCloseReason reason)
+        private TradeDeal Close(Book book, TradePosition position, decimal volume, decimal bid, decimal ask, TradeCloseReason reason,
+            bool isReported = true)
         {
             volume = Math.Min(volume, position.Volume);
             decimal closePrice = position.TradeSide == TradeSide.Buy ? bid : ask;
@@ -311,12 +348,15 @@ namespace Common.Domain.Trading
 
             PositionModifiedType? modifiedType = reason == TradeCloseReason.StopOut ? PositionModifiedType.ByStopOut
                 : position.Volume > 0 ? PositionModifiedType.VolumeDecreased : (PositionModifiedType?)null;
-            Add(new TradeEvent(modifiedType.HasValue ? TradeEventKind.PositionModified : TradeEventKind.PositionClosed, book.Account,
-                null, position, deal, volume, modifiedType));
+            if (isReported)
+            {
+                Add(new TradeEvent(modifiedType.HasValue ? TradeEventKind.PositionModified : TradeEventKind.PositionClosed, book.Account,
+                    null, position, deal, volume, modifiedType));
+            }
 
             if (book.Account == null)
             {
-                return;
+                return deal;
             }
 
             if (_quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, book.Account.DepositCurrency, out decimal rate))
@@ -327,6 +367,7 @@ namespace Common.Domain.Trading
             {
                 _logger.Warn($"No price converts the P&L of the {position.Symbol.Name} deal into {book.Account.DepositCurrency}, so it is not booked");
             }
+            return deal;
         }
 
         /// <summary>

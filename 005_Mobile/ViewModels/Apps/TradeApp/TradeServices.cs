@@ -135,7 +135,9 @@ namespace Mobile.ViewModels.Apps.TradeApp
                 return;
             }
 
-            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), Closed(position, position.Volume)))
+            // Closing leaves the position's volume at 0, so the result reads it before.
+            string closed = Closed(position, position.Volume);
+            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), closed))
             {
                 // The account's deposit currency stands for US dollars here.
                 _promptReviewService.OnTradeClosed(Trading.Deals.Last(d => d.PositionId == position.Id).NetProfit);
@@ -253,7 +255,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
         {
             if (volume < position.Volume)
             {
-                Report(position.Symbol.Name, Trading.ClosePosition(position.Id, position.Volume - volume), Closed(position, position.Volume - volume));
+                string closed = Closed(position, position.Volume - volume);
+                Report(position.Symbol.Name, Trading.ClosePosition(position.Id, position.Volume - volume), closed);
             }
             else if (volume > position.Volume)
             {
@@ -274,11 +277,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
         /// </summary>
         public void Reverse(TradePosition position)
         {
-            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), Closed(position, position.Volume)))
-            {
-                Common.Domain.Traders.TradeSide opposite = position.TradeSide == Common.Domain.Traders.TradeSide.Buy ? Common.Domain.Traders.TradeSide.Sell : Common.Domain.Traders.TradeSide.Buy;
-                Report(position.Symbol.Name, Trading.Send(Copy(position, opposite, position.Volume)), Opened(opposite, position.Volume));
-            }
+            string reversed = $"{position.TradeSide} position of {position.Volume:#,0.##} reversed";
+            Report(position.Symbol.Name, Trading.ReversePosition(position.Id), reversed);
         }
 
         private static TradeOrder Copy(TradePosition position, Common.Domain.Traders.TradeSide side, decimal volume)
