@@ -128,28 +128,28 @@ namespace Common.Domain.Trading
 
         public string ClosePosition(long positionId, decimal? volume = null)
         {
-            lock (_sync)
-            {
-                Book book = Current;
-                TradePosition position = book.Positions.FirstOrDefault(p => p.Id == positionId);
-                if (position == null)
-                {
-                    return "The position is closed already.";
-                }
-
-                if (!_quoteSource.TryGetQuotes(position.Symbol.Name, out Quote bid, out Quote ask))
-                {
-                    return $"There is no price of {position.Symbol.Name} yet.";
-                }
-
-                Close(book, position, volume ?? position.Volume, bid.Price, ask.Price, TradeCloseReason.User);
-            }
-
-            Notify(true);
-            return null;
+            return OnPosition(positionId, (book, position, bid, ask) =>
+                Close(book, position, volume ?? position.Volume, bid, ask, TradeCloseReason.User));
         }
 
         public string ReversePosition(long positionId)
+        {
+            return OnPosition(positionId, (book, position, bid, ask) =>
+            {
+                decimal volume = position.Volume;
+                TradeSide opposite = position.TradeSide == TradeSide.Buy ? TradeSide.Sell : TradeSide.Buy;
+                TradeDeal deal = Close(book, position, volume, bid, ask, TradeCloseReason.User, false);
+                TradePosition reversed = Open(book, new TradeOrder(position.Symbol, OrderType.Market, opposite, volume, null, null, null, false, null,
+                    position.Comment), opposite == TradeSide.Buy ? ask : bid, false);
+                Add(new TradeEvent(TradeEventKind.PositionModified, book.Account, null, reversed, deal, volume, PositionModifiedType.Reversed));
+            });
+        }
+
+        /// <summary>
+        /// Does the user's operation on the current account's position at its symbol's bid and ask; the error text when
+        /// the position is closed or has no price.
+        /// </summary>
+        private string OnPosition(long positionId, Action<Book, TradePosition, decimal, decimal> operation)
         {
             lock (_sync)
             {
@@ -165,12 +165,7 @@ namespace Common.Domain.Trading
                     return $"There is no price of {position.Symbol.Name} yet.";
                 }
 
-                decimal volume = position.Volume;
-                TradeSide opposite = position.TradeSide == TradeSide.Buy ? TradeSide.Sell : TradeSide.Buy;
-                TradeDeal deal = Close(book, position, volume, bid.Price, ask.Price, TradeCloseReason.User, false);
-                TradePosition reversed = Open(book, new TradeOrder(position.Symbol, OrderType.Market, opposite, volume, null, null, null, false, null,
-                    position.Comment), opposite == TradeSide.Buy ? ask.Price : bid.Price, false);
-                Add(new TradeEvent(TradeEventKind.PositionModified, book.Account, null, reversed, deal, volume, PositionModifiedType.Reversed));
+                operation(book, position, bid.Price, ask.Price);
             }
 
             Notify(true);
