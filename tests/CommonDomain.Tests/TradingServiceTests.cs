@@ -92,6 +92,25 @@ namespace CommonDomain.Tests
         }
 
         [Fact]
+        public void AStopLimitFillsWithinItsRangeOfTheStopPriceElseWaitsAsALimitOrderAtIt()
+        {
+            var trading = new TradingService(_quotes, _accounts, _noServer);
+            _symbol.Digits.Returns(5);
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+            trading.Send(new TradeOrder(_symbol, OrderType.StopLimit, TradeSide.Buy, 1000m, 1.1010m, null, null, false, null, null, 5m));
+            trading.Send(new TradeOrder(_symbol, OrderType.StopLimit, TradeSide.Buy, 1000m, 1.1005m, null, null, false, null, null, 5m));
+
+            _quotes.Set("EURUSD", 1.1010m, 1.1012m);
+            Assert.Equal(1.1012m, Assert.Single(trading.Positions).EntryPrice);
+            TradeOrder waiting = Assert.Single(trading.Orders);
+            Assert.Equal((OrderType.Limit, 1.1005m), (waiting.OrderType, waiting.Price));
+
+            _quotes.Set("EURUSD", 1.1003m, 1.1005m);
+            Assert.Empty(trading.Orders);
+            Assert.Equal(1.1005m, trading.Positions[1].EntryPrice);
+        }
+
+        [Fact]
         public void EachAccountKeepsItsOwnTradingAndTheCurrentAccountsIsGiven()
         {
             var demo = new CIdTraderAccount { CtidTraderAccountId = 1 };

@@ -48,7 +48,8 @@ namespace Common.Domain.Trading
 
         void ModifyPosition(long positionId, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss);
 
-        void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc);
+        void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc,
+            decimal? limitRange = null);
 
         void CancelOrder(long orderId);
     }

@@ -11,7 +11,7 @@ namespace Common.Domain.Trading
     public sealed class TradeOrder
     {
         public TradeOrder(ISymbol symbol, OrderType orderType, TradeSide tradeSide, decimal volume, decimal? price,
-            decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc, string comment)
+            decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc, string comment, decimal? limitRange = null)
         {
             Symbol = symbol;
             OrderType = orderType;
@@ -23,6 +23,7 @@ namespace Common.Domain.Trading
             IsTrailingStopLoss = isTrailingStopLoss;
             ExpiryUtc = expiryUtc;
             Comment = comment;
+            LimitRange = limitRange;
         }
 
         /// <summary>
@@ -32,7 +33,10 @@ namespace Common.Domain.Trading
 
         public ISymbol Symbol { get; }
 
-        public OrderType OrderType { get; }
+        /// <summary>
+        /// A stop limit order whose stop price was reached beyond its range waits as a limit order at that price.
+        /// </summary>
+        public OrderType OrderType { get; internal set; }
 
         public TradeSide TradeSide { get; }
 
@@ -49,6 +53,11 @@ namespace Common.Domain.Trading
         public DateTime? ExpiryUtc { get; internal set; }
 
         public string Comment { get; }
+
+        /// <summary>
+        /// How far (in pips) past its stop price a stop limit order may still fill.
+        /// </summary>
+        public decimal? LimitRange { get; internal set; }
 
         public DateTime OpenTimeUtc { get; internal set; }
     }

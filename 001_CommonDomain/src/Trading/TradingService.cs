@@ -8,6 +8,7 @@ using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Connection.Tasks;
 using Common.Domain.Copy;
+using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
@@ -20,7 +21,8 @@ namespace Common.Domain.Trading
     /// <summary>
     /// Keeps each trading account's trading in memory, priced by the symbols' quotes, and gives the current linked
     /// account's: market orders fill at once at the ask (buy) or bid (sell); pending orders fill when the price reaches
-    /// them (limit orders at a better price, stop and stop limit orders at a worse one) or end at their expiry;
+    /// them (limit orders at a better price, stop orders at a worse one, stop limit orders within their range of their stop
+    /// price, else they wait as limit orders at it) or end at their expiry;
     /// positions close at their take profit or stop loss; each close leaves a deal, whose P&amp;L the server books in
     /// the account's balance, in its deposit currency (no commission or swap is charged). Each order's and position's
     /// event of every account is kept and raised as <see cref="Traded"/>.
@@ -190,7 +192,8 @@ namespace Common.Domain.Trading
             Changed?.Invoke();
         }
 
-        public void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc)
+        public void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc,
+            decimal? limitRange = null)
         {
             lock (_sync)
             {
@@ -206,6 +209,7 @@ namespace Common.Domain.Trading
                 order.StopLoss = stopLoss;
                 order.IsTrailingStopLoss = isTrailingStopLoss;
                 order.ExpiryUtc = expiryUtc;
+                order.LimitRange = limitRange ?? order.LimitRange;
             }
 
             Changed?.Invoke();
@@ -268,8 +272,19 @@ namespace Common.Domain.Trading
                 }
                 else if (IsReached(order, bid, ask))
                 {
-                    book.Orders.Remove(order);
-                    Open(book, order, order.TradeSide == TradeSide.Buy ? ask : bid);
+                    decimal market = order.TradeSide == TradeSide.Buy ? ask : bid;
+                    decimal pipSize = new DigitsInfo(order.Symbol.Digits, Math.Max(0, order.Symbol.Digits - 1)).PipSize;
+                    if (order.OrderType == OrderType.StopLimit && Math.Abs(market - order.Price.Value) > (order.LimitRange ?? 0m) * pipSize)
+                    {
+                        // Reached beyond its range, a stop limit order waits as a limit order at its stop price.
+                        order.OrderType = OrderType.Limit;
+                    }
+                    else
+                    {
+                        book.Orders.Remove(order);
+                        Open(book, order, market);
+                    }
+
                     changed = true;
                 }
             }

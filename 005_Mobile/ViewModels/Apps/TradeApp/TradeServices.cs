@@ -121,7 +121,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         {
             DateTime? expiryUtc = request.Expiry.HasValue ? UserTimeService.UserTimeToUtc(request.Expiry.Value) : (DateTime?)null;
             string error = Trading.Send(new TradeOrder(request.Symbol, request.OrderType, request.TradeSide, request.Volume, request.Price,
-                request.TakeProfit, request.StopLoss, request.IsTrailingStopLoss, expiryUtc, request.Comment));
+                request.TakeProfit, request.StopLoss, request.IsTrailingStopLoss, expiryUtc, request.Comment, request.LimitRange));
             return Report(request.Symbol.Name, error, $"{request.TradeSide} {request.OrderType} order of {request.Volume:#,0.##} placed");
         }
 
@@ -209,12 +209,13 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public void ModifyOrder(TradeOrder order)
         {
             var request = new NewOrderRequest(order.Symbol, order.OrderType, order.TradeSide, order.Volume, order.Price, order.TakeProfit,
-                order.StopLoss, order.IsTrailingStopLoss, order.ExpiryUtc.HasValue ? ToUserTime(order.ExpiryUtc.Value) : (DateTime?)null, order.Comment);
+                order.StopLoss, order.IsTrailingStopLoss, order.ExpiryUtc.HasValue ? ToUserTime(order.ExpiryUtc.Value) : (DateTime?)null, order.Comment,
+                order.LimitRange);
             var feed = new SymbolQuotesFeed(QuoteSource, order.Symbol.Name);
             ModifyPendingOrderViewModel modify = null;
             modify = new ModifyPendingOrderViewModel(request, () => ToUserTime(DateTime.UtcNow), DialogService, feed,
                 changed => Trading.ModifyOrder(order.Id, changed.Volume, changed.Price, changed.TakeProfit, changed.StopLoss, changed.IsTrailingStopLoss,
-                    changed.Expiry.HasValue ? UserTimeService.UserTimeToUtc(changed.Expiry.Value) : (DateTime?)null),
+                    changed.Expiry.HasValue ? UserTimeService.UserTimeToUtc(changed.Expiry.Value) : (DateTime?)null, changed.LimitRange),
                 async () =>
                 {
                     // A cancelled order has nothing left to modify.

@@ -11,7 +11,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
     public sealed class NewOrderRequest
     {
         public NewOrderRequest(ISymbol symbol, OrderType orderType, TradeSide tradeSide, decimal volume,
-            decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiry, string comment)
+            decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiry, string comment, decimal? limitRange = null)
         {
             Symbol = symbol;
             OrderType = orderType;
@@ -23,6 +23,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
             IsTrailingStopLoss = isTrailingStopLoss;
             Expiry = expiry;
             Comment = comment;
+            LimitRange = limitRange;
         }
 
         public ISymbol Symbol { get; }
@@ -44,5 +45,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         public DateTime? Expiry { get; }
 
         public string Comment { get; }
+
+        /// <summary>
+        /// How far (in pips) past its stop price a stop limit order may still fill; null for other orders.
+        /// </summary>
+        public decimal? LimitRange { get; }
     }
 }

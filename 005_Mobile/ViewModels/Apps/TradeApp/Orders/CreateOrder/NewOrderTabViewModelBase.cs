@@ -51,6 +51,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 
         protected virtual DateTime? Expiry => null;
 
+        /// <summary>The range (in pips) of a stop limit order; null for other orders.</summary>
+        protected virtual decimal? LimitRange => null;
+
         /// <summary>True while a field of the ticket shows an error, so the order is not placed.</summary>
         protected virtual bool HasErrors => TakeProfitViewModel.Errors.HasErrors || StopLossViewModel.Errors.HasErrors
             || SizeWithExpectedMarginViewModel.SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Errors.HasErrors;
@@ -124,7 +127,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 
             _send(new NewOrderRequest(
                 Symbol, OrderType, _tradeSide, SizeWithExpectedMarginViewModel.VolumeValue, EntryPrice,
-                TakeProfitViewModel.Price, StopLossViewModel.Price, StopLossViewModel.IsTrailingStopLoss, Expiry, Comment));
+                TakeProfitViewModel.Price, StopLossViewModel.Price, StopLossViewModel.IsTrailingStopLoss, Expiry, Comment, LimitRange));
         }
     }
 }

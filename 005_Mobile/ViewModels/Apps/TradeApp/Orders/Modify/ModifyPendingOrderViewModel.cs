@@ -36,6 +36,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
             _dialogService = dialogService;
             _quotesFeed = quotesFeed;
             _modify = modify;
+            _limitRange = order.LimitRange ?? _limitRange;
             ISymbol symbol = order.Symbol;
             var digits = new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1));
             SymbolQuotesViewModel = quotesFeed.Quotes;
@@ -113,7 +114,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
 
         private void Modify()
         {
-            if (EntryPriceViewModel.Errors.HasErrors || TakeProfitViewModel.Errors.HasErrors || StopLossViewModel.Errors.HasErrors
+            if (Errors.HasErrors || EntryPriceViewModel.Errors.HasErrors || TakeProfitViewModel.Errors.HasErrors || StopLossViewModel.Errors.HasErrors
                 || SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Errors.HasErrors)
             {
                 return;
@@ -123,7 +124,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
                 EntryPriceViewModel.Price,
                 TakeProfitViewModel.IsEnabled ? TakeProfitViewModel.EstimatedPriceViewModel.Value : (decimal?)null,
                 StopLossViewModel.IsEnabled ? StopLossViewModel.EstimatedPriceViewModel.Value : (decimal?)null, StopLossViewModel.IsTrailingStopLoss,
-                ExpiryViewModel.IsEnabled ? ExpiryViewModel.Date.Date + ExpiryViewModel.Time : (DateTime?)null, _order.Comment));
+                ExpiryViewModel.IsEnabled ? ExpiryViewModel.Date.Date + ExpiryViewModel.Time : (DateTime?)null, _order.Comment,
+                HasLimitRange ? LimitRange : (decimal?)null));
             _dialogService.ShowMessageBoxAsync(_order.Symbol.Name, $"The {_order.OrderType} order is changed.", "OK", PublicCancellationToken.None);
         }
     }

@@ -21,5 +21,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit
         public StopLimitContentViewModel Content { get; } = new StopLimitContentViewModel();
 
         public ValidationErrors Errors => Content.Errors;
+
+        protected override bool HasErrors => base.HasErrors || Content.Errors.HasErrors;
+
+        protected override decimal? LimitRange => Content.LimitRange;
     }
 }
