@@ -121,7 +121,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         {
             DateTime? expiryUtc = request.Expiry.HasValue ? UserTimeService.UserTimeToUtc(request.Expiry.Value) : (DateTime?)null;
             string error = Trading.Send(new TradeOrder(request.Symbol, request.OrderType, request.TradeSide, request.Volume, request.Price,
-                request.TakeProfit, request.StopLoss, request.IsTrailingStopLoss, expiryUtc, request.Comment));
+                request.TakeProfit, request.StopLoss, request.IsTrailingStopLoss, expiryUtc, request.Comment, request.LimitRange));
             return Report(request.Symbol.Name, error, $"{request.TradeSide} {request.OrderType} order of {request.Volume:#,0.##} placed");
         }
 
@@ -135,7 +135,9 @@ namespace Mobile.ViewModels.Apps.TradeApp
                 return;
             }
 
-            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), Closed(position, position.Volume)))
+            // Closing leaves the position's volume at 0, so the result reads it before.
+            string closed = Closed(position, position.Volume);
+            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), closed))
             {
                 // The account's deposit currency stands for US dollars here.
                 _promptReviewService.OnTradeClosed(Trading.Deals.Last(d => d.PositionId == position.Id).NetProfit);
@@ -207,12 +209,13 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public void ModifyOrder(TradeOrder order)
         {
             var request = new NewOrderRequest(order.Symbol, order.OrderType, order.TradeSide, order.Volume, order.Price, order.TakeProfit,
-                order.StopLoss, order.IsTrailingStopLoss, order.ExpiryUtc.HasValue ? ToUserTime(order.ExpiryUtc.Value) : (DateTime?)null, order.Comment);
+                order.StopLoss, order.IsTrailingStopLoss, order.ExpiryUtc.HasValue ? ToUserTime(order.ExpiryUtc.Value) : (DateTime?)null, order.Comment,
+                order.LimitRange);
             var feed = new SymbolQuotesFeed(QuoteSource, order.Symbol.Name);
             ModifyPendingOrderViewModel modify = null;
             modify = new ModifyPendingOrderViewModel(request, () => ToUserTime(DateTime.UtcNow), DialogService, feed,
                 changed => Trading.ModifyOrder(order.Id, changed.Volume, changed.Price, changed.TakeProfit, changed.StopLoss, changed.IsTrailingStopLoss,
-                    changed.Expiry.HasValue ? UserTimeService.UserTimeToUtc(changed.Expiry.Value) : (DateTime?)null),
+                    changed.Expiry.HasValue ? UserTimeService.UserTimeToUtc(changed.Expiry.Value) : (DateTime?)null, changed.LimitRange),
                 async () =>
                 {
                     // A cancelled order has nothing left to modify.
@@ -253,7 +256,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
         {
             if (volume < position.Volume)
             {
-                Report(position.Symbol.Name, Trading.ClosePosition(position.Id, position.Volume - volume), Closed(position, position.Volume - volume));
+                string closed = Closed(position, position.Volume - volume);
+                Report(position.Symbol.Name, Trading.ClosePosition(position.Id, position.Volume - volume), closed);
             }
             else if (volume > position.Volume)
             {
@@ -274,11 +278,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
         /// </summary>
         public void Reverse(TradePosition position)
         {
-            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), Closed(position, position.Volume)))
-            {
-                Common.Domain.Traders.TradeSide opposite = position.TradeSide == Common.Domain.Traders.TradeSide.Buy ? Common.Domain.Traders.TradeSide.Sell : Common.Domain.Traders.TradeSide.Buy;
-                Report(position.Symbol.Name, Trading.Send(Copy(position, opposite, position.Volume)), Opened(opposite, position.Volume));
-            }
+            string reversed = $"{position.TradeSide} position of {position.Volume:#,0.##} reversed";
+            Report(position.Symbol.Name, Trading.ReversePosition(position.Id), reversed);
         }
 
         private static TradeOrder Copy(TradePosition position, Common.Domain.Traders.TradeSide side, decimal volume)
