@@ -198,7 +198,7 @@ namespace Mobile.Tests
             var selection = new ChartFramePeriodSelectionService();
             var options = new ChartOptionsService(Substitute.For<IPlatformSpecificSettingsStorage>());
             var chart = new ChartViewModel(selection, options, Substitute.For<IColorConfigurationProvider>(), Substitute.For<IApplicationThemeForUIThreadProvider>(),
-                Substitute.For<IMainThreadDrawingRepository>(), trendBars, quotes, Substitute.For<IUIThreadDispatcher>(), Substitute.For<IChartIndicatorsService>(),
+                Substitute.For<IMainThreadDrawingRepository>(), trendBars, quotes, new ThreadDispatcher(action => action(), () => true), Substitute.For<IChartIndicatorsService>(),
                 Substitute.For<ICIdPriceAlertsRepository>(), trading, Substitute.For<ITradingCentralTargetSource>(), Substitute.For<IBbspTargetSource>(),
                 Substitute.For<IBuildConfiguration>(), "EURUSD");
             var fullScreen = PhoneFullScreenChartViewModel.Create(chart, "EURUSD", selection, Substitute.For<IFavoriteChartFramePeriodPersistenceService>(), options,

@@ -75,7 +75,7 @@ namespace Mobile.ViewModels.Chart
             _chartContextViewModel = new ChartContextViewModel(chartContext, periodSelection);
             _mainPanelViewModel = new MainPanelViewModel(chartContext, new PanelContext(MainPanelId, chartContext, new ScalePrecisionValueSource(quoteSource, symbolName)), _chartContextViewModel,
                                                          chartOptionsViewModel, ColorsViewModel, indicators, priceAlerts,
-                                                         tradingService, quoteSource);
+                                                         tradingService, quoteSource, uiThreadDispatcher);
             PanelsCollectionViewModel = new ChartPanelsCollectionViewModel(_mainPanelViewModel);
             _periodSelection.Selected += OnPeriodSelected;
             _quoteSource.QuotesChanged += OnQuotesChanged;

@@ -5,6 +5,7 @@ using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading;
 using Common.Domain.Trading.Signals.Bbsp;
 using Common.Domain.Trading.Signals.Common;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Crosshair.Tool;
@@ -45,11 +46,12 @@ namespace Mobile.ViewModels.Chart.Panels
 
         public MainPanelViewModel(ChartContext chartContext, PanelContext panelContext, ChartContextViewModel chartContextViewModel,
                                   IChartOptionsViewModel chartOptionsViewModel, IChartColorsViewModel colorsViewModel, IChartIndicatorsService indicators,
-                                  ICIdPriceAlertsRepository priceAlerts, ITradingService tradingService, ISymbolQuoteSource quoteSource)
+                                  ICIdPriceAlertsRepository priceAlerts, ITradingService tradingService, ISymbolQuoteSource quoteSource,
+                                  IUIThreadDispatcher uiThreadDispatcher)
             : base(chartContext, panelContext)
         {
             _indicators = indicators;
-            _chartPriceScrollables = new ChartPriceScrollablesViewModel(priceAlerts, chartOptionsViewModel, panelContext, tradingService, quoteSource, colorsViewModel);
+            _chartPriceScrollables = new ChartPriceScrollablesViewModel(priceAlerts, chartOptionsViewModel, panelContext, tradingService, quoteSource, colorsViewModel, uiThreadDispatcher);
             _chartContext = chartContext;
             _chartContextViewModel = chartContextViewModel;
             ChartOptionsViewModel = chartOptionsViewModel;

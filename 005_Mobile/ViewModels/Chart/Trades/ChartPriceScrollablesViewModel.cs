@@ -6,6 +6,7 @@ using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
@@ -21,7 +22,7 @@ namespace Mobile.ViewModels.Chart.Trades
     /// What a chart draws at its prices: the positions, the pending orders and the price alerts of the chart's symbol
     /// while the chart options show them, the positions' profit and the orders' validity following the symbol's prices.
     /// The item tapped last is drawn on top with its details (an order selected, with its grip). The limit warning shows when there are more items
-    /// than the chart draws.
+    /// than the chart draws. The trading, the alerts and the quotes change on other threads; the items change on the UI thread.
     /// </summary>
     public sealed class ChartPriceScrollablesViewModel : ViewModelBase, IChartPriceScrollablesViewModel, IChartPriceScrollablesMainThreadViewModel, IDisposable
     {
@@ -32,11 +33,14 @@ namespace Mobile.ViewModels.Chart.Trades
         private readonly ITradingService _tradingService;
         private readonly ISymbolQuoteSource _quoteSource;
         private readonly IChartColorsViewModel _colorsViewModel;
+        private readonly IUIThreadDispatcher _uiThreadDispatcher;
         private IChartPriceScrollableViewModel _topItem;
 
         public ChartPriceScrollablesViewModel(ICIdPriceAlertsRepository alerts, IChartOptionsViewModel options, IPanelContext panelContext,
-                                              ITradingService tradingService, ISymbolQuoteSource quoteSource, IChartColorsViewModel colorsViewModel)
+                                              ITradingService tradingService, ISymbolQuoteSource quoteSource, IChartColorsViewModel colorsViewModel,
+                                              IUIThreadDispatcher uiThreadDispatcher)
         {
+            _uiThreadDispatcher = uiThreadDispatcher;
             _tradingService = tradingService;
             _quoteSource = quoteSource;
             _colorsViewModel = colorsViewModel;
@@ -44,11 +48,11 @@ namespace Mobile.ViewModels.Chart.Trades
             _options = options;
             _panelContext = panelContext;
             ShowLimitWarningDialogCommand = new MobileCommand(() => TopItem = Items.LastOrDefault(), () => IsWarningImageVisible);
-            _alerts.Notifications.Changed += Fill;
+            _alerts.Notifications.Changed += FillOnUIThread;
             _alerts.NotificationUpdated += OnAlertUpdated;
             _options.PropertyChanged += OnOptionsChanged;
-            _tradingService.Changed += Fill;
-            _quoteSource.QuotesChanged += OnQuotesChanged;
+            _tradingService.Changed += FillOnUIThread;
+            _quoteSource.QuotesChanged += OnQuotesChangedOnUIThread;
             Fill();
         }
 
@@ -73,11 +77,21 @@ namespace Mobile.ViewModels.Chart.Trades
 
         public void Dispose()
         {
-            _alerts.Notifications.Changed -= Fill;
+            _alerts.Notifications.Changed -= FillOnUIThread;
             _alerts.NotificationUpdated -= OnAlertUpdated;
             _options.PropertyChanged -= OnOptionsChanged;
-            _tradingService.Changed -= Fill;
-            _quoteSource.QuotesChanged -= OnQuotesChanged;
+            _tradingService.Changed -= FillOnUIThread;
+            _quoteSource.QuotesChanged -= OnQuotesChangedOnUIThread;
+        }
+
+        private void FillOnUIThread()
+        {
+            _uiThreadDispatcher.ExecuteAsync(Fill, DispatcherPriority.Auto);
+        }
+
+        private void OnQuotesChangedOnUIThread(string symbolName)
+        {
+            _uiThreadDispatcher.ExecuteAsync(() => OnQuotesChanged(symbolName), DispatcherPriority.Auto);
         }
 
         private void Fill()
@@ -161,7 +175,7 @@ namespace Mobile.ViewModels.Chart.Trades
 
         private void OnAlertUpdated(IPriceAlert alert)
         {
-            Fill();
+            FillOnUIThread();
         }
 
         private void OnOptionsChanged(object sender, PropertyChangedEventArgs e)
