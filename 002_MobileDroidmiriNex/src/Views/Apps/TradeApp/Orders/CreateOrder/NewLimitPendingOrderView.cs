@@ -73,8 +73,8 @@ public class NewLimitPendingOrderView : NewOrderTabFragmentBase<NewLimitPendingO
 		bindingSet.BindDataContext(PendingOrderExpiryControl, vm => vm.ExpiryViewModel);
 		bindingSet.BindDataContext(SymbolTakeProfitControl, vm => vm.TakeProfitViewModel);
 		bindingSet.BindDataContext(SymbolStopLossControl, vm => vm.StopLossViewModel);
-		// Unlike Prebind, the sell button's Quote is not bound here; only Enabled and the
-		// selection state follow the view model.
+		// As in Prebind, the sell button shows the bid and the buy button the ask.
+		bindingSet.BindProperty(SellButton, btn => btn.Quote, vm => vm.SymbolQuotesViewModel.Bid);
 		bindingSet.BindProperty(SellButton, btn => btn.Enabled, vm => vm.IsSellEnabled);
 		// Sell and buy each use the opposite converter, so exactly one of the two buttons is
 		// selected for a given TradeSide.

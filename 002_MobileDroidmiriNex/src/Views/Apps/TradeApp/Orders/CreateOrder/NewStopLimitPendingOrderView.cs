@@ -42,6 +42,8 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
             bindingSet.BindDataContext(TakeProfitControl, vm => vm.TakeProfitViewModel);
             bindingSet.BindDataContext(StopLossControl, vm => vm.StopLossViewModel);
 
+            // The sell button shows the bid, the price a sell fills at.
+            bindingSet.BindProperty(SellButton, btn => btn.Quote, vm => vm.SymbolQuotesViewModel.Bid);
             bindingSet.BindProperty(SellButton, btn => btn.Enabled, vm => vm.IsSellEnabled);
             // Sell and buy share one TradeSide source; the opposite converters make exactly one
             // button selected for either side.

@@ -72,8 +72,8 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
             bindingSet.BindDataContext(TakeProfitControl, vm=>vm.TakeProfitViewModel);
             bindingSet.BindDataContext(StopLossControl, vm=>vm.StopLossViewModel);
 
-            // The sell button has its Enabled state bound, while the buy button below has its
-            // Quote bound to the ask; neither gets both here.
+            // The sell button shows the bid, the buy button below the ask.
+            bindingSet.BindProperty(SellButton, btn=>btn.Quote, vm=>vm.SymbolQuotesViewModel.Bid, MvxBindingMode.Default);
             bindingSet.BindProperty(SellButton, btn=>btn.Enabled, vm=>vm.IsSellEnabled, MvxBindingMode.Default);
             // Sell and buy share the one TradeSide value through mirrored converters, so selecting
             // either button two-way updates TradeSide and deselects the other.
