@@ -54,13 +54,14 @@ namespace Mobile.Tests
             userTime.UtcToUserTime(Arg.Any<DateTime>()).Returns(call => call.Arg<DateTime>());
             _services = new TradeServices(_trading, _quotes, userTime, _dialogs, _navigation,
                 null, null, null, null, new NotificationPanelViewModel(), Substitute.For<Mobile.ViewModels.Dialogs.PromptReview.IPromptReviewService>(),
-                inline, inline, Substitute.For<Core.Container.IFactory<TradeDeal, Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing.IDealDetailsClosingDealMapCardViewModel>>());
+                inline, inline, Substitute.For<Core.Container.IFactory<TradeDeal, Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing.IDealDetailsClosingDealMapCardViewModel>>(),
+                noAccount);
         }
 
         [Fact]
         public void NewOrderPlacesTheTypedSizeAtTheAskAndItsButtonNamesTheSize()
         {
-            var ticket = new NewMarketOrderTabWrapperViewModel(_symbol, TradeSide.Buy, new SymbolQuotesFeed(_quotes, "EURUSD").Quotes, r => _services.Send(r));
+            var ticket = new NewMarketOrderTabWrapperViewModel(_symbol, TradeSide.Buy, new SymbolQuotesFeed(_quotes, "EURUSD").Quotes, r => _services.Send(r), (v, p) => null);
 
             ticket.SizeWithExpectedMarginViewModel.SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Value = 5000m;
             Assert.Equal("Buy 5,000 EURUSD", ticket.PlaceOrderButtonDescriptionViewModel.Value);
@@ -74,13 +75,14 @@ namespace Mobile.Tests
         public void TheTicketRefusesAnEmptySizeAndAnEmptyPriceWithItsMessage()
         {
             SymbolQuotesViewModel quotes = new SymbolQuotesFeed(_quotes, "EURUSD").Quotes;
-            var market = new NewMarketOrderTabWrapperViewModel(_symbol, TradeSide.Buy, quotes, r => _services.Send(r));
+            var market = new NewMarketOrderTabWrapperViewModel(_symbol, TradeSide.Buy, quotes, r => _services.Send(r), (v, p) => null);
             var size = market.SizeWithExpectedMarginViewModel.SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel;
             size.Value = 0m;
             market.PlaceOrderCommand.Execute(null);
             Assert.Equal("Enter a size.", size.Errors["Value"]);
 
-            var limit = new NewLimitPendingOrderTabWrapperViewModel(_symbol, TradeSide.Buy, quotes, r => _services.Send(r), () => DateTime.Now);
+            var limit = new NewLimitPendingOrderTabWrapperViewModel(_symbol, TradeSide.Buy, quotes, r => _services.Send(r), () => DateTime.Now, (v, p) => null,
+                new SymbolDailyStatistics(_symbol, _quotes, Substitute.For<Common.Domain.TrendBars.ITrendBarSource>()));
             limit.EntryPriceViewModel.Price = 0m;
             limit.PlaceOrderCommand.Execute(null);
             Assert.Equal("Enter a price.", limit.EntryPriceViewModel.Errors["Price"]);

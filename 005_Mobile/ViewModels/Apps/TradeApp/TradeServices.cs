@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Domain.CId.Account;
+using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Repositories;
+using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Time;
 using Common.Domain.Trading;
@@ -47,6 +50,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         private readonly IPromptReviewService _promptReviewService;
         private readonly IMainThreadDispatcher _mainThreadDispatcher;
         private readonly IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> _closingDealCardFactory;
+        private readonly ICurrentLinkedAccountProvider _accountProvider;
 
         public TradeServices(
             ITradingService trading,
@@ -62,7 +66,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IPromptReviewService promptReviewService,
             IUIThreadDispatcher uiThreadDispatcher,
             IMainThreadDispatcher mainThreadDispatcher,
-            IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> closingDealCardFactory)
+            IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> closingDealCardFactory,
+            ICurrentLinkedAccountProvider accountProvider)
         {
             Trading = trading;
             QuoteSource = quoteSource;
@@ -78,6 +83,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             UIThreadDispatcher = uiThreadDispatcher;
             _mainThreadDispatcher = mainThreadDispatcher;
             _closingDealCardFactory = closingDealCardFactory;
+            _accountProvider = accountProvider;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
         }
 
@@ -112,6 +118,18 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public DateTime ToUserTime(DateTime utc)
         {
             return UserTimeService.UtcToUserTime(utc);
+        }
+
+        /// <summary>
+        /// The margin a position of the volume at the price takes on the current account, as the balance line counts it: its
+        /// value over the account's leverage, in the deposit currency; null without an account or a price that converts it.
+        /// </summary>
+        public decimal? Margin(ISymbol symbol, decimal volume, decimal price)
+        {
+            ICIdTraderAccount account = _accountProvider.CurrentLinkedAccount.Value;
+            return account != null && QuoteSource.TryGetRate(symbol.QuoteAsset?.Name, account.DepositCurrency, out decimal rate)
+                ? Math.Round(volume * price / Math.Max(1m, account.Leverage) * rate, 2)
+                : (decimal?)null;
         }
 
         /// <summary>
@@ -162,7 +180,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             _mainThreadDispatcher.ExecuteAsync(() =>
             {
                 var feed = new SymbolQuotesFeed(QuoteSource, position.Symbol.Name);
-                var modified = new ModifiedPositionViewModel(position, feed);
+                var modified = new ModifiedPositionViewModel(position, feed, () => Margin(position.Symbol, position.Volume, position.EntryPrice));
                 var cards = new PositionCardsViewModel(position, feed, Trading, ToUserTime);
                 IChartViewModel chart = CreateChart(position.Symbol.Name);
                 var tabs = new List<ITabViewModel>

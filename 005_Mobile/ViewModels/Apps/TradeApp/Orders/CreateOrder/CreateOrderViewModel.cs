@@ -40,12 +40,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
                 }
             };
             Func<DateTime> now = () => services.ToUserTime(DateTime.UtcNow);
+            Func<decimal, decimal, decimal?> marginOf = (volume, price) => tradeServices.Margin(symbol, volume, price);
+            SymbolDailyStatistics statistics = services.DailyStatisticsRepository.Get(symbol);
             var tabs = new ITabViewModel[]
             {
-                new NewMarketOrderTabWrapperViewModel(symbol, tradeSide, quotes, send),
-                new NewLimitPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now),
-                new NewStopPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now),
-                new NewStopLimitPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now)
+                new NewMarketOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, marginOf),
+                new NewLimitPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now, marginOf, statistics),
+                new NewStopPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now, marginOf, statistics),
+                new NewStopLimitPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now, marginOf, statistics)
             };
             TabViewModelCollection = new UIThreadCollection<ITabViewModel>(tabs);
             _selectedTabViewModel = tabs[orderType == OrderType.Limit ? 1 : orderType == OrderType.Stop ? 2 : orderType == OrderType.StopLimit ? 3 : 0];

@@ -14,8 +14,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 {
     /// <summary>
-    /// What every new order tab has: side, size, take profit and stop loss from the entry price,
-    /// comment; placing it is refused while the size or a protection has an error.
+    /// What every new order tab has: side, size with the margin it takes, take profit and stop loss from the entry
+    /// price, comment; placing it is refused while the size or a protection has an error.
     /// </summary>
     public abstract class NewOrderTabViewModelBase : ViewModelBase, INewOrderTabViewModel, ITitleProvider
     {
@@ -25,7 +25,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         private TradeSide _tradeSide;
         private string _comment;
 
-        protected NewOrderTabViewModelBase(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send)
+        protected NewOrderTabViewModelBase(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send,
+            Func<decimal, decimal, decimal?> marginOf)
         {
             Symbol = symbol;
             _tradeSide = tradeSide;
@@ -35,7 +36,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
             var sizeValues = new SizeValuesViewModel(1000m, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m });
             sizeValues.ValueChanged += OnSizeChanged;
             var size = new SizeControlViewModel(sizeValues, "Quantity", "Units");
-            SizeWithExpectedMarginViewModel = new SizeWithExpectedMarginViewModel(size, 1m, 0m, side => EntryPrice);
+            SizeWithExpectedMarginViewModel = new SizeWithExpectedMarginViewModel(size, 1m, marginOf, side => EntryPrice);
+            quotes.PropertyChanged += (sender, args) => SizeWithExpectedMarginViewModel.Update();
             TakeProfitViewModel = new SymbolProtectionViewModel(false, digits, 20m, () => EntryPrice, () => size.SizeValuesViewModel.Value, () => null);
             StopLossViewModel = new SymbolStopLossViewModel(digits, 20m, () => EntryPrice, () => size.SizeValuesViewModel.Value, () => null);
             PlaceOrderCommand = new MobileCommand(PlaceOrder);

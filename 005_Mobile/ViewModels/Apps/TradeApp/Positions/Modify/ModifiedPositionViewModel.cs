@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
@@ -10,18 +11,20 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify
 {
     /// <summary>
     /// The position on the modify screen: entry price, the price it would close at now and its net profit,
-    /// following the quotes.
+    /// following the quotes, and the margin it takes.
     /// </summary>
     public sealed class ModifiedPositionViewModel : ViewModelBase, IModifiedPositionViewModel
     {
         private readonly TradePosition _position;
         private readonly SymbolQuotesFeed _feed;
         private readonly DigitsInfo _digits;
+        private readonly Func<decimal?> _margin;
 
-        public ModifiedPositionViewModel(TradePosition position, SymbolQuotesFeed feed)
+        public ModifiedPositionViewModel(TradePosition position, SymbolQuotesFeed feed, Func<decimal?> margin)
         {
             _position = position;
             _feed = feed;
+            _margin = margin;
             _digits = new DigitsInfo(position.Symbol.Digits, System.Math.Max(0, position.Symbol.Digits - 1));
             _feed.Changed += () => RaisePropertyChanged(string.Empty);
         }
@@ -43,6 +46,6 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify
 
         public string NetProfitText => NetProfit.HasValue ? NetProfit.Value.ToString("#,0.00", CultureInfo.CurrentCulture) : "-";
 
-        public string MarginText => $"Volume {(_position.Volume * _position.EntryPrice).ToString("#,0.00", CultureInfo.CurrentCulture)}";
+        public string MarginText => $"Margin {_margin()?.ToString("#,0.00", CultureInfo.CurrentCulture) ?? "-"}";
     }
 }

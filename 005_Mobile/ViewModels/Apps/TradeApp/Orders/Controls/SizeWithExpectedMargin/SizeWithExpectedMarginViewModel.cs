@@ -9,24 +9,25 @@ using Mobile.ViewModels.Controls.SizeControl;
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin
 {
     /// <summary>
-    /// Lots times the lot size give the volume; the volume at the side's price divided by the
-    /// leverage gives the margin.
+    /// Lots times the lot size give the volume; the volume at the side's price gives the margin it
+    /// takes on the account.
     /// </summary>
     public sealed class SizeWithExpectedMarginViewModel : ViewModelBase, ISizeWithExpectedMarginViewModel
     {
         private readonly SizeControlViewModel _size;
         private readonly decimal _lotSize;
-        private readonly decimal _leverage;
+        private readonly Func<decimal, decimal, decimal?> _marginOf;
         private readonly Func<TradeSide, decimal?> _price;
         private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string> _volume = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(string.Empty);
         private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string> _margin = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(null);
         private TradeSide _tradeSide;
 
-        public SizeWithExpectedMarginViewModel(SizeControlViewModel size, decimal lotSize, decimal leverage, Func<TradeSide, decimal?> price)
+        /// <param name="marginOf">The margin of a volume at a price on the account, or null while unknown.</param>
+        public SizeWithExpectedMarginViewModel(SizeControlViewModel size, decimal lotSize, Func<decimal, decimal, decimal?> marginOf, Func<TradeSide, decimal?> price)
         {
             _size = size;
             _lotSize = lotSize;
-            _leverage = leverage;
+            _marginOf = marginOf;
             _price = price;
             _size.SizeValuesViewModel.PropertyChanged += OnSizeChanged;
             Update();
@@ -55,12 +56,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.SizeWithExpectedMargin
             Update();
         }
 
-        private void Update()
+        /// <summary>
+        /// The volume and the margin follow the size, the side and the price.
+        /// </summary>
+        public void Update()
         {
             _volume.Value = VolumeValue.ToString("#,0.##", CultureInfo.CurrentCulture) + " units";
             decimal? price = _price(_tradeSide);
-            _margin.Value = price.HasValue && _leverage > 0
-                ? $"Margin for {_tradeSide}: {(VolumeValue * price.Value / _leverage).ToString("#,0.00", CultureInfo.CurrentCulture)}"
+            decimal? margin = price.HasValue ? _marginOf(VolumeValue, price.Value) : null;
+            _margin.Value = margin.HasValue
+                ? $"Margin for {_tradeSide}: {margin.Value.ToString("#,0.00", CultureInfo.CurrentCulture)}"
                 : null;
             RaisePropertyChanged(nameof(IsExpectedMarginVisible));
         }

@@ -15,8 +15,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market
     /// </summary>
     public sealed class NewMarketOrderTabWrapperViewModel : NewOrderTabViewModelBase, INewMarketOrderTabViewModelBase, IViewModel
     {
-        public NewMarketOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send)
-            : base(symbol, tradeSide, quotes, send)
+        public NewMarketOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send,
+            Func<decimal, decimal, decimal?> marginOf)
+            : base(symbol, tradeSide, quotes, send, marginOf)
         {
             SymbolSelectorViewModel = new SingleSymbolSelectorViewModel(symbol);
             var bidAskDescription = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(quotes.BidAskDescription);

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Mobile.ViewModels.Chart;
+using Mobile.ViewModels.Converters.Symbols;
 using Mobile.ViewModels.Symbols.Info;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
@@ -15,8 +16,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
     {
         private readonly EntryPriceViewModel _entryPrice;
 
-        protected PendingOrderTabViewModelBase(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, bool isStop, Func<DateTime> nowInUserZone)
-            : base(symbol, tradeSide, quotes, send)
+        protected PendingOrderTabViewModelBase(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, bool isStop, Func<DateTime> nowInUserZone,
+            Func<decimal, decimal, decimal?> marginOf, SymbolDailyStatistics statistics)
+            : base(symbol, tradeSide, quotes, send, marginOf)
         {
             _entryPrice = new EntryPriceViewModel(isStop, new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1)),
                 side => side == TradeSide.Buy ? quotes.Ask?.Price : quotes.Bid?.Price);
@@ -31,10 +33,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
             };
             ExpiryViewModel = new PendingOrderExpiryViewModel(nowInUserZone);
             SymbolSelectorViewModel = new SingleSymbolSelectorViewModel(symbol);
-            var bidAskDescription = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(quotes.BidAskDescription);
-            // The line follows the quotes, as the prices beside it do.
-            quotes.PropertyChanged += (sender, args) => bidAskDescription.Value = quotes.BidAskDescription;
-            ChangeHighLowDescriptionViewModel = bidAskDescription;
+            var changeHighLow = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(ChangeHighLow(statistics));
+            // The day's change, high and low follow the quotes, as the prices beside them do.
+            statistics.Changed += () => changeHighLow.Value = ChangeHighLow(statistics);
+            ChangeHighLowDescriptionViewModel = changeHighLow;
         }
 
         public Task Initialization => Task.CompletedTask;
@@ -52,5 +54,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
         protected override bool HasErrors => base.HasErrors || _entryPrice.Errors.HasErrors;
 
         protected override DateTime? Expiry => ((PendingOrderExpiryViewModel)ExpiryViewModel).Expiry;
+
+        /// <summary>
+        /// The day's change in pips and percent, high and low, as the symbol's overview shows them.
+        /// </summary>
+        private static string ChangeHighLow(SymbolDailyStatistics statistics)
+        {
+            string change = statistics.PriceDeviationInPips.HasValue
+                ? $"{DailyChangePipsConverter.Convert(statistics.PriceDeviationInPips)} ({DailyChangePercentConverter.Convert(statistics.PriceDeviationInPercentage)})"
+                : "-";
+            return $"{change}  H:{statistics.High ?? "-"}  L:{statistics.Low ?? "-"}";
+        }
     }
 }

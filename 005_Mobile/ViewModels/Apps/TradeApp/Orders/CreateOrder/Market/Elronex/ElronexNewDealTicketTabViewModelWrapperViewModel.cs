@@ -21,8 +21,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market.Elronex
         private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<Quote?> _vwapAsk;
         private bool _isMarketOrder = true;
 
-        public ElronexNewDealTicketTabViewModelWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send)
-            : base(symbol, tradeSide, quotes, send)
+        public ElronexNewDealTicketTabViewModelWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send,
+            Func<decimal, decimal, decimal?> marginOf)
+            : base(symbol, tradeSide, quotes, send, marginOf)
         {
             _vwapBid = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<Quote?>(quotes.Bid);
             _vwapAsk = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<Quote?>(quotes.Ask);

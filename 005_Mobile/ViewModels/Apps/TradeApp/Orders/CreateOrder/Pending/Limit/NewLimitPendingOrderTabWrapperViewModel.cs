@@ -8,8 +8,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.Limit
 {
     public sealed class NewLimitPendingOrderTabWrapperViewModel : PendingOrderTabViewModelBase
     {
-        public NewLimitPendingOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, Func<DateTime> nowInUserZone)
-            : base(symbol, tradeSide, quotes, send, false, nowInUserZone)
+        public NewLimitPendingOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, Func<DateTime> nowInUserZone,
+            Func<decimal, decimal, decimal?> marginOf, SymbolDailyStatistics statistics)
+            : base(symbol, tradeSide, quotes, send, false, nowInUserZone, marginOf, statistics)
         {
         }
 
