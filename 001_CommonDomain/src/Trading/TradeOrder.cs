@@ -44,6 +44,17 @@ namespace Common.Domain.Trading
 
         public decimal? StopLoss { get; internal set; }
 
+        /// <summary>
+        /// The take profit set in pips: when the order fills, it is placed this far from the fill price rather than at
+        /// <see cref="TakeProfit"/>, which estimates it. Null when set as a price.
+        /// </summary>
+        public decimal? TakeProfitPips { get; set; }
+
+        /// <summary>
+        /// The stop loss set in pips, placed this far from the fill price; null when set as a price.
+        /// </summary>
+        public decimal? StopLossPips { get; set; }
+
         public bool IsTrailingStopLoss { get; internal set; }
 
         public DateTime? ExpiryUtc { get; internal set; }

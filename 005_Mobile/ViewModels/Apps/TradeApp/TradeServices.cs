@@ -139,7 +139,11 @@ namespace Mobile.ViewModels.Apps.TradeApp
         {
             DateTime? expiryUtc = request.Expiry.HasValue ? UserTimeService.UserTimeToUtc(request.Expiry.Value) : (DateTime?)null;
             string error = Trading.Send(new TradeOrder(request.Symbol, request.OrderType, request.TradeSide, request.Volume, request.Price,
-                request.TakeProfit, request.StopLoss, request.IsTrailingStopLoss, expiryUtc, request.Comment));
+                request.TakeProfit, request.StopLoss, request.IsTrailingStopLoss, expiryUtc, request.Comment)
+            {
+                TakeProfitPips = request.TakeProfitPips,
+                StopLossPips = request.StopLossPips
+            });
             return Report(request.Symbol.Name, error, $"{request.TradeSide} {request.OrderType} order of {request.Volume:#,0.##} placed");
         }
 

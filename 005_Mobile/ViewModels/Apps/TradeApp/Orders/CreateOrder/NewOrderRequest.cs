@@ -39,6 +39,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 
         public decimal? StopLoss { get; }
 
+        /// <summary>The take profit set in pips, measured from the fill price; null when off.</summary>
+        public decimal? TakeProfitPips { get; init; }
+
+        /// <summary>The stop loss set in pips, measured from the fill price; null when off.</summary>
+        public decimal? StopLossPips { get; init; }
+
         public bool IsTrailingStopLoss { get; }
 
         public DateTime? Expiry { get; }

@@ -32,7 +32,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
             _tradeSide = tradeSide;
             _send = send;
             SymbolQuotesViewModel = quotes;
-            var digits = new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1));
+            // Pips as the quotes and the trading service count them.
+            DigitsInfo digits = symbol.GetDigitsInfo();
             var sizeValues = new SizeValuesViewModel(1000m, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m });
             sizeValues.ValueChanged += OnSizeChanged;
             var size = new SizeControlViewModel(sizeValues, "Quantity", "Units");
@@ -126,7 +127,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 
             _send(new NewOrderRequest(
                 Symbol, OrderType, _tradeSide, SizeWithExpectedMarginViewModel.VolumeValue, EntryPrice,
-                TakeProfitViewModel.Price, StopLossViewModel.Price, StopLossViewModel.IsTrailingStopLoss, Expiry, Comment));
+                TakeProfitViewModel.Price, StopLossViewModel.Price, StopLossViewModel.IsTrailingStopLoss, Expiry, Comment)
+            {
+                // The protections' prices are estimates; the pips are measured from the price the order fills at.
+                TakeProfitPips = TakeProfitViewModel.IsEnabled ? TakeProfitViewModel.PipsValue : null,
+                StopLossPips = StopLossViewModel.IsEnabled ? StopLossViewModel.PipsValue : null
+            });
         }
     }
 }
