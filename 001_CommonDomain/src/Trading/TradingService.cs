@@ -23,7 +23,7 @@ namespace Common.Domain.Trading
     /// account's: market orders fill at once at the ask (buy) or bid (sell); pending orders fill when the price reaches
     /// them (limit orders at a better price, stop orders at a worse one, stop limit orders within their range of their stop
     /// price, else they wait as limit orders at it) or end at their expiry;
-    /// positions close at their take profit or stop loss; each close leaves a deal, whose P&amp;L the server books in
+    /// positions close at their take profit or stop loss (those set in pips are measured from the fill price); each close leaves a deal, whose P&amp;L the server books in
     /// the account's balance, in its deposit currency (no commission or swap is charged). Each order's and position's
     /// event of every account is kept and raised as <see cref="Traded"/>.
     /// </summary>
@@ -207,6 +207,8 @@ namespace Common.Domain.Trading
                 order.Price = price ?? order.Price;
                 order.TakeProfit = takeProfit;
                 order.StopLoss = stopLoss;
+                order.TakeProfitPips = null;
+                order.StopLossPips = null;
                 order.IsTrailingStopLoss = isTrailingStopLoss;
                 order.ExpiryUtc = expiryUtc;
                 order.LimitRange = limitRange ?? order.LimitRange;
@@ -322,8 +324,8 @@ namespace Common.Domain.Trading
         {
             var position = new TradePosition(++_lastId, order.Symbol, order.TradeSide, order.Volume, price, DateTime.UtcNow, order.Comment)
             {
-                TakeProfit = order.TakeProfit,
-                StopLoss = order.StopLoss,
+                TakeProfit = FromFillPrice(order, order.TakeProfitPips, price, false) ?? order.TakeProfit,
+                StopLoss = FromFillPrice(order, order.StopLossPips, price, true) ?? order.StopLoss,
                 IsTrailingStopLoss = order.IsTrailingStopLoss,
                 OrderId = order.Id == 0 ? (long?)null : order.Id
             };
@@ -335,6 +337,23 @@ namespace Common.Domain.Trading
             }
 
             return position;
+        }
+
+        /// <summary>
+        /// The price of a protection set in pips, that far from the fill price: a buy's take profit above it and its stop
+        /// loss below, a sell's the other way round; null when it is not set in pips.
+        /// </summary>
+        private static decimal? FromFillPrice(TradeOrder order, decimal? pips, decimal fillPrice, bool isLoss)
+        {
+            if (!pips.HasValue)
+            {
+                return null;
+            }
+
+            DigitsInfo digits = order.Symbol.GetDigitsInfo();
+            decimal distance = pips.Value * digits.PipSize;
+            bool above = (order.TradeSide == TradeSide.Buy) != isLoss;
+            return Math.Round(above ? fillPrice + distance : fillPrice - distance, Math.Max(0, digits.Digits));
         }
 
         /// <summary>
