@@ -14,6 +14,7 @@ using Core.Container.Attributes;
 using Core.Container;
 using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
+using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Services.Dialogs;
@@ -50,8 +51,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             IEconomicCalendarRepository economicCalendarRepository,
             AffectedSymbolsService affectedSymbolsService,
             IUIThreadDispatcher uiThreadDispatcher,
-            IQuickTradeSettingsService quickTradeSettings)
+            IQuickTradeSettingsService quickTradeSettings,
+            IFactory<SymbolPriceAlertsTabViewModel> priceAlertsTabFactory)
         {
+            PriceAlertsTabFactory = priceAlertsTabFactory;
             DailyStatisticsRepository = dailyStatisticsRepository;
             MarketDepthSource = marketDepthSource;
             EconomicCalendarRepository = economicCalendarRepository;
@@ -84,6 +87,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public IQuickTradeSettingsService QuickTradeSettings { get; }
 
         public SymbolDailyStatisticsRepository DailyStatisticsRepository { get; }
+
+        /// <summary>
+        /// Makes the overview's price alerts tab.
+        /// </summary>
+        public IFactory<SymbolPriceAlertsTabViewModel> PriceAlertsTabFactory { get; }
 
         public IMarketDepthSource MarketDepthSource { get; }
 

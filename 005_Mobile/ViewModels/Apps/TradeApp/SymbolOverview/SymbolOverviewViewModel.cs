@@ -6,6 +6,7 @@ using Mobile.ViewModels.Apps.TradeApp.History;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
 using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.ViewModels.Apps.TradeApp.Positions;
+using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
@@ -16,7 +17,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
 {
     /// <summary>
     /// One symbol's overview: its main tab of cards (with quick trade buttons while quick trade is on), its
-    /// positions, pending orders and history, with a notice over it while the market is closed.
+    /// positions, pending orders, history and price alerts, with a notice over it while the market is closed.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(SymbolOverviewViewModel))]
     public sealed class SymbolOverviewViewModel : ViewModelBase, ITabbedPageViewModel, IDisposable
@@ -34,12 +35,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                 ? new SymbolOverviewQuickTradeMainTabViewModel(symbol, services, availability)
                 : (SymbolOverviewMainTabViewModelBase)new SymbolOverviewRegularTradeMainTabViewModel(symbol, services, availability);
             _selectedTabViewModel = _mainTab;
+            SymbolPriceAlertsTabViewModel priceAlerts = services.PriceAlertsTabFactory.Create();
+            priceAlerts.SymbolName = symbol.Name;
             TabViewModelCollection = new UIThreadCollection<ITabViewModel>(new ITabViewModel[]
             {
                 _mainTab,
                 new SymbolPositionsTabViewModel(symbol.Name, services.TradeServices),
                 new SymbolOrdersTabViewModel(symbol.Name, services.TradeServices),
-                new SymbolHistoryTabViewModel(symbol.Name, services.TradeServices)
+                new SymbolHistoryTabViewModel(symbol.Name, services.TradeServices),
+                priceAlerts
             });
             FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.Account;
 using Common.Domain.CId.Account;
@@ -12,6 +13,7 @@ using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Controls.SymbolSelector;
 using Mobile.ViewModels.Validation;
 using MvvmCross.Platform.Core;
 
@@ -33,6 +35,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
         private bool _showPopup = true;
         private string _comment;
         private bool _isLoading = true;
+        private string _initialSymbolName;
         private bool _isCreating;
 
         public CreateNewAlertContentViewModel(
@@ -57,9 +60,20 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
         public event Action AlertCreated;
 
         /// <summary>
-        /// The symbol chosen first once the symbols are loaded; the first one when null.
+        /// The symbol chosen first once the symbols are loaded (at once when they already are); the first one when null.
         /// </summary>
-        public string InitialSymbolName { get; set; }
+        public string InitialSymbolName
+        {
+            get => _initialSymbolName;
+            set
+            {
+                _initialSymbolName = value;
+                if (!IsLoading)
+                {
+                    _symbolSelector.SelectedSymbol = _symbolSelector.Symbols.OfType<SymbolSelectorItemViewModel>().FirstOrDefault(s => s.Symbol.Name == value);
+                }
+            }
+        }
 
         public bool IsLoading
         {
