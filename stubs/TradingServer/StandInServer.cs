@@ -25,6 +25,7 @@ namespace TradingServer
         private readonly CopyTrading _copy;
         private readonly Market _market = new Market();
         private readonly PriceAlerts _priceAlerts;
+        private readonly AlertSettings _alertSettings;
         private readonly Bonuses _bonuses;
         private readonly BrokerNews _brokerNews;
         private readonly BrokerStatus _brokerStatus = BrokerStatus.FromSettings();
@@ -41,6 +42,7 @@ namespace TradingServer
             _listener = new TcpListener(IPAddress.Loopback, port);
             _copy = new CopyTrading(_users);
             _priceAlerts = new PriceAlerts(_users, _market);
+            _alertSettings = new AlertSettings(_users);
             _bonuses = new Bonuses(_users);
             _brokerNews = new BrokerNews(_users);
             _marketDepth = new MarketDepth(_market);
@@ -251,6 +253,16 @@ namespace TradingServer
                 case "RemovePriceAlert":
                     _priceAlerts.Remove((string)payload["authToken"], (long?)payload["id"] ?? 0);
                     return new JsonObject();
+                case "GetEmailAlerts":
+                    return _alertSettings.GetEmailAlerts((string)payload["authToken"]);
+                case "UpdateEmailAlert":
+                    return _alertSettings.UpdateEmailAlert((string)payload["authToken"], (string)payload["type"], (bool?)payload["sendEmail"] ?? false,
+                                                           (bool?)payload["sendPush"] ?? false);
+                case "GetMarginCalls":
+                    return _alertSettings.GetMarginCalls((string)payload["authToken"]);
+                case "SetMarginCall":
+                    return _alertSettings.SetMarginCall((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (string)payload["type"],
+                                                        (decimal?)payload["marginLevel"] ?? 0);
                 case "GetBonusTransactions":
                     return _bonuses.Get((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "GetFeedNews":

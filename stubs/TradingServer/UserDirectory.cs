@@ -187,6 +187,15 @@ namespace TradingServer
             }
         }
 
+        /// <summary>Whether the account is one of the signed-in user's.</summary>
+        public bool HasAccount(string authToken, long accountId)
+        {
+            lock (_sync)
+            {
+                return SessionOf(authToken).User.Accounts.Any(a => a.Id == accountId);
+            }
+        }
+
         public long UserIdOf(string authToken)
         {
             lock (_sync)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Common.Domain.Account;
 using Common.Domain.Application.Configuration;
+using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.CId.EmailAlerts.PriceAlerts;
 using Common.Domain.PopupNotifications;
@@ -48,8 +49,11 @@ namespace MobileDroid.Tests
             var device = Substitute.For<IPlatformNotificationService>();
             var uiThread = Substitute.For<IUIThreadDispatcher>();
             uiThread.ExecuteAsync(Arg.Do<Action>(action => action()), Arg.Any<DispatcherPriority>(), Arg.Any<IPublicCancellationToken>()).Returns(Task.CompletedTask);
-            _ = new FiredPriceAlertNotifier((ICIdPriceAlertsRepository)alerts, panel, device, accounts, Substitute.For<IPlatformSpecificSettingsStorage>(),
-                Substitute.For<IDeviceNotificationsSettingsProvider>(), uiThread, Substitute.For<IBuildConfiguration>());
+            var settings = Substitute.For<ICIdEmailAlertRepository>();
+            settings.TryGetEmailAlert(EmailAlertType.PriceAlert, out Arg.Any<ICIdEmailAlert>())
+                .Returns(call => { call[1] = new CIdEmailAlert(EmailAlertType.PriceAlert, false, true, DateTime.UtcNow); return true; });
+            _ = new FiredPriceAlertNotifier((ICIdPriceAlertsRepository)alerts, new AlertNotifier(panel, device, settings, Substitute.For<IPlatformSpecificSettingsStorage>(),
+                Substitute.For<IDeviceNotificationsSettingsProvider>(), uiThread, Substitute.For<IBuildConfiguration>()));
 
             ((ICIdPriceAlertsRepository)alerts).PriceAlertTriggered += Raise.Event<Action<IPriceAlert>>(
                 new PriceAlert(1, "EURUSD", QuoteType.Bid, ConditionType.GreaterOrEqual, 1.1m, string.Empty, true));

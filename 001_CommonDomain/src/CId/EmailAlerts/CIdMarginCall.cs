@@ -4,12 +4,14 @@ using Common.Domain.CId.Account;
 namespace Common.Domain.CId.EmailAlerts
 {
     /// <summary>
-    /// Margin call alert of one trader account: raised when its margin level falls to MarginLevel.
+    /// Margin call alert of one trader account: raised when its margin level falls to MarginLevel; NotificationType
+    /// names its threshold.
     /// </summary>
     public class CIdMarginCall : ICIdNotification
     {
-        public CIdMarginCall(long ctidTraderAccountId, decimal marginLevel, DateTime utcLastUpdateTime)
+        public CIdMarginCall(long ctidTraderAccountId, EmailAlertType notificationType, decimal marginLevel, DateTime utcLastUpdateTime)
         {
+            NotificationType = notificationType;
             CtidTraderAccountId = ctidTraderAccountId;
             MarginLevel = marginLevel;
             UtcLastUpdateTime = utcLastUpdateTime;
@@ -21,7 +23,7 @@ namespace Common.Domain.CId.EmailAlerts
 
         public DateTime UtcLastUpdateTime { get; private set; }
 
-        public EmailAlertType NotificationType => EmailAlertType.MarginCall;
+        public EmailAlertType NotificationType { get; }
 
         public event Action Updated;
 

@@ -19,15 +19,18 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
     {
         private readonly ILinkedAccountsSelectorViewModel _accountsSelector;
         private readonly IPlatformSpecificSettingsStorage _storage;
+        private readonly AlertsSettingsServices _services;
         private readonly Dictionary<long, TradeAccountNotificationsSettingsViewModel> _settingsByAccount = new Dictionary<long, TradeAccountNotificationsSettingsViewModel>();
         private TradeAccountNotificationsSettingsViewModel _current;
         private long _currentAccountId;
 
         public DroidAlertsSettingsTabViewModel(ILinkedAccountsSelectorViewModel accountsSelector, IPlatformSpecificSettingsStorage storage,
-                                               IDeviceNotificationsSettingsProvider deviceProvider, IEmailConfirmationViewModel emailConfirmationViewModel)
+                                               IDeviceNotificationsSettingsProvider deviceProvider, IEmailConfirmationViewModel emailConfirmationViewModel,
+                                               AlertsSettingsServices services)
         {
             _accountsSelector = accountsSelector;
             _storage = storage;
+            _services = services;
             DeviceCloudNotificationsSettings = new DeviceCloudNotificationsSettingsViewModel(storage, deviceProvider);
             EmailConfirmationViewModel = emailConfirmationViewModel;
             _accountsSelector.PropertyChanged += OnSelectorChanged;
@@ -58,6 +61,10 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
         {
             _accountsSelector.PropertyChanged -= OnSelectorChanged;
             EmailConfirmationViewModel.PropertyChanged -= OnConfirmationChanged;
+            foreach (TradeAccountNotificationsSettingsViewModel settings in _settingsByAccount.Values)
+            {
+                settings.Dispose();
+            }
 
             (_accountsSelector as IDisposable)?.Dispose();
         }
@@ -82,7 +89,7 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
             _currentAccountId = accountId;
             if (!_settingsByAccount.TryGetValue(accountId, out TradeAccountNotificationsSettingsViewModel settings))
             {
-                settings = new TradeAccountNotificationsSettingsViewModel(_accountsSelector, accountId, _storage);
+                settings = new TradeAccountNotificationsSettingsViewModel(_accountsSelector, accountId, _storage, _services);
                 _settingsByAccount.Add(accountId, settings);
             }
 

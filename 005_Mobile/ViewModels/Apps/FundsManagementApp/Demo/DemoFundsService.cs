@@ -1,3 +1,4 @@
+using System;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Common.Connection;
@@ -26,17 +27,19 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp.Demo
             _connectionManager = connectionManager;
         }
 
+        public event Action<ICIdTraderAccount, decimal> Transferred;
+
         public Task<Error> DepositAsync(ICIdTraderAccount account, decimal amount, string comment, IPublicCancellationToken cancellationToken)
         {
-            return SendAsync("DepositDemo", account, amount, comment, cancellationToken);
+            return SendAsync("DepositDemo", account, amount, amount, comment, cancellationToken);
         }
 
         public Task<Error> WithdrawAsync(ICIdTraderAccount account, decimal amount, string comment, IPublicCancellationToken cancellationToken)
         {
-            return SendAsync("WithdrawDemo", account, amount, comment, cancellationToken);
+            return SendAsync("WithdrawDemo", account, amount, -amount, comment, cancellationToken);
         }
 
-        private async Task<Error> SendAsync(string type, ICIdTraderAccount account, decimal amount, string comment, IPublicCancellationToken cancellationToken)
+        private async Task<Error> SendAsync(string type, ICIdTraderAccount account, decimal amount, decimal change, string comment, IPublicCancellationToken cancellationToken)
         {
             RequestResult<JsonElement> result = await _connection.SendAsync(type,
                 new { authToken = _connectionManager.LoggedInUser?.AuthToken, accountId = account.CtidTraderAccountId, amount, comment },
@@ -47,6 +50,7 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp.Demo
             }
 
             account.UpdateBalance(result.Response.GetProperty("balance").GetDecimal());
+            Transferred?.Invoke(account, change);
             return null;
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection;
@@ -10,6 +11,11 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp.Demo
     /// </summary>
     public interface IDemoFundsService
     {
+        /// <summary>
+        /// Raised once the server took a deposit (a positive amount) or a withdrawal (a negative one).
+        /// </summary>
+        event Action<ICIdTraderAccount, decimal> Transferred;
+
         Task<Error> DepositAsync(ICIdTraderAccount account, decimal amount, string comment, IPublicCancellationToken cancellationToken);
 
         Task<Error> WithdrawAsync(ICIdTraderAccount account, decimal amount, string comment, IPublicCancellationToken cancellationToken);
