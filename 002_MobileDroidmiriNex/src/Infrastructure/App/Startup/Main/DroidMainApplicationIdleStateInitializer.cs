@@ -45,6 +45,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
             Resolve<IHideKeyboardOnNavigationMonitor>();
             Resolve<IChartSettingsPersistenceService>();
             Resolve<FiredPriceAlertNotifier>();
+            Resolve<TradingAlertNotifier>();
 
             InitializeTutorialIfNeed();
 
