@@ -387,6 +387,7 @@ namespace Mobile.LocalizedStrings
         public static string ShareLinkTocTraderAppWithYourFriends => ResourceManager.GetString("ShareLinkTocTraderAppWithYourFriends", Culture);
         public static string ShareLinkViewModel_ForMoreInformationCheckWebVersion => ResourceManager.GetString("ShareLinkViewModel_ForMoreInformationCheckWebVersion", Culture);
         public static string ShowAccount => ResourceManager.GetString("ShowAccount", Culture);
+        public static string ShowDetails => ResourceManager.GetString("ShowDetails", Culture);
         public static string Side => ResourceManager.GetString("Side", Culture);
         public static string SignInTime => ResourceManager.GetString("SignInTime", Culture);
         public static string SimpleShare_ReferralLinkDescription => ResourceManager.GetString("SimpleShare_ReferralLinkDescription", Culture);

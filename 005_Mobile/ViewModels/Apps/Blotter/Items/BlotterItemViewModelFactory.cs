@@ -1,9 +1,11 @@
 using System.Linq;
+using Common.Domain.Blotter;
 using Common.Domain.Blotter.Events;
 using Common.Domain.Blotter.Events.BrokerMessages;
 using Common.Domain.Blotter.Events.FxStreetNews;
 using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Trading;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Blotter.Filter.SymbolAliases;
 using Mobile.ViewModels.Apps.Blotter.Items.AccountCreated;
@@ -19,7 +21,9 @@ using Mobile.ViewModels.Apps.Blotter.Items.Target;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Apps.Blotter.Items.Unknown;
 using Mobile.ViewModels.Apps.Blotter.Items.Withdrawal;
+using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Followers;
+using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Browser.HtmlViewer;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
@@ -37,12 +41,17 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
         private readonly INavigationService _navigationService;
         private readonly IFollowerRepository _followerRepository;
         private readonly CopyingNavigator _copyingNavigator;
+        private readonly TradeServices _tradeServices;
+        private readonly IBlotterSymbolValueFormatterService _formatter;
 
-        public BlotterItemViewModelFactory(INavigationService navigationService, IFollowerRepository followerRepository, CopyingNavigator copyingNavigator)
+        public BlotterItemViewModelFactory(INavigationService navigationService, IFollowerRepository followerRepository, CopyingNavigator copyingNavigator,
+            TradeServices tradeServices, IBlotterSymbolValueFormatterService formatter)
         {
             _navigationService = navigationService;
             _followerRepository = followerRepository;
             _copyingNavigator = copyingNavigator;
+            _tradeServices = tradeServices;
+            _formatter = formatter;
         }
 
         public BlotterItemViewModelBase Create(IBlotterItem item)
@@ -56,9 +65,9 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                 case IAccountCreatedItem accountCreated:
                     return new AccountCreatedItemViewModel(accountCreated);
                 case IMarketOrderFilledBlotterItem marketOrderFilled:
-                    return new MarketOrderFilledItemViewModel(marketOrderFilled, NoAction());
+                    return new MarketOrderFilledItemViewModel(marketOrderFilled, ShowDetails(marketOrderFilled.EventInfo.PositionId), _formatter);
                 case IPositionClosedBlotterItem positionClosed:
-                    return new PositionClosedItemViewModel(positionClosed, NoAction());
+                    return new PositionClosedItemViewModel(positionClosed, Close(positionClosed.EventInfo.PositionId), _formatter);
                 case IAutochartistBlotterItem autochartist:
                     return new AutochartistItemViewModel(autochartist, _navigationService.Navigate,
                         new MobileCommand(_navigationService.Navigate<AutochartistSymbolAliasesViewModel>));
@@ -66,9 +75,9 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                     return new TargetBlotterItemViewModel(target, _navigationService,
                         new MobileCommand(_navigationService.Navigate<TradingCentralSymbolAliasesViewModel>));
                 case IPendingOrderFilledBlotterItem pendingOrderFilled:
-                    return new PendingOrderFilledItemViewModel(pendingOrderFilled, NoAction());
+                    return new PendingOrderFilledItemViewModel(pendingOrderFilled, ShowDetails(pendingOrderFilled.EventInfo.PositionId), _formatter);
                 case IPositionModifiedBlotterItem positionModified:
-                    return new PositionModifiedItemViewModel(positionModified, NoAction());
+                    return new PositionModifiedItemViewModel(positionModified, ShowDetails(positionModified.EventInfo.PositionId), _formatter);
                 case ICopyFollowerAddedFundsBlotterItem addedFunds:
                     return new CopyFollowerAddedFundsItemViewModel(addedFunds);
                 case ICopyFollowerWithdrewFundsBlotterItem withdrewFunds:
@@ -104,7 +113,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                 case ICopyReceivedCommissionsBlotterItem received:
                     return new CopyReceivedCommissionsItemViewModel(received);
                 case IOrderRejectedBlotterItem orderRejected:
-                    return new OrderRejectedItemViewModel(orderRejected, NoAction());
+                    return new OrderRejectedItemViewModel(orderRejected, NoAction(), _formatter);
                 case ICtidLoginItem ctidLogin:
                     return new CtidLoginItemViewModel(ctidLogin, new MobileCommand(null));
                 case IBlotterNewsItem news:
@@ -138,11 +147,48 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
         }
 
         /// <summary>
-        /// The action on the position or symbol of a trade event; none is offered here yet.
+        /// A rejected order left no position to act on.
         /// </summary>
         private static IPositionActionViewModel NoAction()
         {
             return new PositionActionViewModel(null, new MobileCommand(null));
+        }
+
+        /// <summary>
+        /// Opens the position while it is open, else the deal that closed it last; offered while the current account holds
+        /// either (a position of another account is not at hand).
+        /// </summary>
+        private IPositionActionViewModel ShowDetails(long positionId)
+        {
+            return new PositionActionViewModel(MobileStrings.ShowDetails, new MobileCommand(
+                () =>
+                {
+                    TradePosition position = OpenPosition(positionId);
+                    if (position != null)
+                    {
+                        _tradeServices.ShowPosition(position);
+                    }
+                    else
+                    {
+                        _tradeServices.ShowDeal(_tradeServices.Trading.Deals.Last(d => d.PositionId == positionId));
+                    }
+                },
+                () => OpenPosition(positionId) != null || _tradeServices.Trading.Deals.Any(d => d.PositionId == positionId)));
+        }
+
+        /// <summary>
+        /// Closes what is left open of the position, after the user agrees; offered while it is open.
+        /// </summary>
+        private IPositionActionViewModel Close(long positionId)
+        {
+            return new PositionActionViewModel(MobileStrings.Close, new MobileCommand(
+                () => _ = _tradeServices.ClosePositionAsync(OpenPosition(positionId), false),
+                () => OpenPosition(positionId) != null));
+        }
+
+        private TradePosition OpenPosition(long positionId)
+        {
+            return _tradeServices.Trading.Positions.FirstOrDefault(p => p.Id == positionId);
         }
 
         private IMobileCommand ShowHtml(string html)

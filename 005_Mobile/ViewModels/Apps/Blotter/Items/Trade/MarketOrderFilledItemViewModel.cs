@@ -1,3 +1,4 @@
+using Common.Domain.Blotter;
 using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.Traders;
 using Mobile.LocalizedStrings;
@@ -8,8 +9,9 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
     {
         private readonly IMarketOrderFilledEventInfo _info;
 
-        public MarketOrderFilledItemViewModel(IMarketOrderFilledBlotterItem item, IPositionActionViewModel positionAction)
-            : base(item, string.Format(MobileStrings.TradingNotification_OrdersFilled, 1), item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
+        public MarketOrderFilledItemViewModel(IMarketOrderFilledBlotterItem item, IPositionActionViewModel positionAction, IBlotterSymbolValueFormatterService formatter)
+            : base(item, string.Format(MobileStrings.TradingNotification_OrdersFilled, 1), item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size,
+                formatter, item.EventInfo.PositionPrice, item.EventInfo.TakeProfit, item.EventInfo.StopLoss)
         {
             _info = item.EventInfo;
             PositionActionViewModel = positionAction;

@@ -1,3 +1,4 @@
+using Common.Domain.Blotter;
 using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.Traders;
 using Mobile.LocalizedStrings;
@@ -9,8 +10,9 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
     {
         private readonly IOrderRejectedEventInfo _info;
 
-        public OrderRejectedItemViewModel(IOrderRejectedBlotterItem item, IPositionActionViewModel symbolAction)
-            : base(item, item.EventInfo.RejectReason, item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
+        public OrderRejectedItemViewModel(IOrderRejectedBlotterItem item, IPositionActionViewModel symbolAction, IBlotterSymbolValueFormatterService formatter)
+            : base(item, item.EventInfo.RejectReason, item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size,
+                formatter)
         {
             _info = item.EventInfo;
             ShowDetailsText = symbolAction.Text;

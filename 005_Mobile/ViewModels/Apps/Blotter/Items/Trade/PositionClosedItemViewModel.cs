@@ -1,3 +1,4 @@
+using Common.Domain.Blotter;
 using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.Traders;
 using Mobile.LocalizedStrings;
@@ -10,8 +11,9 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
     {
         private readonly IPositionClosedEventInfo _info;
 
-        public PositionClosedItemViewModel(IPositionClosedBlotterItem item, IPositionActionViewModel positionAction)
-            : base(item, BlotterFilterGroupViewModel.ToWords(item.EventInfo.PositionClosedType.ToString()), item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
+        public PositionClosedItemViewModel(IPositionClosedBlotterItem item, IPositionActionViewModel positionAction, IBlotterSymbolValueFormatterService formatter)
+            : base(item, BlotterFilterGroupViewModel.ToWords(item.EventInfo.PositionClosedType.ToString()), item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size,
+                formatter, item.EventInfo.ExecutionPrice, item.EventInfo.TakeProfit, item.EventInfo.StopLoss)
         {
             _info = item.EventInfo;
             ActionText = positionAction.Text;

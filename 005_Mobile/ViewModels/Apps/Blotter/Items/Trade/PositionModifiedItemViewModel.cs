@@ -1,3 +1,4 @@
+using Common.Domain.Blotter;
 using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.Traders;
 using Mobile.LocalizedStrings;
@@ -8,8 +9,9 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
     {
         private readonly IPositionModifiedEventInfo _info;
 
-        public PositionModifiedItemViewModel(IPositionModifiedBlotterItem item, IPositionActionViewModel positionAction)
-            : base(item, item.EventInfo.PositionModifiedType.ToString(), item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size)
+        public PositionModifiedItemViewModel(IPositionModifiedBlotterItem item, IPositionActionViewModel positionAction, IBlotterSymbolValueFormatterService formatter)
+            : base(item, item.EventInfo.PositionModifiedType.ToString(), item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size,
+                formatter, item.EventInfo.TakeProfit, item.EventInfo.StopLoss)
         {
             _info = item.EventInfo;
             PositionActionViewModel = positionAction;
