@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Common.Domain.Blotter.Events;
 using Common.Domain.Blotter.Events.BrokerMessages;
 using Common.Domain.Blotter.Events.FxStreetNews;
+using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.Blotter.Filter;
 using Common.Domain.Blotter.Filter.Update;
 using Common.Domain.CId.Account;
@@ -21,7 +22,7 @@ namespace Common.Domain.Blotter
 {
     /// <summary>
     /// The feed of the signed-in user, newest first: the trading accounts the user opened, their
-    /// deposits and withdrawals, the broker's messages and the market news, as the server lists them, and the user's trading, less the kinds and the broker message topics the filter switches off (a topic seen first joins the filter, on). The whole feed comes in one load, at
+    /// deposits and withdrawals, the broker's messages and the market news, as the server lists them, and the user's trading, less what the filter switches off: kinds, broker message topics (a topic seen first joins the filter, on), accounts, and signals of symbols whose aliases it does not hold. The whole feed comes in one load, at
     /// sign-in, on refresh and after each change of the filter; an event keeps its object across loads. New trading
     /// events wait for the next load (HasUpdates).
     /// </summary>
@@ -129,8 +130,7 @@ namespace Common.Domain.Blotter
 
                 List<IBlotterItem> all = items.Concat(_trades.Items).ToList();
                 IBlotterFilter filter = _filterRepository.Filter;
-                _items.Set(all.Where(i => !filter.ExcludedTypes.Contains(i.ItemType) && !IsTopicOff(i, filter))
-                    .OrderByDescending(i => i.UtcItemTime).ToList());
+                _items.Set(all.Where(i => IsShown(i, filter)).OrderByDescending(i => i.UtcItemTime).ToList());
                 await AddNewTopicsAsync(all, filter);
             }
             catch (Exception exception)
@@ -143,10 +143,59 @@ namespace Common.Domain.Blotter
             }
         }
 
-        private static bool IsTopicOff(IBlotterItem item, IBlotterFilter filter)
+        /// <summary>
+        /// An event is shown unless its kind is switched off, its broker message topic is, it is of an account switched
+        /// off, or it is a signal of a symbol whose alias is not chosen.
+        /// </summary>
+        public static bool IsShown(IBlotterItem item, IBlotterFilter filter)
         {
-            return item is BrokerMessageNewsItem message && message.Topic != null
-                && filter.BrokerMessages.TryGetValue(message.Topic, out bool isOn) && !isOn;
+            long? traderLogin = TraderLoginOf(item);
+            if (filter.ExcludedTypes.Contains(item.ItemType) || traderLogin.HasValue && filter.DisabledAccounts.Any(a => a.TraderLogin == traderLogin))
+            {
+                return false;
+            }
+
+            switch (item)
+            {
+                case BrokerMessageNewsItem message when message.Topic != null:
+                    return !filter.BrokerMessages.TryGetValue(message.Topic, out bool isOn) || isOn;
+                case ITargetBlotterItem target:
+                    return filter.TradingCentralAliases.Contains(target.SymbolModel?.TradingCentralAlias ?? target.TradingCentralTarget.SymbolName);
+                case IAutochartistBlotterItem autochartist:
+                    return filter.AutochartistAliases.Contains(autochartist.Autochartist.SymbolAlias);
+                default:
+                    return true;
+            }
+        }
+
+        /// <summary>The login of the account the event is of; null for an event of no account.</summary>
+        private static long? TraderLoginOf(IBlotterItem item)
+        {
+            switch (item)
+            {
+                case IAccountCreatedItem account:
+                    return account.TraderLogin;
+                case IDepositBlotterItem deposit:
+                    return deposit.TraderAccount?.TraderLogin;
+                case IWithdrawalBlotterItem withdrawal:
+                    return withdrawal.TraderAccount?.TraderLogin;
+                case IMarketOrderFilledBlotterItem filled:
+                    return filled.EventInfo.TraderAccount?.TraderLogin;
+                case IPendingOrderFilledBlotterItem pendingFilled:
+                    return pendingFilled.EventInfo.TraderAccount?.TraderLogin;
+                case IPositionModifiedBlotterItem modified:
+                    return modified.EventInfo.TraderAccount?.TraderLogin;
+                case IPositionClosedBlotterItem closed:
+                    return closed.EventInfo.TraderAccount?.TraderLogin;
+                case IOrderRejectedBlotterItem rejected:
+                    return rejected.EventInfo.TraderAccount?.TraderLogin;
+                case ICopyFollowingStartedBlotterItem started:
+                    return started.EventInfo.SubTraderAccount?.TraderLogin;
+                case ICopyFollowingStoppedBlotterItem stopped:
+                    return stopped.EventInfo.SubTraderAccount?.TraderLogin;
+                default:
+                    return null;
+            }
         }
 
         /// <summary>Topics of broker messages the filter has no switch for yet join it, switched on.</summary>

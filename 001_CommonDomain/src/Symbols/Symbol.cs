@@ -1,14 +1,16 @@
 using System;
 using Common.Domain.Application.Events;
 using Common.Domain.Listeners;
+using Common.Domain.Symbols.Aliases;
 using Common.Domain.Symbols.TradingSessions;
 
 namespace Common.Domain.Symbols
 {
     /// <summary>
-    /// A symbol of the broker. Its market is open from Sunday 22:00 to Friday 22:00 UTC, crypto around the clock.
+    /// A symbol of the broker. Its market is open from Sunday 22:00 to Friday 22:00 UTC, crypto around the clock. The
+    /// signal providers know it by its name.
     /// </summary>
-    public sealed class Symbol : ISymbol
+    public sealed class Symbol : ISymbol, ISymbolAliases
     {
         private const int SundayEvening = 22 * 3600;
         private const int FridayEvening = 5 * 24 * 3600 + 22 * 3600;
@@ -36,6 +38,8 @@ namespace Common.Domain.Symbols
         public long Id { get; }
 
         public string Name { get; }
+
+        public string SymbolName => Name;
 
         public string Description { get; }
 

@@ -4,6 +4,7 @@ using Core.Framework.Extension.Extensions;
 using Mobile.ViewModels.Accounts;
 using Mobile.ViewModels.Apps.Blotter;
 using Mobile.ViewModels.Apps.Blotter.Filter;
+using Mobile.ViewModels.Apps.Blotter.Filter.Accounts;
 using Mobile.ViewModels.Apps.Blotter.Filter.BrokerMessages;
 using Mobile.ViewModels.Apps.Blotter.Filter.SymbolAliases;
 using Mobile.ViewModels.Apps.Blotter.Items.Autochartist;
@@ -276,6 +277,7 @@ namespace Mobile.Droid.miriNex.Navigation
             { typeof(TradingCentralSymbolAliasesViewModel), typeof(BlotterFilterSettingsView) },
             { typeof(AutochartistSymbolAliasesViewModel), typeof(BlotterFilterSettingsView) },
             { typeof(BrokerMessagesViewModel), typeof(BlotterFilterSettingsView) },
+            { typeof(BlotterFilterAccountsViewModel), typeof(BlotterFilterSettingsView) },
             { typeof(DuplicatePopularMarketWatchlistDialogFragmentViewModel), typeof(DuplicatePopularMarketWatchlistDialogFragment) },
             { typeof(EulaViewModel), typeof(EulaDialogFragment) },
             { typeof(SortStrategyProvidersDialogFragmentViewModel), typeof(SortStrategyProvidersDialogFragment) },

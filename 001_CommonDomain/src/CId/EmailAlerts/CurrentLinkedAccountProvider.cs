@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
+using Common.Domain.Application.Ready;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection.Tasks;
 using Common.Domain.Copy;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Repositories.Account;
 using Common.Domain.ValueSources;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
@@ -17,10 +19,10 @@ namespace Common.Domain.CId.EmailAlerts
     /// The account the user works in: the one last switched to, else the first the server lists.
     /// The accounts are loaded when the user signs in, again after each load of the copyings (money moves
     /// between them and the accounts), and on a switch to an account not loaded yet (one made since), which is
-    /// applied once it is.
+    /// applied once it is. The accounts loaded are the user's linked accounts, ready once first loaded.
     /// </summary>
-    [Export(InstanceKind.SingleInstance, typeof(ICurrentLinkedAccountProvider), typeof(CurrentLinkedAccountProvider))]
-    public sealed class CurrentLinkedAccountProvider : ICurrentLinkedAccountProvider
+    [Export(InstanceKind.SingleInstance, typeof(ICurrentLinkedAccountProvider), typeof(CurrentLinkedAccountProvider), typeof(ILoginableLinkedAccountRepository))]
+    public sealed class CurrentLinkedAccountProvider : ReadyStatusProviderBase, ICurrentLinkedAccountProvider, ILoginableLinkedAccountRepository
     {
         private readonly CopyTradingConnection _connection;
         private readonly CurrentAccountValueSource _current = new CurrentAccountValueSource();
@@ -39,6 +41,11 @@ namespace Common.Domain.CId.EmailAlerts
         }
 
         public IValueSource<ICIdTraderAccount> CurrentLinkedAccount => _current;
+
+        public IReadOnlyCollection<ICIdTraderAccount> Accounts => _accounts;
+
+        /// <summary>Raised after each load of the accounts.</summary>
+        public event Action AccountsLoaded;
 
         /// <summary>Makes the account with this id the current one.</summary>
         public void SwitchTo(long ctidTraderAccountId)
@@ -71,6 +78,8 @@ namespace Common.Domain.CId.EmailAlerts
                 return known ?? a;
             }).ToList();
             Apply();
+            IsReady = true;
+            AccountsLoaded?.Invoke();
         }
 
         private void Apply()

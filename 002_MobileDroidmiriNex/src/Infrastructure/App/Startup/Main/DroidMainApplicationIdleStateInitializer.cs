@@ -1,5 +1,6 @@
 using Android.OS;
 using Common.Domain.Application.Configuration;
+using Common.Domain.Blotter.Filter.Update;
 using Core.Container;
 using Core.Framework.Extension.Instrumentation;
 using Core.Framework.Extension.Threading;
@@ -45,6 +46,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
             Resolve<IHideKeyboardOnNavigationMonitor>();
             Resolve<IChartSettingsPersistenceService>();
             Resolve<FiredPriceAlertNotifier>();
+            Resolve<BlotterFilterUpdater>();
 
             InitializeTutorialIfNeed();
 
