@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Common.Connection;
 using Common.Domain.Account;
+using Common.Domain.Blotter;
+using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.Authentication;
 using Common.Domain.CId.EmailAlerts;
@@ -53,6 +56,20 @@ namespace CommonDomain.Tests
             Assert.Empty(trading.Positions);
             TradeDeal deal = Assert.Single(trading.Deals);
             Assert.Equal(1.0949m, deal.ClosePrice);
+        }
+
+        [Fact]
+        public void AFeedOpenedAfterAStopLossClosedAPositionSaysItClosedByStopLoss()
+        {
+            var trading = new TradingService(_quotes, _accounts, _noServer);
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 1000m, null, 1.1100m, 1.0950m, false, null, null));
+            _quotes.Set("EURUSD", 1.0949m, 1.0951m);
+
+            var closed = Assert.Single(new TradingBlotterItems(trading).Items.OfType<PositionClosedBlotterItem>());
+            Assert.Equal(TradeCloseReason.StopLoss, closed.CloseReason);
+            Assert.Equal(PositionClosedType.ClosedByProtection, closed.PositionClosedType);
+            Assert.Equal(1.0950, closed.StopLoss);
         }
 
         [Fact]

@@ -56,9 +56,10 @@ namespace Mobile.Tests
             var filters = new BlotterFilterRepository();
             var updates = new BlotterFilterPartialUpdateService(filters, new PartialUpdateRequestToBlotterFilterTranslator());
             var repository = new BlotterItemRepository(new CopyTradingConnection(connection, signIn), filters,
-                new TradingBlotterItems(trading, Substitute.For<ICurrentLinkedAccountProvider>()), updates);
+                new TradingBlotterItems(trading), updates);
             var navigation = NavigationSubstitute.Create();
-            var feed = new BlotterAppViewModel(repository, new BlotterItemViewModelFactory(navigation, Substitute.For<IFollowerRepository>(), null), navigation);
+            var feed = new BlotterAppViewModel(repository, new BlotterItemViewModelFactory(navigation, Substitute.For<IFollowerRepository>(), null, null,
+                Substitute.For<IBlotterSymbolValueFormatterService>()), navigation);
 
             await Until(() => feed.Items.Any(i => i is IMarketOrderFilledItemViewModel));
             Assert.Contains(feed.Items, i => i is IBrokerNewsItemViewModel);

@@ -3,36 +3,34 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Blotter.Events;
 using Common.Domain.Blotter.Events.Trade;
-using Common.Domain.CId.Account;
-using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Deals;
-using Common.Domain.Traders;
 using Common.Domain.Trading;
 using Core.Container.Attributes;
 
 namespace Common.Domain.Blotter
 {
     /// <summary>
-    /// The user's trading as feed events, read from the trading service: each position opened (still open or
-    /// closed since) is a filled order at its entry price, each closing deal a closed position, closed by the
-    /// protection when its price reached the position's stop loss or take profit, else by the user. An event is
-    /// made once, on the account that is current when it is first seen.
+    /// The user's trading as feed events, made from the trading service's events of all the user's accounts: a market
+    /// order filled, a pending order filled (with its order), a position closed (why, from its deal) or changed (part of
+    /// it closed, reversed, stopped out), an order refused. Orders placed, cancelled or expired have no card. Each event is
+    /// made into an item once.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(TradingBlotterItems))]
     public sealed class TradingBlotterItems
     {
-        private readonly ITradingService _trading;
-        private readonly ICurrentLinkedAccountProvider _accountProvider;
-        private readonly object _sync = new object();
-        private readonly Dictionary<long, TradePosition> _positions = new Dictionary<long, TradePosition>();
-        private readonly Dictionary<long, IBlotterItem> _filled = new Dictionary<long, IBlotterItem>();
-        private readonly Dictionary<long, IBlotterItem> _closed = new Dictionary<long, IBlotterItem>();
+        private static readonly TradeEventKind[] Shown =
+        {
+            TradeEventKind.MarketOrderFilled, TradeEventKind.PendingOrderFilled, TradeEventKind.PositionClosed, TradeEventKind.PositionModified,
+            TradeEventKind.OrderRejected
+        };
 
-        public TradingBlotterItems(ITradingService trading, ICurrentLinkedAccountProvider accountProvider)
+        private readonly ITradingService _trading;
+        private readonly Dictionary<TradeEvent, IBlotterItem> _items = new Dictionary<TradeEvent, IBlotterItem>();
+
+        public TradingBlotterItems(ITradingService trading)
         {
             _trading = trading;
-            _accountProvider = accountProvider;
-            _trading.Changed += OnTradingChanged;
+            _trading.Traded += OnTraded;
         }
 
         /// <summary>Raised when trading made events the feed has not had yet.</summary>
@@ -42,80 +40,58 @@ namespace Common.Domain.Blotter
         {
             get
             {
-                lock (_sync)
+                lock (_items)
                 {
-                    Update();
-                    return _filled.Values.Concat(_closed.Values).ToList();
+                    return _trading.Events.Select((tradeEvent, index) => Shown.Contains(tradeEvent.Kind) ? Item(tradeEvent, index + 1) : null)
+                        .Where(item => item != null).ToList();
                 }
             }
         }
 
-        private void OnTradingChanged()
+        private void OnTraded(TradeEvent tradeEvent)
         {
-            bool added;
-            lock (_sync)
-            {
-                added = Update();
-            }
-
-            if (added)
+            if (Shown.Contains(tradeEvent.Kind))
             {
                 Added?.Invoke();
             }
         }
 
-        private bool Update()
+        private IBlotterItem Item(TradeEvent tradeEvent, long number)
         {
-            int count = _filled.Count + _closed.Count;
-            ICIdTraderAccount account = _accountProvider.CurrentLinkedAccount.Value;
-            IReadOnlyList<TradePosition> open = _trading.Positions;
-            IReadOnlyList<TradeDeal> deals = _trading.Deals;
-            foreach (TradePosition position in open)
+            if (!_items.TryGetValue(tradeEvent, out IBlotterItem item))
             {
-                _positions[position.Id] = position;
+                _items[tradeEvent] = item = Create(tradeEvent, number);
             }
 
-            foreach (TradePosition position in _positions.Values.Where(p => !_filled.ContainsKey(p.Id)))
-            {
-                decimal volume = position.Volume + deals.Where(d => d.PositionId == position.Id).Sum(d => d.Volume);
-                _filled[position.Id] = new MarketOrderFilledBlotterItem(position.Id, position.OpenTimeUtc, position.Symbol.Name, position.TradeSide, volume,
-                    position.Symbol.BaseAsset.Name, (double)position.EntryPrice, (double?)position.TakeProfit, (double?)position.StopLoss, account);
-            }
-
-            foreach (TradeDeal deal in deals)
-            {
-                if (!_filled.ContainsKey(deal.PositionId))
-                {
-                    // A position opened and closed before the feed first looked.
-                    decimal volume = deals.Where(d => d.PositionId == deal.PositionId).Sum(d => d.Volume);
-                    _filled[deal.PositionId] = new MarketOrderFilledBlotterItem(deal.PositionId, deal.OpenTimeUtc, deal.Symbol.Name, deal.TradeSide, volume,
-                        deal.Symbol.BaseAsset.Name, (double)deal.EntryPrice, null, null, account);
-                }
-
-                if (!_closed.ContainsKey(deal.Id))
-                {
-                    _positions.TryGetValue(deal.PositionId, out TradePosition position);
-                    bool isPartial = open.Any(p => p.Id == deal.PositionId) || deals.Any(d => d.PositionId == deal.PositionId && d.Id > deal.Id);
-                    _closed[deal.Id] = new PositionClosedBlotterItem(deal.Id, deal.CloseTimeUtc, ClosedType(deal, position),
-                        isPartial ? DealType.PartialClose : DealType.Close, deal.PositionId, deal.Symbol.Name, deal.TradeSide, deal.Volume,
-                        deal.Symbol.BaseAsset.Name, (double)deal.ClosePrice, deal.NetProfit, (double?)position?.TakeProfit, (double?)position?.StopLoss, account);
-                }
-            }
-
-            return _filled.Count + _closed.Count > count;
+            return item;
         }
 
-        private static PositionClosedType ClosedType(TradeDeal deal, TradePosition position)
+        private static IBlotterItem Create(TradeEvent e, long number)
         {
-            if (position == null)
+            TradeOrder order = e.Order;
+            TradePosition position = e.Position;
+            switch (e.Kind)
             {
-                return PositionClosedType.ClosedByUser;
+                case TradeEventKind.MarketOrderFilled:
+                    return new MarketOrderFilledBlotterItem(position.Id, e.TimeUtc, position.Symbol.Name, position.TradeSide, e.Volume,
+                        position.Symbol.BaseAsset.Name, (double)position.EntryPrice, (double?)order.TakeProfit, (double?)order.StopLoss, e.Account);
+                case TradeEventKind.PendingOrderFilled:
+                    return new PendingOrderFilledBlotterItem(position.Id, order.Id, e.TimeUtc, position.Symbol.Name, position.TradeSide, order.OrderType,
+                        e.Volume, position.Symbol.BaseAsset.Name, (double)(order.Price ?? position.EntryPrice), (double?)order.TakeProfit,
+                        (double?)order.StopLoss, e.Account);
+                case TradeEventKind.PositionClosed:
+                    TradeDeal deal = e.Deal;
+                    return new PositionClosedBlotterItem(deal.Id, e.TimeUtc, deal.CloseReason, DealType.Close, deal.PositionId, deal.Symbol.Name,
+                        deal.TradeSide, deal.Volume, deal.Symbol.BaseAsset.Name, (double)deal.ClosePrice, deal.NetProfit, (double?)position?.TakeProfit,
+                        (double?)position?.StopLoss, e.Account);
+                case TradeEventKind.PositionModified:
+                    return new PositionModifiedBlotterItem(e.Deal?.Id ?? number, e.TimeUtc, e.ModifiedType.Value, position.Id,
+                        position.Symbol.Name, position.TradeSide, e.Volume, position.Symbol.BaseAsset.Name, (double?)position.TakeProfit,
+                        (double?)position.StopLoss, e.Account);
+                default:
+                    return new OrderRejectedBlotterItem(number, e.TimeUtc, order.Id, order.Symbol.Name, order.TradeSide, order.OrderType, order.Volume,
+                        order.Symbol.BaseAsset.Name, order.Price ?? 0m, (double?)order.TakeProfit, (double?)order.StopLoss, e.RejectReason, e.Account);
             }
-
-            bool isBuy = deal.TradeSide == TradeSide.Buy;
-            bool takeProfitReached = position.TakeProfit.HasValue && (isBuy ? deal.ClosePrice >= position.TakeProfit : deal.ClosePrice <= position.TakeProfit);
-            bool stopLossReached = position.StopLoss.HasValue && (isBuy ? deal.ClosePrice <= position.StopLoss : deal.ClosePrice >= position.StopLoss);
-            return takeProfitReached || stopLossReached ? PositionClosedType.ClosedByProtection : PositionClosedType.ClosedByUser;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
         private readonly IPositionClosedEventInfo _info;
 
         public PositionClosedItemViewModel(IPositionClosedBlotterItem item, IPositionActionViewModel positionAction, IBlotterSymbolValueFormatterService formatter)
-            : base(item, BlotterFilterGroupViewModel.ToWords(item.EventInfo.PositionClosedType.ToString()), item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size,
+            : base(item, BlotterFilterGroupViewModel.ToWords(ClosedBy(item.EventInfo)), item.EventInfo.TraderAccount, item.EventInfo.SymbolName, item.EventInfo.Size,
                 formatter, item.EventInfo.ExecutionPrice, item.EventInfo.TakeProfit, item.EventInfo.StopLoss)
         {
             _info = item.EventInfo;
@@ -37,5 +37,13 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
         public string ActionText { get; }
 
         public IMobileCommand ActionCommand { get; }
+
+        /// <summary>
+        /// "ClosedByStopLoss" when the deal tells what closed it, else the kind of close.
+        /// </summary>
+        private static string ClosedBy(IPositionClosedEventInfo info)
+        {
+            return info is PositionClosedBlotterItem closed ? $"ClosedBy{closed.CloseReason}" : info.PositionClosedType.ToString();
+        }
     }
 }
