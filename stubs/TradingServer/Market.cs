@@ -1,4 +1,5 @@
-// Stand-in for the broker's symbols and price feed: the symbols every account offers, their prices moving a little each second, in memory.
+// Stand-in for the broker's symbols and price feed: the symbols every account offers, their prices moving a little each second, and
+// the ticks of those moves (a day before the start walked back from the first prices, then each move), in memory.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,20 +9,29 @@ namespace TradingServer
 {
     public sealed class Market
     {
+        private const int HistoryBars = 10000;
         private readonly object _sync = new object();
         private readonly Random _random = new Random(7);
         private readonly List<Instrument> _instruments = new List<Instrument>
         {
-            new Instrument(1, "EURUSD", "Euro vs US Dollar", "EUR", "USD", 5, 1.08450m, 0.00008m),
-            new Instrument(2, "GBPUSD", "British Pound vs US Dollar", "GBP", "USD", 5, 1.26710m, 0.00012m),
-            new Instrument(3, "USDJPY", "US Dollar vs Japanese Yen", "USD", "JPY", 3, 151.420m, 0.012m),
-            new Instrument(4, "AUDUSD", "Australian Dollar vs US Dollar", "AUD", "USD", 5, 0.65830m, 0.00010m),
-            new Instrument(5, "USDCHF", "US Dollar vs Swiss Franc", "USD", "CHF", 5, 0.90410m, 0.00014m),
-            new Instrument(6, "USDCAD", "US Dollar vs Canadian Dollar", "USD", "CAD", 5, 1.35520m, 0.00015m),
-            new Instrument(7, "XAUUSD", "Gold vs US Dollar", "XAU", "USD", 2, 2318.40m, 0.30m),
-            new Instrument(8, "BTCUSD", "Bitcoin vs US Dollar", "BTC", "USD", 2, 67250.00m, 15.00m)
+            new Instrument(1, "EURUSD", "Euro vs US Dollar", "EUR", "USD", 5, 1.08450m, 0.00008m, 500),
+            new Instrument(2, "GBPUSD", "British Pound vs US Dollar", "GBP", "USD", 5, 1.26710m, 0.00012m, 500),
+            new Instrument(3, "USDJPY", "US Dollar vs Japanese Yen", "USD", "JPY", 3, 151.420m, 0.012m, 500),
+            new Instrument(4, "AUDUSD", "Australian Dollar vs US Dollar", "AUD", "USD", 5, 0.65830m, 0.00010m, 500),
+            new Instrument(5, "USDCHF", "US Dollar vs Swiss Franc", "USD", "CHF", 5, 0.90410m, 0.00014m, 500),
+            new Instrument(6, "USDCAD", "US Dollar vs Canadian Dollar", "USD", "CAD", 5, 1.35520m, 0.00015m, 500),
+            new Instrument(7, "XAUUSD", "Gold vs US Dollar", "XAU", "USD", 2, 2318.40m, 0.30m, 100),
+            new Instrument(8, "BTCUSD", "Bitcoin vs US Dollar", "BTC", "USD", 2, 67250.00m, 15.00m, 20)
         };
         private DateTime _lastMoveUtc = DateTime.UtcNow;
+
+        public Market()
+        {
+            foreach (Instrument instrument in _instruments)
+            {
+                instrument.KeepPastDay(_lastMoveUtc);
+            }
+        }
 
         public JsonObject GetSymbols()
         {
@@ -35,16 +45,7 @@ namespace TradingServer
         {
             lock (_sync)
             {
-                int seconds = Math.Min(60, (int)(DateTime.UtcNow - _lastMoveUtc).TotalSeconds);
-                _lastMoveUtc = _lastMoveUtc.AddSeconds(seconds);
-                for (int second = 0; second < seconds; second++)
-                {
-                    foreach (Instrument instrument in _instruments)
-                    {
-                        instrument.Bid = Math.Max(instrument.Step, instrument.Bid + instrument.Step * _random.Next(-3, 4));
-                    }
-                }
-
+                MoveToNow();
                 return new JsonObject
                 {
                     ["quotes"] = new JsonArray(_instruments.Select(i => (JsonNode)new JsonObject
@@ -58,10 +59,35 @@ namespace TradingServer
         }
 
         /// <summary>
-        /// The last <paramref name="count"/> bars of <paramref name="periodMinutes"/> minutes of a symbol, oldest first, the last one
-        /// ending at its current bid: a walk back from that price, the same for a symbol and period every time.
+        /// The symbol's ticks (a moved bid, or the ask a spread above it) from <paramref name="fromMs"/> up to before
+        /// <paramref name="toMs"/>, oldest first, at most a day of them: the newest when the range is longer.
         /// </summary>
-        public JsonObject GetTrendBars(string symbolName, int periodMinutes, int count)
+        public JsonObject GetTickData(string symbolName, string quoteType, long fromMs, long toMs)
+        {
+            lock (_sync)
+            {
+                MoveToNow();
+                Instrument instrument = _instruments.FirstOrDefault(i => i.Name == symbolName) ?? throw new RequestFailedException("UnknownSymbol", "The symbol is not offered");
+                long to = DateTimeOffset.FromUnixTimeMilliseconds(toMs).UtcDateTime.Ticks;
+                long from = Math.Max(DateTimeOffset.FromUnixTimeMilliseconds(fromMs).UtcDateTime.Ticks, to - TimeSpan.TicksPerDay);
+                decimal spread = quoteType == "Ask" ? instrument.Spread : 0;
+                return new JsonObject
+                {
+                    ["ticks"] = new JsonArray(instrument.Ticks.Where(t => t.Time >= from && t.Time < to).Select(t => (JsonNode)new JsonObject
+                    {
+                        ["time"] = new DateTimeOffset(t.Time, TimeSpan.Zero).ToUnixTimeMilliseconds(),
+                        ["price"] = t.Bid + spread
+                    }).ToArray())
+                };
+            }
+        }
+
+        /// <summary>
+        /// The last <paramref name="count"/> bars of <paramref name="periodMinutes"/> minutes of a symbol, oldest first, the last one
+        /// ending at its current bid: a walk back from that price, the same for a symbol and period every time. With
+        /// <paramref name="toMs"/>, the <paramref name="count"/> bars opened before it, as far back as the walk goes (10000 bars).
+        /// </summary>
+        public JsonObject GetTrendBars(string symbolName, int periodMinutes, int count, long? toMs = null)
         {
             lock (_sync)
             {
@@ -71,22 +97,28 @@ namespace TradingServer
                 var random = new Random(symbolName.Aggregate(periodMinutes, (hash, c) => hash * 31 + c));
                 decimal step = instrument.Step * (decimal)Math.Max(1, Math.Sqrt(periodMinutes)) * 3;
                 DateTime lastOpen = new DateTime(DateTime.UtcNow.Ticks / TimeSpan.FromMinutes(periodMinutes).Ticks * TimeSpan.FromMinutes(periodMinutes).Ticks, DateTimeKind.Utc);
+                int newer = toMs == null ? 0 : Math.Max(0, (int)Math.Min(HistoryBars, Math.Floor((lastOpen - DateTimeOffset.FromUnixTimeMilliseconds(toMs.Value).UtcDateTime).TotalMinutes / periodMinutes) + 1));
+                count = Math.Min(count, HistoryBars - newer);
                 var bars = new JsonNode[count];
                 decimal close = instrument.Bid;
-                for (int i = count - 1; i >= 0; i--)
+                for (int i = count + newer - 1; i >= 0; i--)
                 {
                     decimal open = Math.Max(instrument.Step, close + step * random.Next(-5, 6) / 5);
                     decimal high = Math.Max(open, close) + step * random.Next(0, 4) / 5;
                     decimal low = Math.Max(instrument.Step, Math.Min(open, close) - step * random.Next(0, 4) / 5);
-                    bars[i] = new JsonObject
+                    if (i < count)
                     {
-                        ["openTime"] = new DateTimeOffset(lastOpen.AddMinutes(-(double)periodMinutes * (count - 1 - i))).ToUnixTimeMilliseconds(),
-                        ["open"] = Math.Round(open, instrument.Digits),
-                        ["high"] = Math.Round(high, instrument.Digits),
-                        ["low"] = Math.Round(low, instrument.Digits),
-                        ["close"] = Math.Round(close, instrument.Digits),
-                        ["volume"] = random.Next(10, 500)
-                    };
+                        bars[i] = new JsonObject
+                        {
+                            ["openTime"] = new DateTimeOffset(lastOpen.AddMinutes(-(double)periodMinutes * (count + newer - 1 - i))).ToUnixTimeMilliseconds(),
+                            ["open"] = Math.Round(open, instrument.Digits),
+                            ["high"] = Math.Round(high, instrument.Digits),
+                            ["low"] = Math.Round(low, instrument.Digits),
+                            ["close"] = Math.Round(close, instrument.Digits),
+                            ["volume"] = random.Next(10, 500)
+                        };
+                    }
+
                     close = open;
                 }
 
@@ -94,14 +126,46 @@ namespace TradingServer
             }
         }
 
+        /// <summary>
+        /// The symbol's dynamic leverage: the leverage of each tier of a position's volume in USD, from the symbol's highest (on the
+        /// first million) down to a tenth of it (above 25 million).
+        /// </summary>
+        public JsonObject GetDynamicLeverage(string symbolName)
+        {
+            Instrument instrument = _instruments.FirstOrDefault(i => i.Name == symbolName) ?? throw new RequestFailedException("UnknownSymbol", "The symbol is not offered");
+            (long Volume, int Divisor)[] tiers = { (1_000_000, 1), (5_000_000, 2), (25_000_000, 5), (0, 10) };
+            return new JsonObject
+            {
+                ["tiers"] = new JsonArray(tiers.Select(t => (JsonNode)new JsonObject
+                {
+                    ["volume"] = t.Volume == 0 ? null : t.Volume,
+                    ["leverage"] = instrument.MaxLeverage / t.Divisor
+                }).ToArray())
+            };
+        }
+
         public bool Offers(string symbolName)
         {
             return _instruments.Any(i => i.Name == symbolName);
         }
 
+        private void MoveToNow()
+        {
+            int seconds = Math.Min(60, (int)(DateTime.UtcNow - _lastMoveUtc).TotalSeconds);
+            for (int second = 1; second <= seconds; second++)
+            {
+                foreach (Instrument instrument in _instruments)
+                {
+                    instrument.Move(_lastMoveUtc.AddSeconds(second), instrument.Step * _random.Next(-3, 4));
+                }
+            }
+
+            _lastMoveUtc = _lastMoveUtc.AddSeconds(seconds);
+        }
+
         private sealed class Instrument
         {
-            public Instrument(long id, string name, string description, string baseAsset, string quoteAsset, int digits, decimal bid, decimal spread)
+            public Instrument(long id, string name, string description, string baseAsset, string quoteAsset, int digits, decimal bid, decimal spread, int maxLeverage)
             {
                 Id = id;
                 Name = name;
@@ -112,6 +176,7 @@ namespace TradingServer
                 Bid = bid;
                 Spread = spread;
                 Step = (decimal)Math.Pow(10, -digits) * (digits == 3 || digits == 5 ? 10 : 1);
+                MaxLeverage = maxLeverage;
             }
 
             public long Id { get; }
@@ -122,7 +187,42 @@ namespace TradingServer
             public int Digits { get; }
             public decimal Spread { get; }
             public decimal Step { get; }
-            public decimal Bid { get; set; }
+            public decimal Bid { get; private set; }
+            public int MaxLeverage { get; }
+
+            /// <summary>Each move of the bid, oldest first.</summary>
+            public List<(long Time, decimal Bid)> Ticks { get; } = new List<(long Time, decimal Bid)>();
+
+            /// <summary>The ticks of the day up to <paramref name="now"/>: a walk back from the bid, a move of up to a few steps a second.</summary>
+            public void KeepPastDay(DateTime now)
+            {
+                var random = new Random((int)Id);
+                var bids = new decimal[86401];
+                bids[0] = Bid;
+                for (int second = 1; second < bids.Length; second++)
+                {
+                    bids[second] = Math.Max(Step, bids[second - 1] - Step * random.Next(-3, 4));
+                }
+
+                for (int second = bids.Length - 1; second >= 0; second--)
+                {
+                    if (second == bids.Length - 1 || bids[second] != bids[second + 1])
+                    {
+                        Ticks.Add((now.AddSeconds(-second).Ticks, bids[second]));
+                    }
+                }
+            }
+
+            /// <summary>Moves the bid by <paramref name="change"/> (to a step at the least), kept as a tick when it moved.</summary>
+            public void Move(DateTime time, decimal change)
+            {
+                decimal bid = Math.Max(Step, Bid + change);
+                if (bid != Bid)
+                {
+                    Bid = bid;
+                    Ticks.Add((time.Ticks, bid));
+                }
+            }
 
             public JsonObject Describe()
             {

@@ -35,6 +35,7 @@ namespace TradingServer
         private readonly BbspTargets _bbspTargets;
         private readonly AutochartistPatterns _autochartist;
         private readonly Sentiments _sentiments;
+        private readonly TradeStatistics _tradeStatistics;
 
         public StandInServer(int port)
         {
@@ -49,6 +50,7 @@ namespace TradingServer
             _bbspTargets = new BbspTargets(_market);
             _autochartist = new AutochartistPatterns(_market);
             _sentiments = new Sentiments(_copy);
+            _tradeStatistics = new TradeStatistics(_copy);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -217,7 +219,16 @@ namespace TradingServer
                     return _market.GetQuotes();
                 case "GetTrendBars":
                     _users.UserIdOf((string)payload["authToken"]);
-                    return _market.GetTrendBars((string)payload["symbolName"], (int?)payload["periodMinutes"] ?? 60, (int?)payload["count"] ?? 300);
+                    return _market.GetTrendBars((string)payload["symbolName"], (int?)payload["periodMinutes"] ?? 60, (int?)payload["count"] ?? 300, (long?)payload["to"]);
+                case "GetTickData":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _market.GetTickData((string)payload["symbolName"], (string)payload["quoteType"], (long?)payload["from"] ?? 0, (long?)payload["to"] ?? 0);
+                case "GetDynamicLeverage":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _market.GetDynamicLeverage((string)payload["symbolName"]);
+                case "GetTradeStatistics":
+                    _users.UserIdOf((string)payload["authToken"]);
+                    return _tradeStatistics.Get((string)payload["symbolName"]);
                 case "GetMarketDepth":
                     _users.UserIdOf((string)payload["authToken"]);
                     return _marketDepth.Get((string)payload["symbolName"]);
