@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Core.Framework.Extension.Cancellation;
@@ -10,9 +11,9 @@ namespace Common.Domain.TrendBars
     public interface ITrendBarSource
     {
         /// <summary>
-        /// The last <paramref name="count"/> bars of <paramref name="periodMinutes"/> minutes, oldest first; empty when the
-        /// server cannot be asked or refuses.
+        /// The last <paramref name="count"/> bars of <paramref name="periodMinutes"/> minutes (opened before <paramref name="to"/> when
+        /// given), oldest first; empty when the server cannot be asked or refuses, or has no older bars.
         /// </summary>
-        Task<IReadOnlyList<TrendBar>> GetTrendBarsAsync(string symbolName, int periodMinutes, int count, IPublicCancellationToken cancellationToken);
+        Task<IReadOnlyList<TrendBar>> GetTrendBarsAsync(string symbolName, int periodMinutes, int count, IPublicCancellationToken cancellationToken, DateTime? to = null);
     }
 }

@@ -19,7 +19,7 @@ namespace Common.Domain.TrendBars
             _connection = connection;
         }
 
-        public async Task<IReadOnlyList<TrendBar>> GetTrendBarsAsync(string symbolName, int periodMinutes, int count, IPublicCancellationToken cancellationToken)
+        public async Task<IReadOnlyList<TrendBar>> GetTrendBarsAsync(string symbolName, int periodMinutes, int count, IPublicCancellationToken cancellationToken, DateTime? to = null)
         {
             var bars = new List<TrendBar>();
             if (!_connection.IsReady)
@@ -27,7 +27,7 @@ namespace Common.Domain.TrendBars
                 return bars;
             }
 
-            RequestResult<JsonElement> result = await _connection.SendAsync("GetTrendBars", new { symbolName, periodMinutes, count }, cancellationToken);
+            RequestResult<JsonElement> result = await _connection.SendAsync("GetTrendBars", new { symbolName, periodMinutes, count, to = to == null ? (long?)null : new DateTimeOffset(to.Value).ToUnixTimeMilliseconds() }, cancellationToken);
             if (!result.Succeed)
             {
                 return bars;
