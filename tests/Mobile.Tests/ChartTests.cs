@@ -6,6 +6,7 @@ using Common.Connection;
 using Common.Domain.Account;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Chart;
+using Common.Domain.Chart.ChartSource;
 using Common.Domain.ChartFrames;
 using Common.Domain.CId.Authentication;
 using Common.Domain.CId.EmailAlerts;
@@ -17,7 +18,6 @@ using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading;
 using Common.Domain.Trading.Signals.Bbsp;
 using Common.Domain.Trading.Signals.Common;
-using Common.Domain.TrendBars;
 using Common.Domain.Watchlist;
 using Core.Container;
 using Core.Framework.Extension.Cancellation;
@@ -149,14 +149,13 @@ namespace Mobile.Tests
                 SymbolName = "EURUSD", Kind = BbspTargetKind.Short, Term = "Intraday", EntryPrice = 1.1, PivotPrice = 1.102, ConfirmationPrice = 1.0995,
                 MinTargetPrice = 1.099, TargetPrice = 1.098, MaxTargetPrice = 1.097, AlternativeTargetPrice = 1.104
             });
-            var trendBars = Substitute.For<ITrendBarSource>();
-            trendBars.GetTrendBarsAsync("EURUSD", Arg.Any<int>(), Arg.Any<int>(), Arg.Any<IPublicCancellationToken>()).Returns(Array.Empty<TrendBar>());
+            var chartSource = Substitute.For<IChartSourceRepository>();
             var uiThread = Substitute.For<IUIThreadDispatcher>();
             uiThread.ExecuteAsync(Arg.Do<Action>(action => action()), Arg.Any<DispatcherPriority>(), Arg.Any<IPublicCancellationToken>()).Returns(Task.CompletedTask);
             var selection = new ChartFramePeriodSelectionService();
             var options = new ChartOptionsService(Substitute.For<IPlatformSpecificSettingsStorage>());
             var chart = new ChartViewModel(selection, options, Substitute.For<IColorConfigurationProvider>(), Substitute.For<IApplicationThemeForUIThreadProvider>(),
-                Substitute.For<IMainThreadDrawingRepository>(), trendBars, Substitute.For<ISymbolQuoteSource>(), uiThread, Substitute.For<IChartIndicatorsService>(),
+                Substitute.For<IMainThreadDrawingRepository>(), chartSource, Substitute.For<ISymbolQuoteSource>(), uiThread, Substitute.For<IChartIndicatorsService>(),
                 Substitute.For<ICIdPriceAlertsRepository>(), Substitute.For<ITradingService>(), Substitute.For<ITradingCentralTargetSource>(), bbsp, build, "EURUSD");
             var navigation = NavigationSubstitute.Create();
             var fullScreen = PhoneFullScreenChartViewModel.Create(chart, "EURUSD", selection, Substitute.For<IFavoriteChartFramePeriodPersistenceService>(), options,
@@ -193,12 +192,11 @@ namespace Mobile.Tests
                 new CopyTradingConnection(new ServerConnection("127.0.0.1", 0), Substitute.For<ICIdMainConnectionManager>()));
             trading.Send(new TradeOrder(symbol, OrderType.Limit, TradeSide.Buy, 1000m, 1.09m, null, 1.08m, false, null, null));
             trading.Send(new TradeOrder(symbol, OrderType.Market, TradeSide.Sell, 2000m, null, null, null, false, null, null));
-            var trendBars = Substitute.For<ITrendBarSource>();
-            trendBars.GetTrendBarsAsync("EURUSD", Arg.Any<int>(), Arg.Any<int>(), Arg.Any<IPublicCancellationToken>()).Returns(Array.Empty<TrendBar>());
+            var chartSource = Substitute.For<IChartSourceRepository>();
             var selection = new ChartFramePeriodSelectionService();
             var options = new ChartOptionsService(Substitute.For<IPlatformSpecificSettingsStorage>());
             var chart = new ChartViewModel(selection, options, Substitute.For<IColorConfigurationProvider>(), Substitute.For<IApplicationThemeForUIThreadProvider>(),
-                Substitute.For<IMainThreadDrawingRepository>(), trendBars, quotes, Substitute.For<IUIThreadDispatcher>(), Substitute.For<IChartIndicatorsService>(),
+                Substitute.For<IMainThreadDrawingRepository>(), chartSource, quotes, Substitute.For<IUIThreadDispatcher>(), Substitute.For<IChartIndicatorsService>(),
                 Substitute.For<ICIdPriceAlertsRepository>(), trading, Substitute.For<ITradingCentralTargetSource>(), Substitute.For<IBbspTargetSource>(),
                 Substitute.For<IBuildConfiguration>(), "EURUSD");
             var fullScreen = PhoneFullScreenChartViewModel.Create(chart, "EURUSD", selection, Substitute.For<IFavoriteChartFramePeriodPersistenceService>(), options,

@@ -30,15 +30,16 @@ namespace Mobile.AlgoModel.DataManager
 
         public IReadOnlyList<double> TickVolume => _tickVolume;
 
-        /// <summary>Replaces the bars with <paramref name="bars"/>, oldest first.</summary>
-        public void Load(IReadOnlyList<TrendBar> bars)
+        /// <summary>Replaces the bars from <paramref name="fromIndex"/> on (all of them by default) with <paramref name="bars"/>, oldest first.</summary>
+        public void Load(IEnumerable<TrendBar> bars, int fromIndex = 0)
         {
-            _openTime.Clear();
-            _open.Clear();
-            _high.Clear();
-            _low.Clear();
-            _close.Clear();
-            _tickVolume.Clear();
+            int count = _openTime.Count - fromIndex;
+            _openTime.RemoveRange(fromIndex, count);
+            _open.RemoveRange(fromIndex, count);
+            _high.RemoveRange(fromIndex, count);
+            _low.RemoveRange(fromIndex, count);
+            _close.RemoveRange(fromIndex, count);
+            _tickVolume.RemoveRange(fromIndex, count);
             foreach (var bar in bars)
             {
                 _openTime.Add(new DateTimeOffset(bar.OpenTime.DateTime));

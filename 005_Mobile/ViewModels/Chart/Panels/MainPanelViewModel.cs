@@ -116,13 +116,19 @@ namespace Mobile.ViewModels.Chart.Panels
             if (!isLoading)
             {
                 _title.Title = GetTitle();
-                foreach (MovingAverageLineViewModel line in _indicatorLines.IndicatorLines)
-                {
-                    line.Recalculate();
-                }
-
+                RecalculateIndicatorLines();
                 ScrollToTheEnd();
             }
+        }
+
+        /// <summary>
+        /// The bars changed: the indicator lines follow them and the view moves by <paramref name="barCount"/> bars to the right.
+        /// </summary>
+        public void UpdateBars(int barCount)
+        {
+            RecalculateIndicatorLines();
+            ChartXCoordinate position = ChartContext.ViewPort.XCoordinate;
+            ChangePosition(new ChartXCoordinate(position.Index + barCount, position.Offset), CoercionMode.StayInMinMax);
         }
 
         /// <summary>The symbol's Trading Central target (null when it has none); pips are counted in the symbol's pip size.</summary>
@@ -190,6 +196,14 @@ namespace Mobile.ViewModels.Chart.Panels
             }
 
             RaiseRedrawRequired();
+        }
+
+        private void RecalculateIndicatorLines()
+        {
+            foreach (MovingAverageLineViewModel line in _indicatorLines.IndicatorLines)
+            {
+                line.Recalculate();
+            }
         }
 
         private void ClearIndicatorLines()
