@@ -1,4 +1,4 @@
-// Stand-in for the broker's copy trading service: the strategies anyone can copy and each user's copyings, in memory.
+// Stand-in for the broker's copy trading service: the strategies anyone can copy, their trading, and each user's copyings, in memory.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,18 +11,26 @@ namespace TradingServer
         private readonly UserDirectory _users;
         private readonly List<JsonObject> _strategies = new List<JsonObject>
         {
-            Strategy(1001, "Steady Trend", false, 0.2m, 0.02m, 100, 38.5m, 412, 1250000m),
-            Strategy(1002, "Scalper EURUSD", true, 0.3m, 0m, 200, 12.1m, 57, 96000m),
-            Strategy(1003, "Gold Swing", false, 0m, 0m, 50, 64.9m, 1290, 3100000m),
-            Strategy(1004, "Calm Carry", true, 0m, 0m, 30, -4.2m, 18, 21000m)
+            Strategy(1001, "Steady Trend", false, 0.2m, 0.02m, 100, 38.5m, 412, 1250000m, 420, 100m, 10m),
+            Strategy(1002, "Scalper EURUSD", true, 0.3m, 0m, 200, 12.1m, 57, 96000m, 75, 500m, 25m),
+            Strategy(1003, "Gold Swing", false, 0m, 0m, 50, 64.9m, 1290, 3100000m, 200, 1000m, 0m),
+            Strategy(1004, "Calm Carry", true, 0m, 0m, 30, -4.2m, 18, 21000m, 25, 50m, 0m)
         };
+        private readonly Dictionary<long, CopyStrategyBook> _books;
         private readonly Dictionary<long, List<Copying>> _copyings = new Dictionary<long, List<Copying>>();
         private readonly HashSet<long> _statementsByEmail = new HashSet<long>();
         private long _nextCopyingId = 9000001;
 
-        public CopyTrading(UserDirectory users)
+        public CopyTrading(UserDirectory users, Market market)
         {
             _users = users;
+            _books = new Dictionary<long, CopyStrategyBook>
+            {
+                [1001] = new CopyStrategyBook(market, 1001, 10000m, ("EURUSD", 100000), ("GBPUSD", 100000), ("USDJPY", 100000)),
+                [1002] = new CopyStrategyBook(market, 1002, 5000m, ("EURUSD", 200000)),
+                [1003] = new CopyStrategyBook(market, 1003, 25000m, ("XAUUSD", 1000)),
+                [1004] = new CopyStrategyBook(market, 1004, 8000m, ("AUDUSD", 50000), ("USDCAD", 50000), ("USDCHF", 50000))
+            };
         }
 
         public JsonObject GetStrategyProviders()
@@ -30,21 +38,22 @@ namespace TradingServer
             return new JsonObject { ["strategyProviders"] = new JsonArray(_strategies.Select(s => (JsonNode)s.DeepClone()).ToArray()) };
         }
 
-        /// <summary>The strategy's daily return since it started a year ago, in percent, ending at its all-time ROI.</summary>
+        /// <summary>The strategy's daily return since it started, in percent, ending at its all-time ROI.</summary>
         public JsonObject GetStrategyRoi(long strategyId)
         {
             JsonObject strategy = _strategies.FirstOrDefault(s => (long)s["id"] == strategyId)
                 ?? throw new RequestFailedException("StrategyNotFound", "No such strategy");
             double allTimeRoi = (double)(decimal)strategy["allTimeRoi"];
             DateTime today = DateTime.UtcNow.Date;
+            int age = (today - ((DateTime)strategy["creationTime"]).Date).Days;
             var points = new JsonArray();
-            for (int day = 0; day <= 365; day++)
+            for (int day = 0; day <= age; day++)
             {
-                double share = day / 365.0;
+                double share = day / (double)age;
                 double wave = Math.Sin(day / 9.0 + strategyId) * 3 * Math.Sin(Math.PI * share);
                 points.Add(new JsonObject
                 {
-                    ["dateTime"] = today.AddDays(day - 365),
+                    ["dateTime"] = today.AddDays(day - age),
                     ["roi"] = Math.Round(allTimeRoi * share + wave, 2)
                 });
             }
@@ -52,55 +61,45 @@ namespace TradingServer
             return new JsonObject { ["points"] = points };
         }
 
-        /// <summary>The strategy's open positions and its last closed deals, the same on every ask.</summary>
+        /// <summary>The strategy's open positions at the market's prices, its closed deals (newest first), its balance and equity.</summary>
         public JsonObject GetStrategyTrading(long strategyId)
         {
-            if (_strategies.All(s => (long)s["id"] != strategyId))
+            if (!_books.TryGetValue(strategyId, out CopyStrategyBook book))
             {
                 throw new RequestFailedException("StrategyNotFound", "No such strategy");
             }
 
-            string[] symbols = { "EURUSD", "GBPUSD", "USDJPY", "XAUUSD", "US500" };
-            var random = new Random((int)strategyId);
-            DateTime now = DateTime.UtcNow;
-            var positions = new JsonArray();
-            for (int i = 0; i < 3; i++)
+            lock (_copyings)
             {
-                positions.Add(new JsonObject
-                {
-                    ["symbolName"] = symbols[random.Next(symbols.Length)],
-                    ["tradeSide"] = random.Next(2) == 0 ? "Buy" : "Sell",
-                    ["volume"] = random.Next(1, 20) * 1000,
-                    ["entryPrice"] = Math.Round(1 + random.NextDouble(), 5),
-                    ["profit"] = Math.Round(random.NextDouble() * 400 - 150, 2),
-                    ["openTime"] = now.AddHours(-random.Next(1, 240))
-                });
+                Advance();
+                return book.Describe();
             }
-
-            var deals = new JsonArray();
-            DateTime closing = now;
-            for (int i = 0; i < 12; i++)
-            {
-                closing = closing.AddHours(-random.Next(2, 48));
-                deals.Add(new JsonObject
-                {
-                    ["symbolName"] = symbols[random.Next(symbols.Length)],
-                    ["side"] = random.Next(2) == 0 ? "Buy" : "Sell",
-                    ["size"] = random.Next(1, 20) * 1000,
-                    ["netPL"] = Math.Round(random.NextDouble() * 500 - 200, 2),
-                    ["openingTime"] = closing.AddHours(-random.Next(1, 72)),
-                    ["closingTime"] = closing
-                });
-            }
-
-            return new JsonObject { ["positions"] = positions, ["deals"] = deals };
         }
 
         public JsonObject GetFollowers(string authToken)
         {
             lock (_copyings)
             {
+                Advance();
                 return new JsonObject { ["followers"] = new JsonArray(CopyingsOf(authToken).Select(c => (JsonNode)c.Describe()).ToArray()) };
+            }
+        }
+
+        /// <summary>
+        /// A copying's history: its equity at each moment the server looked at it, with the amount moved in (or out, when negative)
+        /// at that moment, oldest first; and its deals, the strategy's deals closed while it ran, in its share, newest first.
+        /// </summary>
+        public JsonObject GetFollowerHistory(string authToken, long followerId)
+        {
+            lock (_copyings)
+            {
+                Advance();
+                Copying copying = Find(authToken, followerId);
+                return new JsonObject
+                {
+                    ["points"] = new JsonArray(copying.History.Select(p => (JsonNode)p.DeepClone()).ToArray()),
+                    ["deals"] = new JsonArray(copying.Deals.Select(d => (JsonNode)d.DeepClone()).ToArray())
+                };
             }
         }
 
@@ -115,21 +114,25 @@ namespace TradingServer
 
         public JsonObject StartCopying(string authToken, long strategyId, long accountId, decimal deposit, decimal equityStopLoss)
         {
-            if (_strategies.All(s => (long)s["id"] != strategyId))
+            JsonObject strategy = _strategies.FirstOrDefault(s => (long)s["id"] == strategyId)
+                ?? throw new RequestFailedException("StrategyNotFound", "No such strategy");
+            CheckAmount(deposit);
+            if (deposit < (decimal)strategy["minInvestment"])
             {
-                throw new RequestFailedException("StrategyNotFound", "No such strategy");
+                throw new RequestFailedException("BelowMinInvestment", $"The strategy's minimum investment is {(decimal)strategy["minInvestment"]:0.00} USD");
             }
 
-            CheckAmount(deposit);
             lock (_copyings)
             {
+                Advance();
                 List<Copying> copyings = CopyingsOf(authToken);
                 if (copyings.Any(c => c.StrategyId == strategyId && c.AccountId == accountId && !c.IsStopped))
                 {
                     throw new RequestFailedException("AlreadyCopied", "This account already copies the strategy");
                 }
 
-                var copying = new Copying(_nextCopyingId, strategyId, accountId) { Equity = deposit };
+                var copying = new Copying(_nextCopyingId, strategyId, accountId, _books[strategyId]);
+                copying.Move(deposit);
                 copying.EquityStopLoss = ThresholdOrNull(equityStopLoss, copying);
                 _users.MoveCopyFunds(authToken, accountId, deposit);
                 _nextCopyingId++;
@@ -142,11 +145,13 @@ namespace TradingServer
         {
             lock (_copyings)
             {
+                Advance();
                 Copying copying = Find(authToken, followerId);
                 if (!copying.IsStopped)
                 {
-                    _users.MoveCopyFunds(authToken, copying.AccountId, -copying.Equity);
-                    copying.Equity = 0;
+                    decimal equity = copying.Equity;
+                    _users.MoveCopyFunds(authToken, copying.AccountId, -equity);
+                    copying.Move(-equity);
                     copying.IsStopped = true;
                 }
             }
@@ -174,6 +179,7 @@ namespace TradingServer
             CheckAmount(System.Math.Abs(amount));
             lock (_copyings)
             {
+                Advance();
                 Copying copying = Find(authToken, followerId);
                 if (copying.IsStopped || -amount > copying.Equity)
                 {
@@ -181,7 +187,7 @@ namespace TradingServer
                 }
 
                 _users.MoveCopyFunds(authToken, copying.AccountId, amount);
-                copying.Equity += amount;
+                copying.Move(amount);
             }
         }
 
@@ -189,6 +195,7 @@ namespace TradingServer
         {
             lock (_copyings)
             {
+                Advance();
                 Copying copying = Find(authToken, followerId);
                 if (threshold >= copying.Equity || threshold < 0)
                 {
@@ -217,6 +224,29 @@ namespace TradingServer
 
                 return new JsonObject { ["enabled"] = enabled };
             }
+        }
+
+        public JsonObject GetEmailStatements(string authToken)
+        {
+            lock (_copyings)
+            {
+                return new JsonObject { ["enabled"] = _statementsByEmail.Contains(_users.UserIdOf(authToken)) };
+            }
+        }
+
+        /// <summary>
+        /// Moves the strategies' trading on to the market's quotes: each deal a strategy closes is copied into its running
+        /// copyings, and each running copying notes its equity.
+        /// </summary>
+        private void Advance()
+        {
+            List<Copying> running = _copyings.Values.SelectMany(copyings => copyings).Where(c => !c.IsStopped).ToList();
+            foreach (KeyValuePair<long, CopyStrategyBook> book in _books)
+            {
+                book.Value.Advance(deal => running.Where(c => c.StrategyId == book.Key).ToList().ForEach(c => c.Copy(deal)));
+            }
+
+            running.ForEach(c => c.Sample());
         }
 
         private static decimal? ThresholdOrNull(decimal threshold, Copying copying)
@@ -254,7 +284,11 @@ namespace TradingServer
             return copyings;
         }
 
-        private static JsonObject Strategy(long id, string name, bool isLive, decimal performanceFee, decimal managementFee, int leverage, decimal allTimeRoi, int followersCount, decimal fundsInManagement)
+        /// <param name="ageDays">How many days ago the strategy started.</param>
+        /// <param name="minInvestment">The least amount a copying may start with, in the strategy's deposit currency (US dollars).</param>
+        /// <param name="volumeFee">What a copier pays the provider per million US dollars of volume copied.</param>
+        private static JsonObject Strategy(long id, string name, bool isLive, decimal performanceFee, decimal managementFee, int leverage, decimal allTimeRoi, int followersCount,
+            decimal fundsInManagement, int ageDays, decimal minInvestment, decimal volumeFee)
         {
             return new JsonObject
             {
@@ -262,7 +296,7 @@ namespace TradingServer
                 ["name"] = name,
                 ["brokerName"] = "Elronex",
                 ["isStarted"] = true,
-                ["isFree"] = performanceFee == 0 && managementFee == 0,
+                ["isFree"] = performanceFee == 0 && managementFee == 0 && volumeFee == 0,
                 ["performanceFee"] = performanceFee,
                 ["managementFee"] = managementFee,
                 ["isIsolated"] = false,
@@ -271,6 +305,10 @@ namespace TradingServer
                 ["allTimeRoi"] = allTimeRoi,
                 ["followersCount"] = followersCount,
                 ["fundsInManagement"] = fundsInManagement,
+                ["creationTime"] = DateTime.UtcNow.Date.AddDays(-ageDays),
+                ["minInvestment"] = minInvestment,
+                ["minInvestmentInUsd"] = minInvestment,
+                ["volumeFee"] = volumeFee,
                 ["depositCurrency"] = "USD",
                 ["traderLogin"] = id + 500000,
                 ["plantId"] = "elronex",
@@ -278,13 +316,21 @@ namespace TradingServer
             };
         }
 
+        /// <summary>
+        /// A copying holds a share of its strategy's equity, so its equity follows the strategy's P&amp;L in proportion to what
+        /// it invested: money moved in buys share at the strategy's equity of that moment, money moved out sells it.
+        /// </summary>
         private sealed class Copying
         {
-            public Copying(long id, long strategyId, long accountId)
+            private readonly CopyStrategyBook _book;
+            private decimal _share;
+
+            public Copying(long id, long strategyId, long accountId, CopyStrategyBook book)
             {
                 Id = id;
                 StrategyId = strategyId;
                 AccountId = accountId;
+                _book = book;
             }
 
             public long Id { get; }
@@ -293,11 +339,44 @@ namespace TradingServer
 
             public long AccountId { get; set; }
 
-            public decimal Equity { get; set; }
+            public decimal Equity => Math.Round(_share * _book.Equity, 2);
 
             public decimal? EquityStopLoss { get; set; }
 
             public bool IsStopped { get; set; }
+
+            public List<JsonObject> History { get; } = new List<JsonObject>();
+
+            public List<JsonObject> Deals { get; } = new List<JsonObject>();
+
+            /// <summary>Moves an amount into the copying (out of it when negative), noting its equity before the move.</summary>
+            public void Move(decimal amount)
+            {
+                decimal equity = Equity;
+                History.Add(new JsonObject { ["dateTime"] = DateTime.UtcNow, ["equity"] = equity, ["transfer"] = amount });
+                _share = equity + amount <= 0 ? 0 : _share + amount / _book.Equity;
+            }
+
+            /// <summary>Notes the equity, at most once a second.</summary>
+            public void Sample()
+            {
+                if ((DateTime)History[History.Count - 1]["dateTime"] <= DateTime.UtcNow.AddSeconds(-1))
+                {
+                    History.Add(new JsonObject { ["dateTime"] = DateTime.UtcNow, ["equity"] = Equity, ["transfer"] = 0m });
+                }
+            }
+
+            /// <summary>Takes the copying's share of a deal its strategy closed.</summary>
+            public void Copy(JsonObject deal)
+            {
+                if (_share > 0)
+                {
+                    JsonObject copied = (JsonObject)deal.DeepClone();
+                    copied["size"] = Math.Round((int)deal["size"] * _share);
+                    copied["netPL"] = Math.Round((decimal)deal["netPL"] * _share, 2);
+                    Deals.Insert(0, copied);
+                }
+            }
 
             public JsonObject Describe()
             {

@@ -21,7 +21,7 @@ namespace TradingServer
         private readonly CancellationTokenSource _stop = new CancellationTokenSource();
         private readonly UserDirectory _users = new UserDirectory();
         private readonly BrokerChat _chat = new BrokerChat();
-        private readonly PartnerProgram _partners = new PartnerProgram();
+        private readonly PartnerProgram _partners;
         private readonly CopyTrading _copy;
         private readonly Market _market = new Market();
         private readonly PriceAlerts _priceAlerts;
@@ -39,7 +39,8 @@ namespace TradingServer
         public StandInServer(int port)
         {
             _listener = new TcpListener(IPAddress.Loopback, port);
-            _copy = new CopyTrading(_users);
+            _partners = PartnerProgram.FromSettings(_market);
+            _copy = new CopyTrading(_users, _market);
             _priceAlerts = new PriceAlerts(_users, _market);
             _bonuses = new Bonuses(_users);
             _brokerNews = new BrokerNews(_users);
@@ -150,7 +151,9 @@ namespace TradingServer
             switch (type)
             {
                 case "SignUp":
-                    return _users.SignUp((string)payload["email"], (string)payload["password"]);
+                    JsonObject session = _users.SignUp((string)payload["email"], (string)payload["password"]);
+                    _partners.SignedUp(session, (long?)payload["referrer"]);
+                    return session;
                 case "SignIn":
                     return _users.SignIn((string)payload["login"], (string)payload["password"]);
                 case "SignInWithToken":
@@ -170,7 +173,9 @@ namespace TradingServer
                 case "WithdrawDemo":
                     return _users.WithdrawDemo((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["amount"] ?? 0, (string)payload["comment"]);
                 case "BookDealProfit":
-                    return _users.BookDealProfit((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["profit"] ?? 0);
+                    JsonObject booked = _users.BookDealProfit((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["profit"] ?? 0);
+                    _partners.RecordDeal(_users.UserIdOf((string)payload["authToken"]), (long?)payload["accountId"] ?? 0, (string)payload["symbolName"], (decimal?)payload["volume"] ?? 0);
+                    return booked;
                 case "GetTransactions":
                     return _users.GetTransactions((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "GetChatMessages":
@@ -184,6 +189,8 @@ namespace TradingServer
                     return _partners.GetDeals(_users.UserIdOf((string)payload["authToken"]));
                 case "GetPartnerTransactions":
                     return _partners.GetTransactions(_users.UserIdOf((string)payload["authToken"]));
+                case "GetPartnerStatus":
+                    return _partners.GetStatus(_users.UserIdOf((string)payload["authToken"]));
                 case "RequestPartnership":
                     _partners.RequestPartnership(_users.UserIdOf((string)payload["authToken"]));
                     return new JsonObject();
@@ -195,6 +202,8 @@ namespace TradingServer
                     return _copy.GetStrategyTrading((long?)payload["strategyProviderId"] ?? 0);
                 case "GetFollowers":
                     return _copy.GetFollowers((string)payload["authToken"]);
+                case "GetFollowerHistory":
+                    return _copy.GetFollowerHistory((string)payload["authToken"], (long?)payload["followerId"] ?? 0);
                 case "StartCopying":
                     return _copy.StartCopying((string)payload["authToken"], (long?)payload["strategyProviderId"] ?? 0, (long?)payload["accountId"] ?? 0,
                                               (decimal?)payload["deposit"] ?? 0, (decimal?)payload["equityStopLoss"] ?? 0);
@@ -255,6 +264,8 @@ namespace TradingServer
                     return _bonuses.Get((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "GetFeedNews":
                     return _brokerNews.Get((string)payload["authToken"]);
+                case "GetEmailStatements":
+                    return _copy.GetEmailStatements((string)payload["authToken"]);
                 case "SetEmailStatements":
                     return _copy.SetEmailStatements((string)payload["authToken"], (bool?)payload["enabled"] ?? false);
                 case "GetBrokers":
