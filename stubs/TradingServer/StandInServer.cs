@@ -35,6 +35,8 @@ namespace TradingServer
         private readonly BbspTargets _bbspTargets;
         private readonly AutochartistPatterns _autochartist;
         private readonly Sentiments _sentiments;
+        private readonly KycProfiles _kycProfiles;
+        private readonly CloudWatchlists _cloudWatchlists;
 
         public StandInServer(int port)
         {
@@ -49,6 +51,8 @@ namespace TradingServer
             _bbspTargets = new BbspTargets(_market);
             _autochartist = new AutochartistPatterns(_market);
             _sentiments = new Sentiments(_copy);
+            _kycProfiles = new KycProfiles(_users);
+            _cloudWatchlists = new CloudWatchlists(_users);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -164,7 +168,11 @@ namespace TradingServer
                     return _users.GetAccounts((string)payload["authToken"]);
                 case "CreateAccount":
                     return _users.CreateAccount((string)payload["authToken"], (bool?)payload["isLive"] ?? false, (string)payload["depositCurrency"],
-                                                (int?)payload["leverage"] ?? 0, (decimal?)payload["balance"] ?? 0);
+                                                (int?)payload["leverage"] ?? 0, (decimal?)payload["balance"] ?? 0, (string)payload["accountType"], (bool?)payload["isSwapFree"] ?? false);
+                case "RenameAccount":
+                    return _users.RenameAccount((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (string)payload["accountName"]);
+                case "ToggleAccountHidden":
+                    return _users.ToggleAccountHidden((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "DepositDemo":
                     return _users.DepositDemo((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["amount"] ?? 0, (string)payload["comment"]);
                 case "WithdrawDemo":
@@ -259,6 +267,27 @@ namespace TradingServer
                     return _copy.SetEmailStatements((string)payload["authToken"], (bool?)payload["enabled"] ?? false);
                 case "GetBrokers":
                     return _brokerStatus.GetBrokers();
+                case "SetTimezoneShift":
+                    _users.SetTimezoneShift((string)payload["authToken"], (int?)payload["minutes"] ?? 0);
+                    return new JsonObject();
+                case "SetPreferredLanguage":
+                    _users.SetPreferredLanguage((string)payload["authToken"], (string)payload["language"]);
+                    return new JsonObject();
+                case "GetKycProfile":
+                    return _kycProfiles.Get((string)payload["authToken"]);
+                case "SaveKycProfile":
+                    return _kycProfiles.Save((string)payload["authToken"], payload["profile"] as JsonObject, (bool?)payload["activate"] ?? false);
+                case "SubmitKycDocument":
+                    return _kycProfiles.SubmitDocument((string)payload["authToken"], (string)payload["name"], (string)payload["type"], (string)payload["content"]);
+                case "GetCloudWatchlists":
+                    return _cloudWatchlists.GetAll((string)payload["authToken"], (string)payload["kind"], (string)payload["brokerName"]);
+                case "CreateCloudWatchlist":
+                    return _cloudWatchlists.Create((string)payload["authToken"], (string)payload["kind"], payload["value"] as JsonObject);
+                case "UpdateCloudWatchlist":
+                    return _cloudWatchlists.Update((string)payload["authToken"], (string)payload["kind"], payload["value"] as JsonObject);
+                case "RemoveCloudWatchlist":
+                    _cloudWatchlists.Remove((string)payload["authToken"], (string)payload["kind"], (long?)payload["id"] ?? 0);
+                    return new JsonObject();
                 case "SignOut":
                     _users.SignOut((string)payload["authToken"]);
                     return new JsonObject();

@@ -96,6 +96,28 @@ namespace TradingServer
             }
         }
 
+        /// <summary>Keeps the user's time zone shift in the profile.</summary>
+        public void SetTimezoneShift(string authToken, int minutes)
+        {
+            if (minutes < -12 * 60 || minutes > 14 * 60)
+            {
+                throw new RequestFailedException("InvalidTimezoneShift", "The shift lies outside UTC-12:00 to UTC+14:00");
+            }
+
+            lock (_sync)
+            {
+                SessionOf(authToken).User.TimezoneShiftMinutes = minutes;
+            }
+        }
+
+        public void SetPreferredLanguage(string authToken, string language)
+        {
+            lock (_sync)
+            {
+                SessionOf(authToken).User.PreferredLanguage = language;
+            }
+        }
+
         public void SignOut(string authToken)
         {
             lock (_sync)
@@ -121,11 +143,17 @@ namespace TradingServer
             }
         }
 
-        public JsonObject CreateAccount(string authToken, bool isLive, string depositCurrency, int leverage, decimal balance)
+        public JsonObject CreateAccount(string authToken, bool isLive, string depositCurrency, int leverage, decimal balance, string accountType, bool isSwapFree)
         {
             if (string.IsNullOrEmpty(depositCurrency) || depositCurrency.Length != 3 || leverage < 1 || balance < 0 || isLive && balance != 0)
             {
                 throw new RequestFailedException("InvalidAccount", "Choose a currency, a leverage of at least 1 and no deposit for a live account");
+            }
+
+            accountType ??= "Hedged";
+            if (accountType != "Hedged" && accountType != "Netted")
+            {
+                throw new RequestFailedException("InvalidAccount", "An account is hedged or netted");
             }
 
             lock (_sync)
@@ -138,7 +166,9 @@ namespace TradingServer
                     DepositCurrency = depositCurrency.ToUpperInvariant(),
                     Leverage = leverage,
                     Balance = balance,
-                    RegisteredUtc = DateTime.UtcNow
+                    RegisteredUtc = DateTime.UtcNow,
+                    AccountType = accountType,
+                    IsSwapFree = isSwapFree
                 };
                 if (balance > 0)
                 {
@@ -146,6 +176,34 @@ namespace TradingServer
                 }
 
                 user.Accounts.Add(account);
+                return Describe(account);
+            }
+        }
+
+        /// <summary>Names the account as the user wants it shown; an empty name gives back the one the server makes.</summary>
+        public JsonObject RenameAccount(string authToken, long accountId, string accountName)
+        {
+            accountName = accountName?.Trim();
+            if (accountName?.Length > 40)
+            {
+                throw new RequestFailedException("InvalidName", "Enter a name of up to 40 characters");
+            }
+
+            lock (_sync)
+            {
+                Account account = AccountOf(authToken, accountId);
+                account.Name = string.IsNullOrEmpty(accountName) ? null : accountName;
+                return Describe(account);
+            }
+        }
+
+        /// <summary>Hides the account from the user's lists, or shows it again.</summary>
+        public JsonObject ToggleAccountHidden(string authToken, long accountId)
+        {
+            lock (_sync)
+            {
+                Account account = AccountOf(authToken, accountId);
+                account.IsHidden = !account.IsHidden;
                 return Describe(account);
             }
         }
@@ -232,6 +290,12 @@ namespace TradingServer
             return new JsonObject { ["timeUtc"] = DateTime.UtcNow, ["amount"] = amount, ["comment"] = comment };
         }
 
+        private Account AccountOf(string authToken, long accountId)
+        {
+            return SessionOf(authToken).User.Accounts.FirstOrDefault(a => a.Id == accountId)
+                ?? throw new RequestFailedException("AccountNotFound", "No such trading account");
+        }
+
         private Session SessionOf(string authToken)
         {
             return authToken != null && _sessions.TryGetValue(authToken, out Session session)
@@ -245,7 +309,9 @@ namespace TradingServer
             {
                 ["ctidTraderAccountId"] = account.Id,
                 ["traderLogin"] = account.Id - 4000000,
-                ["accountName"] = (account.IsLive ? "Live " : "Demo ") + (account.Id - 4000000).ToString(CultureInfo.InvariantCulture),
+                ["accountName"] = account.Name ?? (account.IsLive ? "Live " : "Demo ") + (account.Id - 4000000).ToString(CultureInfo.InvariantCulture),
+                ["isHidden"] = account.IsHidden,
+                ["isSwapFree"] = account.IsSwapFree,
                 ["environment"] = account.IsLive ? "live" : "demo",
                 ["isLive"] = account.IsLive,
                 ["isOnline"] = true,
@@ -256,7 +322,7 @@ namespace TradingServer
                 ["brokerName"] = "Elronex",
                 ["brokerTitle"] = "Elronex",
                 ["traderRegistrationTimestamp"] = account.RegisteredUtc,
-                ["accountType"] = "Hedged",
+                ["accountType"] = account.AccountType,
                 ["accountStatus"] = "Active",
                 ["accountAccessRights"] = "FullAccess"
             };
@@ -305,6 +371,8 @@ namespace TradingServer
                 ["email"] = user.Email,
                 ["nickname"] = user.Email?.Split('@')[0] ?? "trader" + user.Id.ToString(CultureInfo.InvariantCulture),
                 ["registrationDateInUtc"] = user.RegisteredUtc,
+                ["preferredLanguage"] = user.PreferredLanguage,
+                ["timezoneShift"] = user.TimezoneShiftMinutes is int minutes ? TimeSpan.FromMinutes(minutes).ToString("c", CultureInfo.InvariantCulture) : null,
                 ["authToken"] = session.AuthToken,
                 ["reconnectToken"] = session.ReconnectToken
             };
@@ -324,6 +392,10 @@ namespace TradingServer
 
             public DateTime RegisteredUtc { get; set; }
 
+            public string PreferredLanguage { get; set; }
+
+            public int? TimezoneShiftMinutes { get; set; }
+
             public List<Account> Accounts { get; } = new List<Account>();
         }
 
@@ -340,6 +412,16 @@ namespace TradingServer
             public decimal Balance { get; set; }
 
             public DateTime RegisteredUtc { get; set; }
+
+            /// <summary>Hedged (positions of both sides per symbol) or Netted (one position per symbol).</summary>
+            public string AccountType { get; set; } = "Hedged";
+
+            public bool IsSwapFree { get; set; }
+
+            /// <summary>The name the user gave; null for the one the server makes.</summary>
+            public string Name { get; set; }
+
+            public bool IsHidden { get; set; }
 
             /// <summary>Deposits (positive) and withdrawals (negative), oldest first.</summary>
             public List<JsonObject> Transactions { get; } = new List<JsonObject>();
