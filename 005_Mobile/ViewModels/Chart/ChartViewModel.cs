@@ -22,6 +22,7 @@ using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.IndicatorList;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Chart.Settings.Period;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Chart
 {
@@ -65,7 +66,11 @@ namespace Mobile.ViewModels.Chart
             _isBbspEnabled = buildConfiguration.IsBbspEnabled;
             _uiThreadDispatcher = uiThreadDispatcher;
             _symbolName = symbolName;
-            var calculator = new DateTimeTransformationCalculator(() => _dataManager.OpenTime.Select(time => time.UtcDateTime).ToArray(), () => TimeSpan.Zero);
+            var calculator = new DateTimeTransformationCalculator(() => _dataManager.OpenTime.Select(time => time.UtcDateTime).ToArray(), () =>
+            {
+                DateTime now = DateTime.UtcNow;
+                return now.ToUserTime() - now;
+            });
             var chartContext = new ChartContext(new ZoomParameters(10, 7, 1), _dataManager, calculator)
             {
                 UIThreadDrawingRepository = drawingRepository,

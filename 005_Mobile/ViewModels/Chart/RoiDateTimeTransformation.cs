@@ -1,4 +1,5 @@
 using System;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Chart
 {
@@ -23,7 +24,7 @@ namespace Mobile.ViewModels.Chart
 
         public DateTime GetUserDateTimeByPixel(double pixel)
         {
-            return _min.AddTicks((long)(pixel * _ticksPerPixel)).ToLocalTime();
+            return _min.AddTicks((long)(pixel * _ticksPerPixel)).ToUserTime();
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using Common.Domain.Localization;
-using Common.Domain.User;
+using Common.Domain.Time;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Threading;
 using Mobile.Infrastructure.Localization;
@@ -16,34 +16,30 @@ using Mobile.ViewModels.Settings.Language;
 namespace Mobile.ViewModels.Settings
 {
     /// <summary>
-    /// General settings: the time zone the user's time is shown in (with that time, kept current), the app's
+    /// General settings: the time zone the user's times are shown in (with that time, kept current; the profile keeps it), the app's
     /// language, the connection status panel, the spark charts' period and the app's version.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(GeneralSettingsTabViewModel))]
     public sealed class GeneralSettingsTabViewModel : ViewModelBase, ITabViewModel, ITitleProvider, IDisposable
     {
-        private const string TimezoneOffsetKey = "Settings.TimezoneOffsetMinutes";
         private const string ShowStatusPanelKey = "Settings.ShowStatusPanel";
         private readonly IPlatformSpecificSettingsStorage _storage;
+        private readonly UserTimeService _userTimeService;
         private readonly ICurrentCultureService _currentCultureService;
         private readonly ICurrentCultureSwitchService _cultureSwitchService;
         private readonly Timer _clock;
 
-        public GeneralSettingsTabViewModel(IPlatformSpecificSettingsStorage storage, IUserTimeOffsetService userTimeOffsetService,
+        public GeneralSettingsTabViewModel(IPlatformSpecificSettingsStorage storage, UserTimeService userTimeService,
                                            ICurrentCultureService currentCultureService, ICurrentCultureSwitchService cultureSwitchService,
                                            IApplicationThreeComponentVersionService versionService, SparkChartSettingsViewModel sparkChartSettingsViewModel,
                                            IUIThreadDispatcher dispatcher)
         {
             _storage = storage;
+            _userTimeService = userTimeService;
             _currentCultureService = currentCultureService;
             _cultureSwitchService = cultureSwitchService;
             Version = versionService.Version;
             SparkChartSettingsViewModel = sparkChartSettingsViewModel;
-            if (_storage.GetLong(TimezoneOffsetKey) == null)
-            {
-                _storage.SetLong(TimezoneOffsetKey, (long)userTimeOffsetService.UserTimeOffset.TotalMinutes);
-            }
-
             // Half-hour steps from UTC-12 to UTC+14, and the kept offset should it fall between them (e.g. +05:45).
             TimezoneOffsets = Enumerable.Range(-24, 53).Select(halfHours => TimeSpan.FromMinutes(halfHours * 30))
                 .Append(TimezoneOffset).Distinct().OrderBy(offset => offset).ToList();
@@ -61,7 +57,7 @@ namespace Mobile.ViewModels.Settings
 
         public TimeSpan TimezoneOffset
         {
-            get => TimeSpan.FromMinutes(_storage.GetLong(TimezoneOffsetKey) ?? 0);
+            get => _userTimeService.UserTimeOffset;
             set
             {
                 if (value == TimezoneOffset)
@@ -69,7 +65,7 @@ namespace Mobile.ViewModels.Settings
                     return;
                 }
 
-                _storage.SetLong(TimezoneOffsetKey, (long)value.TotalMinutes);
+                _userTimeService.TimezoneShift = value;
                 RaisePropertyChanged();
                 RaisePropertyChanged(nameof(UserTime));
             }
@@ -93,7 +89,7 @@ namespace Mobile.ViewModels.Settings
 
         public bool ShowStatusPanel
         {
-            get => _storage.GetBoolean(ShowStatusPanelKey) ?? true;
+            get => IsStatusPanelShown(_storage);
             set
             {
                 if (value == ShowStatusPanel)
@@ -101,12 +97,15 @@ namespace Mobile.ViewModels.Settings
                     return;
                 }
 
-                _storage.SetBoolean(ShowStatusPanelKey, value);
+                _storage.WriteBoolean(ShowStatusPanelKey, value);
                 RaisePropertyChanged();
             }
         }
 
         public SparkChartSettingsViewModel SparkChartSettingsViewModel { get; }
+
+        /// <summary>Whether the connection status panel shows: on until the user turns it off.</summary>
+        public static bool IsStatusPanelShown(IPlatformSpecificSettingsStorage storage) => storage.ReadBoolean(ShowStatusPanelKey, true);
 
         public string Version { get; }
 

@@ -3,6 +3,7 @@ using Common.Domain.Chat;
 using Common.Domain.Chat.Attachments;
 using Mobile.ViewModels.Apps.ChatApp.Attachments;
 using Mobile.ViewModels.Apps.ChatApp.Service;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Apps.ChatApp
 {
@@ -19,7 +20,7 @@ namespace Mobile.ViewModels.Apps.ChatApp
 
         public ChatMessage Message { get; }
 
-        public DateTime CreateTimestamp => Message.CreateTimestamp.ToLocalTime();
+        public DateTime CreateTimestamp => Message.CreateTimestamp.ToUserTime();
 
         public IChatMessageAttachmentViewModel AttachmentViewModel { get; }
 

@@ -4,12 +4,14 @@ using Common.Domain.Drawings;
 using Core.Container;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Threading;
+using Mobile.Infrastructure.PlatformSpecificSettings;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Chart.IndicatorList;
 using Mobile.ViewModels.Chart.Options;
 using Mobile.ViewModels.Chart.Settings;
 using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Settings;
 
 namespace Mobile.ViewModels.Chart.FullScreenChart
 {
@@ -28,12 +30,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly ICIdMainConnectionManager _session;
         private readonly INavigationService _navigationService;
         private readonly ChartToolsServices _tools;
+        private readonly IPlatformSpecificSettingsStorage _storage;
 
         public FullScreenChartNavigator(IChartFramePeriodSelectionService periodSelection, IFavoriteChartFramePeriodPersistenceService favoritePeriods,
                                         ChartOptionsService chartOptions, IChartSettingsPersistenceService chartSettings,
                                         IChartIndicatorsService indicators, IMainThreadDrawingRepository drawings, IMainThreadDispatcher mainThreadDispatcher,
                                         IUIThreadDispatcher uiThreadDispatcher, IFactory<ChartPriceAlertsViewModel> priceAlertsFactory,
-                                        ICIdMainConnectionManager session, INavigationService navigationService, ChartToolsServices tools)
+                                        ICIdMainConnectionManager session, INavigationService navigationService, ChartToolsServices tools,
+                                        IPlatformSpecificSettingsStorage storage)
         {
             _periodSelection = periodSelection;
             _favoritePeriods = favoritePeriods;
@@ -47,6 +51,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             _session = session;
             _navigationService = navigationService;
             _tools = tools;
+            _storage = storage;
         }
 
         public void Show(IChartViewModel chartViewModel, string symbolName)
@@ -57,7 +62,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             }
 
             _navigationService.Navigate(() => PhoneFullScreenChartViewModel.Create(chartViewModel, symbolName, _periodSelection, _favoritePeriods, _chartOptions,
-                _chartSettings, _indicators, _drawings, _mainThreadDispatcher, _uiThreadDispatcher, new ChartConnectionStatusViewModel(_session),
+                _chartSettings, _indicators, _drawings, _mainThreadDispatcher, _uiThreadDispatcher, new ChartConnectionStatusViewModel(_session, GeneralSettingsTabViewModel.IsStatusPanelShown(_storage)),
                 _priceAlertsFactory, _navigationService, _tools));
         }
     }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Controls.BalanceLine
 {
@@ -41,7 +42,7 @@ namespace Mobile.ViewModels.Controls.BalanceLine
             }
         }
 
-        public string Time => DateTime.Now.ToString("t", CultureInfo.CurrentCulture);
+        public string Time => DateTime.UtcNow.ToUserTime().ToString("t", CultureInfo.CurrentCulture);
 
         public void Dispose()
         {

@@ -24,8 +24,8 @@ namespace Mobile.ViewModels.Services.QuickTrade
 
         public QuickTradeMode Mode
         {
-            get => (QuickTradeMode)(_storage.GetLong(Prefix + nameof(Mode)) ?? (long)QuickTradeMode.DoubleTap);
-            set => _storage.SetLong(Prefix + nameof(Mode), (long)value);
+            get => (QuickTradeMode)_storage.ReadLong(Prefix + nameof(Mode), (long)QuickTradeMode.DoubleTap);
+            set => _storage.WriteLong(Prefix + nameof(Mode), (long)value);
         }
 
         public bool IsMarketOrderEnabled
@@ -54,8 +54,8 @@ namespace Mobile.ViewModels.Services.QuickTrade
 
         public OrderTriggerMethod StopLossTriggerMethod
         {
-            get => (OrderTriggerMethod)(_storage.GetLong(Prefix + nameof(StopLossTriggerMethod)) ?? (long)OrderTriggerMethod.Trade);
-            set => _storage.SetLong(Prefix + nameof(StopLossTriggerMethod), (long)value);
+            get => (OrderTriggerMethod)_storage.ReadLong(Prefix + nameof(StopLossTriggerMethod), (long)OrderTriggerMethod.Trade);
+            set => _storage.WriteLong(Prefix + nameof(StopLossTriggerMethod), (long)value);
         }
 
         public bool IsTakeProfitEnabled
@@ -82,9 +82,9 @@ namespace Mobile.ViewModels.Services.QuickTrade
             set => SetDecimal(nameof(MarketRangePips), value);
         }
 
-        private bool GetBool(string name, bool defaultValue) => _storage.GetBoolean(Prefix + name) ?? defaultValue;
+        private bool GetBool(string name, bool defaultValue) => _storage.ReadBoolean(Prefix + name, defaultValue);
 
-        private void SetBool(string name, bool value) => _storage.SetBoolean(Prefix + name, value);
+        private void SetBool(string name, bool value) => _storage.WriteBoolean(Prefix + name, value);
 
         private decimal GetDecimal(string name, decimal defaultValue)
         {

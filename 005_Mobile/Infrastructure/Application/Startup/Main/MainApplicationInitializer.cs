@@ -1,4 +1,5 @@
 using Common.Domain.Application.Configuration;
+using Common.Domain.CId.Storage;
 using Common.Domain.Localization;
 using Core.Container;
 using Core.Framework.Extension.Application;
@@ -58,7 +59,8 @@ namespace Mobile.Infrastructure.Application.Startup.Main
 
         /// <summary>
         /// The language switch handler listens from the first screen on; the maintenance and suspended-broker notices
-        /// show over any screen; analytics and attribution start before the user signs in.
+        /// show over any screen; analytics and attribution start before the user signs in; the user's time zone
+        /// follows the profile from the first sign-in.
         /// </summary>
         protected virtual void InitializeServicesTheMustBeStartedWithHighPriorityBeforeFirstNavigation()
         {
@@ -67,6 +69,7 @@ namespace Mobile.Infrastructure.Application.Startup.Main
             Resolve<IAppsFlyerService>().InitializeIfNeeded();
             Resolve<IMaintenanceModeChecker>().Start();
             Resolve<BrokerIsSuspendedMonitor>();
+            Resolve<ICidTimezoneShiftSyncService>().Start();
         }
 
         protected abstract void InvokeStartupHandler();

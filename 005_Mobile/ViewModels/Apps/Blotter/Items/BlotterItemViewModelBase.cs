@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using Common.Domain.Blotter.Events;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items
 {
@@ -63,7 +64,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
 
         protected static string FormatTime(DateTime utcTime)
         {
-            return utcTime.ToLocalTime().ToString("HH:mm dd.MM.yyyy", CultureInfo.CurrentCulture);
+            return utcTime.ToUserTime().ToString("HH:mm dd.MM.yyyy", CultureInfo.CurrentCulture);
         }
 
         protected static string Format(decimal value, int digits = 2)

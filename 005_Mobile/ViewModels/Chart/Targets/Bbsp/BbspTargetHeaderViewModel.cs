@@ -4,6 +4,7 @@ using Common.Domain.Trading.Signals.Bbsp;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Chart.Targets.Bbsp
 {
@@ -16,7 +17,7 @@ namespace Mobile.ViewModels.Chart.Targets.Bbsp
         {
             ChartType = target.Term;
             SymbolTitle = targetPrice == null ? target.SymbolName : $"{target.SymbolName} {targetPrice}";
-            DateTimeString = target.CreatedAt.ToLocalTime().ToString("HH:mm dd.MM.yyyy", CultureInfo.CurrentCulture);
+            DateTimeString = target.CreatedAt.ToUserTime().ToString("HH:mm dd.MM.yyyy", CultureInfo.CurrentCulture);
             ShowDetailsCommand = new MobileCommand(showDetails);
         }
 

@@ -4,6 +4,7 @@ using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Apps.TradeApp.Autochartists;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Autochartist
 {
@@ -18,7 +19,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Autochartist
         public AutochartistItemViewModel(IAutochartistBlotterItem item, Action<BlotterAutochartistDetailsViewModel> showDetails, IMobileCommand showSettingsCommand)
             : base(item, item.SymbolModel?.Name)
         {
-            _autochartist = new AutochartistViewModel(item.Autochartist, time => time.ToLocalTime());
+            _autochartist = new AutochartistViewModel(item.Autochartist, time => time.ToUserTime());
             ShowDetailsCommand = new MobileCommand(() => showDetails(new BlotterAutochartistDetailsViewModel(Title, _autochartist, TradeViewModel)));
             ShowSettingsCommand = showSettingsCommand;
         }

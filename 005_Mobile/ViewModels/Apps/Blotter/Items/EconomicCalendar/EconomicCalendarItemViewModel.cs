@@ -2,6 +2,7 @@ using Common.Domain.Blotter.Events;
 using Mobile.ViewModels.Apps.TradeApp.News;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.EconomicCalendar
 {
@@ -13,7 +14,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.EconomicCalendar
         public EconomicCalendarItemViewModel(IEconomicCalendarBlotterItem item)
             : base(item, item.EventInfo.Title)
         {
-            NewsInfoViewModel = new NewsInfoViewModel(item.EventInfo, item.EventInfo.Time.ToLocalTime());
+            NewsInfoViewModel = new NewsInfoViewModel(item.EventInfo, item.EventInfo.Time.ToUserTime());
             Currency = item.EventInfo.Currency;
             CountryCode = item.EventInfo.Country;
         }

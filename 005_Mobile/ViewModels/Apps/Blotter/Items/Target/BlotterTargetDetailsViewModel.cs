@@ -5,6 +5,7 @@ using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Chart.Targets.Common;
 using Mobile.ViewModels.Chart.Targets.Common.Trade;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.Details;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Target
 {
@@ -21,7 +22,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Target
                                              ITargetTradeViewModel tradeViewModel)
             : base(storyTitle,
                    SymbolNameAndTargetPrice(item.TradingCentralTarget),
-                   item.TradingCentralTarget.CreatedAt.ToLocalTime().ToString("HH:mm dd.MM.yyyy", CultureInfo.CurrentCulture),
+                   item.TradingCentralTarget.CreatedAt.ToUserTime().ToString("HH:mm dd.MM.yyyy", CultureInfo.CurrentCulture),
                    storySummary,
                    storySummary,
                    MobileStrings.TradingCentral,

@@ -7,6 +7,7 @@ using Mobile.ViewModels.Chart.Targets.Common.Trade;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.Target
 {
@@ -24,7 +25,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Target
             StoryTitle = $"{target.TradeSide} {target.SymbolName}";
             StorySummary = string.Format(MobileStrings.Target_0, target.TargetPrice.ToString(CultureInfo.CurrentCulture))
                 + $", {target.PivotPrice.ToString(CultureInfo.CurrentCulture)}";
-            Term = target.CreatedAt.ToLocalTime().ToString("dd.MM.yyyy", CultureInfo.CurrentCulture);
+            Term = target.CreatedAt.ToUserTime().ToString("dd.MM.yyyy", CultureInfo.CurrentCulture);
             ShowSettingsCommand = showSettingsCommand;
             ShowDetailsCommand = new MobileCommand(() => navigationService.Navigate(() => new BlotterTargetDetailsViewModel(
                 item, StoryTitle, StorySummary, _image, TradeViewModel)));

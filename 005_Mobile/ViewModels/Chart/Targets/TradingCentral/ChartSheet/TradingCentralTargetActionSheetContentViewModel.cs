@@ -9,6 +9,7 @@ using Mobile.ViewModels.Chart.Targets.TradingCentral.Settings;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet
 {
@@ -21,7 +22,7 @@ namespace Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet
         public TradingCentralTargetActionSheetContentViewModel(ITradingCentralTarget target, TargetSettingsViewModel settings, INavigationService navigationService)
         {
             SymbolNameAndTargetPrice = $"{target.SymbolName} {target.TargetPrice.ToString(CultureInfo.CurrentCulture)}";
-            UserDateTimeString = target.CreatedAt.ToLocalTime().ToString("HH:mm dd.MM.yyyy", CultureInfo.CurrentCulture);
+            UserDateTimeString = target.CreatedAt.ToUserTime().ToString("HH:mm dd.MM.yyyy", CultureInfo.CurrentCulture);
             string title = $"{target.TradeSide} {target.SymbolName}";
             string summary = string.Format(MobileStrings.Target_0, target.TargetPrice.ToString(CultureInfo.CurrentCulture))
                              + $", {target.PivotPrice.ToString(CultureInfo.CurrentCulture)}";

@@ -4,6 +4,7 @@ using Common.Domain.Traders;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Positions
 {
@@ -30,7 +31,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Position
 
         public decimal EntryPrice => _position.EntryPrice;
 
-        public DateTime OpenDateTime => _position.OpenTime;
+        public DateTime OpenDateTime => _position.OpenTime.ToUserTime();
 
         public IMobileCommand ShowDetailsCommand { get; }
     }
