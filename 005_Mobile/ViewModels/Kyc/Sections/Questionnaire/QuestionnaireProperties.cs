@@ -14,7 +14,7 @@ namespace Mobile.ViewModels.Kyc.Sections.Questionnaire
             {
                 new KycProfileListPropertyViewModel("Employment status", new[] { "Employed", "Self-employed", "Unemployed", "Retired", "Student" }),
                 new KycProfileListPropertyViewModel("Annual income (USD)", new[] { "Under 15,000", "15,000 - 50,000", "50,000 - 100,000", "Over 100,000" }),
-                new KycProfileListPropertyViewModel("Source of income", new[] { "Salary", "Business", "Investments", "Savings", "Other" }),
+                new KycProfileListPropertyViewModel("Source of income", new[] { "Employment", "Self-employment", "Savings", "Investments", "Inheritance", "Pension", "Other" }),
                 new KycProfileListPropertyViewModel("Forex trading experience", new[] { "None", "Less than a year", "1 - 3 years", "Over 3 years" }),
                 new KycProfileBooleanPropertyViewModel("I understand that leveraged products carry a high risk of losing money", true)
             };

@@ -17,10 +17,13 @@ namespace Mobile.ViewModels.Kyc.Sections.Final.DocumentUpload
                                                      IKycProfilePropertyViewModel
     {
         private readonly ObservableCollection<KycProfileSingleDocumentViewModel> _documents = new ObservableCollection<KycProfileSingleDocumentViewModel>();
+        private readonly Func<KycDocumentFile, Task<bool>> _upload;
         private bool _hasErrors;
 
-        public KycProfileDocumentUploadViewModel(IKycDocumentSource documentSource)
+        /// <param name="upload">Sends a readable document; false when it was not taken.</param>
+        public KycProfileDocumentUploadViewModel(IKycDocumentSource documentSource, Func<KycDocumentFile, Task<bool>> upload = null)
         {
+            _upload = upload;
             TakeDocumentCommand = new AsyncCommand(() => AddAsync(documentSource.TakePhotoAsync), () => documentSource != null);
             PickDocumentCommand = new AsyncCommand(() => AddAsync(documentSource.PickPhotoAsync), () => documentSource != null);
             TitleInfoCommand = new MobileCommand(null);
@@ -52,6 +55,13 @@ namespace Mobile.ViewModels.Kyc.Sections.Final.DocumentUpload
             return !HasErrors;
         }
 
+        /// <summary>Lists a document sent before.</summary>
+        public void AddUploaded(string name)
+        {
+            _documents.Add(new KycProfileSingleDocumentViewModel(name, KycProfileDocumentState.Completed));
+            HasErrors = false;
+        }
+
         private async Task AddAsync(Func<Task<KycDocumentFile>> readDocument)
         {
             KycDocumentFile file;
@@ -67,7 +77,7 @@ namespace Mobile.ViewModels.Kyc.Sections.Final.DocumentUpload
 
             if (file != null)
             {
-                bool isReadable = file.Content != null && file.Content.Length > 0;
+                bool isReadable = file.Content != null && file.Content.Length > 0 && (_upload == null || await _upload(file));
                 _documents.Add(new KycProfileSingleDocumentViewModel(file.Name, isReadable ? KycProfileDocumentState.Completed : KycProfileDocumentState.Error));
                 HasErrors = false;
             }
