@@ -7,7 +7,7 @@ namespace Run
 {
     /// <summary>
     /// Starts the app as Android does (the application's OnCreate, then the launcher activity) and reads
-    /// commands: tap ID, doubletap ID, hold ID (a long press), type ID TEXT, back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, quit.
+    /// commands: tap ID, doubletap ID, hold ID (a long press), type ID TEXT, done ID (the keyboard's Done), back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, quit.
     /// </summary>
     public static class Program
     {
@@ -43,6 +43,9 @@ namespace Run
                     case "type" when words.Length > 1:
                         Report(Device.TypeText(words[1], words.Length > 2 ? words[2] : string.Empty), $"view '{words[1]}' on the screen");
                         break;
+                    case "done" when words.Length > 1:
+                        Report(Device.EditorAction(words[1], Android.Views.InputMethods.ImeAction.Done), $"text field '{words[1]}' on the screen");
+                        break;
                     case "back":
                         Device.Back();
                         break;
@@ -67,7 +70,7 @@ namespace Run
                         Environment.Exit(0);
                         return;
                     default:
-                        Console.WriteLine("commands: tap ID | doubletap ID | hold ID | type ID TEXT | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | quit");
+                        Console.WriteLine("commands: tap ID | doubletap ID | hold ID | type ID TEXT | done ID | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | quit");
                         break;
                 }
             }

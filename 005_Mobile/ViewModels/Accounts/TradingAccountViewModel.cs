@@ -1,3 +1,9 @@
+using System;
+using System.Threading.Tasks;
+using Common.Domain.Account;
+using Common.Domain.CId.Account;
+using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.ViewModels.Accounts.Selector;
 using Mobile.ViewModels.Accounts.Services;
 using Mobile.ViewModels.Base;
@@ -10,27 +16,32 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Accounts
 {
     /// <summary>
-    /// One row of the trading accounts screen: its name, visibility and sharing.
+    /// One row of the trading accounts screen: its name, visibility, mode and, in a build with shared access, its sharing.
     /// </summary>
     public class TradingAccountViewModel : ViewModelBase, ITradingAccountViewModel
     {
+        private static readonly ILogger Logger = LoggerFactory.GetClassLogger(nameof(TradingAccountViewModel));
+
         private readonly TradingAccountsService _accountsService;
-        private readonly LinkedTraderAccount _account;
+        private readonly CIdTraderAccount _account;
+        private readonly IAccountSharingService _sharingService;
         private string _accountName;
 
-        public TradingAccountViewModel(LinkedTraderAccount account, TradingAccountsService accountsService, INavigationService navigationService,
-                                       IBrokerLogoViewModel brokerLogoViewModel)
+        /// <param name="sharingService">Null in a build without shared access: sharing is not offered.</param>
+        public TradingAccountViewModel(CIdTraderAccount account, TradingAccountsService accountsService, INavigationService navigationService,
+                                       IBrokerLogoViewModel brokerLogoViewModel, IAccountSharingService sharingService)
         {
             _account = account;
             _accountsService = accountsService;
+            _sharingService = sharingService;
             _accountName = account.AccountName;
             BrokerLogoViewModel = brokerLogoViewModel;
             UpdateAccountNameCommand = new MobileCommand(UpdateAccountName);
-            ToggleIsHiddenCommand = new MobileCommand(() => _accountsService.SetHidden(account.CtidTraderAccountId, !IsHidden));
-            ShareAccountCommand = new MobileCommand(() => navigationService.Navigate(
-                new ShareAccountDialogViewModel(accountsService, navigationService, account.CtidTraderAccountId, account.TraderLogin)));
-            RevokeAccountCommand = new MobileCommand(() => _accountsService.SetSharedWith(account.CtidTraderAccountId, null));
-            DeclineAccountCommand = new MobileCommand(() => _accountsService.SetHidden(account.CtidTraderAccountId, true));
+            ToggleIsHiddenCommand = new MobileCommand(() => Run(_accountsService.ToggleHiddenAsync(account)));
+            ShareAccountCommand = new MobileCommand(() => navigationService.Navigate(new ShareAccountDialogViewModel(sharingService, navigationService, account)),
+                () => IsShareAccountButtonVisible);
+            RevokeAccountCommand = new MobileCommand(() => Run(_sharingService.RevokeAccountAccess(account, PublicCancellationToken.None)), () => IsRevokeAccessButtonVisible);
+            DeclineAccountCommand = new MobileCommand(() => Run(_accountsService.ToggleHiddenAsync(account)), () => !account.IsHidden);
         }
 
         public ValidationErrors Errors { get; } = new ValidationErrors();
@@ -38,7 +49,7 @@ namespace Mobile.ViewModels.Accounts
         public string Title => $"{(_account.IsLive ? "Live" : "Demo")} {_account.TraderLogin}";
 
         public string Subtitle => string.IsNullOrEmpty(_account.SharedWith)
-            ? $"{_account.BrokerTitle} · {_account.Balance:N2} {_account.DepositCurrency} · 1:{_account.Leverage}"
+            ? $"{_account.BrokerTitle} · {_account.Balance:N2} {_account.DepositCurrency} · 1:{_account.Leverage} · {(_account.AccountType == AccountType.Netted ? "Netting" : "Hedging")}"
             : $"Shared with {_account.SharedWith}";
 
         public string AccountName
@@ -57,7 +68,7 @@ namespace Mobile.ViewModels.Accounts
 
         public bool IsAccountNameCanBeChanged => true;
 
-        public bool IsHidden => _accountsService.IsHidden(_account.CtidTraderAccountId);
+        public bool IsHidden => _account.IsHidden;
 
         public IMobileCommand ToggleIsHiddenCommand { get; }
 
@@ -67,15 +78,15 @@ namespace Mobile.ViewModels.Accounts
 
         public IMobileCommand RevokeAccountCommand { get; }
 
-        public bool IsSwapFree => false;
+        public bool IsSwapFree => _account.IsSwapFree;
 
         public bool IsHiddenButtonVisible => true;
 
-        public bool IsShareAccountButtonVisible => string.IsNullOrEmpty(_account.SharedWith);
+        public bool IsShareAccountButtonVisible => _sharingService != null && string.IsNullOrEmpty(_account.SharedWith);
 
         public bool IsDeclineAccessButtonVisible => false;
 
-        public bool IsRevokeAccessButtonVisible => !string.IsNullOrEmpty(_account.SharedWith);
+        public bool IsRevokeAccessButtonVisible => _sharingService != null && !string.IsNullOrEmpty(_account.SharedWith);
 
         public IBrokerLogoViewModel BrokerLogoViewModel { get; }
 
@@ -90,7 +101,20 @@ namespace Mobile.ViewModels.Accounts
 
             if (name != _account.AccountName)
             {
-                _accountsService.Rename(_account.CtidTraderAccountId, name);
+                Run(_accountsService.RenameAsync(_account, name));
+            }
+        }
+
+        private async void Run(Task edit)
+        {
+            try
+            {
+                await edit;
+            }
+            catch (Exception exception)
+            {
+                Errors[nameof(AccountName)] = exception.Message;
+                Logger.Warn(exception, "The account was not changed");
             }
         }
     }

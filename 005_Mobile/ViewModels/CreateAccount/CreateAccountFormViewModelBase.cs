@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Threading.Tasks;
-using Common.Domain.Connection;
 using Mobile.ViewModels.Accounts.Services;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands.Async;
@@ -66,10 +65,10 @@ namespace Mobile.ViewModels.CreateAccount
                 return;
             }
 
-            Error error = await _accountsService.CreateAccountAsync(IsLive, (string)Currency, _advancedSettings.LeverageValue, deposit);
-            _error = error == null ? null : error.Description ?? error.ErrorCode;
+            _error = await _accountsService.CreateAccountAsync(IsLive, (string)Currency, _advancedSettings.LeverageValue, deposit,
+                _advancedSettings.AccountArrangementType, _advancedSettings.IsSwapFree);
             RaisePropertyChanged(nameof(Summary));
-            if (error == null)
+            if (_error == null)
             {
                 _created();
             }

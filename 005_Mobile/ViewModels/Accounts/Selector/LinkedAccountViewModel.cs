@@ -1,4 +1,5 @@
-using Mobile.ViewModels.Accounts.Services;
+using Common.Domain.Account;
+using Common.Domain.CId.Account;
 
 namespace Mobile.ViewModels.Accounts.Selector
 {
@@ -7,23 +8,24 @@ namespace Mobile.ViewModels.Accounts.Selector
     /// </summary>
     public sealed class LinkedAccountViewModel : ILinkedAccountViewModel
     {
-        public LinkedAccountViewModel(LinkedTraderAccount account, IBrokerLogoViewModel brokerLogoViewModel)
+        public LinkedAccountViewModel(CIdTraderAccount account, IBrokerLogoViewModel brokerLogoViewModel)
         {
             Account = account;
             BrokerLogoViewModel = brokerLogoViewModel;
         }
 
-        public LinkedTraderAccount Account { get; }
+        public CIdTraderAccount Account { get; }
 
         public string Title => string.IsNullOrEmpty(Account.AccountName) ? Account.TraderLogin.ToString() : Account.AccountName;
 
         public string TitleWithBrokerName => string.IsNullOrEmpty(Account.BrokerTitle) ? Title : $"{Title} · {Account.BrokerTitle}";
 
-        public string ShortDetailsText => $"{(IsLive ? "Live" : "Demo")} · {Account.Balance:N2} {Account.DepositCurrency} · 1:{Account.Leverage}";
+        public string ShortDetailsText => $"{(IsLive ? "Live" : "Demo")} · {Account.Balance:N2} {Account.DepositCurrency} · 1:{Account.Leverage}"
+            + $" · {(Account.AccountType == AccountType.Netted ? "Netting" : "Hedging")}";
 
         public bool IsLive => Account.IsLive;
 
-        public bool IsSwapFree => false;
+        public bool IsSwapFree => Account.IsSwapFree;
 
         public IBrokerLogoViewModel BrokerLogoViewModel { get; }
 

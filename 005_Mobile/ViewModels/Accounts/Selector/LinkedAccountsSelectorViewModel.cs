@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Common.Domain.Account;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Broker;
+using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Application.Instrumentation.Log;
@@ -90,10 +91,10 @@ namespace Mobile.ViewModels.Accounts.Selector
 
         private async Task LoadAsync()
         {
-            IReadOnlyList<LinkedTraderAccount> accounts = await _accountsService.GetAccountsAsync();
+            IReadOnlyList<CIdTraderAccount> accounts = await _accountsService.GetAccountsAsync();
             var items = new List<object>();
-            foreach (IGrouping<SharingStatus, LinkedTraderAccount> group in accounts
-                .Where(a => !_accountsService.IsHidden(a.CtidTraderAccountId))
+            foreach (IGrouping<SharingStatus, CIdTraderAccount> group in accounts
+                .Where(a => !a.IsHidden)
                 .GroupBy(a => string.IsNullOrEmpty(a.SharedWith) ? SharingStatus.Unshared : SharingStatus.SharedByMe)
                 .OrderBy(g => g.Key))
             {

@@ -2,119 +2,101 @@ using System;
 using System.Collections.Generic;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using System.Threading;
 using System.Threading.Tasks;
-using Common.Connection;
+using Common.Domain.Account;
 using Common.Domain.Account.Events;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.Authentication;
-using Common.Domain.Connection;
 using Common.Domain.Connection.Tasks;
+using Common.Domain.Copy;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
 
 namespace Mobile.ViewModels.Accounts.Services
 {
     /// <summary>
-    /// Reads and creates the signed-in user's trading accounts on the server; names and hidden flags are kept on the device.
+    /// Reads, creates, renames and hides the signed-in user's trading accounts on the server, which keeps each account's
+    /// mode (hedged or netted), swap-free flag, name and hidden flag.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(TradingAccountsService))]
     public class TradingAccountsService
     {
         private static readonly JsonSerializerOptions Options = new JsonSerializerOptions { PropertyNameCaseInsensitive = true, Converters = { new JsonStringEnumConverter() } };
 
-        private readonly ServerConnection _connection;
-        private readonly ICIdLoggedInUserService _loggedInUserService;
-        private readonly IAccountCreatedEventSource _accountCreatedEventSource;
-        private readonly HashSet<long> _hiddenAccountIds = new HashSet<long>();
-        private readonly Dictionary<long, string> _accountNames = new Dictionary<long, string>();
-        private readonly Dictionary<long, string> _sharedWith = new Dictionary<long, string>();
+        private readonly CopyTradingConnection _connection;
+        private readonly ICreateDemoTraderAccountController _createDemoController;
+        private readonly ICreateLiveTraderAccountController _createLiveController;
+        private readonly ICIdTraderAccountEditService _editService;
 
-        public TradingAccountsService(ServerConnection connection, ICIdMainConnectionManager connectionManager, IAccountCreatedEventSource accountCreatedEventSource)
+        public TradingAccountsService(CopyTradingConnection connection, ICIdMainConnectionManager connectionManager, IAccountCreatedEventSource accountCreatedEventSource,
+                                      ICreateDemoTraderAccountController createDemoController, ICreateLiveTraderAccountController createLiveController,
+                                      ICIdTraderAccountEditService editService)
         {
             _connection = connection;
-            _loggedInUserService = connectionManager;
-            _accountCreatedEventSource = accountCreatedEventSource;
+            _createDemoController = createDemoController;
+            _createLiveController = createLiveController;
+            _editService = editService;
             connectionManager.Connected += () => AccountsChanged?.Invoke();
+            accountCreatedEventSource.AccountCreated += args => AccountsChanged?.Invoke();
         }
 
         public event Action AccountsChanged;
 
         /// <summary>The signed-in user's accounts; none while nobody is signed in.</summary>
-        public async Task<IReadOnlyList<LinkedTraderAccount>> GetAccountsAsync()
+        public async Task<IReadOnlyList<CIdTraderAccount>> GetAccountsAsync()
         {
-            if (AuthToken == null)
+            if (_connection.AuthToken == null)
             {
-                return Array.Empty<LinkedTraderAccount>();
+                return Array.Empty<CIdTraderAccount>();
             }
 
-            RequestResult<JsonElement> result = await _connection.SendAsync("GetAccounts", new { authToken = AuthToken }, CancellationToken.None);
+            RequestResult<JsonElement> result = await _connection.SendAsync("GetAccounts", null, PublicCancellationToken.None);
             if (!result.Succeed)
             {
                 throw new InvalidOperationException(result.Error?.Description ?? result.Error?.ErrorCode);
             }
 
-            LinkedTraderAccount[] accounts = result.Response.GetProperty("accounts").Deserialize<LinkedTraderAccount[]>(Options);
-            foreach (LinkedTraderAccount account in accounts)
-            {
-                if (_accountNames.TryGetValue(account.CtidTraderAccountId, out string name))
-                {
-                    account.AccountName = name;
-                }
+            return result.Response.GetProperty("accounts").Deserialize<CIdTraderAccount[]>(Options);
+        }
 
-                if (_sharedWith.TryGetValue(account.CtidTraderAccountId, out string sharedWith))
-                {
-                    account.SharedWith = sharedWith;
-                }
+        /// <summary>Opens the account; returns why it was not opened, or null once it exists.</summary>
+        public Task<string> CreateAccountAsync(bool isLive, string depositCurrency, int leverage, decimal deposit, AccountArrangementType accountArrangementType, bool isSwapFree)
+        {
+            ICreateAccountController controller = isLive ? _createLiveController : _createDemoController;
+            var created = new TaskCompletionSource<string>();
+            void OnSucceeded(AccountCreatedArgs args) => Done(null);
+            void OnFailed(CreateAccountError error) => Done(error == CreateAccountError.DepositCurrencyInvalid ? "Choose another deposit currency" : "The account could not be opened");
+            void Done(string error)
+            {
+                controller.Succeeded -= OnSucceeded;
+                controller.Failed -= OnFailed;
+                created.TrySetResult(error);
             }
 
-            return accounts;
-        }
-
-        /// <summary>Returns the server's error, or null once the account exists.</summary>
-        public async Task<Error> CreateAccountAsync(bool isLive, string depositCurrency, int leverage, decimal deposit)
-        {
-            RequestResult<JsonElement> result = await _connection.SendAsync("CreateAccount",
-                new { authToken = AuthToken, isLive, depositCurrency, leverage, balance = deposit }, CancellationToken.None);
-            if (result.Succeed)
+            controller.Succeeded += OnSucceeded;
+            controller.Failed += OnFailed;
+            if (isLive)
             {
-                AccountsChanged?.Invoke();
-                _accountCreatedEventSource.Raise(new AccountCreatedEventArgs(result.Response.Deserialize<CIdTraderAccount>(Options)));
-            }
-
-            return result.Succeed ? null : result.Error;
-        }
-
-        public bool IsHidden(long accountId) => _hiddenAccountIds.Contains(accountId);
-
-        public void SetHidden(long accountId, bool isHidden)
-        {
-            if (isHidden ? _hiddenAccountIds.Add(accountId) : _hiddenAccountIds.Remove(accountId))
-            {
-                AccountsChanged?.Invoke();
-            }
-        }
-
-        public void Rename(long accountId, string name)
-        {
-            _accountNames[accountId] = name;
-            AccountsChanged?.Invoke();
-        }
-
-        /// <summary>Shares the account with another user, by e-mail or id, or revokes it with null.</summary>
-        public void SetSharedWith(long accountId, string emailOrId)
-        {
-            if (emailOrId == null)
-            {
-                _sharedWith.Remove(accountId);
+                _createLiveController.Create(depositCurrency, leverage, accountArrangementType, isSwapFree, false, AccountCreationReason.Manual, null, null);
             }
             else
             {
-                _sharedWith[accountId] = emailOrId;
+                _createDemoController.Create(deposit, depositCurrency, leverage, accountArrangementType, isSwapFree, AccountCreationReason.Manual, null, null);
             }
 
+            return created.Task;
+        }
+
+        public async Task ToggleHiddenAsync(ICIdTraderAccount account)
+        {
+            await _editService.ToggleIsHiddenAsync(account, PublicCancellationToken.None);
             AccountsChanged?.Invoke();
         }
 
-        private string AuthToken => _loggedInUserService.LoggedInUser?.AuthToken;
+        public async Task RenameAsync(ICIdTraderAccount account, string name)
+        {
+            await _editService.UpdateAccountNameAsync(account, name, PublicCancellationToken.None);
+            AccountsChanged?.Invoke();
+        }
     }
 }

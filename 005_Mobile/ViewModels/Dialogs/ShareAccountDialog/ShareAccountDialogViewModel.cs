@@ -1,4 +1,6 @@
-using Mobile.ViewModels.Accounts.Services;
+using Common.Domain.Account;
+using Common.Domain.CId.Account;
+using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
@@ -7,22 +9,22 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Dialogs.ShareAccountDialog
 {
     /// <summary>
-    /// Asks for the e-mail or id of the user a trading account is shared with.
+    /// Asks for the e-mail or id of the user a trading account is shared with, and shares it through the sharing service.
     /// </summary>
     public class ShareAccountDialogViewModel : ViewModelBase, IShareAccountDialogViewModel
     {
-        private readonly TradingAccountsService _accountsService;
+        private readonly IAccountSharingService _sharingService;
         private readonly INavigationService _navigationService;
-        private readonly long _accountId;
+        private readonly ICIdTraderAccount _account;
         private readonly MobileCommand _submitCommand;
         private string _emailOrId;
 
-        public ShareAccountDialogViewModel(TradingAccountsService accountsService, INavigationService navigationService, long accountId, long traderLogin)
+        public ShareAccountDialogViewModel(IAccountSharingService sharingService, INavigationService navigationService, ICIdTraderAccount account)
         {
-            _accountsService = accountsService;
+            _sharingService = sharingService;
             _navigationService = navigationService;
-            _accountId = accountId;
-            Title = "Share account " + traderLogin;
+            _account = account;
+            Title = "Share account " + account.TraderLogin;
             _submitCommand = new MobileCommand(Submit, () => !string.IsNullOrWhiteSpace(EmailOrId));
             CancelCommand = new MobileCommand(() => _navigationService.Close(this));
         }
@@ -51,7 +53,7 @@ namespace Mobile.ViewModels.Dialogs.ShareAccountDialog
 
         private void Submit()
         {
-            _accountsService.SetSharedWith(_accountId, EmailOrId.Trim());
+            _ = _sharingService.ShareAccount(_account, EmailOrId.Trim(), PublicCancellationToken.None);
             _navigationService.Close(this);
         }
     }
