@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.Application.Configuration;
+using Common.Domain.CId.Authentication;
 using Common.Domain.CId.Watchlist;
+using Common.Domain.Connection.Promises;
+using Common.Domain.Promises;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.TrendBars;
@@ -34,7 +37,13 @@ namespace Mobile.Tests
         {
             var symbolRepository = Substitute.For<IAllWatchlistSymbolRepository>();
             symbolRepository.TryGetSymbolsAsync(Arg.Any<IPublicCancellationToken>()).Returns(Task.FromResult<IReadOnlyCollection<ISymbol>>(_symbols));
-            var cloud = new CloudWatchlistRepository();
+            var storage = Substitute.For<ICloudWatchlistService>();
+            storage.GetAllWatchLists(Arg.Any<string>()).Returns(Completed(new ServerResult<IList<CIdCloudWatchlist>>(new List<CIdCloudWatchlist>())));
+            storage.GetAllWatchListsOrder(Arg.Any<string>()).Returns(Completed(new ServerResult<IList<CIdCloudWatchlistOrder>>(new List<CIdCloudWatchlistOrder>())));
+            storage.CreateWatchList(Arg.Any<CIdCloudWatchlist>()).Returns(Completed(new ServerResult<CIdCloudObjectVersion>(new CIdCloudObjectVersion(1, 1))));
+            var session = Substitute.For<ICIdMainConnectionManager>();
+            session.IsReady.Returns(true);
+            var cloud = new CloudWatchlistRepository(storage, session, Substitute.For<IBuildConfiguration>());
             var watchlists = new AllWatchlistRepository(cloud, new PopularMarketsWatchlistRepository(symbolRepository), new CachedWatchlistModel(new WatchlistSymbolsRootMemento()));
             var current = new CurrentWatchlistService(watchlists);
             var dialogs = Substitute.For<IDialogService>();
@@ -92,6 +101,13 @@ namespace Mobile.Tests
                 return true;
             });
             quotes.QuotesChanged += Raise.Event<Action<string>>("EURUSD");
+        }
+
+        private static IPromise<T> Completed<T>(T result) where T : PromiseResult
+        {
+            var promise = new Promise<T>();
+            promise.RaiseCompleted(result);
+            return promise;
         }
     }
 }
