@@ -9,7 +9,7 @@ namespace Mobile.ViewModels.Accounts
 {
     /// <summary>
     /// Reads the signed-in user's profile each time; empty while nobody is signed in. The texts are read again each
-    /// time the identity connection connects.
+    /// time the identity connection connects or stops (a sign-out empties them).
     /// </summary>
     [Export(typeof(ICurrentCIdDetailsViewModel), InstanceKind.MultiInstance)]
     public class CurrentCIdDetailsViewModel : ViewModelBase, ICurrentCIdDetailsViewModel, IDisposable
@@ -20,6 +20,7 @@ namespace Mobile.ViewModels.Accounts
         {
             _connectionManager = connectionManager;
             _connectionManager.Connected += OnConnected;
+            _connectionManager.NotReady += OnConnected;
         }
 
         private ICIdUserProfile User => _connectionManager.LoggedInUser;
@@ -33,6 +34,7 @@ namespace Mobile.ViewModels.Accounts
         public void Dispose()
         {
             _connectionManager.Connected -= OnConnected;
+            _connectionManager.NotReady -= OnConnected;
         }
 
         private void OnConnected()

@@ -8,10 +8,11 @@ using Mobile.ViewModels.Services.Navigation;
 namespace Mobile.ViewModels.MaintenanceMode
 {
     /// <summary>
-    /// Counts down, second by second, to the end of the maintenance window and closes when it is over.
+    /// Counts down, second by second, to the end of the maintenance window and closes when it is over; until then it
+    /// holds the screen.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(MaintenanceModeViewModel))]
-    public sealed class MaintenanceModeViewModel : ViewModelBase, INavigatableViewModel, IDisposable
+    public sealed class MaintenanceModeViewModel : ViewModelBase, IHoldingScreenViewModel, IDisposable
     {
         private readonly IMaintenanceModeService _maintenanceModeService;
         private readonly INavigationService _navigationService;
@@ -37,6 +38,8 @@ namespace Mobile.ViewModels.MaintenanceMode
         public int Second => _remaining.Seconds;
 
         public string MaintenanceMessage => _maintenanceModeService.Message;
+
+        public bool IsHolding => _remaining > TimeSpan.Zero;
 
         public void Dispose()
         {

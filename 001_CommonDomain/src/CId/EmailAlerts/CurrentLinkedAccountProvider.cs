@@ -17,7 +17,7 @@ namespace Common.Domain.CId.EmailAlerts
     /// The account the user works in: the one last switched to, else the first the server lists.
     /// The accounts are loaded when the user signs in, again after each load of the copyings (money moves
     /// between them and the accounts), and on a switch to an account not loaded yet (one made since), which is
-    /// applied once it is.
+    /// applied once it is. A sign-out forgets the accounts and the one switched to.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ICurrentLinkedAccountProvider), typeof(CurrentLinkedAccountProvider))]
     public sealed class CurrentLinkedAccountProvider : ICurrentLinkedAccountProvider
@@ -31,6 +31,7 @@ namespace Common.Domain.CId.EmailAlerts
         {
             _connection = connection;
             _connection.Ready += () => _ = ReloadAsync();
+            _connection.NotReady += OnNotReady;
             followerRepository.Reloaded += () => _ = ReloadAsync();
             if (_connection.IsReady)
             {
@@ -52,6 +53,16 @@ namespace Common.Domain.CId.EmailAlerts
             {
                 // An account made since the last load (a new demo or live one).
                 _ = ReloadAsync();
+            }
+        }
+
+        private void OnNotReady()
+        {
+            if (_connection.AuthToken == null)
+            {
+                _accounts = new List<CIdTraderAccount>();
+                _currentAccountId = null;
+                _current.Set(null);
             }
         }
 

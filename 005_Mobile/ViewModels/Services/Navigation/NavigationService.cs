@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Core.Container;
+using Core.Container.Attributes;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Mobile.Infrastructure.Threading;
 using Mobile.ViewModels.Base;
@@ -14,7 +15,8 @@ namespace Mobile.ViewModels.Services.Navigation
     /// <summary>
     /// Keeps the back stack on the main thread, creates the view models there and mirrors every
     /// change to the UI thread's back stack. A tabbed page's tabs are in the active tab registry (where
-    /// the tab views find them) while the page is on the stack.
+    /// the tab views find them) while the page is on the stack. A holding screen stays on top while it holds. Screens
+    /// closed to show a new root leave their own view models disposed (so a signed-out user's screens listen no more).
     /// </summary>
     public sealed class NavigationService : INavigationService
     {
@@ -41,8 +43,10 @@ namespace Mobile.ViewModels.Services.Navigation
         {
             OnMainThread(() =>
             {
+                BackStackItem holding = FindHolding();
                 BackStackItem item = Push(typeof(TViewModel));
                 SetViewModel(item, _componentContext.Resolve<TViewModel>());
+                KeepOnTop(holding);
             });
         }
 
@@ -50,8 +54,10 @@ namespace Mobile.ViewModels.Services.Navigation
         {
             OnMainThread(() =>
             {
+                BackStackItem holding = FindHolding();
                 BackStackItem item = Push(viewModel.GetType());
                 SetViewModel(item, viewModel);
+                KeepOnTop(holding);
             });
         }
 
@@ -69,6 +75,7 @@ namespace Mobile.ViewModels.Services.Navigation
         {
             OnMainThread(() =>
             {
+                BackStackItem holding = FindHolding();
                 BackStackItem[] closed = _backStack.ToArray();
                 _backStack.Clear();
                 BackStackItem root = Push(typeof(TViewModel));
@@ -79,7 +86,13 @@ namespace Mobile.ViewModels.Services.Navigation
                 {
                     UnregisterTabs(item);
                     _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(item));
+                    if (item != holding && IsOwned(item.ViewModel))
+                    {
+                        ((IDisposable)item.ViewModel).Dispose();
+                    }
                 }
+
+                KeepOnTop(holding);
             });
         }
 
@@ -108,11 +121,47 @@ namespace Mobile.ViewModels.Services.Navigation
             }
 
             BackStackItem top = _backStack[_backStack.Count - 1];
+            if (top.ViewModel is IHoldingScreenViewModel { IsHolding: true })
+            {
+                return true;
+            }
+
             _backStack.RemoveAt(_backStack.Count - 1);
             UnregisterTabs(top);
             _logger.Info($"Back from {top}");
             _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(top));
             return true;
+        }
+
+        /// <summary>
+        /// A disposable view model made for its screen alone (exported as one instance for each use), which its closed
+        /// screen leaves to nobody.
+        /// </summary>
+        private static bool IsOwned(INavigatableViewModel viewModel)
+        {
+            return viewModel is IDisposable && viewModel.GetType().GetCustomAttributes(typeof(ExportAttribute), false)
+                .Cast<ExportAttribute>().Any(export => export.InstanceKind == InstanceKind.MultiInstance);
+        }
+
+        private BackStackItem FindHolding()
+        {
+            return _backStack.LastOrDefault(item => item.ViewModel is IHoldingScreenViewModel { IsHolding: true });
+        }
+
+        /// <summary>Shows the holding screen again over a screen shown after it.</summary>
+        private void KeepOnTop(BackStackItem holding)
+        {
+            if (holding == null || _backStack[_backStack.Count - 1] == holding)
+            {
+                return;
+            }
+
+            if (_backStack.Remove(holding))
+            {
+                _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(holding));
+            }
+
+            SetViewModel(Push(holding.ViewModelType), holding.ViewModel);
         }
 
         private void SetViewModel(BackStackItem item, INavigatableViewModel viewModel)
