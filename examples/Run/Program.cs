@@ -9,7 +9,7 @@ namespace Run
 {
     /// <summary>
     /// Starts the app as Android does (the application's OnCreate, then the launcher activity) and reads
-    /// commands: tap ID, doubletap ID, hold ID (a long press), drag ID DX DY, pinch ID SCALE, type ID TEXT, back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, quit.
+    /// commands: tap ID, doubletap ID, hold ID (a long press), drag ID DX DY, pinch ID SCALE, type ID TEXT, done ID (the keyboard's Done), back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, quit.
     /// </summary>
     public static class Program
     {
@@ -51,6 +51,9 @@ namespace Run
                     case "type" when words.Length > 1:
                         Report(Device.TypeText(words[1], words.Length > 2 ? words[2] : string.Empty), $"view '{words[1]}' on the screen");
                         break;
+                    case "done" when words.Length > 1:
+                        Report(Device.EditorAction(words[1], Android.Views.InputMethods.ImeAction.Done), $"text field '{words[1]}' on the screen");
+                        break;
                     case "back":
                         Device.Back();
                         break;
@@ -75,7 +78,7 @@ namespace Run
                         Environment.Exit(0);
                         return;
                     default:
-                        Console.WriteLine("commands: tap ID | doubletap ID | hold ID | drag ID DX DY | pinch ID SCALE | type ID TEXT | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | quit");
+                        Console.WriteLine("commands: tap ID | doubletap ID | hold ID | drag ID DX DY | pinch ID SCALE | type ID TEXT | done ID | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | quit");
                         break;
                 }
             }

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Common.Connection;
 using Common.Domain.Account;
+using Common.Domain.Blotter;
+using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.Authentication;
 using Common.Domain.CId.EmailAlerts;
@@ -56,6 +59,20 @@ namespace CommonDomain.Tests
         }
 
         [Fact]
+        public void AFeedOpenedAfterAStopLossClosedAPositionSaysItClosedByStopLoss()
+        {
+            var trading = new TradingService(_quotes, _accounts, _noServer);
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 1000m, null, 1.1100m, 1.0950m, false, null, null));
+            _quotes.Set("EURUSD", 1.0949m, 1.0951m);
+
+            var closed = Assert.Single(new TradingBlotterItems(trading).Items.OfType<PositionClosedBlotterItem>());
+            Assert.Equal(TradeCloseReason.StopLoss, closed.CloseReason);
+            Assert.Equal(PositionClosedType.ClosedByProtection, closed.PositionClosedType);
+            Assert.Equal(1.0950, closed.StopLoss);
+        }
+
+        [Fact]
         public void ABuyLimitWaitsUntilTheAskReachesItsPriceAndAnOrderWithoutVolumeOrPriceIsRefused()
         {
             var trading = new TradingService(_quotes, _accounts, _noServer);
@@ -72,6 +89,41 @@ namespace CommonDomain.Tests
             _quotes.Set("EURUSD", 1.0987m, 1.0989m);
             Assert.Empty(trading.Orders);
             Assert.Equal(1.0989m, Assert.Single(trading.Positions).EntryPrice);
+        }
+
+        [Fact]
+        public void ReverseClosesTheBuyIntoADealAndLeavesASellOfTheSameVolumeReportedAsReversed()
+        {
+            var trading = new TradingService(_quotes, _accounts, _noServer);
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 2000m, null, null, null, false, null, null));
+
+            Assert.Null(trading.ReversePosition(Assert.Single(trading.Positions).Id));
+
+            TradePosition sell = Assert.Single(trading.Positions);
+            Assert.Equal((TradeSide.Sell, 2000m, 1.1000m), (sell.TradeSide, sell.Volume, sell.EntryPrice));
+            Assert.Equal(2000m, Assert.Single(trading.Deals).Volume);
+            TradeEvent reversed = trading.Events[^1];
+            Assert.Equal((PositionModifiedType.Reversed, sell), (reversed.ModifiedType, reversed.Position));
+        }
+
+        [Fact]
+        public void AStopLimitFillsWithinItsRangeOfTheStopPriceElseWaitsAsALimitOrderAtIt()
+        {
+            var trading = new TradingService(_quotes, _accounts, _noServer);
+            _symbol.Digits.Returns(5);
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+            trading.Send(new TradeOrder(_symbol, OrderType.StopLimit, TradeSide.Buy, 1000m, 1.1010m, null, null, false, null, null, 5m));
+            trading.Send(new TradeOrder(_symbol, OrderType.StopLimit, TradeSide.Buy, 1000m, 1.1005m, null, null, false, null, null, 5m));
+
+            _quotes.Set("EURUSD", 1.1010m, 1.1012m);
+            Assert.Equal(1.1012m, Assert.Single(trading.Positions).EntryPrice);
+            TradeOrder waiting = Assert.Single(trading.Orders);
+            Assert.Equal((OrderType.Limit, 1.1005m), (waiting.OrderType, waiting.Price));
+
+            _quotes.Set("EURUSD", 1.1003m, 1.1005m);
+            Assert.Empty(trading.Orders);
+            Assert.Equal(1.1005m, trading.Positions[1].EntryPrice);
         }
 
         [Fact]

@@ -13,6 +13,17 @@ namespace Common.Domain.Trading
         /// </summary>
         event Action Changed;
 
+        /// <summary>
+        /// Raised for each event of every trading account of the user: orders filled, placed, cancelled, expired or
+        /// rejected, positions closed or modified (on their quotes too: stop losses, take profits, pending fills).
+        /// </summary>
+        event Action<TradeEvent> Traded;
+
+        /// <summary>
+        /// Every event so far of all the user's trading accounts, oldest first.
+        /// </summary>
+        IReadOnlyList<TradeEvent> Events { get; }
+
         IReadOnlyList<TradePosition> Positions { get; }
 
         IReadOnlyList<TradeOrder> Orders { get; }
@@ -30,9 +41,15 @@ namespace Common.Domain.Trading
         /// </summary>
         string ClosePosition(long positionId, decimal? volume = null);
 
+        /// <summary>
+        /// Closes the position and opens one of the same volume on the other side at the current price; the error text when it cannot.
+        /// </summary>
+        string ReversePosition(long positionId);
+
         void ModifyPosition(long positionId, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss);
 
-        void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc);
+        void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc,
+            decimal? limitRange = null);
 
         void CancelOrder(long orderId);
     }

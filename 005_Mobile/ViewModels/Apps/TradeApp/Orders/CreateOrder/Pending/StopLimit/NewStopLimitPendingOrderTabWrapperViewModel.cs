@@ -9,8 +9,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit
 {
     public sealed class NewStopLimitPendingOrderTabWrapperViewModel : PendingOrderTabViewModelBase, IViewModelWithValidation
     {
-        public NewStopLimitPendingOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, Func<DateTime> nowInUserZone)
-            : base(symbol, tradeSide, quotes, send, true, nowInUserZone)
+        public NewStopLimitPendingOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, Func<DateTime> nowInUserZone,
+            Func<decimal, decimal, decimal?> marginOf, SymbolDailyStatistics statistics)
+            : base(symbol, tradeSide, quotes, send, true, nowInUserZone, marginOf, statistics)
         {
         }
 
@@ -21,5 +22,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit
         public StopLimitContentViewModel Content { get; } = new StopLimitContentViewModel();
 
         public ValidationErrors Errors => Content.Errors;
+
+        protected override bool HasErrors => base.HasErrors || Content.Errors.HasErrors;
+
+        protected override decimal? LimitRange => Content.LimitRange;
     }
 }
