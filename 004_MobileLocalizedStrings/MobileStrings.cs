@@ -426,6 +426,7 @@ namespace Mobile.LocalizedStrings
         public static string TapPlusbuttonToAddANewDrawingToTheChart => ResourceManager.GetString("TapPlusbuttonToAddANewDrawingToTheChart", Culture);
         public static string TapPlusButtonToAddNewIndicatorToTheChart => ResourceManager.GetString("TapPlusButtonToAddNewIndicatorToTheChart", Culture);
         public static string Target_0 => ResourceManager.GetString("Target_0", Culture);
+        public static string TargetTrade_LevelPassed_0 => ResourceManager.GetString("TargetTrade_LevelPassed_0", Culture);
         public static string TechnicalAnalysisByAutochartist => ResourceManager.GetString("TechnicalAnalysisByAutochartist", Culture);
         public static string TheCTraderCopyFunctionalityIsCurrentlyUnavailableForSharedAccountsItWillBecomeAvailableInOneOfTheNextReleases => ResourceManager.GetString("TheCTraderCopyFunctionalityIsCurrentlyUnavailableForSharedAccountsItWillBecomeAvailableInOneOfTheNextReleases", Culture);
         public static string TheStrategyWasRemovedByProvider => ResourceManager.GetString("TheStrategyWasRemovedByProvider", Culture);

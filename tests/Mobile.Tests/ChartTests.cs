@@ -24,6 +24,7 @@ using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Threading;
 using Mobile.Infrastructure.PlatformSpecificSettings;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Colors;
@@ -266,7 +267,9 @@ namespace Mobile.Tests
 
         private static ChartToolsServices Tools(ISymbolQuoteSource quotes, IPriceAlertService alerts)
         {
-            return new ChartToolsServices(Substitute.For<IFactory<TradeServices>>(), alerts, quotes, Substitute.For<IColorSelectionService>());
+            return new ChartToolsServices(Substitute.For<IFactory<TradeServices>>(), alerts, quotes, Substitute.For<IColorSelectionService>(),
+                Substitute.For<IFactory<SymbolOverviewServices>>(),
+                new SymbolRepository(new CopyTradingConnection(new ServerConnection("127.0.0.1", 0), Substitute.For<ICIdMainConnectionManager>())));
         }
     }
 }

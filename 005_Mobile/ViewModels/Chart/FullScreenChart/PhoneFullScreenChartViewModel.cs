@@ -23,6 +23,7 @@ using Mobile.ViewModels.Chart.Targets.Bbsp;
 using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets;
 using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets.LongShort;
 using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets.Neutral;
+using Mobile.ViewModels.Chart.Targets.Common.Trade;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.Settings;
 using Mobile.ViewModels.Chart.Trades;
@@ -92,6 +93,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 }))
                 : null;
             var coordinatesSheet = tools != null ? new DrawingCoordinatesSheetViewModel(colors) : null;
+            IPanelViewModel mainPanelViewModel = chartViewModel.PanelsCollectionViewModel.MainPanelViewModel;
+            var symbolTradeSheet = tools?.CreateSymbolTradeSheet(symbolName, () =>
+                mainPanelViewModel.PanelContext.YTransformation is IYTransformation y && mainPanelViewModel.SizeProvider.Height > 0
+                    ? y.GetPriceByPixel(mainPanelViewModel.SizeProvider.Height / 2)
+                    : null);
             sheets = new ChartSheetViewModel(colors)
             {
                 PlotTypeSheetViewModel = new ChartPlotTypeSheetViewModel(colors, plotType, type =>
@@ -110,6 +116,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 OptionsSheetViewModel = new ChartOptionsSheetViewModel(colors, chartOptions, chartSettings),
                 IndicatorSheetViewModel = new ChartIndicatorSheetViewModel(colors, indicators, navigationService, () => sheets.Hide()),
                 DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide()),
+                SymbolTradeSheetViewModel = symbolTradeSheet,
                 TradingCentralTargetSheetViewModel = targetSheet,
                 BbspNeutralTargetSheetViewModel = bbspNeutralSheet,
                 BbspLongShortTargetSheetViewModel = bbspLongShortSheet,
@@ -146,6 +153,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 });
             var fullScreenChart = new PhoneFullScreenChartViewModel(chartViewModel, toolsPanel, sheets, connectionStatusViewModel, navigationService);
             fullScreenChart._dispose = drawingTools.Dispose;
+            fullScreenChart._dispose += () => symbolTradeSheet?.Dispose();
             if (tools != null)
             {
                 void OnDrawingChanged(object sender, PropertyChangedEventArgs e)
@@ -174,9 +182,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
             if (chartViewModel.PanelsCollectionViewModel.MainPanelViewModel is MainPanelViewModel mainPanel)
             {
+                TargetTradeViewModel targetTrade = null;
+
                 void ShowTarget(ITradingCentralTarget target)
                 {
-                    targetSheet.TargetActionSheetContentViewModel = new TradingCentralTargetActionSheetContentViewModel(target, targetSettings, navigationService);
+                    targetTrade?.Dispose();
+                    targetTrade = tools?.CreateTargetTrade(target);
+                    targetSheet.TargetActionSheetContentViewModel = new TradingCentralTargetActionSheetContentViewModel(target, targetSettings,
+                        navigationService, targetTrade);
                     if (sheets.SelectedSheet != ChartSheetKind.TradingCentral)
                     {
                         sheets.Toggle(ChartSheetKind.TradingCentral);
@@ -209,6 +222,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 {
                     mainPanel.TradingCentralTargetSelected -= ShowTarget;
                     mainPanel.BbspTargetSelected -= ShowBbspTarget;
+                    targetTrade?.Dispose();
                 };
             }
 

@@ -1,5 +1,6 @@
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Symbols.Trend;
+using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Symbols.Info
@@ -7,7 +8,7 @@ namespace Mobile.ViewModels.Symbols.Info
     /// <summary>
     /// The last bid and ask of a symbol; each new price sets the direction it moved in.
     /// </summary>
-    public sealed class SymbolQuotesViewModel : ViewModelBase, ISymbolQuotesViewModel
+    public sealed class SymbolQuotesViewModel : ViewModelBase, ISymbolQuotesViewModel, IBlotterQuotesViewModel
     {
         private Quote? _bid;
         private Quote? _ask;

@@ -13,6 +13,7 @@ using Common.Domain.Traders;
 using Core.Container.Attributes;
 using Core.Container;
 using Core.Framework.Extension.Threading;
+using Mobile.Analytics;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
@@ -21,7 +22,10 @@ using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Services.QuickTrade;
 using Mobile.ViewModels.Symbols.AffectedSymbols;
+using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.Symbols.Info;
+using Mobile.ViewModels.Symbols.Trade;
+using Mobile.ViewModels.Symbols.Trade.QuickTrade;
 
 namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
 {
@@ -122,6 +126,63 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public DateTime ToUserTime(DateTime utc)
         {
             return UserTimeService.UtcToUserTime(utc);
+        }
+
+        /// <summary>
+        /// How the trade buttons that send an order at once do it: as quick trade is set, else by none (a tap opens the new
+        /// order screen).
+        /// </summary>
+        public TapTradeMode TapTradeMode => !QuickTradeSettings.IsEnabled ? TapTradeMode.None
+            : QuickTradeSettings.Mode == QuickTradeMode.SingleTap ? TapTradeMode.SingleTap : TapTradeMode.DoubleTap;
+
+        /// <summary>
+        /// The header of the symbol's trade panel: its name, day's change, high and low, watchlist star and moving prices.
+        /// </summary>
+        public SymbolTradeHeaderViewModel CreateTradeHeader(ISymbol symbol, ISymbolQuotesViewModel quotes)
+        {
+            return new SymbolTradeHeaderViewModel(
+                new SymbolInfoViewModel(symbol, DailyStatisticsRepository.Get(symbol), CurrentWatchlistService, WatchlistManagerService, DialogService),
+                quotes);
+        }
+
+        /// <summary>
+        /// The size of the trade panels that send an order at once: units, from 1,000 to 10,000,000 in steps of 1,000.
+        /// </summary>
+        public SizeControlViewModel CreateTradeSize()
+        {
+            return new SizeControlViewModel(
+                new SizeValuesViewModel(1000m, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m }),
+                "Quantity",
+                "Units");
+        }
+
+        /// <summary>
+        /// Trade buttons that send a market order of the size at once, on a single or a double tap as quick trade is set (with
+        /// quick trade off a tap opens the new order screen on that side). The order takes the take profit and stop loss that
+        /// <paramref name="levels"/> gives for the side when it is sent; without it, those the quick trade settings give in pips
+        /// from the price the order fills at.
+        /// </summary>
+        public SymbolQuickTradeViewModel CreateQuickTrade(ISymbol symbol, ISymbolQuotesViewModel quotes, ISizeViewModel size,
+                                                          Func<TradeSide, (decimal? TakeProfit, decimal? StopLoss)> levels = null)
+        {
+            IQuickTradeSettingsService settings = QuickTradeSettings;
+            decimal pipSize = new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1)).PipSize;
+            return new SymbolQuickTradeViewModel(quotes, size, TapTradeMode != TapTradeMode.DoubleTap, (side, volume) =>
+            {
+                if (!settings.IsEnabled)
+                {
+                    OpenOrder(symbol, side);
+                    return;
+                }
+
+                decimal? price = side == TradeSide.Buy ? quotes.Ask?.Price : quotes.Bid?.Price;
+                decimal direction = side == TradeSide.Buy ? 1m : -1m;
+                (decimal? takeProfit, decimal? stopLoss) = levels?.Invoke(side) ?? (
+                    settings.IsTakeProfitEnabled ? price + direction * settings.TakeProfitPips * pipSize : null,
+                    settings.IsStopLossEnabled ? price - direction * settings.StopLossPips * pipSize : null);
+                TradeServices.Send(new NewOrderRequest(symbol, OrderType.Market, side, volume, null, takeProfit, stopLoss,
+                    levels == null && settings.IsStopLossEnabled && settings.IsTrailingStopLoss, null, null));
+            });
         }
 
         /// <summary>

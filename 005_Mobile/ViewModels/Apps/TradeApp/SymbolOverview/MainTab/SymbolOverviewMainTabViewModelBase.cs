@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
+using Common.Domain.Traders;
+using Mobile.ViewModels.Apps.Blotter.Items.Trade;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochartists;
@@ -25,10 +27,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
             QuotesViewModel = new SymbolQuotesViewModel();
             Services.QuoteSource.QuotesChanged += OnQuotesChanged;
             OnQuotesChanged(symbol.Name);
-            SymbolTradeHeaderViewModel = new SymbolTradeHeaderViewModel(
-                new SymbolInfoViewModel(symbol, services.DailyStatisticsRepository.Get(symbol), services.CurrentWatchlistService,
-                    services.WatchlistManagerService, services.DialogService),
-                QuotesViewModel);
+            SymbolTradeHeaderViewModel = services.CreateTradeHeader(symbol, QuotesViewModel);
             var chartCard = new SymbolOverviewChartCardViewModel(chart => services.TradeServices.ShowFullScreenChart(chart, symbol.Name),
                 services.TradeServices.ShowFavoriteChartPeriods);
             chartCard.SetChart(services.TradeServices.CreateChart(symbol.Name));
@@ -38,7 +37,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
             SymbolOverviewNewsCardViewModel = new SymbolOverviewNewsCardViewModel(symbol, services);
             SymbolOverviewSymbolDescriptionCardViewModel = new SymbolOverviewSymbolDescriptionCardViewModel(symbol);
             SymbolOverviewAutochartistsCardViewModel = new SymbolOverviewAutochartistsCardViewModel(
-                symbol.Name, symbol.AutochartistAlias, services.BrokerName, services.AutochartistRepository, services.ToUserTime, services.NavigationService);
+                symbol.Name, symbol.AutochartistAlias, services.BrokerName, services.AutochartistRepository, services.ToUserTime, services.NavigationService,
+                pattern => pattern.Direction is int direction && direction != 0
+                    ? new BlotterTradeViewModel(symbol, direction > 0 ? TradeSide.Buy : TradeSide.Sell, (decimal?)pattern.PredictionPriceFrom, QuotesViewModel, services)
+                    : null);
             SymbolOverviewDetailsCardViewModel = new SymbolOverviewDetailsCardViewModel(symbol);
             SymbolOverviewMarketHoursCardViewModel = new SymbolOverviewMarketHoursCardViewModel(symbol, services.TradingSessionsService, services.UserTimeService);
             SymbolOverviewTradeStatisticsCardViewModel = new SymbolOverviewTradeStatisticsCardViewModel(new object[0]);

@@ -14,13 +14,15 @@ using Mobile.ViewModels.Services.Time;
 namespace Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet
 {
     /// <summary>
-    /// A Trading Central target in the chart's sheet: its source, symbol and price and time; it opens the target's details
-    /// and the targets' settings.
+    /// A Trading Central target in the chart's sheet: its source, symbol and price and time, and its trade; it opens the
+    /// target's details (with the same trade) and the targets' settings.
     /// </summary>
     public sealed class TradingCentralTargetActionSheetContentViewModel : ViewModelBase, ITargetActionSheetContentViewModel
     {
-        public TradingCentralTargetActionSheetContentViewModel(ITradingCentralTarget target, TargetSettingsViewModel settings, INavigationService navigationService)
+        public TradingCentralTargetActionSheetContentViewModel(ITradingCentralTarget target, TargetSettingsViewModel settings, INavigationService navigationService,
+                                                               ITargetTradeViewModel tradeViewModel)
         {
+            TradeViewModel = tradeViewModel;
             SymbolNameAndTargetPrice = $"{target.SymbolName} {target.TargetPrice.ToString(CultureInfo.CurrentCulture)}";
             UserDateTimeString = target.CreatedAt.ToUserTime().ToString("HH:mm dd.MM.yyyy", CultureInfo.CurrentCulture);
             string title = $"{target.TradeSide} {target.SymbolName}";
@@ -37,8 +39,7 @@ namespace Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet
 
         public string UserDateTimeString { get; }
 
-        /// <summary>Trading from the target needs the trade view model of the quick trade, not made here yet.</summary>
-        public ITargetTradeViewModel TradeViewModel => null;
+        public ITargetTradeViewModel TradeViewModel { get; }
 
         public IMobileCommand ShowDetailsCommand { get; }
 

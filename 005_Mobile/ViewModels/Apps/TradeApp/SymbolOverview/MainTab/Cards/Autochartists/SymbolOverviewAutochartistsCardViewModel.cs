@@ -15,7 +15,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
 {
     /// <summary>
     /// The symbol's Autochartist patterns by time frame; arrows step through the patterns of the
-    /// chosen time frame, the middle opens the one shown.
+    /// chosen time frame, the middle opens the one shown. The shown pattern's trade (made by the given
+    /// factory, null for none) is offered beside it and on its details.
     /// </summary>
     public sealed class SymbolOverviewAutochartistsCardViewModel : ViewModelBase, ISymbolOverviewAutochartistsCardViewModel
     {
@@ -24,11 +25,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
         private readonly MobileCommand _previousCommand;
         private readonly MobileCommand _nextCommand;
         private readonly MobileCommand _showDetailsCommand;
+        private readonly Func<IAutochartist, IBlotterTradeViewModel> _createTrade;
         private IReadOnlyList<IAutochartist> _patterns = new IAutochartist[0];
         private IReadOnlyList<AutochartistTimeFrameViewModel> _timeFrames = new AutochartistTimeFrameViewModel[0];
         private IAutochartist[] _shown = new IAutochartist[0];
         private int _index;
         private IAutochartistViewModel _current;
+        private IBlotterTradeViewModel _trade;
 
         public SymbolOverviewAutochartistsCardViewModel(
             string symbolName,
@@ -36,9 +39,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
             string brokerName,
             IAutochartistRepository repository,
             Func<DateTime, DateTime> toUserTime,
-            INavigationService navigationService)
+            INavigationService navigationService,
+            Func<IAutochartist, IBlotterTradeViewModel> createTrade)
         {
             _symbolName = symbolName;
+            _createTrade = createTrade;
             _toUserTime = toUserTime;
             _previousCommand = new MobileCommand(() => Show(_index - 1), () => _index > 0);
             _nextCommand = new MobileCommand(() => Show(_index + 1), () => _index < _shown.Length - 1);
@@ -70,7 +75,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
 
         public string SelectedAutochartistAndCountString => _shown.Length == 0 ? string.Empty : $"{_index + 1}/{_shown.Length}";
 
-        public IBlotterTradeViewModel TradeViewModel => null;
+        public IBlotterTradeViewModel TradeViewModel => _trade;
 
         public IMobileCommand PreviousAutochartistCommand => _previousCommand;
 
@@ -107,6 +112,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
         {
             _index = Math.Max(0, Math.Min(index, _shown.Length - 1));
             _current = _shown.Length == 0 ? null : new AutochartistViewModel(_shown[_index], _toUserTime);
+            _trade = _shown.Length == 0 ? null : _createTrade(_shown[_index]);
             RaisePropertyChanged(string.Empty);
             _previousCommand.RaiseCanExecuteChanged();
             _nextCommand.RaiseCanExecuteChanged();

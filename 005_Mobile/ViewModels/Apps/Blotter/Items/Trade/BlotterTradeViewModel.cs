@@ -1,0 +1,50 @@
+using Common.Domain.Symbols;
+using Common.Domain.Traders;
+using Mobile.Analytics;
+using Mobile.ViewModels.Apps.TradeApp.Orders.Controls.LabelSize;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Symbols.Info;
+using Mobile.ViewModels.Symbols.Trade;
+using Mobile.ViewModels.Symbols.Trade.QuickTrade;
+using MvvmCross.Platform.Core;
+
+namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
+{
+    /// <summary>
+    /// The trade an offer (a feed item, an Autochartist pattern) makes on a symbol: one side, its moving price and a size; a
+    /// tap or a double tap, as quick trade is set, sends a market order with the offer's take profit while the price has not
+    /// passed it (with quick trade off a tap opens the new order screen).
+    /// </summary>
+    public sealed class BlotterTradeViewModel : ViewModelBase, IBlotterTradeViewModel
+    {
+        private readonly ISymbolQuickTradeViewModel _trade;
+
+        public BlotterTradeViewModel(ISymbol symbol, TradeSide tradeSide, decimal? takeProfit, SymbolQuotesViewModel quotes, SymbolOverviewServices services)
+        {
+            TradeSide = tradeSide;
+            QuotesViewModel = quotes;
+            TapTradeMode = services.TapTradeMode;
+            var size = services.CreateTradeSize();
+            SizeViewModel = size;
+            _trade = services.CreateQuickTrade(symbol, quotes, size, side =>
+                (takeProfit.HasValue && TradeLevels.IsUsable(takeProfit.Value, true, side, quotes) ? takeProfit : null, null));
+        }
+
+        public TradeSide TradeSide { get; }
+
+        public ISizeViewModelWithDescription SizeViewModel { get; }
+
+        public IBlotterQuotesViewModel QuotesViewModel { get; }
+
+        public TapTradeMode TapTradeMode { get; }
+
+        public IMobileCommand SellSingleTapCommand => _trade.SellCommand;
+
+        public IMobileCommand SellDoubleTapCommand => _trade.SellDoubleTapCommand;
+
+        public IMobileCommand BuySingleTapCommand => _trade.BuyCommand;
+
+        public IMobileCommand BuyDoubleTapCommand => _trade.BuyDoubleTapCommand;
+    }
+}
