@@ -63,7 +63,7 @@ namespace Mobile.Tests
             INavigatableViewModel opened = null;
             navigation.Navigate(Arg.Do<INavigatableViewModel>(viewModel => opened = viewModel));
             var services = new SymbolOverviewServices(null, userTime, null, null, null, null, null, null, navigation, null, null, null, null, depth, calendar,
-                                                      new AffectedSymbolsService(symbolRepository, null, navigation), uiThread, null);
+                                                      new AffectedSymbolsService(symbolRepository, null, navigation), uiThread, null, null, null);
 
             var depthCard = new SymbolOverviewMarketDepthCardViewModel(_symbols[0], null, services);
             Assert.True(depthCard.CollectionViewModel.IsEmpty);

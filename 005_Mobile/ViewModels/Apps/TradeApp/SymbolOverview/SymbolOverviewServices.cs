@@ -6,7 +6,9 @@ using Common.Domain.CId.Watchlist;
 using Common.Domain.EconomicCalendar;
 using Common.Domain.Symbols.TradingSessions;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.Leverage;
 using Common.Domain.Symbols.Quotes;
+using Common.Domain.Symbols.TradeStatistics;
 using Common.Domain.Time;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
@@ -50,8 +52,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             IEconomicCalendarRepository economicCalendarRepository,
             AffectedSymbolsService affectedSymbolsService,
             IUIThreadDispatcher uiThreadDispatcher,
-            IQuickTradeSettingsService quickTradeSettings)
+            IQuickTradeSettingsService quickTradeSettings,
+            IDynamicLeverageSource dynamicLeverageSource,
+            ISymbolTradeStatisticsRepository tradeStatisticsRepository)
         {
+            DynamicLeverageSource = dynamicLeverageSource;
+            TradeStatisticsRepository = tradeStatisticsRepository;
             DailyStatisticsRepository = dailyStatisticsRepository;
             MarketDepthSource = marketDepthSource;
             EconomicCalendarRepository = economicCalendarRepository;
@@ -71,6 +77,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             DialogService = dialogService;
             NavigationService = navigationService;
         }
+
+        public IDynamicLeverageSource DynamicLeverageSource { get; }
+
+        public ISymbolTradeStatisticsRepository TradeStatisticsRepository { get; }
 
         public ITradingSessionsService TradingSessionsService { get; }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Mobile.ViewModels.Apps.TradeApp.MarketDepth;
@@ -41,8 +40,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
                 symbol.Name, symbol.AutochartistAlias, services.BrokerName, services.AutochartistRepository, services.ToUserTime, services.NavigationService);
             SymbolOverviewDetailsCardViewModel = new SymbolOverviewDetailsCardViewModel(symbol);
             SymbolOverviewMarketHoursCardViewModel = new SymbolOverviewMarketHoursCardViewModel(symbol, services.TradingSessionsService, services.UserTimeService);
-            SymbolOverviewTradeStatisticsCardViewModel = new SymbolOverviewTradeStatisticsCardViewModel(new object[0]);
-            SymbolOverviewLeverageCardViewModel = new SymbolOverviewLeverageCardViewModel(new List<ISymbolDynamicLeverageTierViewModel>());
+            SymbolOverviewTradeStatisticsCardViewModel = new SymbolOverviewTradeStatisticsCardViewModel(symbol.Name, services.TradeStatisticsRepository);
+            SymbolOverviewLeverageCardViewModel = new SymbolOverviewLeverageCardViewModel(symbol.Name, services.DynamicLeverageSource);
         }
 
         public string Title => "Overview";
