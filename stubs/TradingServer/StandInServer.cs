@@ -21,10 +21,11 @@ namespace TradingServer
         private readonly CancellationTokenSource _stop = new CancellationTokenSource();
         private readonly UserDirectory _users = new UserDirectory();
         private readonly BrokerChat _chat = new BrokerChat();
-        private readonly PartnerProgram _partners = new PartnerProgram();
+        private readonly PartnerProgram _partners;
         private readonly CopyTrading _copy;
         private readonly Market _market = new Market();
         private readonly PriceAlerts _priceAlerts;
+        private readonly AlertSettings _alertSettings;
         private readonly Bonuses _bonuses;
         private readonly BrokerNews _brokerNews;
         private readonly BrokerStatus _brokerStatus = BrokerStatus.FromSettings();
@@ -36,12 +37,16 @@ namespace TradingServer
         private readonly AutochartistPatterns _autochartist;
         private readonly Sentiments _sentiments;
         private readonly TradeStatistics _tradeStatistics;
+        private readonly KycProfiles _kycProfiles;
+        private readonly CloudWatchlists _cloudWatchlists;
 
         public StandInServer(int port)
         {
             _listener = new TcpListener(IPAddress.Loopback, port);
-            _copy = new CopyTrading(_users);
+            _partners = PartnerProgram.FromSettings(_market);
+            _copy = new CopyTrading(_users, _market);
             _priceAlerts = new PriceAlerts(_users, _market);
+            _alertSettings = new AlertSettings(_users);
             _bonuses = new Bonuses(_users);
             _brokerNews = new BrokerNews(_users);
             _marketDepth = new MarketDepth(_market);
@@ -51,6 +56,8 @@ namespace TradingServer
             _autochartist = new AutochartistPatterns(_market);
             _sentiments = new Sentiments(_copy);
             _tradeStatistics = new TradeStatistics(_copy);
+            _kycProfiles = new KycProfiles(_users);
+            _cloudWatchlists = new CloudWatchlists(_users);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -152,7 +159,9 @@ namespace TradingServer
             switch (type)
             {
                 case "SignUp":
-                    return _users.SignUp((string)payload["email"], (string)payload["password"]);
+                    JsonObject session = _users.SignUp((string)payload["email"], (string)payload["password"]);
+                    _partners.SignedUp(session, (long?)payload["referrer"]);
+                    return session;
                 case "SignIn":
                     return _users.SignIn((string)payload["login"], (string)payload["password"]);
                 case "SignInWithToken":
@@ -166,13 +175,19 @@ namespace TradingServer
                     return _users.GetAccounts((string)payload["authToken"]);
                 case "CreateAccount":
                     return _users.CreateAccount((string)payload["authToken"], (bool?)payload["isLive"] ?? false, (string)payload["depositCurrency"],
-                                                (int?)payload["leverage"] ?? 0, (decimal?)payload["balance"] ?? 0);
+                                                (int?)payload["leverage"] ?? 0, (decimal?)payload["balance"] ?? 0, (string)payload["accountType"], (bool?)payload["isSwapFree"] ?? false);
+                case "RenameAccount":
+                    return _users.RenameAccount((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (string)payload["accountName"]);
+                case "ToggleAccountHidden":
+                    return _users.ToggleAccountHidden((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "DepositDemo":
                     return _users.DepositDemo((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["amount"] ?? 0, (string)payload["comment"]);
                 case "WithdrawDemo":
                     return _users.WithdrawDemo((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["amount"] ?? 0, (string)payload["comment"]);
                 case "BookDealProfit":
-                    return _users.BookDealProfit((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["profit"] ?? 0);
+                    JsonObject booked = _users.BookDealProfit((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["profit"] ?? 0);
+                    _partners.RecordDeal(_users.UserIdOf((string)payload["authToken"]), (long?)payload["accountId"] ?? 0, (string)payload["symbolName"], (decimal?)payload["volume"] ?? 0);
+                    return booked;
                 case "GetTransactions":
                     return _users.GetTransactions((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "GetChatMessages":
@@ -186,6 +201,8 @@ namespace TradingServer
                     return _partners.GetDeals(_users.UserIdOf((string)payload["authToken"]));
                 case "GetPartnerTransactions":
                     return _partners.GetTransactions(_users.UserIdOf((string)payload["authToken"]));
+                case "GetPartnerStatus":
+                    return _partners.GetStatus(_users.UserIdOf((string)payload["authToken"]));
                 case "RequestPartnership":
                     _partners.RequestPartnership(_users.UserIdOf((string)payload["authToken"]));
                     return new JsonObject();
@@ -197,6 +214,8 @@ namespace TradingServer
                     return _copy.GetStrategyTrading((long?)payload["strategyProviderId"] ?? 0);
                 case "GetFollowers":
                     return _copy.GetFollowers((string)payload["authToken"]);
+                case "GetFollowerHistory":
+                    return _copy.GetFollowerHistory((string)payload["authToken"], (long?)payload["followerId"] ?? 0);
                 case "StartCopying":
                     return _copy.StartCopying((string)payload["authToken"], (long?)payload["strategyProviderId"] ?? 0, (long?)payload["accountId"] ?? 0,
                                               (decimal?)payload["deposit"] ?? 0, (decimal?)payload["equityStopLoss"] ?? 0);
@@ -262,14 +281,47 @@ namespace TradingServer
                 case "RemovePriceAlert":
                     _priceAlerts.Remove((string)payload["authToken"], (long?)payload["id"] ?? 0);
                     return new JsonObject();
+                case "GetEmailAlerts":
+                    return _alertSettings.GetEmailAlerts((string)payload["authToken"]);
+                case "UpdateEmailAlert":
+                    return _alertSettings.UpdateEmailAlert((string)payload["authToken"], (string)payload["type"], (bool?)payload["sendEmail"] ?? false,
+                                                           (bool?)payload["sendPush"] ?? false);
+                case "GetMarginCalls":
+                    return _alertSettings.GetMarginCalls((string)payload["authToken"]);
+                case "SetMarginCall":
+                    return _alertSettings.SetMarginCall((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (string)payload["type"],
+                                                        (decimal?)payload["marginLevel"] ?? 0);
                 case "GetBonusTransactions":
                     return _bonuses.Get((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "GetFeedNews":
                     return _brokerNews.Get((string)payload["authToken"]);
+                case "GetEmailStatements":
+                    return _copy.GetEmailStatements((string)payload["authToken"]);
                 case "SetEmailStatements":
                     return _copy.SetEmailStatements((string)payload["authToken"], (bool?)payload["enabled"] ?? false);
                 case "GetBrokers":
                     return _brokerStatus.GetBrokers();
+                case "SetTimezoneShift":
+                    _users.SetTimezoneShift((string)payload["authToken"], (int?)payload["minutes"] ?? 0);
+                    return new JsonObject();
+                case "SetPreferredLanguage":
+                    _users.SetPreferredLanguage((string)payload["authToken"], (string)payload["language"]);
+                    return new JsonObject();
+                case "GetKycProfile":
+                    return _kycProfiles.Get((string)payload["authToken"]);
+                case "SaveKycProfile":
+                    return _kycProfiles.Save((string)payload["authToken"], payload["profile"] as JsonObject, (bool?)payload["activate"] ?? false);
+                case "SubmitKycDocument":
+                    return _kycProfiles.SubmitDocument((string)payload["authToken"], (string)payload["name"], (string)payload["type"], (string)payload["content"]);
+                case "GetCloudWatchlists":
+                    return _cloudWatchlists.GetAll((string)payload["authToken"], (string)payload["kind"], (string)payload["brokerName"]);
+                case "CreateCloudWatchlist":
+                    return _cloudWatchlists.Create((string)payload["authToken"], (string)payload["kind"], payload["value"] as JsonObject);
+                case "UpdateCloudWatchlist":
+                    return _cloudWatchlists.Update((string)payload["authToken"], (string)payload["kind"], payload["value"] as JsonObject);
+                case "RemoveCloudWatchlist":
+                    _cloudWatchlists.Remove((string)payload["authToken"], (string)payload["kind"], (long?)payload["id"] ?? 0);
+                    return new JsonObject();
                 case "SignOut":
                     _users.SignOut((string)payload["authToken"]);
                     return new JsonObject();

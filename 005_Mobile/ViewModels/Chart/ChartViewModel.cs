@@ -25,6 +25,7 @@ using Mobile.ViewModels.Chart.IndicatorList;
 using Mobile.ViewModels.Chart.Panels;
 using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.ViewModels.Converters;
+using Mobile.ViewModels.Services.Time;
 
 namespace Mobile.ViewModels.Chart
 {
@@ -71,7 +72,11 @@ namespace Mobile.ViewModels.Chart
             _isBbspEnabled = buildConfiguration.IsBbspEnabled;
             _uiThreadDispatcher = uiThreadDispatcher;
             _symbolName = symbolName;
-            var calculator = new DateTimeTransformationCalculator(() => _dataManager.OpenTime.Select(time => time.UtcDateTime).ToArray(), () => TimeSpan.Zero);
+            var calculator = new DateTimeTransformationCalculator(() => _dataManager.OpenTime.Select(time => time.UtcDateTime).ToArray(), () =>
+            {
+                DateTime now = DateTime.UtcNow;
+                return now.ToUserTime() - now;
+            });
             var chartContext = _chartContext = new ChartContext(new ZoomParameters(10, 7, 1), _dataManager, calculator)
             {
                 UIThreadDrawingRepository = drawingRepository,
@@ -81,7 +86,7 @@ namespace Mobile.ViewModels.Chart
             _chartContextViewModel = new ChartContextViewModel(chartContext, periodSelection);
             _mainPanelViewModel = new MainPanelViewModel(chartContext, new PanelContext(MainPanelId, chartContext, new ScalePrecisionValueSource(quoteSource, symbolName)), _chartContextViewModel,
                                                          chartOptionsViewModel, ColorsViewModel, indicators, priceAlerts,
-                                                         tradingService, quoteSource);
+                                                         tradingService, quoteSource, uiThreadDispatcher);
             PanelsCollectionViewModel = new ChartPanelsCollectionViewModel(_mainPanelViewModel);
             _periodSelection.Selected += OnPeriodSelected;
             _quoteSource.QuotesChanged += OnQuotesChanged;

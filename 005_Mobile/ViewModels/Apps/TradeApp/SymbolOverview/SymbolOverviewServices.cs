@@ -16,6 +16,7 @@ using Core.Container.Attributes;
 using Core.Container;
 using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
+using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Services.Dialogs;
@@ -53,9 +54,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             AffectedSymbolsService affectedSymbolsService,
             IUIThreadDispatcher uiThreadDispatcher,
             IQuickTradeSettingsService quickTradeSettings,
+            IFactory<SymbolPriceAlertsTabViewModel> priceAlertsTabFactory,
             IDynamicLeverageSource dynamicLeverageSource,
             ISymbolTradeStatisticsRepository tradeStatisticsRepository)
         {
+            PriceAlertsTabFactory = priceAlertsTabFactory;
             DynamicLeverageSource = dynamicLeverageSource;
             TradeStatisticsRepository = tradeStatisticsRepository;
             DailyStatisticsRepository = dailyStatisticsRepository;
@@ -94,6 +97,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public IQuickTradeSettingsService QuickTradeSettings { get; }
 
         public SymbolDailyStatisticsRepository DailyStatisticsRepository { get; }
+
+        /// <summary>
+        /// Makes the overview's price alerts tab.
+        /// </summary>
+        public IFactory<SymbolPriceAlertsTabViewModel> PriceAlertsTabFactory { get; }
 
         public IMarketDepthSource MarketDepthSource { get; }
 
