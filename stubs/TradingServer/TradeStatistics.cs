@@ -28,7 +28,7 @@ namespace TradingServer
                 deals.AddRange(_copy.GetStrategyTrading((long)strategy["id"])["deals"].AsArray().Where(d => (string)d["symbolName"] == symbolName));
             }
 
-            double[] results = deals.Select(d => (double)d["netPL"]).ToArray();
+            decimal[] results = deals.Select(d => (decimal)d["netPL"]).ToArray();
             double[] minutes = deals.Select(d => ((DateTime)d["closingTime"] - (DateTime)d["openingTime"]).TotalMinutes).ToArray();
             return new JsonObject
             {
@@ -38,7 +38,7 @@ namespace TradingServer
                 ["sellTrades"] = deals.Count(d => (string)d["side"] == "Sell"),
                 ["winningTrades"] = results.Count(r => r > 0),
                 ["losingTrades"] = results.Count(r => r < 0),
-                ["netProfit"] = Math.Round(results.Sum(), 2),
+                ["netProfit"] = results.Sum(),
                 ["averageTrade"] = results.Length == 0 ? null : Math.Round(results.Average(), 2),
                 ["averageDurationMinutes"] = minutes.Length == 0 ? null : Math.Round(minutes.Average()),
                 ["volume"] = deals.Sum(d => (int)d["size"])
