@@ -49,7 +49,7 @@ namespace Mobile.ViewModels.Symbols.Info
                     statistics.AverageTrade == null ? "-" : statistics.AverageTrade.Value.ToString("N2", culture) + " USD"),
                 new ServerTradeStatisticItemViewModel(MobileStrings.TradeStatistic_AverageTradeDuration,
                     statistics.AverageDuration?.ToString(@"d\d\ hh\h\ mm\m", CultureInfo.InvariantCulture) ?? "-"),
-                new ServerTradeStatisticItemViewModel(MobileStrings.USDVolumeTraded, statistics.Volume.ToString("N0", culture))
+                new ServerTradeStatisticItemViewModel(MobileStrings.Volume, statistics.Volume.ToString("N0", culture))
             };
         }
     }
