@@ -111,6 +111,23 @@ namespace CommonDomain.Tests
         }
 
         [Fact]
+        public void ATrailingStopLossFollowsThePriceAtItsDistanceOnlyInThePositionsFavour()
+        {
+            var trading = new TradingService(_quotes, _accounts, _noServer);
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, 1.0980m, true, null, null));
+
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+            _quotes.Set("EURUSD", 1.1030m, 1.1032m);
+            Assert.Equal(1.1010m, Assert.Single(trading.Positions).StopLoss);
+
+            _quotes.Set("EURUSD", 1.1015m, 1.1017m);
+            Assert.Equal(1.1010m, Assert.Single(trading.Positions).StopLoss);
+            _quotes.Set("EURUSD", 1.1009m, 1.1011m);
+            Assert.Empty(trading.Positions);
+        }
+
+        [Fact]
         public void EachAccountKeepsItsOwnTradingAndTheCurrentAccountsIsGiven()
         {
             var demo = new CIdTraderAccount { CtidTraderAccountId = 1 };

@@ -38,6 +38,11 @@ namespace Common.Domain.Trading
 
         public bool IsTrailingStopLoss { get; internal set; }
 
+        /// <summary>
+        /// How far a trailing stop loss keeps from the price: its distance at the first price after it was set.
+        /// </summary>
+        internal decimal? TrailingDistance { get; set; }
+
         public string Comment { get; }
 
         /// <summary>

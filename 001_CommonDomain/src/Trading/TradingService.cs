@@ -23,7 +23,8 @@ namespace Common.Domain.Trading
     /// account's: market orders fill at once at the ask (buy) or bid (sell); pending orders fill when the price reaches
     /// them (limit orders at a better price, stop orders at a worse one, stop limit orders within their range of their stop
     /// price, else they wait as limit orders at it) or end at their expiry;
-    /// positions close at their take profit or stop loss; each close leaves a deal, whose P&amp;L the server books in
+    /// positions close at their take profit or stop loss, a trailing stop loss
+    /// following the price at its distance; each close leaves a deal, whose P&amp;L the server books in
     /// the account's balance, in its deposit currency (no commission or swap is charged). Each order's and position's
     /// event of every account is kept and raised as <see cref="Traded"/>.
     /// </summary>
@@ -187,6 +188,7 @@ namespace Common.Domain.Trading
                 position.TakeProfit = takeProfit;
                 position.StopLoss = stopLoss;
                 position.IsTrailingStopLoss = isTrailingStopLoss;
+                position.TrailingDistance = null;
             }
 
             Changed?.Invoke();
@@ -293,6 +295,18 @@ namespace Common.Domain.Trading
             {
                 decimal closePrice = position.TradeSide == TradeSide.Buy ? bid : ask;
                 bool isBuy = position.TradeSide == TradeSide.Buy;
+                if (position.IsTrailingStopLoss && position.StopLoss.HasValue)
+                {
+                    // A trailing stop loss follows the price at its distance as the price moves in the position's favour.
+                    decimal distance = position.TrailingDistance ??= Math.Abs(closePrice - position.StopLoss.Value);
+                    decimal trailed = isBuy ? closePrice - distance : closePrice + distance;
+                    if (isBuy ? trailed > position.StopLoss : trailed < position.StopLoss)
+                    {
+                        position.StopLoss = trailed;
+                        changed = true;
+                    }
+                }
+
                 bool takeProfitHit = position.TakeProfit.HasValue && (isBuy ? closePrice >= position.TakeProfit : closePrice <= position.TakeProfit);
                 bool stopLossHit = position.StopLoss.HasValue && (isBuy ? closePrice <= position.StopLoss : closePrice >= position.StopLoss);
                 if (takeProfitHit || stopLossHit)
