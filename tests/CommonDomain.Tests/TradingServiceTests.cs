@@ -128,6 +128,22 @@ namespace CommonDomain.Tests
         }
 
         [Fact]
+        public void AUsdJpyDealKeepsItsProfitOrLossInTheAccountsDepositCurrency()
+        {
+            _currentAccount.Value.Returns(new CIdTraderAccount { CtidTraderAccountId = 1, DepositCurrency = "USD" });
+            _symbol.Name.Returns("USDJPY");
+            _symbol.QuoteAsset.Returns(new Asset(1, "JPY", 3));
+            var trading = new TradingService(_quotes, _accounts, _noServer);
+            _quotes.Set("USDJPY", 150.00m, 150.02m);
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, null, false, null, null));
+
+            _quotes.Set("USDJPY", 148.02m, 148.04m);
+            trading.ClosePosition(Assert.Single(trading.Positions).Id);
+
+            Assert.Equal(-13.51m, Assert.Single(trading.Deals).NetProfit);
+        }
+
+        [Fact]
         public void EachAccountKeepsItsOwnTradingAndTheCurrentAccountsIsGiven()
         {
             var demo = new CIdTraderAccount { CtidTraderAccountId = 1 };

@@ -46,6 +46,9 @@ namespace Common.Domain.Trading
 
         public DateTime CloseTimeUtc { get; }
 
+        /// <summary>
+        /// The deal's P&amp;L in the account's deposit currency, as its balance books it.
+        /// </summary>
         public decimal NetProfit { get; }
 
         /// <summary>

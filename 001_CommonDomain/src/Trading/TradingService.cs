@@ -24,8 +24,8 @@ namespace Common.Domain.Trading
     /// them (limit orders at a better price, stop orders at a worse one, stop limit orders within their range of their stop
     /// price, else they wait as limit orders at it) or end at their expiry;
     /// positions close at their take profit or stop loss, a trailing stop loss
-    /// following the price at its distance; each close leaves a deal, whose P&amp;L the server books in
-    /// the account's balance, in its deposit currency (no commission or swap is charged). Each order's and position's
+    /// following the price at its distance; each close leaves a deal, whose P&amp;L, in the account's deposit
+    /// currency, the server books in the account's balance (no commission or swap is charged). Each order's and position's
     /// event of every account is kept and raised as <see cref="Traded"/>.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ITradingService))]
@@ -361,6 +361,15 @@ namespace Common.Domain.Trading
             volume = Math.Min(volume, position.Volume);
             decimal closePrice = position.TradeSide == TradeSide.Buy ? bid : ask;
             decimal profit = position.ProfitAt(bid, ask) * volume / position.Volume;
+            // The deal keeps its P&L in the account's deposit currency, as the balance books it.
+            decimal rate = 1m;
+            bool isConverted = book.Account != null
+                && _quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, book.Account.DepositCurrency, out rate);
+            if (isConverted)
+            {
+                profit = Math.Round(profit * rate, 2);
+            }
+
             var deal = new TradeDeal(++_lastId, position.Id, position.Symbol, position.TradeSide, volume, position.EntryPrice,
                 closePrice, position.OpenTimeUtc, DateTime.UtcNow, profit, reason);
             book.Deals.Add(deal);
@@ -383,9 +392,9 @@ namespace Common.Domain.Trading
                 return deal;
             }
 
-            if (_quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, book.Account.DepositCurrency, out decimal rate))
+            if (isConverted)
             {
-                _ = BookProfitAsync(book.Account, Math.Round(profit * rate, 2));
+                _ = BookProfitAsync(book.Account, profit);
             }
             else
             {
