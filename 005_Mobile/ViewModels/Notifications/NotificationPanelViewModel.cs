@@ -48,6 +48,15 @@ namespace Mobile.ViewModels.Notifications
             Add(_trading);
         }
 
+        /// <summary>
+        /// Shows a pending order placed among the trading results, not as a fill.
+        /// </summary>
+        public void ShowOrderPlaced(NotificationViewModel notification)
+        {
+            _trading.AddPlaced(notification);
+            Add(_trading);
+        }
+
         private void Add(object item)
         {
             if (!_notifications.Contains(item))

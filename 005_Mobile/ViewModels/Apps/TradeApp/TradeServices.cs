@@ -133,18 +133,26 @@ namespace Mobile.ViewModels.Apps.TradeApp
         }
 
         /// <summary>
-        /// Sends the ticket's order; tells why when the account does not take it.
+        /// Sends the ticket's order; tells why when the account does not take it, and whether it filled or, pending, was placed.
         /// </summary>
         public bool Send(NewOrderRequest request)
         {
             DateTime? expiryUtc = request.Expiry.HasValue ? UserTimeService.UserTimeToUtc(request.Expiry.Value) : (DateTime?)null;
-            string error = Trading.Send(new TradeOrder(request.Symbol, request.OrderType, request.TradeSide, request.Volume, request.Price,
+            var order = new TradeOrder(request.Symbol, request.OrderType, request.TradeSide, request.Volume, request.Price,
                 request.TakeProfit, request.StopLoss, request.IsTrailingStopLoss, expiryUtc, request.Comment)
             {
                 TakeProfitPips = request.TakeProfitPips,
                 StopLossPips = request.StopLossPips
-            });
-            return Report(request.Symbol.Name, error, $"{request.TradeSide} {request.OrderType} order of {request.Volume:#,0.##} placed");
+            };
+            string error = Trading.Send(order);
+            string done = $"{request.TradeSide} {request.OrderType} order of {request.Volume:#,0.##}";
+            if (error == null && Trading.Events.LastOrDefault(e => e.Order == order)?.Kind == TradeEventKind.PendingOrderPlaced)
+            {
+                _notificationPanel.ShowOrderPlaced(new NotificationViewModel(request.Symbol.Name, done + " placed"));
+                return true;
+            }
+
+            return Report(request.Symbol.Name, error, done + " filled");
         }
 
         /// <summary>

@@ -6,13 +6,15 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Notifications.Aggregation.Trading
 {
     /// <summary>
-    /// Trading results summed up: how many orders were filled and how many failed, with the first message in full.
+    /// Trading results summed up: how many orders were filled and how many failed (a pending order placed is neither), with
+    /// the first message in full.
     /// </summary>
     public class AggregatedTradingNotificationViewModel : ViewModelBase, IAggregatedTradingNotificationViewModel
     {
         private readonly Action _closed;
         private int _succeededOrdersCount;
         private int _errorsCount;
+        private int _placedOrdersCount;
         private NotificationViewModel _firstNotification;
 
         public AggregatedTradingNotificationViewModel(Action closed)
@@ -29,7 +31,7 @@ namespace Mobile.ViewModels.Notifications.Aggregation.Trading
 
         public int ErrorsCount => _errorsCount;
 
-        public bool HasMultipleNotifications => _succeededOrdersCount + _errorsCount > 1;
+        public bool HasMultipleNotifications => _succeededOrdersCount + _errorsCount + _placedOrdersCount > 1;
 
         public NotificationViewModel FirstNotification
         {
@@ -54,10 +56,21 @@ namespace Mobile.ViewModels.Notifications.Aggregation.Trading
             RaiseCountsChanged();
         }
 
+        /// <summary>
+        /// A pending order placed: told in full when it is the first message, counted as no fill.
+        /// </summary>
+        public void AddPlaced(NotificationViewModel notification)
+        {
+            FirstNotification ??= notification;
+            _placedOrdersCount++;
+            RaiseCountsChanged();
+        }
+
         private void Close()
         {
             _succeededOrdersCount = 0;
             _errorsCount = 0;
+            _placedOrdersCount = 0;
             FirstNotification = null;
             RaiseCountsChanged();
             _closed();
