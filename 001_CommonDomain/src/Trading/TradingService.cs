@@ -8,6 +8,7 @@ using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Connection.Tasks;
 using Common.Domain.Copy;
+using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
@@ -20,8 +21,9 @@ namespace Common.Domain.Trading
     /// <summary>
     /// Keeps each trading account's trading in memory, priced by the symbols' quotes, and gives the current linked
     /// account's: market orders fill at once at the ask (buy) or bid (sell); pending orders fill when the price reaches
-    /// them (limit orders at a better price, stop and stop limit orders at a worse one) or end at their expiry;
-    /// positions close at their take profit or stop loss; each close leaves a deal, whose P&amp;L the server books in
+    /// them (limit orders at a better price, stop orders at a worse one, stop limit orders within their range of their stop
+    /// price, else they wait as limit orders at it) or end at their expiry;
+    /// positions close at their take profit or stop loss (those set in pips are measured from the fill price); each close leaves a deal, whose P&amp;L the server books in
     /// the account's balance, in its deposit currency (no commission or swap is charged). Each order's and position's
     /// event of every account is kept and raised as <see cref="Traded"/>.
     /// </summary>
@@ -128,6 +130,29 @@ namespace Common.Domain.Trading
 
         public string ClosePosition(long positionId, decimal? volume = null)
         {
+            return OnPosition(positionId, (book, position, bid, ask) =>
+                Close(book, position, volume ?? position.Volume, bid, ask, TradeCloseReason.User));
+        }
+
+        public string ReversePosition(long positionId)
+        {
+            return OnPosition(positionId, (book, position, bid, ask) =>
+            {
+                decimal volume = position.Volume;
+                TradeSide opposite = position.TradeSide == TradeSide.Buy ? TradeSide.Sell : TradeSide.Buy;
+                TradeDeal deal = Close(book, position, volume, bid, ask, TradeCloseReason.User, false);
+                TradePosition reversed = Open(book, new TradeOrder(position.Symbol, OrderType.Market, opposite, volume, null, null, null, false, null,
+                    position.Comment), opposite == TradeSide.Buy ? ask : bid, false);
+                Add(new TradeEvent(TradeEventKind.PositionModified, book.Account, null, reversed, deal, volume, PositionModifiedType.Reversed));
+            });
+        }
+
+        /// <summary>
+        /// Does the user's operation on the current account's position at its symbol's bid and ask; the error text when
+        /// the position is closed or has no price.
+        /// </summary>
+        private string OnPosition(long positionId, Action<Book, TradePosition, decimal, decimal> operation)
+        {
             lock (_sync)
             {
                 Book book = Current;
@@ -142,7 +167,7 @@ namespace Common.Domain.Trading
                     return $"There is no price of {position.Symbol.Name} yet.";
                 }
 
-                Close(book, position, volume ?? position.Volume, bid.Price, ask.Price, TradeCloseReason.User);
+                operation(book, position, bid.Price, ask.Price);
             }
 
             Notify(true);
@@ -167,7 +192,8 @@ namespace Common.Domain.Trading
             Changed?.Invoke();
         }
 
-        public void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc)
+        public void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc,
+            decimal? limitRange = null)
         {
             lock (_sync)
             {
@@ -181,8 +207,11 @@ namespace Common.Domain.Trading
                 order.Price = price ?? order.Price;
                 order.TakeProfit = takeProfit;
                 order.StopLoss = stopLoss;
+                order.TakeProfitPips = null;
+                order.StopLossPips = null;
                 order.IsTrailingStopLoss = isTrailingStopLoss;
                 order.ExpiryUtc = expiryUtc;
+                order.LimitRange = limitRange ?? order.LimitRange;
             }
 
             Changed?.Invoke();
@@ -245,8 +274,19 @@ namespace Common.Domain.Trading
                 }
                 else if (IsReached(order, bid, ask))
                 {
-                    book.Orders.Remove(order);
-                    Open(book, order, order.TradeSide == TradeSide.Buy ? ask : bid);
+                    decimal market = order.TradeSide == TradeSide.Buy ? ask : bid;
+                    decimal pipSize = new DigitsInfo(order.Symbol.Digits, Math.Max(0, order.Symbol.Digits - 1)).PipSize;
+                    if (order.OrderType == OrderType.StopLimit && Math.Abs(market - order.Price.Value) > (order.LimitRange ?? 0m) * pipSize)
+                    {
+                        // Reached beyond its range, a stop limit order waits as a limit order at its stop price.
+                        order.OrderType = OrderType.Limit;
+                    }
+                    else
+                    {
+                        book.Orders.Remove(order);
+                        Open(book, order, market);
+                    }
+
                     changed = true;
                 }
             }
@@ -277,25 +317,51 @@ namespace Common.Domain.Trading
                 : (isBuy ? market >= price : market <= price);
         }
 
-        private void Open(Book book, TradeOrder order, decimal price)
+        /// <summary>
+        /// Opens a position as the order asks, at the price; reported as the order's fill unless not <paramref name="isReported"/>.
+        /// </summary>
+        private TradePosition Open(Book book, TradeOrder order, decimal price, bool isReported = true)
         {
             var position = new TradePosition(++_lastId, order.Symbol, order.TradeSide, order.Volume, price, DateTime.UtcNow, order.Comment)
             {
-                TakeProfit = order.TakeProfit,
-                StopLoss = order.StopLoss,
+                TakeProfit = FromFillPrice(order, order.TakeProfitPips, price, false) ?? order.TakeProfit,
+                StopLoss = FromFillPrice(order, order.StopLossPips, price, true) ?? order.StopLoss,
                 IsTrailingStopLoss = order.IsTrailingStopLoss,
                 OrderId = order.Id == 0 ? (long?)null : order.Id
             };
             book.Positions.Add(position);
-            Add(new TradeEvent(order.Id == 0 ? TradeEventKind.MarketOrderFilled : TradeEventKind.PendingOrderFilled, book.Account, order,
-                position, null, order.Volume));
+            if (isReported)
+            {
+                Add(new TradeEvent(order.Id == 0 ? TradeEventKind.MarketOrderFilled : TradeEventKind.PendingOrderFilled, book.Account, order,
+                    position, null, order.Volume));
+            }
+
+            return position;
+        }
+
+        /// <summary>
+        /// The price of a protection set in pips, that far from the fill price: a buy's take profit above it and its stop
+        /// loss below, a sell's the other way round; null when it is not set in pips.
+        /// </summary>
+        private static decimal? FromFillPrice(TradeOrder order, decimal? pips, decimal fillPrice, bool isLoss)
+        {
+            if (!pips.HasValue)
+            {
+                return null;
+            }
+
+            DigitsInfo digits = order.Symbol.GetDigitsInfo();
+            decimal distance = pips.Value * digits.PipSize;
+            bool above = (order.TradeSide == TradeSide.Buy) != isLoss;
+            return Math.Round(above ? fillPrice + distance : fillPrice - distance, Math.Max(0, digits.Digits));
         }
 
         /// <summary>
         /// Closes the volume of the position for the reason, leaving a deal: the position closed, or modified when part
-        /// of it closed or a stop out closed it.
+        /// of it closed or a stop out closed it (unless not <paramref name="isReported"/>).
         /// </summary>
-        private void Close(Book book, TradePosition position, decimal volume, decimal bid, decimal ask, TradeCloseReason reason)
+        private TradeDeal Close(Book book, TradePosition position, decimal volume, decimal bid, decimal ask, TradeCloseReason reason,
+            bool isReported = true)
         {
             volume = Math.Min(volume, position.Volume);
             decimal closePrice = position.TradeSide == TradeSide.Buy ? bid : ask;
@@ -311,12 +377,15 @@ namespace Common.Domain.Trading
 
             PositionModifiedType? modifiedType = reason == TradeCloseReason.StopOut ? PositionModifiedType.ByStopOut
                 : position.Volume > 0 ? PositionModifiedType.VolumeDecreased : (PositionModifiedType?)null;
-            Add(new TradeEvent(modifiedType.HasValue ? TradeEventKind.PositionModified : TradeEventKind.PositionClosed, book.Account,
-                null, position, deal, volume, modifiedType));
+            if (isReported)
+            {
+                Add(new TradeEvent(modifiedType.HasValue ? TradeEventKind.PositionModified : TradeEventKind.PositionClosed, book.Account,
+                    null, position, deal, volume, modifiedType));
+            }
 
             if (book.Account == null)
             {
-                return;
+                return deal;
             }
 
             if (_quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, book.Account.DepositCurrency, out decimal rate))
@@ -327,6 +396,7 @@ namespace Common.Domain.Trading
             {
                 _logger.Warn($"No price converts the P&L of the {position.Symbol.Name} deal into {book.Account.DepositCurrency}, so it is not booked");
             }
+            return deal;
         }
 
         /// <summary>
