@@ -46,6 +46,23 @@ namespace Common.Domain.Copy.StrategyProviders
         decimal FundsInManagement { get; }
 
         /// <summary>
+        /// When the strategy started, in UTC.
+        /// </summary>
+        DateTime CreationTime { get; }
+
+        /// <summary>
+        /// The least amount a copying may start with, in the strategy's deposit currency; null when the strategy sets none.
+        /// </summary>
+        decimal? MinInvestment { get; }
+
+        decimal? MinInvestmentInUsd { get; }
+
+        /// <summary>
+        /// What a copier pays per million US dollars of volume copied, in US dollars; null when not told.
+        /// </summary>
+        decimal? VolumeFee { get; }
+
+        /// <summary>
         /// The provider's own account; null until loaded.
         /// </summary>
         IStrategyProviderDetails Details { get; }

@@ -33,6 +33,14 @@ namespace Common.Domain.Copy.StrategyProviders
 
         public decimal FundsInManagement { get; set; }
 
+        public DateTime CreationTime { get; set; }
+
+        public decimal? MinInvestment { get; set; }
+
+        public decimal? MinInvestmentInUsd { get; set; }
+
+        public decimal? VolumeFee { get; set; }
+
         public string PlantId { get; set; }
 
         public long TraderLogin { get; set; }

@@ -1,10 +1,11 @@
+using System.Globalization;
 using Common.Domain.Copy.StrategyProviders;
 using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders
 {
     /// <summary>
-    /// The main figures of a strategy as the domain tells them; what it does not tell (minimum investment, commission) stays empty.
+    /// The main figures of a strategy as the domain tells them; a minimum investment or volume fee the strategy does not tell stays empty.
     /// </summary>
     public sealed class StrategyProviderMainDetailsViewModel : ViewModelBase, IStrategyProviderMainDetailsViewModel
     {
@@ -29,7 +30,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders
 
         public int Leverage => _strategyProvider.Leverage;
 
-        public string MinInvestment => null;
+        public string MinInvestment => _strategyProvider.MinInvestment?.ToString("N2", CultureInfo.CurrentCulture);
 
         public string MinInvestmentCurrency => DepositCurrency;
 
@@ -37,7 +38,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders
 
         public decimal ManagementFeeInPercent => _strategyProvider.ManagementFee;
 
-        public string CommissionRateInUsdFormatted => null;
+        public string CommissionRateInUsdFormatted => _strategyProvider.VolumeFee?.ToString("N2", CultureInfo.CurrentCulture);
 
         public decimal? ProviderAllTimeTwroi => _strategyProvider.AllTimeRoi / 100m;
 

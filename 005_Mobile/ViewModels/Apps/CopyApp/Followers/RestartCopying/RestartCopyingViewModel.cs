@@ -32,6 +32,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.RestartCopying
             : base(follower, services, anyParentAccount: true)
         {
             _rules = new CopyRulesViewModel(validatorFactory.Create(follower, Selector));
+            FeesViewModel = StartCopyingFeesViewModel.For(follower.StrategyProvider);
             _rules.CanStartCopyChanged += MainCommand.RaiseCanExecuteChanged;
             Selector.SelectedAccountChanged += () => RaisePropertyChanged(nameof(AvailableFundsString));
             OpenAmountTooltipCommand = new MobileCommand(() => ShowMessageAsync(MobileStrings.RestartCopying, MobileStrings.Copy_AddFunds_WarningMessage));
@@ -41,7 +42,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.RestartCopying
 
         public string AvailableFundsString => Format(Selector.SelectedAccount?.Account.Balance);
 
-        public IStartCopyingFeesViewModel FeesViewModel { get; } = new StartCopyingFeesViewModel();
+        public IStartCopyingFeesViewModel FeesViewModel { get; }
 
         public IRestartCopyingWarningsViewModel WarningsViewModel => _rules;
 

@@ -24,7 +24,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying
 {
     /// <summary>
     /// Starts copying a strategy with an amount from one of the user's parent accounts, while the
-    /// copying rules allow it and the account's balance covers the amount.
+    /// copying rules allow it, the account's balance covers the amount and the amount reaches the strategy's minimum investment.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(StartCopyingViewModel))]
     public sealed class StartCopyingViewModel : ViewModelBase, IStartCopyingViewModel, IDisposable
@@ -55,8 +55,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying
             _selector.SelectedAccountChanged += OnAccountChanged;
             _rules = new CopyRulesViewModel(new StartCopyingRulesValidator(strategyProvider, _selector, plantStatusFactory, alreadyCopiedFactory));
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(strategyProvider);
-            FeesViewModel = new StartCopyingFeesViewModel(performanceFee: strategyProvider.PerformanceFee.ToString("0.00%", CultureInfo.CurrentCulture),
-                managementFee: strategyProvider.ManagementFee.ToString("0.00%", CultureInfo.CurrentCulture));
+            FeesViewModel = StartCopyingFeesViewModel.For(strategyProvider);
             _startCopyingCommand = new AsyncCommand(StartAsync, () => _amount > 0 && _rules.CanStartCopy && !Errors.HasErrors);
             _rules.CanStartCopyChanged += _startCopyingCommand.RaiseCanExecuteChanged;
             ShowAmountInfoCommand = new MobileCommand(() => ShowMessage(MobileStrings.AmountToInvest, MobileStrings.Copy_AddFunds_WarningMessage));
@@ -118,7 +117,9 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying
             decimal? balance = _selector.SelectedAccount?.Account.Balance;
             Errors[nameof(Amount)] = balance.HasValue && _amount > balance.Value
                 ? string.Format(MobileStrings.Copy_AddFunds_AvailableFundsTemplate, AvailableFundsFormatted)
-                : null;
+                : _amount > 0 && _amount < _strategyProvider.MinInvestment
+                    ? $"{MobileStrings.Copy_MinimumInvestment}: {FeesViewModel.MinInvestmentString}"
+                    : null;
             _startCopyingCommand.RaiseCanExecuteChanged();
         }
 
