@@ -18,6 +18,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Filter
     [Export(InstanceKind.SingleInstance, typeof(StrategyProvidersFilterViewModel))]
     public sealed class StrategyProvidersFilterViewModel : ViewModelBase, IStrategyProvidersFilterViewModel
     {
+        private readonly IStrategyRoiRepository _roiRepository;
         private StrategyProviderAccountType _accountType;
         private StrategyAge _strategyAge;
         private StrategyRoi _strategyRoi;
@@ -25,9 +26,15 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Filter
         private StrategyFollowersAmount _followersAmount;
         private StrategyFundsInManagement _fundsInManagement;
 
-        public StrategyProvidersFilterViewModel()
+        public StrategyProvidersFilterViewModel(IStrategyRoiRepository roiRepository)
         {
+            _roiRepository = roiRepository;
+            _roiRepository.Loaded += OnRoisLoaded;
             ResetFiltersCommand = new MobileCommand(Reset);
+            foreach (IRangeViewModel range in new[] { CommissionRateRangeViewModel, ManagementFeeRangeViewModel, PerformanceFeeRangeViewModel })
+            {
+                range.PropertyChanged += (sender, e) => Changed?.Invoke();
+            }
         }
 
         public event Action Changed;
@@ -90,12 +97,76 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Filter
 
         public IMobileCommand ResetFiltersCommand { get; }
 
-        /// <summary>Whether the strategy passes the criteria the domain can tell about it.</summary>
+        /// <summary>
+        /// Whether the strategy passes every option: its account type, its age, its return over the chosen period (a strategy
+        /// whose return of that period is not loaded yet does not pass until it is), its copiers, its funds in management and
+        /// its fees (the commission rate is the volume fee, in USD per million; the other fees in percent).
+        /// </summary>
         public bool Matches(IStrategyProvider strategyProvider)
         {
-            return _accountType == StrategyProviderAccountType.All
-                || (_accountType == StrategyProviderAccountType.Live) == strategyProvider.IsLive;
+            return (_accountType == StrategyProviderAccountType.All || (_accountType == StrategyProviderAccountType.Live) == strategyProvider.IsLive)
+                && strategyProvider.CreationTime <= DateTime.UtcNow.AddMonths(-MinimumMonths(_strategyAge))
+                && (_strategyRoi == StrategyRoi.Any || RoiOf(strategyProvider) > MinimumRoi(_strategyRoi))
+                && strategyProvider.FollowersCount > MinimumFollowers(_followersAmount)
+                && strategyProvider.FundsInManagement > MinimumFunds(_fundsInManagement)
+                && Contains(CommissionRateRangeViewModel, strategyProvider.VolumeFee ?? 0)
+                && Contains(ManagementFeeRangeViewModel, strategyProvider.ManagementFee * 100)
+                && Contains(PerformanceFeeRangeViewModel, strategyProvider.PerformanceFee * 100);
         }
+
+        private decimal? RoiOf(IStrategyProvider strategyProvider)
+        {
+            if (_strategyRoiPeriod == StrategyRoiPeriod.AllTime)
+            {
+                return strategyProvider.AllTimeRoi;
+            }
+
+            IReadOnlyList<Roi> rois = _roiRepository.GetRois(strategyProvider, _strategyRoiPeriod);
+            return rois.Count == 0 ? (decimal?)null : (decimal)rois[rois.Count - 1].RoiValueInPercent;
+        }
+
+        private void OnRoisLoaded(long strategyProviderId)
+        {
+            if (_strategyRoi != StrategyRoi.Any && _strategyRoiPeriod != StrategyRoiPeriod.AllTime)
+            {
+                Changed?.Invoke();
+            }
+        }
+
+        private static bool Contains(IRangeViewModel range, decimal value) => value >= range.From && value <= range.To;
+
+        private static int MinimumMonths(StrategyAge age) => age switch
+        {
+            StrategyAge.MoreThanMonth => 1,
+            StrategyAge.MoreThanThreeMonths => 3,
+            StrategyAge.MoreThanSixMonths => 6,
+            StrategyAge.MoreThanYear => 12,
+            _ => 0
+        };
+
+        private static decimal MinimumRoi(StrategyRoi roi) => roi switch
+        {
+            StrategyRoi.MoreThan10Percent => 10,
+            StrategyRoi.MoreThan50Percent => 50,
+            StrategyRoi.MoreThan100Percent => 100,
+            _ => 0
+        };
+
+        private static int MinimumFollowers(StrategyFollowersAmount amount) => amount switch
+        {
+            StrategyFollowersAmount.MoreThan10 => 10,
+            StrategyFollowersAmount.MoreThan50 => 50,
+            StrategyFollowersAmount.MoreThan100 => 100,
+            _ => -1
+        };
+
+        private static decimal MinimumFunds(StrategyFundsInManagement funds) => funds switch
+        {
+            StrategyFundsInManagement.MoreThan1000 => 1000,
+            StrategyFundsInManagement.MoreThan10000 => 10000,
+            StrategyFundsInManagement.MoreThan100000 => 100000,
+            _ => -1
+        };
 
         private void Reset()
         {
