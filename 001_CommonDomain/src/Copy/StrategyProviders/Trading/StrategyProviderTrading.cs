@@ -10,5 +10,8 @@ namespace Common.Domain.Copy.StrategyProviders.Trading
         public IReadOnlyList<StrategyProviderPosition> Positions { get; set; } = new StrategyProviderPosition[0];
 
         public IReadOnlyList<StrategyProviderDeal> Deals { get; set; } = new StrategyProviderDeal[0];
+
+        /// <summary>The strategy's balance after its deals.</summary>
+        public decimal Balance { get; set; }
     }
 }

@@ -14,7 +14,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.TradeStatistics
     {
         private readonly decimal[] _results;
 
-        public CopyTradeStatisticViewModel(IReadOnlyList<StrategyProviderDeal> deals, string depositCurrency, string periodLabel)
+        /// <param name="balance">The balance after the deals, from which the balance before each deal is told.</param>
+        public CopyTradeStatisticViewModel(IReadOnlyList<StrategyProviderDeal> deals, decimal balance, string depositCurrency, string periodLabel)
         {
             // Oldest first, as the balance moved.
             _results = deals.OrderBy(d => d.ClosingTime).Select(d => d.NetPL).ToArray();
@@ -29,7 +30,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.TradeStatistics
                 LargestWinningTrade = _results.Max();
                 LargestLosingTrade = _results.Min();
                 AverageTrade = Math.Round(_results.Average(), 2);
-                MaxBalanceDrawdown = Drawdown(_results);
+                MaxBalanceDrawdown = Drawdown(_results, balance);
                 SharpeRatio = Sharpe(_results);
                 SortinoRatio = Sortino(_results);
             }
@@ -94,18 +95,18 @@ namespace Mobile.ViewModels.Apps.CopyApp.TradeStatistics
             return value == null ? "-" : value.Value.ToString("N2", CultureInfo.CurrentCulture) + " " + DepositCurrency;
         }
 
-        /// <summary>The largest fall of the running result from its peak.</summary>
-        private static decimal Drawdown(decimal[] results)
+        /// <summary>The largest fall of the balance from its peak, in percent of the peak.</summary>
+        private static decimal Drawdown(decimal[] results, decimal finalBalance)
         {
-            decimal balance = 0, peak = 0, drawdown = 0;
+            decimal balance = finalBalance - results.Sum(), peak = balance, drawdown = 0;
             foreach (decimal result in results)
             {
                 balance += result;
                 peak = Math.Max(peak, balance);
-                drawdown = Math.Max(drawdown, peak - balance);
+                drawdown = peak > 0 ? Math.Max(drawdown, (peak - balance) / peak * 100) : drawdown;
             }
 
-            return drawdown;
+            return Math.Round(drawdown, 2);
         }
 
         /// <summary>The mean result over its standard deviation.</summary>

@@ -37,7 +37,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
             StrategyProviderTrading trading = await tradingRepository.GetTradingAsync(strategyProvider, PublicCancellationToken.None);
             if (trading != null)
             {
-                TradeStatisticViewModel = new CopyTradeStatisticViewModel(trading.Deals, strategyProvider.Details?.DepositCurrency, "Last deals");
+                TradeStatisticViewModel = new CopyTradeStatisticViewModel(trading.Deals, trading.Balance, strategyProvider.Details?.DepositCurrency, "Last deals");
             }
         }
     }
