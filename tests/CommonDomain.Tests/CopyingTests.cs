@@ -11,8 +11,10 @@ using Common.Domain.Copy.Followers.CopyingManagement.StartCopying;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.Validation;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.Validation.Rules;
+using Common.Domain.Copy.Followers.Performance;
 using Common.Domain.Copy.PlantStatuses;
 using Common.Domain.Copy.StrategyProviders;
+using Common.Domain.Copy.StrategyProviders.Trading;
 using Core.Container;
 using Core.Framework.Extension.Cancellation;
 using NSubstitute;
@@ -133,6 +135,24 @@ namespace CommonDomain.Tests
             requests.SendStopCopyingAsync(_follower, token).Returns(false);
             Assert.False(await service.StopCopyingAsync(_follower, token));
             Assert.Equal(0, stopped);
+        }
+
+        [Fact]
+        public void FollowerRoiChainsTheGrowthBetweenMovesOfMoney()
+        {
+            var start = new DateTime(2026, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            var points = new[]
+            {
+                new FollowerEquityPoint { DateTime = start, Equity = 0, Transfer = 1000 },
+                new FollowerEquityPoint { DateTime = start.AddMinutes(1), Equity = 1100, Transfer = 1100 },
+                new FollowerEquityPoint { DateTime = start.AddMinutes(2), Equity = 2420, Transfer = 0 }
+            };
+
+            var performance = new FollowerPerformance(points, new[] { new StrategyProviderDeal { NetPL = 320 } });
+
+            Assert.Equal(0.21m, performance.AllTimeTwroiRate);
+            Assert.Equal(new[] { 0d, 10d, 21d }, performance.Rois.Select(r => r.RoiValueInPercent));
+            Assert.Equal(2420, performance.Balance);
         }
     }
 }

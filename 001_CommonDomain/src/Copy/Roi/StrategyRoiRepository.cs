@@ -37,33 +37,7 @@ namespace Common.Domain.Copy.Roi
                 return new Roi[0];
             }
 
-            DateTime? start = Start(period, all.Length == 0 ? DateTime.UtcNow : all[all.Length - 1].DateTime);
-            Roi[] points = start == null ? all : all.Where(r => r.DateTime >= start).ToArray();
-            if (start == null || points.Length == 0)
-            {
-                return points;
-            }
-
-            // Returns compound: the period's return is the growth since its first point.
-            double baseGrowth = 1 + points[0].RoiValueInPercent / 100;
-            return points.Select(r => new Roi(r.DateTime, Math.Round(((1 + r.RoiValueInPercent / 100) / baseGrowth - 1) * 100, 2))).ToArray();
-        }
-
-        private static DateTime? Start(StrategyRoiPeriod period, DateTime end)
-        {
-            switch (period)
-            {
-                case StrategyRoiPeriod.OneMonth:
-                    return end.AddMonths(-1);
-                case StrategyRoiPeriod.ThreeMonths:
-                    return end.AddMonths(-3);
-                case StrategyRoiPeriod.SixMonths:
-                    return end.AddMonths(-6);
-                case StrategyRoiPeriod.OneYear:
-                    return end.AddYears(-1);
-                default:
-                    return null;
-            }
+            return RoiPeriods.Of(all, period);
         }
 
         private async Task LoadAsync(long strategyProviderId)

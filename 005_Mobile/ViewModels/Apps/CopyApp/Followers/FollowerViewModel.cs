@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Threading.Tasks;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Followers.Equity;
+using Common.Domain.Copy.Followers.Performance;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Followers.ActionMenu.MenuItems;
 using Mobile.ViewModels.Base;
@@ -13,7 +16,7 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.CopyApp.Followers
 {
     /// <summary>
-    /// One copying: its strategy, equity and state, and the actions its state allows.
+    /// One copying: its strategy, equity, all-time return and state, and the actions its state allows.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(FollowerViewModel))]
     public sealed class FollowerViewModel : ViewModelBase, IFollowerViewModel, IDisposable
@@ -22,11 +25,14 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
         private readonly IFollowerEquityValueSource _equity;
         private readonly ActionMenuItemViewModel[] _runningActions;
         private readonly ActionMenuItemViewModel _restart;
+        private readonly IFollowerPerformanceRepository _performanceRepository;
 
-        public FollowerViewModel(IFollower follower, FollowerStatusTracker statusTracker, IFollowerEquityValueSourceFactory equityFactory, CopyingNavigator navigator)
+        public FollowerViewModel(IFollower follower, FollowerStatusTracker statusTracker, IFollowerEquityValueSourceFactory equityFactory, CopyingNavigator navigator,
+            IFollowerPerformanceRepository performanceRepository)
         {
             Follower = follower;
             _statusTracker = statusTracker;
+            _performanceRepository = performanceRepository;
             _equity = equityFactory.Create(follower);
             _equity.Invalidated += OnUpdated;
             follower.Updated += OnUpdated;
@@ -45,6 +51,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
             ActionMenuItems = items;
             ShowDetailsCommand = new MobileCommand(() => navigator.ShowDetails(follower));
             UpdateActions();
+            _ = LoadRoiAsync();
         }
 
         public IFollower Follower { get; }
@@ -77,8 +84,19 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
             _statusTracker.StatusChanged -= OnStatusChanged;
         }
 
+        /// <summary>The copying's all-time return, in percent, from its history.</summary>
+        private async Task LoadRoiAsync()
+        {
+            FollowerPerformance performance = await _performanceRepository.GetPerformanceAsync(Follower, PublicCancellationToken.None);
+            if (performance != null)
+            {
+                ReturnOnInvestmentViewModel.Value = performance.AllTimeTwroiRate * 100;
+            }
+        }
+
         private void OnUpdated()
         {
+            _ = LoadRoiAsync();
             RaisePropertyChanged(nameof(EquityText));
             RaisePropertyChanged(nameof(StrategyProviderName));
             RaisePropertyChanged(nameof(StrategyProviderHasStoppedOrDeleted));

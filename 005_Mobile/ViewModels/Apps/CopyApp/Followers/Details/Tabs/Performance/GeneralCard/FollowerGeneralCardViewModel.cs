@@ -18,6 +18,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.Gene
         private readonly IFollowerEquityValueSource _equity;
         private readonly FollowerStatusTracker _statusTracker;
         private readonly ICIdTraderAccount _parent;
+        private decimal? _allTimeRoi;
 
         public FollowerGeneralCardViewModel(IFollower follower, FollowerFundsServices services)
         {
@@ -34,7 +35,12 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.Gene
 
         public int Leverage => _parent?.Leverage ?? _follower.StrategyProvider.Leverage;
 
-        public decimal? AllTimeRoi => null;
+        /// <summary>The copying's time-weighted return since it started, in percent; null until its history is loaded.</summary>
+        public decimal? AllTimeRoi
+        {
+            get => _allTimeRoi;
+            set => SetProperty(ref _allTimeRoi, value);
+        }
 
         public string Equity => Format(_equity.Value);
 
