@@ -10,25 +10,40 @@ using Common.Domain.Copy.Followers.Equity;
 using Common.Domain.Copy.StrategyProviders;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
+using Core.Framework.Extension.Threading.Timers;
+using Core.Framework.Extension.Threading.Timers.PowerConsuming;
 
 namespace Common.Domain.Copy.Followers
 {
     /// <summary>
-    /// The user's copyings, loaded when the user signs in and again after each change the user makes,
-    /// forgotten when the user signs out; a copying keeps its object across loads. IsReady flips off and
-    /// on when copyings come or go.
+    /// The user's copyings, loaded when the user signs in, again after each change the user makes and every
+    /// few seconds while there are any (their equity follows their strategies), forgotten when the user signs
+    /// out; a copying keeps its object across loads. A load is taken in on the main thread, where the copying
+    /// rules listen. IsReady flips off and on when copyings come or go.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(IFollowerRepository), typeof(IFollowerEquityProvider), typeof(FollowerRepository))]
     public class FollowerRepository : ReadyStatusProviderBase, IFollowerRepository, IFollowerEquityProvider
     {
         private readonly CopyTradingConnection _connection;
         private readonly StrategyProviderRepository _strategyProviders;
+        private readonly IMainThreadDispatcher _mainThreadDispatcher;
+        private readonly ITimer _timer;
         private List<Follower> _followers = new List<Follower>();
 
-        public FollowerRepository(CopyTradingConnection connection, StrategyProviderRepository strategyProviders, ICopyingManagementEventSource eventSource)
+        public FollowerRepository(CopyTradingConnection connection, StrategyProviderRepository strategyProviders, ICopyingManagementEventSource eventSource,
+            IMainThreadDispatcher mainThreadDispatcher, IPowerConsumingMainThreadTimerFactory timerFactory)
         {
             _connection = connection;
             _strategyProviders = strategyProviders;
+            _mainThreadDispatcher = mainThreadDispatcher;
+            _timer = timerFactory.Create(() =>
+            {
+                if (_connection.IsReady && _followers.Count > 0)
+                {
+                    _ = LoadAsync(isRefresh: true);
+                }
+            }, TimeSpan.FromSeconds(5), true);
             _strategyProviders.Ready += () => _ = ReloadAsync();
             _connection.Ready += () => _ = ReloadAsync();
             _connection.NotReady += Forget;
@@ -41,7 +56,7 @@ namespace Common.Domain.Copy.Followers
             }
         }
 
-        /// <summary>Raised after each load, whether or not anything changed.</summary>
+        /// <summary>Raised after each load but the periodic ones (which move no money), whether or not anything changed.</summary>
         public event Action Reloaded;
 
         public IEnumerable<IFollower> Followers => _followers;
@@ -53,9 +68,16 @@ namespace Common.Domain.Copy.Followers
             return Task.FromResult(Find(follower.Id)?.Equity);
         }
 
-        public async Task ReloadAsync()
+        public Task ReloadAsync()
+        {
+            return LoadAsync(isRefresh: false);
+        }
+
+        /// <param name="isRefresh">Whether it is a periodic load, after which a copying whose figures changed tells it alone.</param>
+        private async Task LoadAsync(bool isRefresh)
         {
             RequestResult<JsonElement> result = await _connection.SendAsync("GetFollowers", null, PublicCancellationToken.None);
+            await _mainThreadDispatcher.YieldAsync();
             if (!result.Succeed)
             {
                 return;
@@ -86,7 +108,10 @@ namespace Common.Domain.Copy.Followers
             }
 
             IsReady = true;
-            Reloaded?.Invoke();
+            if (!isRefresh || changed)
+            {
+                Reloaded?.Invoke();
+            }
         }
 
         private void Forget()
