@@ -1,3 +1,4 @@
+using System;
 using Common.Domain.Application.Ready;
 using Common.Domain.Connection.Promises;
 using Common.Domain.Copy;
@@ -11,7 +12,7 @@ namespace Common.Domain.CId.EmailAlerts
     /// Switches the e-mailed statements of the user's copying accounts on the copy trading service; ready
     /// while the user is signed in.
     /// </summary>
-    [Export(InstanceKind.SingleInstance, typeof(IEmailStatementAlertService))]
+    [Export(InstanceKind.SingleInstance, typeof(IEmailStatementAlertService), typeof(EmailStatementAlertService))]
     public class EmailStatementAlertService : ReadyStatusWrapper, IEmailStatementAlertService
     {
         private readonly CopyTradingConnection _connection;
@@ -22,11 +23,23 @@ namespace Common.Domain.CId.EmailAlerts
             _connection = connection;
         }
 
+        /// <summary>Raised with the switch's new value once the server took it.</summary>
+        public event Action<bool> Modified;
+
         public IPromise<ServerResult> ModifyEmailStatementAlert(bool value)
         {
             var promise = new Promise<ServerResult>();
             _connection.SendAsync("SetEmailStatements", new { enabled = value }, PublicCancellationToken.None)
-                .ContinueWith(task => promise.RaiseCompleted(task.IsCompletedSuccessfully ? new ServerResult(task.Result.Error) : new ServerResult(false, null)));
+                .ContinueWith(task =>
+                {
+                    var result = task.IsCompletedSuccessfully ? new ServerResult(task.Result.Error) : new ServerResult(false, null);
+                    if (result.Succeed)
+                    {
+                        Modified?.Invoke(value);
+                    }
+
+                    promise.RaiseCompleted(result);
+                });
             return promise;
         }
     }

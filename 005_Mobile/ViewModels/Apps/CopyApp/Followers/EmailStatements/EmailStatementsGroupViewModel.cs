@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Mobile.ViewModels.Base;
@@ -9,7 +10,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.EmailStatements
 {
     /// <summary>
     /// The copying accounts of one broker: the group is checked when all of them are, and checking
-    /// it checks them all.
+    /// it checks them all. Its check box sets IsChecked through its binding, then its click runs
+    /// ToggleIsCheckedCommand, which tells the user's change.
     /// </summary>
     public sealed class EmailStatementsGroupViewModel : ViewModelBase, ICheckBoxTreeGroupViewModel
     {
@@ -25,8 +27,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.EmailStatements
                 item.IsCheckedChanged += OnItemIsCheckedChanged;
             }
 
-            ToggleIsCheckedCommand = new MobileCommand(() => IsChecked = !IsChecked);
+            ToggleIsCheckedCommand = new MobileCommand(() => IsCheckedChanged?.Invoke());
         }
+
+        /// <summary>Raised when the user checks or unchecks the group.</summary>
+        public event Action IsCheckedChanged;
 
         public string Title { get; }
 

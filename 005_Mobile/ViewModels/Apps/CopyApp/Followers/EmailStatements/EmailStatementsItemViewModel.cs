@@ -7,7 +7,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.EmailStatements
 {
     /// <summary>
-    /// One copying account whose statements can be sent by e-mail.
+    /// One copying account whose statements can be sent by e-mail. Its check box sets IsChecked through
+    /// its binding, then its click runs ToggleIsCheckedCommand, which tells the user's change.
     /// </summary>
     public sealed class EmailStatementsItemViewModel : ViewModelBase, ISimpleCheckBoxTreeItemViewModel
     {
@@ -17,9 +18,10 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.EmailStatements
         {
             Title = title;
             _isChecked = isChecked;
-            ToggleIsCheckedCommand = new MobileCommand(() => IsChecked = !IsChecked);
+            ToggleIsCheckedCommand = new MobileCommand(() => IsCheckedChanged?.Invoke());
         }
 
+        /// <summary>Raised when the user checks or unchecks the account.</summary>
         public event Action IsCheckedChanged;
 
         public string Title { get; }
@@ -27,13 +29,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.EmailStatements
         public bool IsChecked
         {
             get => _isChecked;
-            set
-            {
-                if (SetProperty(ref _isChecked, value))
-                {
-                    IsCheckedChanged?.Invoke();
-                }
-            }
+            set => SetProperty(ref _isChecked, value);
         }
 
         public IMobileCommand ToggleIsCheckedCommand { get; }

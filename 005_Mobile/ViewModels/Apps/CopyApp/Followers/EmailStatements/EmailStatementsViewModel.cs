@@ -37,6 +37,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.EmailStatements
                 item.IsCheckedChanged += () => Send(item.IsChecked);
             }
 
+            _group.IsCheckedChanged += () => Send(_group.IsChecked);
+
             Groups = new[] { _group };
             _alertService.IsReadyChanged += () => RaisePropertyChanged(nameof(IsLoading));
         }
