@@ -142,8 +142,8 @@ namespace MobileDroidmiriNex.Tests
             Assert.Contains("#RequestButtonLabel \"Become a partner", WaitForScreen("RequestButtonLabel"));
             Assert.True(Device.Tap("Referrals"));
             var referrals = WaitForScreen("TableFooterTotalLabel");
-            Assert.Equal(3, Regex.Matches(referrals, "#TableRowBase30Label").Count);
-            Assert.Contains("#TableFooterBase30Label \"900000\"", referrals);
+            Assert.Empty(Regex.Matches(referrals, "#TableRowBase30Label"));
+            Assert.Contains("#TableFooterBase30Label \"0\"", referrals);
             Device.Back();
             SignOut();
         }

@@ -275,7 +275,7 @@ namespace Common.Domain.Trading
 
             if (_quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, book.Account.DepositCurrency, out decimal rate))
             {
-                _ = BookProfitAsync(book.Account, Math.Round(profit * rate, 2));
+                _ = BookProfitAsync(book.Account, Math.Round(profit * rate, 2), position.Symbol.Name, volume);
             }
             else
             {
@@ -284,12 +284,13 @@ namespace Common.Domain.Trading
         }
 
         /// <summary>
-        /// Has the server add a closed deal's P&amp;L to the account's balance, and takes the balance it answers with.
+        /// Has the server add a closed deal's P&amp;L to the account's balance (the deal's symbol and volume go with it, as the
+        /// partner program rewards them), and takes the balance it answers with.
         /// </summary>
-        private async Task BookProfitAsync(ICIdTraderAccount account, decimal profit)
+        private async Task BookProfitAsync(ICIdTraderAccount account, decimal profit, string symbolName, decimal volume)
         {
             RequestResult<JsonElement> result = await _connection.SendAsync("BookDealProfit",
-                new { accountId = account.CtidTraderAccountId, profit }, PublicCancellationToken.None);
+                new { accountId = account.CtidTraderAccountId, profit, symbolName, volume }, PublicCancellationToken.None);
             if (!result.Succeed)
             {
                 _logger.Warn($"The deal's P&L of {profit} was not booked in account {account.CtidTraderAccountId}: {result.Error.Description ?? result.Error.ErrorCode}");

@@ -26,12 +26,14 @@ namespace Common.Domain.CId.Authentication
 
         private readonly ServerConnection _connection;
         private readonly CIdConnectionStatus _status = new CIdConnectionStatus();
+        private readonly SignUpReferrer _referrer;
         private readonly SynchronizationContext _context = SynchronizationContext.Current;
         private CIdUserProfile _loggedInUser;
 
-        public CIdMainConnectionManager(ServerConnection connection)
+        public CIdMainConnectionManager(ServerConnection connection, SignUpReferrer referrer = null)
         {
             _connection = connection;
+            _referrer = referrer;
             _connection.Closed += OnConnectionClosed;
         }
 
@@ -43,7 +45,7 @@ namespace Common.Domain.CId.Authentication
 
         public Task<CIdSignUpResult> SignUp(string email, string password, bool reconnectAutomatically)
         {
-            return SignInAsync("SignUp", new { email, password }, error => new CIdSignUpResult(error), () => new CIdSignUpResult());
+            return SignInAsync("SignUp", new { email, password, referrer = _referrer?.ReferrerId }, error => new CIdSignUpResult(error), () => new CIdSignUpResult());
         }
 
         public Task<CIdCredentialsAuthenticationResult> SignInWithCredentials(string login, string password, bool keepLoggedIn)

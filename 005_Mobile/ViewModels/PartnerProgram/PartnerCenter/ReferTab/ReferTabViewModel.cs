@@ -10,29 +10,54 @@ using Mobile.ViewModels.TestTools.Sharing;
 namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab
 {
     /// <summary>
-    /// The "refer" tab: a partner's referral link, or the request to become a partner.
+    /// The "refer" tab: a partner's referral link, or the request to become a partner; it follows the user's partner status.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(ReferTabViewModel))]
     public class ReferTabViewModel : ViewModelBase, IReferTabViewModel, INavigatableViewModel, ITabViewModel, ITitleProvider
     {
+        private readonly PartnerProgramService _partnerProgramService;
+        private readonly IClipboardService _clipboardService;
+        private readonly IBrowserService _browserService;
+        private readonly IBuildConfiguration _buildConfiguration;
+        private readonly ITextSharingService _textSharingService;
+        private readonly ITradingAccountInfo _accountInfo;
+
         public ReferTabViewModel(PartnerProgramService partnerProgramService, IClipboardService clipboardService, IBrowserService browserService,
                                  IBuildConfiguration buildConfiguration, ITextSharingService textSharingService = null,
                                  ITradingAccountInfoRepository accountInfoRepository = null)
         {
-            bool isPartner = accountInfoRepository?.TradingAccountInfo?.IsPartner ?? false;
-            ReferralShareLinkViewModel = new ReferralShareLinkViewModel(
-                new ShareLinkCommands(partnerProgramService.ReferralLink, clipboardService, textSharingService),
-                isPartner,
-                TermsHyperlinkViewModel.Create(buildConfiguration.PartnerInfo?.ReferalUrlBase, browserService));
-            BecomePartnerViewModel = new BecomePartnerViewModel(partnerProgramService, !isPartner);
+            _partnerProgramService = partnerProgramService;
+            _clipboardService = clipboardService;
+            _browserService = browserService;
+            _buildConfiguration = buildConfiguration;
+            _textSharingService = textSharingService;
+            _accountInfo = accountInfoRepository?.TradingAccountInfo;
+            if (_accountInfo != null)
+            {
+                _accountInfo.PartnerStatusChanged += ShowPartnerStatus;
+            }
+
+            ShowPartnerStatus();
         }
 
         public string AnalyticScreenId => "Refer";
 
         public string Title => "Refer";
 
-        public ReferralShareLinkViewModel ReferralShareLinkViewModel { get; }
+        public ReferralShareLinkViewModel ReferralShareLinkViewModel { get; private set; }
 
-        public BecomePartnerViewModel BecomePartnerViewModel { get; }
+        public BecomePartnerViewModel BecomePartnerViewModel { get; private set; }
+
+        private void ShowPartnerStatus()
+        {
+            bool isPartner = _accountInfo?.IsPartner ?? false;
+            ReferralShareLinkViewModel = new ReferralShareLinkViewModel(
+                new ShareLinkCommands(_partnerProgramService.ReferralLink, _clipboardService, _textSharingService),
+                isPartner,
+                TermsHyperlinkViewModel.Create(_buildConfiguration.PartnerInfo?.ReferalUrlBase, _browserService));
+            BecomePartnerViewModel = new BecomePartnerViewModel(_partnerProgramService, !isPartner);
+            RaisePropertyChanged(nameof(ReferralShareLinkViewModel));
+            RaisePropertyChanged(nameof(BecomePartnerViewModel));
+        }
     }
 }
