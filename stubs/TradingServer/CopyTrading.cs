@@ -29,7 +29,7 @@ namespace TradingServer
                 [1001] = new CopyStrategyBook(market, 1001, 10000m, ("EURUSD", 100000), ("GBPUSD", 100000), ("USDJPY", 100000)),
                 [1002] = new CopyStrategyBook(market, 1002, 5000m, ("EURUSD", 200000)),
                 [1003] = new CopyStrategyBook(market, 1003, 25000m, ("XAUUSD", 1000)),
-                [1004] = new CopyStrategyBook(market, 1004, 8000m, ("AUDUSD", 50000), ("USDCAD", 50000), ("USDCHF", 50000))
+                [1004] = new CopyStrategyBook(market, 1004, 8000m, ("USDCAD", 50000), ("USDCHF", 50000))
             };
         }
 
