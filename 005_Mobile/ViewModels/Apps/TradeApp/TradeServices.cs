@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Domain.CId.Account;
+using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Repositories;
+using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Time;
 using Common.Domain.Trading;
@@ -47,6 +50,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         private readonly IPromptReviewService _promptReviewService;
         private readonly IMainThreadDispatcher _mainThreadDispatcher;
         private readonly IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> _closingDealCardFactory;
+        private readonly ICurrentLinkedAccountProvider _accountProvider;
 
         public TradeServices(
             ITradingService trading,
@@ -62,7 +66,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IPromptReviewService promptReviewService,
             IUIThreadDispatcher uiThreadDispatcher,
             IMainThreadDispatcher mainThreadDispatcher,
-            IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> closingDealCardFactory)
+            IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> closingDealCardFactory,
+            ICurrentLinkedAccountProvider accountProvider)
         {
             Trading = trading;
             QuoteSource = quoteSource;
@@ -78,6 +83,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             UIThreadDispatcher = uiThreadDispatcher;
             _mainThreadDispatcher = mainThreadDispatcher;
             _closingDealCardFactory = closingDealCardFactory;
+            _accountProvider = accountProvider;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
         }
 
@@ -115,13 +121,29 @@ namespace Mobile.ViewModels.Apps.TradeApp
         }
 
         /// <summary>
+        /// The margin a position of the volume at the price takes on the current account, as the balance line counts it: its
+        /// value over the account's leverage, in the deposit currency; null without an account or a price that converts it.
+        /// </summary>
+        public decimal? Margin(ISymbol symbol, decimal volume, decimal price)
+        {
+            ICIdTraderAccount account = _accountProvider.CurrentLinkedAccount.Value;
+            return account != null && QuoteSource.TryGetRate(symbol.QuoteAsset?.Name, account.DepositCurrency, out decimal rate)
+                ? Math.Round(volume * price / Math.Max(1m, account.Leverage) * rate, 2)
+                : (decimal?)null;
+        }
+
+        /// <summary>
         /// Sends the ticket's order; tells why when the account does not take it.
         /// </summary>
         public bool Send(NewOrderRequest request)
         {
             DateTime? expiryUtc = request.Expiry.HasValue ? UserTimeService.UserTimeToUtc(request.Expiry.Value) : (DateTime?)null;
             string error = Trading.Send(new TradeOrder(request.Symbol, request.OrderType, request.TradeSide, request.Volume, request.Price,
-                request.TakeProfit, request.StopLoss, request.IsTrailingStopLoss, expiryUtc, request.Comment));
+                request.TakeProfit, request.StopLoss, request.IsTrailingStopLoss, expiryUtc, request.Comment, request.LimitRange)
+            {
+                TakeProfitPips = request.TakeProfitPips,
+                StopLossPips = request.StopLossPips
+            });
             return Report(request.Symbol.Name, error, $"{request.TradeSide} {request.OrderType} order of {request.Volume:#,0.##} placed");
         }
 
@@ -135,7 +157,9 @@ namespace Mobile.ViewModels.Apps.TradeApp
                 return;
             }
 
-            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), Closed(position, position.Volume)))
+            // Closing leaves the position's volume at 0, so the result reads it before.
+            string closed = Closed(position, position.Volume);
+            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), closed))
             {
                 // The account's deposit currency stands for US dollars here.
                 _promptReviewService.OnTradeClosed(Trading.Deals.Last(d => d.PositionId == position.Id).NetProfit);
@@ -162,7 +186,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             _mainThreadDispatcher.ExecuteAsync(() =>
             {
                 var feed = new SymbolQuotesFeed(QuoteSource, position.Symbol.Name);
-                var modified = new ModifiedPositionViewModel(position, feed);
+                var modified = new ModifiedPositionViewModel(position, feed, () => Margin(position.Symbol, position.Volume, position.EntryPrice));
                 var cards = new PositionCardsViewModel(position, feed, Trading, ToUserTime);
                 IChartViewModel chart = CreateChart(position.Symbol.Name);
                 var tabs = new List<ITabViewModel>
@@ -207,12 +231,13 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public void ModifyOrder(TradeOrder order)
         {
             var request = new NewOrderRequest(order.Symbol, order.OrderType, order.TradeSide, order.Volume, order.Price, order.TakeProfit,
-                order.StopLoss, order.IsTrailingStopLoss, order.ExpiryUtc.HasValue ? ToUserTime(order.ExpiryUtc.Value) : (DateTime?)null, order.Comment);
+                order.StopLoss, order.IsTrailingStopLoss, order.ExpiryUtc.HasValue ? ToUserTime(order.ExpiryUtc.Value) : (DateTime?)null, order.Comment,
+                order.LimitRange);
             var feed = new SymbolQuotesFeed(QuoteSource, order.Symbol.Name);
             ModifyPendingOrderViewModel modify = null;
             modify = new ModifyPendingOrderViewModel(request, () => ToUserTime(DateTime.UtcNow), DialogService, feed,
                 changed => Trading.ModifyOrder(order.Id, changed.Volume, changed.Price, changed.TakeProfit, changed.StopLoss, changed.IsTrailingStopLoss,
-                    changed.Expiry.HasValue ? UserTimeService.UserTimeToUtc(changed.Expiry.Value) : (DateTime?)null),
+                    changed.Expiry.HasValue ? UserTimeService.UserTimeToUtc(changed.Expiry.Value) : (DateTime?)null, changed.LimitRange),
                 async () =>
                 {
                     // A cancelled order has nothing left to modify.
@@ -253,7 +278,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
         {
             if (volume < position.Volume)
             {
-                Report(position.Symbol.Name, Trading.ClosePosition(position.Id, position.Volume - volume), Closed(position, position.Volume - volume));
+                string closed = Closed(position, position.Volume - volume);
+                Report(position.Symbol.Name, Trading.ClosePosition(position.Id, position.Volume - volume), closed);
             }
             else if (volume > position.Volume)
             {
@@ -274,11 +300,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
         /// </summary>
         public void Reverse(TradePosition position)
         {
-            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), Closed(position, position.Volume)))
-            {
-                Common.Domain.Traders.TradeSide opposite = position.TradeSide == Common.Domain.Traders.TradeSide.Buy ? Common.Domain.Traders.TradeSide.Sell : Common.Domain.Traders.TradeSide.Buy;
-                Report(position.Symbol.Name, Trading.Send(Copy(position, opposite, position.Volume)), Opened(opposite, position.Volume));
-            }
+            string reversed = $"{position.TradeSide} position of {position.Volume:#,0.##} reversed";
+            Report(position.Symbol.Name, Trading.ReversePosition(position.Id), reversed);
         }
 
         private static TradeOrder Copy(TradePosition position, Common.Domain.Traders.TradeSide side, decimal volume)
