@@ -413,22 +413,24 @@ namespace Common.Domain.Trading
 
             if (isConverted)
             {
-                _ = BookProfitAsync(book.Account, profit);
+                _ = BookProfitAsync(book.Account, profit, position.Symbol.Name, volume);
             }
             else
             {
                 _logger.Warn($"No price converts the P&L of the {position.Symbol.Name} deal into {book.Account.DepositCurrency}, so it is not booked");
             }
+
             return deal;
         }
 
         /// <summary>
-        /// Has the server add a closed deal's P&amp;L to the account's balance, and takes the balance it answers with.
+        /// Has the server add a closed deal's P&amp;L to the account's balance (the deal's symbol and volume go with it, as the
+        /// partner program rewards them), and takes the balance it answers with.
         /// </summary>
-        private async Task BookProfitAsync(ICIdTraderAccount account, decimal profit)
+        private async Task BookProfitAsync(ICIdTraderAccount account, decimal profit, string symbolName, decimal volume)
         {
             RequestResult<JsonElement> result = await _connection.SendAsync("BookDealProfit",
-                new { accountId = account.CtidTraderAccountId, profit }, PublicCancellationToken.None);
+                new { accountId = account.CtidTraderAccountId, profit, symbolName, volume }, PublicCancellationToken.None);
             if (!result.Succeed)
             {
                 _logger.Warn($"The deal's P&L of {profit} was not booked in account {account.CtidTraderAccountId}: {result.Error.Description ?? result.Error.ErrorCode}");
