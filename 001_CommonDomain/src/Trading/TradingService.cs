@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
+using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Connection.Tasks;
 using Common.Domain.Copy;
+using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
@@ -19,9 +21,11 @@ namespace Common.Domain.Trading
     /// <summary>
     /// Keeps each trading account's trading in memory, priced by the symbols' quotes, and gives the current linked
     /// account's: market orders fill at once at the ask (buy) or bid (sell); pending orders fill when the price reaches
-    /// them (limit orders at a better price, stop and stop limit orders at a worse one) or end at their expiry;
-    /// positions close at their take profit or stop loss; each close leaves a deal, whose P&amp;L the server books in
-    /// the account's balance, in its deposit currency (no commission or swap is charged).
+    /// them (limit orders at a better price, stop orders at a worse one, stop limit orders within their range of their stop
+    /// price, else they wait as limit orders at it) or end at their expiry;
+    /// positions close at their take profit or stop loss (those set in pips are measured from the fill price); each close leaves a deal, whose P&amp;L the server books in
+    /// the account's balance, in its deposit currency (no commission or swap is charged). Each order's and position's
+    /// event of every account is kept and raised as <see cref="Traded"/>.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ITradingService))]
     public sealed class TradingService : ITradingService
@@ -33,6 +37,8 @@ namespace Common.Domain.Trading
         private readonly CopyTradingConnection _connection;
         private readonly object _sync = new object();
         private readonly Dictionary<long, Book> _books = new Dictionary<long, Book>();
+        private readonly List<TradeEvent> _events = new List<TradeEvent>();
+        private readonly List<TradeEvent> _unraised = new List<TradeEvent>();
         private long _lastId;
 
         public TradingService(ISymbolQuoteSource quoteSource, ICurrentLinkedAccountProvider accountProvider, CopyTradingConnection connection)
@@ -45,6 +51,13 @@ namespace Common.Domain.Trading
         }
 
         public event Action Changed;
+
+        public event Action<TradeEvent> Traded;
+
+        public IReadOnlyList<TradeEvent> Events
+        {
+            get { lock (_sync) { return _events.ToArray(); } }
+        }
 
         public IReadOnlyList<TradePosition> Positions
         {
@@ -65,14 +78,14 @@ namespace Common.Domain.Trading
         {
             if (order.Volume <= 0)
             {
-                return "The order's volume must be above zero.";
+                return Reject(order, "The order's volume must be above zero.");
             }
 
             if (order.OrderType == OrderType.Market)
             {
                 if (!_quoteSource.TryGetQuotes(order.Symbol.Name, out Quote bid, out Quote ask))
                 {
-                    return $"There is no price of {order.Symbol.Name} yet.";
+                    return Reject(order, $"There is no price of {order.Symbol.Name} yet.");
                 }
 
                 lock (_sync)
@@ -84,22 +97,61 @@ namespace Common.Domain.Trading
             {
                 if (!order.Price.HasValue)
                 {
-                    return "The order needs a price.";
+                    return Reject(order, "The order needs a price.");
                 }
 
                 lock (_sync)
                 {
                     order.Id = ++_lastId;
                     order.OpenTimeUtc = DateTime.UtcNow;
-                    Current.Orders.Add(order);
+                    Book book = Current;
+                    book.Orders.Add(order);
+                    Add(new TradeEvent(TradeEventKind.PendingOrderPlaced, book.Account, order, null, null, order.Volume));
                 }
             }
 
-            Changed?.Invoke();
+            Notify(true);
             return null;
         }
 
+        /// <summary>
+        /// Keeps the refusal of the order as an event; the reason.
+        /// </summary>
+        private string Reject(TradeOrder order, string reason)
+        {
+            lock (_sync)
+            {
+                Add(new TradeEvent(TradeEventKind.OrderRejected, Current.Account, order, null, null, order.Volume, null, reason));
+            }
+
+            Notify(false);
+            return reason;
+        }
+
         public string ClosePosition(long positionId, decimal? volume = null)
+        {
+            return OnPosition(positionId, (book, position, bid, ask) =>
+                Close(book, position, volume ?? position.Volume, bid, ask, TradeCloseReason.User));
+        }
+
+        public string ReversePosition(long positionId)
+        {
+            return OnPosition(positionId, (book, position, bid, ask) =>
+            {
+                decimal volume = position.Volume;
+                TradeSide opposite = position.TradeSide == TradeSide.Buy ? TradeSide.Sell : TradeSide.Buy;
+                TradeDeal deal = Close(book, position, volume, bid, ask, TradeCloseReason.User, false);
+                TradePosition reversed = Open(book, new TradeOrder(position.Symbol, OrderType.Market, opposite, volume, null, null, null, false, null,
+                    position.Comment), opposite == TradeSide.Buy ? ask : bid, false);
+                Add(new TradeEvent(TradeEventKind.PositionModified, book.Account, null, reversed, deal, volume, PositionModifiedType.Reversed));
+            });
+        }
+
+        /// <summary>
+        /// Does the user's operation on the current account's position at its symbol's bid and ask; the error text when
+        /// the position is closed or has no price.
+        /// </summary>
+        private string OnPosition(long positionId, Action<Book, TradePosition, decimal, decimal> operation)
         {
             lock (_sync)
             {
@@ -115,10 +167,10 @@ namespace Common.Domain.Trading
                     return $"There is no price of {position.Symbol.Name} yet.";
                 }
 
-                Close(book, position, volume ?? position.Volume, bid.Price, ask.Price);
+                operation(book, position, bid.Price, ask.Price);
             }
 
-            Changed?.Invoke();
+            Notify(true);
             return null;
         }
 
@@ -140,7 +192,8 @@ namespace Common.Domain.Trading
             Changed?.Invoke();
         }
 
-        public void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc)
+        public void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc,
+            decimal? limitRange = null)
         {
             lock (_sync)
             {
@@ -154,8 +207,11 @@ namespace Common.Domain.Trading
                 order.Price = price ?? order.Price;
                 order.TakeProfit = takeProfit;
                 order.StopLoss = stopLoss;
+                order.TakeProfitPips = null;
+                order.StopLossPips = null;
                 order.IsTrailingStopLoss = isTrailingStopLoss;
                 order.ExpiryUtc = expiryUtc;
+                order.LimitRange = limitRange ?? order.LimitRange;
             }
 
             Changed?.Invoke();
@@ -165,10 +221,18 @@ namespace Common.Domain.Trading
         {
             lock (_sync)
             {
-                Current.Orders.RemoveAll(o => o.Id == orderId);
+                Book book = Current;
+                TradeOrder order = book.Orders.FirstOrDefault(o => o.Id == orderId);
+                if (order == null)
+                {
+                    return;
+                }
+
+                book.Orders.Remove(order);
+                Add(new TradeEvent(TradeEventKind.PendingOrderCancelled, book.Account, order, null, null, order.Volume));
             }
 
-            Changed?.Invoke();
+            Notify(true);
         }
 
         private void OnQuotesChanged(string symbolName)
@@ -190,10 +254,7 @@ namespace Common.Domain.Trading
                 }
             }
 
-            if (changed)
-            {
-                Changed?.Invoke();
-            }
+            Notify(changed);
         }
 
         /// <summary>
@@ -208,12 +269,24 @@ namespace Common.Domain.Trading
                 if (order.ExpiryUtc.HasValue && order.ExpiryUtc.Value <= now)
                 {
                     book.Orders.Remove(order);
+                    Add(new TradeEvent(TradeEventKind.PendingOrderExpired, book.Account, order, null, null, order.Volume));
                     changed = true;
                 }
                 else if (IsReached(order, bid, ask))
                 {
-                    book.Orders.Remove(order);
-                    Open(book, order, order.TradeSide == TradeSide.Buy ? ask : bid);
+                    decimal market = order.TradeSide == TradeSide.Buy ? ask : bid;
+                    decimal pipSize = new DigitsInfo(order.Symbol.Digits, Math.Max(0, order.Symbol.Digits - 1)).PipSize;
+                    if (order.OrderType == OrderType.StopLimit && Math.Abs(market - order.Price.Value) > (order.LimitRange ?? 0m) * pipSize)
+                    {
+                        // Reached beyond its range, a stop limit order waits as a limit order at its stop price.
+                        order.OrderType = OrderType.Limit;
+                    }
+                    else
+                    {
+                        book.Orders.Remove(order);
+                        Open(book, order, market);
+                    }
+
                     changed = true;
                 }
             }
@@ -226,7 +299,7 @@ namespace Common.Domain.Trading
                 bool stopLossHit = position.StopLoss.HasValue && (isBuy ? closePrice <= position.StopLoss : closePrice >= position.StopLoss);
                 if (takeProfitHit || stopLossHit)
                 {
-                    Close(book, position, position.Volume, bid, ask);
+                    Close(book, position, position.Volume, bid, ask, stopLossHit ? TradeCloseReason.StopLoss : TradeCloseReason.TakeProfit);
                     changed = true;
                 }
             }
@@ -244,33 +317,75 @@ namespace Common.Domain.Trading
                 : (isBuy ? market >= price : market <= price);
         }
 
-        private void Open(Book book, TradeOrder order, decimal price)
+        /// <summary>
+        /// Opens a position as the order asks, at the price; reported as the order's fill unless not <paramref name="isReported"/>.
+        /// </summary>
+        private TradePosition Open(Book book, TradeOrder order, decimal price, bool isReported = true)
         {
             var position = new TradePosition(++_lastId, order.Symbol, order.TradeSide, order.Volume, price, DateTime.UtcNow, order.Comment)
             {
-                TakeProfit = order.TakeProfit,
-                StopLoss = order.StopLoss,
-                IsTrailingStopLoss = order.IsTrailingStopLoss
+                TakeProfit = FromFillPrice(order, order.TakeProfitPips, price, false) ?? order.TakeProfit,
+                StopLoss = FromFillPrice(order, order.StopLossPips, price, true) ?? order.StopLoss,
+                IsTrailingStopLoss = order.IsTrailingStopLoss,
+                OrderId = order.Id == 0 ? (long?)null : order.Id
             };
             book.Positions.Add(position);
+            if (isReported)
+            {
+                Add(new TradeEvent(order.Id == 0 ? TradeEventKind.MarketOrderFilled : TradeEventKind.PendingOrderFilled, book.Account, order,
+                    position, null, order.Volume));
+            }
+
+            return position;
         }
 
-        private void Close(Book book, TradePosition position, decimal volume, decimal bid, decimal ask)
+        /// <summary>
+        /// The price of a protection set in pips, that far from the fill price: a buy's take profit above it and its stop
+        /// loss below, a sell's the other way round; null when it is not set in pips.
+        /// </summary>
+        private static decimal? FromFillPrice(TradeOrder order, decimal? pips, decimal fillPrice, bool isLoss)
+        {
+            if (!pips.HasValue)
+            {
+                return null;
+            }
+
+            DigitsInfo digits = order.Symbol.GetDigitsInfo();
+            decimal distance = pips.Value * digits.PipSize;
+            bool above = (order.TradeSide == TradeSide.Buy) != isLoss;
+            return Math.Round(above ? fillPrice + distance : fillPrice - distance, Math.Max(0, digits.Digits));
+        }
+
+        /// <summary>
+        /// Closes the volume of the position for the reason, leaving a deal: the position closed, or modified when part
+        /// of it closed or a stop out closed it (unless not <paramref name="isReported"/>).
+        /// </summary>
+        private TradeDeal Close(Book book, TradePosition position, decimal volume, decimal bid, decimal ask, TradeCloseReason reason,
+            bool isReported = true)
         {
             volume = Math.Min(volume, position.Volume);
             decimal closePrice = position.TradeSide == TradeSide.Buy ? bid : ask;
             decimal profit = position.ProfitAt(bid, ask) * volume / position.Volume;
-            book.Deals.Add(new TradeDeal(++_lastId, position.Id, position.Symbol, position.TradeSide, volume, position.EntryPrice,
-                closePrice, position.OpenTimeUtc, DateTime.UtcNow, profit));
+            var deal = new TradeDeal(++_lastId, position.Id, position.Symbol, position.TradeSide, volume, position.EntryPrice,
+                closePrice, position.OpenTimeUtc, DateTime.UtcNow, profit, reason);
+            book.Deals.Add(deal);
             position.Volume -= volume;
             if (position.Volume <= 0)
             {
                 book.Positions.Remove(position);
             }
 
+            PositionModifiedType? modifiedType = reason == TradeCloseReason.StopOut ? PositionModifiedType.ByStopOut
+                : position.Volume > 0 ? PositionModifiedType.VolumeDecreased : (PositionModifiedType?)null;
+            if (isReported)
+            {
+                Add(new TradeEvent(modifiedType.HasValue ? TradeEventKind.PositionModified : TradeEventKind.PositionClosed, book.Account,
+                    null, position, deal, volume, modifiedType));
+            }
+
             if (book.Account == null)
             {
-                return;
+                return deal;
             }
 
             if (_quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, book.Account.DepositCurrency, out decimal rate))
@@ -281,6 +396,7 @@ namespace Common.Domain.Trading
             {
                 _logger.Warn($"No price converts the P&L of the {position.Symbol.Name} deal into {book.Account.DepositCurrency}, so it is not booked");
             }
+            return deal;
         }
 
         /// <summary>
@@ -297,6 +413,38 @@ namespace Common.Domain.Trading
             }
 
             account.UpdateBalanceIfNeeded(result.Response.GetProperty("balance").GetDecimal(), result.Response.GetProperty("balanceVersion").GetInt64());
+        }
+
+        /// <summary>
+        /// Keeps the event, to be raised once the lock is let go.
+        /// </summary>
+        private void Add(TradeEvent tradeEvent)
+        {
+            _events.Add(tradeEvent);
+            _unraised.Add(tradeEvent);
+        }
+
+        /// <summary>
+        /// Raises the events kept since last time, outside the lock, then <see cref="Changed"/> when the trading changed.
+        /// </summary>
+        private void Notify(bool changed)
+        {
+            TradeEvent[] events;
+            lock (_sync)
+            {
+                events = _unraised.ToArray();
+                _unraised.Clear();
+            }
+
+            foreach (TradeEvent tradeEvent in events)
+            {
+                Traded?.Invoke(tradeEvent);
+            }
+
+            if (changed)
+            {
+                Changed?.Invoke();
+            }
         }
 
         /// <summary>
