@@ -36,9 +36,9 @@ namespace TradingServer
         private readonly BbspTargets _bbspTargets;
         private readonly AutochartistPatterns _autochartist;
         private readonly Sentiments _sentiments;
+        private readonly TradeStatistics _tradeStatistics;
         private readonly KycProfiles _kycProfiles;
         private readonly CloudWatchlists _cloudWatchlists;
-        private readonly TradeStatistics _tradeStatistics;
 
         public StandInServer(int port)
         {
@@ -55,9 +55,9 @@ namespace TradingServer
             _bbspTargets = new BbspTargets(_market);
             _autochartist = new AutochartistPatterns(_market);
             _sentiments = new Sentiments(_copy);
+            _tradeStatistics = new TradeStatistics(_copy);
             _kycProfiles = new KycProfiles(_users);
             _cloudWatchlists = new CloudWatchlists(_users);
-            _tradeStatistics = new TradeStatistics(_copy);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;

@@ -19,8 +19,7 @@ namespace Common.Domain.CId.EmailAlerts
     /// The account the user works in: the one last switched to, else the first the server lists.
     /// The accounts are loaded when the user signs in, again after each load of the copyings (money moves
     /// between them and the accounts), and on a switch to an account not loaded yet (one made since), which is
-    /// applied once it is. The accounts loaded are the user's linked accounts, ready once first loaded. A sign-out
-    /// forgets the accounts and the one switched to.
+    /// applied once it is. A sign-out forgets the accounts and the one switched to. The accounts loaded are the user's linked accounts, ready once first loaded.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ICurrentLinkedAccountProvider), typeof(CurrentLinkedAccountProvider), typeof(ILoginableLinkedAccountRepository))]
     public sealed class CurrentLinkedAccountProvider : ReadyStatusProviderBase, ICurrentLinkedAccountProvider, ILoginableLinkedAccountRepository
