@@ -70,6 +70,7 @@ namespace Common.Domain.CId.EmailAlerts
                 _accounts = new List<CIdTraderAccount>();
                 _currentAccountId = null;
                 _current.Set(null);
+                IsReady = false;
             }
         }
 
