@@ -107,7 +107,7 @@ namespace Mobile.Tests
             var unheldCard = new SymbolOverviewSentimentsCardViewModel("AUDUSD", sentiments);
             var autochartistCard = new SymbolOverviewAutochartistsCardViewModel("EURUSD", "EURUSD", "Elronex", new AutochartistRepository(serverConnection),
                                                                                 time => time, navigation);
-            for (int wait = 0; wait < 200 && !(sentimentsCard.Visibility == SymbolSentimentVisibility.BottomCard && autochartistCard.IsVisible); wait++)
+            for (int wait = 0; wait < 200 && !(sentimentsCard.Visibility == SymbolSentimentVisibility.BottomCard && autochartistCard.AutochartistViewModel != null); wait++)
             {
                 await Task.Delay(50);
             }
