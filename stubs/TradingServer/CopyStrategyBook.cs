@@ -135,7 +135,7 @@ namespace TradingServer
                 ["symbolName"] = symbolName,
                 ["side"] = side,
                 ["size"] = size,
-                ["netPL"] = netPL,
+                ["netPL"] = (double)netPL,
                 ["openingTime"] = openingTime,
                 ["closingTime"] = closingTime
             };
