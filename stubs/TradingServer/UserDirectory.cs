@@ -1,4 +1,5 @@
-// Stand-in for the broker's identity server: its users and sign-in sessions, in memory.
+// Stand-in for the broker's identity server: its users and sign-in sessions, in memory. Each trading account takes the
+// broker's stop-out level, a margin level in percent: the MIRINEX_STOP_OUT_LEVEL setting, else 50.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,6 +17,9 @@ namespace TradingServer
         private readonly Dictionary<string, Session> _sessions = new Dictionary<string, Session>();
         private long _nextUserId = 1000001;
         private long _nextAccountId = 7000001;
+        private readonly decimal _stopOutLevel =
+            decimal.TryParse(Environment.GetEnvironmentVariable("MIRINEX_STOP_OUT_LEVEL"), NumberStyles.Number, CultureInfo.InvariantCulture, out decimal level)
+            && level > 0m ? level : 50m;
 
         public JsonObject SignUp(string email, string password)
         {
@@ -137,6 +141,7 @@ namespace TradingServer
                     IsLive = isLive,
                     DepositCurrency = depositCurrency.ToUpperInvariant(),
                     Leverage = leverage,
+                    StopOutLevel = _stopOutLevel,
                     Balance = balance,
                     RegisteredUtc = DateTime.UtcNow
                 };
@@ -253,6 +258,7 @@ namespace TradingServer
                 ["depositCurrency"] = account.DepositCurrency,
                 ["depositCurrencyDigits"] = 2,
                 ["leverage"] = account.Leverage,
+                ["marginStopoutLevel"] = account.StopOutLevel,
                 ["brokerName"] = "Elronex",
                 ["brokerTitle"] = "Elronex",
                 ["traderRegistrationTimestamp"] = account.RegisteredUtc,
@@ -336,6 +342,8 @@ namespace TradingServer
             public string DepositCurrency { get; set; }
 
             public int Leverage { get; set; }
+
+            public decimal StopOutLevel { get; set; }
 
             public decimal Balance { get; set; }
 

@@ -90,16 +90,7 @@ namespace Common.Domain.Account
             decimal margin = 0m;
             if (account != null)
             {
-                decimal leverage = Math.Max(1m, account.Leverage);
-                foreach (TradePosition position in _tradingService.Positions)
-                {
-                    if (_quoteSource.TryGetQuotes(position.Symbol.Name, out Quote bid, out Quote ask)
-                        && _quoteSource.TryGetRate(position.Symbol.QuoteAsset.Name, currency, out decimal rate))
-                    {
-                        profit += position.ProfitAt(bid.Price, ask.Price) * rate;
-                        margin += position.Volume * position.EntryPrice / leverage * rate;
-                    }
-                }
+                (profit, margin) = _quoteSource.ProfitAndMargin(_tradingService.Positions, account.Leverage, currency);
             }
 
             Balance = account?.Balance ?? 0m;

@@ -7,7 +7,8 @@ using Core.Container.Attributes;
 namespace Common.Domain.Account
 {
     /// <summary>
-    /// The trading details of the current linked account (login, balance, deposit currency, leverage, kind, broker). On a
+    /// The trading details of the current linked account (login, balance, deposit currency, leverage, stop-out level, kind,
+    /// broker). On a
     /// switch it turns not ready, takes the new account's details and turns ready again; balance changes
     /// of the account are passed on while it is current.
     /// </summary>
@@ -46,6 +47,7 @@ namespace Common.Domain.Account
             Info.Id = _account.TraderId ?? _account.CtidTraderAccountId;
             Info.Login = _account.TraderLogin;
             Info.Leverage = _account.Leverage;
+            Info.MarginStopoutLevel = _account.MarginStopoutLevel;
             Info.Type = _account.IsLive ? EnvironmentType.Live : EnvironmentType.Demo;
             Info.TraderAccountType = _account.AccountType;
             Info.BrokerName = _account.BrokerName;

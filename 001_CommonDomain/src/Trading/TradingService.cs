@@ -26,7 +26,8 @@ namespace Common.Domain.Trading
     /// positions close at their take profit or stop loss, a trailing stop loss
     /// following the price at its distance; each close leaves a deal, whose P&amp;L, in the account's deposit
     /// currency, the server books in the account's balance (no commission or swap is charged). Each order's and position's
-    /// event of every account is kept and raised as <see cref="Traded"/>.
+    /// event of every account is kept and raised as <see cref="Traded"/>. When an account's margin level falls to its
+    /// stop-out level, its most losing positions are closed until it is above (a stop out).
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ITradingService))]
     public sealed class TradingService : ITradingService
@@ -316,7 +317,38 @@ namespace Common.Domain.Trading
                 }
             }
 
-            return changed;
+            return StopOut(book) || changed;
+        }
+
+        /// <summary>
+        /// While the account's margin level is at or below its stop-out level, closes its most losing position (a stop
+        /// out); whether any was closed.
+        /// </summary>
+        private bool StopOut(Book book)
+        {
+            ICIdTraderAccount account = book.Account;
+            decimal balance = account?.Balance ?? 0m;
+            bool closed = false;
+            while (account != null && account.MarginStopoutLevel > 0m && book.Positions.Count > 0)
+            {
+                (decimal profit, decimal margin) = _quoteSource.ProfitAndMargin(book.Positions, account.Leverage, account.DepositCurrency);
+                if (margin <= 0m || (balance + profit) / margin * 100m > account.MarginStopoutLevel)
+                {
+                    break;
+                }
+
+                TradePosition worst = book.Positions
+                    .OrderBy(p => _quoteSource.ProfitAndMargin(new[] { p }, account.Leverage, account.DepositCurrency).Profit).First();
+                if (!_quoteSource.TryGetQuotes(worst.Symbol.Name, out Quote bid, out Quote ask))
+                {
+                    break;
+                }
+
+                balance += Close(book, worst, worst.Volume, bid.Price, ask.Price, TradeCloseReason.StopOut).NetProfit;
+                closed = true;
+            }
+
+            return closed;
         }
 
         private static bool IsReached(TradeOrder order, decimal bid, decimal ask)

@@ -39,6 +39,8 @@ namespace Common.Domain.CId.Account
 
         public int Leverage { get; set; }
 
+        public decimal MarginStopoutLevel { get; set; }
+
         public bool IsLive { get; set; }
 
         public DateTime TraderRegistrationTimestamp { get; set; }
@@ -100,6 +102,7 @@ namespace Common.Domain.CId.Account
             DepositCurrency = other.DepositCurrency;
             DepositCurrencyDigits = other.DepositCurrencyDigits;
             Leverage = other.Leverage;
+            MarginStopoutLevel = other.MarginStopoutLevel;
             IsLive = other.IsLive;
             TraderRegistrationTimestamp = other.TraderRegistrationTimestamp;
             AccountType = other.AccountType;

@@ -26,6 +26,10 @@ namespace Common.Domain.CId.Account
         string DepositCurrency { get; }
         int DepositCurrencyDigits { get; }
         int Leverage { get; }
+        /// <summary>
+        /// The margin level (in percent) at which the account's positions are closed out, its broker's.
+        /// </summary>
+        decimal MarginStopoutLevel { get; }
         bool IsLive { get; }
         DateTime TraderRegistrationTimestamp { get; }
         AccountType AccountType { get; }
