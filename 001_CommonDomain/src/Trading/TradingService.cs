@@ -23,7 +23,7 @@ namespace Common.Domain.Trading
     /// account's: market orders fill at once at the ask (buy) or bid (sell); pending orders fill when the price reaches
     /// them (limit orders at a better price, stop orders at a worse one, stop limit orders within their range of their stop
     /// price, else they wait as limit orders at it) or end at their expiry;
-    /// positions close at their take profit or stop loss, a trailing stop loss
+    /// positions close at their take profit or stop loss (those set in pips are measured from the fill price), a trailing stop loss
     /// following the price at its distance; each close leaves a deal, whose P&amp;L, in the account's deposit
     /// currency, the server books in the account's balance (no commission or swap is charged). Each order's and position's
     /// event of every account is kept and raised as <see cref="Traded"/>. When an account's margin level falls to its
@@ -210,6 +210,8 @@ namespace Common.Domain.Trading
                 order.Price = price ?? order.Price;
                 order.TakeProfit = takeProfit;
                 order.StopLoss = stopLoss;
+                order.TakeProfitPips = null;
+                order.StopLossPips = null;
                 order.IsTrailingStopLoss = isTrailingStopLoss;
                 order.ExpiryUtc = expiryUtc;
                 order.LimitRange = limitRange ?? order.LimitRange;
@@ -368,8 +370,8 @@ namespace Common.Domain.Trading
         {
             var position = new TradePosition(++_lastId, order.Symbol, order.TradeSide, order.Volume, price, DateTime.UtcNow, order.Comment)
             {
-                TakeProfit = order.TakeProfit,
-                StopLoss = order.StopLoss,
+                TakeProfit = FromFillPrice(order, order.TakeProfitPips, price, false) ?? order.TakeProfit,
+                StopLoss = FromFillPrice(order, order.StopLossPips, price, true) ?? order.StopLoss,
                 IsTrailingStopLoss = order.IsTrailingStopLoss,
                 OrderId = order.Id == 0 ? (long?)null : order.Id
             };
@@ -381,6 +383,23 @@ namespace Common.Domain.Trading
             }
 
             return position;
+        }
+
+        /// <summary>
+        /// The price of a protection set in pips, that far from the fill price: a buy's take profit above it and its stop
+        /// loss below, a sell's the other way round; null when it is not set in pips.
+        /// </summary>
+        private static decimal? FromFillPrice(TradeOrder order, decimal? pips, decimal fillPrice, bool isLoss)
+        {
+            if (!pips.HasValue)
+            {
+                return null;
+            }
+
+            DigitsInfo digits = order.Symbol.GetDigitsInfo();
+            decimal distance = pips.Value * digits.PipSize;
+            bool above = (order.TradeSide == TradeSide.Buy) != isLoss;
+            return Math.Round(above ? fillPrice + distance : fillPrice - distance, Math.Max(0, digits.Digits));
         }
 
         /// <summary>
@@ -426,22 +445,24 @@ namespace Common.Domain.Trading
 
             if (isConverted)
             {
-                _ = BookProfitAsync(book.Account, profit);
+                _ = BookProfitAsync(book.Account, profit, position.Symbol.Name, volume);
             }
             else
             {
                 _logger.Warn($"No price converts the P&L of the {position.Symbol.Name} deal into {book.Account.DepositCurrency}, so it is not booked");
             }
+
             return deal;
         }
 
         /// <summary>
-        /// Has the server add a closed deal's P&amp;L to the account's balance, and takes the balance it answers with.
+        /// Has the server add a closed deal's P&amp;L to the account's balance (the deal's symbol and volume go with it, as the
+        /// partner program rewards them), and takes the balance it answers with.
         /// </summary>
-        private async Task BookProfitAsync(ICIdTraderAccount account, decimal profit)
+        private async Task BookProfitAsync(ICIdTraderAccount account, decimal profit, string symbolName, decimal volume)
         {
             RequestResult<JsonElement> result = await _connection.SendAsync("BookDealProfit",
-                new { accountId = account.CtidTraderAccountId, profit }, PublicCancellationToken.None);
+                new { accountId = account.CtidTraderAccountId, profit, symbolName, volume }, PublicCancellationToken.None);
             if (!result.Succeed)
             {
                 _logger.Warn($"The deal's P&L of {profit} was not booked in account {account.CtidTraderAccountId}: {result.Error.Description ?? result.Error.ErrorCode}");

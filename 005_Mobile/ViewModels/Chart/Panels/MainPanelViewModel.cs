@@ -5,6 +5,7 @@ using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trading;
 using Common.Domain.Trading.Signals.Bbsp;
 using Common.Domain.Trading.Signals.Common;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Crosshair.Tool;
@@ -45,11 +46,12 @@ namespace Mobile.ViewModels.Chart.Panels
 
         public MainPanelViewModel(ChartContext chartContext, PanelContext panelContext, ChartContextViewModel chartContextViewModel,
                                   IChartOptionsViewModel chartOptionsViewModel, IChartColorsViewModel colorsViewModel, IChartIndicatorsService indicators,
-                                  ICIdPriceAlertsRepository priceAlerts, ITradingService tradingService, ISymbolQuoteSource quoteSource)
+                                  ICIdPriceAlertsRepository priceAlerts, ITradingService tradingService, ISymbolQuoteSource quoteSource,
+                                  IUIThreadDispatcher uiThreadDispatcher)
             : base(chartContext, panelContext)
         {
             _indicators = indicators;
-            _chartPriceScrollables = new ChartPriceScrollablesViewModel(priceAlerts, chartOptionsViewModel, panelContext, tradingService, quoteSource, colorsViewModel);
+            _chartPriceScrollables = new ChartPriceScrollablesViewModel(priceAlerts, chartOptionsViewModel, panelContext, tradingService, quoteSource, colorsViewModel, uiThreadDispatcher);
             _chartContext = chartContext;
             _chartContextViewModel = chartContextViewModel;
             ChartOptionsViewModel = chartOptionsViewModel;
@@ -116,13 +118,19 @@ namespace Mobile.ViewModels.Chart.Panels
             if (!isLoading)
             {
                 _title.Title = GetTitle();
-                foreach (MovingAverageLineViewModel line in _indicatorLines.IndicatorLines)
-                {
-                    line.Recalculate();
-                }
-
+                RecalculateIndicatorLines();
                 ScrollToTheEnd();
             }
+        }
+
+        /// <summary>
+        /// The bars changed: the indicator lines follow them and the view moves by <paramref name="barCount"/> bars to the right.
+        /// </summary>
+        public void UpdateBars(int barCount)
+        {
+            RecalculateIndicatorLines();
+            ChartXCoordinate position = ChartContext.ViewPort.XCoordinate;
+            ChangePosition(new ChartXCoordinate(position.Index + barCount, position.Offset), CoercionMode.StayInMinMax);
         }
 
         /// <summary>The symbol's Trading Central target (null when it has none); pips are counted in the symbol's pip size.</summary>
@@ -190,6 +198,14 @@ namespace Mobile.ViewModels.Chart.Panels
             }
 
             RaiseRedrawRequired();
+        }
+
+        private void RecalculateIndicatorLines()
+        {
+            foreach (MovingAverageLineViewModel line in _indicatorLines.IndicatorLines)
+            {
+                line.Recalculate();
+            }
         }
 
         private void ClearIndicatorLines()
