@@ -278,7 +278,7 @@ namespace Common.Domain.Trading
                 else if (IsReached(order, bid, ask))
                 {
                     decimal market = order.TradeSide == TradeSide.Buy ? ask : bid;
-                    decimal pipSize = new DigitsInfo(order.Symbol.Digits, Math.Max(0, order.Symbol.Digits - 1)).PipSize;
+                    decimal pipSize = order.Symbol.GetDigitsInfo().PipSize;
                     if (order.OrderType == OrderType.StopLimit && Math.Abs(market - order.Price.Value) > (order.LimitRange ?? 0m) * pipSize)
                     {
                         // Reached beyond its range, a stop limit order waits as a limit order at its stop price.

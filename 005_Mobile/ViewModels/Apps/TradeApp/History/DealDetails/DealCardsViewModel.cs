@@ -40,7 +40,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
                 .Select(d => (IDealOffsetViewModel)new DealOffsetViewModel(d.Id, openDeal)).ToArray());
             ClosedByDealsViewModel = new DealOffsetsViewModel(new IDealOffsetViewModel[0]);
             _toUserTime = toUserTime;
-            _digits = new DigitsInfo(deal.Symbol.Digits, Math.Max(0, deal.Symbol.Digits - 1));
+            _digits = deal.Symbol.GetDigitsInfo();
             EntryPriceClickCommand = new MobileCommand(() => { }, () => false);
         }
 

@@ -38,7 +38,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
             _modify = modify;
             _limitRange = order.LimitRange ?? _limitRange;
             ISymbol symbol = order.Symbol;
-            var digits = new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1));
+            var digits = symbol.GetDigitsInfo();
             SymbolQuotesViewModel = quotesFeed.Quotes;
             var size = new SizeControlViewModel(
                 new SizeValuesViewModel(order.Volume, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m }),

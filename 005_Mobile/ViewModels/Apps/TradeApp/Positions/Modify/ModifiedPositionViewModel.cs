@@ -25,7 +25,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify
             _position = position;
             _feed = feed;
             _margin = margin;
-            _digits = new DigitsInfo(position.Symbol.Digits, System.Math.Max(0, position.Symbol.Digits - 1));
+            _digits = position.Symbol.GetDigitsInfo();
             _feed.Changed += () => RaisePropertyChanged(string.Empty);
         }
 

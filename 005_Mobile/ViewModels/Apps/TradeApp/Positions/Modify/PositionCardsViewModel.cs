@@ -31,7 +31,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify
             _feed = feed;
             _trading = trading;
             _toUserTime = toUserTime;
-            _digits = new DigitsInfo(position.Symbol.Digits, Math.Max(0, position.Symbol.Digits - 1));
+            _digits = position.Symbol.GetDigitsInfo();
             _feed.Changed += () => RaisePropertyChanged(string.Empty);
             _trading.Changed += () => RaisePropertyChanged(string.Empty);
         }

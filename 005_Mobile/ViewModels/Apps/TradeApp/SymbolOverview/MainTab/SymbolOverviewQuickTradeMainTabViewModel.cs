@@ -22,7 +22,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
             : base(symbol, services, availability)
         {
             IQuickTradeSettingsService settings = services.QuickTradeSettings;
-            decimal pipSize = new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1)).PipSize;
+            decimal pipSize = symbol.GetDigitsInfo().PipSize;
             var size = new SizeControlViewModel(
                 new SizeValuesViewModel(1000m, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m }),
                 "Quantity",

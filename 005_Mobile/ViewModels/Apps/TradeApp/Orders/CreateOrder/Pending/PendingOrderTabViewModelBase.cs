@@ -20,7 +20,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
             Func<decimal, decimal, decimal?> marginOf, SymbolDailyStatistics statistics)
             : base(symbol, tradeSide, quotes, send, marginOf)
         {
-            _entryPrice = new EntryPriceViewModel(isStop, new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1)),
+            _entryPrice = new EntryPriceViewModel(isStop, symbol.GetDigitsInfo(),
                 side => side == TradeSide.Buy ? quotes.Ask?.Price : quotes.Bid?.Price);
             _entryPrice.SetTradeSide(tradeSide);
             _entryPrice.PropertyChanged += (sender, args) => OnTradeSideChanged();

@@ -27,7 +27,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
             ISymbol symbol, TradeSide side, decimal entryPrice, decimal volume, decimal? takeProfit, decimal? stopLoss,
             ISymbolQuotesViewModel quotes, Action<decimal?, decimal?, bool> apply)
         {
-            var digits = new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1));
+            var digits = symbol.GetDigitsInfo();
             Func<decimal?> current = () => side == TradeSide.Buy ? quotes.Bid?.Price : quotes.Ask?.Price;
             _takeProfit = new ModifyPositionProtectionViewModel(false, side, digits, entryPrice, volume, takeProfit, 20m, current, () => null);
             _stopLoss = new ModifyPositionStopLossViewModel(side, digits, entryPrice, volume, stopLoss, 20m, current, () => null,

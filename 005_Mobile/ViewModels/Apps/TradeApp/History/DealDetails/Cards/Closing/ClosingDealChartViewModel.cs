@@ -44,7 +44,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing
             TimeSpan duration = deal.CloseTimeUtc - deal.OpenTimeUtc;
             TimeFrame = Enum.GetValues(typeof(TimeFrame)).Cast<TimeFrame>()
                 .FirstOrDefault(frame => duration.TotalMinutes / (int)frame <= BarsAcrossTheDeal, Closing.TimeFrame.W1);
-            var digits = new DigitsInfo(deal.Symbol.Digits, Math.Max(0, deal.Symbol.Digits - 1));
+            var digits = deal.Symbol.GetDigitsInfo();
             string volume = deal.Volume.ToString("#,0.##", System.Globalization.CultureInfo.CurrentCulture);
             TradeSide closingSide = deal.TradeSide == TradeSide.Buy ? TradeSide.Sell : TradeSide.Buy;
             Points = new List<IClosingDealChartPointViewModel>

@@ -91,7 +91,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing
         {
             get
             {
-                decimal pipSize = new DigitsInfo(_deal.Symbol.Digits, Math.Max(0, _deal.Symbol.Digits - 1)).PipSize;
+                decimal pipSize = _deal.Symbol.GetDigitsInfo().PipSize;
                 decimal moved = _deal.TradeSide == TradeSide.Buy ? _deal.ClosePrice - _deal.EntryPrice : _deal.EntryPrice - _deal.ClosePrice;
                 return Math.Round(moved / pipSize, 1);
             }
