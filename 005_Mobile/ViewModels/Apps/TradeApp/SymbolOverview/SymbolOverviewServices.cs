@@ -6,7 +6,9 @@ using Common.Domain.CId.Watchlist;
 using Common.Domain.EconomicCalendar;
 using Common.Domain.Symbols.TradingSessions;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.Leverage;
 using Common.Domain.Symbols.Quotes;
+using Common.Domain.Symbols.TradeStatistics;
 using Common.Domain.Time;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
@@ -56,9 +58,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             AffectedSymbolsService affectedSymbolsService,
             IUIThreadDispatcher uiThreadDispatcher,
             IQuickTradeSettingsService quickTradeSettings,
-            IFactory<SymbolPriceAlertsTabViewModel> priceAlertsTabFactory)
+            IFactory<SymbolPriceAlertsTabViewModel> priceAlertsTabFactory,
+            IDynamicLeverageSource dynamicLeverageSource,
+            ISymbolTradeStatisticsRepository tradeStatisticsRepository)
         {
             PriceAlertsTabFactory = priceAlertsTabFactory;
+            DynamicLeverageSource = dynamicLeverageSource;
+            TradeStatisticsRepository = tradeStatisticsRepository;
             DailyStatisticsRepository = dailyStatisticsRepository;
             MarketDepthSource = marketDepthSource;
             EconomicCalendarRepository = economicCalendarRepository;
@@ -78,6 +84,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             DialogService = dialogService;
             NavigationService = navigationService;
         }
+
+        public IDynamicLeverageSource DynamicLeverageSource { get; }
+
+        public ISymbolTradeStatisticsRepository TradeStatisticsRepository { get; }
 
         public ITradingSessionsService TradingSessionsService { get; }
 
@@ -166,7 +176,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                                                           Func<TradeSide, (decimal? TakeProfit, decimal? StopLoss)> levels = null)
         {
             IQuickTradeSettingsService settings = QuickTradeSettings;
-            decimal pipSize = new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1)).PipSize;
+            decimal pipSize = symbol.GetDigitsInfo().PipSize;
             return new SymbolQuickTradeViewModel(quotes, size, TapTradeMode != TapTradeMode.DoubleTap, (side, volume) =>
             {
                 if (!settings.IsEnabled)
