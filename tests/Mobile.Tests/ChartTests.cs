@@ -19,15 +19,18 @@ using Common.Domain.Trading;
 using Common.Domain.Trading.Signals.Bbsp;
 using Common.Domain.Trading.Signals.Common;
 using Common.Domain.Watchlist;
+using Common.Domain.Geometry;
 using Core.Container;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Threading;
 using Mobile.Infrastructure.PlatformSpecificSettings;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
+using Mobile.ViewModels.Base.MvcAbstractions;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Crosshair;
 using Mobile.ViewModels.Chart.Drawings;
 using Mobile.ViewModels.Chart.FullScreenChart;
@@ -50,6 +53,7 @@ using Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet;
 using Mobile.ViewModels.Chart.Trades.PendingOrders;
 using Mobile.ViewModels.Chart.Trades.Positions;
 using Mobile.ViewModels.Dialogs.ColorPicker;
+using Mobile.Views.Drawings;
 using NSubstitute;
 using Xunit;
 
@@ -239,6 +243,7 @@ namespace Mobile.Tests
             alerts.AddPriceAlertAsync(default, default, default, default, default, default, default).ReturnsForAnyArgs(7L);
             var chartViewModel = Substitute.For<IChartViewModel>();
             chartViewModel.PanelsCollectionViewModel.MainPanelViewModel.PanelContext.ChartContext.CrosshairToolModel.Returns(new CrosshairToolModel());
+            chartViewModel.PanelsCollectionViewModel.MainPanelViewModel.PanelContext.ChartContext.DrawingSelection.Returns(new DrawingSelection());
             var chart = PhoneFullScreenChartViewModel.Create(chartViewModel, "EURUSD", new ChartFramePeriodSelectionService(),
                 Substitute.For<IFavoriteChartFramePeriodPersistenceService>(), new ChartOptionsService(Substitute.For<IPlatformSpecificSettingsStorage>()),
                 Substitute.For<IChartSettingsPersistenceService>(), Substitute.For<IChartIndicatorsService>(), drawings, inline, inline,
@@ -263,6 +268,35 @@ namespace Mobile.Tests
             alerts.Received(1).AddPriceAlertAsync("EURUSD", QuoteType.Ask, ConditionType.GreaterOrEqual, 1.2m, string.Empty, true, Arg.Any<IPublicCancellationToken>());
             Assert.Empty(items);
             Assert.Null(chart.ChartSheetViewModel.SelectedSheet);
+        }
+
+        [Fact]
+        public void ATapOnTheChartSelectsTheDrawingUnderTheFingerAndATapAwayFromThemSelectsNone()
+        {
+            var line = Substitute.For<IHorizontalLine>();
+            line.SymbolName.Returns("EURUSD");
+            line.Price.Returns(1.1);
+            var drawings = Substitute.For<IMainThreadDrawingRepository>();
+            drawings.Items.Returns(new RepositoryItemsCollection<IMainThreadDrawing> { line });
+            var panel = Substitute.For<IPanelContext>();
+            panel.YTransformation.GetPixelByPrice(1.1).Returns(100);
+            panel.ChartContext.SymbolName.Returns("EURUSD");
+            panel.ChartContext.Mode.Returns(new ChartModeValueSource());
+            var selection = new DrawingSelection();
+            panel.ChartContext.DrawingSelection.Returns(selection);
+            var taps = Substitute.For<ISingleTapGestureRecognizer>();
+            var tapFactory = Substitute.For<ISingleTapGestureRecognizerFactory>();
+            tapFactory.Create(Arg.Any<IView>()).Returns(taps);
+            var mainThread = Substitute.For<IMainThreadDispatcher>();
+            mainThread.ExecuteAsync(Arg.Do<Action>(action => action()), Arg.Any<DispatcherPriority>(), Arg.Any<IPublicCancellationToken>()).Returns(Task.CompletedTask);
+            using var controller = new DrawingsController(Substitute.For<IDrawingsView>(), Substitute.For<IViewWithSize, IView>(), panel, drawings,
+                AllDrawingsMatchFilter.Instance, tapFactory, mainThread);
+
+            taps.SingleTap += Raise.Event<Action<PixelCoordinates>>(new PixelCoordinates(50, 104));
+            Assert.Same(line, selection.Drawing);
+
+            taps.SingleTap += Raise.Event<Action<PixelCoordinates>>(new PixelCoordinates(50, 300));
+            Assert.Null(selection.Drawing);
         }
 
         private static ChartToolsServices Tools(ISymbolQuoteSource quotes, IPriceAlertService alerts)

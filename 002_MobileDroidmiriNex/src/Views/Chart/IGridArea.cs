@@ -8,7 +8,7 @@ using Mobile.ViewModels.Base.MvcAbstractions;
 /// <summary>
 /// Exposes the Context, the edge effect and raw Touch events for chart gesture handling.
 /// </summary>
-public interface IGridArea : IViewWithSize
+public interface IGridArea : IViewWithSize, IView
 {
     ChartEdgeEffect EdgeEffect { get; }
     Context Context { get; }

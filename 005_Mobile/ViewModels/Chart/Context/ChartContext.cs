@@ -45,6 +45,8 @@ namespace Mobile.ViewModels.Chart.Context
 
         public CrosshairToolModel CrosshairToolModel { get; } = new CrosshairToolModel();
 
+        public DrawingSelection DrawingSelection { get; } = new DrawingSelection();
+
         public IUIThreadReadOnlyDataManager UIThreadDataManager { get; }
 
         public string SymbolName { get; set; }

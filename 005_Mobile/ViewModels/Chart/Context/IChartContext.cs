@@ -31,6 +31,8 @@ namespace Mobile.ViewModels.Chart.Context
 
         CrosshairToolModel CrosshairToolModel { get; }
 
+        DrawingSelection DrawingSelection { get; }
+
         /// <summary>The bars the chart shows, read on the UI thread.</summary>
         IUIThreadReadOnlyDataManager UIThreadDataManager { get; }
 

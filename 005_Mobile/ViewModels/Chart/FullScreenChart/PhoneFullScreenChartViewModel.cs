@@ -8,6 +8,7 @@ using Core.Container;
 using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Drawings;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
@@ -127,7 +128,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             };
             ChartToolsPanelViewModel toolsPanel = null;
             var drawingTools = new ChartDrawingToolsPanelViewModel(colors, sheets, drawings, mainThreadDispatcher, uiThreadDispatcher, symbolName,
-                priceAlertsFactory, navigationService, isShown => toolsPanel.Show(isShown ? SelectedToolsPanel.Drawing : SelectedToolsPanel.Main));
+                priceAlertsFactory, navigationService, isShown =>
+                {
+                    // The drawing's tools give way to the main tools only while they are the ones shown.
+                    if (isShown || toolsPanel.SelectedToolsPanel == SelectedToolsPanel.Drawing)
+                    {
+                        toolsPanel.Show(isShown ? SelectedToolsPanel.Drawing : SelectedToolsPanel.Main);
+                    }
+                });
             var crosshairTools = tools != null
                 ? new ChartCrosshairToolsPanelViewModel(colors, mainPanelContext, tools.QuoteSource, () =>
                 {
@@ -156,6 +164,15 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             fullScreenChart._dispose += () => symbolTradeSheet?.Dispose();
             if (tools != null)
             {
+                // A drawing selected by a tap on the chart is the one worked on; a tap away from them all leaves none.
+                DrawingSelection drawingSelection = mainPanelContext.ChartContext.DrawingSelection;
+
+                void OnDrawingSelected()
+                {
+                    IMainThreadDrawing drawing = drawingSelection.Drawing;
+                    uiThreadDispatcher.ExecuteAsync(() => drawingTools.Select(drawing));
+                }
+
                 void OnDrawingChanged(object sender, PropertyChangedEventArgs e)
                 {
                     if (e.PropertyName == nameof(ChartDrawingToolsPanelViewModel.Drawing))
@@ -170,9 +187,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 }
 
                 drawingTools.PropertyChanged += OnDrawingChanged;
+                drawingSelection.Selected += OnDrawingSelected;
                 fullScreenChart._dispose += () =>
                 {
                     drawingTools.PropertyChanged -= OnDrawingChanged;
+                    drawingSelection.Selected -= OnDrawingSelected;
                     crosshairTools.Dispose();
                     createAlertSheet.Dispose();
                     detailsSheet.Dispose();

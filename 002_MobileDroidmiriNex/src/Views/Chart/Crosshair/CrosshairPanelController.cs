@@ -10,7 +10,8 @@ namespace Mobile.Droid.miriNex.Views.Chart.Crosshair
 {
     /// <summary>
     /// Shows the chart's crosshair where a finger rests on the panel for a moment, moves it with the finger (the
-    /// measure crosshair while measuring), and hides it on the next single tap.
+    /// measure crosshair while measuring), and hides it on the next single tap; a crosshair already shown follows a finger
+    /// dragged on the panel. While it follows a finger the chart neither scrolls nor zooms.
     /// </summary>
     public sealed class CrosshairPanelController : ICrosshairPanelController
     {
@@ -34,7 +35,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Crosshair
             _gridArea = gridArea;
             _longPress = () =>
             {
-                _isTracking = true;
+                Track(true);
                 Update(_downX, _downY);
             };
             _gridArea.Touch += OnTouch;
@@ -68,6 +69,12 @@ namespace Mobile.Droid.miriNex.Views.Chart.Crosshair
                     {
                         _moved = true;
                         _handler.RemoveCallbacks(_longPress);
+                        if (Tool.Prime.IsActive)
+                        {
+                            Track(true);
+                            Update(e.GetX(), e.GetY());
+                            args.Handled = true;
+                        }
                     }
 
                     break;
@@ -76,7 +83,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Crosshair
                     _handler.RemoveCallbacks(_longPress);
                     if (_isTracking)
                     {
-                        _isTracking = false;
+                        Track(false);
                         args.Handled = true;
                     }
                     else if (!_moved && e.ActionMasked == MotionEventActions.Up)
@@ -86,6 +93,16 @@ namespace Mobile.Droid.miriNex.Views.Chart.Crosshair
                     }
 
                     break;
+            }
+        }
+
+        private void Track(bool isTracking)
+        {
+            _isTracking = isTracking;
+            ChartModeValueSource mode = _panelContext.ChartContext.Mode;
+            if (isTracking ? mode.Value == ChartMode.Default : mode.Value == ChartMode.Crosshair)
+            {
+                mode.SetValue(isTracking ? ChartMode.Crosshair : ChartMode.Default);
             }
         }
 

@@ -19,7 +19,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
 {
     /// <summary>
     /// The tools of the drawing the chart works on: the drawing last added to the chart's symbol (from the drawings sheet,
-    /// or as a duplicate). While there is one the panel shows; once it is removed the main tools come back. A horizontal
+    /// or as a duplicate), or the one selected on the chart. While there is one the panel shows; once it is removed or
+    /// none is selected the main tools come back. A horizontal
     /// line's price is where a price alert is created, and its long tap opens the symbol's price alerts.
     /// </summary>
     public sealed class ChartDrawingToolsPanelViewModel : ViewModelBase, IChartDrawingToolsPanelViewModel, IDisposable
@@ -153,7 +154,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             }
         }
 
-        private void Select(IMainThreadDrawing drawing)
+        /// <summary>Runs on the UI thread: works on the drawing, or on none.</summary>
+        public void Select(IMainThreadDrawing drawing)
         {
             _drawing = drawing;
             RaisePropertyChanged(nameof(Drawing));
