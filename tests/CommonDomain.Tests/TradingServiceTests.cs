@@ -59,6 +59,27 @@ namespace CommonDomain.Tests
         }
 
         [Fact]
+        public void ANettingAccountKeepsOnePositionPerSymbolThatASellReducesAndALargerSellReverses()
+        {
+            var account = Substitute.For<ICIdTraderAccount>();
+            account.AccountType.Returns(AccountType.Netted);
+            _currentAccount.Value.Returns(account);
+            var trading = new TradingService(_quotes, _accounts, _noServer);
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 2000m, null, null, null, false, null, null));
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Sell, 500m, null, null, null, false, null, null));
+            TradePosition position = Assert.Single(trading.Positions);
+            Assert.Equal((TradeSide.Buy, 1500m), (position.TradeSide, position.Volume));
+
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Sell, 2000m, null, null, null, false, null, null));
+            position = Assert.Single(trading.Positions);
+            Assert.Equal((TradeSide.Sell, 500m), (position.TradeSide, position.Volume));
+            Assert.Equal(new PositionModifiedType?[] { PositionModifiedType.VolumeDecreased, PositionModifiedType.Reversed },
+                trading.Events.Where(e => e.Kind == TradeEventKind.PositionModified).Select(e => e.ModifiedType));
+        }
+
+        [Fact]
         public void AFeedOpenedAfterAStopLossClosedAPositionSaysItClosedByStopLoss()
         {
             var trading = new TradingService(_quotes, _accounts, _noServer);

@@ -31,8 +31,9 @@ namespace Common.Domain.Trading
         IReadOnlyList<TradeDeal> Deals { get; }
 
         /// <summary>
-        /// Fills a market order at the current price, opening a position, or places a pending order; the error
-        /// text when the order cannot be taken.
+        /// Fills a market order at the current price, opening a position (on a netting account changing the symbol's
+        /// one position), or places a pending order; the error text when the order cannot be taken. A market order with a
+        /// price and a range (in pips) fills only within that range of the price.
         /// </summary>
         string Send(TradeOrder order);
 

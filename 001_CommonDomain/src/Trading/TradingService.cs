@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
+using Common.Domain.Account;
 using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
@@ -25,7 +26,8 @@ namespace Common.Domain.Trading
     /// price, else they wait as limit orders at it) or end at their expiry;
     /// positions close at their take profit or stop loss (those set in pips are measured from the fill price); each close leaves a deal, whose P&amp;L the server books in
     /// the account's balance, in its deposit currency (no commission or swap is charged). Each order's and position's
-    /// event of every account is kept and raised as <see cref="Traded"/>.
+    /// event of every account is kept and raised as <see cref="Traded"/>. A netting account holds one position per
+    /// symbol, which an opposite order reduces, closes or reverses; a market order given a range fills only within it.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ITradingService))]
     public sealed class TradingService : ITradingService
@@ -88,9 +90,16 @@ namespace Common.Domain.Trading
                     return Reject(order, $"There is no price of {order.Symbol.Name} yet.");
                 }
 
+                decimal fillPrice = order.TradeSide == TradeSide.Buy ? ask.Price : bid.Price;
+                if (order.Price.HasValue && order.LimitRange.HasValue
+                    && Math.Abs(fillPrice - order.Price.Value) > order.LimitRange.Value * order.Symbol.GetDigitsInfo().PipSize)
+                {
+                    return Reject(order, "The price moved beyond the order's market range.");
+                }
+
                 lock (_sync)
                 {
-                    Open(Current, order, order.TradeSide == TradeSide.Buy ? ask.Price : bid.Price);
+                    Open(Current, order, fillPrice);
                 }
             }
             else
@@ -322,6 +331,12 @@ namespace Common.Domain.Trading
         /// </summary>
         private TradePosition Open(Book book, TradeOrder order, decimal price, bool isReported = true)
         {
+            TradePosition netted = book.Account?.AccountType == AccountType.Netted ? book.Positions.FirstOrDefault(p => p.Symbol.Name == order.Symbol.Name) : null;
+            if (netted != null)
+            {
+                return Net(book, netted, order, price);
+            }
+
             var position = new TradePosition(++_lastId, order.Symbol, order.TradeSide, order.Volume, price, DateTime.UtcNow, order.Comment)
             {
                 TakeProfit = FromFillPrice(order, order.TakeProfitPips, price, false) ?? order.TakeProfit,
@@ -337,6 +352,34 @@ namespace Common.Domain.Trading
             }
 
             return position;
+        }
+
+        /// <summary>
+        /// A netting account's one position of the symbol takes the order: the same side adds to it (at the average
+        /// entry price), the other side reduces or closes it, and what is left over reverses it.
+        /// </summary>
+        private TradePosition Net(Book book, TradePosition position, TradeOrder order, decimal price)
+        {
+            if (position.TradeSide == order.TradeSide)
+            {
+                position.EntryPrice = Math.Round((position.EntryPrice * position.Volume + price * order.Volume) / (position.Volume + order.Volume),
+                    position.Symbol.Digits + 1);
+                position.Volume += order.Volume;
+                Add(new TradeEvent(TradeEventKind.PositionModified, book.Account, order, position, null, order.Volume, PositionModifiedType.VolumeIncreased));
+                return position;
+            }
+
+            decimal left = order.Volume - position.Volume;
+            TradeDeal deal = Close(book, position, order.Volume, price, price, TradeCloseReason.User, left <= 0);
+            if (left <= 0)
+            {
+                return position;
+            }
+
+            TradePosition reversed = Open(book, new TradeOrder(order.Symbol, OrderType.Market, order.TradeSide, left, null, order.TakeProfit, order.StopLoss,
+                order.IsTrailingStopLoss, null, order.Comment), price, false);
+            Add(new TradeEvent(TradeEventKind.PositionModified, book.Account, order, reversed, deal, left, PositionModifiedType.Reversed));
+            return reversed;
         }
 
         /// <summary>

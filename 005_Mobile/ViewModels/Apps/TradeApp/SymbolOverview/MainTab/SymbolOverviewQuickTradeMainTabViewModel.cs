@@ -36,8 +36,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
                     decimal direction = side == TradeSide.Buy ? 1m : -1m;
                     decimal? takeProfit = settings.IsTakeProfitEnabled ? price + direction * settings.TakeProfitPips * pipSize : null;
                     decimal? stopLoss = settings.IsStopLossEnabled ? price - direction * settings.StopLossPips * pipSize : null;
-                    services.TradeServices.Send(new NewOrderRequest(symbol, OrderType.Market, side, volume, null, takeProfit, stopLoss,
-                        settings.IsStopLossEnabled && settings.IsTrailingStopLoss, null, null));
+                    // With the market range on, the order fills only within that many pips of the price shown.
+                    services.TradeServices.Send(new NewOrderRequest(symbol, OrderType.Market, side, volume, settings.IsMarketRangeEnabled ? price : null, takeProfit,
+                        stopLoss, settings.IsStopLossEnabled && settings.IsTrailingStopLoss, null, null, settings.IsMarketRangeEnabled ? settings.MarketRangePips : null));
                 }));
         }
 
