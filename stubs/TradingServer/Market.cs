@@ -190,6 +190,9 @@ namespace TradingServer
             public decimal Bid { get; private set; }
             public int MaxLeverage { get; }
 
+            /// <summary>Metals (gold), crypto (bitcoin) or forex: the class the symbol is traded in, with its lot size.</summary>
+            public string AssetClass => BaseAsset == "XAU" ? "Metals" : BaseAsset == "BTC" ? "Crypto" : "Forex";
+
             /// <summary>Each move of the bid, oldest first.</summary>
             public List<(long Time, decimal Bid)> Ticks { get; } = new List<(long Time, decimal Bid)>();
 
@@ -233,7 +236,9 @@ namespace TradingServer
                     ["description"] = Description,
                     ["baseAsset"] = BaseAsset,
                     ["quoteAsset"] = QuoteAsset,
-                    ["digits"] = Digits
+                    ["digits"] = Digits,
+                    ["assetClass"] = AssetClass,
+                    ["lotSize"] = AssetClass == "Forex" ? 100000 : AssetClass == "Metals" ? 100 : 1
                 };
             }
         }

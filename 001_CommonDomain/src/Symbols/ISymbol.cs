@@ -41,5 +41,15 @@ namespace Common.Domain.Symbols
         /// Sorted by start time.
         /// </summary>
         ISymbolHoliday[] Holidays { get; }
+
+        /// <summary>
+        /// The asset class the symbol belongs to (Forex, Metals, Crypto …), as the broker lists it.
+        /// </summary>
+        string AssetClass { get; }
+
+        /// <summary>
+        /// The volume of one lot, in units.
+        /// </summary>
+        decimal LotSize { get; }
     }
 }

@@ -17,8 +17,10 @@ namespace Common.Domain.Symbols
 
         private readonly Event<IUpdatedEventListener> _updatedEvent = new Event<IUpdatedEventListener>();
 
-        public Symbol(long id, string name, string description, int digits, string baseAsset, string quoteAsset)
+        public Symbol(long id, string name, string description, int digits, string baseAsset, string quoteAsset, string assetClass = null, decimal lotSize = 1m)
         {
+            AssetClass = assetClass;
+            LotSize = lotSize;
             Id = id;
             Name = name;
             Description = description;
@@ -60,6 +62,10 @@ namespace Common.Domain.Symbols
         public ISymbolTradingInterval[] TradingIntervals { get; }
 
         public ISymbolHoliday[] Holidays { get; } = Array.Empty<ISymbolHoliday>();
+
+        public string AssetClass { get; }
+
+        public decimal LotSize { get; }
 
         public override string ToString()
         {

@@ -75,7 +75,9 @@ namespace Common.Domain.Symbols
                     string name = item.GetProperty("name").GetString();
                     symbols[name] = Find(name) as Symbol ?? new Symbol(
                         item.GetProperty("id").GetInt64(), name, item.GetProperty("description").GetString(), item.GetProperty("digits").GetInt32(),
-                        item.GetProperty("baseAsset").GetString(), item.GetProperty("quoteAsset").GetString());
+                        item.GetProperty("baseAsset").GetString(), item.GetProperty("quoteAsset").GetString(),
+                        item.TryGetProperty("assetClass", out JsonElement assetClass) ? assetClass.GetString() : null,
+                        item.TryGetProperty("lotSize", out JsonElement lotSize) ? lotSize.GetDecimal() : 1m);
                 }
             }
 

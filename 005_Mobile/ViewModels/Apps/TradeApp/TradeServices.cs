@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.CId.Account;
@@ -30,6 +31,7 @@ using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Dialogs.PromptReview;
 using Mobile.ViewModels.Notifications;
+using Mobile.ViewModels.Services.AssetClass;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
 
@@ -50,6 +52,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         private readonly IPromptReviewService _promptReviewService;
         private readonly IMainThreadDispatcher _mainThreadDispatcher;
         private readonly IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> _closingDealCardFactory;
+        private readonly IAssetClassSettingsService _assetClassSettings;
         private readonly ICurrentLinkedAccountProvider _accountProvider;
 
         public TradeServices(
@@ -67,7 +70,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IUIThreadDispatcher uiThreadDispatcher,
             IMainThreadDispatcher mainThreadDispatcher,
             IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> closingDealCardFactory,
-            ICurrentLinkedAccountProvider accountProvider)
+            ICurrentLinkedAccountProvider accountProvider,
+            IAssetClassSettingsService assetClassSettings)
         {
             Trading = trading;
             QuoteSource = quoteSource;
@@ -83,6 +87,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             UIThreadDispatcher = uiThreadDispatcher;
             _mainThreadDispatcher = mainThreadDispatcher;
             _closingDealCardFactory = closingDealCardFactory;
+            _assetClassSettings = assetClassSettings;
             _accountProvider = accountProvider;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
         }
@@ -118,6 +123,13 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public DateTime ToUserTime(DateTime utc)
         {
             return UserTimeService.UtcToUserTime(utc);
+        }
+
+        /// <summary>The volume as the user chose to see the symbol's asset class: in lots ("0.02 lots") or in units ("2,000").</summary>
+        public string FormatVolume(ISymbol symbol, decimal volume)
+        {
+            string shown = _assetClassSettings.ToShownVolume(symbol, volume).ToString("#,0.##", CultureInfo.CurrentCulture);
+            return _assetClassSettings.IsInLots(symbol) ? shown + " lots" : shown;
         }
 
         /// <summary>

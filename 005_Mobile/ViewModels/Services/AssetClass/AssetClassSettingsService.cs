@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Common.Domain.Symbols;
 using Core.Container.Attributes;
 using Mobile.Infrastructure.PlatformSpecificSettings;
 
@@ -25,6 +26,16 @@ namespace Mobile.ViewModels.Services.AssetClass
         public void SetTradingMode(string assetClass, AssetClassTradingMode mode)
         {
             _storage.SetLong(Prefix + assetClass, (long)mode);
+        }
+
+        public bool IsInLots(ISymbol symbol)
+        {
+            return symbol.LotSize > 0 && GetTradingMode(symbol.AssetClass) == AssetClassTradingMode.Lots;
+        }
+
+        public decimal ToShownVolume(ISymbol symbol, decimal volume)
+        {
+            return IsInLots(symbol) ? volume / symbol.LotSize : volume;
         }
     }
 }

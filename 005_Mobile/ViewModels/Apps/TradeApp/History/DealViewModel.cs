@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Common.Domain.Trading;
@@ -22,7 +21,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
         {
             _deal = deal;
             SymbolStatus = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<ISymbolStatusViewModel>(new SymbolStatusViewModel(SymbolState.Tradable));
-            FormattedSize = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(deal.Volume.ToString("#,0.##", CultureInfo.CurrentCulture));
+            FormattedSize = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(services.FormatVolume(deal.Symbol, deal.Volume));
             OpeningTime = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<DateTime?>(services.ToUserTime(deal.OpenTimeUtc));
             ClosingTime = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<DateTime?>(services.ToUserTime(deal.CloseTimeUtc));
             ShowDealDetailsCommand = new MobileCommand(() => services.ShowDeal(deal));

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Traders;
@@ -26,7 +25,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
             _order = order;
             _feed = new SymbolQuotesFeed(services.QuoteSource, order.Symbol.Name);
             _feed.Changed += OnQuotesChanged;
-            FormattedSize = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(order.Volume.ToString("#,0.##", CultureInfo.CurrentCulture));
+            FormattedSize = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(services.FormatVolume(order.Symbol, order.Volume));
             SymbolStatus = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<ISymbolStatusViewModel>(new SymbolStatusViewModel(SymbolState.Tradable));
             OpenTime = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<DateTime?>(services.ToUserTime(order.OpenTimeUtc));
             CancelOrderSingleTapCommand = new MobileCommand(() => _ = services.CancelOrderAsync(order, false));

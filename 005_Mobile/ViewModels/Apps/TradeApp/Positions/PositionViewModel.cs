@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Common.Domain.Trading;
@@ -27,7 +26,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
             _feed = new SymbolQuotesFeed(services.QuoteSource, position.Symbol.Name);
             _feed.Changed += OnQuotesChanged;
             SymbolStatus = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<ISymbolStatusViewModel>(new SymbolStatusViewModel(SymbolState.Tradable));
-            FormattedSize = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(position.Volume.ToString("#,0.##", CultureInfo.CurrentCulture));
+            FormattedSize = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(services.FormatVolume(position.Symbol, position.Volume));
             EntryTime = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<DateTime?>(services.ToUserTime(position.OpenTimeUtc));
             CloseSingleTapCommand = new MobileCommand(() => _ = services.ClosePositionAsync(position, false));
             CloseDoubleTapCommand = new MobileCommand(() => _ = services.ClosePositionAsync(position, true));

@@ -14,6 +14,7 @@ using Core.Framework.Extension.Threading;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Accounts.Selector;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Services.AssetClass;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing
 {
@@ -26,12 +27,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing
     {
         private readonly TradeDeal _deal;
         private readonly string _currency;
+        private readonly IAssetClassSettingsService _assetClassSettings;
 
         public DealDetailsClosingDealMapCardViewModel(TradeDeal deal, ITrendBarSource trendBarSource, IUIThreadDispatcher uiThreadDispatcher,
             IUserTimeOffsetService userTimeOffsetService, ICurrentLinkedAccountProvider accountProvider, IBrokerLogoRepository logoRepository,
-            IBuildConfiguration buildConfiguration)
+            IBuildConfiguration buildConfiguration, IAssetClassSettingsService assetClassSettings)
         {
             _deal = deal;
+            _assetClassSettings = assetClassSettings;
             ICIdTraderAccount account = accountProvider.CurrentLinkedAccount.Value;
             _currency = account?.DepositCurrency ?? string.Empty;
             string brokerName = account?.BrokerName ?? buildConfiguration.OriginalBrokerName;
@@ -72,11 +75,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing
 
         public string FeesCurrency => _currency;
 
-        public string Volume => _deal.Volume.ToString("#,0.##", CultureInfo.CurrentCulture);
+        public string Volume => _assetClassSettings.ToShownVolume(_deal.Symbol, _deal.Volume).ToString("#,0.##", CultureInfo.CurrentCulture);
 
         public string VolumeDisplayName => MobileStrings.Volume;
 
-        public string VolumeUnit => "Units";
+        public string VolumeUnit => _assetClassSettings.IsInLots(_deal.Symbol) ? "Lots" : "Units";
 
         public string DeeplinkToShare { get; }
 
