@@ -42,7 +42,7 @@ namespace TradingServer
                 var stored = new Stored { UserId = userId, Kind = kind, Value = (JsonObject)value.DeepClone() };
                 stored.Value["brokerName"] = (string)value["brokerName"] ?? DefaultBroker;
                 stored.Value["id"] = _nextId++;
-                stored.Value["version"] = 1;
+                stored.Value["version"] = 1L;
                 _objects.Add(stored);
                 return Version(stored);
             }
