@@ -100,6 +100,13 @@ namespace Mobile.ViewModels.Apps.TradeApp
 
         public bool IsLoading => false;
 
+        /// <summary>Raised when the unit volumes show in (lots or units) changes; the lists show them again.</summary>
+        public event Action VolumeUnitChanged
+        {
+            add => _assetClassSettings.TradingModeChanged += value;
+            remove => _assetClassSettings.TradingModeChanged -= value;
+        }
+
         public ITradingService Trading { get; }
 
         public ISymbolQuoteSource QuoteSource { get; }

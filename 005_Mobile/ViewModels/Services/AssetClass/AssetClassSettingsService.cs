@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Common.Domain.Symbols;
 using Core.Container.Attributes;
@@ -16,6 +17,8 @@ namespace Mobile.ViewModels.Services.AssetClass
             _storage = storage;
         }
 
+        public event Action TradingModeChanged;
+
         public IReadOnlyList<string> AssetClasses { get; } = new[] { "Forex", "Metals", "Indices", "Commodities", "Crypto", "Stocks" };
 
         public AssetClassTradingMode GetTradingMode(string assetClass)
@@ -26,6 +29,7 @@ namespace Mobile.ViewModels.Services.AssetClass
         public void SetTradingMode(string assetClass, AssetClassTradingMode mode)
         {
             _storage.SetLong(Prefix + assetClass, (long)mode);
+            TradingModeChanged?.Invoke();
         }
 
         public bool IsInLots(ISymbol symbol)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Common.Domain.Symbols;
 
@@ -8,6 +9,9 @@ namespace Mobile.ViewModels.Services.AssetClass
     /// </summary>
     public interface IAssetClassSettingsService
     {
+        /// <summary>Raised when an asset class's mode changes.</summary>
+        event Action TradingModeChanged;
+
         IReadOnlyList<string> AssetClasses { get; }
 
         AssetClassTradingMode GetTradingMode(string assetClass);

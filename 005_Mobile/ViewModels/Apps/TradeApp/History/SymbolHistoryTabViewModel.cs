@@ -17,12 +17,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
             _symbolName = symbolName;
             _services = services;
             _services.Trading.Changed += Refresh;
+            _services.VolumeUnitChanged += Refresh;
             Refresh();
         }
 
         public override void Dispose()
         {
             _services.Trading.Changed -= Refresh;
+            _services.VolumeUnitChanged -= Refresh;
             base.Dispose();
         }
 

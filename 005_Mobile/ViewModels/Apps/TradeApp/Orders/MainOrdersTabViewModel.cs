@@ -15,12 +15,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
         {
             _services = services;
             _services.Trading.Changed += Refresh;
+            _services.VolumeUnitChanged += Refresh;
             Refresh();
         }
 
         public override void Dispose()
         {
             _services.Trading.Changed -= Refresh;
+            _services.VolumeUnitChanged -= Refresh;
             base.Dispose();
         }
 

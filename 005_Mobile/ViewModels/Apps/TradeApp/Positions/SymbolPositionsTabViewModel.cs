@@ -18,12 +18,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
             _symbolName = symbolName;
             _services = services;
             _services.Trading.Changed += Refresh;
+            _services.VolumeUnitChanged += Refresh;
             Refresh();
         }
 
         public override void Dispose()
         {
             _services.Trading.Changed -= Refresh;
+            _services.VolumeUnitChanged -= Refresh;
             base.Dispose();
         }
 
