@@ -29,7 +29,7 @@ namespace TradingServer
                 [1001] = new CopyStrategyBook(market, 1001, 10000m, ("EURUSD", 100000), ("GBPUSD", 100000), ("USDJPY", 100000)),
                 [1002] = new CopyStrategyBook(market, 1002, 5000m, ("EURUSD", 200000)),
                 [1003] = new CopyStrategyBook(market, 1003, 25000m, ("XAUUSD", 1000)),
-                [1004] = new CopyStrategyBook(market, 1004, 8000m, ("AUDUSD", 50000), ("USDCAD", 50000), ("USDCHF", 50000))
+                [1004] = new CopyStrategyBook(market, 1004, 8000m, ("USDCAD", 50000), ("USDCHF", 50000))
             };
         }
 
@@ -373,7 +373,7 @@ namespace TradingServer
                 {
                     JsonObject copied = (JsonObject)deal.DeepClone();
                     copied["size"] = Math.Round((int)deal["size"] * _share);
-                    copied["netPL"] = Math.Round((decimal)deal["netPL"] * _share, 2);
+                    copied["netPL"] = Math.Round((decimal)(double)deal["netPL"] * _share, 2);
                     Deals.Insert(0, copied);
                 }
             }

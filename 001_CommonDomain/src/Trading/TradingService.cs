@@ -24,10 +24,12 @@ namespace Common.Domain.Trading
     /// account's: market orders fill at once at the ask (buy) or bid (sell); pending orders fill when the price reaches
     /// them (limit orders at a better price, stop orders at a worse one, stop limit orders within their range of their stop
     /// price, else they wait as limit orders at it) or end at their expiry;
-    /// positions close at their take profit or stop loss (those set in pips are measured from the fill price); each close leaves a deal, whose P&amp;L the server books in
-    /// the account's balance, in its deposit currency (no commission or swap is charged). Each order's and position's
-    /// event of every account is kept and raised as <see cref="Traded"/>. A netting account holds one position per
-    /// symbol, which an opposite order reduces, closes or reverses; a market order given a range fills only within it.
+    /// positions close at their take profit or stop loss (those set in pips are measured from the fill price), a trailing stop loss
+    /// following the price at its distance; each close leaves a deal, whose P&amp;L, in the account's deposit
+    /// currency, the server books in the account's balance (no commission or swap is charged). Each order's and position's
+    /// event of every account is kept and raised as <see cref="Traded"/>. When an account's margin level falls to its
+    /// stop-out level, its most losing positions are closed until it is above (a stop out). A netting account holds one
+    /// position per symbol, which an opposite order reduces, closes or reverses; a market order given a range fills only within it.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ITradingService))]
     public sealed class TradingService : ITradingService
@@ -196,6 +198,7 @@ namespace Common.Domain.Trading
                 position.TakeProfit = takeProfit;
                 position.StopLoss = stopLoss;
                 position.IsTrailingStopLoss = isTrailingStopLoss;
+                position.TrailingDistance = null;
             }
 
             Changed?.Invoke();
@@ -304,6 +307,18 @@ namespace Common.Domain.Trading
             {
                 decimal closePrice = position.TradeSide == TradeSide.Buy ? bid : ask;
                 bool isBuy = position.TradeSide == TradeSide.Buy;
+                if (position.IsTrailingStopLoss && position.StopLoss.HasValue)
+                {
+                    // A trailing stop loss follows the price at its distance as the price moves in the position's favour.
+                    decimal distance = position.TrailingDistance ??= Math.Abs(closePrice - position.StopLoss.Value);
+                    decimal trailed = isBuy ? closePrice - distance : closePrice + distance;
+                    if (isBuy ? trailed > position.StopLoss : trailed < position.StopLoss)
+                    {
+                        position.StopLoss = trailed;
+                        changed = true;
+                    }
+                }
+
                 bool takeProfitHit = position.TakeProfit.HasValue && (isBuy ? closePrice >= position.TakeProfit : closePrice <= position.TakeProfit);
                 bool stopLossHit = position.StopLoss.HasValue && (isBuy ? closePrice <= position.StopLoss : closePrice >= position.StopLoss);
                 if (takeProfitHit || stopLossHit)
@@ -313,7 +328,38 @@ namespace Common.Domain.Trading
                 }
             }
 
-            return changed;
+            return StopOut(book) || changed;
+        }
+
+        /// <summary>
+        /// While the account's margin level is at or below its stop-out level, closes its most losing position (a stop
+        /// out); whether any was closed.
+        /// </summary>
+        private bool StopOut(Book book)
+        {
+            ICIdTraderAccount account = book.Account;
+            decimal balance = account?.Balance ?? 0m;
+            bool closed = false;
+            while (account != null && account.MarginStopoutLevel > 0m && book.Positions.Count > 0)
+            {
+                (decimal profit, decimal margin) = _quoteSource.ProfitAndMargin(book.Positions, account.Leverage, account.DepositCurrency);
+                if (margin <= 0m || (balance + profit) / margin * 100m > account.MarginStopoutLevel)
+                {
+                    break;
+                }
+
+                TradePosition worst = book.Positions
+                    .OrderBy(p => _quoteSource.ProfitAndMargin(new[] { p }, account.Leverage, account.DepositCurrency).Profit).First();
+                if (!_quoteSource.TryGetQuotes(worst.Symbol.Name, out Quote bid, out Quote ask))
+                {
+                    break;
+                }
+
+                balance += Close(book, worst, worst.Volume, bid.Price, ask.Price, TradeCloseReason.StopOut).NetProfit;
+                closed = true;
+            }
+
+            return closed;
         }
 
         private static bool IsReached(TradeOrder order, decimal bid, decimal ask)
@@ -409,6 +455,15 @@ namespace Common.Domain.Trading
             volume = Math.Min(volume, position.Volume);
             decimal closePrice = position.TradeSide == TradeSide.Buy ? bid : ask;
             decimal profit = position.ProfitAt(bid, ask) * volume / position.Volume;
+            // The deal keeps its P&L in the account's deposit currency, as the balance books it.
+            decimal rate = 1m;
+            bool isConverted = book.Account != null
+                && _quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, book.Account.DepositCurrency, out rate);
+            if (isConverted)
+            {
+                profit = Math.Round(profit * rate, 2);
+            }
+
             var deal = new TradeDeal(++_lastId, position.Id, position.Symbol, position.TradeSide, volume, position.EntryPrice,
                 closePrice, position.OpenTimeUtc, DateTime.UtcNow, profit, reason);
             book.Deals.Add(deal);
@@ -431,24 +486,26 @@ namespace Common.Domain.Trading
                 return deal;
             }
 
-            if (_quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, book.Account.DepositCurrency, out decimal rate))
+            if (isConverted)
             {
-                _ = BookProfitAsync(book.Account, Math.Round(profit * rate, 2));
+                _ = BookProfitAsync(book.Account, profit, position.Symbol.Name, volume);
             }
             else
             {
                 _logger.Warn($"No price converts the P&L of the {position.Symbol.Name} deal into {book.Account.DepositCurrency}, so it is not booked");
             }
+
             return deal;
         }
 
         /// <summary>
-        /// Has the server add a closed deal's P&amp;L to the account's balance, and takes the balance it answers with.
+        /// Has the server add a closed deal's P&amp;L to the account's balance (the deal's symbol and volume go with it, as the
+        /// partner program rewards them), and takes the balance it answers with.
         /// </summary>
-        private async Task BookProfitAsync(ICIdTraderAccount account, decimal profit)
+        private async Task BookProfitAsync(ICIdTraderAccount account, decimal profit, string symbolName, decimal volume)
         {
             RequestResult<JsonElement> result = await _connection.SendAsync("BookDealProfit",
-                new { accountId = account.CtidTraderAccountId, profit }, PublicCancellationToken.None);
+                new { accountId = account.CtidTraderAccountId, profit, symbolName, volume }, PublicCancellationToken.None);
             if (!result.Succeed)
             {
                 _logger.Warn($"The deal's P&L of {profit} was not booked in account {account.CtidTraderAccountId}: {result.Error.Description ?? result.Error.ErrorCode}");
