@@ -1,4 +1,4 @@
-// Stand-in for the broker's messages (each on a topic) and the market news of the events feed: a few items published at the server's start, in memory.
+// Stand-in for the broker's messages (each on a topic; one names the symbol it affects, one proposes an order on its symbol) and the market news of the events feed: a few items published at the server's start, in memory.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -24,6 +24,10 @@ namespace TradingServer
                      "Gold rose for a third day on a softer dollar.", "<p>Gold rose for a third day on a softer dollar.</p>"),
                 Item(4, "BrokerMessage", "Service", now.AddHours(-8), "Platform maintenance on Sunday",
                      "Sign-in may be slow for a few minutes.", "<p>Sign-in may be slow for a few minutes on Sunday morning.</p>"),
+                Item(5, "BrokerMessage", "Markets", now.AddHours(-3), "EURUSD margin rises before the ECB",
+                     "Margin on EURUSD doubles from Thursday.", "<p>Margin on EURUSD doubles from Thursday until the ECB decision.</p>", "EURUSD"),
+                Item(6, "BrokerMessage", "Markets", now.AddHours(-4), "Gold holds above support",
+                     "Buyers defend the support; a buy idea.", "<p>Buyers defend the support. A buy idea while it holds.</p>", "XAUUSD", "Buy"),
             };
         }
 
@@ -33,7 +37,8 @@ namespace TradingServer
             return new JsonObject { ["items"] = new JsonArray(_items.Select(i => (JsonNode)i.DeepClone()).ToArray()) };
         }
 
-        private static JsonObject Item(long id, string kind, string topic, DateTime utcTime, string title, string summary, string html)
+        private static JsonObject Item(long id, string kind, string topic, DateTime utcTime, string title, string summary, string html,
+            string symbol = null, string tradeSide = null)
         {
             return new JsonObject
             {
@@ -44,7 +49,9 @@ namespace TradingServer
                 ["title"] = title,
                 ["summary"] = summary,
                 ["html"] = html,
-                ["imageUrl"] = string.Empty
+                ["imageUrl"] = string.Empty,
+                ["symbol"] = symbol,
+                ["tradeSide"] = tradeSide
             };
         }
     }

@@ -35,6 +35,7 @@ namespace TradingServer
         private readonly BbspTargets _bbspTargets;
         private readonly AutochartistPatterns _autochartist;
         private readonly Sentiments _sentiments;
+        private readonly FeedEvents _feedEvents;
 
         public StandInServer(int port)
         {
@@ -49,6 +50,7 @@ namespace TradingServer
             _bbspTargets = new BbspTargets(_market);
             _autochartist = new AutochartistPatterns(_market);
             _sentiments = new Sentiments(_copy);
+            _feedEvents = new FeedEvents(_users, _market, _targets, _autochartist, _economicCalendar, _copy);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -101,7 +103,7 @@ namespace TradingServer
                             return;
                         }
 
-                        await writer.WriteLineAsync(Answer(line));
+                        await writer.WriteLineAsync(Answer(line, ((IPEndPoint)client.Client.RemoteEndPoint).Address.ToString()));
                     }
                 }
                 catch (Exception exception) when (exception is IOException || exception is OperationCanceledException)
@@ -123,7 +125,7 @@ namespace TradingServer
             await writer.WriteAsync($"HTTP/1.1 {status}\r\nContent-Type: application/json\r\nContent-Length: {Encoding.UTF8.GetByteCount(body)}\r\nConnection: close\r\n\r\n{body}");
         }
 
-        private string Answer(string line)
+        private string Answer(string line, string clientAddress)
         {
             var response = new JsonObject();
             try
@@ -131,7 +133,7 @@ namespace TradingServer
                 JsonObject request = JsonNode.Parse(line)?.AsObject() ?? throw new RequestFailedException("BadRequest", "Empty request");
                 response["id"] = request["id"]?.DeepClone();
                 JsonObject payload = request["payload"] as JsonObject ?? new JsonObject();
-                response["payload"] = Handle((string)request["type"], payload);
+                response["payload"] = Handle((string)request["type"], payload, clientAddress);
             }
             catch (RequestFailedException exception)
             {
@@ -145,18 +147,18 @@ namespace TradingServer
             return response.ToJsonString();
         }
 
-        private JsonNode Handle(string type, JsonObject payload)
+        private JsonNode Handle(string type, JsonObject payload, string clientAddress)
         {
             switch (type)
             {
                 case "SignUp":
-                    return _users.SignUp((string)payload["email"], (string)payload["password"]);
+                    return _feedEvents.SignedIn(_users.SignUp((string)payload["email"], (string)payload["password"]), clientAddress);
                 case "SignIn":
-                    return _users.SignIn((string)payload["login"], (string)payload["password"]);
+                    return _feedEvents.SignedIn(_users.SignIn((string)payload["login"], (string)payload["password"]), clientAddress);
                 case "SignInWithToken":
-                    return _users.SignInWithToken((string)payload["authToken"], (string)payload["reconnectToken"]);
+                    return _feedEvents.SignedIn(_users.SignInWithToken((string)payload["authToken"], (string)payload["reconnectToken"]), clientAddress);
                 case "SignInWithExternalToken":
-                    return _users.SignInWithExternalToken((string)payload["provider"], (string)payload["token"]);
+                    return _feedEvents.SignedIn(_users.SignInWithExternalToken((string)payload["provider"], (string)payload["token"]), clientAddress);
                 case "ResetPassword":
                     _users.ResetPassword((string)payload["login"]);
                     return new JsonObject();
@@ -196,13 +198,15 @@ namespace TradingServer
                 case "GetFollowers":
                     return _copy.GetFollowers((string)payload["authToken"]);
                 case "StartCopying":
-                    return _copy.StartCopying((string)payload["authToken"], (long?)payload["strategyProviderId"] ?? 0, (long?)payload["accountId"] ?? 0,
-                                              (decimal?)payload["deposit"] ?? 0, (decimal?)payload["equityStopLoss"] ?? 0);
+                    return _feedEvents.CopyingStarted((string)payload["authToken"], _copy.StartCopying((string)payload["authToken"], (long?)payload["strategyProviderId"] ?? 0,
+                                              (long?)payload["accountId"] ?? 0, (decimal?)payload["deposit"] ?? 0, (decimal?)payload["equityStopLoss"] ?? 0));
                 case "StopCopying":
                     _copy.StopCopying((string)payload["authToken"], (long?)payload["followerId"] ?? 0);
+                    _feedEvents.CopyingStopped((string)payload["authToken"], (long?)payload["followerId"] ?? 0);
                     return new JsonObject();
                 case "RestartCopying":
                     _copy.RestartCopying((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (long?)payload["accountId"] ?? 0, (decimal?)payload["equityStopLoss"] ?? 0);
+                    _feedEvents.CopyingRestarted((string)payload["authToken"], (long?)payload["followerId"] ?? 0);
                     return new JsonObject();
                 case "ChangeCopyingFunds":
                     _copy.ChangeFunds((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (decimal?)payload["amount"] ?? 0);
@@ -255,6 +259,8 @@ namespace TradingServer
                     return _bonuses.Get((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "GetFeedNews":
                     return _brokerNews.Get((string)payload["authToken"]);
+                case "GetFeedEvents":
+                    return _feedEvents.Get((string)payload["authToken"]);
                 case "SetEmailStatements":
                     return _copy.SetEmailStatements((string)payload["authToken"], (bool?)payload["enabled"] ?? false);
                 case "GetBrokers":
