@@ -56,7 +56,7 @@ namespace Mobile.Tests
             var filters = new BlotterFilterRepository();
             var updates = new BlotterFilterPartialUpdateService(filters, new PartialUpdateRequestToBlotterFilterTranslator());
             var repository = new BlotterItemRepository(new CopyTradingConnection(connection, signIn), filters,
-                new TradingBlotterItems(trading), updates);
+                new TradingBlotterItems(trading), new FeedEventItems(new SymbolRepository(new CopyTradingConnection(connection, signIn))), updates);
             var navigation = NavigationSubstitute.Create();
             var feed = new BlotterAppViewModel(repository, new BlotterItemViewModelFactory(navigation, Substitute.For<IFollowerRepository>(), null, null,
                 Substitute.For<IBlotterSymbolValueFormatterService>()), navigation);
@@ -77,11 +77,11 @@ namespace Mobile.Tests
             await Until(() => feed.Items.Any(i => i is IMarketOrderFilledItemViewModel));
 
             // A topic of the broker's messages turned off on its own screen hides its messages only.
-            await Until(() => filters.Filter.BrokerMessages.Count == 2);
+            await Until(() => filters.Filter.BrokerMessages.Count == 3);
             var topics = new BrokerMessagesViewModel(filters, updates).AllItemsGroupViewModel.Items.First(i => i.Title == "Service");
             topics.IsChecked = false;
             topics.ToggleIsCheckedCommand.Execute(null);
-            await Until(() => feed.Items.OfType<IBrokerNewsItemViewModel>().Count() == 1);
+            await Until(() => feed.Items.OfType<IBrokerNewsItemViewModel>().Count() == 3);
 
             feed.Items.OfType<IFxStreetNewsItemViewModel>().First().ShowDetailsCommand.Execute(null);
             navigation.Received(1).Navigate(Arg.Is<HtmlViewerViewModel>(d => d.Html.Length > 0));

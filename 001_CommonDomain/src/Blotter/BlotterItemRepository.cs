@@ -22,8 +22,9 @@ namespace Common.Domain.Blotter
 {
     /// <summary>
     /// The feed of the signed-in user, newest first: the trading accounts the user opened, their
-    /// deposits and withdrawals, the broker's messages and the market news, as the server lists them, and the user's trading, less what the filter switches off: kinds, broker message topics (a topic seen first joins the filter, on), accounts, and signals of symbols whose aliases it does not hold. The whole feed comes in one load, at
-    /// sign-in, on refresh and after each change of the filter; an event keeps its object across loads. New trading
+    /// deposits and withdrawals, the broker's messages and the market news, the signals, calendar releases, sign-ins and
+    /// copy events the server sends for the feed, and the user's trading, less what the filter switches off: kinds, broker message topics (a topic seen first joins the filter, on), accounts, and signals of symbols whose aliases it does not hold. The whole feed comes in one load, at
+    /// sign-in, on refresh and after each change of the filter; an account's, a transaction's or a message's event keeps its object across loads. New trading
     /// events wait for the next load (HasUpdates).
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(IBlotterItemRepository))]
@@ -34,6 +35,7 @@ namespace Common.Domain.Blotter
         private readonly CopyTradingConnection _connection;
         private readonly BlotterFilterRepository _filterRepository;
         private readonly TradingBlotterItems _trades;
+        private readonly FeedEventItems _events;
         private readonly IBlotterFilterPartialUpdateService _updateService;
         private readonly FeedItems _items = new FeedItems();
         private readonly Dictionary<long, IBlotterItem> _known = new Dictionary<long, IBlotterItem>();
@@ -41,11 +43,12 @@ namespace Common.Domain.Blotter
         private bool _isLoading;
 
         public BlotterItemRepository(CopyTradingConnection connection, BlotterFilterRepository filterRepository, TradingBlotterItems trades,
-            IBlotterFilterPartialUpdateService updateService)
+            FeedEventItems events, IBlotterFilterPartialUpdateService updateService)
         {
             _connection = connection;
             _filterRepository = filterRepository;
             _trades = trades;
+            _events = events;
             _updateService = updateService;
             _trades.Added += () => _hasUpdates.Set(true);
             _connection.Ready += Refresh;
@@ -113,6 +116,7 @@ namespace Common.Domain.Blotter
 
                 CIdTraderAccount[] accounts = result.Response.GetProperty("accounts").Deserialize<CIdTraderAccount[]>(CopyTradingConnection.Options);
                 RequestResult<JsonElement> news = await _connection.SendAsync("GetFeedNews", null, PublicCancellationToken.None);
+                RequestResult<JsonElement> events = await _connection.SendAsync("GetFeedEvents", null, PublicCancellationToken.None);
                 IEnumerable<IBlotterItem> items = accounts.Select(AccountCreated);
                 foreach (CIdTraderAccount account in accounts)
                 {
@@ -121,6 +125,11 @@ namespace Common.Domain.Blotter
                     {
                         items = items.Concat(Funds(account, transactions.Response.GetProperty("transactions")));
                     }
+                }
+
+                if (events.Succeed)
+                {
+                    items = items.Concat(await _events.CreateAsync(events.Response.GetProperty("events"), accounts));
                 }
 
                 if (news.Succeed)
@@ -248,7 +257,7 @@ namespace Common.Domain.Blotter
             string html = news.GetProperty("html").GetString();
             string imageUrl = news.GetProperty("imageUrl").GetString();
             IBlotterItem item = news.GetProperty("kind").GetString() == "BrokerMessage"
-                ? new BrokerMessageNewsItem(id, time, title, html, imageUrl, news.GetProperty("topic").GetString())
+                ? _events.BrokerMessage(id, time, title, html, imageUrl, news)
                 : new BlotterNewsItem(id, time, title, news.GetProperty("summary").GetString(), html, imageUrl);
             return Known(-id, item);
         }

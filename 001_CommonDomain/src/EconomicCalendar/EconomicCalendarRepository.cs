@@ -39,12 +39,7 @@ namespace Common.Domain.EconomicCalendar
 
             return result.Response.GetProperty("events").EnumerateArray()
                 .Where(item => wanted.Contains(item.GetProperty("currency").GetString()))
-                .Select(item => (IEconomicEventInfo)new EconomicEventInfo(
-                    item.GetProperty("title").GetString(),
-                    item.GetProperty("country").GetString(),
-                    item.GetProperty("currency").GetString(),
-                    item.GetProperty("importance").GetInt32(),
-                    DateTimeOffset.FromUnixTimeMilliseconds(item.GetProperty("time").GetInt64()).UtcDateTime))
+                .Select(item => (IEconomicEventInfo)EconomicEventInfo.Read(item))
                 .OrderBy(e => e.Time)
                 .ToArray();
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Text.Json;
 
 namespace Common.Domain.EconomicCalendar
 {
@@ -22,5 +23,16 @@ namespace Common.Domain.EconomicCalendar
         public int Importance { get; }
 
         public DateTime Time { get; }
+
+        /// <summary>The event as the server writes it.</summary>
+        public static EconomicEventInfo Read(JsonElement item)
+        {
+            return new EconomicEventInfo(
+                item.GetProperty("title").GetString(),
+                item.GetProperty("country").GetString(),
+                item.GetProperty("currency").GetString(),
+                item.GetProperty("importance").GetInt32(),
+                DateTimeOffset.FromUnixTimeMilliseconds(item.GetProperty("time").GetInt64()).UtcDateTime);
+        }
     }
 }

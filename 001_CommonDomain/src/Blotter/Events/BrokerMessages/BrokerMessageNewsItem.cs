@@ -9,7 +9,15 @@ namespace Common.Domain.Blotter.Events.BrokerMessages
     public class BrokerMessageNewsItem : BlotterItemBase, IBrokerMessageNewsItem
     {
         public BrokerMessageNewsItem(long id, DateTime utcItemTime, string title, string htmlDescription, string imageUrl, string topic)
-            : base(id, string.IsNullOrEmpty(imageUrl) ? BlotterItemType.BrokerMessageNews : BlotterItemType.BrokerMessageNewsWithImage, utcItemTime, "BrokerMessage")
+            : this(id, string.IsNullOrEmpty(imageUrl) ? BlotterItemType.BrokerMessageNews : BlotterItemType.BrokerMessageNewsWithImage, utcItemTime, title,
+                htmlDescription, imageUrl, topic)
+        {
+        }
+
+        /// <summary>A message of a kind with its own row: one naming a symbol, one proposing an order.</summary>
+        protected BrokerMessageNewsItem(long id, BlotterItemType itemType, DateTime utcItemTime, string title, string htmlDescription, string imageUrl,
+            string topic)
+            : base(id, itemType, utcItemTime, "BrokerMessage")
         {
             Title = title;
             HtmlDescription = htmlDescription;

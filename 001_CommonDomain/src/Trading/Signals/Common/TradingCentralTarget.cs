@@ -1,4 +1,5 @@
 using System;
+using System.Text.Json;
 using Common.Domain.Traders;
 
 namespace Common.Domain.Trading.Signals.Common
@@ -26,5 +27,13 @@ namespace Common.Domain.Trading.Signals.Common
         public double PivotPrice { get; }
 
         public DateTime CreatedAt { get; }
+
+        /// <summary>The target as the server writes it.</summary>
+        public static TradingCentralTarget Read(JsonElement target)
+        {
+            return new TradingCentralTarget(target.GetProperty("symbolName").GetString(), Enum.Parse<TradeSide>(target.GetProperty("tradeSide").GetString()),
+                                            target.GetProperty("targetPrice").GetDouble(), target.GetProperty("pivotPrice").GetDouble(),
+                                            DateTimeOffset.FromUnixTimeMilliseconds(target.GetProperty("createdAt").GetInt64()).UtcDateTime);
+        }
     }
 }

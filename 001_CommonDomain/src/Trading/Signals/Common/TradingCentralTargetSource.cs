@@ -3,7 +3,6 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using Common.Domain.Connection.Tasks;
 using Common.Domain.Copy;
-using Common.Domain.Traders;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 
@@ -32,10 +31,7 @@ namespace Common.Domain.Trading.Signals.Common
                 return null;
             }
 
-            JsonElement target = result.Response;
-            return new TradingCentralTarget(target.GetProperty("symbolName").GetString(), Enum.Parse<TradeSide>(target.GetProperty("tradeSide").GetString()),
-                                            target.GetProperty("targetPrice").GetDouble(), target.GetProperty("pivotPrice").GetDouble(),
-                                            DateTimeOffset.FromUnixTimeMilliseconds(target.GetProperty("createdAt").GetInt64()).UtcDateTime);
+            return TradingCentralTarget.Read(result.Response);
         }
     }
 }

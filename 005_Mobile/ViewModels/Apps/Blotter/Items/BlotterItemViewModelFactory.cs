@@ -73,7 +73,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                         new MobileCommand(_navigationService.Navigate<AutochartistSymbolAliasesViewModel>));
                 case ITargetBlotterItem target:
                     return new TargetBlotterItemViewModel(target, _navigationService,
-                        new MobileCommand(_navigationService.Navigate<TradingCentralSymbolAliasesViewModel>));
+                        new MobileCommand(_navigationService.Navigate<TradingCentralSymbolAliasesViewModel>), _formatter);
                 case IPendingOrderFilledBlotterItem pendingOrderFilled:
                     return new PendingOrderFilledItemViewModel(pendingOrderFilled, ShowDetails(pendingOrderFilled.EventInfo.PositionId), _formatter);
                 case IPositionModifiedBlotterItem positionModified:

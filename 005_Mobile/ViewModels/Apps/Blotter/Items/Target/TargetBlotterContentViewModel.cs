@@ -1,6 +1,9 @@
 using System.Globalization;
+using System.Threading.Tasks;
+using Common.Domain.Blotter;
 using Common.Domain.Blotter.Events;
 using Common.Domain.Trading.Signals.Common;
+using Core.Framework.Extension.Cancellation;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Targets.Common.Trade;
@@ -11,19 +14,22 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.Blotter.Items.Target
 {
     /// <summary>
-    /// A Trading Central target in words: side, symbol, target and pivot prices; its details open the
-    /// target details screen.
+    /// A Trading Central target in words: side, symbol, target and pivot prices (with the symbol's digits once the
+    /// formatter has them); its details open the target details screen.
     /// </summary>
     public sealed class TargetBlotterContentViewModel : ViewModelBase, ITargetBlotterContentViewModel
     {
         private readonly TargetBlotterImageViewModel _image = new TargetBlotterImageViewModel();
 
-        public TargetBlotterContentViewModel(ITargetBlotterItem item, INavigationService navigationService, IMobileCommand showSettingsCommand)
+        private string _storySummary;
+
+        public TargetBlotterContentViewModel(ITargetBlotterItem item, INavigationService navigationService, IMobileCommand showSettingsCommand,
+            IBlotterSymbolValueFormatterService formatter)
         {
             ITradingCentralTarget target = item.TradingCentralTarget;
             StoryTitle = $"{target.TradeSide} {target.SymbolName}";
-            StorySummary = string.Format(MobileStrings.Target_0, target.TargetPrice.ToString(CultureInfo.CurrentCulture))
-                + $", {target.PivotPrice.ToString(CultureInfo.CurrentCulture)}";
+            _storySummary = Summary(target.TargetPrice.ToString(CultureInfo.CurrentCulture), target.PivotPrice.ToString(CultureInfo.CurrentCulture));
+            _ = FormatPricesAsync(target, formatter);
             Term = target.CreatedAt.ToLocalTime().ToString("dd.MM.yyyy", CultureInfo.CurrentCulture);
             ShowSettingsCommand = showSettingsCommand;
             ShowDetailsCommand = new MobileCommand(() => navigationService.Navigate(() => new BlotterTargetDetailsViewModel(
@@ -32,7 +38,11 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Target
 
         public string StoryTitle { get; }
 
-        public string StorySummary { get; }
+        public string StorySummary
+        {
+            get => _storySummary;
+            private set => SetProperty(ref _storySummary, value);
+        }
 
         public string Term { get; }
 
@@ -46,5 +56,16 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Target
         public IMobileCommand ShowDetailsCommand { get; }
 
         public IMobileCommand ShowSettingsCommand { get; }
+
+        private static string Summary(string targetPrice, string pivotPrice)
+        {
+            return string.Format(MobileStrings.Target_0, targetPrice) + $", {pivotPrice}";
+        }
+
+        private async Task FormatPricesAsync(ITradingCentralTarget target, IBlotterSymbolValueFormatterService formatter)
+        {
+            string targetPrice = await formatter.Format(target.SymbolName, target.TargetPrice, PublicCancellationToken.None);
+            StorySummary = Summary(targetPrice, await formatter.Format(target.SymbolName, target.PivotPrice, PublicCancellationToken.None));
+        }
     }
 }

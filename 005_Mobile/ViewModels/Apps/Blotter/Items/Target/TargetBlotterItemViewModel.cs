@@ -1,3 +1,4 @@
+using Common.Domain.Blotter;
 using Common.Domain.Blotter.Events;
 using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
@@ -6,10 +7,11 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Target
 {
     public sealed class TargetBlotterItemViewModel : BlotterItemViewModelBase, ITargetBlotterItemViewModel
     {
-        public TargetBlotterItemViewModel(ITargetBlotterItem item, INavigationService navigationService, IMobileCommand showSettingsCommand)
+        public TargetBlotterItemViewModel(ITargetBlotterItem item, INavigationService navigationService, IMobileCommand showSettingsCommand,
+            IBlotterSymbolValueFormatterService formatter)
             : base(item, item.SymbolModel?.Name ?? item.TradingCentralTarget.SymbolName)
         {
-            ContentViewModel = new TargetBlotterContentViewModel(item, navigationService, showSettingsCommand);
+            ContentViewModel = new TargetBlotterContentViewModel(item, navigationService, showSettingsCommand, formatter);
         }
 
         public ITargetBlotterContentViewModel ContentViewModel { get; }
