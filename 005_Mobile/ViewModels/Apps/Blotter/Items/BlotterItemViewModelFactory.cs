@@ -67,7 +67,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                 case IMarketOrderFilledBlotterItem marketOrderFilled:
                     return new MarketOrderFilledItemViewModel(marketOrderFilled, ShowDetails(marketOrderFilled.EventInfo.PositionId), _formatter);
                 case IPositionClosedBlotterItem positionClosed:
-                    return new PositionClosedItemViewModel(positionClosed, Close(positionClosed.EventInfo.PositionId), _formatter);
+                    return new PositionClosedItemViewModel(positionClosed, CloseOrShowDetails(positionClosed.EventInfo.PositionId), _formatter);
                 case IAutochartistBlotterItem autochartist:
                     return new AutochartistItemViewModel(autochartist, _navigationService.Navigate,
                         new MobileCommand(_navigationService.Navigate<AutochartistSymbolAliasesViewModel>));
@@ -77,7 +77,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                 case IPendingOrderFilledBlotterItem pendingOrderFilled:
                     return new PendingOrderFilledItemViewModel(pendingOrderFilled, ShowDetails(pendingOrderFilled.EventInfo.PositionId), _formatter);
                 case IPositionModifiedBlotterItem positionModified:
-                    return new PositionModifiedItemViewModel(positionModified, ShowDetails(positionModified.EventInfo.PositionId), _formatter);
+                    return new PositionModifiedItemViewModel(positionModified, CloseOrShowDetails(positionModified.EventInfo.PositionId), _formatter);
                 case ICopyFollowerAddedFundsBlotterItem addedFunds:
                     return new CopyFollowerAddedFundsItemViewModel(addedFunds);
                 case ICopyFollowerWithdrewFundsBlotterItem withdrewFunds:
@@ -177,10 +177,16 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
         }
 
         /// <summary>
-        /// Closes what is left open of the position, after the user agrees; offered while it is open.
+        /// While the position is open (part of it closed or changed), closes what is left of it after the user agrees;
+        /// once it is closed, opens the deal that closed it.
         /// </summary>
-        private IPositionActionViewModel Close(long positionId)
+        private IPositionActionViewModel CloseOrShowDetails(long positionId)
         {
+            if (OpenPosition(positionId) == null)
+            {
+                return ShowDetails(positionId);
+            }
+
             return new PositionActionViewModel(MobileStrings.Close, new MobileCommand(
                 () => _ = _tradeServices.ClosePositionAsync(OpenPosition(positionId), false),
                 () => OpenPosition(positionId) != null));
