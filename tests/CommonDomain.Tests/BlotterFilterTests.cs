@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Domain.Blotter;
 using Common.Domain.Blotter.Events;
 using Common.Domain.Blotter.Filter;
 using Common.Domain.Blotter.Filter.Update;
@@ -71,6 +73,16 @@ namespace CommonDomain.Tests
             _filterRepository.Filter.Returns(Filter(new[] { c, a }, new ICIdTraderAccount[0]));
             Assert.True(await service.UpdateAccountsAsync(_token));
             Assert.Null(_sent);
+        }
+
+        [Fact]
+        public void TheFeedHidesTheEventsOfAnAccountSwitchedOff()
+        {
+            ICIdTraderAccount demo = Account(1), live = Account(2);
+            var filter = new BlotterFilter(null, new[] { demo }, new[] { live }, null, null, null, null);
+
+            Assert.True(BlotterItemRepository.IsShown(new DepositBlotterItem(demo, 1, DateTime.UtcNow, 100m, null, 100m), filter));
+            Assert.False(BlotterItemRepository.IsShown(new DepositBlotterItem(live, 2, DateTime.UtcNow, 100m, null, 100m), filter));
         }
 
         [Fact]

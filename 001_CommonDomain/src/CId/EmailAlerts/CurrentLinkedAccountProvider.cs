@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
+using Common.Domain.Account.Events;
 using Common.Domain.Application.Ready;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection.Tasks;
@@ -18,8 +19,8 @@ namespace Common.Domain.CId.EmailAlerts
     /// <summary>
     /// The account the user works in: the one last switched to, else the first the server lists.
     /// The accounts are loaded when the user signs in, again after each load of the copyings (money moves
-    /// between them and the accounts), and on a switch to an account not loaded yet (one made since), which is
-    /// applied once it is. The accounts loaded are the user's linked accounts, ready once first loaded.
+    /// between them and the accounts) and after an account is made, and on a switch to an account not loaded yet (one
+    /// made since), which is applied once it is. The accounts loaded are the user's linked accounts, ready once first loaded.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ICurrentLinkedAccountProvider), typeof(CurrentLinkedAccountProvider), typeof(ILoginableLinkedAccountRepository))]
     public sealed class CurrentLinkedAccountProvider : ReadyStatusProviderBase, ICurrentLinkedAccountProvider, ILoginableLinkedAccountRepository
@@ -29,11 +30,13 @@ namespace Common.Domain.CId.EmailAlerts
         private List<CIdTraderAccount> _accounts = new List<CIdTraderAccount>();
         private long? _currentAccountId;
 
-        public CurrentLinkedAccountProvider(CopyTradingConnection connection, FollowerRepository followerRepository)
+        public CurrentLinkedAccountProvider(CopyTradingConnection connection, FollowerRepository followerRepository,
+            IAccountCreatedEventSource accountCreatedEventSource)
         {
             _connection = connection;
             _connection.Ready += () => _ = ReloadAsync();
             followerRepository.Reloaded += () => _ = ReloadAsync();
+            accountCreatedEventSource.AccountCreated += created => _ = ReloadAsync();
             if (_connection.IsReady)
             {
                 _ = ReloadAsync();
