@@ -63,7 +63,7 @@ namespace Mobile.Tests
             INavigatableViewModel opened = null;
             navigation.Navigate(Arg.Do<INavigatableViewModel>(viewModel => opened = viewModel));
             var services = new SymbolOverviewServices(null, userTime, null, null, null, null, null, null, navigation, null, null, null, null, depth, calendar,
-                                                      new AffectedSymbolsService(symbolRepository, null, navigation), uiThread, null);
+                                                      new AffectedSymbolsService(symbolRepository, null, navigation), uiThread, null, null, null, null);
 
             var depthCard = new SymbolOverviewMarketDepthCardViewModel(_symbols[0], null, services);
             Assert.True(depthCard.CollectionViewModel.IsEmpty);
@@ -107,7 +107,7 @@ namespace Mobile.Tests
             var unheldCard = new SymbolOverviewSentimentsCardViewModel("AUDUSD", sentiments);
             var autochartistCard = new SymbolOverviewAutochartistsCardViewModel("EURUSD", "EURUSD", "Elronex", new AutochartistRepository(serverConnection),
                                                                                 time => time, navigation);
-            for (int wait = 0; wait < 200 && !(sentimentsCard.Visibility == SymbolSentimentVisibility.BottomCard && autochartistCard.IsVisible); wait++)
+            for (int wait = 0; wait < 200 && !(sentimentsCard.Visibility == SymbolSentimentVisibility.BottomCard && autochartistCard.AutochartistViewModel != null); wait++)
             {
                 await Task.Delay(50);
             }

@@ -8,6 +8,7 @@ using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Connection.Tasks;
 using Common.Domain.Copy;
+using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
@@ -20,10 +21,13 @@ namespace Common.Domain.Trading
     /// <summary>
     /// Keeps each trading account's trading in memory, priced by the symbols' quotes, and gives the current linked
     /// account's: market orders fill at once at the ask (buy) or bid (sell); pending orders fill when the price reaches
-    /// them (limit orders at a better price, stop and stop limit orders at a worse one) or end at their expiry;
-    /// positions close at their take profit or stop loss; each close leaves a deal, whose P&amp;L the server books in
-    /// the account's balance, in its deposit currency (no commission or swap is charged). Each order's and position's
-    /// event of every account is kept and raised as <see cref="Traded"/>.
+    /// them (limit orders at a better price, stop orders at a worse one, stop limit orders within their range of their stop
+    /// price, else they wait as limit orders at it) or end at their expiry;
+    /// positions close at their take profit or stop loss (those set in pips are measured from the fill price), a trailing stop loss
+    /// following the price at its distance; each close leaves a deal, whose P&amp;L, in the account's deposit
+    /// currency, the server books in the account's balance (no commission or swap is charged). Each order's and position's
+    /// event of every account is kept and raised as <see cref="Traded"/>. When an account's margin level falls to its
+    /// stop-out level, its most losing positions are closed until it is above (a stop out).
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ITradingService))]
     public sealed class TradingService : ITradingService
@@ -128,6 +132,29 @@ namespace Common.Domain.Trading
 
         public string ClosePosition(long positionId, decimal? volume = null)
         {
+            return OnPosition(positionId, (book, position, bid, ask) =>
+                Close(book, position, volume ?? position.Volume, bid, ask, TradeCloseReason.User));
+        }
+
+        public string ReversePosition(long positionId)
+        {
+            return OnPosition(positionId, (book, position, bid, ask) =>
+            {
+                decimal volume = position.Volume;
+                TradeSide opposite = position.TradeSide == TradeSide.Buy ? TradeSide.Sell : TradeSide.Buy;
+                TradeDeal deal = Close(book, position, volume, bid, ask, TradeCloseReason.User, false);
+                TradePosition reversed = Open(book, new TradeOrder(position.Symbol, OrderType.Market, opposite, volume, null, null, null, false, null,
+                    position.Comment), opposite == TradeSide.Buy ? ask : bid, false);
+                Add(new TradeEvent(TradeEventKind.PositionModified, book.Account, null, reversed, deal, volume, PositionModifiedType.Reversed));
+            });
+        }
+
+        /// <summary>
+        /// Does the user's operation on the current account's position at its symbol's bid and ask; the error text when
+        /// the position is closed or has no price.
+        /// </summary>
+        private string OnPosition(long positionId, Action<Book, TradePosition, decimal, decimal> operation)
+        {
             lock (_sync)
             {
                 Book book = Current;
@@ -142,7 +169,7 @@ namespace Common.Domain.Trading
                     return $"There is no price of {position.Symbol.Name} yet.";
                 }
 
-                Close(book, position, volume ?? position.Volume, bid.Price, ask.Price, TradeCloseReason.User);
+                operation(book, position, bid.Price, ask.Price);
             }
 
             Notify(true);
@@ -162,12 +189,14 @@ namespace Common.Domain.Trading
                 position.TakeProfit = takeProfit;
                 position.StopLoss = stopLoss;
                 position.IsTrailingStopLoss = isTrailingStopLoss;
+                position.TrailingDistance = null;
             }
 
             Changed?.Invoke();
         }
 
-        public void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc)
+        public void ModifyOrder(long orderId, decimal volume, decimal? price, decimal? takeProfit, decimal? stopLoss, bool isTrailingStopLoss, DateTime? expiryUtc,
+            decimal? limitRange = null)
         {
             lock (_sync)
             {
@@ -181,8 +210,11 @@ namespace Common.Domain.Trading
                 order.Price = price ?? order.Price;
                 order.TakeProfit = takeProfit;
                 order.StopLoss = stopLoss;
+                order.TakeProfitPips = null;
+                order.StopLossPips = null;
                 order.IsTrailingStopLoss = isTrailingStopLoss;
                 order.ExpiryUtc = expiryUtc;
+                order.LimitRange = limitRange ?? order.LimitRange;
             }
 
             Changed?.Invoke();
@@ -245,8 +277,19 @@ namespace Common.Domain.Trading
                 }
                 else if (IsReached(order, bid, ask))
                 {
-                    book.Orders.Remove(order);
-                    Open(book, order, order.TradeSide == TradeSide.Buy ? ask : bid);
+                    decimal market = order.TradeSide == TradeSide.Buy ? ask : bid;
+                    decimal pipSize = order.Symbol.GetDigitsInfo().PipSize;
+                    if (order.OrderType == OrderType.StopLimit && Math.Abs(market - order.Price.Value) > (order.LimitRange ?? 0m) * pipSize)
+                    {
+                        // Reached beyond its range, a stop limit order waits as a limit order at its stop price.
+                        order.OrderType = OrderType.Limit;
+                    }
+                    else
+                    {
+                        book.Orders.Remove(order);
+                        Open(book, order, market);
+                    }
+
                     changed = true;
                 }
             }
@@ -255,6 +298,18 @@ namespace Common.Domain.Trading
             {
                 decimal closePrice = position.TradeSide == TradeSide.Buy ? bid : ask;
                 bool isBuy = position.TradeSide == TradeSide.Buy;
+                if (position.IsTrailingStopLoss && position.StopLoss.HasValue)
+                {
+                    // A trailing stop loss follows the price at its distance as the price moves in the position's favour.
+                    decimal distance = position.TrailingDistance ??= Math.Abs(closePrice - position.StopLoss.Value);
+                    decimal trailed = isBuy ? closePrice - distance : closePrice + distance;
+                    if (isBuy ? trailed > position.StopLoss : trailed < position.StopLoss)
+                    {
+                        position.StopLoss = trailed;
+                        changed = true;
+                    }
+                }
+
                 bool takeProfitHit = position.TakeProfit.HasValue && (isBuy ? closePrice >= position.TakeProfit : closePrice <= position.TakeProfit);
                 bool stopLossHit = position.StopLoss.HasValue && (isBuy ? closePrice <= position.StopLoss : closePrice >= position.StopLoss);
                 if (takeProfitHit || stopLossHit)
@@ -264,7 +319,38 @@ namespace Common.Domain.Trading
                 }
             }
 
-            return changed;
+            return StopOut(book) || changed;
+        }
+
+        /// <summary>
+        /// While the account's margin level is at or below its stop-out level, closes its most losing position (a stop
+        /// out); whether any was closed.
+        /// </summary>
+        private bool StopOut(Book book)
+        {
+            ICIdTraderAccount account = book.Account;
+            decimal balance = account?.Balance ?? 0m;
+            bool closed = false;
+            while (account != null && account.MarginStopoutLevel > 0m && book.Positions.Count > 0)
+            {
+                (decimal profit, decimal margin) = _quoteSource.ProfitAndMargin(book.Positions, account.Leverage, account.DepositCurrency);
+                if (margin <= 0m || (balance + profit) / margin * 100m > account.MarginStopoutLevel)
+                {
+                    break;
+                }
+
+                TradePosition worst = book.Positions
+                    .OrderBy(p => _quoteSource.ProfitAndMargin(new[] { p }, account.Leverage, account.DepositCurrency).Profit).First();
+                if (!_quoteSource.TryGetQuotes(worst.Symbol.Name, out Quote bid, out Quote ask))
+                {
+                    break;
+                }
+
+                balance += Close(book, worst, worst.Volume, bid.Price, ask.Price, TradeCloseReason.StopOut).NetProfit;
+                closed = true;
+            }
+
+            return closed;
         }
 
         private static bool IsReached(TradeOrder order, decimal bid, decimal ask)
@@ -277,29 +363,64 @@ namespace Common.Domain.Trading
                 : (isBuy ? market >= price : market <= price);
         }
 
-        private void Open(Book book, TradeOrder order, decimal price)
+        /// <summary>
+        /// Opens a position as the order asks, at the price; reported as the order's fill unless not <paramref name="isReported"/>.
+        /// </summary>
+        private TradePosition Open(Book book, TradeOrder order, decimal price, bool isReported = true)
         {
             var position = new TradePosition(++_lastId, order.Symbol, order.TradeSide, order.Volume, price, DateTime.UtcNow, order.Comment)
             {
-                TakeProfit = order.TakeProfit,
-                StopLoss = order.StopLoss,
+                TakeProfit = FromFillPrice(order, order.TakeProfitPips, price, false) ?? order.TakeProfit,
+                StopLoss = FromFillPrice(order, order.StopLossPips, price, true) ?? order.StopLoss,
                 IsTrailingStopLoss = order.IsTrailingStopLoss,
                 OrderId = order.Id == 0 ? (long?)null : order.Id
             };
             book.Positions.Add(position);
-            Add(new TradeEvent(order.Id == 0 ? TradeEventKind.MarketOrderFilled : TradeEventKind.PendingOrderFilled, book.Account, order,
-                position, null, order.Volume));
+            if (isReported)
+            {
+                Add(new TradeEvent(order.Id == 0 ? TradeEventKind.MarketOrderFilled : TradeEventKind.PendingOrderFilled, book.Account, order,
+                    position, null, order.Volume));
+            }
+
+            return position;
+        }
+
+        /// <summary>
+        /// The price of a protection set in pips, that far from the fill price: a buy's take profit above it and its stop
+        /// loss below, a sell's the other way round; null when it is not set in pips.
+        /// </summary>
+        private static decimal? FromFillPrice(TradeOrder order, decimal? pips, decimal fillPrice, bool isLoss)
+        {
+            if (!pips.HasValue)
+            {
+                return null;
+            }
+
+            DigitsInfo digits = order.Symbol.GetDigitsInfo();
+            decimal distance = pips.Value * digits.PipSize;
+            bool above = (order.TradeSide == TradeSide.Buy) != isLoss;
+            return Math.Round(above ? fillPrice + distance : fillPrice - distance, Math.Max(0, digits.Digits));
         }
 
         /// <summary>
         /// Closes the volume of the position for the reason, leaving a deal: the position closed, or modified when part
-        /// of it closed or a stop out closed it.
+        /// of it closed or a stop out closed it (unless not <paramref name="isReported"/>).
         /// </summary>
-        private void Close(Book book, TradePosition position, decimal volume, decimal bid, decimal ask, TradeCloseReason reason)
+        private TradeDeal Close(Book book, TradePosition position, decimal volume, decimal bid, decimal ask, TradeCloseReason reason,
+            bool isReported = true)
         {
             volume = Math.Min(volume, position.Volume);
             decimal closePrice = position.TradeSide == TradeSide.Buy ? bid : ask;
             decimal profit = position.ProfitAt(bid, ask) * volume / position.Volume;
+            // The deal keeps its P&L in the account's deposit currency, as the balance books it.
+            decimal rate = 1m;
+            bool isConverted = book.Account != null
+                && _quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, book.Account.DepositCurrency, out rate);
+            if (isConverted)
+            {
+                profit = Math.Round(profit * rate, 2);
+            }
+
             var deal = new TradeDeal(++_lastId, position.Id, position.Symbol, position.TradeSide, volume, position.EntryPrice,
                 closePrice, position.OpenTimeUtc, DateTime.UtcNow, profit, reason);
             book.Deals.Add(deal);
@@ -311,31 +432,37 @@ namespace Common.Domain.Trading
 
             PositionModifiedType? modifiedType = reason == TradeCloseReason.StopOut ? PositionModifiedType.ByStopOut
                 : position.Volume > 0 ? PositionModifiedType.VolumeDecreased : (PositionModifiedType?)null;
-            Add(new TradeEvent(modifiedType.HasValue ? TradeEventKind.PositionModified : TradeEventKind.PositionClosed, book.Account,
-                null, position, deal, volume, modifiedType));
+            if (isReported)
+            {
+                Add(new TradeEvent(modifiedType.HasValue ? TradeEventKind.PositionModified : TradeEventKind.PositionClosed, book.Account,
+                    null, position, deal, volume, modifiedType));
+            }
 
             if (book.Account == null)
             {
-                return;
+                return deal;
             }
 
-            if (_quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, book.Account.DepositCurrency, out decimal rate))
+            if (isConverted)
             {
-                _ = BookProfitAsync(book.Account, Math.Round(profit * rate, 2));
+                _ = BookProfitAsync(book.Account, profit, position.Symbol.Name, volume);
             }
             else
             {
                 _logger.Warn($"No price converts the P&L of the {position.Symbol.Name} deal into {book.Account.DepositCurrency}, so it is not booked");
             }
+
+            return deal;
         }
 
         /// <summary>
-        /// Has the server add a closed deal's P&amp;L to the account's balance, and takes the balance it answers with.
+        /// Has the server add a closed deal's P&amp;L to the account's balance (the deal's symbol and volume go with it, as the
+        /// partner program rewards them), and takes the balance it answers with.
         /// </summary>
-        private async Task BookProfitAsync(ICIdTraderAccount account, decimal profit)
+        private async Task BookProfitAsync(ICIdTraderAccount account, decimal profit, string symbolName, decimal volume)
         {
             RequestResult<JsonElement> result = await _connection.SendAsync("BookDealProfit",
-                new { accountId = account.CtidTraderAccountId, profit }, PublicCancellationToken.None);
+                new { accountId = account.CtidTraderAccountId, profit, symbolName, volume }, PublicCancellationToken.None);
             if (!result.Succeed)
             {
                 _logger.Warn($"The deal's P&L of {profit} was not booked in account {account.CtidTraderAccountId}: {result.Error.Description ?? result.Error.ErrorCode}");

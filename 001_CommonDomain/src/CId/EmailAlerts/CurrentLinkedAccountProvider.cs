@@ -20,7 +20,8 @@ namespace Common.Domain.CId.EmailAlerts
     /// The account the user works in: the one last switched to, else the first the server lists.
     /// The accounts are loaded when the user signs in, again after each load of the copyings (money moves
     /// between them and the accounts) and after an account is made, and on a switch to an account not loaded yet (one
-    /// made since), which is applied once it is. The accounts loaded are the user's linked accounts, ready once first loaded.
+    /// made since), which is applied once it is. A sign-out forgets the accounts and the one switched to. The accounts
+    /// loaded are the user's linked accounts, ready once first loaded.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ICurrentLinkedAccountProvider), typeof(CurrentLinkedAccountProvider), typeof(ILoginableLinkedAccountRepository))]
     public sealed class CurrentLinkedAccountProvider : ReadyStatusProviderBase, ICurrentLinkedAccountProvider, ILoginableLinkedAccountRepository
@@ -35,6 +36,7 @@ namespace Common.Domain.CId.EmailAlerts
         {
             _connection = connection;
             _connection.Ready += () => _ = ReloadAsync();
+            _connection.NotReady += OnNotReady;
             followerRepository.Reloaded += () => _ = ReloadAsync();
             accountCreatedEventSource.AccountCreated += created => _ = ReloadAsync();
             if (_connection.IsReady)
@@ -62,6 +64,17 @@ namespace Common.Domain.CId.EmailAlerts
             {
                 // An account made since the last load (a new demo or live one).
                 _ = ReloadAsync();
+            }
+        }
+
+        private void OnNotReady()
+        {
+            if (_connection.AuthToken == null)
+            {
+                _accounts = new List<CIdTraderAccount>();
+                _currentAccountId = null;
+                _current.Set(null);
+                IsReady = false;
             }
         }
 

@@ -6,7 +6,9 @@ using Common.Domain.CId.Watchlist;
 using Common.Domain.EconomicCalendar;
 using Common.Domain.Symbols.TradingSessions;
 using Common.Domain.Symbols;
+using Common.Domain.Symbols.Leverage;
 using Common.Domain.Symbols.Quotes;
+using Common.Domain.Symbols.TradeStatistics;
 using Common.Domain.Time;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
@@ -14,6 +16,7 @@ using Core.Container.Attributes;
 using Core.Container;
 using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
+using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Apps.TradeApp.Watchlist;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Services.Dialogs;
@@ -50,8 +53,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             IEconomicCalendarRepository economicCalendarRepository,
             AffectedSymbolsService affectedSymbolsService,
             IUIThreadDispatcher uiThreadDispatcher,
-            IQuickTradeSettingsService quickTradeSettings)
+            IQuickTradeSettingsService quickTradeSettings,
+            IFactory<SymbolPriceAlertsTabViewModel> priceAlertsTabFactory,
+            IDynamicLeverageSource dynamicLeverageSource,
+            ISymbolTradeStatisticsRepository tradeStatisticsRepository)
         {
+            PriceAlertsTabFactory = priceAlertsTabFactory;
+            DynamicLeverageSource = dynamicLeverageSource;
+            TradeStatisticsRepository = tradeStatisticsRepository;
             DailyStatisticsRepository = dailyStatisticsRepository;
             MarketDepthSource = marketDepthSource;
             EconomicCalendarRepository = economicCalendarRepository;
@@ -72,6 +81,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             NavigationService = navigationService;
         }
 
+        public IDynamicLeverageSource DynamicLeverageSource { get; }
+
+        public ISymbolTradeStatisticsRepository TradeStatisticsRepository { get; }
+
         public ITradingSessionsService TradingSessionsService { get; }
 
         public ISymbolQuoteSource QuoteSource { get; }
@@ -84,6 +97,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         public IQuickTradeSettingsService QuickTradeSettings { get; }
 
         public SymbolDailyStatisticsRepository DailyStatisticsRepository { get; }
+
+        /// <summary>
+        /// Makes the overview's price alerts tab.
+        /// </summary>
+        public IFactory<SymbolPriceAlertsTabViewModel> PriceAlertsTabFactory { get; }
 
         public IMarketDepthSource MarketDepthSource { get; }
 

@@ -46,6 +46,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.App.Startup.Main
             Resolve<IHideKeyboardOnNavigationMonitor>();
             Resolve<IChartSettingsPersistenceService>();
             Resolve<FiredPriceAlertNotifier>();
+            Resolve<TradingAlertNotifier>();
             Resolve<BlotterFilterUpdater>();
 
             InitializeTutorialIfNeed();
