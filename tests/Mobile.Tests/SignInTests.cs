@@ -1,4 +1,6 @@
 using System.Threading.Tasks;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events.Ctid;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Authentication;
 using Common.Domain.CId.ThirdPartyAuthentication;
@@ -22,6 +24,7 @@ namespace Mobile.Tests
         private readonly ICIdMainConnectionManager _connectionManager = Substitute.For<ICIdMainConnectionManager>();
         private readonly ICIdLoginPersistenceService _loginPersistence = Substitute.For<ICIdLoginPersistenceService>();
         private readonly INavigationService _navigation = NavigationSubstitute.Create();
+        private readonly IAnalyticService _analytics = Substitute.For<IAnalyticService>();
 
         [Fact]
         public void StartShowsTheLogInScreenWhenNoAccountIsRememberedAndSignsInAgainOtherwise()
@@ -88,6 +91,18 @@ namespace Mobile.Tests
             Assert.True(viewModel.LoginCommand.CanExecute());
         }
 
+        [Fact]
+        public void SigningUpTellsTheAnalyticsOfTheNewUser()
+        {
+            var viewModel = new CIdCreateAccountViewModel(Services()) { EmailOrMiriNexId = "new@example.com", Password = "secret" };
+            _connectionManager.SignUp("new@example.com", "secret", true).Returns(new CIdSignUpResult());
+            _connectionManager.LoggedInUser.UserId.Returns(42);
+
+            viewModel.SignUpCommand.Execute();
+
+            _analytics.Received(1).Track(Arg.Is<CtidCreatedAnalyticEvent>(e => e.UserId == "42" && e.Channel == "Email"));
+        }
+
         private CIdAuthenticationServices Services()
         {
             var buildConfiguration = Substitute.For<IBuildConfiguration>();
@@ -97,7 +112,7 @@ namespace Mobile.Tests
                                                  Factory(Substitute.For<IFacebookTokenProvider>()),
                                                  Substitute.For<ITroubleshootingReportService>(),
                                                  Substitute.For<ISelectLanguageControlViewModel>(),
-                                                 new CIdLoginPersistenceService(Substitute.For<IPlatformSpecificSettingsStorage>()));
+                                                 new CIdLoginPersistenceService(Substitute.For<IPlatformSpecificSettingsStorage>()), _analytics);
         }
 
         private static IFactory<T> Factory<T>(T value)

@@ -14,7 +14,7 @@ namespace Mobile.Infrastructure.Analytic
 {
     /// <summary>
     /// Sends the app's analytic events to Segment: the event's type name (less "Event") and its public properties, under the
-    /// identified user, or anonymously when the build allows it.
+    /// identified user, or anonymously when the build allows it; a logged-in event only under a user, a single event once.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(IAnalyticService))]
     public sealed class AnalyticService : IAnalyticService
@@ -25,6 +25,7 @@ namespace Mobile.Infrastructure.Analytic
         private readonly IBuildConfiguration _buildConfiguration;
         private readonly TaskCompletionSource<bool> _initialization = new TaskCompletionSource<bool>();
         private readonly string _anonymousId = Guid.NewGuid().ToString("N");
+        private readonly HashSet<Type> _sentSingleEvents = new HashSet<Type>();
         private string _userId;
 
         public AnalyticService(ISegmentApiWrapper segment, IBuildConfiguration buildConfiguration)
@@ -60,13 +61,14 @@ namespace Mobile.Infrastructure.Analytic
 
         public void Track(IAnalyticEvent analyticEvent)
         {
-            if (_userId == null && !_buildConfiguration.SendAnonymousSegmentEvents)
+            var type = analyticEvent.GetType();
+            if ((_userId == null && (analyticEvent is IAnalyticLoggedInEvent || !_buildConfiguration.SendAnonymousSegmentEvents))
+                || (analyticEvent is IAnalyticSingleEvent && !_sentSingleEvents.Add(type)))
             {
                 return;
             }
 
             Initialize();
-            var type = analyticEvent.GetType();
             var name = type.Name.EndsWith("Event", StringComparison.Ordinal) ? type.Name.Substring(0, type.Name.Length - "Event".Length) : type.Name;
             var properties = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(p => p.GetIndexParameters().Length == 0)

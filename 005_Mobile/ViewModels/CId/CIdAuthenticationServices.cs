@@ -1,3 +1,4 @@
+using Common.Domain.Analytic;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Authentication;
 using Common.Domain.CId.ThirdPartyAuthentication;
@@ -21,7 +22,8 @@ namespace Mobile.ViewModels.CId
                                          IFactory<IFacebookTokenProvider> facebookTokenProviderFactory,
                                          ITroubleshootingReportService troubleshootingReportService,
                                          ISelectLanguageControlViewModel selectLanguageControlViewModel,
-                                         CIdLoginPersistenceService loginPersistenceService)
+                                         CIdLoginPersistenceService loginPersistenceService,
+                                         IAnalyticService analyticService)
         {
             BuildConfiguration = buildConfiguration;
             NavigationService = navigationService;
@@ -31,6 +33,7 @@ namespace Mobile.ViewModels.CId
             TroubleshootingReportService = troubleshootingReportService;
             SelectLanguageControlViewModel = selectLanguageControlViewModel;
             LoginPersistenceService = loginPersistenceService;
+            AnalyticService = analyticService;
         }
 
         public IBuildConfiguration BuildConfiguration { get; }
@@ -48,5 +51,7 @@ namespace Mobile.ViewModels.CId
         public ISelectLanguageControlViewModel SelectLanguageControlViewModel { get; }
 
         public CIdLoginPersistenceService LoginPersistenceService { get; }
+
+        public IAnalyticService AnalyticService { get; }
     }
 }

@@ -1,6 +1,11 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
+using Common.Domain.Analytic.Events.Account;
 using Common.Domain.Application.Configuration;
+using Common.Domain.CId;
 using Common.Domain.CId.Authentication;
 using Common.Domain.CId.ThirdPartyAuthentication;
 using Common.Domain.Connection.Promises;
@@ -40,6 +45,7 @@ namespace Mobile.ViewModels.CId
         {
             IBuildConfiguration buildConfiguration = services.BuildConfiguration;
             ConnectionManagerFactory = services.ConnectionManagerFactory;
+            AnalyticService = services.AnalyticService;
             _navigationService = services.NavigationService;
             _loginPersistenceService = services.LoginPersistenceService;
             _googleTokenProviderFactory = services.GoogleTokenProviderFactory;
@@ -93,6 +99,8 @@ namespace Mobile.ViewModels.CId
 
         protected IFactory<ICIdMainConnectionManager> ConnectionManagerFactory { get; }
 
+        protected IAnalyticService AnalyticService { get; }
+
         /// <summary>Whether a social sign-in keeps the account for the next start.</summary>
         protected abstract bool KeepLoggedIn { get; }
 
@@ -123,6 +131,26 @@ namespace Mobile.ViewModels.CId
             Errors[errorPropertyName] = result.Error?.Description ?? result.Error?.ErrorCode ?? "Error";
         }
 
+        /// <summary>
+        /// The click of a sign-in button of this screen (a sign-up screen's buttons sign up); it shows no mobile number input.
+        /// </summary>
+        protected virtual IAnalyticEvent Clicked(CIdAccountRegistrationMethod method)
+        {
+            return new SignInClickedAnalyticEvent(method, bool.FalseString);
+        }
+
+        /// <summary>
+        /// Tells the analytics of a sign-in or sign-up that succeeded, with the id of the user it signed in.
+        /// </summary>
+        protected void TrackSucceeded(ServerResult result, Func<string, IAnalyticEvent> succeeded)
+        {
+            long? userId = ConnectionManagerFactory.Create().LoggedInUser?.UserId;
+            if (result.Succeed && userId.HasValue)
+            {
+                AnalyticService.Track(succeeded(userId.Value.ToString(CultureInfo.InvariantCulture)));
+            }
+        }
+
         private event Action BusyChanged;
 
         private async Task RunRequestAsync(Func<Task> request)
@@ -147,6 +175,7 @@ namespace Mobile.ViewModels.CId
 
         private async Task SignInWithExternalTokenAsync(IExternalTokenProvider tokenProvider, ExternalTokenType tokenType)
         {
+            AnalyticService.Track(Clicked(tokenType == ExternalTokenType.Google ? CIdAccountRegistrationMethod.Google : CIdAccountRegistrationMethod.Facebook));
             RequestExternalTokenResult token = await tokenProvider.RequestToken();
             if (!token.Succeed)
             {
@@ -156,6 +185,7 @@ namespace Mobile.ViewModels.CId
 
             CIdExternalTokenAuthenticationResult result =
                 await ConnectionManagerFactory.Create().SignInWithExternalToken(token.Token, tokenType, KeepLoggedIn);
+            TrackSucceeded(result, userId => new LoggedInAnalyticEvent(userId, tokenType.ToString()));
             ShowResult(result, nameof(Password));
         }
     }

@@ -1,4 +1,7 @@
 using System.Threading.Tasks;
+using Common.Domain.Analytic.Events;
+using Common.Domain.Analytic.Events.Ctid;
+using Common.Domain.CId;
 using Common.Domain.CId.Authentication;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
@@ -10,6 +13,7 @@ namespace Mobile.ViewModels.CId
     /// </summary>
     public class CIdCreateAccountViewModel : CIdAuthenticationViewModelBase
     {
+        private static bool _wasOpened;
         private string _emailOrMiriNexId;
 
         public CIdCreateAccountViewModel(CIdAuthenticationServices services)
@@ -18,6 +22,8 @@ namespace Mobile.ViewModels.CId
             IsPrivacyPolicyTextVisible = services.BuildConfiguration.AgreementNeedConfirm;
             SignUpCommand = CreateRequestCommand(SignUpAsync);
             ShowCIdLogInViewCommand = new MobileCommand(services.NavigationService.NavigateAsRoot<CIdLoginViewModel>);
+            services.AnalyticService.Track(new RegWindowOpenedAnalyticEvent(!_wasOpened, bool.FalseString));
+            _wasOpened = true;
         }
 
         public override string AnalyticScreenId => "Sign up";
@@ -43,8 +49,14 @@ namespace Mobile.ViewModels.CId
         /// <summary>A new account stays signed in, like the sign-up itself.</summary>
         protected override bool KeepLoggedIn => true;
 
+        protected override IAnalyticEvent Clicked(CIdAccountRegistrationMethod method)
+        {
+            return new SignUpClickedAnalyticEvent(method, bool.FalseString);
+        }
+
         private async Task SignUpAsync()
         {
+            AnalyticService.Track(Clicked(CIdAccountRegistrationMethod.Email));
             Errors[nameof(EmailOrMiriNexId)] = string.IsNullOrWhiteSpace(EmailOrMiriNexId) || !EmailOrMiriNexId.Contains('@')
                 ? "Enter an e-mail address"
                 : null;
@@ -55,6 +67,7 @@ namespace Mobile.ViewModels.CId
             }
 
             CIdSignUpResult result = await ConnectionManagerFactory.Create().SignUp(EmailOrMiriNexId.Trim(), Password, KeepLoggedIn);
+            TrackSucceeded(result, userId => new CtidCreatedAnalyticEvent(userId, CIdAccountRegistrationMethod.Email.ToString()));
             ShowResult(result, nameof(EmailOrMiriNexId));
         }
     }

@@ -1,5 +1,8 @@
 using System;
 using System.Threading.Tasks;
+using Common.Domain.Analytic.Events;
+using Common.Domain.Analytic.Events.Account;
+using Common.Domain.CId;
 using Common.Domain.CId.Authentication;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Dialogs.ForgotPasswordDialog;
@@ -29,6 +32,7 @@ namespace Mobile.ViewModels.CId
             LoginCommand = CreateRequestCommand(LoginAsync);
             ShowHubCreateAccountViewCommand = new MobileCommand(showCreateAccount);
             ForgotPasswordCommand = new MobileCommand(services.NavigationService.Navigate<IForgotPasswordDialogViewModel>);
+            services.AnalyticService.Track(new LoginOpenedAnalyticEvent(bool.FalseString));
         }
 
         public override string AnalyticScreenId => "Login";
@@ -61,6 +65,7 @@ namespace Mobile.ViewModels.CId
 
         private async Task LoginAsync()
         {
+            AnalyticService.Track(Clicked(CIdAccountRegistrationMethod.Email));
             Errors[nameof(EmailOrCtid)] = string.IsNullOrWhiteSpace(EmailOrCtid) ? "Required" : null;
             Errors[nameof(Password)] = string.IsNullOrEmpty(Password) ? "Required" : null;
             if (Errors.HasErrors)
@@ -70,6 +75,7 @@ namespace Mobile.ViewModels.CId
 
             CIdCredentialsAuthenticationResult result =
                 await ConnectionManagerFactory.Create().SignInWithCredentials(EmailOrCtid.Trim(), Password, IsKeepMeLoggedInSelected);
+            TrackSucceeded(result, userId => new LoggedInAnalyticEvent(userId, CIdAccountRegistrationMethod.Email.ToString()));
             ShowResult(result, nameof(Password));
         }
     }
