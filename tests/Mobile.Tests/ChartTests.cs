@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Common.Connection;
 using Common.Domain.Account;
+using Common.Domain.Analytic;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Chart;
 using Common.Domain.Chart.ChartSource;
@@ -101,7 +102,7 @@ namespace Mobile.Tests
             var priceAlerts = Substitute.For<IFactory<ChartPriceAlertsViewModel>>();
             priceAlerts.Create().Returns(_ => new ChartPriceAlertsViewModel(new PriceAlertsListViewModel(Substitute.For<ICIdPriceAlertsRepository>(),
                 Substitute.For<IPriceAlertService>(), Substitute.For<IAllWatchlistSymbolRepository>(), Substitute.For<ICurrentLinkedAccountProvider>(),
-                Substitute.For<ISharingStatusDetectionService>())));
+                Substitute.For<ISharingStatusDetectionService>(), Substitute.For<IAnalyticService>())));
             var navigation = NavigationSubstitute.Create();
             var chart = PhoneFullScreenChartViewModel.Create(Substitute.For<IChartViewModel>(), "EURUSD", new ChartFramePeriodSelectionService(),
                 Substitute.For<IFavoriteChartFramePeriodPersistenceService>(), new ChartOptionsService(Substitute.For<IPlatformSpecificSettingsStorage>()),
@@ -266,7 +267,7 @@ namespace Mobile.Tests
 
         private static ChartToolsServices Tools(ISymbolQuoteSource quotes, IPriceAlertService alerts)
         {
-            return new ChartToolsServices(Substitute.For<IFactory<TradeServices>>(), alerts, quotes, Substitute.For<IColorSelectionService>());
+            return new ChartToolsServices(Substitute.For<IFactory<TradeServices>>(), alerts, quotes, Substitute.For<IColorSelectionService>(), Substitute.For<IAnalyticService>());
         }
     }
 }

@@ -55,7 +55,7 @@ namespace Mobile.Tests
             _services = new TradeServices(_trading, _quotes, userTime, _dialogs, _navigation,
                 null, null, null, null, new NotificationPanelViewModel(), Substitute.For<Mobile.ViewModels.Dialogs.PromptReview.IPromptReviewService>(),
                 inline, inline, Substitute.For<Core.Container.IFactory<TradeDeal, Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing.IDealDetailsClosingDealMapCardViewModel>>(),
-                noAccount);
+                noAccount, Substitute.For<Common.Domain.Analytic.IAnalyticService>());
         }
 
         [Fact]

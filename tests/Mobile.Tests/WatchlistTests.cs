@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Domain.Analytic;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Authentication;
 using Common.Domain.CId.Watchlist;
@@ -51,13 +52,13 @@ namespace Mobile.Tests
             dialogs.ShowTextInputDialogAsync(Arg.Do<InputDialogOptions>(o => asked = o)).Returns(Task.FromResult(DialogResult.Success("Majors")));
             var navigation = NavigationSubstitute.Create();
 
-            new WatchlistHeaderViewModel(watchlists, current, cloud, dialogs, navigation, Substitute.For<IBuildConfiguration>()).CreateWatchlistCommand.Execute();
+            new WatchlistHeaderViewModel(watchlists, current, cloud, dialogs, navigation, Substitute.For<IBuildConfiguration>(), Substitute.For<IAnalyticService>()).CreateWatchlistCommand.Execute();
 
             Assert.NotNull(asked.Validator.GetErrorMessage(" "));
             Assert.NotNull(asked.Validator.GetErrorMessage("popular markets"));
             Assert.Equal("Majors", current.Current.Name);
 
-            var picker = new FindAndAddSymbolTreeViewModel(symbolRepository, current, cloud, navigation);
+            var picker = new FindAndAddSymbolTreeViewModel(symbolRepository, current, cloud, navigation, Substitute.For<IAnalyticService>());
             foreach (string filter in new[] { "EUR", "JPY" })
             {
                 picker.FilterText = filter;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Common.Domain.Account;
+using Common.Domain.Analytic;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
@@ -35,7 +36,7 @@ namespace MobileDroid.Tests
             var alerts = Substitute.For<IPriceAlertService, ICIdPriceAlertsRepository>();
             var accounts = Substitute.For<ICurrentLinkedAccountProvider>();
             var form = new CreateNewAlertContentViewModel(symbols, Substitute.For<ISymbolQuoteSource>(), alerts, accounts,
-                Substitute.For<ISharingStatusDetectionService>());
+                Substitute.For<ISharingStatusDetectionService>(), Substitute.For<IAnalyticService>());
 
             form.SpotPrice = 1.2m;
             form.SpotPrice = 0;

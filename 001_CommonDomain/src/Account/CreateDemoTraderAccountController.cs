@@ -1,5 +1,6 @@
 using Common.Domain.Account.Events;
 using Common.Domain.Account.Params;
+using Common.Domain.Analytic;
 using Common.Domain.Copy;
 using Core.Container.Attributes;
 
@@ -11,8 +12,9 @@ namespace Common.Domain.Account
     [Export(InstanceKind.SingleInstance, typeof(ICreateDemoTraderAccountController))]
     public sealed class CreateDemoTraderAccountController : CreateTraderAccountControllerBase, ICreateDemoTraderAccountController
     {
-        public CreateDemoTraderAccountController(CopyTradingConnection connection, IAccountCreatedEventSource accountCreatedEventSource)
-            : base(connection, accountCreatedEventSource)
+        public CreateDemoTraderAccountController(CopyTradingConnection connection, IAccountCreatedEventSource accountCreatedEventSource,
+            IAnalyticService analyticService)
+            : base(connection, accountCreatedEventSource, analyticService)
         {
         }
 

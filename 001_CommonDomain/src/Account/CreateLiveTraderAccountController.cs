@@ -1,5 +1,6 @@
 using Common.Domain.Account.Events;
 using Common.Domain.Account.Params;
+using Common.Domain.Analytic;
 using Common.Domain.Copy;
 using Common.Domain.Traders;
 using Core.Container.Attributes;
@@ -12,8 +13,9 @@ namespace Common.Domain.Account
     [Export(InstanceKind.SingleInstance, typeof(ICreateLiveTraderAccountController))]
     public sealed class CreateLiveTraderAccountController : CreateTraderAccountControllerBase, ICreateLiveTraderAccountController
     {
-        public CreateLiveTraderAccountController(CopyTradingConnection connection, IAccountCreatedEventSource accountCreatedEventSource)
-            : base(connection, accountCreatedEventSource)
+        public CreateLiveTraderAccountController(CopyTradingConnection connection, IAccountCreatedEventSource accountCreatedEventSource,
+            IAnalyticService analyticService)
+            : base(connection, accountCreatedEventSource, analyticService)
         {
         }
 

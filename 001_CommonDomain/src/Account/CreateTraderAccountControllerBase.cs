@@ -3,6 +3,8 @@ using System.Text.Json;
 using System.Threading;
 using Common.Domain.Account.Events;
 using Common.Domain.Account.Params;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events.Account;
 using Common.Domain.Application.Ready;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection.Tasks;
@@ -20,13 +22,16 @@ namespace Common.Domain.Account
     {
         private readonly CopyTradingConnection _connection;
         private readonly IAccountCreatedEventSource _accountCreatedEventSource;
+        private readonly IAnalyticService _analyticService;
         private CancellationTokenSource _cancellation;
 
-        protected CreateTraderAccountControllerBase(CopyTradingConnection connection, IAccountCreatedEventSource accountCreatedEventSource)
+        protected CreateTraderAccountControllerBase(CopyTradingConnection connection, IAccountCreatedEventSource accountCreatedEventSource,
+            IAnalyticService analyticService)
             : base(connection)
         {
             _connection = connection;
             _accountCreatedEventSource = accountCreatedEventSource;
+            _analyticService = analyticService;
         }
 
         public event Action Started;
@@ -74,6 +79,7 @@ namespace Common.Domain.Account
 
             var account = result.Response.Deserialize<CIdTraderAccount>(CopyTradingConnection.Options);
             _accountCreatedEventSource.Raise(new AccountCreatedEventArgs(account));
+            _analyticService.Track(new AccountCreatedAnalyticEvent(account.TraderId ?? account.CtidTraderAccountId, isLive, reason));
             Succeeded?.Invoke(new AccountCreatedArgs(account, reason));
         }
     }

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.Account;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Broker;
 using Common.Domain.CId.Account;
@@ -28,16 +30,18 @@ namespace Mobile.ViewModels.Accounts.Selector
         private readonly IBrokerLogoRepository _logoRepository;
         private readonly IBuildConfiguration _buildConfiguration;
         private readonly CurrentLinkedAccountProvider _currentAccountProvider;
+        private readonly IAnalyticService _analyticService;
         private IEnumerable _accounts = Array.Empty<object>();
         private object _currentAccount;
 
         public LinkedAccountsSelectorViewModel(TradingAccountsService accountsService, IBrokerLogoRepository logoRepository, IBuildConfiguration buildConfiguration,
-            CurrentLinkedAccountProvider currentAccountProvider)
+            CurrentLinkedAccountProvider currentAccountProvider, IAnalyticService analyticService)
         {
             _accountsService = accountsService;
             _logoRepository = logoRepository;
             _buildConfiguration = buildConfiguration;
             _currentAccountProvider = currentAccountProvider;
+            _analyticService = analyticService;
             _accountsService.AccountsChanged += OnAccountsChanged;
             _currentAccountProvider.CurrentLinkedAccount.Invalidated += OnCurrentAccountSwitched;
             OnAccountsChanged();
@@ -57,6 +61,7 @@ namespace Mobile.ViewModels.Accounts.Selector
                 if (value is LinkedAccountViewModel linked && SetProperty(ref _currentAccount, value))
                 {
                     _currentAccountProvider.SwitchTo(linked.Account.CtidTraderAccountId);
+                    _analyticService.Track(new MobileAccountSwitchedAnalyticEvent(linked.Account.TraderId, linked.Account.Environment));
                 }
             }
         }

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
+using Common.Domain.Analytic.Events.Trading;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Repositories;
@@ -51,6 +54,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         private readonly IMainThreadDispatcher _mainThreadDispatcher;
         private readonly IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> _closingDealCardFactory;
         private readonly ICurrentLinkedAccountProvider _accountProvider;
+        private readonly IAnalyticService _analyticService;
 
         public TradeServices(
             ITradingService trading,
@@ -67,7 +71,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IUIThreadDispatcher uiThreadDispatcher,
             IMainThreadDispatcher mainThreadDispatcher,
             IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> closingDealCardFactory,
-            ICurrentLinkedAccountProvider accountProvider)
+            ICurrentLinkedAccountProvider accountProvider,
+            IAnalyticService analyticService)
         {
             Trading = trading;
             QuoteSource = quoteSource;
@@ -84,6 +89,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             _mainThreadDispatcher = mainThreadDispatcher;
             _closingDealCardFactory = closingDealCardFactory;
             _accountProvider = accountProvider;
+            _analyticService = analyticService;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
         }
 
@@ -133,9 +139,10 @@ namespace Mobile.ViewModels.Apps.TradeApp
         }
 
         /// <summary>
-        /// Sends the ticket's order; tells why when the account does not take it, and whether it filled or, pending, was placed.
+        /// Sends the ticket's order (<paramref name="method"/> names where it was made); tells why when the account does not take
+        /// it, and whether it filled or, pending, was placed.
         /// </summary>
-        public bool Send(NewOrderRequest request)
+        public bool Send(NewOrderRequest request, string method = "Create order")
         {
             DateTime? expiryUtc = request.Expiry.HasValue ? UserTimeService.UserTimeToUtc(request.Expiry.Value) : (DateTime?)null;
             var order = new TradeOrder(request.Symbol, request.OrderType, request.TradeSide, request.Volume, request.Price,
@@ -145,6 +152,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
                 StopLossPips = request.StopLossPips
             };
             string error = Trading.Send(order);
+            TrackOrder(order, method, false, error);
             string done = $"{request.TradeSide} {request.OrderType} order of {request.Volume:#,0.##}";
             if (error == null && Trading.Events.LastOrDefault(e => e.Order == order)?.Kind == TradeEventKind.PendingOrderPlaced)
             {
@@ -167,7 +175,13 @@ namespace Mobile.ViewModels.Apps.TradeApp
 
             // Closing leaves the position's volume at 0, so the result reads it before.
             string closed = Closed(position, position.Volume);
-            if (Report(position.Symbol.Name, Trading.ClosePosition(position.Id), closed))
+            Common.Domain.Traders.TradeSide closingSide = position.TradeSide == Common.Domain.Traders.TradeSide.Buy
+                ? Common.Domain.Traders.TradeSide.Sell
+                : Common.Domain.Traders.TradeSide.Buy;
+            TradeOrder closing = Copy(position, closingSide, position.Volume);
+            string error = Trading.ClosePosition(position.Id);
+            TrackOrder(closing, "Close position", true, error);
+            if (Report(position.Symbol.Name, error, closed))
             {
                 // The account's deposit currency stands for US dollars here.
                 _promptReviewService.OnTradeClosed(Trading.Deals.Last(d => d.PositionId == position.Id).NetProfit);
@@ -206,12 +220,20 @@ namespace Mobile.ViewModels.Apps.TradeApp
                         () => _ = ClosePositionAsync(position, true)),
                     new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
                         position.TakeProfit, position.StopLoss, feed.Quotes,
-                        (takeProfit, stopLoss, isTrailing) => Trading.ModifyPosition(position.Id, takeProfit, stopLoss, isTrailing)),
+                        (takeProfit, stopLoss, isTrailing) =>
+                        {
+                            Trading.ModifyPosition(position.Id, takeProfit, stopLoss, isTrailing);
+                            if (takeProfit.HasValue || stopLoss.HasValue)
+                            {
+                                _analyticService.Track(new ProtectionAddedEvent("Modify position", position.TradeSide, stopLoss.HasValue, takeProfit.HasValue));
+                            }
+                        }),
                     new ModifyPositionChartTabViewModel(chart, chart.PanelsCollectionViewModel.MainPanelViewModel.ChartContextViewModel,
                         c => ShowFullScreenChart(c, position.Symbol.Name), ShowFavoriteChartPeriods),
                     new ModifyPositionDetailsTabViewModel(cards, cards, cards, cards, cards)
                 };
                 NavigationService.Navigate(() => new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
+                _analyticService.Track(new ModifyPositionOpenedEvent());
             });
         }
 
@@ -336,6 +358,22 @@ namespace Mobile.ViewModels.Apps.TradeApp
         /// <summary>
         /// Shows the result in the notification panel (the text of what was done, or the error); an error is also told in a message box.
         /// </summary>
+        /// <summary>
+        /// Tells the analytics of an order sent from the current account and, when the account took it, of its acceptance.
+        /// </summary>
+        private void TrackOrder(TradeOrder order, string method, bool isClosingOrder, string error)
+        {
+            ICIdTraderAccount account = _accountProvider.CurrentLinkedAccount.Value;
+            bool hasStopLoss = order.StopLoss.HasValue || order.StopLossPips.HasValue;
+            bool hasTakeProfit = order.TakeProfit.HasValue || order.TakeProfitPips.HasValue;
+            string type = order.OrderType.ToString();
+            _analyticService.Track(new OrderSubmittedAnalyticEvent(order.Symbol.Name, order.Volume, type, method, account, order.TradeSide, isClosingOrder, hasStopLoss, hasTakeProfit));
+            if (error == null)
+            {
+                _analyticService.Track(new OrderAcceptedAnalyticEvent(order.Symbol.Name, order.Volume, type, method, account, order.TradeSide, isClosingOrder, hasStopLoss, hasTakeProfit));
+            }
+        }
+
         private bool Report(string title, string error, string done)
         {
             _notificationPanel.ShowTradingResult(new NotificationViewModel(title, error ?? done), error == null);

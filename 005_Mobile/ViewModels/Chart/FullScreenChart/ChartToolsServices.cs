@@ -1,3 +1,4 @@
+using Common.Domain.Analytic;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Symbols.Quotes;
 using Core.Container;
@@ -17,12 +18,13 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly IFactory<TradeServices> _tradeServices;
 
         public ChartToolsServices(IFactory<TradeServices> tradeServices, IPriceAlertService priceAlertService, ISymbolQuoteSource quoteSource,
-                                  IColorSelectionService colorSelectionService)
+                                  IColorSelectionService colorSelectionService, IAnalyticService analyticService)
         {
             _tradeServices = tradeServices;
             PriceAlertService = priceAlertService;
             QuoteSource = quoteSource;
             ColorSelectionService = colorSelectionService;
+            AnalyticService = analyticService;
         }
 
         public TradeServices TradeServices => _tradeServices.Create();
@@ -32,5 +34,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public ISymbolQuoteSource QuoteSource { get; }
 
         public IColorSelectionService ColorSelectionService { get; }
+
+        public IAnalyticService AnalyticService { get; }
     }
 }

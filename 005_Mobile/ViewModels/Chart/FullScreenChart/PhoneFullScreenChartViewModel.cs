@@ -82,7 +82,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             var bbspLongShortSheet = new BbspTargetChartSheetViewModel<IBbspLongShortTargetChartSheetContentViewModel>();
             var editAlertSheet = tools != null ? new ChartEditPriceAlertSheetViewModel(colors, tools.PriceAlertService, mainPanelContext) : null;
             var createAlertSheet = tools != null
-                ? new ChartCreatePriceAlertSheetViewModel(colors, tools.PriceAlertService, tools.QuoteSource, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide())
+                ? new ChartCreatePriceAlertSheetViewModel(colors, tools.PriceAlertService, tools.QuoteSource, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide(),
+                    tools.AnalyticService)
                 : null;
             var detailsSheet = tools != null
                 ? new DrawingDetailsSheetViewModel(colors, tools.ColorSelectionService, new MobileCommand(() =>
@@ -136,7 +137,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 ChartCrosshairToolsPanelViewModel = crosshairTools,
                 ChartPositionToolsPanelViewModel = tools != null ? new ChartPositionToolsPanelViewModel(colors, tools.TradeServices) : null,
                 ChartOrderToolsPanelViewModel = tools != null ? new ChartOrderToolsPanelViewModel(colors, tools.TradeServices) : null,
-                ChartPriceAlertsToolsPanelViewModel = tools != null ? new ChartPriceAlertsToolsPanelViewModel(colors, sheets, editAlertSheet, tools.PriceAlertService) : null
+                ChartPriceAlertsToolsPanelViewModel = tools != null ? new ChartPriceAlertsToolsPanelViewModel(colors, sheets, editAlertSheet, tools.PriceAlertService, tools.AnalyticService) : null
             };
             toolsPanel.ChartMainToolsPanelViewModel = new ChartMainToolsPanelViewModel(colors, sheets, periodSelection, plotType,
                 navigationService, () =>

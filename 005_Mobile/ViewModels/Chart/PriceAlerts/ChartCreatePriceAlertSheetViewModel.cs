@@ -1,5 +1,7 @@
 using System;
 using System.Threading.Tasks;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.CId.EmailAlerts.PriceAlerts;
 using Common.Domain.Drawings;
@@ -29,12 +31,13 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
         private readonly IMainThreadDispatcher _mainThreadDispatcher;
         private readonly string _symbolName;
         private readonly Action _created;
+        private readonly IAnalyticService _analyticService;
         private IHorizontalLine _line;
         private bool _leaveHorizontalLine;
 
         public ChartCreatePriceAlertSheetViewModel(IChartColorsViewModel colorsViewModel, IPriceAlertService priceAlertService, ISymbolQuoteSource quoteSource,
                                                    IMainThreadDrawingRepository drawings, IMainThreadDispatcher mainThreadDispatcher, string symbolName,
-                                                   Action created)
+                                                   Action created, IAnalyticService analyticService)
         {
             MainThreadChartColorsViewModel = colorsViewModel;
             _priceAlertService = priceAlertService;
@@ -43,6 +46,7 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
             _mainThreadDispatcher = mainThreadDispatcher;
             _symbolName = symbolName;
             _created = created;
+            _analyticService = analyticService;
             CreateAskPriceAlertCommand = new MobileCommand(() => _ = CreateAsync(QuoteType.Ask), () => Price.HasValue);
             CreateBidPriceAlertCommand = new MobileCommand(() => _ = CreateAsync(QuoteType.Bid), () => Price.HasValue);
             _quoteSource.QuotesChanged += OnQuotesChanged;
@@ -121,6 +125,11 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
             }
 
             long? id = await _priceAlertService.AddPriceAlertAsync(_symbolName, quoteType, condition, price, string.Empty, true, PublicCancellationToken.None);
+            if (id.HasValue)
+            {
+                _analyticService.Track(new PriceAlertCreatedAnalyticEvent("Chart", _symbolName));
+            }
+
             if (id.HasValue && !LeaveHorizontalLine && line != null)
             {
                 _ = _mainThreadDispatcher.ExecuteAsync(() => _drawings.Remove(line));

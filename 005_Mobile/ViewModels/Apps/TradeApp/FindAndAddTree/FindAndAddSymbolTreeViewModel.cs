@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Symbols;
 using Common.Domain.Watchlist;
@@ -28,6 +30,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
         private readonly INavigationService _navigationService;
         private readonly IDynamicWatchlistModel _watchlist;
         private readonly MobileCommand _applyCommand;
+        private readonly IAnalyticService _analyticService;
+        private IReadOnlyCollection<ISymbol> _symbols = Array.Empty<ISymbol>();
         private IReadOnlyList<LightSymbolViewModel> _allSymbols = Array.Empty<LightSymbolViewModel>();
         private IExpandableCollectionAdapter _groupedSymbols;
         private string _filterText;
@@ -37,9 +41,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
             IAllWatchlistSymbolRepository symbolRepository,
             ICurrentWatchlistService currentWatchlistService,
             IWatchlistManagerService watchlistManagerService,
-            INavigationService navigationService)
+            INavigationService navigationService,
+            IAnalyticService analyticService)
         {
             _watchlistManagerService = watchlistManagerService;
+            _analyticService = analyticService;
             _navigationService = navigationService;
             _watchlist = currentWatchlistService.Current as IDynamicWatchlistModel;
             ClearFilterCommand = new MobileCommand(() => FilterText = null);
@@ -108,6 +114,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
                 throw;
             }
 
+            _symbols = symbols;
             var included = new HashSet<string>(_watchlist?.Symbols ?? Array.Empty<string>());
             _allSymbols = symbols
                 .OrderBy(s => s.Name, StringComparer.OrdinalIgnoreCase)
@@ -126,11 +133,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
 
         private void Apply()
         {
+            int addedCount = _allSymbols.Count(s => s.IsIncluded && !s.WasIncluded);
             foreach (LightSymbolViewModel symbol in _allSymbols.Where(s => s.IsIncluded != s.WasIncluded))
             {
                 if (symbol.IsIncluded)
                 {
                     _watchlistManagerService.AddSymbolToWatchlist(_watchlist, symbol.Name);
+                    _analyticService.Track(new WatchlistSymbolAddedAnalyticEvent("Find and add", addedCount,
+                        _symbols.First(s => s.Name == symbol.Name).QuoteAsset?.DisplayName, symbol.Name));
                 }
                 else
                 {

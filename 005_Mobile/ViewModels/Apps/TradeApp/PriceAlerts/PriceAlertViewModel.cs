@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.CId.EmailAlerts.PriceAlerts;
 using Common.Domain.Symbols;
@@ -16,11 +18,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
     /// </summary>
     public sealed class PriceAlertViewModel : ViewModelBase, IPriceAlertViewModel, IDisposable
     {
-        public PriceAlertViewModel(IPriceAlert alert, SymbolState symbolState, bool canEdit, IPriceAlertService priceAlertService)
+        public PriceAlertViewModel(IPriceAlert alert, SymbolState symbolState, bool canEdit, IPriceAlertService priceAlertService,
+            IAnalyticService analyticService)
         {
             Alert = alert;
             SymbolStatus = new ValueViewModel<SymbolStatusInfo>(new SymbolStatusInfo(symbolState));
-            CancelPriceAlertCommand = new MobileCommand(() => priceAlertService.RemovePriceAlertAsync(alert, PublicCancellationToken.None), () => canEdit);
+            CancelPriceAlertCommand = new MobileCommand(async () =>
+            {
+                await priceAlertService.RemovePriceAlertAsync(alert, PublicCancellationToken.None);
+                analyticService.Track(new PriceAlertRemovedAnalyticEvent("Cancel"));
+            }, () => canEdit);
             Alert.Updated += OnUpdated;
         }
 

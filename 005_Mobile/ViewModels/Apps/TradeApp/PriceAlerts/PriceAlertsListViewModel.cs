@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.Account;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Symbols;
@@ -24,6 +26,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
     {
         private readonly ICIdPriceAlertsRepository _repository;
         private readonly IPriceAlertService _priceAlertService;
+        private readonly IAnalyticService _analyticService;
         private readonly MobileCommand _cancelAllCommand;
         private HashSet<string> _accountSymbols;
         private IReadOnlyList<IPriceAlertViewModel> _items = Array.Empty<IPriceAlertViewModel>();
@@ -34,10 +37,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
             IPriceAlertService priceAlertService,
             IAllWatchlistSymbolRepository symbolRepository,
             ICurrentLinkedAccountProvider currentLinkedAccountProvider,
-            ISharingStatusDetectionService sharingStatusDetectionService)
+            ISharingStatusDetectionService sharingStatusDetectionService,
+            IAnalyticService analyticService)
         {
             _repository = repository;
             _priceAlertService = priceAlertService;
+            _analyticService = analyticService;
             ICIdTraderAccount account = currentLinkedAccountProvider.CurrentLinkedAccount.Value;
             CanEdit = account == null || sharingStatusDetectionService.GetStatus(account) != SharingStatus.SharedWithMe;
             LoadingStatusViewModel = new LoadingStatusViewModel(repository);
@@ -106,7 +111,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
             Items = _repository.Notifications
                 .Where(a => SymbolName == null || a.SymbolName == SymbolName)
                 .OrderBy(a => a.SymbolName, StringComparer.OrdinalIgnoreCase)
-                .Select(a => (IPriceAlertViewModel)new PriceAlertViewModel(a, GetSymbolState(a.SymbolName), CanEdit, _priceAlertService))
+                .Select(a => (IPriceAlertViewModel)new PriceAlertViewModel(a, GetSymbolState(a.SymbolName), CanEdit, _priceAlertService, _analyticService))
                 .ToArray();
         }
 
@@ -120,6 +125,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts
             foreach (PriceAlertViewModel item in Items.OfType<PriceAlertViewModel>().ToArray())
             {
                 await _priceAlertService.RemovePriceAlertAsync(item.Alert, PublicCancellationToken.None);
+                _analyticService.Track(new PriceAlertRemovedAnalyticEvent("Cancel all"));
             }
         }
 

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.Application.Configuration;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Watchlist;
 using Mobile.ViewModels.Apps.TradeApp.FindAndAddTree;
@@ -28,6 +30,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly MobileCommand _addSymbolsCommand;
         private readonly MobileCommand _editSymbolsCommand;
         private readonly MobileCommand _createWatchlistCommand;
+        private readonly IAnalyticService _analyticService;
         private IReadOnlyList<IWatchlistViewModel> _watchlists = Array.Empty<IWatchlistViewModel>();
 
         public WatchlistHeaderViewModel(
@@ -36,9 +39,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             IWatchlistManagerService watchlistManagerService,
             IDialogService dialogService,
             INavigationService navigationService,
-            IBuildConfiguration buildConfiguration)
+            IBuildConfiguration buildConfiguration,
+            IAnalyticService analyticService)
         {
             _repository = repository;
+            _analyticService = analyticService;
             _currentWatchlistService = currentWatchlistService;
             _watchlistManagerService = watchlistManagerService;
             _dialogService = dialogService;
@@ -130,6 +135,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
 
         private async Task CreateAsync(string title, string defaultName, IEnumerable<string> symbols)
         {
+            _analyticService.Track(new CreateWatchlistOpenedAnalyticEvent());
             DialogResult<string> result = await _dialogService.ShowTextInputDialogAsync(new InputDialogOptions
             {
                 Title = title,
@@ -150,6 +156,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
                     if (created.Succeed && created.Value != null)
                     {
                         _currentWatchlistService.Current = created.Value;
+                        _analyticService.Track(new WatchlistCreatedAnalyticEvent(defaultName.Length == 0 ? "Create" : "Duplicate"));
                     }
                 });
         }

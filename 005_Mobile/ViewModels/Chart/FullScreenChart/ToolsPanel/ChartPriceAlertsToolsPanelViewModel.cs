@@ -1,4 +1,6 @@
 using System.ComponentModel;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.CId.EmailAlerts;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.System;
@@ -20,7 +22,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
         private readonly ChartEditPriceAlertSheetViewModel _editSheet;
 
         public ChartPriceAlertsToolsPanelViewModel(IChartColorsViewModel colorsViewModel, ChartSheetViewModel sheets, ChartEditPriceAlertSheetViewModel editSheet,
-                                                   IPriceAlertService priceAlertService)
+                                                   IPriceAlertService priceAlertService, IAnalyticService analyticService)
         {
             MainThreadChartColorsViewModel = colorsViewModel;
             _sheets = sheets;
@@ -30,9 +32,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
                 IPriceAlert alert = Alert;
                 _ = priceAlertService.AddPriceAlertAsync(alert.SymbolName, alert.QuoteType, alert.ConditionType, alert.Price, alert.AlertMessage,
                     alert.ShowAlert, PublicCancellationToken.None);
+                analyticService.Track(new PriceAlertCreatedAnalyticEvent("Chart duplicate", alert.SymbolName));
             }, () => Alert != null);
             EditCommand = new MobileCommand(() => _sheets.Toggle(ChartSheetKind.EditPriceAlert), () => Alert != null);
-            RemoveCommand = new MobileCommand(() => _ = priceAlertService.RemovePriceAlertAsync(Alert, PublicCancellationToken.None), () => Alert != null);
+            RemoveCommand = new MobileCommand(() =>
+            {
+                _ = priceAlertService.RemovePriceAlertAsync(Alert, PublicCancellationToken.None);
+                analyticService.Track(new PriceAlertRemovedAnalyticEvent("Chart"));
+            }, () => Alert != null);
             _sheets.PropertyChanged += OnSheetsChanged;
         }
 

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.AgreementConfirmation;
+using Common.Domain.Analytic;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Watchlist;
@@ -34,8 +35,9 @@ namespace Mobile.Droid.ViewModels.Apps.TradeApp.Watchlist
             INavigationService navigationService,
             IBuildConfiguration buildConfiguration,
             IAgreementConfirmationRepository agreements,
-            IMainThreadDispatcher mainThreadDispatcher)
-            : base(repository, currentWatchlistService, watchlistManagerService, dialogService, navigationService, buildConfiguration)
+            IMainThreadDispatcher mainThreadDispatcher,
+            IAnalyticService analyticService)
+            : base(repository, currentWatchlistService, watchlistManagerService, dialogService, navigationService, buildConfiguration, analyticService)
         {
             _navigationService = navigationService;
             _agreements = agreements;

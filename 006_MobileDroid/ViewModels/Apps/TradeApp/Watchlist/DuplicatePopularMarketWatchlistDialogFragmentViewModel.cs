@@ -1,3 +1,5 @@
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Watchlist;
 using Common.Domain.Watchlist;
@@ -23,13 +25,15 @@ namespace Mobile.Droid.ViewModels.Apps.TradeApp.Watchlist
         private readonly IWatchlistModel _source;
         private readonly string _brokerName;
         private readonly MobileCommand _submitCommand;
+        private readonly IAnalyticService _analyticService;
         private readonly WatchlistNameValidator _validator;
         private string _name;
 
         public DuplicatePopularMarketWatchlistDialogFragmentViewModel(ICurrentWatchlistService currentWatchlistService, IWatchlistManagerService watchlistManagerService,
                                                                       INavigationService navigationService, IBuildConfiguration buildConfiguration,
-                                                                      IAllWatchlistRepository repository)
+                                                                      IAllWatchlistRepository repository, IAnalyticService analyticService)
         {
+            _analyticService = analyticService;
             _validator = new WatchlistNameValidator(repository.Items);
             _currentWatchlistService = currentWatchlistService;
             _watchlistManagerService = watchlistManagerService;
@@ -39,6 +43,7 @@ namespace Mobile.Droid.ViewModels.Apps.TradeApp.Watchlist
             _name = _source?.Name;
             _submitCommand = new MobileCommand(Submit, () => _source != null && Description == null);
             CancelCommand = new MobileCommand(() => _navigationService.Close(this));
+            _analyticService.Track(new CreateWatchlistOpenedAnalyticEvent());
         }
 
         public string AnalyticScreenId => "Duplicate popular market watchlist";
@@ -71,6 +76,7 @@ namespace Mobile.Droid.ViewModels.Apps.TradeApp.Watchlist
                     if (created.Succeed && created.Value != null)
                     {
                         _currentWatchlistService.Current = created.Value;
+                        _analyticService.Track(new WatchlistCreatedAnalyticEvent("Duplicate"));
                     }
                 });
             _navigationService.Close(this);

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.Account;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.CId.EmailAlerts.PriceAlerts;
@@ -27,6 +29,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
     public sealed class CreateNewAlertContentViewModel : ViewModelBase, ICreateNewAlertContentViewModel, IDisposable
     {
         private readonly IPriceAlertService _priceAlertService;
+        private readonly IAnalyticService _analyticService;
         private readonly PriceAlertSymbolSelectorViewModel _symbolSelector;
         private readonly MobileCommand _createAlertCommand;
         private QuoteType _spotPriceType;
@@ -43,9 +46,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
             ISymbolQuoteSource quoteSource,
             IPriceAlertService priceAlertService,
             ICurrentLinkedAccountProvider currentLinkedAccountProvider,
-            ISharingStatusDetectionService sharingStatusDetectionService)
+            ISharingStatusDetectionService sharingStatusDetectionService,
+            IAnalyticService analyticService)
         {
             _priceAlertService = priceAlertService;
+            _analyticService = analyticService;
             ICIdTraderAccount account = currentLinkedAccountProvider.CurrentLinkedAccount.Value;
             AccountIsSharedWithMe = account != null && sharingStatusDetectionService.GetStatus(account) == SharingStatus.SharedWithMe;
             _symbolSelector = new PriceAlertSymbolSelectorViewModel(quoteSource);
@@ -178,6 +183,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.PriceAlerts.SetPriceAlert
                     _symbolSelector.Symbol.Name, SpotPriceType, ConditionType, SpotPrice, Comment ?? string.Empty, ShowPopup, PublicCancellationToken.None);
                 if (id.HasValue)
                 {
+                    _analyticService.Track(new PriceAlertCreatedAnalyticEvent("New alert", _symbolSelector.Symbol.Name));
                     AlertCreated?.Invoke();
                 }
                 else

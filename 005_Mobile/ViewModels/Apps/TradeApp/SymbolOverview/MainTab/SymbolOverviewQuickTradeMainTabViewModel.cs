@@ -37,7 +37,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
                     decimal? takeProfit = settings.IsTakeProfitEnabled ? price + direction * settings.TakeProfitPips * pipSize : null;
                     decimal? stopLoss = settings.IsStopLossEnabled ? price - direction * settings.StopLossPips * pipSize : null;
                     services.TradeServices.Send(new NewOrderRequest(symbol, OrderType.Market, side, volume, null, takeProfit, stopLoss,
-                        settings.IsStopLossEnabled && settings.IsTrailingStopLoss, null, null));
+                        settings.IsStopLossEnabled && settings.IsTrailingStopLoss, null, null), "Quick trade");
                 }));
         }
 
