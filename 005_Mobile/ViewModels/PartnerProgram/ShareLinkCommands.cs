@@ -1,3 +1,5 @@
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.TestTools.Clipboard;
 using Mobile.ViewModels.TestTools.Sharing;
@@ -11,11 +13,19 @@ namespace Mobile.ViewModels.PartnerProgram
     public sealed class ShareLinkCommands
     {
         /// <summary>Sharing is off when the platform gives no text sharing.</summary>
-        public ShareLinkCommands(string link, IClipboardService clipboardService, ITextSharingService textSharingService)
+        public ShareLinkCommands(string link, IClipboardService clipboardService, ITextSharingService textSharingService, IAnalyticService analyticService)
         {
             Link = link;
-            CopyCommand = new MobileCommand(() => clipboardService.SetText(link), () => link != null);
-            ShareCommand = new MobileCommand(() => textSharingService.Share("Referral link", link), () => link != null && textSharingService != null);
+            CopyCommand = new MobileCommand(() =>
+            {
+                clipboardService.SetText(link);
+                analyticService.Track(new ShareLinkCopiedAnalyticEvent());
+            }, () => link != null);
+            ShareCommand = new MobileCommand(() =>
+            {
+                textSharingService.Share("Referral link", link);
+                analyticService.Track(new ShareOpenedAnalyticEvent());
+            }, () => link != null && textSharingService != null);
         }
 
         public string Link { get; }

@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.Chat.Attachments;
 using Common.Domain.Connection;
 using Core.Container;
@@ -32,6 +34,7 @@ namespace Mobile.ViewModels.Apps.ChatApp
         private readonly ChatDraftAttachment _draftAttachment;
         private readonly AsyncCommand _sendMessageCommand;
         private readonly UIThreadCollection<IChatMessageViewModel> _messages;
+        private readonly IAnalyticService _analyticService;
         private string _draftMessage;
         private bool _isSendingMessage;
         private int? _indexToScroll;
@@ -43,9 +46,11 @@ namespace Mobile.ViewModels.Apps.ChatApp
             IDialogService dialogService,
             INavigationService navigationService,
             IFactory<IChatAttachmentSourcePickerViewModel> pickerFactory,
-            ChatDraftAttachment draftAttachment)
+            ChatDraftAttachment draftAttachment,
+            IAnalyticService analyticService)
         {
             _chatService = chatService;
+            _analyticService = analyticService;
             _previewService = previewService;
             _dialogService = dialogService;
             _draftAttachment = draftAttachment;
@@ -58,6 +63,7 @@ namespace Mobile.ViewModels.Apps.ChatApp
             _chatService.MessageAdded += OnMessageAdded;
             _draftAttachment.Changed += OnDraftAttachmentChanged;
             OnDraftAttachmentChanged();
+            _analyticService.Track(new ChatOpenedEvent());
         }
 
         public string AnalyticScreenId => "ChatApp";
@@ -131,6 +137,7 @@ namespace Mobile.ViewModels.Apps.ChatApp
 
                 DraftMessage = null;
                 _draftAttachment.Attachment = null;
+                _analyticService.Track(new ChatMessageSentEvent());
             }
             finally
             {

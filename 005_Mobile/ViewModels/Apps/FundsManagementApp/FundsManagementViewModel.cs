@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.FundsManagementApp.Deposit;
 using Mobile.ViewModels.Apps.FundsManagementApp.Withdrawal;
@@ -16,13 +18,17 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp
     [Export(InstanceKind.MultiInstance, typeof(FundsManagementViewModel))]
     public sealed class FundsManagementViewModel : ViewModelBase, ITabbedPageViewModel, IDisposable
     {
+        private readonly IAnalyticService _analyticService;
         private ITabViewModel _selectedTabViewModel;
 
-        public FundsManagementViewModel(DepositTabViewModel deposit, WithdrawalTabViewModel withdrawal, IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+        public FundsManagementViewModel(DepositTabViewModel deposit, WithdrawalTabViewModel withdrawal, IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel,
+            IAnalyticService analyticService)
         {
             TabViewModelCollection = new UIThreadCollection<ITabViewModel>(new ITabViewModel[] { deposit, withdrawal });
             _selectedTabViewModel = deposit;
             FluidOnBoardingRibbonViewModel = fluidOnBoardingRibbonViewModel;
+            _analyticService = analyticService;
+            _analyticService.Track(new DepositScreenOpenedAnalyticEvent());
         }
 
         public string AnalyticScreenId => "FundsManagement";
@@ -32,7 +38,13 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp
         public ITabViewModel SelectedTabViewModel
         {
             get => _selectedTabViewModel;
-            set => SetProperty(ref _selectedTabViewModel, value);
+            set
+            {
+                if (SetProperty(ref _selectedTabViewModel, value))
+                {
+                    _analyticService.Track(value is WithdrawalTabViewModel ? new WithdrawalOpenedAnalyticEvent() : new DepositScreenOpenedAnalyticEvent());
+                }
+            }
         }
 
         public bool IsSwipeLocked => false;

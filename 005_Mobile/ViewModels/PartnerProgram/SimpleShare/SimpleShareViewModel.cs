@@ -1,3 +1,4 @@
+using Common.Domain.Analytic;
 using Common.Domain.Application.Configuration;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
@@ -19,9 +20,9 @@ namespace Mobile.ViewModels.PartnerProgram.SimpleShare
         private readonly ShareLinkCommands _commands;
 
         public SimpleShareViewModel(PartnerProgramService partnerProgramService, IClipboardService clipboardService, IBrowserService browserService,
-                                    IBuildConfiguration buildConfiguration, ITextSharingService textSharingService = null)
+                                    IBuildConfiguration buildConfiguration, IAnalyticService analyticService, ITextSharingService textSharingService = null)
         {
-            _commands = new ShareLinkCommands(partnerProgramService.ReferralLink, clipboardService, textSharingService);
+            _commands = new ShareLinkCommands(partnerProgramService.ReferralLink, clipboardService, textSharingService, analyticService);
             TermsHyperlinkViewModel = PartnerProgram.TermsHyperlinkViewModel.Create(buildConfiguration.PartnerInfo?.ReferalUrlBase, browserService);
         }
 

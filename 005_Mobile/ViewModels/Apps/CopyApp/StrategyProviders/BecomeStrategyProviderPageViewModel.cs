@@ -1,3 +1,5 @@
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events.Copy;
 using Common.Domain.Application.Configuration;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
@@ -18,9 +20,10 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders
         private readonly ShareLinkCommands _commands;
 
         public BecomeStrategyProviderPageViewModel(IBuildConfiguration buildConfiguration, IClipboardService clipboardService,
-                                                   ITextSharingService textSharingService = null)
+                                                   IAnalyticService analyticService, ITextSharingService textSharingService = null)
         {
-            _commands = new ShareLinkCommands(buildConfiguration.CTraderWebUrl, clipboardService, textSharingService);
+            _commands = new ShareLinkCommands(buildConfiguration.CTraderWebUrl, clipboardService, textSharingService, analyticService);
+            analyticService.Track(new BecomeStrategyProviderOpenedEvent());
         }
 
         public string AnalyticScreenId => "CopyBecomeStrategyProvider";

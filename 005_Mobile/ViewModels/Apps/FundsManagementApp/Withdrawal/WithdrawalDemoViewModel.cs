@@ -1,4 +1,6 @@
 using System.Threading.Tasks;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Connection;
@@ -16,9 +18,13 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp.Withdrawal
     [Export(InstanceKind.MultiInstance, typeof(WithdrawalDemoViewModel))]
     public sealed class WithdrawalDemoViewModel : DemoFundsViewModelBase, IWithdrawalDemoViewModel
     {
-        public WithdrawalDemoViewModel(ICurrentLinkedAccountProvider accountProvider, IDemoFundsService fundsService, IDialogService dialogService)
+        private readonly IAnalyticService _analyticService;
+
+        public WithdrawalDemoViewModel(ICurrentLinkedAccountProvider accountProvider, IDemoFundsService fundsService, IDialogService dialogService,
+            IAnalyticService analyticService)
             : base(accountProvider, fundsService, dialogService)
         {
+            _analyticService = analyticService;
         }
 
         public string AvailableForWithdrawalFormatted => Format(AvailableForWithdrawalAmount);
@@ -30,9 +36,15 @@ namespace Mobile.ViewModels.Apps.FundsManagementApp.Withdrawal
             return amount > AvailableForWithdrawalAmount ? $"{MobileStrings.AvailableForWithdrawalColon} {AvailableForWithdrawalFormatted}" : null;
         }
 
-        protected override Task<Error> SendAsync(ICIdTraderAccount account, decimal amount, string comment)
+        protected override async Task<Error> SendAsync(ICIdTraderAccount account, decimal amount, string comment)
         {
-            return FundsService.WithdrawAsync(account, amount, comment, PublicCancellationToken.None);
+            Error error = await FundsService.WithdrawAsync(account, amount, comment, PublicCancellationToken.None);
+            if (error == null)
+            {
+                _analyticService.Track(new WithdrawalSentAnalyticEvent(account.DepositCurrency, amount));
+            }
+
+            return error;
         }
 
         protected override void OnBalanceChanged()

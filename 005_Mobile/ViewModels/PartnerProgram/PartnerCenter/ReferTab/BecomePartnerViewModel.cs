@@ -1,5 +1,7 @@
 using System;
 using System.Threading.Tasks;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands.Async;
 using MvvmCross.Platform.Core;
@@ -12,13 +14,15 @@ namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab
     public sealed class BecomePartnerViewModel : ViewModelBase
     {
         private readonly PartnerProgramService _partnerProgramService;
+        private readonly IAnalyticService _analyticService;
         private string _description = "Become a partner to get a reward for the trading of the users you bring.";
         private bool _isIBRequestSent;
         private bool _isRequesting;
 
-        public BecomePartnerViewModel(PartnerProgramService partnerProgramService, bool isVisible)
+        public BecomePartnerViewModel(PartnerProgramService partnerProgramService, bool isVisible, IAnalyticService analyticService)
         {
             _partnerProgramService = partnerProgramService;
+            _analyticService = analyticService;
             IsVisible = isVisible;
             RequestCommand = new AsyncCommand(RequestAsync, () => !_isIBRequestSent && !_isRequesting);
         }
@@ -46,6 +50,7 @@ namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab
             try
             {
                 await _partnerProgramService.RequestPartnershipAsync();
+                _analyticService.Track(new PartnerRequestSentEvent());
                 Description = "Your request has been sent.";
                 IsIBRequestSent = true;
             }

@@ -1,4 +1,5 @@
 using Common.Domain.Account;
+using Common.Domain.Analytic;
 using Common.Domain.Application.Configuration;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
@@ -21,9 +22,10 @@ namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab
         private readonly IBuildConfiguration _buildConfiguration;
         private readonly ITextSharingService _textSharingService;
         private readonly ITradingAccountInfo _accountInfo;
+        private readonly IAnalyticService _analyticService;
 
         public ReferTabViewModel(PartnerProgramService partnerProgramService, IClipboardService clipboardService, IBrowserService browserService,
-                                 IBuildConfiguration buildConfiguration, ITextSharingService textSharingService = null,
+                                 IBuildConfiguration buildConfiguration, IAnalyticService analyticService, ITextSharingService textSharingService = null,
                                  ITradingAccountInfoRepository accountInfoRepository = null)
         {
             _partnerProgramService = partnerProgramService;
@@ -31,6 +33,7 @@ namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab
             _browserService = browserService;
             _buildConfiguration = buildConfiguration;
             _textSharingService = textSharingService;
+            _analyticService = analyticService;
             _accountInfo = accountInfoRepository?.TradingAccountInfo;
             if (_accountInfo != null)
             {
@@ -52,10 +55,10 @@ namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab
         {
             bool isPartner = _accountInfo?.IsPartner ?? false;
             ReferralShareLinkViewModel = new ReferralShareLinkViewModel(
-                new ShareLinkCommands(_partnerProgramService.ReferralLink, _clipboardService, _textSharingService),
+                new ShareLinkCommands(_partnerProgramService.ReferralLink, _clipboardService, _textSharingService, _analyticService),
                 isPartner,
                 TermsHyperlinkViewModel.Create(_buildConfiguration.PartnerInfo?.ReferalUrlBase, _browserService));
-            BecomePartnerViewModel = new BecomePartnerViewModel(_partnerProgramService, !isPartner);
+            BecomePartnerViewModel = new BecomePartnerViewModel(_partnerProgramService, !isPartner, _analyticService);
             RaisePropertyChanged(nameof(ReferralShareLinkViewModel));
             RaisePropertyChanged(nameof(BecomePartnerViewModel));
         }
