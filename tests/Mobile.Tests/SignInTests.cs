@@ -58,7 +58,7 @@ namespace Mobile.Tests
         {
             var storage = Substitute.For<IPlatformSpecificSettingsStorage>();
             var logout = new LogoutService(Substitute.For<IBuildConfiguration>(), Factory(_connectionManager),
-                                           new CIdLoginPersistenceService(storage), _navigation);
+                                           new CIdLoginPersistenceService(storage), _navigation, _analytics);
 
             Assert.True(logout.IsAllowed);
             await logout.LogoutAsync();

@@ -1,4 +1,6 @@
 using System.Threading.Tasks;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events.Account;
 using Common.Domain.Application;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Authentication;
@@ -19,12 +21,15 @@ namespace Mobile.Infrastructure.CId
         private readonly IFactory<ICIdMainConnectionManager> _connectionManagerFactory;
         private readonly CIdLoginPersistenceService _loginPersistenceService;
         private readonly INavigationService _navigationService;
+        private readonly IAnalyticService _analyticService;
 
         public LogoutService(IBuildConfiguration buildConfiguration,
                              IFactory<ICIdMainConnectionManager> connectionManagerFactory,
                              CIdLoginPersistenceService loginPersistenceService,
-                             INavigationService navigationService)
+                             INavigationService navigationService,
+                             IAnalyticService analyticService)
         {
+            _analyticService = analyticService;
             _buildConfiguration = buildConfiguration;
             _connectionManagerFactory = connectionManagerFactory;
             _loginPersistenceService = loginPersistenceService;
@@ -35,7 +40,9 @@ namespace Mobile.Infrastructure.CId
 
         public async Task LogoutAsync()
         {
+            _analyticService.Track(new SignOutClickedAnalyticEvent());
             await _connectionManagerFactory.Create().LogOut();
+            _analyticService.Track(new WasAuthorizedAnalyticEvent());
             _loginPersistenceService.Save(null, null, false);
             _navigationService.NavigateAsRoot<CIdLoginViewModel>();
         }

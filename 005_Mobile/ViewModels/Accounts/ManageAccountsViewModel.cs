@@ -1,3 +1,5 @@
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.Application.Configuration;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
@@ -18,7 +20,7 @@ namespace Mobile.ViewModels.Accounts
     public class ManageAccountsViewModel : ViewModelBase, IManageAccountsViewModel
     {
         public ManageAccountsViewModel(ICurrentCIdDetailsViewModel currentCIdDetailsViewModel, INavigationService navigationService,
-                                       IBrowserService browserService, IBuildConfiguration buildConfiguration)
+                                       IBrowserService browserService, IBuildConfiguration buildConfiguration, IAnalyticService analyticService)
         {
             CurrentCIdDetailsViewModel = currentCIdDetailsViewModel;
             string siteUrl = buildConfiguration.SSOUrl?.TrimEnd('/');
@@ -30,6 +32,7 @@ namespace Mobile.ViewModels.Accounts
             OpenLiveAccountCommand = new MobileCommand(navigationService.Navigate<CreateLiveAccountViewModel>);
             OpenDemoAccountCommand = new MobileCommand(navigationService.Navigate<CreateDemoAccountViewModel>);
             OpenCrossBrokerAccountCommand = new MobileCommand(navigationService.Navigate<ICreateCrossBrokerAccountViewModel>);
+            analyticService.Track(new AccountWindowOpenedAnalyticEvent());
         }
 
         public string AnalyticScreenId => "Manage accounts";

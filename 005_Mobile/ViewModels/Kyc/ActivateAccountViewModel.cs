@@ -1,11 +1,13 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.CId.ProfileManagement;
 using Common.Domain.Connection;
 using Common.Domain.ProfileManagement;
-using Common.Domain.ProfileManagement.Enums;
 using Common.Domain.ProfileManagement.EnumWrappers;
+using Common.Domain.ProfileManagement.Enums;
 using Core.Container.Attributes;
 using Core.Framework.Extension.System;
 using Mobile.ViewModels.Base;
@@ -52,20 +54,22 @@ namespace Mobile.ViewModels.Kyc
         private readonly KycProfileBooleanPropertyViewModel _riskAcknowledged;
         private readonly KycProfileDocumentUploadViewModel _documents;
         private readonly KycProfileAgreementPropertyViewModel _agreement;
+        private readonly IAnalyticService _analyticService;
 
-        public ActivateAccountViewModel(INavigationService navigationService, ICIdLoggedInUserService loggedInUserService,
+        public ActivateAccountViewModel(INavigationService navigationService, ICIdLoggedInUserService loggedInUserService, IAnalyticService analyticService,
                                         IKycDocumentSource documentSource = null, IKycProfileRepository kycProfileRepository = null)
         {
             _navigationService = navigationService;
+            _analyticService = analyticService;
             _kycProfileRepository = kycProfileRepository;
             _email = new KycProfileStringPropertyViewModel("E-mail", StringPropertyKind.Email) { Value = loggedInUserService.LoggedInUser?.Email };
             _details = new EditableKycSectionViewModel(1, "Personal details", new object[] { _firstName, _lastName, _dateOfBirth, _email, _phone, _address },
-                SaveAndOpenNext);
+                () => SaveAndOpenNext(new KycStep1FilledAnalyticEvent()));
             object[] questions = QuestionnaireProperties.Create();
             _answers = questions.OfType<KycProfileListPropertyViewModel>().ToArray();
             _riskAcknowledged = questions.OfType<KycProfileBooleanPropertyViewModel>().First();
             _experience = _answers.Last();
-            _questionnaire = new EditableKycSectionViewModel(2, "Trading experience", questions, SaveAndOpenNext);
+            _questionnaire = new EditableKycSectionViewModel(2, "Trading experience", questions, () => SaveAndOpenNext(new KycStep2FilledAnalyticEvent()));
             _documents = new KycProfileDocumentUploadViewModel(documentSource, kycProfileRepository == null ? null : UploadAsync);
             _agreement = new KycProfileAgreementPropertyViewModel("I agree to the terms of business and the privacy policy", Array.Empty<IHyperlinkViewModel>());
             _final = new FinalSectionViewModel(3, new object[] { _documents, _agreement }, () => _experience.Value?.Title == "None", () => _navigationService.Close(this));
@@ -78,6 +82,7 @@ namespace Mobile.ViewModels.Kyc
             }
 
             ContinueOrActivateCommand = new MobileCommand(ContinueOrActivate);
+            _analyticService.Track(new KycScreenOpenedAnalyticEvent());
         }
 
         public string AnalyticScreenId => "Activate account";
@@ -121,7 +126,7 @@ namespace Mobile.ViewModels.Kyc
             {
                 if (open.Validate())
                 {
-                    SaveAndOpenNext();
+                    SaveAndOpenNext(open == _details ? new KycStep1FilledAnalyticEvent() : new KycStep2FilledAnalyticEvent());
                 }
 
                 return;
@@ -144,14 +149,16 @@ namespace Mobile.ViewModels.Kyc
             {
                 if (result.Succeed)
                 {
+                    _analyticService.Track(new KycScreenSubmittedAnalyticEvent());
                     _navigationService.Close(this);
                 }
             });
         }
 
         /// <summary>Keeps the answers of a completed section in the profile and opens the next section.</summary>
-        private void SaveAndOpenNext()
+        private void SaveAndOpenNext(IAnalyticEvent filled)
         {
+            _analyticService.Track(filled);
             if (_kycProfileRepository != null)
             {
                 CopyToProfile();
@@ -169,6 +176,11 @@ namespace Mobile.ViewModels.Kyc
             foreach (KycProfileSectionViewModelBase section in sections)
             {
                 section.IsExpanded = section == next;
+            }
+
+            if (next == _final)
+            {
+                _analyticService.Track(new KycDocsOpenedAnalyticEvent());
             }
 
             RaisePropertyChanged(nameof(ContinueOrActivateCommandText));

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Controls.ListOption;
@@ -14,7 +16,7 @@ namespace Mobile.ViewModels.Settings
     {
         private readonly ISparkChartSettingsService _settings;
 
-        public SparkChartSettingsViewModel(ISparkChartSettingsService settings)
+        public SparkChartSettingsViewModel(ISparkChartSettingsService settings, IAnalyticService analyticService)
         {
             _settings = settings;
             Options = new IListOptionViewModelWithValue<SparkChartPeriod>[]
@@ -23,6 +25,7 @@ namespace Mobile.ViewModels.Settings
                 new ListOptionViewModelWithValue<SparkChartPeriod>(SparkChartPeriod.Week, "1 week"),
                 new ListOptionViewModelWithValue<SparkChartPeriod>(SparkChartPeriod.Month, "1 month")
             };
+            analyticService.Track(new SparkChartsSettingsOpenedEvent(settings.Period.ToString()));
         }
 
         public IReadOnlyList<IListOptionViewModelWithValue<SparkChartPeriod>> Options { get; }

@@ -1,5 +1,7 @@
 using System.Threading.Tasks;
 using Common.Domain.Account;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.Connection;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
@@ -17,11 +19,14 @@ namespace Mobile.ViewModels.Accounts.EmailConfirmation
     {
         private readonly ICIdLoggedInUserService _loggedInUserService;
         private readonly ISendEmailConfirmationRequestService _requestService;
+        private readonly IAnalyticService _analyticService;
         private string _errorMessage;
         private bool _isLinkSent;
 
-        public EmailConfirmationViewModel(ICIdLoggedInUserService loggedInUserService, ISendEmailConfirmationRequestService requestService = null)
+        public EmailConfirmationViewModel(ICIdLoggedInUserService loggedInUserService, IAnalyticService analyticService,
+                                          ISendEmailConfirmationRequestService requestService = null)
         {
+            _analyticService = analyticService;
             _loggedInUserService = loggedInUserService;
             _requestService = requestService;
             SendConfirmationLinkCommand = new AsyncCommand(SendAsync, () => _requestService != null && !IsEmailConfirmed);
@@ -47,6 +52,7 @@ namespace Mobile.ViewModels.Accounts.EmailConfirmation
 
         private async Task SendAsync()
         {
+            _analyticService.Track(new EmailConfirmationLinkRequestedAnalyticEvent());
             (bool success, Error reason) = await _requestService.SendEmailConfirmationRequest(PublicCancellationToken.None);
             ErrorMessage = success ? null : reason?.Description ?? reason?.ErrorCode;
             _isLinkSent |= success;

@@ -1,6 +1,8 @@
-using Common.Domain.Chart;
 using System;
 using System.ComponentModel;
+using Common.Domain.Analytic.Events;
+using Common.Domain.Chart;
+using Common.Domain.ChartFrames;
 using Common.Domain.Drawings;
 using Common.Domain.Trading.Signals.Bbsp;
 using Common.Domain.Trading.Signals.Common;
@@ -75,6 +77,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             var colors = chartViewModel.ColorsViewModel;
             var mainPanelContext = chartViewModel.PanelsCollectionViewModel.MainPanelViewModel.PanelContext;
             var plotType = chartViewModel.PanelsCollectionViewModel.MainPanelViewModel.PlotTypeViewModel;
+            // The chart's analytic events are told with its period and plot type at the time.
+            Action<Func<ChartFramePeriod, ChartPlotType, IAnalyticEvent>> track =
+                create => tools?.AnalyticService.Track(create(periodSelection.Current, plotType.PlotType));
             ChartSheetViewModel sheets = null;
             var targetSheet = new TradingCentralChartTargetSheetViewModel();
             var targetSettings = new TargetSettingsViewModel();
@@ -99,7 +104,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 {
                     if (plotType is MainPanelStateViewModel state)
                     {
+                        ChartPlotType previous = state.PlotType;
                         state.PlotType = type;
+                        track((period, _) => new ChartTypeChangedEvent(symbolName, period, type, previous));
                     }
                 }, () => sheets.Hide()),
                 FramePeriodSheetViewModel = new ChartFramePeriodSheetViewModel(colors, periodSelection, favoritePeriods,
@@ -109,8 +116,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                         navigationService.Navigate<PeriodSelectorTabbedViewModel>();
                     }), () => sheets.Hide()),
                 OptionsSheetViewModel = new ChartOptionsSheetViewModel(colors, chartOptions, chartSettings),
-                IndicatorSheetViewModel = new ChartIndicatorSheetViewModel(colors, indicators, navigationService, () => sheets.Hide()),
-                DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide()),
+                IndicatorSheetViewModel = new ChartIndicatorSheetViewModel(colors, indicators, navigationService, () => sheets.Hide(),
+                    name => track((period, plot) => new IndicatorAddedEvent(symbolName, period, plot, name))),
+                DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide(),
+                    type => track((period, plot) => new ToolAppliedEvent(type.ToString(), symbolName, period, plot))),
                 TradingCentralTargetSheetViewModel = targetSheet,
                 BbspNeutralTargetSheetViewModel = bbspNeutralSheet,
                 BbspLongShortTargetSheetViewModel = bbspLongShortSheet,

@@ -15,13 +15,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
     public sealed class ChartDrawingsSheetViewModel : ViewModelBase, IChartDrawingsSheetViewModel
     {
         public ChartDrawingsSheetViewModel(IChartColorsViewModel colorsViewModel, IMainThreadDrawingRepository drawings,
-                                           IMainThreadDispatcher mainThreadDispatcher, string symbolName, Action close)
+                                           IMainThreadDispatcher mainThreadDispatcher, string symbolName, Action close, Action<DrawingType> added)
         {
             MainThreadChartColorsViewModel = colorsViewModel;
 
             IMobileCommand Add(DrawingType type) => new MobileCommand(() =>
             {
                 mainThreadDispatcher.ExecuteAsync(() => drawings.AddDrawing(symbolName, type, true));
+                added(type);
                 close();
             });
 

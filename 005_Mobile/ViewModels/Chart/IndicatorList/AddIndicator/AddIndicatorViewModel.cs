@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common.Indicators.Internals;
-using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Services.Navigation;
 
@@ -10,18 +9,19 @@ namespace Mobile.ViewModels.Chart.IndicatorList.AddIndicator
 {
     /// <summary>
     /// The indicators the chart draws (its moving averages), filtered by the typed name; a tap adds one to the chart
-    /// and goes back.
+    /// and goes back (and tells the chart it was added).
     /// </summary>
-    [Export(InstanceKind.MultiInstance, typeof(AddIndicatorViewModel))]
     public sealed class AddIndicatorViewModel : ViewModelBase, INavigatableViewModel
     {
         private readonly IChartIndicatorsService _indicators;
         private readonly INavigationService _navigationService;
         private readonly IReadOnlyList<AddIndicatorItemViewModel> _all;
+        private readonly Action<string> _added;
         private string _searchText;
 
-        public AddIndicatorViewModel(IChartIndicatorsService indicators, INavigationService navigationService)
+        public AddIndicatorViewModel(IChartIndicatorsService indicators, INavigationService navigationService, Action<string> added)
         {
+            _added = added;
             _indicators = indicators;
             _navigationService = navigationService;
             _all = Enum.GetValues<MovingAverageType>().Select(type => new AddIndicatorItemViewModel(type, Add)).ToList();
@@ -48,6 +48,7 @@ namespace Mobile.ViewModels.Chart.IndicatorList.AddIndicator
         private void Add(AddIndicatorItemViewModel item)
         {
             _indicators.Add(item.Name).MovingAverage.Value = item.Type;
+            _added(item.Name);
             _navigationService.GoBack();
         }
     }

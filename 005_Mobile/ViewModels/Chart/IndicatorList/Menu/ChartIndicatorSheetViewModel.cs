@@ -17,18 +17,20 @@ namespace Mobile.ViewModels.Chart.IndicatorList.Menu
     {
         private readonly IChartIndicatorsService _indicators;
         private readonly Action _close;
+        private readonly Action<string> _added;
         private IEnumerable _recentlyUsedIndicators;
 
         public ChartIndicatorSheetViewModel(IChartColorsViewModel colorsViewModel, IChartIndicatorsService indicators,
-                                            INavigationService navigationService, Action close)
+                                            INavigationService navigationService, Action close, Action<string> added)
         {
             MainThreadChartColorsViewModel = colorsViewModel;
             _indicators = indicators;
             _close = close;
+            _added = added;
             Search = new MobileCommand(() =>
             {
                 _close();
-                navigationService.Navigate<AddIndicator.AddIndicatorViewModel>();
+                navigationService.Navigate(() => new AddIndicator.AddIndicatorViewModel(indicators, navigationService, added));
             });
             Edit = new MobileCommand(() =>
             {
@@ -77,6 +79,7 @@ namespace Mobile.ViewModels.Chart.IndicatorList.Menu
         private void Add(string name)
         {
             _indicators.Add(name);
+            _added(name);
             _close();
         }
 
