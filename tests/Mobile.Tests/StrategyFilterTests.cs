@@ -1,3 +1,4 @@
+using Common.Domain.Analytic;
 using Common.Domain.Copy.Roi;
 using Common.Domain.Copy.StrategyProviders;
 using Common.Domain.Copy.StrategyProviders.Filter.Options;
@@ -12,7 +13,7 @@ namespace Mobile.Tests
         [Fact]
         public void CopiersAndFeeRangesEachNarrowTheStrategies()
         {
-            var filter = new StrategyProvidersFilterViewModel(Substitute.For<IStrategyRoiRepository>());
+            var filter = new StrategyProvidersFilterViewModel(Substitute.For<IStrategyRoiRepository>(), Substitute.For<IAnalyticService>());
             var changes = 0;
             filter.Changed += () => changes++;
             var popular = Substitute.For<IStrategyProvider>();

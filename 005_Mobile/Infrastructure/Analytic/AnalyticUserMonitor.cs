@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Threading.Tasks;
 using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.Authentication;
@@ -10,7 +13,8 @@ namespace Mobile.Infrastructure.Analytic
 {
     /// <summary>
     /// Sets the analytics up at start and tells it who is signed in: the user is identified at each sign-in (by user id,
-    /// with the e-mail only where the build sends personal data) and forgotten at sign-out, so tracked events carry the user.
+    /// with the e-mail only where the build sends personal data) and forgotten at sign-out, so tracked events carry the user;
+    /// a user still signed in 15 seconds later has spent them in the app.
     /// </summary>
     [Export(typeof(AnalyticUserMonitor))]
     public sealed class AnalyticUserMonitor
@@ -53,6 +57,7 @@ namespace Mobile.Infrastructure.Analytic
             }
 
             _analyticService.Identify(properties);
+            _ = Task.Delay(TimeSpan.FromSeconds(15)).ContinueWith(_ => _analyticService.Track(new FifteenSecondsInAppAnalyticEvent()), TaskScheduler.Default);
         }
     }
 }

@@ -1,3 +1,4 @@
+using Common.Domain.Analytic;
 using Common.Domain.Copy.Followers.CopyingManagement;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Common.Domain.Copy.Followers.Equity;
@@ -23,7 +24,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
             IFollowerFundsManagementService fundsManagementService,
             ICopyingManagementService copyingManagementService,
             ISetEquityStopLossService setEquityStopLossService,
-            FollowerStatusTracker statusTracker)
+            FollowerStatusTracker statusTracker,
+            IAnalyticService analyticService)
         {
             NavigationService = navigationService;
             DialogService = dialogService;
@@ -33,6 +35,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
             CopyingManagementService = copyingManagementService;
             SetEquityStopLossService = setEquityStopLossService;
             StatusTracker = statusTracker;
+            AnalyticService = analyticService;
         }
 
         public INavigationService NavigationService { get; }
@@ -50,5 +53,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
         public ISetEquityStopLossService SetEquityStopLossService { get; }
 
         public FollowerStatusTracker StatusTracker { get; }
+
+        public IAnalyticService AnalyticService { get; }
     }
 }

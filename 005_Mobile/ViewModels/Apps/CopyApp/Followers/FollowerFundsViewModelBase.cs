@@ -1,10 +1,12 @@
 using System;
 using System.Globalization;
 using System.Threading.Tasks;
+using Common.Domain.Analytic.Events;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Followers.Equity;
+using Common.Domain.Copy.StrategyProviders;
 using Core.Framework.Extension.Cancellation;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.AccountSelector;
@@ -101,6 +103,9 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
         /// <summary>Sends the amount; the error of the server, or null when it was accepted.</summary>
         protected abstract Task<Error> SendAsync(decimal amount, IPublicCancellationToken cancellationToken);
 
+        /// <summary>The analytic event of an amount accepted, of the copying's strategy and its equity before.</summary>
+        protected abstract IAnalyticEvent Sent(decimal amount, IStrategyProvider strategy, decimal equity);
+
         protected virtual void OnAmountChanged()
         {
         }
@@ -112,9 +117,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
 
         private async Task RunMainAsync()
         {
+            decimal equity = Equity ?? 0;
             Error error = await SendAsync(Amount, PublicCancellationToken.None);
             if (error == null)
             {
+                Services.AnalyticService.Track(Sent(Amount, Follower.StrategyProvider, equity));
                 Services.NavigationService.Close(this);
                 return;
             }

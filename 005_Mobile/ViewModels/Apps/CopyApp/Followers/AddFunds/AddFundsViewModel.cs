@@ -1,7 +1,10 @@
 using System.Threading.Tasks;
+using Common.Domain.Analytic.Events;
+using Common.Domain.Analytic.Events.Copy;
 using Common.Domain.Connection;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Followers.FundsManagement;
+using Common.Domain.Copy.StrategyProviders;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Mobile.LocalizedStrings;
@@ -52,6 +55,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.AddFunds
         {
             DepositInvestmentResult result = await Services.FundsManagementService.AddFundsAsync(Follower, amount, cancellationToken);
             return result.Succeed ? null : result.Error ?? new Error(nameof(DepositInvestmentResult));
+        }
+
+        protected override IAnalyticEvent Sent(decimal amount, IStrategyProvider s, decimal equity)
+        {
+            return new StrategyAddFundsEvent(s.Id, s.CreationTime, s.AllTimeRoi, s.Leverage, s.Details?.DepositCurrency, s.IsLive, "Add funds", equity, amount);
         }
     }
 }

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events.Copy;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.StrategyProviders;
 using Core.Container;
 using Core.Container.Attributes;
 using Mobile.LocalizedStrings;
@@ -31,7 +34,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details
             IFactory<IFollower, FollowerViewModel> followerFactory,
             IFactory<IFollower, FollowerPerformanceTabViewModel> performanceFactory,
             CopyingNavigator navigator,
-            IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+            IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel,
+            IAnalyticService analyticService)
         {
             _follower = followerFactory.Create(follower);
             _follower.PropertyChanged += (s, e) => OnStateChanged();
@@ -50,6 +54,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details
                     navigator.ShowAddFunds(follower);
                 }
             });
+            IStrategyProvider s = follower.StrategyProvider;
+            analyticService.Track(new InvestmentStrategyOpenedEvent(s.Id, false, s.CreationTime, s.AllTimeRoi, s.Leverage, s.Details?.DepositCurrency, s.IsLive));
         }
 
         public string AnalyticScreenId => "CopyFollowerDetails";

@@ -1,7 +1,10 @@
 using System.Threading.Tasks;
+using Common.Domain.Analytic.Events;
+using Common.Domain.Analytic.Events.Copy;
 using Common.Domain.Connection;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Followers.FundsManagement;
+using Common.Domain.Copy.StrategyProviders;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Mobile.LocalizedStrings;
@@ -74,6 +77,12 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.RemoveFunds
         {
             WithdrawInvestmentResult result = await Services.FundsManagementService.RemoveFundsAsync(Follower, amount, cancellationToken);
             return result.Succeed ? null : result.Error ?? new Error(nameof(WithdrawInvestmentResult));
+        }
+
+        protected override IAnalyticEvent Sent(decimal amount, IStrategyProvider s, decimal equity)
+        {
+            return new StrategyRemoveFundsEvent(s.Id, false, "Remove funds", amount, s.CreationTime, s.AllTimeRoi, s.Leverage, s.Details?.DepositCurrency,
+                s.IsLive, equity);
         }
 
         private IMobileCommand Tooltip(string title, string content)

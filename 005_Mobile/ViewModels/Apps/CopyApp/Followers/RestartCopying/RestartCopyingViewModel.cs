@@ -1,4 +1,6 @@
 using System.Threading.Tasks;
+using Common.Domain.Analytic.Events;
+using Common.Domain.Analytic.Events.Copy;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection;
 using Common.Domain.Copy.Followers;
@@ -6,6 +8,7 @@ using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying;
 using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying.Validation;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Common.Domain.Copy.Followers.FundsManagement;
+using Common.Domain.Copy.StrategyProviders;
 using Core.Container;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
@@ -86,6 +89,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.RestartCopying
 
             DepositInvestmentResult deposit = await Services.FundsManagementService.AddFundsAsync(Follower, amount, cancellationToken);
             return deposit.Succeed ? null : deposit.Error ?? new Error(nameof(DepositInvestmentResult));
+        }
+
+        protected override IAnalyticEvent Sent(decimal amount, IStrategyProvider s, decimal equity)
+        {
+            return new CopyingRestartedEvent(s.Id, s.CreationTime, s.AllTimeRoi, s.Leverage, s.Details?.DepositCurrency, s.IsLive, equity);
         }
     }
 }

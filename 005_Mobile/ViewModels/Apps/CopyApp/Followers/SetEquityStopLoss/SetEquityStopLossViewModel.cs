@@ -1,7 +1,10 @@
 using System.Threading.Tasks;
+using Common.Domain.Analytic.Events;
+using Common.Domain.Analytic.Events.Copy;
 using Common.Domain.Connection;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Followers.FundsManagement.EquityStopLoss;
+using Common.Domain.Copy.StrategyProviders;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using MvvmCross.Platform.Core;
@@ -14,10 +17,13 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.SetEquityStopLoss
     [Export(InstanceKind.MultiInstance, typeof(SetEquityStopLossViewModel))]
     public sealed class SetEquityStopLossViewModel : FollowerFundsViewModelBase
     {
+        private readonly decimal _previousThreshold;
+
         public SetEquityStopLossViewModel(IFollower follower, FollowerFundsServices services)
             : base(follower, services)
         {
             Amount = follower.EquityStopLossThreshold ?? 0;
+            _previousThreshold = Amount;
         }
 
         public override string AnalyticScreenId => "CopySetEquityStopLoss";
@@ -35,6 +41,14 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.SetEquityStopLoss
         {
             SetEquityThresholdResult result = await Services.SetEquityStopLossService.SetAsync(amount > 0 ? amount : (decimal?)null, Follower, cancellationToken);
             return result.Code == SetEquityThresholdResultCode.Success ? null : new Error(result.Code.ToString());
+        }
+
+        protected override IAnalyticEvent Sent(decimal amount, IStrategyProvider s, decimal equity)
+        {
+            return amount > 0
+                ? new StrategyEquityStopLossSetEvent(s.Id, s.CreationTime, s.AllTimeRoi, s.Leverage, s.Details?.DepositCurrency, s.IsLive, "Set", equity, amount)
+                : new StrategyEquityStopLossRemovedEvent(s.Id, s.CreationTime, s.AllTimeRoi, s.Leverage, s.Details?.DepositCurrency, s.IsLive, "Remove", equity,
+                    _previousThreshold);
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events.Copy;
 using Common.Domain.Copy.Followers.CopyingManagement;
 using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying.Validation;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying;
@@ -36,6 +38,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying
         private readonly AccountSelectorViewModel _selector;
         private readonly CopyRulesViewModel _rules;
         private readonly AsyncCommand _startCopyingCommand;
+        private readonly IAnalyticService _analyticService;
         private decimal _amount;
 
         public StartCopyingViewModel(
@@ -45,9 +48,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying
             INavigationService navigationService,
             IDialogService dialogService,
             IFactory<ISelectedAccountProvider, ISelectedAccountPlantStatusValueSource> plantStatusFactory,
-            IStrategyAlreadyCopiedValueSourceFactory alreadyCopiedFactory)
+            IStrategyAlreadyCopiedValueSourceFactory alreadyCopiedFactory,
+            IAnalyticService analyticService)
         {
             _strategyProvider = strategyProvider;
+            _analyticService = analyticService;
             _copyingManagementService = copyingManagementService;
             _navigationService = navigationService;
             _dialogService = dialogService;
@@ -60,6 +65,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying
             _rules.CanStartCopyChanged += _startCopyingCommand.RaiseCanExecuteChanged;
             ShowAmountInfoCommand = new MobileCommand(() => ShowMessage(MobileStrings.AmountToInvest, MobileStrings.Copy_AddFunds_WarningMessage));
             ManageAccountsCommand = new MobileCommand(() => ShowMessage(MobileStrings.StartCopying, MobileStrings.YouDontHaveLinkedTradingAccountsAvailableForCopying));
+            IStrategyProvider s = strategyProvider;
+            _analyticService.Track(new StartCopyingOpenedEvent(s.Id, s.CreationTime, s.AllTimeRoi, s.Leverage, s.Details?.DepositCurrency, s.IsLive));
         }
 
         public string AnalyticScreenId => "CopyStartCopying";
@@ -129,6 +136,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying
                 _strategyProvider, _amount, 0, _selector.SelectedAccount.Account, PublicCancellationToken.None);
             if (result.Succeed)
             {
+                IStrategyProvider s = _strategyProvider;
+                _analyticService.Track(new CopyingStartedEvent(s.Id, s.CreationTime, s.AllTimeRoi, s.Leverage, s.Details?.DepositCurrency, s.IsLive, _amount));
                 _navigationService.Close(this);
                 return;
             }

@@ -1,4 +1,7 @@
+using Common.Domain.Analytic.Events.Copy;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.Equity;
+using Common.Domain.Copy.StrategyProviders;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Mobile.LocalizedStrings;
@@ -24,6 +27,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.StopCopying
             _services = services;
             StrategyProviderTitleViewModel = new StrategyProviderTitleViewModel(follower.StrategyProvider);
             StopCopyingCommand = new AsyncCommand(StopAsync);
+            IStrategyProvider s = follower.StrategyProvider;
+            services.AnalyticService.Track(new StopCopyingOpenedEvent(s.Id, s.CreationTime, s.AllTimeRoi, s.Leverage, s.Details?.DepositCurrency, s.IsLive));
         }
 
         public string AnalyticScreenId => "CopyStopCopying";
@@ -35,8 +40,13 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.StopCopying
         private async System.Threading.Tasks.Task StopAsync()
         {
             _services.StatusTracker.Set(_follower.Id, CopyingStatus.Stopping);
+            using IFollowerEquityValueSource equity = _services.EquityValueSourceFactory.Create(_follower);
+            decimal equityBefore = equity.Value ?? 0;
             if (await _services.CopyingManagementService.StopCopyingAsync(_follower, PublicCancellationToken.None))
             {
+                IStrategyProvider s = _follower.StrategyProvider;
+                _services.AnalyticService.Track(new CopyingStoppedEvent(s.Id, s.CreationTime, s.AllTimeRoi, s.Leverage, s.Details?.DepositCurrency, s.IsLive,
+                    equityBefore));
                 _services.StatusTracker.Set(_follower.Id, CopyingStatus.Stopped);
                 _services.NavigationService.Close(this);
                 return;

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events.Copy;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.StrategyProviders;
 using Core.Container;
@@ -42,7 +44,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details
             IFactory<IStrategyProvider, StrategyProviderDescriptionTabViewModel> descriptionFactory,
             IFactory<IStrategyProvider, StrategyProviderPositionsTabViewModel> positionsFactory,
             IFactory<IStrategyProvider, StrategyProviderHistoryTabViewModel> historyFactory,
-            IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel)
+            IFluidOnBoardingRibbonViewModel fluidOnBoardingRibbonViewModel,
+            IAnalyticService analyticService)
         {
             StrategyProviderOverviewTabViewModel overview = overviewFactory.Create(strategyProvider);
             _selectedTab = overview;
@@ -65,6 +68,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details
                     navigationService.Navigate(() => startCopyingFactory.Create(strategyProvider));
                 }
             });
+            IStrategyProvider s = strategyProvider;
+            analyticService.Track(new StrategyPageOpenedEvent(s.Id, s.CreationTime, s.AllTimeRoi, s.Leverage, s.Details?.DepositCurrency, s.IsLive));
         }
 
         public string AnalyticScreenId => "CopyStrategyProviderDetails";

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events.Copy;
 using Common.Domain.Copy.Roi;
 using Common.Domain.Copy.StrategyProviders;
 using Common.Domain.Copy.StrategyProviders.Filter.Options;
@@ -19,6 +21,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Filter
     public sealed class StrategyProvidersFilterViewModel : ViewModelBase, IStrategyProvidersFilterViewModel
     {
         private readonly IStrategyRoiRepository _roiRepository;
+        private readonly IAnalyticService _analyticService;
         private StrategyProviderAccountType _accountType;
         private StrategyAge _strategyAge;
         private StrategyRoi _strategyRoi;
@@ -26,14 +29,15 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Filter
         private StrategyFollowersAmount _followersAmount;
         private StrategyFundsInManagement _fundsInManagement;
 
-        public StrategyProvidersFilterViewModel(IStrategyRoiRepository roiRepository)
+        public StrategyProvidersFilterViewModel(IStrategyRoiRepository roiRepository, IAnalyticService analyticService)
         {
             _roiRepository = roiRepository;
+            _analyticService = analyticService;
             _roiRepository.Loaded += OnRoisLoaded;
             ResetFiltersCommand = new MobileCommand(Reset);
             foreach (IRangeViewModel range in new[] { CommissionRateRangeViewModel, ManagementFeeRangeViewModel, PerformanceFeeRangeViewModel })
             {
-                range.PropertyChanged += (sender, e) => Changed?.Invoke();
+                range.PropertyChanged += (sender, e) => Apply();
             }
         }
 
@@ -186,8 +190,17 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs.Filter
         {
             if (SetProperty(ref field, value, name))
             {
-                Changed?.Invoke();
+                Apply();
             }
+        }
+
+        /// <summary>The user changed the filter: the list follows it at once, and the analytics are told of the filter applied.</summary>
+        private void Apply()
+        {
+            Changed?.Invoke();
+            _analyticService.Track(new StrategiesFilterAppliedEvent(_accountType, _strategyAge, _strategyRoi, _strategyRoiPeriod, _followersAmount, _fundsInManagement,
+                CommissionRateRangeViewModel.From, CommissionRateRangeViewModel.To, ManagementFeeRangeViewModel.From, ManagementFeeRangeViewModel.To,
+                PerformanceFeeRangeViewModel.From, PerformanceFeeRangeViewModel.To));
         }
 
         private static IReadOnlyList<T> Values<T>()

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Common.Domain.Analytic;
+using Common.Domain.Analytic.Events.Copy;
 using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Roi;
 using Common.Domain.Copy.StrategyProviders;
@@ -36,7 +38,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
             CopyingNavigator navigator,
             INavigationService navigationService,
             IFactory<IReadOnlyList<IFollower>, SelectInvestmentDialogFragmentViewModel> selectInvestmentFactory,
-            IFactory<IStrategyProvider, StrategyProviderTradeStatisticCardViewModel> tradeStatisticFactory)
+            IFactory<IStrategyProvider, StrategyProviderTradeStatisticCardViewModel> tradeStatisticFactory,
+            IAnalyticService analyticService)
         {
             _relatedFollowers = followerRepository.Followers.Where(f => f.StrategyProvider.Id == strategyProvider.Id).ToList();
             _strategyProvider = strategyProvider;
@@ -50,6 +53,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
             NavigateToRelatedFollowerCommand = new MobileCommand(
                 () =>
                 {
+                    analyticService.Track(new GoToInvestmentTapEvent());
                     if (_relatedFollowers.Count == 1)
                     {
                         navigator.ShowDetails(_relatedFollowers[0]);
