@@ -9,7 +9,7 @@ namespace Run
 {
     /// <summary>
     /// Starts the app as Android does (the application's OnCreate, then the launcher activity) and reads
-    /// commands: tap ID, doubletap ID, hold ID (a long press), drag ID DX DY, pinch ID SCALE, type ID TEXT, done ID (the keyboard's Done), back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, quit.
+    /// commands: tap ID, doubletap ID, hold ID (a long press), drag ID DX DY, pinch ID SCALE, type ID TEXT, done ID (the keyboard's Done), back, print, push TITLE|BODY|LINK, open N, network off|on, link URL, boot (the device's boot broadcast), quit.
     /// </summary>
     public static class Program
     {
@@ -73,12 +73,15 @@ namespace Run
                     case "link" when words.Length > 1:
                         Report(Device.OpenLink(words[1]), $"activity takes {words[1]}");
                         break;
+                    case "boot":
+                        Report(Device.Broadcast(Intent.ActionBootCompleted) > 0, "receiver takes the boot broadcast");
+                        break;
                     case "quit":
                         // The app's own threads (the main thread's executor among them) would keep the process alive.
                         Environment.Exit(0);
                         return;
                     default:
-                        Console.WriteLine("commands: tap ID | doubletap ID | hold ID | drag ID DX DY | pinch ID SCALE | type ID TEXT | done ID | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | quit");
+                        Console.WriteLine("commands: tap ID | doubletap ID | hold ID | drag ID DX DY | pinch ID SCALE | type ID TEXT | done ID | back | print | push TITLE|BODY|LINK | open N | network off|on | link URL | boot | quit");
                         break;
                 }
             }
