@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Common.Domain.Analytic;
 using Common.Domain.Analytic.Events;
@@ -13,8 +14,9 @@ using Mobile.Infrastructure.Analytic.Segment.Api;
 namespace Mobile.Infrastructure.Analytic
 {
     /// <summary>
-    /// Sends the app's analytic events to Segment: the event's type name (less "Event") and its public properties, under the
-    /// identified user, or anonymously when the build allows it; a logged-in event only under a user, a single event once.
+    /// Sends the app's analytic events to Segment: the event's type name (less "AnalyticEvent" or "Event") and its public
+    /// properties, under the identified user, or anonymously when the build allows it; a logged-in event only under a user, a
+    /// single event once.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(IAnalyticService))]
     public sealed class AnalyticService : IAnalyticService
@@ -69,7 +71,7 @@ namespace Mobile.Infrastructure.Analytic
             }
 
             Initialize();
-            var name = type.Name.EndsWith("Event", StringComparison.Ordinal) ? type.Name.Substring(0, type.Name.Length - "Event".Length) : type.Name;
+            var name = Regex.Replace(type.Name, "(Analytic)?Event$", string.Empty);
             var properties = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(p => p.GetIndexParameters().Length == 0)
                 .Select(p => new AnalyticEventProperty(p.Name, p.GetValue(analyticEvent)));

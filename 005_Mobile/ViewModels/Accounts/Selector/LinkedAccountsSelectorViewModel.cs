@@ -60,8 +60,12 @@ namespace Mobile.ViewModels.Accounts.Selector
             {
                 if (value is LinkedAccountViewModel linked && SetProperty(ref _currentAccount, value))
                 {
+                    long? previousId = _currentAccountProvider.CurrentLinkedAccount.Value?.CtidTraderAccountId;
                     _currentAccountProvider.SwitchTo(linked.Account.CtidTraderAccountId);
-                    _analyticService.Track(new MobileAccountSwitchedAnalyticEvent(linked.Account.TraderId, linked.Account.Environment));
+                    if (previousId.HasValue && previousId != linked.Account.CtidTraderAccountId)
+                    {
+                        _analyticService.Track(new MobileAccountSwitchedAnalyticEvent(linked.Account.TraderId, linked.Account.Environment));
+                    }
                 }
             }
         }
