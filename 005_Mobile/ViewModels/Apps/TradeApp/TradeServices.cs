@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.Analytic;
@@ -33,6 +34,7 @@ using Mobile.ViewModels.Chart.Settings.Period;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Dialogs.PromptReview;
 using Mobile.ViewModels.Notifications;
+using Mobile.ViewModels.Services.AssetClass;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
 
@@ -53,6 +55,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         private readonly IPromptReviewService _promptReviewService;
         private readonly IMainThreadDispatcher _mainThreadDispatcher;
         private readonly IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> _closingDealCardFactory;
+        private readonly IAssetClassSettingsService _assetClassSettings;
         private readonly ICurrentLinkedAccountProvider _accountProvider;
         private readonly IAnalyticService _analyticService;
 
@@ -72,6 +75,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IMainThreadDispatcher mainThreadDispatcher,
             IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> closingDealCardFactory,
             ICurrentLinkedAccountProvider accountProvider,
+            IAssetClassSettingsService assetClassSettings,
             IAnalyticService analyticService)
         {
             Trading = trading;
@@ -88,6 +92,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             UIThreadDispatcher = uiThreadDispatcher;
             _mainThreadDispatcher = mainThreadDispatcher;
             _closingDealCardFactory = closingDealCardFactory;
+            _assetClassSettings = assetClassSettings;
             _accountProvider = accountProvider;
             _analyticService = analyticService;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
@@ -100,6 +105,13 @@ namespace Mobile.ViewModels.Apps.TradeApp
         }
 
         public bool IsLoading => false;
+
+        /// <summary>Raised when the unit volumes show in (lots or units) changes; the lists show them again.</summary>
+        public event Action VolumeUnitChanged
+        {
+            add => _assetClassSettings.TradingModeChanged += value;
+            remove => _assetClassSettings.TradingModeChanged -= value;
+        }
 
         public ITradingService Trading { get; }
 
@@ -124,6 +136,13 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public DateTime ToUserTime(DateTime utc)
         {
             return UserTimeService.UtcToUserTime(utc);
+        }
+
+        /// <summary>The volume as the user chose to see the symbol's asset class: in lots ("0.02 lots") or in units ("2,000").</summary>
+        public string FormatVolume(ISymbol symbol, decimal volume)
+        {
+            string shown = _assetClassSettings.ToShownVolume(symbol, volume).ToString("#,0.##", CultureInfo.CurrentCulture);
+            return _assetClassSettings.IsInLots(symbol) ? shown + " lots" : shown;
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
             : base(symbol, services, availability)
         {
             IQuickTradeSettingsService settings = services.QuickTradeSettings;
-            decimal pipSize = new DigitsInfo(symbol.Digits, Math.Max(0, symbol.Digits - 1)).PipSize;
+            decimal pipSize = symbol.GetDigitsInfo().PipSize;
             var size = new SizeControlViewModel(
                 new SizeValuesViewModel(1000m, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m }),
                 "Quantity",
@@ -36,8 +36,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
                     decimal direction = side == TradeSide.Buy ? 1m : -1m;
                     decimal? takeProfit = settings.IsTakeProfitEnabled ? price + direction * settings.TakeProfitPips * pipSize : null;
                     decimal? stopLoss = settings.IsStopLossEnabled ? price - direction * settings.StopLossPips * pipSize : null;
-                    services.TradeServices.Send(new NewOrderRequest(symbol, OrderType.Market, side, volume, null, takeProfit, stopLoss,
-                        settings.IsStopLossEnabled && settings.IsTrailingStopLoss, null, null), "Quick trade");
+                    // With the market range on, the order fills only within that many pips of the price shown.
+                    services.TradeServices.Send(new NewOrderRequest(symbol, OrderType.Market, side, volume, settings.IsMarketRangeEnabled ? price : null, takeProfit,
+                        stopLoss, settings.IsStopLossEnabled && settings.IsTrailingStopLoss, null, null, settings.IsMarketRangeEnabled ? settings.MarketRangePips : null),
+                        "Quick trade");
                 }));
         }
 
