@@ -1,6 +1,8 @@
-using Common.Domain.Chart;
 using System;
 using System.ComponentModel;
+using Common.Domain.Analytic.Events;
+using Common.Domain.Chart;
+using Common.Domain.ChartFrames;
 using Common.Domain.Drawings;
 using Common.Domain.Trading.Signals.Bbsp;
 using Common.Domain.Trading.Signals.Common;
@@ -75,6 +77,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             var colors = chartViewModel.ColorsViewModel;
             var mainPanelContext = chartViewModel.PanelsCollectionViewModel.MainPanelViewModel.PanelContext;
             var plotType = chartViewModel.PanelsCollectionViewModel.MainPanelViewModel.PlotTypeViewModel;
+            // The chart's analytic events are told with its period and plot type at the time.
+            Action<Func<ChartFramePeriod, ChartPlotType, IAnalyticEvent>> track =
+                create => tools?.AnalyticService.Track(create(periodSelection.Current, plotType.PlotType));
             ChartSheetViewModel sheets = null;
             var targetSheet = new TradingCentralChartTargetSheetViewModel();
             var targetSettings = new TargetSettingsViewModel();
@@ -82,7 +87,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             var bbspLongShortSheet = new BbspTargetChartSheetViewModel<IBbspLongShortTargetChartSheetContentViewModel>();
             var editAlertSheet = tools != null ? new ChartEditPriceAlertSheetViewModel(colors, tools.PriceAlertService, mainPanelContext) : null;
             var createAlertSheet = tools != null
-                ? new ChartCreatePriceAlertSheetViewModel(colors, tools.PriceAlertService, tools.QuoteSource, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide())
+                ? new ChartCreatePriceAlertSheetViewModel(colors, tools.PriceAlertService, tools.QuoteSource, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide(),
+                    tools.AnalyticService)
                 : null;
             var detailsSheet = tools != null
                 ? new DrawingDetailsSheetViewModel(colors, tools.ColorSelectionService, new MobileCommand(() =>
@@ -98,7 +104,9 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 {
                     if (plotType is MainPanelStateViewModel state)
                     {
+                        ChartPlotType previous = state.PlotType;
                         state.PlotType = type;
+                        track((period, _) => new ChartTypeChangedEvent(symbolName, period, type, previous));
                     }
                 }, () => sheets.Hide()),
                 FramePeriodSheetViewModel = new ChartFramePeriodSheetViewModel(colors, periodSelection, favoritePeriods,
@@ -108,8 +116,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                         navigationService.Navigate<PeriodSelectorTabbedViewModel>();
                     }), () => sheets.Hide()),
                 OptionsSheetViewModel = new ChartOptionsSheetViewModel(colors, chartOptions, chartSettings),
-                IndicatorSheetViewModel = new ChartIndicatorSheetViewModel(colors, indicators, navigationService, () => sheets.Hide()),
-                DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide()),
+                IndicatorSheetViewModel = new ChartIndicatorSheetViewModel(colors, indicators, navigationService, () => sheets.Hide(),
+                    name => track((period, plot) => new IndicatorAddedEvent(symbolName, period, plot, name))),
+                DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide(),
+                    type => track((period, plot) => new ToolAppliedEvent(type.ToString(), symbolName, period, plot))),
                 TradingCentralTargetSheetViewModel = targetSheet,
                 BbspNeutralTargetSheetViewModel = bbspNeutralSheet,
                 BbspLongShortTargetSheetViewModel = bbspLongShortSheet,
@@ -136,7 +146,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 ChartCrosshairToolsPanelViewModel = crosshairTools,
                 ChartPositionToolsPanelViewModel = tools != null ? new ChartPositionToolsPanelViewModel(colors, tools.TradeServices) : null,
                 ChartOrderToolsPanelViewModel = tools != null ? new ChartOrderToolsPanelViewModel(colors, tools.TradeServices) : null,
-                ChartPriceAlertsToolsPanelViewModel = tools != null ? new ChartPriceAlertsToolsPanelViewModel(colors, sheets, editAlertSheet, tools.PriceAlertService) : null
+                ChartPriceAlertsToolsPanelViewModel = tools != null ? new ChartPriceAlertsToolsPanelViewModel(colors, sheets, editAlertSheet, tools.PriceAlertService, tools.AnalyticService) : null
             };
             toolsPanel.ChartMainToolsPanelViewModel = new ChartMainToolsPanelViewModel(colors, sheets, periodSelection, plotType,
                 navigationService, () =>

@@ -38,7 +38,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
                     decimal? stopLoss = settings.IsStopLossEnabled ? price - direction * settings.StopLossPips * pipSize : null;
                     // With the market range on, the order fills only within that many pips of the price shown.
                     services.TradeServices.Send(new NewOrderRequest(symbol, OrderType.Market, side, volume, settings.IsMarketRangeEnabled ? price : null, takeProfit,
-                        stopLoss, settings.IsStopLossEnabled && settings.IsTrailingStopLoss, null, null, settings.IsMarketRangeEnabled ? settings.MarketRangePips : null));
+                        stopLoss, settings.IsStopLossEnabled && settings.IsTrailingStopLoss, null, null, settings.IsMarketRangeEnabled ? settings.MarketRangePips : null),
+                        "Quick trade");
                 }));
         }
 
