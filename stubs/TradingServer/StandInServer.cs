@@ -36,6 +36,7 @@ namespace TradingServer
         private readonly BbspTargets _bbspTargets;
         private readonly AutochartistPatterns _autochartist;
         private readonly Sentiments _sentiments;
+        private readonly FeedEvents _feedEvents;
         private readonly TradeStatistics _tradeStatistics;
         private readonly KycProfiles _kycProfiles;
         private readonly CloudWatchlists _cloudWatchlists;
@@ -55,6 +56,7 @@ namespace TradingServer
             _bbspTargets = new BbspTargets(_market);
             _autochartist = new AutochartistPatterns(_market);
             _sentiments = new Sentiments(_copy);
+            _feedEvents = new FeedEvents(_users, _market, _targets, _autochartist, _economicCalendar, _copy);
             _tradeStatistics = new TradeStatistics(_copy);
             _kycProfiles = new KycProfiles(_users);
             _cloudWatchlists = new CloudWatchlists(_users);
@@ -110,7 +112,7 @@ namespace TradingServer
                             return;
                         }
 
-                        await writer.WriteLineAsync(Answer(line));
+                        await writer.WriteLineAsync(Answer(line, ((IPEndPoint)client.Client.RemoteEndPoint).Address.ToString()));
                     }
                 }
                 catch (Exception exception) when (exception is IOException || exception is OperationCanceledException)
@@ -132,7 +134,7 @@ namespace TradingServer
             await writer.WriteAsync($"HTTP/1.1 {status}\r\nContent-Type: application/json\r\nContent-Length: {Encoding.UTF8.GetByteCount(body)}\r\nConnection: close\r\n\r\n{body}");
         }
 
-        private string Answer(string line)
+        private string Answer(string line, string clientAddress)
         {
             var response = new JsonObject();
             try
@@ -140,7 +142,7 @@ namespace TradingServer
                 JsonObject request = JsonNode.Parse(line)?.AsObject() ?? throw new RequestFailedException("BadRequest", "Empty request");
                 response["id"] = request["id"]?.DeepClone();
                 JsonObject payload = request["payload"] as JsonObject ?? new JsonObject();
-                response["payload"] = Handle((string)request["type"], payload);
+                response["payload"] = Handle((string)request["type"], payload, clientAddress);
             }
             catch (RequestFailedException exception)
             {
@@ -154,20 +156,20 @@ namespace TradingServer
             return response.ToJsonString();
         }
 
-        private JsonNode Handle(string type, JsonObject payload)
+        private JsonNode Handle(string type, JsonObject payload, string clientAddress)
         {
             switch (type)
             {
                 case "SignUp":
-                    JsonObject session = _users.SignUp((string)payload["email"], (string)payload["password"]);
+                    JsonObject session = _feedEvents.SignedIn(_users.SignUp((string)payload["email"], (string)payload["password"]), clientAddress);
                     _partners.SignedUp(session, (long?)payload["referrer"]);
                     return session;
                 case "SignIn":
-                    return _users.SignIn((string)payload["login"], (string)payload["password"]);
+                    return _feedEvents.SignedIn(_users.SignIn((string)payload["login"], (string)payload["password"]), clientAddress);
                 case "SignInWithToken":
-                    return _users.SignInWithToken((string)payload["authToken"], (string)payload["reconnectToken"]);
+                    return _feedEvents.SignedIn(_users.SignInWithToken((string)payload["authToken"], (string)payload["reconnectToken"]), clientAddress);
                 case "SignInWithExternalToken":
-                    return _users.SignInWithExternalToken((string)payload["provider"], (string)payload["token"]);
+                    return _feedEvents.SignedIn(_users.SignInWithExternalToken((string)payload["provider"], (string)payload["token"]), clientAddress);
                 case "ResetPassword":
                     _users.ResetPassword((string)payload["login"]);
                     return new JsonObject();
@@ -217,13 +219,15 @@ namespace TradingServer
                 case "GetFollowerHistory":
                     return _copy.GetFollowerHistory((string)payload["authToken"], (long?)payload["followerId"] ?? 0);
                 case "StartCopying":
-                    return _copy.StartCopying((string)payload["authToken"], (long?)payload["strategyProviderId"] ?? 0, (long?)payload["accountId"] ?? 0,
-                                              (decimal?)payload["deposit"] ?? 0, (decimal?)payload["equityStopLoss"] ?? 0);
+                    return _feedEvents.CopyingStarted((string)payload["authToken"], _copy.StartCopying((string)payload["authToken"], (long?)payload["strategyProviderId"] ?? 0,
+                                              (long?)payload["accountId"] ?? 0, (decimal?)payload["deposit"] ?? 0, (decimal?)payload["equityStopLoss"] ?? 0));
                 case "StopCopying":
                     _copy.StopCopying((string)payload["authToken"], (long?)payload["followerId"] ?? 0);
+                    _feedEvents.CopyingStopped((string)payload["authToken"], (long?)payload["followerId"] ?? 0);
                     return new JsonObject();
                 case "RestartCopying":
                     _copy.RestartCopying((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (long?)payload["accountId"] ?? 0, (decimal?)payload["equityStopLoss"] ?? 0);
+                    _feedEvents.CopyingRestarted((string)payload["authToken"], (long?)payload["followerId"] ?? 0);
                     return new JsonObject();
                 case "ChangeCopyingFunds":
                     _copy.ChangeFunds((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (decimal?)payload["amount"] ?? 0);
@@ -295,6 +299,8 @@ namespace TradingServer
                     return _bonuses.Get((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "GetFeedNews":
                     return _brokerNews.Get((string)payload["authToken"]);
+                case "GetFeedEvents":
+                    return _feedEvents.Get((string)payload["authToken"]);
                 case "GetEmailStatements":
                     return _copy.GetEmailStatements((string)payload["authToken"]);
                 case "SetEmailStatements":

@@ -1,4 +1,5 @@
 using System;
+using Common.Domain.Analytic;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
@@ -26,7 +27,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         private readonly SymbolRepository _symbols;
 
         public ChartToolsServices(IFactory<TradeServices> tradeServices, IPriceAlertService priceAlertService, ISymbolQuoteSource quoteSource,
-                                  IColorSelectionService colorSelectionService, IFactory<SymbolOverviewServices> symbolServices, SymbolRepository symbols)
+                                  IColorSelectionService colorSelectionService, IAnalyticService analyticService,
+                                  IFactory<SymbolOverviewServices> symbolServices, SymbolRepository symbols)
         {
             _tradeServices = tradeServices;
             _symbolServices = symbolServices;
@@ -34,6 +36,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             PriceAlertService = priceAlertService;
             QuoteSource = quoteSource;
             ColorSelectionService = colorSelectionService;
+            AnalyticService = analyticService;
         }
 
         public TradeServices TradeServices => _tradeServices.Create();
@@ -43,6 +46,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
         public ISymbolQuoteSource QuoteSource { get; }
 
         public IColorSelectionService ColorSelectionService { get; }
+
+        public IAnalyticService AnalyticService { get; }
 
         /// <summary>
         /// The order tool of the symbol's chart, its pending orders placed at the price <paramref name="middlePrice"/> gives;

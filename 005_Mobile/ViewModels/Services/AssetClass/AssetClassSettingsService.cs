@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using Common.Domain.Symbols;
 using Core.Container.Attributes;
 using Mobile.Infrastructure.PlatformSpecificSettings;
 
@@ -15,6 +17,8 @@ namespace Mobile.ViewModels.Services.AssetClass
             _storage = storage;
         }
 
+        public event Action TradingModeChanged;
+
         public IReadOnlyList<string> AssetClasses { get; } = new[] { "Forex", "Metals", "Indices", "Commodities", "Crypto", "Stocks" };
 
         public AssetClassTradingMode GetTradingMode(string assetClass)
@@ -25,6 +29,17 @@ namespace Mobile.ViewModels.Services.AssetClass
         public void SetTradingMode(string assetClass, AssetClassTradingMode mode)
         {
             _storage.SetLong(Prefix + assetClass, (long)mode);
+            TradingModeChanged?.Invoke();
+        }
+
+        public bool IsInLots(ISymbol symbol)
+        {
+            return symbol.LotSize > 0 && GetTradingMode(symbol.AssetClass) == AssetClassTradingMode.Lots;
+        }
+
+        public decimal ToShownVolume(ISymbol symbol, decimal volume)
+        {
+            return IsInLots(symbol) ? volume / symbol.LotSize : volume;
         }
     }
 }

@@ -190,8 +190,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
                 (decimal? takeProfit, decimal? stopLoss) = levels?.Invoke(side) ?? (
                     settings.IsTakeProfitEnabled ? price + direction * settings.TakeProfitPips * pipSize : null,
                     settings.IsStopLossEnabled ? price - direction * settings.StopLossPips * pipSize : null);
-                TradeServices.Send(new NewOrderRequest(symbol, OrderType.Market, side, volume, null, takeProfit, stopLoss,
-                    levels == null && settings.IsStopLossEnabled && settings.IsTrailingStopLoss, null, null));
+                // With the market range on, the order fills only within that many pips of the price shown.
+                TradeServices.Send(new NewOrderRequest(symbol, OrderType.Market, side, volume, settings.IsMarketRangeEnabled ? price : null, takeProfit,
+                    stopLoss, levels == null && settings.IsStopLossEnabled && settings.IsTrailingStopLoss, null, null,
+                    settings.IsMarketRangeEnabled ? settings.MarketRangePips : null), "Quick trade");
             });
         }
 

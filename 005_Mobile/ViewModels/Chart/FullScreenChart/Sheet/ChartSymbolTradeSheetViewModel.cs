@@ -33,7 +33,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
             {
                 double? price = middlePrice();
                 services.TradeServices.Send(new NewOrderRequest(symbol, orderType, side, volume,
-                    price.HasValue ? Math.Round((decimal)price.Value, symbol.Digits) : null, null, null, false, null, null));
+                    price.HasValue ? Math.Round((decimal)price.Value, symbol.Digits) : null, null, null, false, null, null), "Chart");
             });
             SymbolTradeWithInfoViewModel = new SymbolTradeWithInfoViewModel(_header, trade, pending, false,
                 orderType => services.OpenOrder(symbol, pending.TradeSide, orderType));
