@@ -10,6 +10,7 @@ using Core.Container;
 using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Apps.TradeApp.PriceAlerts;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart.Context;
 using Mobile.ViewModels.Chart.Drawings;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
@@ -25,6 +26,7 @@ using Mobile.ViewModels.Chart.Targets.Bbsp;
 using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets;
 using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets.LongShort;
 using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets.Neutral;
+using Mobile.ViewModels.Chart.Targets.Common.Trade;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.Settings;
 using Mobile.ViewModels.Chart.Trades;
@@ -98,6 +100,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 }))
                 : null;
             var coordinatesSheet = tools != null ? new DrawingCoordinatesSheetViewModel(colors) : null;
+            IPanelViewModel mainPanelViewModel = chartViewModel.PanelsCollectionViewModel.MainPanelViewModel;
+            var symbolTradeSheet = tools?.CreateSymbolTradeSheet(symbolName, () =>
+                mainPanelViewModel.PanelContext.YTransformation is IYTransformation y && mainPanelViewModel.SizeProvider.Height > 0
+                    ? y.GetPriceByPixel(mainPanelViewModel.SizeProvider.Height / 2)
+                    : null);
             sheets = new ChartSheetViewModel(colors)
             {
                 PlotTypeSheetViewModel = new ChartPlotTypeSheetViewModel(colors, plotType, type =>
@@ -120,6 +127,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                     name => track((period, plot) => new IndicatorAddedEvent(symbolName, period, plot, name))),
                 DrawingsSheetViewModel = new ChartDrawingsSheetViewModel(colors, drawings, mainThreadDispatcher, symbolName, () => sheets.Hide(),
                     type => track((period, plot) => new ToolAppliedEvent(type.ToString(), symbolName, period, plot))),
+                SymbolTradeSheetViewModel = symbolTradeSheet,
                 TradingCentralTargetSheetViewModel = targetSheet,
                 BbspNeutralTargetSheetViewModel = bbspNeutralSheet,
                 BbspLongShortTargetSheetViewModel = bbspLongShortSheet,
@@ -130,7 +138,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
             };
             ChartToolsPanelViewModel toolsPanel = null;
             var drawingTools = new ChartDrawingToolsPanelViewModel(colors, sheets, drawings, mainThreadDispatcher, uiThreadDispatcher, symbolName,
-                priceAlertsFactory, navigationService, isShown => toolsPanel.Show(isShown ? SelectedToolsPanel.Drawing : SelectedToolsPanel.Main));
+                priceAlertsFactory, navigationService, isShown =>
+                {
+                    // The drawing's tools give way to the main tools only while they are the ones shown.
+                    if (isShown || toolsPanel.SelectedToolsPanel == SelectedToolsPanel.Drawing)
+                    {
+                        toolsPanel.Show(isShown ? SelectedToolsPanel.Drawing : SelectedToolsPanel.Main);
+                    }
+                });
             var crosshairTools = tools != null
                 ? new ChartCrosshairToolsPanelViewModel(colors, mainPanelContext, tools.QuoteSource, () =>
                 {
@@ -156,8 +171,18 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 });
             var fullScreenChart = new PhoneFullScreenChartViewModel(chartViewModel, toolsPanel, sheets, connectionStatusViewModel, navigationService);
             fullScreenChart._dispose = drawingTools.Dispose;
+            fullScreenChart._dispose += () => symbolTradeSheet?.Dispose();
             if (tools != null)
             {
+                // A drawing selected by a tap on the chart is the one worked on; a tap away from them all leaves none.
+                DrawingSelection drawingSelection = mainPanelContext.ChartContext.DrawingSelection;
+
+                void OnDrawingSelected()
+                {
+                    IMainThreadDrawing drawing = drawingSelection.Drawing;
+                    uiThreadDispatcher.ExecuteAsync(() => drawingTools.Select(drawing));
+                }
+
                 void OnDrawingChanged(object sender, PropertyChangedEventArgs e)
                 {
                     if (e.PropertyName == nameof(ChartDrawingToolsPanelViewModel.Drawing))
@@ -172,9 +197,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 }
 
                 drawingTools.PropertyChanged += OnDrawingChanged;
+                drawingSelection.Selected += OnDrawingSelected;
                 fullScreenChart._dispose += () =>
                 {
                     drawingTools.PropertyChanged -= OnDrawingChanged;
+                    drawingSelection.Selected -= OnDrawingSelected;
                     crosshairTools.Dispose();
                     createAlertSheet.Dispose();
                     detailsSheet.Dispose();
@@ -184,9 +211,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
 
             if (chartViewModel.PanelsCollectionViewModel.MainPanelViewModel is MainPanelViewModel mainPanel)
             {
+                TargetTradeViewModel targetTrade = null;
+
                 void ShowTarget(ITradingCentralTarget target)
                 {
-                    targetSheet.TargetActionSheetContentViewModel = new TradingCentralTargetActionSheetContentViewModel(target, targetSettings, navigationService);
+                    targetTrade?.Dispose();
+                    targetTrade = tools?.CreateTargetTrade(target);
+                    targetSheet.TargetActionSheetContentViewModel = new TradingCentralTargetActionSheetContentViewModel(target, targetSettings,
+                        navigationService, targetTrade);
                     if (sheets.SelectedSheet != ChartSheetKind.TradingCentral)
                     {
                         sheets.Toggle(ChartSheetKind.TradingCentral);
@@ -219,6 +251,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                 {
                     mainPanel.TradingCentralTargetSelected -= ShowTarget;
                     mainPanel.BbspTargetSelected -= ShowBbspTarget;
+                    targetTrade?.Dispose();
                 };
             }
 
