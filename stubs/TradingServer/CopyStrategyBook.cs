@@ -135,7 +135,7 @@ namespace TradingServer
                 ["symbolName"] = symbolName,
                 ["side"] = side,
                 ["size"] = size,
-                ["netPL"] = (double)netPL,
+                ["netPL"] = netPL,
                 ["openingTime"] = openingTime,
                 ["closingTime"] = closingTime
             };

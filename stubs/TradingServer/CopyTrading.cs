@@ -373,7 +373,7 @@ namespace TradingServer
                 {
                     JsonObject copied = (JsonObject)deal.DeepClone();
                     copied["size"] = Math.Round((int)deal["size"] * _share);
-                    copied["netPL"] = Math.Round((decimal)(double)deal["netPL"] * _share, 2);
+                    copied["netPL"] = Math.Round((decimal)deal["netPL"] * _share, 2);
                     Deals.Insert(0, copied);
                 }
             }
