@@ -15,8 +15,8 @@ namespace Mobile.ViewModels.Chart.Settings
 
         public bool IsDrawingPlacedByTapOnChart
         {
-            get => _settingsStorage.GetBoolean(DrawingPlacedByTapOnChartKey) ?? true;
-            set => _settingsStorage.SetBoolean(DrawingPlacedByTapOnChartKey, value);
+            get => _settingsStorage.ReadBoolean(DrawingPlacedByTapOnChartKey, true);
+            set => _settingsStorage.WriteBoolean(DrawingPlacedByTapOnChartKey, value);
         }
     }
 }
