@@ -26,7 +26,7 @@ namespace MvvmCross.Binding.Bindings.Source
             _subscribed = new object[steps.Count];
             _propertyHandlers = new PropertyChangedEventHandler[steps.Count];
             _collectionHandlers = new NotifyCollectionChangedEventHandler[steps.Count];
-            _values[0] = root;
+            _values[0] = root ?? MvxBindingConstant.UnsetValue;
             Refresh(0);
         }
 
