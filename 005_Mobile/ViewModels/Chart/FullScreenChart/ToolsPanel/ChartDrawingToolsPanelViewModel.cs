@@ -150,6 +150,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             IMainThreadDrawing current = _drawing;
             if (added != null || (current != null && !_known.Contains(current)))
             {
+                // Taken at once, so the next change (a prototype removed as its drawing is made) does not unselect the drawing.
+                _drawing = added;
                 _uiThreadDispatcher.ExecuteAsync(() => Select(added));
             }
         }
