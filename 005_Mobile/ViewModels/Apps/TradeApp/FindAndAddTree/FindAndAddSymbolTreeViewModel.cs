@@ -140,7 +140,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
                 {
                     _watchlistManagerService.AddSymbolToWatchlist(_watchlist, symbol.Name);
                     _analyticService.Track(new WatchlistSymbolAddedAnalyticEvent("Find and add", addedCount,
-                        _symbols.First(s => s.Name == symbol.Name).QuoteAsset?.DisplayName, symbol.Name));
+                        _symbols.First(s => s.Name == symbol.Name).AssetClass, symbol.Name));
                 }
                 else
                 {
