@@ -375,9 +375,6 @@ namespace Mobile.ViewModels.Apps.TradeApp
         }
 
         /// <summary>
-        /// Shows the result in the notification panel (the text of what was done, or the error); an error is also told in a message box.
-        /// </summary>
-        /// <summary>
         /// Tells the analytics of an order sent from the current account and, when the account took it, of its acceptance.
         /// </summary>
         private void TrackOrder(TradeOrder order, string method, bool isClosingOrder, string error)
@@ -393,6 +390,9 @@ namespace Mobile.ViewModels.Apps.TradeApp
             }
         }
 
+        /// <summary>
+        /// Shows the result in the notification panel (the text of what was done, or the error); an error is also told in a message box.
+        /// </summary>
         private bool Report(string title, string error, string done)
         {
             _notificationPanel.ShowTradingResult(new NotificationViewModel(title, error ?? done), error == null);
