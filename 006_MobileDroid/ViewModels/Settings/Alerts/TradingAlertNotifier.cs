@@ -4,6 +4,7 @@ using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.PopupNotifications;
+using Common.Domain.Symbols;
 using Common.Domain.Trading;
 using Core.Container.Attributes;
 using Mobile.LocalizedStrings;
@@ -64,7 +65,7 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
                     break;
                 case TradeEventKind.PendingOrderFilled:
                     _notifier.Notify($"{order.Symbol.Name} pending order filled",
-                        $"{order.TradeSide} {order.OrderType} order of {tradeEvent.Volume:#,0.##} filled at {Price(tradeEvent.Position.EntryPrice, order.Symbol.Digits)}",
+                        $"{order.TradeSide} {order.OrderType} order of {tradeEvent.Volume:#,0.##} filled at {order.Symbol.GetDigitsInfo().FormatPrice(tradeEvent.Position.EntryPrice)}",
                         PopupNotificationState.Stop, EmailAlertType.PendingOrderFilled);
                     break;
                 case TradeEventKind.PendingOrderExpired:
@@ -89,12 +90,7 @@ namespace Mobile.Droid.ViewModels.Settings.Alerts
 
         private static string Closed(TradeDeal deal)
         {
-            return $"{deal.TradeSide} position of {deal.Volume:#,0.##} closed at {Price(deal.ClosePrice, deal.Symbol.Digits)}, P&L {deal.NetProfit:#,0.00}";
-        }
-
-        private static string Price(decimal price, int digits)
-        {
-            return price.ToString("F" + digits);
+            return $"{deal.TradeSide} position of {deal.Volume:#,0.##} closed at {deal.Symbol.GetDigitsInfo().FormatPrice(deal.ClosePrice)}, P&L {deal.NetProfit:#,0.00}";
         }
     }
 }
