@@ -42,11 +42,14 @@ namespace Common.Domain.Symbols.TradeStatistics
                 RequestResult<JsonElement> result = await _connection.SendAsync("GetTradeStatistics", new { symbolName }, cancellationToken);
                 if (result.Succeed)
                 {
+                    string json = result.Response.GetRawText();
                     lock (_sync)
                     {
                         Directory.CreateDirectory(_folderPathService.GetStatisticCacheFolder());
-                        File.WriteAllText(PathOf(symbolName), result.Response.GetRawText());
+                        File.WriteAllText(PathOf(symbolName), json);
                     }
+
+                    return SymbolTradeStatistics.FromJson(json);
                 }
             }
 
