@@ -38,14 +38,7 @@ namespace Mobile.Tests
         {
             var symbolRepository = Substitute.For<IAllWatchlistSymbolRepository>();
             symbolRepository.TryGetSymbolsAsync(Arg.Any<IPublicCancellationToken>()).Returns(Task.FromResult<IReadOnlyCollection<ISymbol>>(_symbols));
-            var storage = Substitute.For<ICloudWatchlistService>();
-            storage.GetAllWatchLists(Arg.Any<string>()).Returns(Completed(new ServerResult<IList<CIdCloudWatchlist>>(new List<CIdCloudWatchlist>())));
-            storage.GetAllWatchListsOrder(Arg.Any<string>()).Returns(Completed(new ServerResult<IList<CIdCloudWatchlistOrder>>(new List<CIdCloudWatchlistOrder>())));
-            storage.CreateWatchList(Arg.Any<CIdCloudWatchlist>()).Returns(Completed(new ServerResult<CIdCloudObjectVersion>(new CIdCloudObjectVersion(1, 1))));
-            var session = Substitute.For<ICIdMainConnectionManager>();
-            session.IsReady.Returns(true);
-            var cloud = new CloudWatchlistRepository(storage, session, Substitute.For<IBuildConfiguration>());
-            var watchlists = new AllWatchlistRepository(cloud, new PopularMarketsWatchlistRepository(symbolRepository), new CachedWatchlistModel(new WatchlistSymbolsRootMemento()));
+            (CloudWatchlistRepository cloud, AllWatchlistRepository watchlists) = CreateRepositories(symbolRepository);
             var current = new CurrentWatchlistService(watchlists);
             var dialogs = Substitute.For<IDialogService>();
             InputDialogOptions asked = null;
@@ -90,6 +83,40 @@ namespace Mobile.Tests
 
             eurusd.RemoveFromWatchlistCommand.Execute();
             Assert.Equal("USDJPY", rows.Items.Single().SymbolName);
+        }
+
+        [Fact]
+        public void ARenameRefusesAnEmptyNameAndTheNameOfAnotherListAndRenamesTheList()
+        {
+            (CloudWatchlistRepository cloud, AllWatchlistRepository watchlists) = CreateRepositories(Substitute.For<IAllWatchlistSymbolRepository>());
+            var dialogs = Substitute.For<IDialogService>();
+            InputDialogOptions asked = null;
+            dialogs.ShowTextInputDialogAsync(Arg.Do<InputDialogOptions>(o => asked = o))
+                .Returns(Task.FromResult(DialogResult.Success("Majors")), Task.FromResult(DialogResult.Success("Crosses")));
+            var header = new WatchlistHeaderViewModel(watchlists, new CurrentWatchlistService(watchlists), cloud, dialogs, NavigationSubstitute.Create(),
+                                                      Substitute.For<IBuildConfiguration>(), Substitute.For<IAnalyticService>());
+            header.CreateWatchlistCommand.Execute();
+            IWatchlistViewModel majors = header.Watchlists.Single(w => w.Name == "Majors");
+
+            majors.EditWatchlistCommand.Execute();
+
+            Assert.Equal("Rename watchlist", asked.Title);
+            Assert.NotNull(asked.Validator.GetErrorMessage(" "));
+            Assert.NotNull(asked.Validator.GetErrorMessage("popular markets"));
+            Assert.Null(asked.Validator.GetErrorMessage("Crosses"));
+            Assert.Equal("Crosses", majors.Name);
+        }
+
+        private static (CloudWatchlistRepository, AllWatchlistRepository) CreateRepositories(IAllWatchlistSymbolRepository symbolRepository)
+        {
+            var storage = Substitute.For<ICloudWatchlistService>();
+            storage.GetAllWatchLists(Arg.Any<string>()).Returns(Completed(new ServerResult<IList<CIdCloudWatchlist>>(new List<CIdCloudWatchlist>())));
+            storage.GetAllWatchListsOrder(Arg.Any<string>()).Returns(Completed(new ServerResult<IList<CIdCloudWatchlistOrder>>(new List<CIdCloudWatchlistOrder>())));
+            storage.CreateWatchList(Arg.Any<CIdCloudWatchlist>()).Returns(Completed(new ServerResult<CIdCloudObjectVersion>(new CIdCloudObjectVersion(1, 1))));
+            var session = Substitute.For<ICIdMainConnectionManager>();
+            session.IsReady.Returns(true);
+            var cloud = new CloudWatchlistRepository(storage, session, Substitute.For<IBuildConfiguration>());
+            return (cloud, new AllWatchlistRepository(cloud, new PopularMarketsWatchlistRepository(symbolRepository), new CachedWatchlistModel(new WatchlistSymbolsRootMemento())));
         }
 
         private static void SetQuotes(ISymbolQuoteSource quotes, decimal bid)

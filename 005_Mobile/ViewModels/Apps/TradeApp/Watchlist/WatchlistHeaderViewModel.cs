@@ -95,7 +95,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         {
             DisposeWatchlists();
             Watchlists = _repository.Items
-                .Select(model => (IWatchlistViewModel)new WatchlistViewModel(model, _watchlistManagerService, _dialogService))
+                .Select(model => (IWatchlistViewModel)new WatchlistViewModel(model, _repository, _watchlistManagerService, _dialogService))
                 .ToArray();
             RaisePropertyChanged(nameof(SelectedWatchlist));
         }

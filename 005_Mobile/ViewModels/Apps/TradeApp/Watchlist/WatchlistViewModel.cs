@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.CId.Watchlist;
+using Common.Domain.Watchlist;
 using Core.Framework.Extension.Cancellation;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
@@ -17,10 +19,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly IWatchlistManagerService _watchlistManagerService;
         private readonly IDialogService _dialogService;
         private readonly IDynamicWatchlistModel _dynamicModel;
+        private readonly IAllWatchlistRepository _repository;
 
-        public WatchlistViewModel(IWatchlistModel model, IWatchlistManagerService watchlistManagerService, IDialogService dialogService)
+        public WatchlistViewModel(IWatchlistModel model, IAllWatchlistRepository repository, IWatchlistManagerService watchlistManagerService, IDialogService dialogService)
         {
             Model = model;
+            _repository = repository;
             _watchlistManagerService = watchlistManagerService;
             _dialogService = dialogService;
             _dynamicModel = model as IDynamicWatchlistModel;
@@ -66,7 +70,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
                 Title = "Rename watchlist",
                 DefaultInputText = Name,
                 OkButton = "OK",
-                CancelButton = "Cancel"
+                CancelButton = "Cancel",
+                Validator = new WatchlistNameValidator(_repository.Items.Where(w => !ReferenceEquals(w, Model)))
             });
             if (result.IsSuccess && !string.IsNullOrWhiteSpace(result.Value))
             {
