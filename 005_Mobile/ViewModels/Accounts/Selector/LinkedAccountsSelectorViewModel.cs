@@ -19,7 +19,8 @@ namespace Mobile.ViewModels.Accounts.Selector
 {
     /// <summary>
     /// The picker of the user's visible trading accounts under sharing-status headers; picking one switches the
-    /// current account, and the picker follows the current account when it is switched elsewhere.
+    /// current account, and the picker follows the current account when it is switched elsewhere (or shows none while
+    /// there is none).
     /// </summary>
     [Export(typeof(ILinkedAccountsSelectorViewModel), InstanceKind.MultiInstance)]
     public class LinkedAccountsSelectorViewModel : ViewModelBase, ILinkedAccountsSelectorViewModel, IDisposable
@@ -58,7 +59,7 @@ namespace Mobile.ViewModels.Accounts.Selector
             get => _currentAccount;
             set
             {
-                if (value is LinkedAccountViewModel linked && SetProperty(ref _currentAccount, value))
+                if ((value == null || value is LinkedAccountViewModel) && SetProperty(ref _currentAccount, value) && value is LinkedAccountViewModel linked)
                 {
                     long? previousId = _currentAccountProvider.CurrentLinkedAccount.Value?.CtidTraderAccountId;
                     _currentAccountProvider.SwitchTo(linked.Account.CtidTraderAccountId);
@@ -80,7 +81,7 @@ namespace Mobile.ViewModels.Accounts.Selector
         {
             long? currentId = _currentAccountProvider.CurrentLinkedAccount.Value?.CtidTraderAccountId;
             LinkedAccountViewModel current = _accounts.OfType<LinkedAccountViewModel>().FirstOrDefault(a => a.Account.CtidTraderAccountId == currentId);
-            if (current != null)
+            if (current != null || currentId == null)
             {
                 SetProperty(ref _currentAccount, current, nameof(CurrentAccount));
             }
