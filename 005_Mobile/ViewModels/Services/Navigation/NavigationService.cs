@@ -16,7 +16,8 @@ namespace Mobile.ViewModels.Services.Navigation
     /// Keeps the back stack on the main thread, creates the view models there and mirrors every
     /// change to the UI thread's back stack. A tabbed page's tabs are in the active tab registry (where
     /// the tab views find them) while the page is on the stack. A holding screen stays on top while it holds. Screens
-    /// closed to show a new root leave their own view models disposed (so a signed-out user's screens listen no more).
+    /// closed to show a new root leave their own view models disposed on the main thread once the UI thread has removed their
+    /// views (so a signed-out user's screens listen no more).
     /// </summary>
     public sealed class NavigationService : INavigationService
     {
@@ -85,11 +86,15 @@ namespace Mobile.ViewModels.Services.Navigation
                 foreach (BackStackItem item in closed.Reverse())
                 {
                     UnregisterTabs(item);
-                    _uiThreadExecutor.Execute(() => _uiThreadBackStack.Pop(item));
-                    if (item != holding && IsOwned(item.ViewModel))
+                    bool dispose = item != holding && IsOwned(item.ViewModel);
+                    _uiThreadExecutor.Execute(() =>
                     {
-                        ((IDisposable)item.ViewModel).Dispose();
-                    }
+                        _uiThreadBackStack.Pop(item);
+                        if (dispose)
+                        {
+                            _mainThreadExecutor.Execute(() => ((IDisposable)item.ViewModel).Dispose());
+                        }
+                    });
                 }
 
                 KeepOnTop(holding);
