@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Common.Domain.Account.Events;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId.Authentication;
 using Core.Container;
@@ -17,19 +18,23 @@ namespace Mobile.Droid.ViewModels.CId
 {
     /// <summary>
     /// For a user without trading accounts: a live or demo account, on the broker's site when the build names its pages, else on
-    /// the app's own screens; or another identity.
+    /// the app's own screens; or another identity. Closes once an account is made (also from another screen).
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(CreateFirstAccountInExternalBrowserDialogFragmentViewModel))]
     public class CreateFirstAccountInExternalBrowserDialogFragmentViewModel : ViewModelBase, ICreateFirstAccountInExternalBrowserDialogFragmentViewModel
     {
         private readonly INavigationService _navigationService;
         private readonly IFactory<ICIdMainConnectionManager> _connectionManagerFactory;
+        private readonly IAccountCreatedEventSource _accountCreatedEventSource;
 
         public CreateFirstAccountInExternalBrowserDialogFragmentViewModel(IBuildConfiguration buildConfiguration, IBrowserService browserService,
-                                                                         INavigationService navigationService, IFactory<ICIdMainConnectionManager> connectionManagerFactory)
+                                                                         INavigationService navigationService, IFactory<ICIdMainConnectionManager> connectionManagerFactory,
+                                                                         IAccountCreatedEventSource accountCreatedEventSource)
         {
             _navigationService = navigationService;
             _connectionManagerFactory = connectionManagerFactory;
+            _accountCreatedEventSource = accountCreatedEventSource;
+            _accountCreatedEventSource.AccountCreated += OnAccountCreated;
             string liveUrl = buildConfiguration.ElronexBrokerInfo?.OpenLiveAccountInfo?.Url;
             string demoUrl = buildConfiguration.ElronexBrokerInfo?.OpenDemoAccountInfo?.Url;
             OpenLiveAccountCommand = new MobileCommand(() => OpenAccount<CreateLiveAccountViewModel>(browserService, liveUrl));
@@ -49,7 +54,7 @@ namespace Mobile.Droid.ViewModels.CId
         private void OpenAccount<TCreateAccountViewModel>(IBrowserService browserService, string url)
             where TCreateAccountViewModel : class, INavigatableViewModel
         {
-            _navigationService.Close(this);
+            Close();
             if (string.IsNullOrEmpty(url))
             {
                 _navigationService.Navigate<TCreateAccountViewModel>();
@@ -58,6 +63,17 @@ namespace Mobile.Droid.ViewModels.CId
             {
                 browserService.OpenExternalBrowser(url);
             }
+        }
+
+        private void OnAccountCreated(AccountCreatedEventArgs args)
+        {
+            Close();
+        }
+
+        private void Close()
+        {
+            _accountCreatedEventSource.AccountCreated -= OnAccountCreated;
+            _navigationService.Close(this);
         }
 
         private async Task ChangeMiriNexIdAsync()
