@@ -14,6 +14,7 @@ namespace Common.Domain.Symbols
     {
         private const int SundayEvening = 22 * 3600;
         private const int FridayEvening = 5 * 24 * 3600 + 22 * 3600;
+        private const int WeekEnd = 7 * 24 * 3600;
 
         private readonly Event<IUpdatedEventListener> _updatedEvent = new Event<IUpdatedEventListener>();
 
@@ -29,7 +30,7 @@ namespace Common.Domain.Symbols
             QuoteAsset = new Asset(id * 2 + 1, quoteAsset, 2);
             MarketIsAlwaysOpen = baseAsset == "BTC";
             TradingIntervals = MarketIsAlwaysOpen
-                ? Array.Empty<ISymbolTradingInterval>()
+                ? new ISymbolTradingInterval[] { new SymbolTradingInterval(0, WeekEnd) }
                 : new ISymbolTradingInterval[] { new SymbolTradingInterval(SundayEvening, FridayEvening) };
         }
 
