@@ -10,7 +10,7 @@ namespace Mobile.ViewModels.Controls.BalanceLine
 {
     /// <summary>
     /// The world's trading sessions open now (each from 8:00 to 17:00 on weekdays in its city's
-    /// time) and the local time, refreshed every minute.
+    /// time) and the local time, refreshed on each whole minute.
     /// </summary>
     [Export(typeof(ITradingSessionsPageViewModel), InstanceKind.MultiInstance)]
     public class TradingSessionsPageViewModel : ViewModelBase, ITradingSessionsPageViewModel, IDisposable
@@ -27,7 +27,7 @@ namespace Mobile.ViewModels.Controls.BalanceLine
 
         public TradingSessionsPageViewModel()
         {
-            _timer = new Timer(_ => RaisePropertyChanged(string.Empty), null, TimeSpan.FromMinutes(1), TimeSpan.FromMinutes(1));
+            _timer = new Timer(_ => OnMinute(), null, UntilNextMinute(), Timeout.InfiniteTimeSpan);
         }
 
         public string TradingSessionsPrefix => "Sessions:";
@@ -47,6 +47,17 @@ namespace Mobile.ViewModels.Controls.BalanceLine
         public void Dispose()
         {
             _timer.Dispose();
+        }
+
+        private static TimeSpan UntilNextMinute()
+        {
+            return TimeSpan.FromTicks(TimeSpan.TicksPerMinute - DateTime.UtcNow.Ticks % TimeSpan.TicksPerMinute);
+        }
+
+        private void OnMinute()
+        {
+            _timer.Change(UntilNextMinute(), Timeout.InfiniteTimeSpan);
+            RaisePropertyChanged(string.Empty);
         }
 
         private static bool IsOpen(string timeZoneId, DateTime utcNow)
