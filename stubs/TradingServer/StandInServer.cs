@@ -17,6 +17,8 @@ namespace TradingServer
     /// </summary>
     public sealed class StandInServer : IDisposable
     {
+        private const string ConfirmEmailPath = "/confirm-email?token=";
+
         private readonly TcpListener _listener;
         private readonly CancellationTokenSource _stop = new CancellationTokenSource();
         private readonly UserDirectory _users = new UserDirectory();
@@ -121,17 +123,28 @@ namespace TradingServer
             }
         }
 
-        /// <summary>The web server's part: GET of the maintenance document; the connection closes after the answer.</summary>
+        /// <summary>
+        /// The web server's part: GET of the maintenance document, or of an e-mail confirmation link, which confirms the
+        /// e-mail; the connection closes after the answer.
+        /// </summary>
         private async Task AnswerHttpAsync(string requestLine, StreamReader reader, StreamWriter writer)
         {
             while (!string.IsNullOrEmpty(await reader.ReadLineAsync(_stop.Token)))
             {
             }
 
-            string body = requestLine.Split(' ')[1].EndsWith("/maintenance.json", StringComparison.Ordinal) ? _brokerStatus.GetMaintenance().ToJsonString() : null;
+            string target = requestLine.Split(' ')[1];
+            string body = target.EndsWith("/maintenance.json", StringComparison.Ordinal) ? _brokerStatus.GetMaintenance().ToJsonString() : null;
+            string contentType = "application/json";
+            if (target.StartsWith(ConfirmEmailPath, StringComparison.Ordinal) && _users.ConfirmEmail(target.Substring(ConfirmEmailPath.Length)) is string email)
+            {
+                body = $"Your e-mail {email} is confirmed.";
+                contentType = "text/plain; charset=utf-8";
+            }
+
             string status = body == null ? "404 Not Found" : "200 OK";
             body ??= string.Empty;
-            await writer.WriteAsync($"HTTP/1.1 {status}\r\nContent-Type: application/json\r\nContent-Length: {Encoding.UTF8.GetByteCount(body)}\r\nConnection: close\r\n\r\n{body}");
+            await writer.WriteAsync($"HTTP/1.1 {status}\r\nContent-Type: {contentType}\r\nContent-Length: {Encoding.UTF8.GetByteCount(body)}\r\nConnection: close\r\n\r\n{body}");
         }
 
         private string Answer(string line, string clientAddress)
@@ -192,6 +205,10 @@ namespace TradingServer
                     return booked;
                 case "GetTransactions":
                     return _users.GetTransactions((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
+                case "SendEmailConfirmation":
+                    (string email, string token) = _users.RequestEmailConfirmation((string)payload["authToken"]);
+                    Console.WriteLine($"E-mail to {email}: confirm your e-mail at http://127.0.0.1:{Port}{ConfirmEmailPath}{token}");
+                    return new JsonObject();
                 case "GetChatMessages":
                     return _chat.GetMessages(_users.UserIdOf((string)payload["authToken"]));
                 case "SendChatMessage":

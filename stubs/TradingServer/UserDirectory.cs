@@ -388,6 +388,7 @@ namespace TradingServer
                 ["registrationDateInUtc"] = user.RegisteredUtc,
                 ["preferredLanguage"] = user.PreferredLanguage,
                 ["timezoneShift"] = user.TimezoneShiftMinutes is int minutes ? TimeSpan.FromMinutes(minutes).ToString("c", CultureInfo.InvariantCulture) : null,
+                ["isEmailConfirmed"] = user.IsEmailConfirmed,
                 ["authToken"] = session.AuthToken,
                 ["reconnectToken"] = session.ReconnectToken
             };
@@ -410,6 +411,9 @@ namespace TradingServer
             public string PreferredLanguage { get; set; }
 
             public int? TimezoneShiftMinutes { get; set; }
+
+            /// <summary>False from sign-up until the user opens the confirmation link the server mailed.</summary>
+            public bool IsEmailConfirmed { get; set; }
 
             public List<Account> Accounts { get; } = new List<Account>();
         }

@@ -24,12 +24,12 @@ namespace Mobile.ViewModels.Accounts.EmailConfirmation
         private bool _isLinkSent;
 
         public EmailConfirmationViewModel(ICIdLoggedInUserService loggedInUserService, IAnalyticService analyticService,
-                                          ISendEmailConfirmationRequestService requestService = null)
+                                          ISendEmailConfirmationRequestService requestService)
         {
             _analyticService = analyticService;
             _loggedInUserService = loggedInUserService;
             _requestService = requestService;
-            SendConfirmationLinkCommand = new AsyncCommand(SendAsync, () => _requestService != null && !IsEmailConfirmed);
+            SendConfirmationLinkCommand = new AsyncCommand(SendAsync, () => !IsEmailConfirmed);
         }
 
         public bool IsEmailConfirmed => _loggedInUserService.LoggedInUser?.IsEmailConfirmed ?? false;
