@@ -1,4 +1,5 @@
-// Stand-in for the broker's trading server: each user's chat with the broker's support, in memory.
+// Stand-in for the broker's trading server: each user's chat with the broker's support, in memory; the support's
+// answers are typed at the server's console.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,6 +47,16 @@ namespace TradingServer
                 message["attachment"] = CheckedAttachment(attachment);
             }
 
+            lock (_chats)
+            {
+                ChatOf(userId).Add(message);
+            }
+        }
+
+        /// <summary>The broker's support answers the user with the text typed at the server's console.</summary>
+        public void Reply(long userId, string text)
+        {
+            var message = new JsonObject { ["sender"] = "Broker", ["brokerName"] = "Elronex", ["text"] = text.Trim(), ["createTimestamp"] = DateTime.UtcNow };
             lock (_chats)
             {
                 ChatOf(userId).Add(message);

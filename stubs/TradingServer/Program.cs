@@ -1,4 +1,5 @@
-// Stand-in for the broker's trading and identity servers: runs the server on 127.0.0.1 until Ctrl+C.
+// Stand-in for the broker's trading and identity servers: runs the server on 127.0.0.1 until Ctrl+C, taking the broker's
+// commands typed at its console.
 using System;
 using System.Threading;
 
@@ -22,6 +23,14 @@ namespace TradingServer
             using var server = new StandInServer(port);
             server.Start();
             Console.WriteLine($"Trading and identity stand-in listening on 127.0.0.1:{server.Port}");
+            new Thread(() =>
+            {
+                string line;
+                while ((line = Console.ReadLine()) != null)
+                {
+                    Console.WriteLine(server.RunCommand(line));
+                }
+            }) { IsBackground = true }.Start();
             stopped.Wait();
             return 0;
         }

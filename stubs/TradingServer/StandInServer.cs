@@ -78,6 +78,29 @@ namespace TradingServer
             _listener.Stop();
         }
 
+        /// <summary>
+        /// Runs a command typed at the server's console: <c>reply EMAIL TEXT</c> answers that user's chat as the broker's
+        /// support; answers what to print.
+        /// </summary>
+        public string RunCommand(string line)
+        {
+            string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length < 3 || words[0] != "reply")
+            {
+                return "Commands: reply EMAIL TEXT";
+            }
+
+            try
+            {
+                _chat.Reply(_users.UserIdOfEmail(words[1]), words[2]);
+                return $"Replied to {words[1]}";
+            }
+            catch (RequestFailedException exception)
+            {
+                return exception.Message;
+            }
+        }
+
         private async Task AcceptAsync()
         {
             while (!_stop.IsCancellationRequested)

@@ -56,6 +56,7 @@ namespace Google.Android.Material.BottomNavigation
                 public IMenuItem SetIcon(int iconRes)
                 {
                     IconRes = iconRes;
+                    _owner.UpdateViews();
                     return this;
                 }
 

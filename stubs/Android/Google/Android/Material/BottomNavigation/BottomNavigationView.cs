@@ -1,5 +1,5 @@
 // Stand-in for com.google.android.material.bottomnavigation.BottomNavigationView: shows a tappable item view per
-// visible menu item; selecting an item (by tap or by SelectedItemId) fires NavigationItemSelected.
+// visible menu item, after its icon where one is set; selecting an item (by tap or by SelectedItemId) fires NavigationItemSelected.
 using System;
 using System.Linq;
 using Android.Content;
@@ -76,6 +76,13 @@ namespace Google.Android.Material.BottomNavigation
 
             foreach (var item in _menu.Items.Where(i => i.Visible))
             {
+                if (item.IconRes != 0)
+                {
+                    var icon = new global::Android.Widget.ImageView(Context);
+                    icon.SetImageResource(item.IconRes);
+                    _itemsView.AddView(icon);
+                }
+
                 var view = new global::Android.Widget.TextView(Context) { Id = item.ItemId, Text = item.Title, Clickable = true, Selected = item.ItemId == _selectedItemId };
                 view.Click += (sender, args) => Select(item);
                 _itemsView.AddView(view);
