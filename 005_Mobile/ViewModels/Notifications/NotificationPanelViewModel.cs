@@ -17,11 +17,17 @@ namespace Mobile.ViewModels.Notifications
         private readonly ObservableCollection<object> _notifications = new ObservableCollection<object>();
         private readonly NotificationsQueueViewModel _queue;
         private readonly AggregatedTradingNotificationViewModel _trading;
-        private PopupNotificationState _state;
 
         public NotificationPanelViewModel()
         {
             _queue = new NotificationsQueueViewModel(() => Remove(_queue));
+            _queue.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(NotificationsQueueViewModel.CurrentState))
+                {
+                    RaisePropertyChanged(nameof(State));
+                }
+            };
             _trading = new AggregatedTradingNotificationViewModel(() => Remove(_trading));
         }
 
@@ -29,16 +35,12 @@ namespace Mobile.ViewModels.Notifications
 
         public IEnumerable Notifications => _notifications;
 
-        public PopupNotificationState State
-        {
-            get => _state;
-            private set => SetProperty(ref _state, value);
-        }
+        /// <summary>The state of the message the queue shows.</summary>
+        public PopupNotificationState State => _queue.CurrentState;
 
         public void Show(NotificationViewModel notification, PopupNotificationState state)
         {
-            State = state;
-            _queue.Enqueue(notification);
+            _queue.Enqueue(notification, state);
             Add(_queue);
         }
 

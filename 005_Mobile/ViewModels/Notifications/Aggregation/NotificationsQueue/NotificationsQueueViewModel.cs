@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Common.Domain.PopupNotifications;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
@@ -7,13 +8,15 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Notifications.Aggregation.NotificationsQueue
 {
     /// <summary>
-    /// Messages shown one at a time; closing one shows the next, closing the last empties the queue.
+    /// Messages shown one at a time, each with its own state; closing one shows the next, closing the last empties the queue.
     /// </summary>
     public class NotificationsQueueViewModel : ViewModelBase
     {
-        private readonly Queue<NotificationViewModel> _pending = new Queue<NotificationViewModel>();
+        private readonly Queue<(NotificationViewModel Notification, PopupNotificationState State)> _pending =
+            new Queue<(NotificationViewModel, PopupNotificationState)>();
         private readonly Action _emptied;
         private NotificationViewModel _currentNotification;
+        private PopupNotificationState _currentState;
 
         public NotificationsQueueViewModel(Action emptied)
         {
@@ -27,27 +30,45 @@ namespace Mobile.ViewModels.Notifications.Aggregation.NotificationsQueue
             private set => SetProperty(ref _currentNotification, value);
         }
 
+        /// <summary>The state of the message shown.</summary>
+        public PopupNotificationState CurrentState
+        {
+            get => _currentState;
+            private set => SetProperty(ref _currentState, value);
+        }
+
         public IMobileCommand CloseCommand { get; }
 
-        public void Enqueue(NotificationViewModel notification)
+        public void Enqueue(NotificationViewModel notification, PopupNotificationState state)
         {
             if (CurrentNotification == null)
             {
-                CurrentNotification = notification;
+                Show(notification, state);
             }
             else
             {
-                _pending.Enqueue(notification);
+                _pending.Enqueue((notification, state));
             }
         }
 
         private void Close()
         {
-            CurrentNotification = _pending.Count > 0 ? _pending.Dequeue() : null;
-            if (CurrentNotification == null)
+            if (_pending.Count > 0)
             {
+                (NotificationViewModel notification, PopupNotificationState state) = _pending.Dequeue();
+                Show(notification, state);
+            }
+            else
+            {
+                CurrentNotification = null;
                 _emptied();
             }
+        }
+
+        private void Show(NotificationViewModel notification, PopupNotificationState state)
+        {
+            CurrentState = state;
+            CurrentNotification = notification;
         }
     }
 }
