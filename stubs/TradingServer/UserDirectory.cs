@@ -177,7 +177,7 @@ namespace TradingServer
                 };
                 if (balance > 0)
                 {
-                    account.Transactions.Add(Transaction(balance, null));
+                    account.Transactions.Add(Transaction(balance, null, balance));
                 }
 
                 user.Accounts.Add(account);
@@ -294,14 +294,15 @@ namespace TradingServer
                 }
 
                 account.Balance += isWithdrawal ? -amount : amount;
-                account.Transactions.Add(Transaction(isWithdrawal ? -amount : amount, comment));
+                account.Transactions.Add(Transaction(isWithdrawal ? -amount : amount, comment, account.Balance));
                 return new JsonObject { ["balance"] = account.Balance };
             }
         }
 
-        private static JsonObject Transaction(decimal amount, string comment)
+        /// <summary>A deposit or withdrawal with the account's balance after it, as booked.</summary>
+        private static JsonObject Transaction(decimal amount, string comment, decimal balance)
         {
-            return new JsonObject { ["timeUtc"] = DateTime.UtcNow, ["amount"] = amount, ["comment"] = comment };
+            return new JsonObject { ["timeUtc"] = DateTime.UtcNow, ["amount"] = amount, ["comment"] = comment, ["balance"] = balance };
         }
 
         private Account AccountOf(string authToken, long accountId)
@@ -444,7 +445,7 @@ namespace TradingServer
 
             public bool IsHidden { get; set; }
 
-            /// <summary>Deposits (positive) and withdrawals (negative), oldest first.</summary>
+            /// <summary>Deposits (positive) and withdrawals (negative), each with the balance after it, oldest first.</summary>
             public List<JsonObject> Transactions { get; } = new List<JsonObject>();
         }
     }

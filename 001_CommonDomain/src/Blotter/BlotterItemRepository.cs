@@ -226,18 +226,17 @@ namespace Common.Domain.Blotter
             return Known(account.CtidTraderAccountId, item);
         }
 
-        /// <summary>The account's deposits and withdrawals (oldest first from the server), each with the balance after it.</summary>
+        /// <summary>The account's deposits and withdrawals (oldest first from the server), each with the balance after it as the server booked it.</summary>
         private List<IBlotterItem> Funds(CIdTraderAccount account, JsonElement transactions)
         {
             var items = new List<IBlotterItem>();
-            decimal balance = 0;
             long number = 0;
             foreach (JsonElement transaction in transactions.EnumerateArray())
             {
                 decimal amount = transaction.GetProperty("amount").GetDecimal();
                 DateTime time = transaction.GetProperty("timeUtc").GetDateTime();
                 string note = transaction.TryGetProperty("comment", out JsonElement comment) && comment.ValueKind == JsonValueKind.String ? comment.GetString() : null;
-                balance += amount;
+                decimal balance = transaction.GetProperty("balance").GetDecimal();
                 number++;
                 long id = account.CtidTraderAccountId * 100000 + number;
                 IBlotterItem item = amount >= 0
