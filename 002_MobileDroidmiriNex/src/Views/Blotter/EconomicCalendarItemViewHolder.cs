@@ -50,7 +50,9 @@ namespace Mobile.Droid.miriNex.Views.Blotter
         {
             base.CreateBindings(view, bindingSet);
 
+            // The title is the preview's: UpdatePreview fills it whenever the card gets its event.
             bindingSet
+                .BindOneWay(TitleTextView, (view, title) => UpdatePreview(DataContext), vm => vm.Title)
                 .BindText(TimeTextView, vm => vm.TimeViewModel.Value)
                 .BindDataContext(NewsInfoView, vm => vm.NewsInfoViewModel)
                 .BindText(CurrencyTextView, vm => vm.Currency)
