@@ -23,8 +23,10 @@ using Mobile.ViewModels.Apps.Blotter.Items;
 using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;
 using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Browser.HtmlViewer;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Services.QuickTrade;
 using NSubstitute;
 using TradingServer;
 using Xunit;
@@ -58,8 +60,10 @@ namespace Mobile.Tests
             var repository = new BlotterItemRepository(new CopyTradingConnection(connection, signIn), filters,
                 new TradingBlotterItems(trading), new FeedEventItems(new SymbolRepository(new CopyTradingConnection(connection, signIn))), updates);
             var navigation = NavigationSubstitute.Create();
+            var symbolServices = new SymbolOverviewServices(null, null, null, null, null, null, null, null, navigation, null, quotes, null, null, null, null, null, null,
+                Substitute.For<IQuickTradeSettingsService>(), null, null, null);
             var feed = new BlotterAppViewModel(repository, new BlotterItemViewModelFactory(navigation, Substitute.For<IFollowerRepository>(), null, null,
-                Substitute.For<IBlotterSymbolValueFormatterService>()), navigation);
+                Substitute.For<IBlotterSymbolValueFormatterService>(), symbolServices), navigation);
 
             await Until(() => feed.Items.Any(i => i is IMarketOrderFilledItemViewModel));
             Assert.Contains(feed.Items, i => i is IBrokerNewsItemViewModel);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -12,7 +13,8 @@ using Mobile.ViewModels.Services.Navigation;
 namespace Mobile.ViewModels.Symbols.AffectedSymbols
 {
     /// <summary>
-    /// Opens the list of the account's symbols that a currency's news touches: those quoted in it or priced against it.
+    /// Opens the list of the account's symbols that a currency's news touches (those quoted in it or priced against it), or
+    /// that a broker's message names.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(AffectedSymbolsService))]
     public sealed class AffectedSymbolsService
@@ -29,10 +31,21 @@ namespace Mobile.ViewModels.Symbols.AffectedSymbols
             _navigationService = navigationService;
         }
 
-        public async Task ShowForCurrencyAsync(string currency)
+        public Task ShowForCurrencyAsync(string currency)
+        {
+            return ShowAsync(s => s.BaseAsset?.Name == currency || s.QuoteAsset?.Name == currency);
+        }
+
+        /// <summary>Opens the list with the symbol of that name, as a message about it names it.</summary>
+        public Task ShowForSymbolAsync(string symbolName)
+        {
+            return ShowAsync(s => s.Name == symbolName);
+        }
+
+        private async Task ShowAsync(Func<ISymbol, bool> isAffected)
         {
             IReadOnlyCollection<ISymbol> symbols = await _symbolRepository.TryGetSymbolsAsync(PublicCancellationToken.None);
-            IEnumerable<ISymbol> affected = symbols.Where(s => s.BaseAsset?.Name == currency || s.QuoteAsset?.Name == currency);
+            IEnumerable<ISymbol> affected = symbols.Where(isAffected);
             _navigationService.Navigate(() => new AffectedSymbolListViewModel(affected, _overviewFactory, _navigationService));
         }
     }

@@ -32,7 +32,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
 
         public ValueViewModel<string> TimeViewModel { get; }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Item.Updated -= OnItemUpdated;
         }

@@ -5,7 +5,9 @@ using Common.Domain.Blotter.Events.BrokerMessages;
 using Common.Domain.Blotter.Events.FxStreetNews;
 using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Traders;
 using Common.Domain.Trading;
+using Common.Domain.Trading.Signals.Common;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Blotter.Filter.SymbolAliases;
 using Mobile.ViewModels.Apps.Blotter.Items.AccountCreated;
@@ -24,7 +26,9 @@ using Mobile.ViewModels.Apps.Blotter.Items.Withdrawal;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.Followers;
 using Mobile.ViewModels.Apps.TradeApp;
+using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Browser.HtmlViewer;
+using Mobile.ViewModels.Chart.Targets.Common.Trade;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
 using MvvmCross.Platform.Core;
@@ -43,15 +47,17 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
         private readonly CopyingNavigator _copyingNavigator;
         private readonly TradeServices _tradeServices;
         private readonly IBlotterSymbolValueFormatterService _formatter;
+        private readonly SymbolOverviewServices _symbolServices;
 
         public BlotterItemViewModelFactory(INavigationService navigationService, IFollowerRepository followerRepository, CopyingNavigator copyingNavigator,
-            TradeServices tradeServices, IBlotterSymbolValueFormatterService formatter)
+            TradeServices tradeServices, IBlotterSymbolValueFormatterService formatter, SymbolOverviewServices symbolServices)
         {
             _navigationService = navigationService;
             _followerRepository = followerRepository;
             _copyingNavigator = copyingNavigator;
             _tradeServices = tradeServices;
             _formatter = formatter;
+            _symbolServices = symbolServices;
         }
 
         public BlotterItemViewModelBase Create(IBlotterItem item)
@@ -70,10 +76,10 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                     return new PositionClosedItemViewModel(positionClosed, CloseOrShowDetails(positionClosed.EventInfo.PositionId), _formatter);
                 case IAutochartistBlotterItem autochartist:
                     return new AutochartistItemViewModel(autochartist, _navigationService.Navigate,
-                        new MobileCommand(_navigationService.Navigate<AutochartistSymbolAliasesViewModel>));
+                        new MobileCommand(_navigationService.Navigate<AutochartistSymbolAliasesViewModel>), PatternTrade(autochartist));
                 case ITargetBlotterItem target:
                     return new TargetBlotterItemViewModel(target, _navigationService,
-                        new MobileCommand(_navigationService.Navigate<TradingCentralSymbolAliasesViewModel>), _formatter);
+                        new MobileCommand(_navigationService.Navigate<TradingCentralSymbolAliasesViewModel>), _formatter, TargetTrade(target));
                 case IPendingOrderFilledBlotterItem pendingOrderFilled:
                     return new PendingOrderFilledItemViewModel(pendingOrderFilled, ShowDetails(pendingOrderFilled.EventInfo.PositionId), _formatter);
                 case IPositionModifiedBlotterItem positionModified:
@@ -119,12 +125,17 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
                 case IBlotterNewsItem news:
                     return new FxStreetNewsItemViewModel(news, ShowText(news.HtmlDescription));
                 case IEconomicCalendarBlotterItem economicEvent:
-                    return new EconomicCalendarItemViewModel(economicEvent);
+                    return new EconomicCalendarItemViewModel(economicEvent,
+                        new MobileCommand(() => _symbolServices.AffectedSymbolsService.ShowForCurrencyAsync(economicEvent.EventInfo.Currency)));
                 case IBrokerMessageAffectedSymbolNewsItem affectedSymbol:
-                    return new BrokerNewsAffectedSymbolsItemViewModel(affectedSymbol, ShowHtml(affectedSymbol.HtmlDescription));
+                    IMobileCommand showSymbol = ShowSymbol(affectedSymbol.Symbol);
+                    return new BrokerNewsAffectedSymbolsItemViewModel(affectedSymbol,
+                        new MobileCommand(() => _navigationService.Navigate(() => new ShowAffectedSymbolsHtmlViewModel(affectedSymbol.HtmlDescription, showSymbol))), showSymbol);
                 case IBrokerMessageCreateNewOrderItem createOrder:
-                    return new BrokerNewsCreateOrderItemViewModel(createOrder,
-                        new MobileCommand(() => _navigationService.Navigate(() => new CreateOrderHtmlViewModel(createOrder.HtmlDescription, null))));
+                    BlotterTradeViewModel proposal = createOrder.SymbolModel == null ? null
+                        : new BlotterTradeViewModel(createOrder.SymbolModel, createOrder.TradeSide, null, _symbolServices);
+                    return new BrokerNewsCreateOrderItemViewModel(createOrder, new MobileCommand(() => _navigationService.Navigate(() =>
+                        new CreateOrderHtmlViewModel(createOrder.HtmlDescription, proposal, ShowSymbol(createOrder.SymbolModel?.Name)))), proposal);
                 case IBrokerMessageNewsItem brokerNews when item.ItemType == BlotterItemType.BrokerMessageNews
                     || item.ItemType == BlotterItemType.BrokerMessageNewsWithImage:
                     return new BrokerNewsItemViewModel(brokerNews, ShowText(brokerNews.HtmlDescription));
@@ -197,9 +208,34 @@ namespace Mobile.ViewModels.Apps.Blotter.Items
             return _tradeServices.Trading.Positions.FirstOrDefault(p => p.Id == positionId);
         }
 
-        private IMobileCommand ShowHtml(string html)
+        /// <summary>Lists the symbol a broker's message names.</summary>
+        private IMobileCommand ShowSymbol(string symbolName)
         {
-            return new MobileCommand(() => _navigationService.Navigate(() => new ShowAffectedSymbolsHtmlViewModel(html)));
+            return new MobileCommand(() => _symbolServices.AffectedSymbolsService.ShowForSymbolAsync(symbolName));
+        }
+
+        /// <summary>
+        /// The pattern's trade on its side, with take profit at its predicted price, as the overview's Autochartist card
+        /// offers it; null where the account has no such symbol or the pattern no direction.
+        /// </summary>
+        private BlotterTradeViewModel PatternTrade(IAutochartistBlotterItem item)
+        {
+            return item.SymbolModel != null && item.Autochartist.Direction is int direction && direction != 0
+                ? new BlotterTradeViewModel(item.SymbolModel, direction > 0 ? TradeSide.Buy : TradeSide.Sell, (decimal?)item.Autochartist.PredictionPriceFrom,
+                    _symbolServices)
+                : null;
+        }
+
+        /// <summary>
+        /// The target's trade with take profit at the target and stop loss at the pivot, as the chart's target sheet offers
+        /// it; null where the account has no such symbol.
+        /// </summary>
+        private TargetTradeViewModel TargetTrade(ITargetBlotterItem item)
+        {
+            ITradingCentralTarget target = item.TradingCentralTarget;
+            return item.SymbolModel == null
+                ? null
+                : new TargetTradeViewModel(item.SymbolModel, target.TradeSide, (decimal)target.TargetPrice, (decimal)target.PivotPrice, _symbolServices);
         }
 
         /// <summary>The whole text of a news story or a message, in the app's browser.</summary>

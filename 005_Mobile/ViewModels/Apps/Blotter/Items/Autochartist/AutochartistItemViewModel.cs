@@ -15,10 +15,13 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Autochartist
     public sealed class AutochartistItemViewModel : BlotterItemViewModelBase, IAutochartistItemViewModel
     {
         private readonly AutochartistViewModel _autochartist;
+        private readonly BlotterTradeViewModel _trade;
 
-        public AutochartistItemViewModel(IAutochartistBlotterItem item, Action<BlotterAutochartistDetailsViewModel> showDetails, IMobileCommand showSettingsCommand)
+        public AutochartistItemViewModel(IAutochartistBlotterItem item, Action<BlotterAutochartistDetailsViewModel> showDetails, IMobileCommand showSettingsCommand,
+            BlotterTradeViewModel trade)
             : base(item, item.SymbolModel?.Name)
         {
+            _trade = trade;
             _autochartist = new AutochartistViewModel(item.Autochartist, time => time.ToUserTime());
             ShowDetailsCommand = new MobileCommand(() => showDetails(new BlotterAutochartistDetailsViewModel(Title, _autochartist, TradeViewModel)));
             ShowSettingsCommand = showSettingsCommand;
@@ -26,15 +29,21 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Autochartist
 
         public IBlotterAutochartistViewModel AutochartistViewModel => _autochartist;
 
-        /// <summary>Trading from the feed needs the trade view model of the quick trade, not made here yet.</summary>
         public bool IsSymbolApplicable => TradeViewModel != null;
 
-        public IBlotterTradeViewModel TradeViewModel => null;
+        /// <summary>The pattern's trade, as the overview's card offers it; null where the account has no such symbol.</summary>
+        public IBlotterTradeViewModel TradeViewModel => _trade;
 
         public bool IsInVisibleArea { get; set; }
 
         public IMobileCommand ShowDetailsCommand { get; }
 
         public IMobileCommand ShowSettingsCommand { get; }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            _trade?.Dispose();
+        }
     }
 }

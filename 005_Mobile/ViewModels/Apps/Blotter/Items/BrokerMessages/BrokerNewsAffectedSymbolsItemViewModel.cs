@@ -1,5 +1,4 @@
 using Common.Domain.Blotter.Events.BrokerMessages;
-using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages
@@ -9,9 +8,11 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages
     /// </summary>
     public sealed class BrokerNewsAffectedSymbolsItemViewModel : BlotterItemViewModelBase, IBrokerNewsAffectedSymbolsItemViewModel
     {
-        public BrokerNewsAffectedSymbolsItemViewModel(IBrokerMessageAffectedSymbolNewsItem item, IMobileCommand showDetailsCommand)
+        public BrokerNewsAffectedSymbolsItemViewModel(IBrokerMessageAffectedSymbolNewsItem item, IMobileCommand showDetailsCommand,
+            IMobileCommand showAffectedSymbolsCommand)
             : base(item, item.Title)
         {
+            ShowAffectedSymbolsCommand = showAffectedSymbolsCommand;
             Summary = BrokerMessageText.Summarize(item.HtmlDescription);
             ImageViewModel = new BlotterImageViewModel(item.ImageUrl);
             ShowDetailsCommand = showDetailsCommand;
@@ -23,7 +24,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages
 
         public IMobileCommand ShowDetailsCommand { get; }
 
-        /// <summary>The symbols are listed by the trade app's affected symbols screen, not made yet.</summary>
-        public IMobileCommand ShowAffectedSymbolsCommand { get; } = new MobileCommand(null);
+        /// <summary>Lists the message's symbol.</summary>
+        public IMobileCommand ShowAffectedSymbolsCommand { get; }
     }
 }

@@ -10,9 +10,12 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages
     /// </summary>
     public sealed class BrokerNewsCreateOrderItemViewModel : BlotterItemViewModelBase, IBrokerNewsCreateOrderItemViewModel
     {
-        public BrokerNewsCreateOrderItemViewModel(IBrokerMessageCreateNewOrderItem item, IMobileCommand showDetailsCommand)
+        private readonly BlotterTradeViewModel _trade;
+
+        public BrokerNewsCreateOrderItemViewModel(IBrokerMessageCreateNewOrderItem item, IMobileCommand showDetailsCommand, BlotterTradeViewModel trade)
             : base(item, item.Title)
         {
+            _trade = trade;
             Summary = BrokerMessageText.Summarize(item.HtmlDescription);
             ImageViewModel = new BlotterImageViewModel(item.ImageUrl);
             ShowDetailsCommand = showDetailsCommand;
@@ -26,8 +29,15 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages
 
         public bool IsSymbolApplicable => TradeViewModel != null;
 
-        public IBlotterTradeViewModel TradeViewModel => null;
+        /// <summary>The proposed order: its side on the message's symbol; null where the account has no such symbol.</summary>
+        public IBlotterTradeViewModel TradeViewModel => _trade;
 
         public bool IsInVisibleArea { get; set; }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            _trade?.Dispose();
+        }
     }
 }

@@ -11,9 +11,10 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.EconomicCalendar
     /// </summary>
     public sealed class EconomicCalendarItemViewModel : BlotterItemViewModelBase, IEconomicCalendarItemViewModel
     {
-        public EconomicCalendarItemViewModel(IEconomicCalendarBlotterItem item)
+        public EconomicCalendarItemViewModel(IEconomicCalendarBlotterItem item, IMobileCommand showAffectedSymbolsCommand)
             : base(item, item.EventInfo.Title)
         {
+            ShowAffectedSymbolsCommand = showAffectedSymbolsCommand;
             NewsInfoViewModel = new NewsInfoViewModel(item.EventInfo, item.EventInfo.Time.ToUserTime());
             Currency = item.EventInfo.Currency;
             CountryCode = item.EventInfo.Country;
@@ -25,8 +26,8 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.EconomicCalendar
 
         public string CountryCode { get; }
 
-        /// <summary>The symbols of the currency are listed by the trade app's affected symbols screen, not made yet.</summary>
-        public IMobileCommand ShowAffectedSymbolsCommand { get; } = new MobileCommand(null);
+        /// <summary>Lists the symbols of the event's currency.</summary>
+        public IMobileCommand ShowAffectedSymbolsCommand { get; }
 
         /// <summary>The card shows the whole event already.</summary>
         public IMobileCommand ShowDetailsCommand { get; } = new MobileCommand(null);

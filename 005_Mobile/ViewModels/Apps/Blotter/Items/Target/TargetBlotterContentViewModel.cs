@@ -25,8 +25,9 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Target
         private string _storySummary;
 
         public TargetBlotterContentViewModel(ITargetBlotterItem item, INavigationService navigationService, IMobileCommand showSettingsCommand,
-            IBlotterSymbolValueFormatterService formatter)
+            IBlotterSymbolValueFormatterService formatter, ITargetTradeViewModel tradeViewModel)
         {
+            TradeViewModel = tradeViewModel;
             ITradingCentralTarget target = item.TradingCentralTarget;
             StoryTitle = $"{target.TradeSide} {target.SymbolName}";
             _storySummary = Summary(target.TargetPrice.ToString(CultureInfo.CurrentCulture), target.PivotPrice.ToString(CultureInfo.CurrentCulture));
@@ -49,8 +50,8 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Target
 
         public IBlotterImageViewModel ImageViewModel => _image;
 
-        /// <summary>Trading from the feed needs the trade view model of the quick trade, not made here yet.</summary>
-        public ITargetTradeViewModel TradeViewModel => null;
+        /// <summary>The target's trade, as the chart's target sheet offers it; null where the account has no such symbol.</summary>
+        public ITargetTradeViewModel TradeViewModel { get; }
 
         public bool IsInVisibleArea { get; set; }
 

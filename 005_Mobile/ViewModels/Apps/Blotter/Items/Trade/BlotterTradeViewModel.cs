@@ -1,6 +1,8 @@
+using System;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Mobile.Analytics;
+using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Apps.TradeApp.Orders.Controls.LabelSize;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Base;
@@ -16,9 +18,22 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
     /// tap or a double tap, as quick trade is set, sends a market order with the offer's take profit while the price has not
     /// passed it (with quick trade off a tap opens the new order screen).
     /// </summary>
-    public sealed class BlotterTradeViewModel : ViewModelBase, IBlotterTradeViewModel
+    public sealed class BlotterTradeViewModel : ViewModelBase, IBlotterTradeViewModel, IDisposable
     {
         private readonly ISymbolQuickTradeViewModel _trade;
+        private readonly SymbolQuotesFeed _feed;
+
+        /// <summary>The trade at the symbol's moving price, followed from the quote source until disposed.</summary>
+        public BlotterTradeViewModel(ISymbol symbol, TradeSide tradeSide, decimal? takeProfit, SymbolOverviewServices services)
+            : this(symbol, tradeSide, takeProfit, new SymbolQuotesFeed(services.QuoteSource, symbol.Name), services)
+        {
+        }
+
+        private BlotterTradeViewModel(ISymbol symbol, TradeSide tradeSide, decimal? takeProfit, SymbolQuotesFeed feed, SymbolOverviewServices services)
+            : this(symbol, tradeSide, takeProfit, feed.Quotes, services)
+        {
+            _feed = feed;
+        }
 
         public BlotterTradeViewModel(ISymbol symbol, TradeSide tradeSide, decimal? takeProfit, SymbolQuotesViewModel quotes, SymbolOverviewServices services)
         {
@@ -46,5 +61,10 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
         public IMobileCommand BuySingleTapCommand => _trade.BuyCommand;
 
         public IMobileCommand BuyDoubleTapCommand => _trade.BuyDoubleTapCommand;
+
+        public void Dispose()
+        {
+            _feed?.Dispose();
+        }
     }
 }

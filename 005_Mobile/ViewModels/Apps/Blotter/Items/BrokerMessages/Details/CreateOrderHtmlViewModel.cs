@@ -1,4 +1,5 @@
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
+using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details
 {
@@ -8,8 +9,8 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details
     /// </summary>
     public sealed class CreateOrderHtmlViewModel : ShowAffectedSymbolsHtmlViewModel
     {
-        public CreateOrderHtmlViewModel(string html, IBlotterTradeViewModel tradeViewModel)
-            : base(html)
+        public CreateOrderHtmlViewModel(string html, IBlotterTradeViewModel tradeViewModel, IMobileCommand showAffectedSymbolsCommand)
+            : base(html, showAffectedSymbolsCommand)
         {
             TradeViewModel = tradeViewModel;
         }

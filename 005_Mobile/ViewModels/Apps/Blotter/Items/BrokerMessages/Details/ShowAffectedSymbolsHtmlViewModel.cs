@@ -1,5 +1,4 @@
 using Mobile.ViewModels.Base;
-using Mobile.ViewModels.Commands;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details
@@ -9,15 +8,16 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages.Details
     /// </summary>
     public class ShowAffectedSymbolsHtmlViewModel : ViewModelBase, INavigatableViewModel
     {
-        public ShowAffectedSymbolsHtmlViewModel(string html)
+        public ShowAffectedSymbolsHtmlViewModel(string html, IMobileCommand showAffectedSymbolsCommand)
         {
             Html = html;
+            ShowAffectedSymbolsCommand = showAffectedSymbolsCommand;
         }
 
         public string AnalyticScreenId => "BlotterMessageDetails";
 
         public string Html { get; }
 
-        public IMobileCommand ShowAffectedSymbolsCommand { get; } = new MobileCommand(null);
+        public IMobileCommand ShowAffectedSymbolsCommand { get; }
     }
 }
