@@ -40,6 +40,7 @@ namespace TradingServer
         private readonly TradeStatistics _tradeStatistics;
         private readonly KycProfiles _kycProfiles;
         private readonly CloudWatchlists _cloudWatchlists;
+        private readonly TradingBooks _tradingBooks;
 
         public StandInServer(int port)
         {
@@ -60,6 +61,7 @@ namespace TradingServer
             _tradeStatistics = new TradeStatistics(_copy);
             _kycProfiles = new KycProfiles(_users);
             _cloudWatchlists = new CloudWatchlists(_users);
+            _tradingBooks = new TradingBooks(_users);
         }
 
         public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
@@ -190,6 +192,11 @@ namespace TradingServer
                     JsonObject booked = _users.BookDealProfit((string)payload["authToken"], (long?)payload["accountId"] ?? 0, (decimal?)payload["profit"] ?? 0);
                     _partners.RecordDeal(_users.UserIdOf((string)payload["authToken"]), (long?)payload["accountId"] ?? 0, (string)payload["symbolName"], (decimal?)payload["volume"] ?? 0);
                     return booked;
+                case "GetTradingBook":
+                    return _tradingBooks.Get((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
+                case "SaveTradingBook":
+                    _tradingBooks.Save((string)payload["authToken"], (long?)payload["accountId"] ?? 0, payload["book"] as JsonObject);
+                    return new JsonObject();
                 case "GetTransactions":
                     return _users.GetTransactions((string)payload["authToken"], (long?)payload["accountId"] ?? 0);
                 case "GetChatMessages":

@@ -18,6 +18,7 @@ using Common.Domain.Trade;
 using Common.Domain.Traders;
 using Common.Domain.Trading;
 using Common.Domain.ValueSources;
+using Common.Domain.Watchlist;
 using NSubstitute;
 using TradingServer;
 using Xunit;
@@ -28,13 +29,18 @@ namespace CommonDomain.Tests
     {
         private readonly Quotes _quotes = new Quotes();
         private readonly ISymbol _symbol = Substitute.For<ISymbol>();
+        private readonly ISymbol _yen = Substitute.For<ISymbol>();
         private readonly IValueSource<ICIdTraderAccount> _currentAccount = Substitute.For<IValueSource<ICIdTraderAccount>>();
         private readonly ICurrentLinkedAccountProvider _accounts = Substitute.For<ICurrentLinkedAccountProvider>();
         private readonly CopyTradingConnection _noServer = new CopyTradingConnection(new ServerConnection("127.0.0.1", 0), Substitute.For<ICIdMainConnectionManager>());
+        private readonly IAllWatchlistSymbolRepository _symbols = Substitute.For<IAllWatchlistSymbolRepository>();
 
         public TradingServiceTests()
         {
             _symbol.Name.Returns("EURUSD");
+            _symbol.QuoteAsset.Returns(new Asset(2, "USD", 5));
+            _yen.Name.Returns("USDJPY");
+            _yen.QuoteAsset.Returns(new Asset(1, "JPY", 3));
             _accounts.CurrentLinkedAccount.Returns(_currentAccount);
             _currentAccount.Value.Returns((ICIdTraderAccount)null);
         }
@@ -42,7 +48,7 @@ namespace CommonDomain.Tests
         [Fact]
         public void AMarketBuyFillsAtTheAskAndItsStopLossClosesItAtTheBidIntoADeal()
         {
-            var trading = new TradingService(_quotes, _accounts, _noServer);
+            var trading = new TradingService(_quotes, _accounts, _noServer, _symbols);
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
 
             Assert.Null(trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, 1.0950m, false, null, null)));
@@ -64,7 +70,7 @@ namespace CommonDomain.Tests
             var account = Substitute.For<ICIdTraderAccount>();
             account.AccountType.Returns(AccountType.Netted);
             _currentAccount.Value.Returns(account);
-            var trading = new TradingService(_quotes, _accounts, _noServer);
+            var trading = new TradingService(_quotes, _accounts, _noServer, _symbols);
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
 
             trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 2000m, null, null, null, false, null, null));
@@ -82,7 +88,7 @@ namespace CommonDomain.Tests
         [Fact]
         public void AFeedOpenedAfterAStopLossClosedAPositionSaysItClosedByStopLoss()
         {
-            var trading = new TradingService(_quotes, _accounts, _noServer);
+            var trading = new TradingService(_quotes, _accounts, _noServer, _symbols);
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
             trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 1000m, null, 1.1100m, 1.0950m, false, null, null));
             _quotes.Set("EURUSD", 1.0949m, 1.0951m);
@@ -96,7 +102,7 @@ namespace CommonDomain.Tests
         [Fact]
         public void ABuyLimitWaitsUntilTheAskReachesItsPriceAndAnOrderWithoutVolumeOrPriceIsRefused()
         {
-            var trading = new TradingService(_quotes, _accounts, _noServer);
+            var trading = new TradingService(_quotes, _accounts, _noServer, _symbols);
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
 
             Assert.NotNull(trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 0m, null, null, null, false, null, null)));
@@ -115,7 +121,7 @@ namespace CommonDomain.Tests
         [Fact]
         public void ReverseClosesTheBuyIntoADealAndLeavesASellOfTheSameVolumeReportedAsReversed()
         {
-            var trading = new TradingService(_quotes, _accounts, _noServer);
+            var trading = new TradingService(_quotes, _accounts, _noServer, _symbols);
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
             trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 2000m, null, null, null, false, null, null));
 
@@ -131,7 +137,7 @@ namespace CommonDomain.Tests
         [Fact]
         public void AStopLimitFillsWithinItsRangeOfTheStopPriceElseWaitsAsALimitOrderAtIt()
         {
-            var trading = new TradingService(_quotes, _accounts, _noServer);
+            var trading = new TradingService(_quotes, _accounts, _noServer, _symbols);
             _symbol.Digits.Returns(5);
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
             trading.Send(new TradeOrder(_symbol, OrderType.StopLimit, TradeSide.Buy, 1000m, 1.1010m, null, null, false, null, null, 5m));
@@ -150,7 +156,7 @@ namespace CommonDomain.Tests
         [Fact]
         public void ATrailingStopLossFollowsThePriceAtItsDistanceOnlyInThePositionsFavour()
         {
-            var trading = new TradingService(_quotes, _accounts, _noServer);
+            var trading = new TradingService(_quotes, _accounts, _noServer, _symbols);
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
             trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, 1.0980m, true, null, null));
 
@@ -170,7 +176,7 @@ namespace CommonDomain.Tests
             _currentAccount.Value.Returns(new CIdTraderAccount { CtidTraderAccountId = 1, DepositCurrency = "USD" });
             _symbol.Name.Returns("USDJPY");
             _symbol.QuoteAsset.Returns(new Asset(1, "JPY", 3));
-            var trading = new TradingService(_quotes, _accounts, _noServer);
+            var trading = new TradingService(_quotes, _accounts, _noServer, _symbols);
             _quotes.Set("USDJPY", 150.00m, 150.02m);
             trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, null, false, null, null));
 
@@ -186,7 +192,7 @@ namespace CommonDomain.Tests
             var demo = new CIdTraderAccount { CtidTraderAccountId = 1 };
             var live = new CIdTraderAccount { CtidTraderAccountId = 2, IsLive = true };
             _currentAccount.Value.Returns(demo);
-            var trading = new TradingService(_quotes, _accounts, _noServer);
+            var trading = new TradingService(_quotes, _accounts, _noServer, _symbols);
             var changes = 0;
             trading.Changed += () => changes++;
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
@@ -218,14 +224,10 @@ namespace CommonDomain.Tests
             using var server = new StandInServer(0);
             server.Start();
             using var connection = new ServerConnection("127.0.0.1", server.Port);
-            var signIn = new CIdMainConnectionManager(connection);
-            await signIn.SignUp("deals@example.com", "Secret123!", false);
-            var user = new CopyTradingConnection(connection, signIn);
-            JsonElement created = (await user.SendAsync("CreateAccount", new { isLive = false, depositCurrency = "USD", leverage = 100, balance = 5000m }, null)).Response;
-            var account = new CIdTraderAccount { CtidTraderAccountId = created.GetProperty("ctidTraderAccountId").GetInt64(), DepositCurrency = "USD", Balance = 5000m };
+            (CopyTradingConnection user, long accountId) = await SignUpWithAccount(connection, "deals@example.com");
+            var account = new CIdTraderAccount { CtidTraderAccountId = accountId, DepositCurrency = "USD", Balance = 5000m };
             _currentAccount.Value.Returns(account);
-            _symbol.QuoteAsset.Returns(new Asset(2, "USD", 5));
-            var trading = new TradingService(_quotes, _accounts, user);
+            var trading = new TradingService(_quotes, _accounts, user, new SymbolRepository(user));
 
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
             trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 10000m, null, null, null, false, null, null));
@@ -244,25 +246,15 @@ namespace CommonDomain.Tests
         [Fact]
         public void TheAccountFiguresFollowTheOpenPositionsPricedInTheDepositCurrency()
         {
-            var trading = new TradingService(_quotes, _accounts, _noServer);
-            var info = new TradingAccountInfo { Leverage = 100 };
-            info.SetBalance(5000m, 1);
-            info.SetDepositAsset(new Asset(0, "USD", 2));
-            var accounts = Substitute.For<ITradingAccountInfoRepository>();
-            accounts.IsReady.Returns(true);
-            accounts.TradingAccountInfo.Returns(info);
-            var figures = new AccountCalculatedInfoProvider(accounts, trading, _quotes);
+            var trading = new TradingService(_quotes, _accounts, _noServer, _symbols);
+            AccountCalculatedInfoProvider figures = Figures(trading);
             Assert.Equal(5000m, figures.Equity);
             Assert.Null(figures.MarginLevel);
 
-            var yen = Substitute.For<ISymbol>();
-            yen.Name.Returns("USDJPY");
-            yen.QuoteAsset.Returns(new Asset(1, "JPY", 2));
-            _symbol.QuoteAsset.Returns(new Asset(2, "USD", 2));
             _quotes.Set("EURUSD", 1.1000m, 1.1002m);
             _quotes.Set("USDJPY", 150.00m, 150.02m);
             trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, null, false, null, null));
-            trading.Send(new TradeOrder(yen, OrderType.Market, TradeSide.Sell, 1000m, null, null, null, false, null, null));
+            trading.Send(new TradeOrder(_yen, OrderType.Market, TradeSide.Sell, 1000m, null, null, null, false, null, null));
 
             var updates = 0;
             figures.Updated += () => updates++;
@@ -274,6 +266,89 @@ namespace CommonDomain.Tests
             Assert.Equal(5210m, figures.Equity);
             Assert.Equal(23m, figures.MarginUsed);
             Assert.Equal(5187m, figures.FreeMargin);
+        }
+
+        [Fact]
+        public void AnOpenPositionsProfitIsInTheDepositCurrencyAndThePositionsAddUpToTheAccountsGrossProfit()
+        {
+            _currentAccount.Value.Returns(new CIdTraderAccount { CtidTraderAccountId = 1, DepositCurrency = "USD" });
+            var trading = new TradingService(_quotes, _accounts, _noServer, _symbols);
+            AccountCalculatedInfoProvider figures = Figures(trading);
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+            _quotes.Set("USDJPY", 150.00m, 150.02m);
+            trading.Send(new TradeOrder(_symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, null, false, null, null));
+            trading.Send(new TradeOrder(_yen, OrderType.Market, TradeSide.Buy, 4000m, null, null, null, false, null, null));
+
+            _quotes.Set("EURUSD", 1.1052m, 1.1054m);
+            _quotes.Set("USDJPY", 149.70m, 149.72m);
+
+            // -1,280 yen at 149.72 yen a dollar.
+            Assert.Equal(-8.55m, trading.Profit(trading.Positions.Single(p => p.Symbol == _yen)));
+            Assert.Equal(5m, trading.Profit(trading.Positions.Single(p => p.Symbol == _symbol)));
+            Assert.Equal(figures.GrossProfit, trading.Positions.Sum(p => trading.Profit(p).Value));
+        }
+
+        [Fact]
+        public async Task TheAccountsPositionsPendingOrdersAndDealsAreThereWhenTheServiceStartsAgainAgainstTheSameServer()
+        {
+            using var server = new StandInServer(0);
+            server.Start();
+            using var connection = new ServerConnection("127.0.0.1", server.Port);
+            (CopyTradingConnection user, long accountId) = await SignUpWithAccount(connection, "book@example.com");
+            _currentAccount.Value.Returns(new CIdTraderAccount { CtidTraderAccountId = accountId, DepositCurrency = "USD" });
+            var symbols = new SymbolRepository(user);
+            ISymbol eurusd = (await symbols.TryGetSymbolsAsync(null)).Single(s => s.Name == "EURUSD");
+            var trading = new TradingService(_quotes, _accounts, user, symbols);
+            await FirstUse(trading);
+
+            _quotes.Set("EURUSD", 1.1000m, 1.1002m);
+            trading.Send(new TradeOrder(eurusd, OrderType.Market, TradeSide.Buy, 2000m, null, null, 1.0950m, false, null, null));
+            trading.Send(new TradeOrder(eurusd, OrderType.Limit, TradeSide.Buy, 1000m, 1.0900m, null, null, false, null, null));
+            trading.ClosePosition(trading.Positions.Single().Id, 500m);
+
+            var restarted = new TradingService(_quotes, _accounts, user, symbols);
+            await FirstUse(restarted);
+            TradePosition position = Assert.Single(restarted.Positions);
+            Assert.Equal((1500m, 1.1002m, 1.0950m), (position.Volume, position.EntryPrice, position.StopLoss));
+            Assert.Equal(1.0900m, Assert.Single(restarted.Orders).Price);
+            Assert.Equal((500m, position.Id), (Assert.Single(restarted.Deals).Volume, restarted.Deals[0].PositionId));
+        }
+
+        /// <summary>
+        /// The calculated figures over the trading of an account of 5,000 USD at 1:100.
+        /// </summary>
+        private AccountCalculatedInfoProvider Figures(TradingService trading)
+        {
+            var info = new TradingAccountInfo { Leverage = 100 };
+            info.SetBalance(5000m, 1);
+            info.SetDepositAsset(new Asset(0, "USD", 2));
+            var accounts = Substitute.For<ITradingAccountInfoRepository>();
+            accounts.IsReady.Returns(true);
+            accounts.TradingAccountInfo.Returns(info);
+            return new AccountCalculatedInfoProvider(accounts, trading, _quotes);
+        }
+
+        /// <summary>
+        /// Signs a new user up on the server and makes a demo account of 5,000 USD for him; his connection and the account's id.
+        /// </summary>
+        private static async Task<(CopyTradingConnection User, long AccountId)> SignUpWithAccount(ServerConnection connection, string email)
+        {
+            var signIn = new CIdMainConnectionManager(connection);
+            await signIn.SignUp(email, "Secret123!", false);
+            var user = new CopyTradingConnection(connection, signIn);
+            JsonElement created = (await user.SendAsync("CreateAccount", new { isLive = false, depositCurrency = "USD", leverage = 100, balance = 5000m }, null)).Response;
+            return (user, created.GetProperty("ctidTraderAccountId").GetInt64());
+        }
+
+        /// <summary>
+        /// Uses the current account's trading for the first time and waits until the service took what the server kept of it.
+        /// </summary>
+        private static async Task FirstUse(TradingService trading)
+        {
+            var loaded = false;
+            trading.Changed += () => loaded = true;
+            Assert.Empty(trading.Positions);
+            await Until(() => loaded);
         }
 
         private static async Task Until(Func<bool> condition)

@@ -51,7 +51,8 @@ namespace Mobile.Tests
             var symbol = Substitute.For<ISymbol>();
             symbol.Name.Returns("EURUSD");
             symbol.BaseAsset.Name.Returns("EUR");
-            var trading = new TradingService(quotes, Substitute.For<ICurrentLinkedAccountProvider>(), new CopyTradingConnection(connection, signIn));
+            var trading = new TradingService(quotes, Substitute.For<ICurrentLinkedAccountProvider>(), new CopyTradingConnection(connection, signIn),
+                Substitute.For<Common.Domain.Watchlist.IAllWatchlistSymbolRepository>());
             Assert.Null(trading.Send(new TradeOrder(symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, null, false, null, null)));
             var filters = new BlotterFilterRepository();
             var updates = new BlotterFilterPartialUpdateService(filters, new PartialUpdateRequestToBlotterFilterTranslator());

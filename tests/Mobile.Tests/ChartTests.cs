@@ -195,7 +195,8 @@ namespace Mobile.Tests
                 return true;
             });
             var trading = new TradingService(quotes, Substitute.For<ICurrentLinkedAccountProvider>(),
-                new CopyTradingConnection(new ServerConnection("127.0.0.1", 0), Substitute.For<ICIdMainConnectionManager>()));
+                new CopyTradingConnection(new ServerConnection("127.0.0.1", 0), Substitute.For<ICIdMainConnectionManager>()),
+                Substitute.For<Common.Domain.Watchlist.IAllWatchlistSymbolRepository>());
             trading.Send(new TradeOrder(symbol, OrderType.Limit, TradeSide.Buy, 1000m, 1.09m, null, 1.08m, false, null, null));
             trading.Send(new TradeOrder(symbol, OrderType.Market, TradeSide.Sell, 2000m, null, null, null, false, null, null));
             var chartSource = Substitute.For<IChartSourceRepository>();

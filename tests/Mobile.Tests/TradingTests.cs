@@ -48,7 +48,8 @@ namespace Mobile.Tests
             SetQuotes(1.10000m, 1.10010m);
             var noAccount = Substitute.For<ICurrentLinkedAccountProvider>();
             noAccount.CurrentLinkedAccount.Value.Returns((ICIdTraderAccount)null);
-            _trading = new TradingService(_quotes, noAccount, new CopyTradingConnection(new ServerConnection("127.0.0.1", 0), Substitute.For<ICIdMainConnectionManager>()));
+            _trading = new TradingService(_quotes, noAccount, new CopyTradingConnection(new ServerConnection("127.0.0.1", 0), Substitute.For<ICIdMainConnectionManager>()),
+                Substitute.For<Common.Domain.Watchlist.IAllWatchlistSymbolRepository>());
             var inline = new ThreadDispatcher(action => action(), () => true);
             var userTime = Substitute.For<Common.Domain.Time.IUserTimeService>();
             userTime.UtcToUserTime(Arg.Any<DateTime>()).Returns(call => call.Arg<DateTime>());

@@ -31,6 +31,12 @@ namespace Common.Domain.Trading
         IReadOnlyList<TradeDeal> Deals { get; }
 
         /// <summary>
+        /// The open P&amp;L of the current account's position at the quotes, in the account's deposit currency (as its balance
+        /// counts it); null without an account, a price or a rate that converts it.
+        /// </summary>
+        decimal? Profit(TradePosition position);
+
+        /// <summary>
         /// Fills a market order at the current price, opening a position (on a netting account changing the symbol's
         /// one position), or places a pending order; the error text when the order cannot be taken. A market order with a
         /// price and a range (in pips) fills only within that range of the price.

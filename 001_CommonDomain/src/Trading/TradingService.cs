@@ -13,6 +13,7 @@ using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Trade;
 using Common.Domain.Traders;
+using Common.Domain.Watchlist;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Cancellation;
@@ -30,6 +31,8 @@ namespace Common.Domain.Trading
     /// event of every account is kept and raised as <see cref="Traded"/>. When an account's margin level falls to its
     /// stop-out level, its most losing positions are closed until it is above (a stop out). A netting account holds one
     /// position per symbol, which an opposite order reduces, closes or reverses; a market order given a range fills only within it.
+    /// An account's positions, pending orders and deals are the server's: they are loaded when the account is first used and
+    /// sent back after each change, so the next start or another device of the user finds them.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(ITradingService))]
     public sealed class TradingService : ITradingService
@@ -39,17 +42,20 @@ namespace Common.Domain.Trading
         private readonly ISymbolQuoteSource _quoteSource;
         private readonly ICurrentLinkedAccountProvider _accountProvider;
         private readonly CopyTradingConnection _connection;
+        private readonly IAllWatchlistSymbolRepository _symbols;
         private readonly object _sync = new object();
         private readonly Dictionary<long, Book> _books = new Dictionary<long, Book>();
         private readonly List<TradeEvent> _events = new List<TradeEvent>();
         private readonly List<TradeEvent> _unraised = new List<TradeEvent>();
         private long _lastId;
 
-        public TradingService(ISymbolQuoteSource quoteSource, ICurrentLinkedAccountProvider accountProvider, CopyTradingConnection connection)
+        public TradingService(ISymbolQuoteSource quoteSource, ICurrentLinkedAccountProvider accountProvider, CopyTradingConnection connection,
+            IAllWatchlistSymbolRepository symbols)
         {
             _quoteSource = quoteSource;
             _accountProvider = accountProvider;
             _connection = connection;
+            _symbols = symbols;
             _quoteSource.QuotesChanged += OnQuotesChanged;
             _accountProvider.CurrentLinkedAccount.Invalidated += () => Changed?.Invoke();
         }
@@ -78,6 +84,15 @@ namespace Common.Domain.Trading
             get { lock (_sync) { return Current.Deals.ToArray(); } }
         }
 
+        public decimal? Profit(TradePosition position)
+        {
+            ICIdTraderAccount account = _accountProvider.CurrentLinkedAccount.Value;
+            return account != null && _quoteSource.TryGetQuotes(position.Symbol.Name, out Quote bid, out Quote ask)
+                && _quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, account.DepositCurrency, out decimal rate)
+                ? Math.Round(position.ProfitAt(bid.Price, ask.Price) * rate, 2)
+                : (decimal?)null;
+        }
+
         public string Send(TradeOrder order)
         {
             if (order.Volume <= 0)
@@ -101,7 +116,9 @@ namespace Common.Domain.Trading
 
                 lock (_sync)
                 {
-                    Open(Current, order, fillPrice);
+                    Book book = Current;
+                    Open(book, order, fillPrice);
+                    Save(book);
                 }
             }
             else
@@ -118,6 +135,7 @@ namespace Common.Domain.Trading
                     Book book = Current;
                     book.Orders.Add(order);
                     Add(new TradeEvent(TradeEventKind.PendingOrderPlaced, book.Account, order, null, null, order.Volume));
+                    Save(book);
                 }
             }
 
@@ -179,6 +197,7 @@ namespace Common.Domain.Trading
                 }
 
                 operation(book, position, bid.Price, ask.Price);
+                Save(book);
             }
 
             Notify(true);
@@ -189,7 +208,8 @@ namespace Common.Domain.Trading
         {
             lock (_sync)
             {
-                TradePosition position = Current.Positions.FirstOrDefault(p => p.Id == positionId);
+                Book book = Current;
+                TradePosition position = book.Positions.FirstOrDefault(p => p.Id == positionId);
                 if (position == null)
                 {
                     return;
@@ -199,6 +219,7 @@ namespace Common.Domain.Trading
                 position.StopLoss = stopLoss;
                 position.IsTrailingStopLoss = isTrailingStopLoss;
                 position.TrailingDistance = null;
+                Save(book);
             }
 
             Changed?.Invoke();
@@ -209,7 +230,8 @@ namespace Common.Domain.Trading
         {
             lock (_sync)
             {
-                TradeOrder order = Current.Orders.FirstOrDefault(o => o.Id == orderId);
+                Book book = Current;
+                TradeOrder order = book.Orders.FirstOrDefault(o => o.Id == orderId);
                 if (order == null)
                 {
                     return;
@@ -224,6 +246,7 @@ namespace Common.Domain.Trading
                 order.IsTrailingStopLoss = isTrailingStopLoss;
                 order.ExpiryUtc = expiryUtc;
                 order.LimitRange = limitRange ?? order.LimitRange;
+                Save(book);
             }
 
             Changed?.Invoke();
@@ -242,6 +265,7 @@ namespace Common.Domain.Trading
 
                 book.Orders.Remove(order);
                 Add(new TradeEvent(TradeEventKind.PendingOrderCancelled, book.Account, order, null, null, order.Volume));
+                Save(book);
             }
 
             Notify(true);
@@ -262,7 +286,11 @@ namespace Common.Domain.Trading
                 DateTime now = DateTime.UtcNow;
                 foreach (Book book in _books.Values)
                 {
-                    changed |= OnQuotesChanged(book, symbolName, bid, ask, now);
+                    if (OnQuotesChanged(book, symbolName, bid, ask, now))
+                    {
+                        Save(book);
+                        changed = true;
+                    }
                 }
             }
 
@@ -558,12 +586,68 @@ namespace Common.Domain.Trading
                 long accountId = account?.CtidTraderAccountId ?? 0;
                 if (!_books.TryGetValue(accountId, out Book book))
                 {
-                    book = new Book();
+                    book = new Book { Account = account };
                     _books.Add(accountId, book);
+                    if (account != null)
+                    {
+                        _ = LoadAsync(book);
+                    }
                 }
 
                 book.Account = account;
                 return book;
+            }
+        }
+
+        /// <summary>
+        /// Puts the positions, pending orders and deals the server keeps for the account (as this service last sent them, on
+        /// this device or another) into its book, before what was traded since it was made; from then on each change of the
+        /// book is sent back.
+        /// </summary>
+        private async Task LoadAsync(Book book)
+        {
+            long accountId = book.Account.CtidTraderAccountId;
+            RequestResult<JsonElement> result = await _connection.SendAsync("GetTradingBook", new { accountId }, PublicCancellationToken.None);
+            if (!result.Succeed)
+            {
+                _logger.Warn($"The trading of account {accountId} was not loaded: {result.Error.Description ?? result.Error.ErrorCode}");
+                return;
+            }
+
+            IReadOnlyCollection<ISymbol> symbols = await _symbols.TryGetSymbolsAsync(PublicCancellationToken.None);
+            if (symbols.Count == 0)
+            {
+                _logger.Warn($"The trading of account {accountId} was not loaded: the symbols did not load");
+                return;
+            }
+
+            lock (_sync)
+            {
+                _lastId = Math.Max(_lastId, book.Take(result.Response, symbols));
+                Save(book);
+            }
+
+            Notify(true);
+        }
+
+        /// <summary>
+        /// Sends the account's positions, pending orders and deals to the server, which keeps them, once the book has taken
+        /// what the server kept before. Called under the lock: the request is made of the book as it is now.
+        /// </summary>
+        private void Save(Book book)
+        {
+            if (book.IsLoaded)
+            {
+                _ = SaveAsync(book.Account.CtidTraderAccountId, book.Describe());
+            }
+        }
+
+        private async Task SaveAsync(long accountId, object kept)
+        {
+            RequestResult<JsonElement> result = await _connection.SendAsync("SaveTradingBook", new { accountId, book = kept }, PublicCancellationToken.None);
+            if (!result.Succeed)
+            {
+                _logger.Warn($"The trading of account {accountId} was not kept on the server: {result.Error.Description ?? result.Error.ErrorCode}");
             }
         }
 
@@ -579,6 +663,75 @@ namespace Common.Domain.Trading
             public List<TradeOrder> Orders { get; } = new List<TradeOrder>();
 
             public List<TradeDeal> Deals { get; } = new List<TradeDeal>();
+
+            /// <summary>Whether the book holds what the server kept of the account, so that it may be sent back.</summary>
+            public bool IsLoaded { get; private set; }
+
+            /// <summary>The positions, pending orders and deals as the server keeps them.</summary>
+            public object Describe()
+            {
+                return new
+                {
+                    positions = Positions.Select(p => new
+                    {
+                        p.Id, SymbolName = p.Symbol.Name, p.TradeSide, p.Volume, p.EntryPrice, p.OpenTimeUtc, p.Comment, p.TakeProfit, p.StopLoss,
+                        p.IsTrailingStopLoss, p.TrailingDistance, p.OrderId
+                    }).ToArray(),
+                    orders = Orders.Select(o => new
+                    {
+                        o.Id, SymbolName = o.Symbol.Name, o.OrderType, o.TradeSide, o.Volume, o.Price, o.TakeProfit, o.StopLoss, o.TakeProfitPips,
+                        o.StopLossPips, o.IsTrailingStopLoss, o.ExpiryUtc, o.Comment, o.LimitRange, o.OpenTimeUtc
+                    }).ToArray(),
+                    deals = Deals.Select(d => new
+                    {
+                        d.Id, d.PositionId, SymbolName = d.Symbol.Name, d.TradeSide, d.Volume, d.EntryPrice, d.ClosePrice, d.OpenTimeUtc,
+                        d.CloseTimeUtc, d.NetProfit, d.CloseReason
+                    }).ToArray()
+                };
+            }
+
+            /// <summary>
+            /// Puts what the server kept (as <see cref="Describe"/> made it) before the book's own items, leaving out those of
+            /// symbols the broker no longer offers; the highest id it holds.
+            /// </summary>
+            public long Take(JsonElement kept, IReadOnlyCollection<ISymbol> symbols)
+            {
+                var known = symbols.ToDictionary(s => s.Name);
+                IEnumerable<(JsonElement Item, ISymbol Symbol)> Items(string name) => kept.GetProperty(name).EnumerateArray()
+                    .Where(i => known.ContainsKey(Get<string>(i, "SymbolName"))).Select(i => (i, known[Get<string>(i, "SymbolName")]));
+
+                Positions.InsertRange(0, Items("positions").Select(k => new TradePosition(Get<long>(k.Item, "Id"), k.Symbol,
+                    Get<TradeSide>(k.Item, "TradeSide"), Get<decimal>(k.Item, "Volume"), Get<decimal>(k.Item, "EntryPrice"),
+                    Get<DateTime>(k.Item, "OpenTimeUtc"), Get<string>(k.Item, "Comment"))
+                {
+                    TakeProfit = Get<decimal?>(k.Item, "TakeProfit"),
+                    StopLoss = Get<decimal?>(k.Item, "StopLoss"),
+                    IsTrailingStopLoss = Get<bool>(k.Item, "IsTrailingStopLoss"),
+                    TrailingDistance = Get<decimal?>(k.Item, "TrailingDistance"),
+                    OrderId = Get<long?>(k.Item, "OrderId")
+                }).ToArray());
+                Orders.InsertRange(0, Items("orders").Select(k => new TradeOrder(k.Symbol, Get<OrderType>(k.Item, "OrderType"),
+                    Get<TradeSide>(k.Item, "TradeSide"), Get<decimal>(k.Item, "Volume"), Get<decimal?>(k.Item, "Price"),
+                    Get<decimal?>(k.Item, "TakeProfit"), Get<decimal?>(k.Item, "StopLoss"), Get<bool>(k.Item, "IsTrailingStopLoss"),
+                    Get<DateTime?>(k.Item, "ExpiryUtc"), Get<string>(k.Item, "Comment"), Get<decimal?>(k.Item, "LimitRange"))
+                {
+                    Id = Get<long>(k.Item, "Id"),
+                    TakeProfitPips = Get<decimal?>(k.Item, "TakeProfitPips"),
+                    StopLossPips = Get<decimal?>(k.Item, "StopLossPips"),
+                    OpenTimeUtc = Get<DateTime>(k.Item, "OpenTimeUtc")
+                }).ToArray());
+                Deals.InsertRange(0, Items("deals").Select(k => new TradeDeal(Get<long>(k.Item, "Id"), Get<long>(k.Item, "PositionId"), k.Symbol,
+                    Get<TradeSide>(k.Item, "TradeSide"), Get<decimal>(k.Item, "Volume"), Get<decimal>(k.Item, "EntryPrice"),
+                    Get<decimal>(k.Item, "ClosePrice"), Get<DateTime>(k.Item, "OpenTimeUtc"), Get<DateTime>(k.Item, "CloseTimeUtc"),
+                    Get<decimal>(k.Item, "NetProfit"), Get<TradeCloseReason>(k.Item, "CloseReason"))).ToArray());
+                IsLoaded = true;
+                return Positions.Select(p => p.Id).Concat(Orders.Select(o => o.Id)).Concat(Deals.Select(d => d.Id)).DefaultIfEmpty(0).Max();
+            }
+
+            private static T Get<T>(JsonElement item, string name)
+            {
+                return item.GetProperty(name).Deserialize<T>();
+            }
         }
     }
 }
