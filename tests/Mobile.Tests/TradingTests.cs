@@ -46,9 +46,10 @@ namespace Mobile.Tests
             _symbol.Name.Returns("EURUSD");
             _symbol.Digits.Returns(5);
             SetQuotes(1.10000m, 1.10010m);
-            var noAccount = Substitute.For<ICurrentLinkedAccountProvider>();
-            noAccount.CurrentLinkedAccount.Value.Returns((ICIdTraderAccount)null);
-            _trading = new TradingService(_quotes, noAccount, new CopyTradingConnection(new ServerConnection("127.0.0.1", 0), Substitute.For<ICIdMainConnectionManager>()),
+            _symbol.QuoteAsset.Returns(new Asset(2, "USD", 5));
+            var accounts = Substitute.For<ICurrentLinkedAccountProvider>();
+            accounts.CurrentLinkedAccount.Value.Returns(new CIdTraderAccount { DepositCurrency = "USD" });
+            _trading = new TradingService(_quotes, accounts, new CopyTradingConnection(new ServerConnection("127.0.0.1", 0), Substitute.For<ICIdMainConnectionManager>()),
                 Substitute.For<Common.Domain.Watchlist.IAllWatchlistSymbolRepository>());
             var inline = new ThreadDispatcher(action => action(), () => true);
             var userTime = Substitute.For<Common.Domain.Time.IUserTimeService>();
@@ -56,14 +57,14 @@ namespace Mobile.Tests
             _services = new TradeServices(_trading, _quotes, userTime, _dialogs, _navigation,
                 null, null, null, null, new NotificationPanelViewModel(), Substitute.For<Mobile.ViewModels.Dialogs.PromptReview.IPromptReviewService>(),
                 inline, inline, Substitute.For<Core.Container.IFactory<TradeDeal, Mobile.ViewModels.Apps.TradeApp.History.DealDetails.Cards.Closing.IDealDetailsClosingDealMapCardViewModel>>(),
-                noAccount, new Mobile.ViewModels.Services.AssetClass.AssetClassSettingsService(Substitute.For<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>()),
-                Substitute.For<Common.Domain.Analytic.IAnalyticService>());
+                accounts, new Mobile.ViewModels.Services.AssetClass.AssetClassSettingsService(Substitute.For<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>()),
+                Substitute.For<Common.Domain.Analytic.IAnalyticService>(), new SymbolDailyStatisticsRepository(_quotes, Substitute.For<Common.Domain.TrendBars.ITrendBarSource>()));
         }
 
         [Fact]
         public void NewOrderPlacesTheTypedSizeAtTheAskAndItsButtonNamesTheSize()
         {
-            var ticket = new NewMarketOrderTabWrapperViewModel(_symbol, TradeSide.Buy, new SymbolQuotesFeed(_quotes, "EURUSD").Quotes, r => _services.Send(r), (v, p) => null);
+            var ticket = new NewMarketOrderTabWrapperViewModel(_symbol, TradeSide.Buy, new SymbolQuotesFeed(_quotes, "EURUSD").Quotes, r => _services.Send(r), _services, MarketRange());
 
             ticket.SizeWithExpectedMarginViewModel.SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Value = 5000m;
             Assert.Equal("Buy 5,000 EURUSD", ticket.PlaceOrderButtonDescriptionViewModel.Value);
@@ -77,13 +78,13 @@ namespace Mobile.Tests
         public void TheTicketRefusesAnEmptySizeAndAnEmptyPriceWithItsMessage()
         {
             SymbolQuotesViewModel quotes = new SymbolQuotesFeed(_quotes, "EURUSD").Quotes;
-            var market = new NewMarketOrderTabWrapperViewModel(_symbol, TradeSide.Buy, quotes, r => _services.Send(r), (v, p) => null);
+            var market = new NewMarketOrderTabWrapperViewModel(_symbol, TradeSide.Buy, quotes, r => _services.Send(r), _services, MarketRange());
             var size = market.SizeWithExpectedMarginViewModel.SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel;
             size.Value = 0m;
             market.PlaceOrderCommand.Execute(null);
             Assert.Equal("Enter a size.", size.Errors["Value"]);
 
-            var limit = new NewLimitPendingOrderTabWrapperViewModel(_symbol, TradeSide.Buy, quotes, r => _services.Send(r), () => DateTime.Now, (v, p) => null,
+            var limit = new NewLimitPendingOrderTabWrapperViewModel(_symbol, TradeSide.Buy, quotes, r => _services.Send(r), () => DateTime.Now, _services,
                 new SymbolDailyStatistics(_symbol, _quotes, Substitute.For<Common.Domain.TrendBars.ITrendBarSource>()));
             limit.EntryPriceViewModel.Price = 0m;
             limit.PlaceOrderCommand.Execute(null);
@@ -161,6 +162,11 @@ namespace Mobile.Tests
                 return true;
             });
             _quotes.QuotesChanged += Raise.Event<Action<string>>("EURUSD");
+        }
+
+        private static Mobile.ViewModels.Settings.QuickTrade.QuickTradeMarketRangeViewModel MarketRange()
+        {
+            return new Mobile.ViewModels.Settings.QuickTrade.QuickTradeMarketRangeViewModel(Substitute.For<Mobile.ViewModels.Services.QuickTrade.IQuickTradeSettingsService>());
         }
 
         private void Buy(decimal volume)

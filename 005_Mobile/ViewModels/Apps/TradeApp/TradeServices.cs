@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Common.Domain.Analytic;
 using Common.Domain.Analytic.Events;
 using Common.Domain.Analytic.Events.Trading;
+using Common.Domain.Blotter.Events.Trade;
 using Common.Domain.CId.Account;
 using Common.Domain.CId.EmailAlerts;
 using Common.Domain.Repositories;
@@ -31,18 +32,21 @@ using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.FullScreenChart;
 using Mobile.ViewModels.Chart.Settings.Period;
+using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Dialogs.PromptReview;
 using Mobile.ViewModels.Notifications;
 using Mobile.ViewModels.Services.AssetClass;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Symbols.Info;
 
 namespace Mobile.ViewModels.Apps.TradeApp
 {
     /// <summary>
     /// What the positions, orders and history tabs and the order screens work through: the account's trading,
-    /// the quotes, the dialogs and the navigation. The trading is held in memory, so it never loads.
+    /// the quotes, the dialogs and the navigation. The trading service gives the account's trading at once (what the server
+    /// kept of it joins when loaded), so it never loads.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(TradeServices))]
     public sealed class TradeServices : ILoadingStatusProvider
@@ -76,7 +80,8 @@ namespace Mobile.ViewModels.Apps.TradeApp
             IFactory<TradeDeal, IDealDetailsClosingDealMapCardViewModel> closingDealCardFactory,
             ICurrentLinkedAccountProvider accountProvider,
             IAssetClassSettingsService assetClassSettings,
-            IAnalyticService analyticService)
+            IAnalyticService analyticService,
+            SymbolDailyStatisticsRepository dailyStatisticsRepository)
         {
             Trading = trading;
             QuoteSource = quoteSource;
@@ -95,6 +100,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
             _assetClassSettings = assetClassSettings;
             _accountProvider = accountProvider;
             _analyticService = analyticService;
+            DailyStatisticsRepository = dailyStatisticsRepository;
             HistoryFilter = new HistoryFilterViewModel(() => ToUserTime(DateTime.UtcNow));
         }
 
@@ -129,6 +135,14 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public IUIThreadDispatcher UIThreadDispatcher { get; }
 
         /// <summary>
+        /// The symbols' day's change, high and low, as the order screens show them.
+        /// </summary>
+        public SymbolDailyStatisticsRepository DailyStatisticsRepository { get; }
+
+        /// <summary>The current account's balance; null without an account.</summary>
+        public decimal? Balance => _accountProvider.CurrentLinkedAccount.Value?.Balance;
+
+        /// <summary>
         /// The period and order the history tabs show; the history filter screen edits it.
         /// </summary>
         public HistoryFilterViewModel HistoryFilter { get; }
@@ -152,9 +166,42 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public decimal? Margin(ISymbol symbol, decimal volume, decimal price)
         {
             ICIdTraderAccount account = _accountProvider.CurrentLinkedAccount.Value;
+            return account != null ? InDepositCurrency(symbol, volume * price / Math.Max(1m, account.Leverage)) : null;
+        }
+
+        /// <summary>
+        /// An amount in the symbol's quote currency in the current account's deposit currency, converted as the booked deals
+        /// are; null without an account or a price that converts it.
+        /// </summary>
+        public decimal? InDepositCurrency(ISymbol symbol, decimal amount)
+        {
+            ICIdTraderAccount account = _accountProvider.CurrentLinkedAccount.Value;
             return account != null && QuoteSource.TryGetRate(symbol.QuoteAsset?.Name, account.DepositCurrency, out decimal rate)
-                ? Math.Round(volume * price / Math.Max(1m, account.Leverage) * rate, 2)
+                ? Math.Round(amount * rate, 2)
                 : (decimal?)null;
+        }
+
+        /// <summary>
+        /// The size of an order or a position of the symbol, set to the volume: in lots (0.01 to 100, by 0.01) where the
+        /// symbol's asset class is set to lots, else in units (1,000 to 10,000,000, by 1,000). Its value times
+        /// <see cref="SizeUnit"/> is the volume to send.
+        /// </summary>
+        public SizeControlViewModel CreateSize(ISymbol symbol, decimal volume)
+        {
+            if (!_assetClassSettings.IsInLots(symbol))
+            {
+                return new SizeControlViewModel(
+                    new SizeValuesViewModel(volume, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m }), "Quantity", "Units");
+            }
+
+            return new SizeControlViewModel(
+                new SizeValuesViewModel(volume / symbol.LotSize, 0.01m, 100m, 0.01m, "Lots", new[] { 0.01m, 0.1m, 1m, 10m }), "Quantity", "Lots");
+        }
+
+        /// <summary>The units one of the symbol's sizes stands for: its lot size where sizes are in lots, else 1.</summary>
+        public decimal SizeUnit(ISymbol symbol)
+        {
+            return _assetClassSettings.IsInLots(symbol) ? symbol.LotSize : 1m;
         }
 
         /// <summary>
@@ -227,18 +274,30 @@ namespace Mobile.ViewModels.Apps.TradeApp
             _mainThreadDispatcher.ExecuteAsync(() =>
             {
                 var feed = new SymbolQuotesFeed(QuoteSource, position.Symbol.Name);
-                var modified = new ModifiedPositionViewModel(position, feed, () => Margin(position.Symbol, position.Volume, position.EntryPrice));
-                var cards = new PositionCardsViewModel(position, feed, Trading, ToUserTime);
+                var modified = new ModifiedPositionViewModel(position, feed, () => Margin(position.Symbol, position.Volume, position.EntryPrice),
+                    () => Trading.Profit(position));
+                ICIdTraderAccount account = _accountProvider.CurrentLinkedAccount.Value;
+                var cards = new PositionCardsViewModel(position, feed, Trading, ToUserTime, account != null ? $"1:{account.Leverage}" : "-");
                 IChartViewModel chart = CreateChart(position.Symbol.Name);
+                ModifyPositionTabbedViewModel screen = null;
                 var tabs = new List<ITabViewModel>
                 {
-                    new ModifyPositionMainTabViewModel(position.TradeSide, position.Volume, modified, feed.Quotes,
+                    new ModifyPositionMainTabViewModel(position.TradeSide, () => position.Volume, modified, feed.Quotes,
+                        CreateSize(position.Symbol, position.Volume), SizeUnit(position.Symbol),
                         volume => ChangeVolume(position, volume),
-                        () => Reverse(position),
+                        () =>
+                        {
+                            // The screen follows the position the reverse opened.
+                            if (Reverse(position))
+                            {
+                                NavigationService.Close(screen);
+                                ShowPosition(Trading.Events.Last(e => e.ModifiedType == PositionModifiedType.Reversed).Position);
+                            }
+                        },
                         () => Double(position),
                         () => _ = ClosePositionAsync(position, true)),
                     new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
-                        position.TakeProfit, position.StopLoss, feed.Quotes,
+                        position.TakeProfit, position.StopLoss, feed.Quotes, () => Balance, amount => InDepositCurrency(position.Symbol, amount),
                         (takeProfit, stopLoss, isTrailing) =>
                         {
                             Trading.ModifyPosition(position.Id, takeProfit, stopLoss, isTrailing);
@@ -251,7 +310,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
                         c => ShowFullScreenChart(c, position.Symbol.Name), ShowFavoriteChartPeriods),
                     new ModifyPositionDetailsTabViewModel(cards, cards, cards, cards, cards)
                 };
-                NavigationService.Navigate(() => new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
+                NavigationService.Navigate(() => screen = new ModifyPositionTabbedViewModel(tabs, 0, _ribbonFactory.Create()));
                 _analyticService.Track(new ModifyPositionOpenedEvent());
             });
         }
@@ -284,7 +343,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
                 order.LimitRange);
             var feed = new SymbolQuotesFeed(QuoteSource, order.Symbol.Name);
             ModifyPendingOrderViewModel modify = null;
-            modify = new ModifyPendingOrderViewModel(request, () => ToUserTime(DateTime.UtcNow), DialogService, feed,
+            modify = new ModifyPendingOrderViewModel(request, this, feed,
                 changed => Trading.ModifyOrder(order.Id, changed.Volume, changed.Price, changed.TakeProfit, changed.StopLoss, changed.IsTrailingStopLoss,
                     changed.Expiry.HasValue ? UserTimeService.UserTimeToUtc(changed.Expiry.Value) : (DateTime?)null, changed.LimitRange),
                 async () =>
@@ -302,7 +361,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         {
             IReadOnlyList<TradeDeal> deals = Trading.Deals;
             var cards = new DealCardsViewModel(deal, deals.Where(d => d.PositionId == deal.PositionId),
-                id => ShowDeal(Trading.Deals.First(d => d.Id == id)), ToUserTime);
+                id => ShowDeal(Trading.Deals.First(d => d.Id == id)), ToUserTime, amount => InDepositCurrency(deal.Symbol, amount));
             DealDetailsViewModel.CardSet cardSet = cards.ToCardSet();
             cardSet.ClosingDeal = _closingDealCardFactory.Create(deal);
             NavigationService.Navigate(() => new DealDetailsViewModel(Task.FromResult(cardSet)));
@@ -345,12 +404,12 @@ namespace Mobile.ViewModels.Apps.TradeApp
         }
 
         /// <summary>
-        /// Closes the position and opens one of the same size on the other side.
+        /// Closes the position and opens one of the same size on the other side; whether it did.
         /// </summary>
-        public void Reverse(TradePosition position)
+        public bool Reverse(TradePosition position)
         {
             string reversed = $"{position.TradeSide} position of {position.Volume:#,0.##} reversed";
-            Report(position.Symbol.Name, Trading.ReversePosition(position.Id), reversed);
+            return Report(position.Symbol.Name, Trading.ReversePosition(position.Id), reversed);
         }
 
         private static TradeOrder Copy(TradePosition position, Common.Domain.Traders.TradeSide side, decimal volume)

@@ -11,8 +11,9 @@ namespace Mobile.ViewModels.Controls.Protections
 {
     /// <summary>
     /// A position's take profit (or stop loss): typing the price sets the pips from the entry and
-    /// typing pips sets the price; the profit at that price, its share of the balance and the
-    /// distance from the current price follow.
+    /// typing pips sets the price; the profit at that price (in the account's deposit currency), its
+    /// share of the balance and the distance from the current price follow. A take profit is beyond
+    /// the entry price, a stop loss beyond the current price (so it may lock in profit).
     /// </summary>
     public class ModifyPositionProtectionViewModel : ViewModelBase, IModifyPositionTakeProfitViewModel
     {
@@ -22,6 +23,7 @@ namespace Mobile.ViewModels.Controls.Protections
         private readonly decimal _volume;
         private readonly Func<decimal?> _currentPrice;
         private readonly Func<decimal?> _balance;
+        private readonly Func<decimal, decimal?> _inDepositCurrency;
         private readonly ValueViewModel<decimal?> _balancePercent = new ValueViewModel<decimal?>(null);
         private readonly ValueViewModel<string> _profit = new ValueViewModel<string>("-");
         private readonly ValueViewModel<decimal?> _estimatedDistance = new ValueViewModel<decimal?>(null);
@@ -31,8 +33,9 @@ namespace Mobile.ViewModels.Controls.Protections
 
         public ModifyPositionProtectionViewModel(
             bool isLoss, TradeSide side, DigitsInfo digitsInfo, decimal entryPrice, decimal volume,
-            decimal? price, decimal pipsDefaultValue, Func<decimal?> currentPrice, Func<decimal?> balance)
+            decimal? price, decimal pipsDefaultValue, Func<decimal?> currentPrice, Func<decimal?> balance, Func<decimal, decimal?> inDepositCurrency)
         {
+            _inDepositCurrency = inDepositCurrency;
             _isLoss = isLoss;
             _side = side;
             _entryPrice = entryPrice;
@@ -110,26 +113,35 @@ namespace Mobile.ViewModels.Controls.Protections
             return Math.Round(IsAbove ? _entryPrice + distance : _entryPrice - distance, Math.Max(0, DigitsInfoViewModel.Value.Digits));
         }
 
+        /// <summary>
+        /// The distance from the entry in pips; a stop loss past the entry (locking in profit) counts it the same way, as the
+        /// pips field takes no sign.
+        /// </summary>
         private decimal PipsFromPrice(decimal price)
         {
             decimal distance = IsAbove ? price - _entryPrice : _entryPrice - price;
-            return Math.Round(distance / DigitsInfoViewModel.Value.PipSize, 1);
+            return Math.Round(Math.Abs(distance) / DigitsInfoViewModel.Value.PipSize, 1);
         }
 
-        private void Update()
+        /// <summary>
+        /// The error, profit, balance share and distance follow the price and the quotes.
+        /// </summary>
+        public void Update()
         {
-            bool wrongSide = IsEnabled && _price.HasValue && PipsFromPrice(_price.Value) <= 0;
-            Errors[nameof(Price)] = wrongSide ? (IsAbove ? "The price must be above the entry price." : "The price must be below the entry price.") : null;
+            decimal? current = _currentPrice();
+            decimal? reference = _isLoss ? current : _entryPrice;
+            bool wrongSide = IsEnabled && _price.HasValue && reference.HasValue && (IsAbove ? _price.Value <= reference.Value : _price.Value >= reference.Value);
+            string price = _isLoss ? "current" : "entry";
+            Errors[nameof(Price)] = wrongSide ? (IsAbove ? $"The price must be above the {price} price." : $"The price must be below the {price} price.") : null;
             if (!_price.HasValue)
             {
                 return;
             }
 
-            decimal profit = (_side == TradeSide.Buy ? _price.Value - _entryPrice : _entryPrice - _price.Value) * _volume;
-            _profit.Value = profit.ToString("+#,0.00;-#,0.00;0.00", CultureInfo.CurrentCulture);
+            decimal? profit = _inDepositCurrency((_side == TradeSide.Buy ? _price.Value - _entryPrice : _entryPrice - _price.Value) * _volume);
+            _profit.Value = profit?.ToString("+#,0.00;-#,0.00;0.00", CultureInfo.CurrentCulture) ?? "-";
             decimal? balance = _balance();
             _balancePercent.Value = balance > 0 ? profit / balance.Value * 100m : (decimal?)null;
-            decimal? current = _currentPrice();
             _estimatedDistance.Value = current.HasValue ? Math.Round(Math.Abs(_price.Value - current.Value) / DigitsInfoViewModel.Value.PipSize, 1) : (decimal?)null;
         }
     }

@@ -29,8 +29,9 @@ namespace Mobile.ViewModels.Controls.Protections
 
         public ModifyPositionStopLossViewModel(
             TradeSide side, DigitsInfo digitsInfo, decimal entryPrice, decimal volume, decimal? price, decimal pipsDefaultValue,
-            Func<decimal?> currentPrice, Func<decimal?> balance, StopLossState stopLossState, GuaranteedStopLossState guaranteedState)
-            : base(true, side, digitsInfo, entryPrice, volume, price, pipsDefaultValue, currentPrice, balance)
+            Func<decimal?> currentPrice, Func<decimal?> balance, Func<decimal, decimal?> inDepositCurrency, StopLossState stopLossState,
+            GuaranteedStopLossState guaranteedState)
+            : base(true, side, digitsInfo, entryPrice, volume, price, pipsDefaultValue, currentPrice, balance, inDepositCurrency)
         {
             StopLossStateViewModel = new ValueViewModel<StopLossState>(stopLossState);
             GuaranteedStopLossStateViewModel = new ValueViewModel<GuaranteedStopLossState>(guaranteedState);

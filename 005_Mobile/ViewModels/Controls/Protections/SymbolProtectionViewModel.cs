@@ -13,7 +13,8 @@ namespace Mobile.ViewModels.Controls.Protections
     /// <summary>
     /// A take profit (or, as the base of the stop loss, a stop) set as a distance in pips from the
     /// entry price: above it for a buy take profit or a sell stop, below otherwise. Shows the price
-    /// it gives and the gross profit (or loss) at that price for the order's volume.
+    /// it gives and the gross profit (or loss) at that price for the order's volume, in the account's
+    /// deposit currency.
     /// </summary>
     public class SymbolProtectionViewModel : ViewModelBase, ISymbolTakeProfitViewModel
     {
@@ -22,14 +23,18 @@ namespace Mobile.ViewModels.Controls.Protections
         private readonly Func<decimal?> _entryPrice;
         private readonly Func<decimal> _volume;
         private readonly Func<decimal?> _balance;
+        private readonly Func<decimal, decimal?> _inDepositCurrency;
         private readonly ValueViewModel<decimal> _estimatedPrice = new ValueViewModel<decimal>(0m);
         private readonly ValueViewModel<string> _balancePercent = new ValueViewModel<string>("-");
         private TradeSide _tradeSide;
         private bool _isEnabled;
         private decimal _pipsValue;
 
-        public SymbolProtectionViewModel(bool isLoss, DigitsInfo digitsInfo, decimal pipsDefaultValue, Func<decimal?> entryPrice, Func<decimal> volume, Func<decimal?> balance)
+        /// <param name="inDepositCurrency">An amount in the symbol's quote currency in the account's deposit currency; null while unknown.</param>
+        public SymbolProtectionViewModel(bool isLoss, DigitsInfo digitsInfo, decimal pipsDefaultValue, Func<decimal?> entryPrice, Func<decimal> volume, Func<decimal?> balance,
+            Func<decimal, decimal?> inDepositCurrency)
         {
+            _inDepositCurrency = inDepositCurrency;
             _isLoss = isLoss;
             _digitsInfo = digitsInfo;
             _entryPrice = entryPrice;
@@ -97,10 +102,10 @@ namespace Mobile.ViewModels.Controls.Protections
             bool above = (_tradeSide == TradeSide.Buy) != _isLoss;
             decimal distance = PipsValue * _digitsInfo.PipSize;
             _estimatedPrice.Value = Math.Round(above ? entry.Value + distance : entry.Value - distance, Math.Max(0, _digitsInfo.Digits));
-            decimal profit = (_isLoss ? -distance : distance) * _volume();
-            GrossProfit = profit.ToString("+#,0.00;-#,0.00;0.00", CultureInfo.CurrentCulture);
+            decimal? profit = _inDepositCurrency((_isLoss ? -distance : distance) * _volume());
+            GrossProfit = profit?.ToString("+#,0.00;-#,0.00;0.00", CultureInfo.CurrentCulture) ?? "-";
             decimal? balance = _balance();
-            _balancePercent.Value = balance > 0 ? (profit / balance.Value).ToString("+0.00%;-0.00%", CultureInfo.CurrentCulture) : "-";
+            _balancePercent.Value = profit.HasValue && balance > 0 ? (profit.Value / balance.Value).ToString("+0.00%;-0.00%", CultureInfo.CurrentCulture) : "-";
             RaisePropertyChanged(nameof(GrossProfit));
             RaisePropertyChanged(nameof(Price));
         }

@@ -27,8 +27,9 @@ namespace Mobile.ViewModels.Controls.Protections
         private bool _isGuaranteedStopLoss;
         private IListOptionViewModel _selectedTriggerMethod = TriggerMethodOptions[0];
 
-        public SymbolStopLossViewModel(DigitsInfo digitsInfo, decimal pipsDefaultValue, Func<decimal?> entryPrice, Func<decimal> volume, Func<decimal?> balance)
-            : base(true, digitsInfo, pipsDefaultValue, entryPrice, volume, balance)
+        public SymbolStopLossViewModel(DigitsInfo digitsInfo, decimal pipsDefaultValue, Func<decimal?> entryPrice, Func<decimal> volume, Func<decimal?> balance,
+            Func<decimal, decimal?> inDepositCurrency)
+            : base(true, digitsInfo, pipsDefaultValue, entryPrice, volume, balance, inDepositCurrency)
         {
         }
 

@@ -19,10 +19,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
     {
         private readonly TradePosition _position;
         private readonly SymbolQuotesFeed _feed;
+        private readonly ITradingService _trading;
 
         public PositionViewModel(TradePosition position, TradeServices services)
         {
             _position = position;
+            _trading = services.Trading;
             _feed = new SymbolQuotesFeed(services.QuoteSource, position.Symbol.Name);
             _feed.Changed += OnQuotesChanged;
             SymbolStatus = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<ISymbolStatusViewModel>(new SymbolStatusViewModel(SymbolState.Tradable));
@@ -45,9 +47,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions
 
         public IValueViewModel<DateTime?> EntryTime { get; }
 
-        public decimal NetProfit => _feed.Quotes.Bid.HasValue && _feed.Quotes.Ask.HasValue
-            ? Math.Round(_position.ProfitAt(_feed.Quotes.Bid.Value.Price, _feed.Quotes.Ask.Value.Price), 2)
-            : 0m;
+        public decimal NetProfit => _trading.Profit(_position) ?? 0m;
 
         public ProfitSign NetProfitSign => NetProfit > 0 ? ProfitSign.Positive : NetProfit < 0 ? ProfitSign.Negative : ProfitSign.Zero;
 

@@ -156,14 +156,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         }
 
         /// <summary>
-        /// The size of the trade panels that send an order at once: units, from 1,000 to 10,000,000 in steps of 1,000.
+        /// The size of the symbol's trade panels that send an order at once: 1,000 units, in lots or units as the symbol's
+        /// asset class is set.
         /// </summary>
-        public SizeControlViewModel CreateTradeSize()
+        public SizeControlViewModel CreateTradeSize(ISymbol symbol)
         {
-            return new SizeControlViewModel(
-                new SizeValuesViewModel(1000m, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m }),
-                "Quantity",
-                "Units");
+            return TradeServices.CreateSize(symbol, 1000m);
         }
 
         /// <summary>
@@ -177,8 +175,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
         {
             IQuickTradeSettingsService settings = QuickTradeSettings;
             decimal pipSize = symbol.GetDigitsInfo().PipSize;
-            return new SymbolQuickTradeViewModel(quotes, size, TapTradeMode != TapTradeMode.DoubleTap, (side, volume) =>
+            // The size is in lots or units, as made for the symbol; the order is sent in units.
+            decimal sizeUnit = TradeServices.SizeUnit(symbol);
+            return new SymbolQuickTradeViewModel(quotes, size, TapTradeMode != TapTradeMode.DoubleTap, (side, sizeValue) =>
             {
+                decimal volume = sizeValue * sizeUnit;
                 if (!settings.IsEnabled)
                 {
                     OpenOrder(symbol, side);

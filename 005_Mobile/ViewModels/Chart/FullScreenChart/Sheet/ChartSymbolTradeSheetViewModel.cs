@@ -24,15 +24,16 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
         {
             _feed = new SymbolQuotesFeed(services.QuoteSource, symbol.Name);
             _header = services.CreateTradeHeader(symbol, _feed.Quotes);
-            var size = services.CreateTradeSize();
+            var size = services.CreateTradeSize(symbol);
             var trade = new SymbolTradeViewModel(
                 services.QuickTradeSettings.IsEnabled ? services.CreateQuickTrade(symbol, _feed.Quotes, size) : null,
                 new SymbolRegularTradeViewModel(_feed.Quotes, side => services.OpenOrder(symbol, side)));
             SymbolPendingOrderViewModel pending = null;
-            pending = new SymbolPendingOrderViewModel(size, (orderType, side, volume) =>
+            decimal sizeUnit = services.TradeServices.SizeUnit(symbol);
+            pending = new SymbolPendingOrderViewModel(size, (orderType, side, sizeValue) =>
             {
                 double? price = middlePrice();
-                services.TradeServices.Send(new NewOrderRequest(symbol, orderType, side, volume,
+                services.TradeServices.Send(new NewOrderRequest(symbol, orderType, side, sizeValue * sizeUnit,
                     price.HasValue ? Math.Round((decimal)price.Value, symbol.Digits) : null, null, null, false, null, null), "Chart");
             });
             SymbolTradeWithInfoViewModel = new SymbolTradeWithInfoViewModel(_header, trade, pending, false,

@@ -16,7 +16,7 @@ namespace Mobile.ViewModels.Chart.Trades.Positions
                                       IChartColorsViewModel colorsViewModel)
         {
             Position = position;
-            _entryPrice = new PositionEntryPriceViewModel(position, panelContext, colorsViewModel);
+            _entryPrice = new PositionEntryPriceViewModel(position, tradingService, panelContext, colorsViewModel);
             StopLossViewModel = position.StopLoss.HasValue ? new ProtectionLineViewModel(position, true, pipSize, tradingService, panelContext, colorsViewModel) : null;
             TakeProfitViewModel = position.TakeProfit.HasValue ? new ProtectionLineViewModel(position, false, pipSize, tradingService, panelContext, colorsViewModel) : null;
         }

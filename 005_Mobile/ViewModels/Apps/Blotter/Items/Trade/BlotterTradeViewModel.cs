@@ -25,7 +25,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
             TradeSide = tradeSide;
             QuotesViewModel = quotes;
             TapTradeMode = services.TapTradeMode;
-            var size = services.CreateTradeSize();
+            var size = services.CreateTradeSize(symbol);
             SizeViewModel = size;
             _trade = services.CreateQuickTrade(symbol, quotes, size, side =>
                 (takeProfit.HasValue && TradeLevels.IsUsable(takeProfit.Value, true, side, quotes) ? takeProfit : null, null));

@@ -32,9 +32,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
         private readonly TradeDeal _deal;
         private readonly DigitsInfo _digits;
         private readonly Func<DateTime, DateTime> _toUserTime;
+        private readonly Func<decimal, decimal?> _inDepositCurrency;
 
-        public DealCardsViewModel(TradeDeal deal, IEnumerable<TradeDeal> samePositionDeals, Action<long> openDeal, Func<DateTime, DateTime> toUserTime)
+        /// <param name="inDepositCurrency">An amount in the symbol's quote currency in the account's deposit currency; null while unknown.</param>
+        public DealCardsViewModel(TradeDeal deal, IEnumerable<TradeDeal> samePositionDeals, Action<long> openDeal, Func<DateTime, DateTime> toUserTime,
+            Func<decimal, decimal?> inDepositCurrency)
         {
+            _inDepositCurrency = inDepositCurrency;
             _deal = deal;
             ClosingDealsViewModel = new DealOffsetsViewModel(samePositionDeals.Where(d => d.Id != deal.Id)
                 .Select(d => (IDealOffsetViewModel)new DealOffsetViewModel(d.Id, openDeal)).ToArray());
@@ -143,7 +147,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
 
         public string Quantity => Amount(_deal.Volume);
 
-        public string Volume => Money(_deal.Volume * _deal.EntryPrice);
+        public string Volume => _inDepositCurrency(_deal.Volume * _deal.EntryPrice) is decimal volume ? Money(volume) : "-";
 
         public bool IsVolumeVisible => true;
 

@@ -10,7 +10,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.Filter
 {
     /// <summary>
     /// The default filter is the last week's deals, newest closed first; picking a period sets its
-    /// dates, editing a date makes the period custom.
+    /// dates, editing a date makes the period custom. A period other than custom is worked out from
+    /// today each time its dates are read.
     /// </summary>
     public sealed class HistoryFilterViewModel : ViewModelBase, IHistoryFilterViewModel
     {
@@ -70,13 +71,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.Filter
 
         public DateTime? FromDate
         {
-            get => _fromDate;
+            get => _period == HistoryFilterPeriod.Custom ? _fromDate : Start(_period, _today().Date);
             set => SetDate(ref _fromDate, value, nameof(FromDate));
         }
 
         public DateTime? ToDate
         {
-            get => _toDate;
+            get => _period == HistoryFilterPeriod.Custom ? _toDate : _today().Date;
             set => SetDate(ref _toDate, value, nameof(ToDate));
         }
 
@@ -112,6 +113,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.Filter
 
         private void SetDate(ref DateTime? field, DateTime? value, string name)
         {
+            // The period's dates as of today are where a custom period starts from.
+            (_fromDate, _toDate) = (FromDate, ToDate);
             if (Set(ref field, value?.Date, name))
             {
                 Set(ref _period, HistoryFilterPeriod.Custom, nameof(Period));

@@ -12,6 +12,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.FluidOnBoarding.FluidOnBoardingRibbon;
 using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Settings.QuickTrade;
 using Mobile.ViewModels.Symbols.Info;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
@@ -40,14 +41,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
                 }
             };
             Func<DateTime> now = () => services.ToUserTime(DateTime.UtcNow);
-            Func<decimal, decimal, decimal?> marginOf = (volume, price) => tradeServices.Margin(symbol, volume, price);
             SymbolDailyStatistics statistics = services.DailyStatisticsRepository.Get(symbol);
             var tabs = new ITabViewModel[]
             {
-                new NewMarketOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, marginOf),
-                new NewLimitPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now, marginOf, statistics),
-                new NewStopPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now, marginOf, statistics),
-                new NewStopLimitPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now, marginOf, statistics)
+                // The market range is the one quick trades are sent with.
+                new NewMarketOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, tradeServices, new QuickTradeMarketRangeViewModel(services.QuickTradeSettings)),
+                new NewLimitPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now, tradeServices, statistics),
+                new NewStopPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now, tradeServices, statistics),
+                new NewStopLimitPendingOrderTabWrapperViewModel(symbol, tradeSide, quotes, send, now, tradeServices, statistics)
             };
             TabViewModelCollection = new UIThreadCollection<ITabViewModel>(tabs);
             _selectedTabViewModel = tabs[orderType == OrderType.Limit ? 1 : orderType == OrderType.Stop ? 2 : orderType == OrderType.StopLimit ? 3 : 0];

@@ -14,33 +14,38 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 {
     /// <summary>
-    /// What every new order tab has: side, size with the margin it takes, take profit and stop loss from the entry
-    /// price, comment; placing it is refused while the size or a protection has an error.
+    /// What every new order tab has: side, size (in lots or units, as the symbol's asset class is set) with the margin it
+    /// takes, take profit and stop loss from the entry price, comment; placing it is refused while the size or a protection
+    /// has an error. The order is sent in units.
     /// </summary>
     public abstract class NewOrderTabViewModelBase : ViewModelBase, INewOrderTabViewModel, ITitleProvider
     {
         private readonly Action<NewOrderRequest> _send;
+        private readonly TradeServices _services;
         private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string> _description =
             new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(string.Empty);
         private TradeSide _tradeSide;
         private string _comment;
 
         protected NewOrderTabViewModelBase(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send,
-            Func<decimal, decimal, decimal?> marginOf)
+            TradeServices services)
         {
             Symbol = symbol;
             _tradeSide = tradeSide;
             _send = send;
+            _services = services;
             SymbolQuotesViewModel = quotes;
             // Pips as the quotes and the trading service count them.
             DigitsInfo digits = symbol.GetDigitsInfo();
-            var sizeValues = new SizeValuesViewModel(1000m, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m });
-            sizeValues.ValueChanged += OnSizeChanged;
-            var size = new SizeControlViewModel(sizeValues, "Quantity", "Units");
-            SizeWithExpectedMarginViewModel = new SizeWithExpectedMarginViewModel(size, 1m, marginOf, side => EntryPrice);
+            SizeControlViewModel size = services.CreateSize(symbol, 1000m);
+            size.SizeValuesViewModel.PropertyChanged += (sender, args) => OnSizeChanged();
+            SizeWithExpectedMarginViewModel = new SizeWithExpectedMarginViewModel(size, services.SizeUnit(symbol),
+                (volume, price) => services.Margin(symbol, volume, price), side => EntryPrice);
             quotes.PropertyChanged += (sender, args) => SizeWithExpectedMarginViewModel.Update();
-            TakeProfitViewModel = new SymbolProtectionViewModel(false, digits, 20m, () => EntryPrice, () => size.SizeValuesViewModel.Value, () => null);
-            StopLossViewModel = new SymbolStopLossViewModel(digits, 20m, () => EntryPrice, () => size.SizeValuesViewModel.Value, () => null);
+            Func<decimal> orderVolume = () => SizeWithExpectedMarginViewModel.VolumeValue;
+            Func<decimal, decimal?> inDepositCurrency = amount => services.InDepositCurrency(symbol, amount);
+            TakeProfitViewModel = new SymbolProtectionViewModel(false, digits, 20m, () => EntryPrice, orderVolume, () => services.Balance, inDepositCurrency);
+            StopLossViewModel = new SymbolStopLossViewModel(digits, 20m, () => EntryPrice, orderVolume, () => services.Balance, inDepositCurrency);
             PlaceOrderCommand = new MobileCommand(PlaceOrder);
             OnTradeSideChanged();
         }
@@ -54,7 +59,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
 
         protected virtual DateTime? Expiry => null;
 
-        /// <summary>The range (in pips) of a stop limit order; null for other orders.</summary>
+        /// <summary>The range (in pips) of a stop limit order or the market range of a market order; null for other orders.</summary>
         protected virtual decimal? LimitRange => null;
 
         /// <summary>True while a field of the ticket shows an error, so the order is not placed.</summary>
@@ -118,7 +123,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder
         /// </summary>
         private void UpdateDescription()
         {
-            _description.Value = $"{_tradeSide} {SizeWithExpectedMarginViewModel.SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Value:#,0.##} {Symbol.Name}";
+            _description.Value = $"{_tradeSide} {_services.FormatVolume(Symbol, SizeWithExpectedMarginViewModel.VolumeValue)} {Symbol.Name}";
         }
 
         private void PlaceOrder()

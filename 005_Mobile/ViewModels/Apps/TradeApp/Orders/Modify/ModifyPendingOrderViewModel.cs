@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Threading.Tasks;
 using Common.Domain.Symbols;
 using Common.Domain.Trade;
@@ -18,8 +19,9 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
 {
     /// <summary>
-    /// A pending order's price, size, protections and expiry, to change or to cancel; the change
-    /// is refused while a field has an error.
+    /// A pending order's price, size (in lots or units, as the symbol's asset class is set), protections
+    /// and expiry, to change or to cancel; the change is refused while a field has an error. The protections
+    /// keep their pips from the price when it moves, as on the new order tabs.
     /// </summary>
     public sealed class ModifyPendingOrderViewModel : ViewModelBase, INavigatableViewModel, IViewModelWithValidation
     {
@@ -27,42 +29,55 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
         private readonly IDialogService _dialogService;
         private readonly SymbolQuotesFeed _quotesFeed;
         private readonly Action<NewOrderRequest> _modify;
+        private readonly decimal _sizeUnit;
         private decimal _limitRange = 10m;
 
-        public ModifyPendingOrderViewModel(NewOrderRequest order, Func<DateTime> nowInUserZone, IDialogService dialogService,
-            SymbolQuotesFeed quotesFeed, Action<NewOrderRequest> modify, Func<Task> cancel)
+        public ModifyPendingOrderViewModel(NewOrderRequest order, TradeServices services, SymbolQuotesFeed quotesFeed, Action<NewOrderRequest> modify,
+            Func<Task> cancel)
         {
             _order = order;
-            _dialogService = dialogService;
+            _dialogService = services.DialogService;
             _quotesFeed = quotesFeed;
             _modify = modify;
             _limitRange = order.LimitRange ?? _limitRange;
             ISymbol symbol = order.Symbol;
             var digits = symbol.GetDigitsInfo();
             SymbolQuotesViewModel = quotesFeed.Quotes;
-            var size = new SizeControlViewModel(
-                new SizeValuesViewModel(order.Volume, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m }),
-                "Quantity",
-                "Units");
+            SizeControlViewModel size = services.CreateSize(symbol, order.Volume);
+            _sizeUnit = services.SizeUnit(symbol);
             SizeViewModelWithDescription = size;
             var entry = new EntryPriceViewModel(IsStopOrStopLimitOrder, digits, side => side == Common.Domain.Traders.TradeSide.Buy ? SymbolQuotesViewModel.Ask?.Price : SymbolQuotesViewModel.Bid?.Price);
             entry.SetTradeSide(order.TradeSide);
             entry.Price = order.Price;
             EntryPriceViewModel = entry;
-            var takeProfit = new ModifyOrderTakeProfitViewModel(digits, Pips(order.TakeProfit, order.Price, digits), () => entry.Price, () => size.SizeValuesViewModel.Value);
+            Func<decimal> volume = () => Volume;
+            Func<decimal?> balance = () => services.Balance;
+            Func<decimal, decimal?> inDepositCurrency = amount => services.InDepositCurrency(symbol, amount);
+            var takeProfit = new ModifyOrderTakeProfitViewModel(digits, Pips(order.TakeProfit, order.Price, digits), () => entry.Price, volume, balance, inDepositCurrency);
             takeProfit.SetTradeSide(order.TradeSide);
             takeProfit.IsEnabled = order.TakeProfit.HasValue;
             TakeProfitViewModel = takeProfit;
-            var stopLoss = new ModifyOrderStopLossViewModel(digits, Pips(order.StopLoss, order.Price, digits), () => entry.Price, () => size.SizeValuesViewModel.Value);
+            var stopLoss = new ModifyOrderStopLossViewModel(digits, Pips(order.StopLoss, order.Price, digits), () => entry.Price, volume, balance, inDepositCurrency);
             stopLoss.SetTradeSide(order.TradeSide);
             stopLoss.IsEnabled = order.StopLoss.HasValue;
             stopLoss.IsTrailingStopLoss = order.IsTrailingStopLoss;
             StopLossViewModel = stopLoss;
-            ExpiryViewModel = new PendingOrderExpiryViewModel(nowInUserZone, order.Expiry);
-            var bidAskDescription = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(SymbolQuotesViewModel.BidAskDescription);
-            // The line follows the quotes, as the prices beside it do.
-            SymbolQuotesViewModel.PropertyChanged += (sender, args) => bidAskDescription.Value = SymbolQuotesViewModel.BidAskDescription;
-            ChangeHighLowDescriptionViewModel = bidAskDescription;
+            // The protections' prices and profits follow the price and the size.
+            PropertyChangedEventHandler update = (sender, args) =>
+            {
+                takeProfit.Update();
+                stopLoss.Update();
+            };
+            entry.PropertyChanged += update;
+            size.SizeValuesViewModel.PropertyChanged += update;
+            // The distance from the market follows the quotes.
+            SymbolQuotesViewModel.PropertyChanged += (sender, args) => entry.SetTradeSide(order.TradeSide);
+            ExpiryViewModel = new PendingOrderExpiryViewModel(() => services.ToUserTime(DateTime.UtcNow), order.Expiry);
+            SymbolDailyStatistics statistics = services.DailyStatisticsRepository.Get(symbol);
+            var changeHighLow = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(PendingOrderTabViewModelBase.ChangeHighLow(statistics));
+            // The day's change, high and low follow the quotes, as the prices beside them do.
+            statistics.Changed += () => changeHighLow.Value = PendingOrderTabViewModelBase.ChangeHighLow(statistics);
+            ChangeHighLowDescriptionViewModel = changeHighLow;
             ModifyCommand = new MobileCommand(Modify);
             CancelCommand = new MobileCommand(() => _ = cancel());
         }
@@ -107,6 +122,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
 
         public IMobileCommand CancelCommand { get; }
 
+        /// <summary>The volume the size stands for.</summary>
+        private decimal Volume => SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Value * _sizeUnit;
+
         private static decimal Pips(decimal? protection, decimal? price, DigitsInfo digits)
         {
             return protection.HasValue && price.HasValue ? Math.Abs(protection.Value - price.Value) / digits.PipSize : 20m;
@@ -120,7 +138,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
                 return;
             }
 
-            _modify(new NewOrderRequest(_order.Symbol, _order.OrderType, _order.TradeSide, SizeViewModelWithDescription.SizeViewModel.SizeValuesViewModel.Value,
+            _modify(new NewOrderRequest(_order.Symbol, _order.OrderType, _order.TradeSide, Volume,
                 EntryPriceViewModel.Price,
                 TakeProfitViewModel.IsEnabled ? TakeProfitViewModel.EstimatedPriceViewModel.Value : (decimal?)null,
                 StopLossViewModel.IsEnabled ? StopLossViewModel.EstimatedPriceViewModel.Value : (decimal?)null, StopLossViewModel.IsTrailingStopLoss,

@@ -19,12 +19,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify
         private readonly SymbolQuotesFeed _feed;
         private readonly DigitsInfo _digits;
         private readonly Func<decimal?> _margin;
+        private readonly Func<decimal?> _profit;
 
-        public ModifiedPositionViewModel(TradePosition position, SymbolQuotesFeed feed, Func<decimal?> margin)
+        /// <param name="profit">The position's P&amp;L now, in the account's deposit currency; null while unknown.</param>
+        public ModifiedPositionViewModel(TradePosition position, SymbolQuotesFeed feed, Func<decimal?> margin, Func<decimal?> profit)
         {
             _position = position;
             _feed = feed;
             _margin = margin;
+            _profit = profit;
             _digits = position.Symbol.GetDigitsInfo();
             _feed.Changed += () => RaisePropertyChanged(string.Empty);
         }
@@ -40,9 +43,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify
             }
         }
 
-        public decimal? NetProfit => _feed.Quotes.Bid.HasValue && _feed.Quotes.Ask.HasValue
-            ? System.Math.Round(_position.ProfitAt(_feed.Quotes.Bid.Value.Price, _feed.Quotes.Ask.Value.Price), 2)
-            : (decimal?)null;
+        public decimal? NetProfit => _profit();
 
         public string NetProfitText => NetProfit.HasValue ? NetProfit.Value.ToString("#,0.00", CultureInfo.CurrentCulture) : "-";
 

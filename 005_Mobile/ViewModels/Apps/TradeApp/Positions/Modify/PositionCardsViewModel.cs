@@ -25,8 +25,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify
         private readonly Func<DateTime, DateTime> _toUserTime;
         private readonly DigitsInfo _digits;
 
-        public PositionCardsViewModel(TradePosition position, SymbolQuotesFeed feed, ITradingService trading, Func<DateTime, DateTime> toUserTime)
+        /// <param name="leverage">The account's leverage, as "1:100".</param>
+        public PositionCardsViewModel(TradePosition position, SymbolQuotesFeed feed, ITradingService trading, Func<DateTime, DateTime> toUserTime,
+            string leverage)
         {
+            Leverage = leverage;
             _position = position;
             _feed = feed;
             _trading = trading;
@@ -52,7 +55,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify
 
         public string Status => _trading.Positions.Any(p => p.Id == _position.Id) ? "Open" : "Closed";
 
-        public string Leverage => "-";
+        public string Leverage { get; }
 
         public string TradeSide => _position.TradeSide == Common.Domain.Traders.TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell;
 
@@ -119,9 +122,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify
 
         private string Unrealized()
         {
-            return _feed.Quotes.Bid.HasValue && _feed.Quotes.Ask.HasValue
-                ? Money(_position.ProfitAt(_feed.Quotes.Bid.Value.Price, _feed.Quotes.Ask.Value.Price))
-                : "-";
+            decimal? profit = _trading.Profit(_position);
+            return profit.HasValue ? Money(profit.Value) : "-";
         }
 
         private string Distance(decimal? protection)

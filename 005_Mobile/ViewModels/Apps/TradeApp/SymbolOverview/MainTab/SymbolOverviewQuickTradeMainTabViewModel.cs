@@ -14,7 +14,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
             : base(symbol, services, availability)
         {
             SymbolOverviewMainCardViewModel = new SymbolOverviewQuickTradeMainCardViewModel(
-                SymbolTradeHeaderViewModel, services.CreateQuickTrade(symbol, QuotesViewModel, services.CreateTradeSize()));
+                SymbolTradeHeaderViewModel, services.CreateQuickTrade(symbol, QuotesViewModel, services.CreateTradeSize(symbol)));
         }
 
         public ISymbolOverviewQuickTradeMainCardViewModel SymbolOverviewMainCardViewModel { get; }

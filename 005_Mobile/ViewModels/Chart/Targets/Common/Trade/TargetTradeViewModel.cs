@@ -27,7 +27,7 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
         {
             _feed = new SymbolQuotesFeed(services.QuoteSource, symbol.Name);
             _protections = new TargetTradeProtectionsViewModel(tradeSide, takeProfit, stopLoss, symbol.Digits, _feed.Quotes, services.DialogService);
-            var size = services.CreateTradeSize();
+            var size = services.CreateTradeSize(symbol);
             SizeViewModel = size;
             IsRising = tradeSide == TradeSide.Buy;
             TapTradeMode = services.TapTradeMode;

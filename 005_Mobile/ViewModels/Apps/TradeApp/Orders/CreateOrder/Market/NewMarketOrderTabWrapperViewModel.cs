@@ -11,14 +11,16 @@ using Mobile.ViewModels.Symbols.Info;
 namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market
 {
     /// <summary>
-    /// A market order: fills at the side's current price (ask to buy, bid to sell).
+    /// A market order: fills at the side's current price (ask to buy, bid to sell); with the market range on, only
+    /// within its range of the price shown.
     /// </summary>
     public sealed class NewMarketOrderTabWrapperViewModel : NewOrderTabViewModelBase, INewMarketOrderTabViewModelBase, IViewModel
     {
         public NewMarketOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send,
-            Func<decimal, decimal, decimal?> marginOf)
-            : base(symbol, tradeSide, quotes, send, marginOf)
+            TradeServices services, IMarketRangeViewModel marketRange)
+            : base(symbol, tradeSide, quotes, send, services)
         {
+            MarketRangeViewModel = marketRange;
             SymbolSelectorViewModel = new SingleSymbolSelectorViewModel(symbol);
             var bidAskDescription = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(quotes.BidAskDescription);
             // The line follows the quotes, as the prices beside it do.
@@ -32,6 +34,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market
 
         protected override decimal? EntryPrice => TradeSide == TradeSide.Buy ? SymbolQuotesViewModel.Ask?.Price : SymbolQuotesViewModel.Bid?.Price;
 
+        protected override decimal? LimitRange => MarketRangeViewModel.IsEnabled ? MarketRangeViewModel.Value : (decimal?)null;
+
+        protected override bool HasErrors => base.HasErrors || (MarketRangeViewModel.IsEnabled && MarketRangeViewModel.Errors.HasErrors);
+
         public Task Initialization => Task.CompletedTask;
 
         public SingleSymbolSelectorViewModel SymbolSelectorViewModel { get; }
@@ -40,7 +46,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market
 
         public string TabInfoMessage => SymbolQuotesViewModel.Bid.HasValue ? null : "No prices for this symbol yet.";
 
-        public IMarketRangeViewModel MarketRangeViewModel => null;
+        public IMarketRangeViewModel MarketRangeViewModel { get; }
 
         public bool IsMarketRangeVisible => MarketRangeViewModel != null;
     }

@@ -10,20 +10,21 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
 {
     /// <summary>
     /// A pending order tab: its price (entry) and expiry besides the common ticket fields; the
-    /// protections are measured from the entry price.
+    /// protections are measured from the entry price, and its distance from the market follows the quotes.
     /// </summary>
     public abstract class PendingOrderTabViewModelBase : NewOrderTabViewModelBase
     {
         private readonly EntryPriceViewModel _entryPrice;
 
         protected PendingOrderTabViewModelBase(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, bool isStop, Func<DateTime> nowInUserZone,
-            Func<decimal, decimal, decimal?> marginOf, SymbolDailyStatistics statistics)
-            : base(symbol, tradeSide, quotes, send, marginOf)
+            TradeServices services, SymbolDailyStatistics statistics)
+            : base(symbol, tradeSide, quotes, send, services)
         {
             _entryPrice = new EntryPriceViewModel(isStop, symbol.GetDigitsInfo(),
                 side => side == TradeSide.Buy ? quotes.Ask?.Price : quotes.Bid?.Price);
             _entryPrice.SetTradeSide(tradeSide);
             _entryPrice.PropertyChanged += (sender, args) => OnTradeSideChanged();
+            quotes.PropertyChanged += (sender, args) => _entryPrice.SetTradeSide(TradeSide);
             PropertyChanged += (sender, args) =>
             {
                 if (args.PropertyName == nameof(TradeSide))
@@ -58,7 +59,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending
         /// <summary>
         /// The day's change in pips and percent, high and low, as the symbol's overview shows them.
         /// </summary>
-        private static string ChangeHighLow(SymbolDailyStatistics statistics)
+        internal static string ChangeHighLow(SymbolDailyStatistics statistics)
         {
             string change = statistics.PriceDeviationInPips.HasValue
                 ? $"{DailyChangePipsConverter.Convert(statistics.PriceDeviationInPips)} ({DailyChangePercentConverter.Convert(statistics.PriceDeviationInPercentage)})"

@@ -10,8 +10,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify.ChildViewModels
         private readonly Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal> _distance =
             new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<decimal>(0m);
 
-        public ModifyOrderTakeProfitViewModel(DigitsInfo digitsInfo, decimal pipsDefaultValue, Func<decimal?> entryPrice, Func<decimal> volume)
-            : base(false, digitsInfo, pipsDefaultValue, entryPrice, volume, () => null)
+        public ModifyOrderTakeProfitViewModel(DigitsInfo digitsInfo, decimal pipsDefaultValue, Func<decimal?> entryPrice, Func<decimal> volume, Func<decimal?> balance,
+            Func<decimal, decimal?> inDepositCurrency)
+            : base(false, digitsInfo, pipsDefaultValue, entryPrice, volume, balance, inDepositCurrency)
         {
             _distance.Value = PipsValue;
             PropertyChanged += (sender, args) => _distance.Value = PipsValue;

@@ -12,29 +12,31 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
 {
     /// <summary>
     /// A new size (smaller closes part, larger adds) or the other side (reverse) lights the sticky
-    /// button, which applies it (not while the size is empty); double and close act at once.
+    /// button, which applies it (not while the size is empty); double and close act at once. The size is
+    /// weighed against the position's volume as it is now, and shows it again after a change.
     /// </summary>
     public sealed class ModifyPositionMainTabViewModel : ViewModelBase, IModifyPositionMainTabViewModel, ITitleProvider
     {
         private readonly TradeSide _side;
-        private readonly decimal _volume;
+        private readonly Func<decimal> _volume;
         private readonly SizeControlViewModel _size;
+        private readonly decimal _sizeUnit;
         private readonly MobileCommand _modifyCommand;
         private TradeSide _direction;
 
+        /// <param name="volume">The position's volume now.</param>
+        /// <param name="sizeUnit">The units one of the size's values stands for.</param>
         public ModifyPositionMainTabViewModel(
-            TradeSide side, decimal volume, IModifiedPositionViewModel position, ISymbolQuotesViewModel quotes,
-            Action<decimal> changeVolume, Action reverse, Action @double, Action close)
+            TradeSide side, Func<decimal> volume, IModifiedPositionViewModel position, ISymbolQuotesViewModel quotes, SizeControlViewModel size,
+            decimal sizeUnit, Action<decimal> changeVolume, Action reverse, Action @double, Action close)
         {
             _side = side;
             _direction = side;
             _volume = volume;
             PositionViewModel = position;
             SymbolInfoViewModel = quotes;
-            _size = new SizeControlViewModel(
-                new SizeValuesViewModel(volume, 1000m, 10000000m, 1000m, "Units", new[] { 1000m, 10000m, 100000m, 1000000m }),
-                "Quantity",
-                "Units");
+            _size = size;
+            _sizeUnit = sizeUnit;
             _size.SizeValuesViewModel.PropertyChanged += OnChanged;
             _modifyCommand = new MobileCommand(
                 () =>
@@ -45,11 +47,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
                     }
                     else
                     {
-                        changeVolume(_size.SizeValuesViewModel.Value);
+                        changeVolume(Volume);
+                        FollowVolume();
                     }
                 },
                 () => StickyButtonState == StickyButtonState.Selected);
-            DoubleCommand = new MobileCommand(@double);
+            DoubleCommand = new MobileCommand(() =>
+            {
+                @double();
+                FollowVolume();
+            });
             ReverseCommand = new MobileCommand(reverse);
             CloseCommand = new MobileCommand(close);
         }
@@ -75,18 +82,18 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
         public ISymbolQuotesViewModel SymbolInfoViewModel { get; }
 
         public StickyButtonState StickyButtonState =>
-            (_direction != _side || _size.SizeValuesViewModel.Value != _volume) && !_size.SizeValuesViewModel.Errors.HasErrors
+            (_direction != _side || Volume != _volume()) && !_size.SizeValuesViewModel.Errors.HasErrors
                 ? StickyButtonState.Selected
                 : StickyButtonState.Normal;
 
         public string StickyButtonTitle => _direction != _side ? "Reverse position"
-            : _size.SizeValuesViewModel.Value < _volume ? "Close part"
-            : _size.SizeValuesViewModel.Value > _volume ? "Add to position"
+            : Volume < _volume() ? "Close part"
+            : Volume > _volume() ? "Add to position"
             : "Modify position";
 
         public string StickyButtonSubtitle => _direction != _side
-            ? $"{_direction} {_volume:#,0.##}"
-            : $"{_side} {Math.Abs(_size.SizeValuesViewModel.Value - _volume):#,0.##}";
+            ? $"{_direction} {_volume():#,0.##}"
+            : $"{_side} {Math.Abs(Volume - _volume()):#,0.##}";
 
         public IMobileCommand ModifyCommand => _modifyCommand;
 
@@ -95,6 +102,17 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
         public IMobileCommand ReverseCommand { get; }
 
         public IMobileCommand CloseCommand { get; }
+
+        /// <summary>The volume the size stands for.</summary>
+        private decimal Volume => _size.SizeValuesViewModel.Value * _sizeUnit;
+
+        /// <summary>
+        /// The size shows the position's volume again once a change was applied (a netting account's position grows when doubled).
+        /// </summary>
+        private void FollowVolume()
+        {
+            _size.SizeValuesViewModel.Value = _volume() / _sizeUnit;
+        }
 
         private void OnChanged(object sender, PropertyChangedEventArgs e)
         {

@@ -14,7 +14,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
 {
     /// <summary>
     /// The position's take profit and stop loss; the sticky button lights up once either is
-    /// changed and applies the change when both are valid.
+    /// changed and applies the change when both are valid. Their distances follow the quotes.
     /// </summary>
     public sealed class ModifyPositionProtectTabViewModel : ViewModelBase, IModifyPositionProtectTabViewModel, ITitleProvider
     {
@@ -25,13 +25,18 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
 
         public ModifyPositionProtectTabViewModel(
             ISymbol symbol, TradeSide side, decimal entryPrice, decimal volume, decimal? takeProfit, decimal? stopLoss,
-            ISymbolQuotesViewModel quotes, Action<decimal?, decimal?, bool> apply)
+            ISymbolQuotesViewModel quotes, Func<decimal?> balance, Func<decimal, decimal?> inDepositCurrency, Action<decimal?, decimal?, bool> apply)
         {
             var digits = symbol.GetDigitsInfo();
             Func<decimal?> current = () => side == TradeSide.Buy ? quotes.Bid?.Price : quotes.Ask?.Price;
-            _takeProfit = new ModifyPositionProtectionViewModel(false, side, digits, entryPrice, volume, takeProfit, 20m, current, () => null);
-            _stopLoss = new ModifyPositionStopLossViewModel(side, digits, entryPrice, volume, stopLoss, 20m, current, () => null,
+            _takeProfit = new ModifyPositionProtectionViewModel(false, side, digits, entryPrice, volume, takeProfit, 20m, current, balance, inDepositCurrency);
+            _stopLoss = new ModifyPositionStopLossViewModel(side, digits, entryPrice, volume, stopLoss, 20m, current, balance, inDepositCurrency,
                 StopLossState.RemoteOrder, GuaranteedStopLossState.Prohibited);
+            quotes.PropertyChanged += (sender, args) =>
+            {
+                _takeProfit.Update();
+                _stopLoss.Update();
+            };
             EntryPrice = digits.FormatPrice(entryPrice);
             SymbolInfoViewModel = quotes;
             _modifyCommand = new MobileCommand(

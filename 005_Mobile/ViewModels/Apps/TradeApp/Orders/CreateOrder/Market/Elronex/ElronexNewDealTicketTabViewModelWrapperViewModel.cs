@@ -22,8 +22,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market.Elronex
         private bool _isMarketOrder = true;
 
         public ElronexNewDealTicketTabViewModelWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send,
-            Func<decimal, decimal, decimal?> marginOf)
-            : base(symbol, tradeSide, quotes, send, marginOf)
+            TradeServices services)
+            : base(symbol, tradeSide, quotes, send, services)
         {
             _vwapBid = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<Quote?>(quotes.Bid);
             _vwapAsk = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<Quote?>(quotes.Ask);

@@ -9,8 +9,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.Limit
     public sealed class NewLimitPendingOrderTabWrapperViewModel : PendingOrderTabViewModelBase
     {
         public NewLimitPendingOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, Func<DateTime> nowInUserZone,
-            Func<decimal, decimal, decimal?> marginOf, SymbolDailyStatistics statistics)
-            : base(symbol, tradeSide, quotes, send, false, nowInUserZone, marginOf, statistics)
+            TradeServices services, SymbolDailyStatistics statistics)
+            : base(symbol, tradeSide, quotes, send, false, nowInUserZone, services, statistics)
         {
         }
 

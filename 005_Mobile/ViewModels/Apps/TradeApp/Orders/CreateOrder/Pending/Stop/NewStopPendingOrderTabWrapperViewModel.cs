@@ -9,8 +9,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.Stop
     public sealed class NewStopPendingOrderTabWrapperViewModel : PendingOrderTabViewModelBase
     {
         public NewStopPendingOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, Func<DateTime> nowInUserZone,
-            Func<decimal, decimal, decimal?> marginOf, SymbolDailyStatistics statistics)
-            : base(symbol, tradeSide, quotes, send, true, nowInUserZone, marginOf, statistics)
+            TradeServices services, SymbolDailyStatistics statistics)
+            : base(symbol, tradeSide, quotes, send, true, nowInUserZone, services, statistics)
         {
         }
 

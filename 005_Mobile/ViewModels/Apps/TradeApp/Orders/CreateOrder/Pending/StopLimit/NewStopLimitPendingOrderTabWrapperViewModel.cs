@@ -10,8 +10,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending.StopLimit
     public sealed class NewStopLimitPendingOrderTabWrapperViewModel : PendingOrderTabViewModelBase, IViewModelWithValidation
     {
         public NewStopLimitPendingOrderTabWrapperViewModel(ISymbol symbol, TradeSide tradeSide, SymbolQuotesViewModel quotes, Action<NewOrderRequest> send, Func<DateTime> nowInUserZone,
-            Func<decimal, decimal, decimal?> marginOf, SymbolDailyStatistics statistics)
-            : base(symbol, tradeSide, quotes, send, true, nowInUserZone, marginOf, statistics)
+            TradeServices services, SymbolDailyStatistics statistics)
+            : base(symbol, tradeSide, quotes, send, true, nowInUserZone, services, statistics)
         {
         }
 
