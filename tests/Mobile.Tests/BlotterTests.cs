@@ -23,6 +23,7 @@ using Mobile.ViewModels.Apps.Blotter.Items;
 using Mobile.ViewModels.Apps.Blotter.Items.BrokerMessages;
 using Mobile.ViewModels.Apps.Blotter.Items.FxStreetNews;
 using Mobile.ViewModels.Apps.Blotter.Items.Trade;
+using Mobile.ViewModels.Apps.TradeApp;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Browser.HtmlViewer;
 using Mobile.ViewModels.Services.Navigation;
@@ -53,14 +54,19 @@ namespace Mobile.Tests
             var symbol = Substitute.For<ISymbol>();
             symbol.Name.Returns("EURUSD");
             symbol.BaseAsset.Name.Returns("EUR");
-            var trading = new TradingService(quotes, Substitute.For<ICurrentLinkedAccountProvider>(), new CopyTradingConnection(connection, signIn));
+            var trading = new TradingService(quotes, Substitute.For<ICurrentLinkedAccountProvider>(), new CopyTradingConnection(connection, signIn),
+                Substitute.For<Common.Domain.Watchlist.IAllWatchlistSymbolRepository>());
             Assert.Null(trading.Send(new TradeOrder(symbol, OrderType.Market, TradeSide.Buy, 1000m, null, null, null, false, null, null)));
             var filters = new BlotterFilterRepository();
             var updates = new BlotterFilterPartialUpdateService(filters, new PartialUpdateRequestToBlotterFilterTranslator());
             var repository = new BlotterItemRepository(new CopyTradingConnection(connection, signIn), filters,
                 new TradingBlotterItems(trading), new FeedEventItems(new SymbolRepository(new CopyTradingConnection(connection, signIn))), updates);
             var navigation = NavigationSubstitute.Create();
-            var symbolServices = new SymbolOverviewServices(null, null, null, null, null, null, null, null, navigation, null, quotes, null, null, null, null, null, null,
+            var userTime = Substitute.For<Common.Domain.Time.IUserTimeService>();
+            userTime.UtcToUserTime(Arg.Any<DateTime>()).Returns(call => call.Arg<DateTime>());
+            var tradeServices = new TradeServices(trading, quotes, userTime, null, navigation, null, null, null, null, null, null, null, null, null, null,
+                new Mobile.ViewModels.Services.AssetClass.AssetClassSettingsService(Substitute.For<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>()), null, null);
+            var symbolServices = new SymbolOverviewServices(null, null, null, null, null, null, null, null, navigation, null, quotes, tradeServices, null, null, null, null, null,
                 Substitute.For<IQuickTradeSettingsService>(), null, null, null);
             var feed = new BlotterAppViewModel(repository, new BlotterItemViewModelFactory(navigation, Substitute.For<IFollowerRepository>(), null, null,
                 Substitute.For<IBlotterSymbolValueFormatterService>(), symbolServices), navigation);
