@@ -1,5 +1,6 @@
 // Stand-in for the broker's symbols and price feed: the symbols every account offers, their prices moving a little each second, and
-// the ticks of those moves (a day before the start walked back from the first prices, then each move), in memory.
+// the ticks of those moves (a day before the start walked back from the first prices, then each move) and the trend bars made of them
+// (walked back before them), in memory.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -84,42 +85,51 @@ namespace TradingServer
 
         /// <summary>
         /// The last <paramref name="count"/> bars of <paramref name="periodMinutes"/> minutes of a symbol, oldest first, the last one
-        /// ending at its current bid: a walk back from that price, the same for a symbol and period every time. With
-        /// <paramref name="toMs"/>, the <paramref name="count"/> bars opened before it, as far back as the walk goes (10000 bars).
+        /// ending at its current bid. Where the symbol has ticks a bar is made of its ticks (their first, highest, lowest and last bid
+        /// and their number; with none it stays at the bid before it); before them a walk back from the first tick's bid, the same
+        /// for a symbol and period whichever bars are asked for. With <paramref name="toMs"/>, the <paramref name="count"/> bars
+        /// opened before it, as far back as 10000 bars.
         /// </summary>
         public JsonObject GetTrendBars(string symbolName, int periodMinutes, int count, long? toMs = null)
         {
             lock (_sync)
             {
+                MoveToNow();
                 Instrument instrument = _instruments.FirstOrDefault(i => i.Name == symbolName) ?? throw new RequestFailedException("UnknownSymbol", "The symbol is not offered");
                 periodMinutes = Math.Clamp(periodMinutes, 1, 43200);
                 count = Math.Clamp(count, 1, 1000);
                 var random = new Random(symbolName.Aggregate(periodMinutes, (hash, c) => hash * 31 + c));
                 decimal step = instrument.Step * (decimal)Math.Max(1, Math.Sqrt(periodMinutes)) * 3;
-                DateTime lastOpen = new DateTime(DateTime.UtcNow.Ticks / TimeSpan.FromMinutes(periodMinutes).Ticks * TimeSpan.FromMinutes(periodMinutes).Ticks, DateTimeKind.Utc);
-                int newer = toMs == null ? 0 : Math.Max(0, (int)Math.Min(HistoryBars, Math.Floor((lastOpen - DateTimeOffset.FromUnixTimeMilliseconds(toMs.Value).UtcDateTime).TotalMinutes / periodMinutes) + 1));
-                count = Math.Min(count, HistoryBars - newer);
-                var bars = new JsonNode[count];
-                decimal close = instrument.Bid;
-                for (int i = count + newer - 1; i >= 0; i--)
+                long period = TimeSpan.FromMinutes(periodMinutes).Ticks;
+                long lastOpen = DateTime.UtcNow.Ticks / period * period;
+                long end = toMs == null ? lastOpen : Math.Min(lastOpen, (DateTimeOffset.FromUnixTimeMilliseconds(toMs.Value).UtcDateTime.Ticks - 1) / period * period);
+                long oldest = Math.Max(lastOpen - (HistoryBars - 1) * period, end - (count - 1) * period);
+                var bars = new JsonNode[Math.Max(0, (end - oldest) / period + 1)];
+                (long Time, decimal Bid) first = instrument.Ticks[0];
+                long firstTickOpen = first.Time / period * period;
+                decimal close = first.Bid;
+                for (long openTime = firstTickOpen - period; openTime >= oldest; openTime -= period)
                 {
                     decimal open = Math.Max(instrument.Step, close + step * random.Next(-5, 6) / 5);
                     decimal high = Math.Max(open, close) + step * random.Next(0, 4) / 5;
                     decimal low = Math.Max(instrument.Step, Math.Min(open, close) - step * random.Next(0, 4) / 5);
-                    if (i < count)
+                    int volume = random.Next(10, 500);
+                    if (openTime <= end)
                     {
-                        bars[i] = new JsonObject
-                        {
-                            ["openTime"] = new DateTimeOffset(lastOpen.AddMinutes(-(double)periodMinutes * (count + newer - 1 - i))).ToUnixTimeMilliseconds(),
-                            ["open"] = Math.Round(open, instrument.Digits),
-                            ["high"] = Math.Round(high, instrument.Digits),
-                            ["low"] = Math.Round(low, instrument.Digits),
-                            ["close"] = Math.Round(close, instrument.Digits),
-                            ["volume"] = random.Next(10, 500)
-                        };
+                        bars[(openTime - oldest) / period] = Bar(instrument, openTime, open, high, low, close, volume);
                     }
 
                     close = open;
+                }
+
+                long from = Math.Max(firstTickOpen, oldest);
+                ILookup<long, decimal> ticks = instrument.Ticks.Where(t => t.Time >= from && t.Time < end + period).ToLookup(t => t.Time / period * period, t => t.Bid);
+                decimal bid = instrument.Ticks.TakeWhile(t => t.Time < from).Select(t => t.Bid).DefaultIfEmpty(first.Bid).Last();
+                for (long openTime = from; openTime <= end; openTime += period)
+                {
+                    decimal[] bids = ticks[openTime].DefaultIfEmpty(bid).ToArray();
+                    bars[(openTime - oldest) / period] = Bar(instrument, openTime, bids[0], bids.Max(), bids.Min(), bids[^1], ticks[openTime].Count());
+                    bid = bids[^1];
                 }
 
                 return new JsonObject { ["trendBars"] = new JsonArray(bars) };
@@ -147,6 +157,19 @@ namespace TradingServer
         public bool Offers(string symbolName)
         {
             return _instruments.Any(i => i.Name == symbolName);
+        }
+
+        private static JsonObject Bar(Instrument instrument, long openTime, decimal open, decimal high, decimal low, decimal close, int volume)
+        {
+            return new JsonObject
+            {
+                ["openTime"] = new DateTimeOffset(openTime, TimeSpan.Zero).ToUnixTimeMilliseconds(),
+                ["open"] = Math.Round(open, instrument.Digits),
+                ["high"] = Math.Round(high, instrument.Digits),
+                ["low"] = Math.Round(low, instrument.Digits),
+                ["close"] = Math.Round(close, instrument.Digits),
+                ["volume"] = volume
+            };
         }
 
         private void MoveToNow()
