@@ -178,13 +178,6 @@ namespace Mobile.ViewModels.Chart.Panels
             return minMax;
         }
 
-        private void ScrollToTheEnd()
-        {
-            int recordCount = ChartContext.UIThreadDataManager.RecordCount;
-            double visibleBars = SizeProvider.Width / Math.Max(1, _chartContext.ZoomParameters.BarDistance);
-            ChangePosition(new ChartXCoordinate(Math.Max(0, recordCount - (int)visibleBars + 1), 0), CoercionMode.StayInMinMax);
-        }
-
         /// <summary>Moving averages are drawn over the bars; other indicators need panels of their own.</summary>
         private void OnIndicatorsChanged()
         {

@@ -126,9 +126,28 @@ namespace Mobile.ViewModels.Chart.Panels
 
         protected void RaiseRedrawRequired() => RedrawRequired?.Invoke();
 
+        /// <summary>Puts the last bar at the right edge.</summary>
+        protected void ScrollToTheEnd()
+        {
+            int recordCount = ChartContext.UIThreadDataManager.RecordCount;
+            double visibleBars = _sizeProvider.Width / Math.Max(1, _chartContext.ZoomParameters.BarDistance);
+            ChangePosition(new ChartXCoordinate(Math.Max(0, recordCount - (int)visibleBars + 1), 0), CoercionMode.StayInMinMax);
+        }
+
+        /// <summary>
+        /// The bars keep their place, but while the last bar is in view it stays at the right edge.
+        /// </summary>
         private void OnSizeChanged()
         {
-            ChangePosition(ChartContext.ViewPort.XCoordinate, CoercionMode.StayInMinMax);
+            if (ChartContext.ViewPort.MaxVisibleIndex >= ChartContext.UIThreadDataManager.RecordCount - 1)
+            {
+                ScrollToTheEnd();
+            }
+            else
+            {
+                ChangePosition(ChartContext.ViewPort.XCoordinate, CoercionMode.StayInMinMax);
+            }
+
             if (ScaleMode == ScaleMode.Manual && PanelContext.YTransformation is YTransformation manual)
             {
                 PanelContext.YTransformation = new YTransformation(manual.TopPrice, manual.PixelsPerPrice, _sizeProvider.Height);
