@@ -501,6 +501,7 @@ namespace Mobile.LocalizedStrings
         public static string ChartOption_Targets => ResourceManager.GetString("ChartOption_Targets", Culture);
         public static string ChartOption_PriceAlerts => ResourceManager.GetString("ChartOption_PriceAlerts", Culture);
         public static string ChartOption_ManualDrawingPlacement => ResourceManager.GetString("ChartOption_ManualDrawingPlacement", Culture);
+        public static string ChartOption_DarkTheme => ResourceManager.GetString("ChartOption_DarkTheme", Culture);
         public static string DrawingType_HorizontalLine => ResourceManager.GetString("DrawingType_HorizontalLine", Culture);
         public static string DrawingType_VerticalLine => ResourceManager.GetString("DrawingType_VerticalLine", Culture);
         public static string DrawingType_TrendLine => ResourceManager.GetString("DrawingType_TrendLine", Culture);

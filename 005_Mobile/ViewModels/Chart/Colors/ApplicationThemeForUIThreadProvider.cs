@@ -1,20 +1,19 @@
-using System;
-using Mobile.Infrastructure.PlatformSpecificSettings;
+using Mobile.ViewModels.Chart.Settings;
 
 namespace Mobile.ViewModels.Chart.Colors
 {
     /// <summary>
-    /// Reads the theme the user chose from the platform settings once; light when none was chosen.
+    /// The theme the user chose for the charts, as the chart settings keep it; light when none was chosen.
     /// </summary>
     public class ApplicationThemeForUIThreadProvider : IApplicationThemeForUIThreadProvider
     {
-        public const string ThemeKey = "ApplicationTheme";
+        private readonly IChartSettingsPersistenceService _chartSettings;
 
-        public ApplicationThemeForUIThreadProvider(IPlatformSpecificSettingsStorage settingsStorage)
+        public ApplicationThemeForUIThreadProvider(IChartSettingsPersistenceService chartSettings)
         {
-            Theme = Enum.TryParse(settingsStorage.GetString(ThemeKey), out Theme theme) ? theme : Theme.Light;
+            _chartSettings = chartSettings;
         }
 
-        public Theme Theme { get; }
+        public Theme Theme => _chartSettings.Theme;
     }
 }

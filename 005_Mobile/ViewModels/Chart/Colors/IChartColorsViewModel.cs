@@ -7,7 +7,7 @@ namespace Mobile.ViewModels.Chart.Colors
     /// </summary>
     public interface IChartColorsViewModel : INotifyPropertyChanged
     {
-        Theme Theme { get; }
+        Theme Theme { get; set; }
 
         IChartColorConfiguration Configuration { get; }
     }

@@ -1,3 +1,5 @@
+using Mobile.ViewModels.Chart.Colors;
+
 namespace Mobile.ViewModels.Chart.Settings
 {
     /// <summary>
@@ -7,5 +9,8 @@ namespace Mobile.ViewModels.Chart.Settings
     {
         /// <summary>Whether a drawing picked on the drawings screen is placed by tapping the chart.</summary>
         bool IsDrawingPlacedByTapOnChart { get; set; }
+
+        /// <summary>The theme the charts are drawn in; light until the user picks another.</summary>
+        Theme Theme { get; set; }
     }
 }

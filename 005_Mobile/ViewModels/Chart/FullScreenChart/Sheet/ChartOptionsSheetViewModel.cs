@@ -10,8 +10,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
 {
     /// <summary>
-    /// The chart's options as switches: what the chart shows (kept by the chart options) and whether drawings are placed by
-    /// tapping the chart. The theme follows the app's and is not switched here.
+    /// The chart's options as switches: what the chart shows (kept by the chart options), whether drawings are placed by
+    /// tapping the chart and whether the chart is dark (both kept by the chart settings).
     /// </summary>
     public sealed class ChartOptionsSheetViewModel : ViewModelBase, IChartOptionsSheetViewModel, IDisposable
     {
@@ -34,6 +34,8 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
             PriceAlertsOption = Create(ChartOption.PriceAlerts, MobileStrings.ChartOption_PriceAlerts);
             ManualDrawingPlacementOption = new ChartOptionSheetItemViewModel(colorsViewModel, MobileStrings.ChartOption_ManualDrawingPlacement,
                 () => settings.IsDrawingPlacedByTapOnChart, isOn => settings.IsDrawingPlacedByTapOnChart = isOn);
+            DarkThemeOption = new ChartOptionSheetItemViewModel(colorsViewModel, MobileStrings.ChartOption_DarkTheme,
+                () => settings.Theme == Theme.Dark, isOn => colorsViewModel.Theme = settings.Theme = isOn ? Theme.Dark : Theme.Light);
             _options.PropertyChanged += OnOptionsChanged;
         }
 
@@ -61,7 +63,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
 
         public IChartOptionSheetItemViewModel ManualDrawingPlacementOption { get; }
 
-        public IChartOptionSheetItemViewModel DarkThemeOption => null;
+        public IChartOptionSheetItemViewModel DarkThemeOption { get; }
 
         public bool IsManualDrawingPlacementOptionVisible => true;
 
