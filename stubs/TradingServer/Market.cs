@@ -219,7 +219,10 @@ namespace TradingServer
             /// <summary>Each move of the bid, oldest first.</summary>
             public List<(long Time, decimal Bid)> Ticks { get; } = new List<(long Time, decimal Bid)>();
 
-            /// <summary>The ticks of the day up to <paramref name="now"/>: a walk back from the bid, a move of up to a few steps a second.</summary>
+            /// <summary>
+            /// The ticks of the day up to <paramref name="now"/>: a walk back from the bid, a move of up to a few steps about once a
+            /// minute, as far in an hour as the walk of the hourly bars before them goes.
+            /// </summary>
             public void KeepPastDay(DateTime now)
             {
                 var random = new Random((int)Id);
@@ -227,7 +230,7 @@ namespace TradingServer
                 bids[0] = Bid;
                 for (int second = 1; second < bids.Length; second++)
                 {
-                    bids[second] = Math.Max(Step, bids[second - 1] - Step * random.Next(-3, 4));
+                    bids[second] = Math.Max(Step, bids[second - 1] - (random.Next(60) == 0 ? Step * random.Next(-3, 4) : 0));
                 }
 
                 for (int second = bids.Length - 1; second >= 0; second--)
