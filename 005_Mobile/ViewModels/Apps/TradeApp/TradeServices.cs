@@ -296,7 +296,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
                         },
                         () => Double(position),
                         () => _ = ClosePositionAsync(position, true)),
-                    new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, position.Volume,
+                    new ModifyPositionProtectTabViewModel(position.Symbol, position.TradeSide, position.EntryPrice, () => position.Volume,
                         position.TakeProfit, position.StopLoss, feed.Quotes, () => Balance, amount => InDepositCurrency(position.Symbol, amount),
                         (takeProfit, stopLoss, isTrailing) =>
                         {

@@ -20,7 +20,7 @@ namespace Mobile.ViewModels.Controls.Protections
         private readonly bool _isLoss;
         private readonly TradeSide _side;
         private readonly decimal _entryPrice;
-        private readonly decimal _volume;
+        private readonly Func<decimal> _volume;
         private readonly Func<decimal?> _currentPrice;
         private readonly Func<decimal?> _balance;
         private readonly Func<decimal, decimal?> _inDepositCurrency;
@@ -32,7 +32,7 @@ namespace Mobile.ViewModels.Controls.Protections
         private decimal _pipsValue;
 
         public ModifyPositionProtectionViewModel(
-            bool isLoss, TradeSide side, DigitsInfo digitsInfo, decimal entryPrice, decimal volume,
+            bool isLoss, TradeSide side, DigitsInfo digitsInfo, decimal entryPrice, Func<decimal> volume,
             decimal? price, decimal pipsDefaultValue, Func<decimal?> currentPrice, Func<decimal?> balance, Func<decimal, decimal?> inDepositCurrency)
         {
             _inDepositCurrency = inDepositCurrency;
@@ -138,7 +138,7 @@ namespace Mobile.ViewModels.Controls.Protections
                 return;
             }
 
-            decimal? profit = _inDepositCurrency((_side == TradeSide.Buy ? _price.Value - _entryPrice : _entryPrice - _price.Value) * _volume);
+            decimal? profit = _inDepositCurrency((_side == TradeSide.Buy ? _price.Value - _entryPrice : _entryPrice - _price.Value) * _volume());
             _profit.Value = profit?.ToString("+#,0.00;-#,0.00;0.00", CultureInfo.CurrentCulture) ?? "-";
             decimal? balance = _balance();
             _balancePercent.Value = balance > 0 ? profit / balance.Value * 100m : (decimal?)null;

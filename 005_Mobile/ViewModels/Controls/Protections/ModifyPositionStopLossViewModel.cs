@@ -28,7 +28,7 @@ namespace Mobile.ViewModels.Controls.Protections
         private bool _isGuaranteedStopLoss;
 
         public ModifyPositionStopLossViewModel(
-            TradeSide side, DigitsInfo digitsInfo, decimal entryPrice, decimal volume, decimal? price, decimal pipsDefaultValue,
+            TradeSide side, DigitsInfo digitsInfo, decimal entryPrice, Func<decimal> volume, decimal? price, decimal pipsDefaultValue,
             Func<decimal?> currentPrice, Func<decimal?> balance, Func<decimal, decimal?> inDepositCurrency, StopLossState stopLossState,
             GuaranteedStopLossState guaranteedState)
             : base(true, side, digitsInfo, entryPrice, volume, price, pipsDefaultValue, currentPrice, balance, inDepositCurrency)

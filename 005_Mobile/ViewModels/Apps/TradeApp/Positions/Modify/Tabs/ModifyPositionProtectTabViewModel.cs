@@ -24,7 +24,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
         private StickyButtonState _stickyButtonState;
 
         public ModifyPositionProtectTabViewModel(
-            ISymbol symbol, TradeSide side, decimal entryPrice, decimal volume, decimal? takeProfit, decimal? stopLoss,
+            ISymbol symbol, TradeSide side, decimal entryPrice, Func<decimal> volume, decimal? takeProfit, decimal? stopLoss,
             ISymbolQuotesViewModel quotes, Func<decimal?> balance, Func<decimal, decimal?> inDepositCurrency, Action<decimal?, decimal?, bool> apply)
         {
             var digits = symbol.GetDigitsInfo();
