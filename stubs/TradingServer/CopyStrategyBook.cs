@@ -12,6 +12,7 @@ namespace TradingServer
     /// whose price has moved <see cref="TargetSteps"/> steps its way or <see cref="StopSteps"/> steps against it is closed
     /// (its P&amp;L, in US dollars, goes into the balance and its deal is told to the caller) and a new one is opened at the
     /// market, the same way after a target, the other way after a stop. Deals before the server started are made up once.
+    /// The broker charges the strategy no swap or commission, as it charges none on the users' accounts.
     /// </summary>
     public sealed class CopyStrategyBook
     {
@@ -19,20 +20,26 @@ namespace TradingServer
         private const int StopSteps = 8;
 
         private readonly Market _market;
+        private readonly decimal _volumeFee;
         private readonly Dictionary<string, Instrument> _instruments = new Dictionary<string, Instrument>();
         private readonly List<Position> _positions = new List<Position>();
         private readonly List<JsonObject> _deals = new List<JsonObject>();
         private Dictionary<string, (decimal Bid, decimal Ask)> _quotes;
+        private long _lastPositionId;
 
-        public CopyStrategyBook(Market market, long strategyId, decimal balance, params (string SymbolName, int Volume)[] holdings)
+        /// <param name="volumeFee">What the strategy's copiers pay per million US dollars of volume copied.</param>
+        public CopyStrategyBook(Market market, long strategyId, decimal balance, decimal volumeFee, params (string SymbolName, int Volume)[] holdings)
         {
             _market = market;
+            _volumeFee = volumeFee;
+            _lastPositionId = strategyId * 1000000;
             foreach (JsonNode symbol in market.GetSymbols()["symbols"].AsArray())
             {
                 _instruments[(string)symbol["name"]] = new Instrument((string)symbol["baseAsset"], (int)symbol["digits"]);
             }
 
             Balance = balance;
+            ReadQuotes();
             var random = new Random((int)strategyId);
             DateTime closing = DateTime.UtcNow;
             for (int i = 0; i < 12; i++)
@@ -40,10 +47,9 @@ namespace TradingServer
                 closing = closing.AddHours(-random.Next(2, 48));
                 (string symbolName, int volume) = holdings[random.Next(holdings.Length)];
                 _deals.Add(Deal(symbolName, random.Next(2) == 0 ? "Buy" : "Sell", volume, Math.Round((decimal)(random.NextDouble() * 500 - 200), 2),
-                    closing.AddHours(-random.Next(1, 72)), closing));
+                    closing.AddHours(-random.Next(1, 72)), closing, BaseToUsd(symbolName, _quotes[symbolName].Bid)));
             }
 
-            ReadQuotes();
             foreach ((string symbolName, int volume) in holdings)
             {
                 Open(symbolName, random.Next(2) == 0 ? "Buy" : "Sell", volume);
@@ -71,7 +77,8 @@ namespace TradingServer
                 decimal profit = Profit(position);
                 _positions.Remove(position);
                 Balance += profit;
-                JsonObject deal = Deal(position.SymbolName, position.Side, position.Volume, profit, position.OpenTime, DateTime.UtcNow);
+                JsonObject deal = Deal(position.SymbolName, position.Side, position.Volume, profit, position.OpenTime, DateTime.UtcNow,
+                    BaseToUsd(position.SymbolName, Price(position, closing: true)));
                 _deals.Insert(0, deal);
                 closed(deal);
                 Open(position.SymbolName, steps > 0 ? position.Side : Opposite(position.Side), position.Volume);
@@ -84,18 +91,26 @@ namespace TradingServer
             {
                 ["positions"] = new JsonArray(_positions.Select(p => (JsonNode)new JsonObject
                 {
+                    ["id"] = p.Id,
                     ["symbolName"] = p.SymbolName,
                     ["tradeSide"] = p.Side,
                     ["volume"] = p.Volume,
                     ["entryPrice"] = p.EntryPrice,
                     ["profit"] = Profit(p),
-                    ["openTime"] = p.OpenTime
+                    ["openTime"] = p.OpenTime,
+                    ["swap"] = 0m,
+                    ["commission"] = 0m,
+                    ["mirroringCommission"] = -VolumeFee(p.Volume, BaseToUsd(p.SymbolName, Price(p, closing: true))),
+                    ["partnerCommission"] = 0m
                 }).ToArray()),
                 ["deals"] = new JsonArray(_deals.Select(d => (JsonNode)d.DeepClone()).ToArray()),
                 ["balance"] = Balance,
                 ["equity"] = Equity
             };
         }
+
+        /// <summary>The strategy's volume fee on a volume of the base asset worth the rate in US dollars, rounded to cents.</summary>
+        public decimal VolumeFee(decimal volume, decimal baseToUsdConversionRate) => Math.Round(_volumeFee * volume * baseToUsdConversionRate / 1000000, 2);
 
         private void ReadQuotes()
         {
@@ -104,7 +119,7 @@ namespace TradingServer
 
         private void Open(string symbolName, string side, int volume)
         {
-            var position = new Position(symbolName, side, volume, DateTime.UtcNow);
+            var position = new Position(++_lastPositionId, symbolName, side, volume, DateTime.UtcNow);
             position.EntryPrice = Price(position, closing: false);
             _positions.Add(position);
         }
@@ -124,11 +139,14 @@ namespace TradingServer
             return Math.Round(_instruments[position.SymbolName].BaseAsset == "USD" ? profit / price : profit, 2);
         }
 
+        /// <summary>What a volume of the symbol's base asset is worth in US dollars at the price: the price itself for a symbol quoted in dollars.</summary>
+        private decimal BaseToUsd(string symbolName, decimal price) => _instruments[symbolName].BaseAsset == "USD" ? 1 : price;
+
         private static int Sign(string side) => side == "Buy" ? 1 : -1;
 
         private static string Opposite(string side) => side == "Buy" ? "Sell" : "Buy";
 
-        private static JsonObject Deal(string symbolName, string side, int size, decimal netPL, DateTime openingTime, DateTime closingTime)
+        private static JsonObject Deal(string symbolName, string side, int size, decimal netPL, DateTime openingTime, DateTime closingTime, decimal baseToUsdConversionRate)
         {
             return new JsonObject
             {
@@ -137,7 +155,8 @@ namespace TradingServer
                 ["size"] = size,
                 ["netPL"] = netPL,
                 ["openingTime"] = openingTime,
-                ["closingTime"] = closingTime
+                ["closingTime"] = closingTime,
+                ["baseToUsdConversionRate"] = baseToUsdConversionRate
             };
         }
 
@@ -146,24 +165,27 @@ namespace TradingServer
             public Instrument(string baseAsset, int digits)
             {
                 BaseAsset = baseAsset;
-                Step = (decimal)Math.Pow(10, -digits) * (digits == 3 || digits == 5 ? 10 : 1);
+                Step = (decimal)Math.Pow(10, 1 - digits);
             }
 
             public string BaseAsset { get; }
 
-            /// <summary>The pip, as the market moves its prices by.</summary>
+            /// <summary>The pip: ten of the prices' last digit, as each symbol is quoted to a tenth of a pip (EURUSD's 0.0001, gold's 0.1).</summary>
             public decimal Step { get; }
         }
 
         private sealed class Position
         {
-            public Position(string symbolName, string side, int volume, DateTime openTime)
+            public Position(long id, string symbolName, string side, int volume, DateTime openTime)
             {
+                Id = id;
                 SymbolName = symbolName;
                 Side = side;
                 Volume = volume;
                 OpenTime = openTime;
             }
+
+            public long Id { get; }
 
             public string SymbolName { get; }
 

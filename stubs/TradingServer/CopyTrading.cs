@@ -11,14 +11,15 @@ namespace TradingServer
         private readonly UserDirectory _users;
         private readonly List<JsonObject> _strategies = new List<JsonObject>
         {
-            Strategy(1001, "Steady Trend", false, 0.2m, 0.02m, 100, 38.5m, 412, 1250000m, 420, 100m, 10m),
-            Strategy(1002, "Scalper EURUSD", true, 0.3m, 0m, 200, 12.1m, 57, 96000m, 75, 500m, 25m),
-            Strategy(1003, "Gold Swing", false, 0m, 0m, 50, 64.9m, 1290, 3100000m, 200, 1000m, 0m),
-            Strategy(1004, "Calm Carry", true, 0m, 0m, 30, -4.2m, 18, 21000m, 25, 50m, 0m)
+            Strategy(1001, "Steady Trend", false, 0.2m, 0.02m, 100, 38.5m, 412, 1530, 1250000m, 420, 100m, 10m),
+            Strategy(1002, "Scalper EURUSD", true, 0.3m, 0m, 200, 12.1m, 57, 210, 96000m, 75, 500m, 25m),
+            Strategy(1003, "Gold Swing", false, 0m, 0m, 50, 64.9m, 1290, 3870, 3100000m, 200, 1000m, 0m),
+            Strategy(1004, "Calm Carry", true, 0m, 0m, 30, -4.2m, 18, 44, 21000m, 25, 50m, 0m)
         };
         private readonly Dictionary<long, CopyStrategyBook> _books;
         private readonly Dictionary<long, List<Copying>> _copyings = new Dictionary<long, List<Copying>>();
         private readonly HashSet<long> _statementsByEmail = new HashSet<long>();
+        private readonly Dictionary<long, List<long>> _favorites = new Dictionary<long, List<long>>();
         private long _nextCopyingId = 9000001;
 
         public CopyTrading(UserDirectory users, Market market)
@@ -26,10 +27,10 @@ namespace TradingServer
             _users = users;
             _books = new Dictionary<long, CopyStrategyBook>
             {
-                [1001] = new CopyStrategyBook(market, 1001, 10000m, ("EURUSD", 100000), ("GBPUSD", 100000), ("USDJPY", 100000)),
-                [1002] = new CopyStrategyBook(market, 1002, 5000m, ("EURUSD", 200000)),
-                [1003] = new CopyStrategyBook(market, 1003, 25000m, ("XAUUSD", 1000)),
-                [1004] = new CopyStrategyBook(market, 1004, 8000m, ("USDCAD", 50000), ("USDCHF", 50000))
+                [1001] = new CopyStrategyBook(market, 1001, 10000m, 10m, ("EURUSD", 100000), ("GBPUSD", 100000), ("USDJPY", 100000)),
+                [1002] = new CopyStrategyBook(market, 1002, 5000m, 25m, ("EURUSD", 200000)),
+                [1003] = new CopyStrategyBook(market, 1003, 25000m, 0m, ("XAUUSD", 1000)),
+                [1004] = new CopyStrategyBook(market, 1004, 8000m, 0m, ("USDCAD", 50000), ("USDCHF", 50000))
             };
         }
 
@@ -114,14 +115,7 @@ namespace TradingServer
 
         public JsonObject StartCopying(string authToken, long strategyId, long accountId, decimal deposit, decimal equityStopLoss)
         {
-            JsonObject strategy = _strategies.FirstOrDefault(s => (long)s["id"] == strategyId)
-                ?? throw new RequestFailedException("StrategyNotFound", "No such strategy");
-            CheckAmount(deposit);
-            if (deposit < (decimal)strategy["minInvestment"])
-            {
-                throw new RequestFailedException("BelowMinInvestment", $"The strategy's minimum investment is {(decimal)strategy["minInvestment"]:0.00} USD");
-            }
-
+            JsonObject strategy = CheckInvestment(strategyId, deposit);
             lock (_copyings)
             {
                 Advance();
@@ -131,10 +125,10 @@ namespace TradingServer
                     throw new RequestFailedException("AlreadyCopied", "This account already copies the strategy");
                 }
 
-                var copying = new Copying(_nextCopyingId, strategyId, accountId, _books[strategyId]);
+                var copying = new Copying(_nextCopyingId, strategyId, accountId, _books[strategyId], (decimal)strategy["performanceFee"], (decimal)strategy["managementFee"]);
                 copying.Move(deposit);
                 copying.EquityStopLoss = ThresholdOrNull(equityStopLoss, copying);
-                _users.MoveCopyFunds(authToken, accountId, deposit);
+                _users.MoveCopyFunds(_users.UserIdOf(authToken), accountId, deposit);
                 _nextCopyingId++;
                 copyings.Add(copying);
                 return new JsonObject { ["followerId"] = copying.Id };
@@ -149,31 +143,36 @@ namespace TradingServer
                 Copying copying = Find(authToken, followerId);
                 if (!copying.IsStopped)
                 {
-                    decimal equity = copying.Equity;
-                    _users.MoveCopyFunds(authToken, copying.AccountId, -equity);
-                    copying.Move(-equity);
-                    copying.IsStopped = true;
+                    Stop(_users.UserIdOf(authToken), copying);
                 }
             }
         }
 
-        public void RestartCopying(string authToken, long followerId, long accountId, decimal equityStopLoss)
+        /// <summary>Starts a stopped copying again from the account with the deposit, which must reach the strategy's minimum investment.</summary>
+        public void RestartCopying(string authToken, long followerId, long accountId, decimal deposit, decimal equityStopLoss)
         {
             lock (_copyings)
             {
+                Advance();
                 Copying copying = Find(authToken, followerId);
                 if (!copying.IsStopped)
                 {
                     throw new RequestFailedException("NotStopped", "The copying is running");
                 }
 
+                CheckInvestment(copying.StrategyId, deposit);
+                _users.MoveCopyFunds(_users.UserIdOf(authToken), accountId, deposit);
+                copying.Move(deposit);
                 copying.AccountId = accountId;
                 copying.IsStopped = false;
                 copying.EquityStopLoss = null;
             }
         }
 
-        /// <summary>Moves an amount from the parent account into the copying (a negative amount takes it back).</summary>
+        /// <summary>
+        /// Moves an amount from the parent account into the copying (a negative amount takes it back, less the fees it is
+        /// charged).
+        /// </summary>
         public void ChangeFunds(string authToken, long followerId, decimal amount)
         {
             CheckAmount(System.Math.Abs(amount));
@@ -186,8 +185,25 @@ namespace TradingServer
                     throw new RequestFailedException("NotEnoughMoney", "The amount is more than the copying holds");
                 }
 
-                _users.MoveCopyFunds(authToken, copying.AccountId, amount);
+                if (amount > 0)
+                {
+                    CheckEquity(_books[copying.StrategyId]);
+                }
+
+                (decimal performance, decimal management) = copying.FeesOn(-amount);
+                _users.MoveCopyFunds(_users.UserIdOf(authToken), copying.AccountId, amount + performance + management);
                 copying.Move(amount);
+            }
+        }
+
+        /// <summary>The performance and management fees a withdrawal of the amount from the copying would be charged.</summary>
+        public JsonObject GetCopyingFees(string authToken, long followerId, decimal amount)
+        {
+            lock (_copyings)
+            {
+                Advance();
+                (decimal performance, decimal management) = Find(authToken, followerId).FeesOn(amount);
+                return new JsonObject { ["performanceFee"] = performance, ["managementFee"] = management };
             }
         }
 
@@ -234,9 +250,33 @@ namespace TradingServer
             }
         }
 
+        /// <summary>The ids of the strategies the user marked as favourite, in the order they were marked.</summary>
+        public JsonObject GetFavoriteStrategies(string authToken)
+        {
+            lock (_copyings)
+            {
+                return new JsonObject { ["strategyProviderIds"] = new JsonArray(FavoritesOf(authToken).Select(id => (JsonNode)id).ToArray()) };
+            }
+        }
+
+        public JsonObject SetFavoriteStrategy(string authToken, long strategyId, bool isFavorite)
+        {
+            lock (_copyings)
+            {
+                List<long> favorites = FavoritesOf(authToken);
+                favorites.Remove(strategyId);
+                if (isFavorite)
+                {
+                    favorites.Add(_strategies.Any(s => (long)s["id"] == strategyId) ? strategyId : throw new RequestFailedException("StrategyNotFound", "No such strategy"));
+                }
+
+                return GetFavoriteStrategies(authToken);
+            }
+        }
+
         /// <summary>
         /// Moves the strategies' trading on to the market's quotes: each deal a strategy closes is copied into its running
-        /// copyings, and each running copying notes its equity.
+        /// copyings, each running copying notes its equity, and one whose equity fell to its equity stop loss is stopped.
         /// </summary>
         private void Advance()
         {
@@ -247,6 +287,47 @@ namespace TradingServer
             }
 
             running.ForEach(c => c.Sample());
+            foreach (KeyValuePair<long, List<Copying>> user in _copyings)
+            {
+                foreach (Copying copying in user.Value.Where(c => !c.IsStopped && c.Equity <= c.EquityStopLoss))
+                {
+                    Stop(user.Key, copying);
+                }
+            }
+        }
+
+        /// <summary>Moves the copying's equity, less the fees it is charged, back to its parent account and stops it.</summary>
+        private void Stop(long userId, Copying copying)
+        {
+            decimal equity = copying.Equity;
+            (decimal performance, decimal management) = copying.FeesOn(equity);
+            _users.MoveCopyFunds(userId, copying.AccountId, performance + management - equity);
+            copying.Move(-equity);
+            copying.IsStopped = true;
+        }
+
+        /// <summary>Refuses a deposit that is no amount, is below the strategy's minimum investment, or buys no share of a strategy with no equity.</summary>
+        private JsonObject CheckInvestment(long strategyId, decimal deposit)
+        {
+            JsonObject strategy = _strategies.FirstOrDefault(s => (long)s["id"] == strategyId)
+                ?? throw new RequestFailedException("StrategyNotFound", "No such strategy");
+            CheckAmount(deposit);
+            if (deposit < (decimal)strategy["minInvestment"])
+            {
+                throw new RequestFailedException("BelowMinInvestment", $"The strategy's minimum investment is {(decimal)strategy["minInvestment"]:0.00} USD");
+            }
+
+            CheckEquity(_books[strategyId]);
+            return strategy;
+        }
+
+        /// <summary>A copying's share is bought at the strategy's equity, so none is sold while the strategy has none.</summary>
+        private static void CheckEquity(CopyStrategyBook book)
+        {
+            if (book.Equity <= 0)
+            {
+                throw new RequestFailedException("StrategyOutOfFunds", "The strategy has no equity to invest in");
+            }
         }
 
         private static decimal? ThresholdOrNull(decimal threshold, Copying copying)
@@ -273,6 +354,17 @@ namespace TradingServer
                 ?? throw new RequestFailedException("FollowerNotFound", "No such copying");
         }
 
+        private List<long> FavoritesOf(string authToken)
+        {
+            long userId = _users.UserIdOf(authToken);
+            if (!_favorites.TryGetValue(userId, out List<long> favorites))
+            {
+                _favorites[userId] = favorites = new List<long>();
+            }
+
+            return favorites;
+        }
+
         private List<Copying> CopyingsOf(string authToken)
         {
             long userId = _users.UserIdOf(authToken);
@@ -284,11 +376,12 @@ namespace TradingServer
             return copyings;
         }
 
+        /// <param name="allTimeFollowersCount">How many copiers the strategy has had since it started.</param>
         /// <param name="ageDays">How many days ago the strategy started.</param>
         /// <param name="minInvestment">The least amount a copying may start with, in the strategy's deposit currency (US dollars).</param>
         /// <param name="volumeFee">What a copier pays the provider per million US dollars of volume copied.</param>
         private static JsonObject Strategy(long id, string name, bool isLive, decimal performanceFee, decimal managementFee, int leverage, decimal allTimeRoi, int followersCount,
-            decimal fundsInManagement, int ageDays, decimal minInvestment, decimal volumeFee)
+            int allTimeFollowersCount, decimal fundsInManagement, int ageDays, decimal minInvestment, decimal volumeFee)
         {
             return new JsonObject
             {
@@ -304,6 +397,7 @@ namespace TradingServer
                 ["leverage"] = leverage,
                 ["allTimeRoi"] = allTimeRoi,
                 ["followersCount"] = followersCount,
+                ["allTimeFollowersCount"] = allTimeFollowersCount,
                 ["fundsInManagement"] = fundsInManagement,
                 ["creationTime"] = DateTime.UtcNow.Date.AddDays(-ageDays),
                 ["minInvestment"] = minInvestment,
@@ -318,19 +412,31 @@ namespace TradingServer
 
         /// <summary>
         /// A copying holds a share of its strategy's equity, so its equity follows the strategy's P&amp;L in proportion to what
-        /// it invested: money moved in buys share at the strategy's equity of that moment, money moved out sells it.
+        /// it invested: money moved in buys share at the strategy's equity of that moment, money moved out sells it. It pays
+        /// the strategy's fees: the volume fee on each deal copied, and, on money moved out, the performance fee on the profit
+        /// above its high-water mark (what was moved in, lessened in proportion as money is moved out) and the management fee
+        /// accrued on its equity, each in the part of the copying that leaves.
         /// </summary>
         private sealed class Copying
         {
             private readonly CopyStrategyBook _book;
+            private readonly decimal _performanceFee;
+            private readonly decimal _managementFee;
             private decimal _share;
+            private decimal _highWaterMark;
+            private decimal _managementFeeDue;
+            private DateTime _accruedUntil = DateTime.UtcNow;
 
-            public Copying(long id, long strategyId, long accountId, CopyStrategyBook book)
+            /// <param name="performanceFee">The share of the new profit the provider takes, as a rate.</param>
+            /// <param name="managementFee">The yearly share of the equity the provider takes, as a rate.</param>
+            public Copying(long id, long strategyId, long accountId, CopyStrategyBook book, decimal performanceFee, decimal managementFee)
             {
                 Id = id;
                 StrategyId = strategyId;
                 AccountId = accountId;
                 _book = book;
+                _performanceFee = performanceFee;
+                _managementFee = managementFee;
             }
 
             public long Id { get; }
@@ -352,29 +458,46 @@ namespace TradingServer
             /// <summary>Moves an amount into the copying (out of it when negative), noting its equity before the move.</summary>
             public void Move(decimal amount)
             {
+                Accrue();
                 decimal equity = Equity;
                 History.Add(new JsonObject { ["dateTime"] = DateTime.UtcNow, ["equity"] = equity, ["transfer"] = amount });
+                decimal kept = amount < 0 && equity > 0 ? Math.Max(0, 1 + amount / equity) : 1;
+                _highWaterMark = _highWaterMark * kept + Math.Max(0, amount);
+                _managementFeeDue *= kept;
                 _share = equity + amount <= 0 ? 0 : _share + amount / _book.Equity;
+            }
+
+            /// <summary>The performance and management fees charged on moving the amount out, in US dollars.</summary>
+            public (decimal Performance, decimal Management) FeesOn(decimal amount)
+            {
+                decimal equity = Equity;
+                decimal part = equity > 0 ? Math.Min(1, Math.Max(0, amount) / equity) : 0;
+                return (Math.Round(Math.Max(0, equity - _highWaterMark) * part * _performanceFee, 2), Math.Round(_managementFeeDue * part, 2));
             }
 
             /// <summary>Notes the equity, at most once a second.</summary>
             public void Sample()
             {
+                Accrue();
                 if ((DateTime)History[History.Count - 1]["dateTime"] <= DateTime.UtcNow.AddSeconds(-1))
                 {
                     History.Add(new JsonObject { ["dateTime"] = DateTime.UtcNow, ["equity"] = Equity, ["transfer"] = 0m });
                 }
             }
 
-            /// <summary>Takes the copying's share of a deal its strategy closed.</summary>
+            /// <summary>Takes the copying's share of a deal its strategy closed, and pays its volume fee out of the copying.</summary>
             public void Copy(JsonObject deal)
             {
                 if (_share > 0)
                 {
                     JsonObject copied = (JsonObject)deal.DeepClone();
-                    copied["size"] = Math.Round((int)deal["size"] * _share);
-                    copied["netPL"] = Math.Round((decimal)deal["netPL"] * _share, 2);
+                    decimal size = Math.Round((int)deal["size"] * _share);
+                    decimal fee = _book.VolumeFee(size, (decimal)deal["baseToUsdConversionRate"]);
+                    copied["size"] = size;
+                    copied["commission"] = -fee;
+                    copied["netPL"] = Math.Round((decimal)deal["netPL"] * _share, 2) - fee;
                     Deals.Insert(0, copied);
+                    _share = _book.Equity > 0 ? Math.Max(0, _share - fee / _book.Equity) : _share;
                 }
             }
 
@@ -389,6 +512,14 @@ namespace TradingServer
                     ["equityStopLoss"] = EquityStopLoss,
                     ["isStopped"] = IsStopped
                 };
+            }
+
+            /// <summary>Adds the management fee on the equity since the last time.</summary>
+            private void Accrue()
+            {
+                DateTime now = DateTime.UtcNow;
+                _managementFeeDue += Math.Max(0, Equity) * _managementFee * (decimal)(now - _accruedUntil).TotalDays / 365;
+                _accruedUntil = now;
             }
         }
     }

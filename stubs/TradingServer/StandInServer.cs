@@ -226,12 +226,19 @@ namespace TradingServer
                     _feedEvents.CopyingStopped((string)payload["authToken"], (long?)payload["followerId"] ?? 0);
                     return new JsonObject();
                 case "RestartCopying":
-                    _copy.RestartCopying((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (long?)payload["accountId"] ?? 0, (decimal?)payload["equityStopLoss"] ?? 0);
+                    _copy.RestartCopying((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (long?)payload["accountId"] ?? 0, (decimal?)payload["deposit"] ?? 0,
+                                         (decimal?)payload["equityStopLoss"] ?? 0);
                     _feedEvents.CopyingRestarted((string)payload["authToken"], (long?)payload["followerId"] ?? 0);
                     return new JsonObject();
                 case "ChangeCopyingFunds":
                     _copy.ChangeFunds((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (decimal?)payload["amount"] ?? 0);
                     return new JsonObject();
+                case "GetCopyingFees":
+                    return _copy.GetCopyingFees((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (decimal?)payload["amount"] ?? 0);
+                case "GetFavoriteStrategies":
+                    return _copy.GetFavoriteStrategies((string)payload["authToken"]);
+                case "SetFavoriteStrategy":
+                    return _copy.SetFavoriteStrategy((string)payload["authToken"], (long?)payload["strategyProviderId"] ?? 0, (bool?)payload["isFavorite"] ?? false);
                 case "SetEquityStopLoss":
                     return _copy.SetEquityStopLoss((string)payload["authToken"], (long?)payload["followerId"] ?? 0, (decimal?)payload["equityStopLoss"]);
                 case "GetSymbols":

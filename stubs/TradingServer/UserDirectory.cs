@@ -224,11 +224,11 @@ namespace TradingServer
         }
 
         /// <summary>Takes an amount from the account into a copying (a negative amount gives it back).</summary>
-        public void MoveCopyFunds(string authToken, long accountId, decimal amount)
+        public void MoveCopyFunds(long userId, long accountId, decimal amount)
         {
             lock (_sync)
             {
-                Account account = SessionOf(authToken).User.Accounts.FirstOrDefault(a => a.Id == accountId)
+                Account account = _users.First(u => u.Id == userId).Accounts.FirstOrDefault(a => a.Id == accountId)
                     ?? throw new RequestFailedException("AccountNotFound", "No such trading account");
                 if (amount > account.Balance)
                 {
