@@ -39,11 +39,11 @@ namespace Common.Domain.Copy.Followers.CopyingManagement
             return result.Succeed;
         }
 
-        public async Task<RestartCopyingResult> SendRestartCopyingAsync(IFollower follower, ICIdTraderAccount cIdTraderAccount, decimal equityStopLoss,
+        public async Task<RestartCopyingResult> SendRestartCopyingAsync(IFollower follower, ICIdTraderAccount cIdTraderAccount, decimal deposit, decimal equityStopLoss,
             IPublicCancellationToken cancellationToken)
         {
             RequestResult<JsonElement> result = await _connection.SendAsync("RestartCopying",
-                new { followerId = follower.Id, accountId = cIdTraderAccount.CtidTraderAccountId, equityStopLoss }, cancellationToken);
+                new { followerId = follower.Id, accountId = cIdTraderAccount.CtidTraderAccountId, deposit, equityStopLoss }, cancellationToken);
             return result.Succeed ? RestartCopyingResult.Success : new RestartCopyingResult(result.Error);
         }
     }

@@ -63,12 +63,13 @@ namespace Common.Domain.Copy.Followers.CopyingManagement
 
         public async Task<RestartCopyingResult> RestartCopyingAsync(IFollower follower,
             ICIdTraderAccount cIdTraderAccount,
+            decimal deposit,
             decimal equityStopLoss,
             IPublicCancellationToken cancellationToken)
         {
             await _copyingManagementRequestService.ReadyAsync(cancellationToken);
 
-            RestartCopyingResult result = await _copyingManagementRequestService.SendRestartCopyingAsync(follower, cIdTraderAccount, equityStopLoss, cancellationToken);
+            RestartCopyingResult result = await _copyingManagementRequestService.SendRestartCopyingAsync(follower, cIdTraderAccount, deposit, equityStopLoss, cancellationToken);
             // A restart notification carries only the follower id, without the new floor.
             if (result.Succeed)
             {

@@ -18,7 +18,7 @@ namespace Common.Domain.Copy.Followers.CopyingManagement
 
         Task<bool> SendStopCopyingAsync(IFollower follower, IPublicCancellationToken cancellationToken);
 
-        Task<RestartCopyingResult> SendRestartCopyingAsync(IFollower follower, ICIdTraderAccount cIdTraderAccount, decimal equityStopLoss,
+        Task<RestartCopyingResult> SendRestartCopyingAsync(IFollower follower, ICIdTraderAccount cIdTraderAccount, decimal deposit, decimal equityStopLoss,
             IPublicCancellationToken cancellationToken);
     }
 }

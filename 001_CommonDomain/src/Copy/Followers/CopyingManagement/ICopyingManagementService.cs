@@ -14,7 +14,8 @@ namespace Common.Domain.Copy.Followers.CopyingManagement
 
         Task<bool> StopCopyingAsync(IFollower follower, IPublicCancellationToken cancellationToken);
 
-        Task<RestartCopyingResult> RestartCopyingAsync(IFollower follower, ICIdTraderAccount cIdTraderAccount, decimal equityStopLoss,
+        /// <summary>Starts the stopped copying again from the account with the deposit.</summary>
+        Task<RestartCopyingResult> RestartCopyingAsync(IFollower follower, ICIdTraderAccount cIdTraderAccount, decimal deposit, decimal equityStopLoss,
             IPublicCancellationToken cancellationToken);
     }
 }

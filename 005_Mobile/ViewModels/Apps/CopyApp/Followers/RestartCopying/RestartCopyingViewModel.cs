@@ -7,7 +7,6 @@ using Common.Domain.Copy.Followers;
 using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying;
 using Common.Domain.Copy.Followers.CopyingManagement.RestartCopying.Validation;
 using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
-using Common.Domain.Copy.Followers.FundsManagement;
 using Common.Domain.Copy.StrategyProviders;
 using Core.Container;
 using Core.Container.Attributes;
@@ -20,8 +19,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.RestartCopying
 {
     /// <summary>
-    /// Restarts a stopped copying from the chosen parent account, then adds the typed amount when
-    /// there is one; allowed only while the copying rules pass.
+    /// Restarts a stopped copying from the chosen parent account with the typed amount; allowed only while the copying
+    /// rules pass, the account's balance covers the amount and the amount reaches the strategy's minimum investment.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(RestartCopyingViewModel))]
     public sealed class RestartCopyingViewModel : FollowerFundsViewModelBase, IRestartCopyingViewModel
@@ -55,7 +54,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.RestartCopying
 
         public IMobileCommand OpenAmountTooltipCommand { get; }
 
-        protected override bool CanSend => _rules.CanStartCopy && !Errors.HasErrors;
+        protected override bool CanSend => Amount > 0 && _rules.CanStartCopy && !Errors.HasErrors;
 
         public override void Dispose()
         {
@@ -68,27 +67,23 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.RestartCopying
             decimal? balance = Selector.SelectedAccount?.Account.Balance;
             return amount < 0 || balance.HasValue && amount > balance.Value
                 ? string.Format(MobileStrings.Copy_AddFunds_AvailableFundsTemplate, AvailableFundsString)
-                : null;
+                : amount > 0 && amount < Follower.StrategyProvider.MinInvestment
+                    ? $"{MobileStrings.Copy_MinimumInvestment}: {FeesViewModel.MinInvestmentString}"
+                    : null;
         }
 
         protected override async Task<Error> SendAsync(decimal amount, IPublicCancellationToken cancellationToken)
         {
             ICIdTraderAccount account = Selector.SelectedAccount?.Account;
             RestartCopyingResult result = await Services.CopyingManagementService.RestartCopyingAsync(
-                Follower, account, Follower.EquityStopLossThreshold ?? 0, cancellationToken);
+                Follower, account, amount, Follower.EquityStopLossThreshold ?? 0, cancellationToken);
             if (!result.Succeed)
             {
                 return result.Error ?? new Error(nameof(RestartCopyingResult));
             }
 
             Services.StatusTracker.Set(Follower.Id, CopyingStatus.Replicating);
-            if (amount <= 0)
-            {
-                return null;
-            }
-
-            DepositInvestmentResult deposit = await Services.FundsManagementService.AddFundsAsync(Follower, amount, cancellationToken);
-            return deposit.Succeed ? null : deposit.Error ?? new Error(nameof(DepositInvestmentResult));
+            return null;
         }
 
         protected override IAnalyticEvent Sent(decimal amount, IStrategyProvider s, decimal equity)
