@@ -35,6 +35,12 @@ namespace Common.Domain.Copy.Followers.FundsManagement
             return result.Succeed ? new WithdrawInvestmentResult() : new WithdrawInvestmentResult(result.Error);
         }
 
+        public async Task<(decimal Performance, decimal Management)?> SendFeesRequestAsync(IFollower follower, decimal amount, IPublicCancellationToken cancellationToken)
+        {
+            RequestResult<JsonElement> result = await _connection.SendAsync("GetCopyingFees", new { followerId = follower.Id, amount }, cancellationToken);
+            return result.Succeed ? (result.Response.GetProperty("performanceFee").GetDecimal(), result.Response.GetProperty("managementFee").GetDecimal()) : null;
+        }
+
         private async Task<RequestResult<JsonElement>> ChangeFundsAsync(IFollower follower, decimal amount, IPublicCancellationToken cancellationToken)
         {
             RequestResult<JsonElement> result = await _connection.SendAsync("ChangeCopyingFunds", new { followerId = follower.Id, amount }, cancellationToken);

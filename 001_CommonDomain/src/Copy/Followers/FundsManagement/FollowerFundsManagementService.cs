@@ -74,5 +74,10 @@ namespace Common.Domain.Copy.Followers.FundsManagement
 
             return result;
         }
+
+        public Task<(decimal Performance, decimal Management)?> CalculateFeesAsync(IFollower follower, decimal amount, IPublicCancellationToken cancellationToken)
+        {
+            return _followerFundsManagementRequestService.SendFeesRequestAsync(follower, amount, cancellationToken);
+        }
     }
 }

@@ -9,5 +9,8 @@ namespace Common.Domain.Copy.Followers.FundsManagement
         Task<DepositInvestmentResult> SendAddFundsRequestAsync(IFollower follower, decimal amount, IPublicCancellationToken cancellationToken);
 
         Task<WithdrawInvestmentResult> SendRemoveFundsRequestAsync(IFollower follower, decimal amount, IPublicCancellationToken cancellationToken);
+
+        /// <summary>The fees the server would charge a withdrawal of the amount; null when it could not be asked.</summary>
+        Task<(decimal Performance, decimal Management)?> SendFeesRequestAsync(IFollower follower, decimal amount, IPublicCancellationToken cancellationToken);
     }
 }

@@ -17,5 +17,10 @@ namespace Common.Domain.Copy.Followers.FundsManagement
         /// Clears the equity floor first when the withdrawal would breach it.
         /// </summary>
         Task<WithdrawInvestmentResult> RemoveFundsAsync(IFollower follower, decimal amount, IPublicCancellationToken cancellationToken);
+
+        /// <summary>
+        /// The performance and management fees a withdrawal of the amount is charged; null when the server could not be asked.
+        /// </summary>
+        Task<(decimal Performance, decimal Management)?> CalculateFeesAsync(IFollower follower, decimal amount, IPublicCancellationToken cancellationToken);
     }
 }

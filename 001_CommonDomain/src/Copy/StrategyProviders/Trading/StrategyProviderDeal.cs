@@ -19,5 +19,11 @@ namespace Common.Domain.Copy.StrategyProviders.Trading
         public DateTime? OpeningTime { get; set; }
 
         public DateTime? ClosingTime { get; set; }
+
+        /// <summary>What a unit of the symbol's base asset was worth in US dollars when the deal closed.</summary>
+        public decimal BaseToUsdConversionRate { get; set; }
+
+        /// <summary>The commission the deal was charged (negative), in the deposit currency.</summary>
+        public decimal Commission { get; set; }
     }
 }

@@ -39,7 +39,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.TradeStatistics
             ProfitFactorFormatted = grossLoss == 0 ? "-" : (_results.Where(r => r > 0).Sum() / grossLoss).ToString("0.00", CultureInfo.CurrentCulture);
             TimeSpan[] durations = deals.Where(d => d.OpeningTime != null && d.ClosingTime != null).Select(d => d.ClosingTime.Value - d.OpeningTime.Value).ToArray();
             AverageTradeDuration = durations.Length == 0 ? "-" : TimeSpan.FromTicks((long)durations.Average(t => t.Ticks)).ToString(@"d\d\ hh\h\ mm\m", CultureInfo.InvariantCulture);
-            UsdVolumeTraded = deals.Sum(d => d.Size).ToString("N0", CultureInfo.CurrentCulture);
+            UsdVolumeTraded = deals.Sum(d => d.Size * d.BaseToUsdConversionRate).ToString("N0", CultureInfo.CurrentCulture);
+            CommissionFormatted = Format(deals.Sum(d => d.Commission));
         }
 
         public string StatisticPeriodLabel { get; }
@@ -70,7 +71,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.TradeStatistics
 
         public string ProfitFactorFormatted { get; }
 
-        public string CommissionFormatted => Format(0);
+        /// <summary>The commissions the deals were charged (a copying's volume fees), negative.</summary>
+        public string CommissionFormatted { get; }
 
         public long TotalTrades { get; }
 

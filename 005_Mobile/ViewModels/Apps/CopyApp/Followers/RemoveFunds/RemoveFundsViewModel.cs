@@ -14,13 +14,15 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.RemoveFunds
 {
     /// <summary>
-    /// Moves funds from a copying back to its parent account, up to the copying's equity; warns when
-    /// the withdrawal switches the equity stop loss off.
+    /// Moves funds from a copying back to its parent account, up to the copying's equity; shows the fees the server
+    /// charges the amount and warns when the withdrawal switches the equity stop loss off.
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(RemoveFundsViewModel))]
     public sealed class RemoveFundsViewModel : FollowerFundsViewModelBase, IRemoveFundsViewModel
     {
         private int _stopLossCheck;
+        private string _performanceFeeString;
+        private string _managementFeeString;
 
         public RemoveFundsViewModel(IFollower follower, FollowerFundsServices services)
             : base(follower, services)
@@ -29,15 +31,24 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.RemoveFunds
             OpenPerformanceFeeTooltipCommand = Tooltip(MobileStrings.PerformanceFee, MobileStrings.Copy_FeesToBeChargedTitle);
             OpenManagementFeeTooltipCommand = Tooltip(MobileStrings.ManagementFee, MobileStrings.Copy_FeesToBeChargedTitle);
             OpenWarningAboutDeactivateEquityStopLossTooltipCommand = Tooltip(MobileStrings.EquityStopLoss, MobileStrings.YourEquityStopLossWillBeRemoved);
+            _performanceFeeString = _managementFeeString = Format(0);
         }
 
         public override string AnalyticScreenId => "CopyRemoveFunds";
 
         public string AvailableToRemoveString => Format(Equity);
 
-        public string PerformanceFeeString => "-";
+        public string PerformanceFeeString
+        {
+            get => _performanceFeeString;
+            private set => SetProperty(ref _performanceFeeString, value);
+        }
 
-        public string ManagementFeeString => "-";
+        public string ManagementFeeString
+        {
+            get => _managementFeeString;
+            private set => SetProperty(ref _managementFeeString, value);
+        }
 
         public bool IsWarningMessageVisible => Amount > 0;
 
@@ -67,9 +78,14 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.RemoveFunds
             int check = ++_stopLossCheck;
             bool required = Amount > 0 && await Services.FundsManagementService
                 .CalculateEquityStopLossDeactivationRequiredAsync(Follower, Amount, PublicCancellationToken.None);
+            (decimal Performance, decimal Management)? fees = Amount > 0
+                ? await Services.FundsManagementService.CalculateFeesAsync(Follower, Amount, PublicCancellationToken.None)
+                : (0, 0);
             if (check == _stopLossCheck)
             {
                 IsWarningMessageAboutDeactivatedOfStopLossVisible.Value = required;
+                PerformanceFeeString = Format(fees?.Performance);
+                ManagementFeeString = Format(fees?.Management);
             }
         }
 
