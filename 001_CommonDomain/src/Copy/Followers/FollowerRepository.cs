@@ -20,23 +20,28 @@ namespace Common.Domain.Copy.Followers
     /// The user's copyings, loaded when the user signs in, again after each change the user makes and every
     /// few seconds while there are any (their equity follows their strategies), forgotten when the user signs
     /// out; a copying keeps its object across loads. A load is taken in on the main thread, where the copying
-    /// rules listen. IsReady flips off and on when copyings come or go.
+    /// rules listen. IsReady flips off and on when copyings come or go. A running copying that a load finds stopped
+    /// (the server stops one at its equity stop loss) is told stopped, on the UI thread as the user's own stops are.
     /// </summary>
     [Export(InstanceKind.SingleInstance, typeof(IFollowerRepository), typeof(IFollowerEquityProvider), typeof(FollowerRepository))]
     public class FollowerRepository : ReadyStatusProviderBase, IFollowerRepository, IFollowerEquityProvider
     {
         private readonly CopyTradingConnection _connection;
         private readonly StrategyProviderRepository _strategyProviders;
+        private readonly ICopyingManagementEventSource _eventSource;
         private readonly IMainThreadDispatcher _mainThreadDispatcher;
+        private readonly IUIThreadDispatcher _uiThreadDispatcher;
         private readonly ITimer _timer;
         private List<Follower> _followers = new List<Follower>();
 
         public FollowerRepository(CopyTradingConnection connection, StrategyProviderRepository strategyProviders, ICopyingManagementEventSource eventSource,
-            IMainThreadDispatcher mainThreadDispatcher, IPowerConsumingMainThreadTimerFactory timerFactory)
+            IMainThreadDispatcher mainThreadDispatcher, IUIThreadDispatcher uiThreadDispatcher, IPowerConsumingMainThreadTimerFactory timerFactory)
         {
             _connection = connection;
             _strategyProviders = strategyProviders;
+            _eventSource = eventSource;
             _mainThreadDispatcher = mainThreadDispatcher;
+            _uiThreadDispatcher = uiThreadDispatcher;
             _timer = timerFactory.Create(() =>
             {
                 if (_connection.IsReady && _followers.Count > 0)
@@ -84,6 +89,7 @@ namespace Common.Domain.Copy.Followers
             }
 
             var followers = new List<Follower>();
+            var stopped = new List<long>();
             foreach (JsonElement item in result.Response.GetProperty("followers").EnumerateArray())
             {
                 long id = item.GetProperty("id").GetInt64();
@@ -94,10 +100,15 @@ namespace Common.Domain.Copy.Followers
                 }
 
                 Follower follower = Find(id) ?? new Follower(id, strategyProvider);
+                bool wasRunning = _followers.Contains(follower) && !follower.IsStopped;
                 JsonElement stopLoss = item.GetProperty("equityStopLoss");
                 follower.Update(item.GetProperty("parentAccountId").GetInt64(), item.GetProperty("equity").GetDecimal(),
                     stopLoss.ValueKind == JsonValueKind.Number ? stopLoss.GetDecimal() : (decimal?)null, item.GetProperty("isStopped").GetBoolean());
                 followers.Add(follower);
+                if (wasRunning && follower.IsStopped)
+                {
+                    stopped.Add(id);
+                }
             }
 
             bool changed = !followers.Select(f => f.Id).SequenceEqual(_followers.Select(f => f.Id));
@@ -111,6 +122,11 @@ namespace Common.Domain.Copy.Followers
             if (!isRefresh || changed)
             {
                 Reloaded?.Invoke();
+            }
+
+            if (stopped.Count > 0)
+            {
+                _ = _uiThreadDispatcher.ExecuteAsync(() => stopped.ForEach(_eventSource.RaiseCopyingStopped));
             }
         }
 
