@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Domain.Copy.Roi;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Converters;
 
 namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
 {
@@ -27,7 +28,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
 
         public void Update(StrategyRoiPeriod period, IReadOnlyList<Roi> rois)
         {
-            FormattedPeriod = period.ToString();
+            FormattedPeriod = StrategyRoiPeriodToStringConverter.Instance.Convert(period);
             Value = rois.Count == 0 ? (decimal?)null : (decimal)rois.Last().RoiValueInPercent;
         }
     }
