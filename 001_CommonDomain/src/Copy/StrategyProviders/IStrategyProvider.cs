@@ -31,6 +31,11 @@ namespace Common.Domain.Copy.StrategyProviders
         int FollowersCount { get; }
 
         /// <summary>
+        /// How many copiers the strategy has had since it started.
+        /// </summary>
+        int AllTimeFollowersCount { get; }
+
+        /// <summary>
         /// The share of a copier's profit the provider takes, as a rate (0.2 is 20%).
         /// </summary>
         decimal PerformanceFee { get; }

@@ -27,6 +27,8 @@ namespace Common.Domain.Copy.StrategyProviders
 
         public int FollowersCount { get; set; }
 
+        public int AllTimeFollowersCount { get; set; }
+
         public decimal PerformanceFee { get; set; }
 
         public decimal ManagementFee { get; set; }
@@ -59,6 +61,7 @@ namespace Common.Domain.Copy.StrategyProviders
             IsStarted = other.IsStarted;
             AllTimeRoi = other.AllTimeRoi;
             FollowersCount = other.FollowersCount;
+            AllTimeFollowersCount = other.AllTimeFollowersCount;
             FundsInManagement = other.FundsInManagement;
             Updated?.Invoke();
         }

@@ -6,7 +6,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 {
     /// <summary>
     /// The strategy's copiers and the funds they put in, as the copy trading service tells them; it tells
-    /// no all-time count and no monthly history, so those stay empty.
+    /// no monthly history, so that stays empty.
     /// </summary>
     public sealed class StrategyProviderFollowersCardViewModel : ViewModelBase, IStrategyProviderFollowersCardViewModel
     {
@@ -21,7 +21,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Overview
 
         public long? ActiveFollowersCount => _strategyProvider.FollowersCount;
 
-        public long? AllTimeFollowersCount => null;
+        public long? AllTimeFollowersCount => _strategyProvider.AllTimeFollowersCount;
 
         public string LiveFollowingFundsInUsdFormatted => "$\u00A0" + _strategyProvider.FundsInManagement.ToString("N0", CultureInfo.CurrentCulture);
 

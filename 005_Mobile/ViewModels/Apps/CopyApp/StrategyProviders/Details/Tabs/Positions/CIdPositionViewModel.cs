@@ -21,6 +21,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Position
             ShowDetailsCommand = new MobileCommand(() => showDetails(this));
         }
 
+        public StrategyProviderPosition Position => _position;
+
         public string SymbolName => _position.SymbolName;
 
         public TradeSide TradeSide => _position.TradeSide;

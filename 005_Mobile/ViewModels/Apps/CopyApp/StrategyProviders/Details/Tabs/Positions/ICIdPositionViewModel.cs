@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using Common.Domain.Copy.StrategyProviders.Trading;
 using Common.Domain.Traders;
 using MvvmCross.Platform.Core;
 
@@ -10,6 +11,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Position
     /// </summary>
     public interface ICIdPositionViewModel : INotifyPropertyChanged
     {
+        StrategyProviderPosition Position { get; }
+
         string SymbolName { get; }
 
         TradeSide TradeSide { get; }

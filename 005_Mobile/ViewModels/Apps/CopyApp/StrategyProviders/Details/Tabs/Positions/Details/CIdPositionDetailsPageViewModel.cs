@@ -1,4 +1,5 @@
 using System.Globalization;
+using Common.Domain.Copy.StrategyProviders.Trading;
 using Core.Container.Attributes;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Positions.Details.Info;
@@ -8,7 +9,8 @@ using Mobile.ViewModels.Base;
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Positions.Details
 {
     /// <summary>
-    /// One open position of a strategy: what the list row knows of it, laid out on two cards.
+    /// One open position of a strategy: what the list row knows of it, laid out on two cards; the net P&amp;L is the gross
+    /// one with its swap and commissions (charges are negative).
     /// </summary>
     [Export(InstanceKind.MultiInstance, typeof(CIdPositionDetailsPageViewModel))]
     public sealed class CIdPositionDetailsPageViewModel : ViewModelBase, ICIdPositionDetailsPageViewModel
@@ -36,9 +38,10 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Position
                 CreatedTime = position.OpenDateTime.ToString("HH:mm dd.MM.yyyy", CultureInfo.CurrentCulture);
                 EntryPrice = position.EntryPrice.ToString(CultureInfo.CurrentCulture);
                 CurrentDirection = position.TradeSide.ToString();
+                PositionId = position.Position.Id.ToString(CultureInfo.CurrentCulture);
             }
 
-            public string PositionId => "-";
+            public string PositionId { get; }
 
             public string SymbolTitle => MobileStrings.Symbol;
 
@@ -61,22 +64,30 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Position
         {
             public PnLCard(ICIdPositionViewModel position)
             {
-                GrossProfit = position.Profit.ToString("N2", CultureInfo.CurrentCulture);
+                StrategyProviderPosition p = position.Position;
+                GrossProfit = Format(p.Profit);
+                Swap = Format(p.Swap);
+                BrokerCommission = Format(p.Commission);
+                FollowerCommission = Format(p.MirroringCommission);
+                PartnerCommission = Format(p.PartnerCommission);
+                NetProfit = Format(p.Profit + p.Swap + p.Commission + p.MirroringCommission + p.PartnerCommission);
             }
 
             public string UnrealizedSwapsTitle => "Swaps";
 
-            public string Swap => "-";
+            public string Swap { get; }
 
-            public string BrokerCommission => "-";
+            public string BrokerCommission { get; }
 
-            public string FollowerCommission => "-";
+            public string FollowerCommission { get; }
 
-            public string PartnerCommission => "-";
+            public string PartnerCommission { get; }
 
             public string GrossProfit { get; }
 
-            public string NetProfit => GrossProfit;
+            public string NetProfit { get; }
+
+            private static string Format(decimal value) => value.ToString("N2", CultureInfo.CurrentCulture);
         }
     }
 }
