@@ -49,6 +49,9 @@ namespace Mobile.ViewModels.PartnerProgram
 
         public Task RequestPartnershipAsync() => SendAsync("RequestPartnership");
 
+        /// <summary>Whether the user's request to become a partner is being reviewed (the server's status "Requested").</summary>
+        public async Task<bool> IsRequestUnderReviewAsync() => (await SendAsync("GetPartnerStatus")).GetProperty("status").GetString() == "Requested";
+
         private async Task<JsonElement> SendAsync(string requestType)
         {
             RequestResult<JsonElement> result = await _connection.SendAsync(requestType,

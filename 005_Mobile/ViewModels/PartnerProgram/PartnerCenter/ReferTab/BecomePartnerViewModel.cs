@@ -9,7 +9,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab
 {
     /// <summary>
-    /// The request to become a partner (introducing broker), for users who are not one yet.
+    /// The request to become a partner (introducing broker), for users who are not one yet; a request the server is
+    /// reviewing shows as sent.
     /// </summary>
     public sealed class BecomePartnerViewModel : ViewModelBase
     {
@@ -25,6 +26,10 @@ namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab
             _analyticService = analyticService;
             IsVisible = isVisible;
             RequestCommand = new AsyncCommand(RequestAsync, () => !_isIBRequestSent && !_isRequesting);
+            if (isVisible)
+            {
+                _ = ShowReviewAsync();
+            }
         }
 
         public bool IsVisible { get; }
@@ -43,6 +48,23 @@ namespace Mobile.ViewModels.PartnerProgram.PartnerCenter.ReferTab
         }
 
         public IMobileCommand RequestCommand { get; }
+
+        private async Task ShowReviewAsync()
+        {
+            try
+            {
+                if (await _partnerProgramService.IsRequestUnderReviewAsync())
+                {
+                    Description = "Your request is being reviewed.";
+                    IsIBRequestSent = true;
+                    ((AsyncCommand)RequestCommand).RaiseCanExecuteChanged();
+                }
+            }
+            catch (Exception exception)
+            {
+                Description = exception.Message;
+            }
+        }
 
         private async Task RequestAsync()
         {
