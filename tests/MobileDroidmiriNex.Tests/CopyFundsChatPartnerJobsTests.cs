@@ -52,8 +52,8 @@ namespace MobileDroidmiriNex.Tests
             CreateFirstDemoAccount();
 
             Assert.True(Device.Tap("copyApp"));
-            WaitForScreen("\"Steady Trend\"");
-            Assert.True(Device.Tap("Steady Trend"));
+            WaitForScreen("\"Gold Swing\"");
+            Assert.True(Device.Tap("Gold Swing"));
             WaitForScreen("StartOrRestartCopyingButton");
             Assert.True(Device.Tap("StartOrRestartCopyingButton"));
             WaitForScreen("startCopyingButton");
