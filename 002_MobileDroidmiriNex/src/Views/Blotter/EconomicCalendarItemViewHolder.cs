@@ -50,9 +50,15 @@ namespace Mobile.Droid.miriNex.Views.Blotter
         {
             base.CreateBindings(view, bindingSet);
 
-            // The title is the preview's: UpdatePreview fills it whenever the card gets its event.
+            // The title is the preview's: UpdatePreview fills it whenever the card gets its event (none while it is unbound).
             bindingSet
-                .BindOneWay(TitleTextView, (view, title) => UpdatePreview(DataContext), vm => vm.Title)
+                .BindOneWay(TitleTextView, (view, title) =>
+                {
+                    if (DataContext != null)
+                    {
+                        UpdatePreview(DataContext);
+                    }
+                }, vm => vm.Title)
                 .BindText(TimeTextView, vm => vm.TimeViewModel.Value)
                 .BindDataContext(NewsInfoView, vm => vm.NewsInfoViewModel)
                 .BindText(CurrencyTextView, vm => vm.Currency)
