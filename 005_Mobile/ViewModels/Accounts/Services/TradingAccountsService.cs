@@ -37,6 +37,7 @@ namespace Mobile.ViewModels.Accounts.Services
             _createLiveController = createLiveController;
             _editService = editService;
             connectionManager.Connected += () => AccountsChanged?.Invoke();
+            connectionManager.NotReady += () => AccountsChanged?.Invoke();
             accountCreatedEventSource.AccountCreated += args => AccountsChanged?.Invoke();
         }
 
