@@ -29,7 +29,7 @@ namespace Mobile.ViewModels.Accounts.Selector
 
         public IBrokerLogoViewModel BrokerLogoViewModel { get; }
 
-        public override bool Equals(object obj) => obj is LinkedAccountViewModel other && other.Account.CtidTraderAccountId == Account.CtidTraderAccountId;
+        public override bool Equals(object obj) => obj is LinkedAccountViewModel other && other.Account.CtidTraderAccountId == Account.CtidTraderAccountId && other.Title == Title;
 
         public override int GetHashCode() => Account.CtidTraderAccountId.GetHashCode();
     }
