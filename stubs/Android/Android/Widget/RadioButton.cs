@@ -28,5 +28,14 @@ namespace Android.Widget
         protected RadioButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        /// <summary>As on Android, toggling a radio button only checks it; a checked one stays checked.</summary>
+        public override void Toggle()
+        {
+            if (!Checked)
+            {
+                base.Toggle();
+            }
+        }
     }
 }
