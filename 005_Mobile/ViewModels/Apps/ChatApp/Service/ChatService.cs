@@ -21,7 +21,7 @@ namespace Mobile.ViewModels.Apps.ChatApp.Service
     /// <summary>
     /// The chat kept on the server: read when first asked for and every ten seconds after
     /// (GetChatMessages), sent with the file's content (SendChatMessage); received files are saved in
-    /// the chat's storage folder. Changes are told on the UI thread.
+    /// the chat's storage folder. Changes are told on the UI thread. A sign-out forgets the messages.
     /// </summary>
     [Export(typeof(IChatService), InstanceKind.SingleInstance)]
     public sealed class ChatService : IChatService, IDisposable
@@ -42,6 +42,7 @@ namespace Mobile.ViewModels.Apps.ChatApp.Service
             _connection = connection;
             _connectionManager = connectionManager;
             _storage = storage;
+            _connectionManager.NotReady += OnNotReady;
             _timer = new Timer(_ => _ = ReadAsync(), null, TimeSpan.Zero, _pollPeriod);
         }
 
@@ -84,6 +85,18 @@ namespace Mobile.ViewModels.Apps.ChatApp.Service
         }
 
         private string AuthToken => _connectionManager.LoggedInUser?.AuthToken;
+
+        /// <summary>After a sign-out the next user's chat is read from its start.</summary>
+        private void OnNotReady()
+        {
+            if (AuthToken == null)
+            {
+                lock (_messages)
+                {
+                    _messages.Clear();
+                }
+            }
+        }
 
         private async Task ReadAsync()
         {
