@@ -31,6 +31,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
         private readonly INavigationService _navigationService;
         private readonly SymbolDailyStatisticsRepository _statisticsRepository;
         private readonly IWatchlistManagerService _watchlistManagerService;
+        private readonly object _watchlistLock = new object();
         private IReadOnlyDictionary<string, ISymbol> _symbolsByName;
         private IWatchlistModel _watchlist;
         private IReadOnlyList<IWatchlistSymbolViewModelBase> _items = Array.Empty<IWatchlistSymbolViewModelBase>();
@@ -97,11 +98,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.Watchlist
             }
         }
 
+        /// <summary>Run by the symbols' load and by the current watchlist's change, which swap the listener one at a time.</summary>
         private void OnCurrentChanged()
         {
-            _watchlist?.SymbolsChangedEvent.RemoveListener(this);
-            _watchlist = _currentWatchlistService.Current;
-            _watchlist?.SymbolsChangedEvent.AddListener(this);
+            lock (_watchlistLock)
+            {
+                _watchlist?.SymbolsChangedEvent.RemoveListener(this);
+                _watchlist = _currentWatchlistService.Current;
+                _watchlist?.SymbolsChangedEvent.AddListener(this);
+            }
+
             RebuildItems();
         }
 
