@@ -23,8 +23,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Market
             MarketRangeViewModel = marketRange;
             SymbolSelectorViewModel = new SingleSymbolSelectorViewModel(symbol);
             var bidAskDescription = new Mobile.ViewModels.Controls.SizeControl.ValueViewModel<string>(quotes.BidAskDescription);
-            // The line follows the quotes, as the prices beside it do.
-            quotes.PropertyChanged += (sender, args) => bidAskDescription.Value = quotes.BidAskDescription;
+            // The line follows the quotes, as the prices beside it do, and the protections' estimated prices the price it fills at.
+            quotes.PropertyChanged += (sender, args) =>
+            {
+                bidAskDescription.Value = quotes.BidAskDescription;
+                TakeProfitViewModel.Update();
+                StopLossViewModel.Update();
+            };
             ChangeHighLowDescriptionViewModel = bidAskDescription;
         }
 
