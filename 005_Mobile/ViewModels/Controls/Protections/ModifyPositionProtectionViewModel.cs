@@ -28,6 +28,7 @@ namespace Mobile.ViewModels.Controls.Protections
         private readonly ValueViewModel<string> _profit = new ValueViewModel<string>("-");
         private readonly ValueViewModel<decimal?> _estimatedDistance = new ValueViewModel<decimal?>(null);
         private bool _isEnabled;
+        private bool _isPastEntry;
         private decimal? _price;
         private decimal _pipsValue;
 
@@ -107,19 +108,21 @@ namespace Mobile.ViewModels.Controls.Protections
 
         private bool IsAbove => (_side == TradeSide.Buy) != _isLoss;
 
+        /// <summary>The price the pips give from the entry, on the side of the entry the price last given was on.</summary>
         private decimal PriceFromPips(decimal pips)
         {
             decimal distance = pips * DigitsInfoViewModel.Value.PipSize;
-            return Math.Round(IsAbove ? _entryPrice + distance : _entryPrice - distance, Math.Max(0, DigitsInfoViewModel.Value.Digits));
+            return Math.Round(IsAbove != _isPastEntry ? _entryPrice + distance : _entryPrice - distance, Math.Max(0, DigitsInfoViewModel.Value.Digits));
         }
 
         /// <summary>
         /// The distance from the entry in pips; a stop loss past the entry (locking in profit) counts it the same way, as the
-        /// pips field takes no sign.
+        /// pips field takes no sign, and keeps that side for the pips typed or stepped next.
         /// </summary>
         private decimal PipsFromPrice(decimal price)
         {
             decimal distance = IsAbove ? price - _entryPrice : _entryPrice - price;
+            _isPastEntry = distance < 0;
             return Math.Round(Math.Abs(distance) / DigitsInfoViewModel.Value.PipSize, 1);
         }
 
