@@ -283,7 +283,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
                 var tabs = new List<ITabViewModel>
                 {
                     new ModifyPositionMainTabViewModel(position.TradeSide, () => position.Volume, modified, feed.Quotes,
-                        CreateSize(position.Symbol, position.Volume), SizeUnit(position.Symbol),
+                        CreateSize(position.Symbol, position.Volume), SizeUnit(position.Symbol), volume => FormatVolume(position.Symbol, volume),
                         volume => ChangeVolume(position, volume),
                         () =>
                         {

@@ -21,14 +21,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
         private readonly Func<decimal> _volume;
         private readonly SizeControlViewModel _size;
         private readonly decimal _sizeUnit;
+        private readonly Func<decimal, string> _formatVolume;
         private readonly MobileCommand _modifyCommand;
         private TradeSide _direction;
 
         /// <param name="volume">The position's volume now.</param>
         /// <param name="sizeUnit">The units one of the size's values stands for.</param>
+        /// <param name="formatVolume">A volume as the size shows it (in lots or units).</param>
         public ModifyPositionMainTabViewModel(
             TradeSide side, Func<decimal> volume, IModifiedPositionViewModel position, ISymbolQuotesViewModel quotes, SizeControlViewModel size,
-            decimal sizeUnit, Action<decimal> changeVolume, Action reverse, Action @double, Action close)
+            decimal sizeUnit, Func<decimal, string> formatVolume, Action<decimal> changeVolume, Action reverse, Action @double, Action close)
         {
             _side = side;
             _direction = side;
@@ -37,6 +39,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
             SymbolInfoViewModel = quotes;
             _size = size;
             _sizeUnit = sizeUnit;
+            _formatVolume = formatVolume;
             _size.SizeValuesViewModel.PropertyChanged += OnChanged;
             _modifyCommand = new MobileCommand(
                 () =>
@@ -92,8 +95,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.Modify.Tabs
             : "Modify position";
 
         public string StickyButtonSubtitle => _direction != _side
-            ? $"{_direction} {_volume():#,0.##}"
-            : $"{_side} {Math.Abs(Volume - _volume()):#,0.##}";
+            ? $"{_direction} {_formatVolume(_volume())}"
+            : $"{_side} {_formatVolume(Math.Abs(Volume - _volume()))}";
 
         public IMobileCommand ModifyCommand => _modifyCommand;
 
