@@ -187,6 +187,23 @@ namespace CommonDomain.Tests
         }
 
         [Fact]
+        public void AUsdJpyDealOnAEuroAccountIsConvertedThroughDollarsAsNoSymbolPairsYenAndEuros()
+        {
+            _currentAccount.Value.Returns(new CIdTraderAccount { CtidTraderAccountId = 1, DepositCurrency = "EUR" });
+            _yen.BaseAsset.Returns(new Asset(2, "USD", 5));
+            var trading = new TradingService(_quotes, _accounts, _noServer, _symbols);
+            _quotes.Set("EURUSD", 1.0800m, 1.0802m);
+            _quotes.Set("USDJPY", 150.00m, 150.02m);
+            trading.Send(new TradeOrder(_yen, OrderType.Market, TradeSide.Buy, 4000m, null, null, null, false, null, null));
+
+            _quotes.Set("USDJPY", 149.70m, 149.72m);
+            trading.ClosePosition(Assert.Single(trading.Positions).Id);
+
+            // -1,280 yen at 149.72 yen a dollar and 1.0802 dollars a euro.
+            Assert.Equal(-7.91m, Assert.Single(trading.Deals).NetProfit);
+        }
+
+        [Fact]
         public void EachAccountKeepsItsOwnTradingAndTheCurrentAccountsIsGiven()
         {
             var demo = new CIdTraderAccount { CtidTraderAccountId = 1 };

@@ -88,7 +88,8 @@ namespace Common.Domain.Trading
         {
             ICIdTraderAccount account = _accountProvider.CurrentLinkedAccount.Value;
             return account != null && _quoteSource.TryGetQuotes(position.Symbol.Name, out Quote bid, out Quote ask)
-                && _quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, account.DepositCurrency, out decimal rate)
+                && _quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, account.DepositCurrency, out decimal rate,
+                    position.Symbol.BaseAsset?.Name)
                 ? Math.Round(position.ProfitAt(bid.Price, ask.Price) * rate, 2)
                 : (decimal?)null;
         }
@@ -486,7 +487,8 @@ namespace Common.Domain.Trading
             // The deal keeps its P&L in the account's deposit currency, as the balance books it.
             decimal rate = 1m;
             bool isConverted = book.Account != null
-                && _quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, book.Account.DepositCurrency, out rate);
+                && _quoteSource.TryGetRate(position.Symbol.QuoteAsset?.Name, book.Account.DepositCurrency, out rate,
+                    position.Symbol.BaseAsset?.Name);
             if (isConverted)
             {
                 profit = Math.Round(profit * rate, 2);

@@ -166,19 +166,22 @@ namespace Mobile.ViewModels.Apps.TradeApp
         public decimal? Margin(ISymbol symbol, decimal volume, decimal price)
         {
             ICIdTraderAccount account = _accountProvider.CurrentLinkedAccount.Value;
-            return account != null ? InDepositCurrency(symbol, volume * price / Math.Max(1m, account.Leverage)) : null;
+            return account != null ? InDepositCurrency(symbol, volume * price / Math.Max(1m, account.Leverage), price) : null;
         }
 
         /// <summary>
         /// An amount in the symbol's quote currency in the current account's deposit currency, converted as the booked deals
-        /// are; null without an account or a price that converts it.
+        /// are, or, set by an entry at <paramref name="entryPrice"/>, at the entry's rate (so it stays put while quotes move);
+        /// null without an account or a price that converts it.
         /// </summary>
-        public decimal? InDepositCurrency(ISymbol symbol, decimal amount)
+        public decimal? InDepositCurrency(ISymbol symbol, decimal amount, decimal? entryPrice = null)
         {
             ICIdTraderAccount account = _accountProvider.CurrentLinkedAccount.Value;
-            return account != null && QuoteSource.TryGetRate(symbol.QuoteAsset?.Name, account.DepositCurrency, out decimal rate)
-                ? Math.Round(amount * rate, 2)
-                : (decimal?)null;
+            decimal rate = 1m;
+            bool isConverted = account != null && (entryPrice.HasValue
+                ? QuoteSource.TryGetEntryRate(symbol, entryPrice.Value, account.DepositCurrency, out rate)
+                : QuoteSource.TryGetRate(symbol.QuoteAsset?.Name, account.DepositCurrency, out rate, symbol.BaseAsset?.Name));
+            return isConverted ? Math.Round(amount * rate, 2) : (decimal?)null;
         }
 
         /// <summary>
@@ -361,7 +364,7 @@ namespace Mobile.ViewModels.Apps.TradeApp
         {
             IReadOnlyList<TradeDeal> deals = Trading.Deals;
             var cards = new DealCardsViewModel(deal, deals.Where(d => d.PositionId == deal.PositionId),
-                id => ShowDeal(Trading.Deals.First(d => d.Id == id)), ToUserTime, amount => InDepositCurrency(deal.Symbol, amount));
+                id => ShowDeal(Trading.Deals.First(d => d.Id == id)), ToUserTime, amount => InDepositCurrency(deal.Symbol, amount, deal.EntryPrice));
             DealDetailsViewModel.CardSet cardSet = cards.ToCardSet();
             cardSet.ClosingDeal = _closingDealCardFactory.Create(deal);
             NavigationService.Navigate(() => new DealDetailsViewModel(Task.FromResult(cardSet)));

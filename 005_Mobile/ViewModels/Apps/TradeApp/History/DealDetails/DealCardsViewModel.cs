@@ -34,7 +34,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.DealDetails
         private readonly Func<DateTime, DateTime> _toUserTime;
         private readonly Func<decimal, decimal?> _inDepositCurrency;
 
-        /// <param name="inDepositCurrency">An amount in the symbol's quote currency in the account's deposit currency; null while unknown.</param>
+        /// <param name="inDepositCurrency">An amount in the symbol's quote currency set by the deal's entry, in the account's deposit currency
+        /// at the entry's rate; null while unknown.</param>
         public DealCardsViewModel(TradeDeal deal, IEnumerable<TradeDeal> samePositionDeals, Action<long> openDeal, Func<DateTime, DateTime> toUserTime,
             Func<decimal, decimal?> inDepositCurrency)
         {
