@@ -14,7 +14,7 @@ namespace Common.Domain.Copy.Followers.Equity
 
         public IFollowerEquityValueSource Create(IFollower follower)
         {
-            return new FollowerEquityValueSource(_followerRepository, follower.Id);
+            return new FollowerEquityValueSource(_followerRepository, follower);
         }
     }
 }
