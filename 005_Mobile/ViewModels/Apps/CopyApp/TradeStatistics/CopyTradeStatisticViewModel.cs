@@ -27,8 +27,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.TradeStatistics
             if (_results.Length > 0)
             {
                 NetProfit = _results.Sum();
-                LargestWinningTrade = _results.Max();
-                LargestLosingTrade = _results.Min();
+                LargestWinningTrade = WinningTrades > 0 ? _results.Max() : (decimal?)null;
+                LargestLosingTrade = LosingTrades > 0 ? _results.Min() : (decimal?)null;
                 AverageTrade = Math.Round(_results.Average(), 2);
                 MaxBalanceDrawdown = Drawdown(_results, balance);
                 SharpeRatio = Sharpe(_results);
