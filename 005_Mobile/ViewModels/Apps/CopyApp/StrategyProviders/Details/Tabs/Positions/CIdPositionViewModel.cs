@@ -29,7 +29,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.Details.Tabs.Position
 
         public decimal Volume => _position.Volume;
 
-        public decimal Profit => _position.Profit;
+        /// <summary>The net profit, as the position's details count it.</summary>
+        public decimal Profit => _position.Profit + _position.Swap + _position.Commission + _position.MirroringCommission + _position.PartnerCommission;
 
         public decimal EntryPrice => _position.EntryPrice;
 
