@@ -112,7 +112,8 @@ namespace TradingServer
             }
         }
 
-        /// <summary>Notes a closed deal of a user's account, its volume in units of the symbol's base asset, for the partner who brought him.</summary>
+        /// <summary>Notes a closed deal of a user's account, its volume in units of the symbol's base asset, for the partner who brought him;
+        /// the deal names the account's number, as the account's name shows it.</summary>
         public void RecordDeal(long userId, long accountId, string symbolName, decimal volume)
         {
             JsonNode quote = _market.GetQuotes()["quotes"].AsArray().FirstOrDefault(q => (string)q["symbolName"] == symbolName);
@@ -127,7 +128,7 @@ namespace TradingServer
                 member.Deals.Insert(0, new JsonObject
                 {
                     ["executionTime"] = DateTime.UtcNow,
-                    ["account"] = accountId,
+                    ["account"] = accountId - 4000000,
                     ["volume"] = volume,
                     ["volumeInUsd"] = Math.Round((string)symbol["baseAsset"] == "USD" ? volume : volume * (decimal)quote["bid"], 2),
                     ["reward"] = Math.Round(volume / LotSize * RewardPerLot, 2),
