@@ -8,7 +8,8 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Notifications.Aggregation.NotificationsQueue
 {
     /// <summary>
-    /// Messages shown one at a time, each with its own state; closing one shows the next, closing the last empties the queue.
+    /// Messages shown one at a time, each with its own state; closing one shows the next, closing the last empties the queue
+    /// and puts back the state it starts with (whose icon, the done one, the trading summary shares).
     /// </summary>
     public class NotificationsQueueViewModel : ViewModelBase
     {
@@ -61,6 +62,7 @@ namespace Mobile.ViewModels.Notifications.Aggregation.NotificationsQueue
             else
             {
                 CurrentNotification = null;
+                CurrentState = default;
                 _emptied();
             }
         }
