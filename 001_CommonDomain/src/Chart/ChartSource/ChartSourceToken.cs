@@ -16,7 +16,7 @@ namespace Common.Domain.Chart.ChartSource
     /// The data of one symbol and period: trend bars of a time frame, or the ticks that tick, Renko and range bars are made of.
     /// It loads the initial range <see cref="ITimeFramePeriodsService"/> gives, older ranges on <see cref="LoadHistoryAsync"/>
     /// until the server has none, and follows the symbol's bid: the last bar takes each bid (a new bar opens once its period has
-    /// ended), and each bid is a new tick.
+    /// ended), and each bid that moved is a new tick.
     /// </summary>
     public sealed class ChartSourceToken : IChartSourceToken
     {
@@ -241,9 +241,10 @@ namespace Common.Domain.Chart.ChartSource
                 }
 
                 int last = _data.Count - 1;
-                if (_data is TicksSourceData)
+                if (_data is TicksSourceData ticks)
                 {
-                    isNew = _data.AddRange(NewData(null, new ITickData[] { new Tick(now, price) })) > 0;
+                    // A tick is a move of the bid, as the server keeps them: the bid the last tick (a loaded one, say) holds is none.
+                    isNew = (last < 0 || (decimal)ticks.Items[last].Price != bid.Price) && _data.AddRange(NewData(null, new ITickData[] { new Tick(now, price) })) > 0;
                 }
                 else if (last >= 0 && now < _data.GetOpenTimeByIndex(last).DateTime.AddMinutes(PeriodMinutes))
                 {
