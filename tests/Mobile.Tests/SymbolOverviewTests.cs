@@ -105,7 +105,7 @@ namespace Mobile.Tests
 
             var sentimentsCard = new SymbolOverviewSentimentsCardViewModel("EURUSD", sentiments);
             var unheldCard = new SymbolOverviewSentimentsCardViewModel("AUDUSD", sentiments);
-            var autochartistCard = new SymbolOverviewAutochartistsCardViewModel("EURUSD", "EURUSD", "Elronex", new AutochartistRepository(serverConnection),
+            var autochartistCard = new SymbolOverviewAutochartistsCardViewModel("EURUSD", 5, "EURUSD", "Elronex", new AutochartistRepository(serverConnection),
                                                                                 time => time, navigation, _ => null);
             for (int wait = 0; wait < 200 && !(sentimentsCard.Visibility == SymbolSentimentVisibility.BottomCard && autochartistCard.AutochartistViewModel != null); wait++)
             {

@@ -7,15 +7,18 @@ using Mobile.ViewModels.Base;
 namespace Mobile.ViewModels.Apps.TradeApp.Autochartists
 {
     /// <summary>
-    /// An Autochartist pattern in words; a missing figure reads as a dash.
+    /// An Autochartist pattern in words; a missing figure reads as a dash, prices take the symbol's digits.
     /// </summary>
     public sealed class AutochartistViewModel : ViewModelBase, IAutochartistViewModel
     {
         private readonly IAutochartist _autochartist;
+        private readonly string _priceFormat;
 
-        public AutochartistViewModel(IAutochartist autochartist, Func<DateTime, DateTime> toUserTime)
+        /// <param name="digits">The symbol's digits; null where the symbol is not known, whose prices keep the digits they have.</param>
+        public AutochartistViewModel(IAutochartist autochartist, Func<DateTime, DateTime> toUserTime, int? digits)
         {
             _autochartist = autochartist;
+            _priceFormat = digits.HasValue ? "F" + digits : "0.#####";
             ImageViewModel = new BlotterImageViewModel(autochartist.Url);
             IdentifiedTimeString = autochartist.UtcPatternEndTime.HasValue
                 ? toUserTime(autochartist.UtcPatternEndTime.Value).ToString("dd/MM/yyyy HH:mm", CultureInfo.CurrentCulture)
@@ -81,9 +84,9 @@ namespace Mobile.ViewModels.Apps.TradeApp.Autochartists
             return value.HasValue ? (int)Math.Round(value.Value) : (int?)null;
         }
 
-        private static string Format(double? value)
+        private string Format(double? value)
         {
-            return value?.ToString("0.#####", CultureInfo.CurrentCulture) ?? "-";
+            return value?.ToString(_priceFormat, CultureInfo.CurrentCulture) ?? "-";
         }
     }
 }

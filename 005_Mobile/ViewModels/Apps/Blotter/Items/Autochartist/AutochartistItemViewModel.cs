@@ -22,7 +22,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Autochartist
             : base(item, item.SymbolModel?.Name)
         {
             _trade = trade;
-            _autochartist = new AutochartistViewModel(item.Autochartist, time => time.ToUserTime());
+            _autochartist = new AutochartistViewModel(item.Autochartist, time => time.ToUserTime(), item.SymbolModel?.Digits);
             ShowDetailsCommand = new MobileCommand(() => showDetails(new BlotterAutochartistDetailsViewModel(Title, _autochartist, TradeViewModel)));
             ShowSettingsCommand = showSettingsCommand;
         }

@@ -36,7 +36,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab
             SymbolOverviewNewsCardViewModel = new SymbolOverviewNewsCardViewModel(symbol, services);
             SymbolOverviewSymbolDescriptionCardViewModel = new SymbolOverviewSymbolDescriptionCardViewModel(symbol);
             SymbolOverviewAutochartistsCardViewModel = new SymbolOverviewAutochartistsCardViewModel(
-                symbol.Name, symbol.AutochartistAlias, services.BrokerName, services.AutochartistRepository, services.ToUserTime, services.NavigationService,
+                symbol.Name, symbol.Digits, symbol.AutochartistAlias, services.BrokerName, services.AutochartistRepository, services.ToUserTime, services.NavigationService,
                 pattern => pattern.Direction is int direction && direction != 0
                     ? new BlotterTradeViewModel(symbol, direction > 0 ? TradeSide.Buy : TradeSide.Sell, (decimal?)pattern.PredictionPriceFrom, QuotesViewModel, services)
                     : null);

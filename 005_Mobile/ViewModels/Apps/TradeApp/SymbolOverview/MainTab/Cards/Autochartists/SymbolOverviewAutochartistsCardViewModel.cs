@@ -21,6 +21,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
     public sealed class SymbolOverviewAutochartistsCardViewModel : ViewModelBase, ISymbolOverviewAutochartistsCardViewModel
     {
         private readonly string _symbolName;
+        private readonly int _digits;
         private readonly Func<DateTime, DateTime> _toUserTime;
         private readonly MobileCommand _previousCommand;
         private readonly MobileCommand _nextCommand;
@@ -35,6 +36,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
 
         public SymbolOverviewAutochartistsCardViewModel(
             string symbolName,
+            int digits,
             string symbolAlias,
             string brokerName,
             IAutochartistRepository repository,
@@ -43,6 +45,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
             Func<IAutochartist, IBlotterTradeViewModel> createTrade)
         {
             _symbolName = symbolName;
+            _digits = digits;
             _createTrade = createTrade;
             _toUserTime = toUserTime;
             _previousCommand = new MobileCommand(() => Show(_index - 1), () => _index > 0);
@@ -111,7 +114,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards.Autochart
         private void Show(int index)
         {
             _index = Math.Max(0, Math.Min(index, _shown.Length - 1));
-            _current = _shown.Length == 0 ? null : new AutochartistViewModel(_shown[_index], _toUserTime);
+            _current = _shown.Length == 0 ? null : new AutochartistViewModel(_shown[_index], _toUserTime, _digits);
             _trade = _shown.Length == 0 ? null : _createTrade(_shown[_index]);
             RaisePropertyChanged(string.Empty);
             _previousCommand.RaiseCanExecuteChanged();
