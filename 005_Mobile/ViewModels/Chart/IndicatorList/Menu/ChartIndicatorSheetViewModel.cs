@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using Common.Indicators.Internals;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Commands;
@@ -78,7 +79,8 @@ namespace Mobile.ViewModels.Chart.IndicatorList.Menu
 
         private void Add(string name)
         {
-            _indicators.Add(name);
+            // Added again with the kind its name tells ("Exponential Moving Average"), as the indicators to add name them.
+            _indicators.Add(name).MovingAverage.Value = Enum.Parse<MovingAverageType>(name.Split(' ')[0]);
             _added(name);
             _close();
         }
