@@ -154,6 +154,7 @@ namespace Common.Domain.Drawings
             // Unsubscribes before removal so a late settings change cannot request a save for a
             // deleted drawing.
             drawing.SettingsChanged -= OnDrawingSettingsChanged;
+            drawing.PointsUpdatedFromUiThread -= OnDrawingSettingsChanged;
             _finishedDrawings.Remove(drawing);
             _chartPersistencePeriodicSaveService.RequestSettingsSave();
             // The map entry is dropped last, after every other step that needs it.
@@ -188,6 +189,7 @@ namespace Common.Domain.Drawings
         {
             var drawing = _drawingFactory.Create(drawingMemento, originalDrawingId);
             drawing.SettingsChanged += OnDrawingSettingsChanged;
+            drawing.PointsUpdatedFromUiThread += OnDrawingSettingsChanged;
             
             // Dictionary.Add throws if this drawing instance is already mapped.
             _drawingToMementoMap.Add(drawing, drawingMemento);
@@ -253,7 +255,7 @@ namespace Common.Domain.Drawings
         }
         
         /// <summary>
-        /// Any style or lock change on a finished drawing asks for the chart settings to be saved.
+        /// Any style or lock change on a finished drawing, or a point moved from its settings, asks for the chart settings to be saved.
         /// </summary>
         private void OnDrawingSettingsChanged(IMainThreadDrawing obj)
         {
@@ -277,6 +279,7 @@ namespace Common.Domain.Drawings
             foreach (var item in Items)
             {
                 item.SettingsChanged -= OnDrawingSettingsChanged;
+                item.PointsUpdatedFromUiThread -= OnDrawingSettingsChanged;
             }
         }
     }

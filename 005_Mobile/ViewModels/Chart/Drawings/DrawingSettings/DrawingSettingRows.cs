@@ -35,7 +35,11 @@ namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings
             if (drawing is IHorizontalLine horizontalLine)
             {
                 var price = new PriceParameterViewModel(MobileStrings.Price, colors, (decimal)(horizontalLine.Price ?? 0), 0.00001m, 5);
-                price.PropertyChanged += (s, e) => Apply(e, nameof(price.Value), () => horizontalLine.Price = (double)price.Value);
+                price.PropertyChanged += (s, e) => Apply(e, nameof(price.Value), () =>
+                {
+                    horizontalLine.Price = (double)price.Value;
+                    drawing.RaisePointsUpdatedFromUIThread();
+                });
                 all.Add(price);
             }
 
