@@ -18,7 +18,7 @@ namespace Common.Domain.CId.Authentication
     /// Signs the user in to the identity service (password, tokens, external provider tokens),
     /// keeps the signed-in profile and is ready while a session is open.
     /// </summary>
-    [Export(InstanceKind.SingleInstance, typeof(ICIdMainConnectionManager), typeof(ICIdCommunicator),
+    [Export(InstanceKind.SingleInstance, typeof(ICIdMainConnectionManager), typeof(ICIdCommunicator), typeof(ICommunicator),
         typeof(ICIdLoggedInUserService), typeof(ICIdMainConnectionStatusProvider))]
     public class CIdMainConnectionManager : ReadyStatusProviderBase, ICIdMainConnectionManager
     {
