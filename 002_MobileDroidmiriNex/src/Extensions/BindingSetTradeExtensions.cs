@@ -53,7 +53,7 @@ namespace Mobile.Droid.miriNex.Extensions
 			where TChildTarget : class
 		{
 			set.Bind(target).For("Text").To(sourceProperty).WithConversion(converter, param).OneWay();
-			set.Bind(target).For(targetProperty).To(sourceProperty).OneWayToSource();
+			set.Bind(target).For(targetProperty).To(sourceProperty).TwoWay();
 			return set;
 		}
 
