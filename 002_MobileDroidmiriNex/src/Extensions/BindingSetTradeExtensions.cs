@@ -15,7 +15,7 @@ namespace Mobile.Droid.miriNex.Extensions
 
 	/// <summary>
 	/// Bindings the trade screens use: a check box that also shows or hides the content it governs, a picker
-	/// field whose text shows the formatted value while the value it picks flows back to the source (the pending
+	/// field whose text shows the formatted value, opening at the source's value and sending the value it picks back (the pending
 	/// order's expiry), a click binding chained after another binding of the same view (close filtered positions), and a
 	/// control's data context bound from the control itself, handing the control on to bind more of it (market range).
 	/// </summary>
