@@ -32,6 +32,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.RemoveFunds
             OpenManagementFeeTooltipCommand = Tooltip(MobileStrings.ManagementFee, MobileStrings.Copy_FeesToBeChargedTitle);
             OpenWarningAboutDeactivateEquityStopLossTooltipCommand = Tooltip(MobileStrings.EquityStopLoss, MobileStrings.YourEquityStopLossWillBeRemoved);
             _performanceFeeString = _managementFeeString = Format(0);
+            FormattedEquityViewModel.PropertyChanged += (sender, e) => RaisePropertyChanged(nameof(AvailableToRemoveString));
         }
 
         public override string AnalyticScreenId => "CopyRemoveFunds";
