@@ -23,7 +23,7 @@ namespace Android.Widget
 
         public Button(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
         {
-            Clickable = true;
+            Clickable = (attrs as XmlAttributeSet)?.Find("clickable") != "false";
         }
 
         protected Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
