@@ -82,6 +82,7 @@ namespace Mobile.ViewModels.Apps.ChatApp.Service
         public void Dispose()
         {
             _timer.Dispose();
+            _connectionManager.NotReady -= OnNotReady;
         }
 
         private string AuthToken => _connectionManager.LoggedInUser?.AuthToken;
