@@ -177,7 +177,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
             decimal pipSize = symbol.GetDigitsInfo().PipSize;
             // The size is in lots or units, as made for the symbol; the order is sent in units.
             decimal sizeUnit = TradeServices.SizeUnit(symbol);
-            return new SymbolQuickTradeViewModel(quotes, size, TapTradeMode != TapTradeMode.DoubleTap, (side, sizeValue) =>
+            return new SymbolQuickTradeViewModel(quotes, size, () => TapTradeMode != TapTradeMode.DoubleTap, (side, sizeValue) =>
             {
                 decimal volume = sizeValue * sizeUnit;
                 if (!settings.IsEnabled)
