@@ -18,18 +18,20 @@ namespace TradingServer
         private const decimal LotSize = 100000m;
 
         private readonly Market _market;
+        private readonly UserDirectory _users;
         private readonly string[] _partnerEmails;
         private readonly Dictionary<long, Member> _members = new Dictionary<long, Member>();
         private readonly HashSet<long> _requests = new HashSet<long>();
         private long _lastTransactionId;
 
-        public PartnerProgram(Market market, string partnerEmails)
+        public PartnerProgram(Market market, UserDirectory users, string partnerEmails)
         {
             _market = market;
+            _users = users;
             _partnerEmails = (partnerEmails ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
         }
 
-        public static PartnerProgram FromSettings(Market market) => new PartnerProgram(market, Environment.GetEnvironmentVariable("MIRINEX_PARTNERS"));
+        public static PartnerProgram FromSettings(Market market, UserDirectory users) => new PartnerProgram(market, users, Environment.GetEnvironmentVariable("MIRINEX_PARTNERS"));
 
         /// <summary>Notes a new user (the session the sign-up answered) and the user whose referral link brought him, if any.</summary>
         public void SignedUp(JsonObject session, long? referrerId)
@@ -51,6 +53,7 @@ namespace TradingServer
             }
         }
 
+        /// <summary>The partner's referrals that have opened a trading account, each named by the number of his first one.</summary>
         public JsonObject GetReferrals(long userId)
         {
             lock (_members)
@@ -58,9 +61,9 @@ namespace TradingServer
                 DateTime month = new DateTime(DateTime.UtcNow.Year, DateTime.UtcNow.Month, 1, 0, 0, 0, DateTimeKind.Utc);
                 return new JsonObject
                 {
-                    ["referrals"] = new JsonArray(ReferralsOf(userId).Select(r => (JsonNode)new JsonObject
+                    ["referrals"] = new JsonArray(ReferralsOf(userId).Where(r => _users.FirstAccountNumberOf(r.Id).HasValue).Select(r => (JsonNode)new JsonObject
                     {
-                        ["login"] = r.Id,
+                        ["login"] = _users.FirstAccountNumberOf(r.Id),
                         ["monthlyVolumeInUsd"] = r.VolumeInUsdSince(month),
                         ["groupMonthlyVolumeInUsd"] = r.VolumeInUsdSince(month) + _members.Values.Where(m => m.ReferrerId == r.Id).Sum(m => m.VolumeInUsdSince(month))
                     }).ToArray())

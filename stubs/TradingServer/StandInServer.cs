@@ -47,7 +47,7 @@ namespace TradingServer
         public StandInServer(int port)
         {
             _listener = new TcpListener(IPAddress.Loopback, port);
-            _partners = PartnerProgram.FromSettings(_market);
+            _partners = PartnerProgram.FromSettings(_market, _users);
             _copy = new CopyTrading(_users, _market);
             _priceAlerts = new PriceAlerts(_users, _market);
             _alertSettings = new AlertSettings(_users);

@@ -259,6 +259,15 @@ namespace TradingServer
             }
         }
 
+        /// <summary>The number of the user's first trading account, as its name shows it; none before he opens one.</summary>
+        public long? FirstAccountNumberOf(long userId)
+        {
+            lock (_sync)
+            {
+                return _users.First(u => u.Id == userId).Accounts.FirstOrDefault()?.Id - 4000000;
+            }
+        }
+
         public long UserIdOf(string authToken)
         {
             lock (_sync)
