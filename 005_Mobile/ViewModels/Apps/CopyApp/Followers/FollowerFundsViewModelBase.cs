@@ -133,6 +133,8 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers
         {
             FormattedEquityViewModel.Value = Format(_equity.Value);
             Errors[nameof(Amount)] = Amount > 0 ? Validate(Amount) : null;
+            // What the screen shows of the amount (fees, warnings) hangs on the equity too.
+            OnAmountChanged();
             MainCommand.RaiseCanExecuteChanged();
         }
     }
