@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Common.Domain.Drawings;
+using Common.Domain.Symbols.Quotes;
 using Core.Container.Attributes;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
@@ -24,13 +25,16 @@ namespace Mobile.ViewModels.Chart.Drawings
         private readonly IMainThreadDrawingRepository _repository;
         private readonly IColorSelectionService _colorSelectionService;
         private readonly IChartColorsViewModel _colors;
+        private readonly ISymbolQuoteSource _quoteSource;
         private readonly Adapter _adapter = new Adapter();
         private readonly List<DrawingViewModel> _drawings = new List<DrawingViewModel>();
         private int? _indexToScroll;
 
         public DrawingCollectionViewModel(IMainThreadDrawingRepository repository, IColorSelectionService colorSelectionService,
-                                          IColorConfigurationProvider colorConfigurationProvider, IApplicationThemeForUIThreadProvider themeProvider)
+                                          IColorConfigurationProvider colorConfigurationProvider, IApplicationThemeForUIThreadProvider themeProvider,
+                                          ISymbolQuoteSource quoteSource)
         {
+            _quoteSource = quoteSource;
             _repository = repository;
             _colorSelectionService = colorSelectionService;
             _colors = new ChartColorsViewModel(colorConfigurationProvider, themeProvider.Theme);
@@ -110,7 +114,7 @@ namespace Mobile.ViewModels.Chart.Drawings
 
         private IReadOnlyList<object> CreateParameters(IMainThreadDrawing drawing)
         {
-            return new DrawingSettingRows(drawing, _colors, _colorSelectionService).All;
+            return new DrawingSettingRows(drawing, _colors, _colorSelectionService, _quoteSource).All;
         }
 
         private static string GetTitle(IMainThreadDrawing drawing)

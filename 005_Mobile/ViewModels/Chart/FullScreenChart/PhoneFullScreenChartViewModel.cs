@@ -93,13 +93,13 @@ namespace Mobile.ViewModels.Chart.FullScreenChart
                     tools.AnalyticService)
                 : null;
             var detailsSheet = tools != null
-                ? new DrawingDetailsSheetViewModel(colors, tools.ColorSelectionService, new MobileCommand(() =>
+                ? new DrawingDetailsSheetViewModel(colors, tools.ColorSelectionService, tools.QuoteSource, new MobileCommand(() =>
                 {
                     sheets.Hide();
                     navigationService.Navigate<DrawingCollectionViewModel>();
                 }))
                 : null;
-            var coordinatesSheet = tools != null ? new DrawingCoordinatesSheetViewModel(colors) : null;
+            var coordinatesSheet = tools != null ? new DrawingCoordinatesSheetViewModel(colors, tools.QuoteSource) : null;
             IPanelViewModel mainPanelViewModel = chartViewModel.PanelsCollectionViewModel.MainPanelViewModel;
             var symbolTradeSheet = tools?.CreateSymbolTradeSheet(symbolName, () =>
                 mainPanelViewModel.PanelContext.YTransformation is IYTransformation y && mainPanelViewModel.SizeProvider.Height > 0

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.HorizontalLine;
+using Common.Domain.Symbols.Quotes;
 using Core.Framework.Extension.System;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Chart.Colors;
@@ -23,7 +24,8 @@ namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings
             Color.FromArgb(255, 52, 168, 83), Color.FromArgb(255, 66, 133, 244), Color.FromArgb(255, 156, 39, 176), Color.FromArgb(255, 255, 109, 0)
         };
 
-        public DrawingSettingRows(IMainThreadDrawing drawing, IChartColorsViewModel colors, IColorSelectionService colorSelectionService)
+        public DrawingSettingRows(IMainThreadDrawing drawing, IChartColorsViewModel colors, IColorSelectionService colorSelectionService,
+                                  ISymbolQuoteSource quoteSource)
         {
             ColorRow = new ColorRowParameterViewModel(MobileStrings.Color, colors, drawing.Color, Swatches, colorSelectionService);
             Width = new DrawingNumberParameterViewModel<int>(MobileStrings.DrawingSetting_Width, colors, Math.Max(1, drawing.LineWidth), 1, 5, 1);
@@ -34,7 +36,7 @@ namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings
             var all = new List<object> { ColorRow, Width, Dashed };
             if (drawing is IHorizontalLine horizontalLine)
             {
-                var price = new PriceParameterViewModel(MobileStrings.Price, colors, (decimal)(horizontalLine.Price ?? 0), 0.00001m, 5);
+                var price = PriceParameterViewModel.OfDrawing(MobileStrings.Price, colors, horizontalLine.Price, drawing, quoteSource);
                 price.PropertyChanged += (s, e) => Apply(e, nameof(price.Value), () =>
                 {
                     horizontalLine.Price = (double)price.Value;

@@ -1,3 +1,6 @@
+using System;
+using Common.Domain.Drawings;
+using Common.Domain.Symbols.Quotes;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Validation;
 
@@ -14,6 +17,14 @@ namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings
             _value = value;
             StepSize = stepSize;
             MaxDigitsAfterDot = maxDigitsAfterDot;
+        }
+
+        /// <summary>A price of the drawing, in the digits of its symbol (five until the symbol's quotes arrive).</summary>
+        public static PriceParameterViewModel OfDrawing(string name, IChartColorsViewModel colors, double? price, IMainThreadDrawing drawing,
+                                                        ISymbolQuoteSource quoteSource)
+        {
+            int digits = quoteSource.TryGetQuotes(drawing.SymbolName, out Quote bid, out _) ? bid.DigitsInfo.Digits : 5;
+            return new PriceParameterViewModel(name, colors, (decimal)(price ?? 0), 1m / (decimal)Math.Pow(10, digits), digits);
         }
 
         public decimal StepSize { get; }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.HorizontalLine;
 using Common.Domain.Drawings.VerticalLine;
+using Common.Domain.Symbols.Quotes;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Drawings.DrawingSettings;
@@ -18,8 +19,11 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails
     /// </summary>
     public sealed class DrawingCoordinatesSheetViewModel : DrawingSheetViewModelBase, IDrawingCoordinatesSheetViewModel
     {
-        public DrawingCoordinatesSheetViewModel(IChartColorsViewModel colorsViewModel) : base(colorsViewModel)
+        private readonly ISymbolQuoteSource _quoteSource;
+
+        public DrawingCoordinatesSheetViewModel(IChartColorsViewModel colorsViewModel, ISymbolQuoteSource quoteSource) : base(colorsViewModel)
         {
+            _quoteSource = quoteSource;
         }
 
         protected override IEnumerable<DrawingSheetParameterViewModel> CreateParameters(IMainThreadDrawing drawing)
@@ -54,7 +58,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails
 
         private PriceParameterViewModel PriceRow(double? price, Action<double> apply, IMainThreadDrawing drawing)
         {
-            var row = new PriceParameterViewModel(MobileStrings.Price, MainThreadChartColorsViewModel, (decimal)(price ?? 0), 0.00001m, 5);
+            var row = PriceParameterViewModel.OfDrawing(MobileStrings.Price, MainThreadChartColorsViewModel, price, drawing, _quoteSource);
             row.PropertyChanged += (s, e) => Apply(e, nameof(row.Value), () => apply((double)row.Value), drawing);
             return row;
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Common.Domain.Drawings;
+using Common.Domain.Symbols.Quotes;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Drawings.DrawingSettings;
 using Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet;
@@ -15,11 +16,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails
     public sealed class DrawingDetailsSheetViewModel : DrawingSheetViewModelBase, IDrawingDetailsSheetViewModel
     {
         private readonly IColorSelectionService _colorSelectionService;
+        private readonly ISymbolQuoteSource _quoteSource;
 
-        public DrawingDetailsSheetViewModel(IChartColorsViewModel colorsViewModel, IColorSelectionService colorSelectionService, IMobileCommand editDrawingCommand)
+        public DrawingDetailsSheetViewModel(IChartColorsViewModel colorsViewModel, IColorSelectionService colorSelectionService, ISymbolQuoteSource quoteSource,
+                                            IMobileCommand editDrawingCommand)
             : base(colorsViewModel)
         {
             _colorSelectionService = colorSelectionService;
+            _quoteSource = quoteSource;
             EditDrawingCommand = editDrawingCommand;
         }
 
@@ -27,7 +31,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails
 
         protected override IEnumerable<DrawingSheetParameterViewModel> CreateParameters(IMainThreadDrawing drawing)
         {
-            var rows = new DrawingSettingRows(drawing, MainThreadChartColorsViewModel, _colorSelectionService);
+            var rows = new DrawingSettingRows(drawing, MainThreadChartColorsViewModel, _colorSelectionService, _quoteSource);
             yield return new DrawingSheetColorParameterViewModel(MainThreadChartColorsViewModel, () => drawing.Color, () => LineStyle(drawing),
                 new object[] { rows.ColorRow }, Tap);
             yield return new DrawingSheetParameterViewModel(MainThreadChartColorsViewModel, () => LineStyle(drawing), new object[] { rows.Dashed }, Tap);
