@@ -11,20 +11,20 @@ using MvvmCross.Binding.Droid.BindingContext;
 namespace Mobile.Droid.miriNex.Adapters
 {
     /// <summary>
-    /// A symbol row of the watchlist editor; pressing its sort handle starts dragging the row, its remove button takes the
-    /// symbol out of the watchlist.
+    /// A symbol row of the watchlist editor; pressing its sort handle starts dragging the row (the sort icon shows only while it
+    /// is dragged), its remove button takes the symbol out of the watchlist.
     /// </summary>
     public class EditWatchlistItemRecyclerViewHolder : WatchlistItemRecyclerViewHolderBase<IWatchlistSymbolViewModelBase>
     {
         private readonly ItemTouchHelper _itemTouchHelper;
-        private readonly View _sortIcon;
+        private readonly View _sortHandle;
 
         public EditWatchlistItemRecyclerViewHolder(View itemView, IMvxAndroidBindingContext context, ItemTouchHelper itemTouchHelper)
             : base(itemView, context)
         {
             _itemTouchHelper = itemTouchHelper;
-            _sortIcon = itemView.FindViewById(Resource.Id.watchlistSymbolRow_sortIcon);
-            _sortIcon.Touch += OnSortIconTouch;
+            _sortHandle = itemView.FindViewById(Resource.Id.watchlistSymbolRow_sortHandle);
+            _sortHandle.Touch += OnSortHandleTouch;
         }
 
         protected override void CreateBindings(View view, MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<IWatchlistSymbolViewModelBase>, IWatchlistSymbolViewModelBase> bindingSet)
@@ -33,7 +33,7 @@ namespace Mobile.Droid.miriNex.Adapters
             bindingSet.BindClickAndEnability(view.FindViewById(Resource.Id.removeSymbolButton), vm => vm.RemoveFromWatchlistCommand);
         }
 
-        private void OnSortIconTouch(object sender, View.TouchEventArgs e)
+        private void OnSortHandleTouch(object sender, View.TouchEventArgs e)
         {
             if (e.Event.ActionMasked == MotionEventActions.Down)
             {
@@ -47,7 +47,7 @@ namespace Mobile.Droid.miriNex.Adapters
         {
             if (disposing)
             {
-                _sortIcon.Touch -= OnSortIconTouch;
+                _sortHandle.Touch -= OnSortHandleTouch;
             }
 
             base.Dispose(disposing);
