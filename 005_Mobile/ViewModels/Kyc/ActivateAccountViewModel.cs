@@ -14,6 +14,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.Hyperlink;
 using Mobile.ViewModels.Controls.ListOption;
+using Mobile.ViewModels.CreateAccount.Demo;
 using Mobile.ViewModels.Kyc.Properties.Editable.BooleanProperties;
 using Mobile.ViewModels.Kyc.Properties.Editable.DateTimeProperties;
 using Mobile.ViewModels.Kyc.Properties.Editable.StringProperties;
@@ -72,7 +73,7 @@ namespace Mobile.ViewModels.Kyc
             _questionnaire = new EditableKycSectionViewModel(2, "Trading experience", questions, () => SaveAndOpenNext(new KycStep2FilledAnalyticEvent()));
             _documents = new KycProfileDocumentUploadViewModel(documentSource, kycProfileRepository == null ? null : UploadAsync);
             _agreement = new KycProfileAgreementPropertyViewModel("I agree to the terms of business and the privacy policy", Array.Empty<IHyperlinkViewModel>());
-            _final = new FinalSectionViewModel(3, new object[] { _documents, _agreement }, () => _experience.Value?.Title == "None", () => _navigationService.Close(this));
+            _final = new FinalSectionViewModel(3, new object[] { _documents, _agreement }, () => _experience.Value?.Title == "None", OpenDemoAccountInstead);
             _experience.PropertyChanged += (s, e) => _final.RefreshWarning();
             _details.IsExpanded = true;
             if (_kycProfileRepository != null)
@@ -153,6 +154,13 @@ namespace Mobile.ViewModels.Kyc
                     _navigationService.Close(this);
                 }
             });
+        }
+
+        /// <summary>"No, open a demo account" on the risk warning: the new demo account form in place of this screen.</summary>
+        private void OpenDemoAccountInstead()
+        {
+            _navigationService.Close(this);
+            _navigationService.Navigate<CreateDemoAccountViewModel>();
         }
 
         /// <summary>Keeps the answers of a completed section in the profile and opens the next section.</summary>
