@@ -21,6 +21,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
     public sealed class BlotterTradeViewModel : ViewModelBase, IBlotterTradeViewModel, IDisposable
     {
         private readonly ISymbolQuickTradeViewModel _trade;
+        private readonly SymbolOverviewServices _services;
         private readonly SymbolQuotesFeed _feed;
 
         /// <summary>The trade at the symbol's moving price, followed from the quote source until disposed.</summary>
@@ -39,7 +40,7 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
         {
             TradeSide = tradeSide;
             QuotesViewModel = quotes;
-            TapTradeMode = services.TapTradeMode;
+            _services = services;
             var size = services.CreateTradeSize(symbol);
             SizeViewModel = size;
             _trade = services.CreateQuickTrade(symbol, quotes, size, side =>
@@ -52,7 +53,8 @@ namespace Mobile.ViewModels.Apps.Blotter.Items.Trade
 
         public IBlotterQuotesViewModel QuotesViewModel { get; }
 
-        public TapTradeMode TapTradeMode { get; }
+        /// <summary>As the quick trade settings are when the buttons are bound.</summary>
+        public TapTradeMode TapTradeMode => _services.TapTradeMode;
 
         public IMobileCommand SellSingleTapCommand => _trade.SellCommand;
 

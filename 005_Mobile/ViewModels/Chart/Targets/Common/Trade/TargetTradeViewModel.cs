@@ -22,6 +22,7 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
         private readonly SymbolQuotesFeed _feed;
         private readonly TargetTradeProtectionsViewModel _protections;
         private readonly ISymbolQuickTradeViewModel _trade;
+        private readonly SymbolOverviewServices _services;
 
         public TargetTradeViewModel(ISymbol symbol, TradeSide tradeSide, decimal takeProfit, decimal stopLoss, SymbolOverviewServices services)
         {
@@ -30,7 +31,7 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
             var size = services.CreateTradeSize(symbol);
             SizeViewModel = size;
             IsRising = tradeSide == TradeSide.Buy;
-            TapTradeMode = services.TapTradeMode;
+            _services = services;
             _trade = services.CreateQuickTrade(symbol, _feed.Quotes, size, _ => _protections.Levels());
         }
 
@@ -42,7 +43,8 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
 
         public bool? IsRising { get; }
 
-        public TapTradeMode TapTradeMode { get; }
+        /// <summary>As the quick trade settings are when the buttons are bound.</summary>
+        public TapTradeMode TapTradeMode => _services.TapTradeMode;
 
         public IMobileCommand SellSingleTapCommand => _trade.SellCommand;
 
