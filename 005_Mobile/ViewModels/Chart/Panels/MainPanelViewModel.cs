@@ -36,6 +36,7 @@ namespace Mobile.ViewModels.Chart.Panels
         private readonly ChartPriceScrollablesViewModel _chartPriceScrollables;
         private readonly ChartValueViewModel<bool> _isPeriodSeparatorsVisible = new ChartValueViewModel<bool>(false);
         private readonly IndicatorLineCollectionViewModel _indicatorLines = new IndicatorLineCollectionViewModel();
+        private readonly IUIThreadDispatcher _uiThreadDispatcher;
         private ITradingCentralTarget _target;
         private double _targetPipSize;
         private TradingCentralTargetViewModel _tradingCentralTarget;
@@ -51,6 +52,7 @@ namespace Mobile.ViewModels.Chart.Panels
             : base(chartContext, panelContext)
         {
             _indicators = indicators;
+            _uiThreadDispatcher = uiThreadDispatcher;
             _chartPriceScrollables = new ChartPriceScrollablesViewModel(priceAlerts, chartOptionsViewModel, panelContext, tradingService, quoteSource, colorsViewModel, uiThreadDispatcher);
             _chartContext = chartContext;
             _chartContextViewModel = chartContextViewModel;
@@ -64,7 +66,8 @@ namespace Mobile.ViewModels.Chart.Panels
             TitleCollectionViewModel = new PanelTitleCollectionViewModel(_title);
             _chartContextViewModel.PropertyChanged += OnChartContextViewModelPropertyChanged;
             _indicators.Changed += OnIndicatorsChanged;
-            OnIndicatorsChanged();
+            // The indicator lines are the chart's views' collection, changed on the UI thread (an indicator is added there by a tap).
+            uiThreadDispatcher.ExecuteAsync(OnIndicatorsChanged, DispatcherPriority.Auto);
             ChartOptionsViewModel.PropertyChanged += OnOptionsChanged;
             OnOptionsChanged(null, null);
         }
@@ -161,7 +164,7 @@ namespace Mobile.ViewModels.Chart.Panels
             _indicators.Changed -= OnIndicatorsChanged;
             ChartOptionsViewModel.PropertyChanged -= OnOptionsChanged;
             _chartPriceScrollables.Dispose();
-            ClearIndicatorLines();
+            _uiThreadDispatcher.ExecuteAsync(ClearIndicatorLines, DispatcherPriority.Auto);
             _crosshairToolPanelViewModel.Dispose();
             _bbspTarget?.Dispose();
         }

@@ -5,7 +5,7 @@ using Core.Framework.Extension.Threading.Asserts;
 namespace Mobile.ViewModels.Instrumentation.Collections
 {
     /// <summary>
-    /// An observable list of view models that is changed on the main thread only (asserted).
+    /// An observable list of view models that is changed on the UI thread only (asserted): the chart's views follow its changes there.
     /// </summary>
     public class ObservableCollectionWithAsserts<T> : ObservableCollection<T>
     {
@@ -20,25 +20,25 @@ namespace Mobile.ViewModels.Instrumentation.Collections
 
         protected override void InsertItem(int index, T item)
         {
-            ThreadAssert.IsMain();
+            ThreadAssert.IsUI();
             base.InsertItem(index, item);
         }
 
         protected override void RemoveItem(int index)
         {
-            ThreadAssert.IsMain();
+            ThreadAssert.IsUI();
             base.RemoveItem(index);
         }
 
         protected override void SetItem(int index, T item)
         {
-            ThreadAssert.IsMain();
+            ThreadAssert.IsUI();
             base.SetItem(index, item);
         }
 
         protected override void ClearItems()
         {
-            ThreadAssert.IsMain();
+            ThreadAssert.IsUI();
             base.ClearItems();
         }
     }
