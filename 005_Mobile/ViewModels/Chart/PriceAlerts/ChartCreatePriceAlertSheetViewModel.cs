@@ -66,7 +66,7 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
         }
 
         public decimal? Price => _line?.Price is double price && TryGetQuotes(out Quote bid, out _)
-            ? Math.Round((decimal)price, Math.Max(bid.DigitsInfo.Digits, 0))
+            ? Math.Round((decimal)price, Math.Max(bid.DigitsInfo.Digits, 0), MidpointRounding.AwayFromZero)
             : (decimal?)null;
 
         public string AskPriceAlertTitle => Title(MobileStrings.Ask, QuoteType.Ask);
