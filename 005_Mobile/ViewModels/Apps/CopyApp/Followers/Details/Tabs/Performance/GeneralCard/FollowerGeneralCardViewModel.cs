@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using Common.Domain.CId.Account;
 using Common.Domain.Copy.Followers;
+using Common.Domain.Copy.Followers.CopyingManagement.StartCopying.AccountSelector;
 using Common.Domain.Copy.Followers.Equity;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
@@ -17,14 +18,15 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.Gene
         private readonly IFollower _follower;
         private readonly IFollowerEquityValueSource _equity;
         private readonly FollowerStatusTracker _statusTracker;
-        private readonly ICIdTraderAccount _parent;
+        private readonly IParentAccountsRepository _parentAccounts;
         private decimal? _allTimeRoi;
 
         public FollowerGeneralCardViewModel(IFollower follower, FollowerFundsServices services)
         {
             _follower = follower;
             _statusTracker = services.StatusTracker;
-            _parent = services.ParentAccountsRepository.FindParentAccount(follower);
+            _parentAccounts = services.ParentAccountsRepository;
+            _parentAccounts.AccountUpdated += OnParentAccountUpdated;
             _equity = services.EquityValueSourceFactory.Create(follower);
             _equity.Invalidated += OnUpdated;
             _follower.Updated += OnUpdated;
@@ -33,7 +35,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.Gene
 
         public long TraderLogin => _follower.TraderLogin;
 
-        public int Leverage => _parent?.Leverage ?? _follower.StrategyProvider.Leverage;
+        public int Leverage => Parent?.Leverage ?? _follower.StrategyProvider.Leverage;
 
         /// <summary>The copying's time-weighted return since it started, in percent; null until its history is loaded.</summary>
         public decimal? AllTimeRoi
@@ -46,7 +48,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.Gene
 
         public string EquityStopLoss => _follower.EquityStopLossThreshold > 0 ? Format(_follower.EquityStopLossThreshold) : null;
 
-        public string FollowerDepositCurrency => _parent?.DepositCurrency;
+        public string FollowerDepositCurrency => Parent?.DepositCurrency;
 
         public FollowerStatus FollowerStatus
         {
@@ -71,23 +73,34 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.Details.Tabs.Performance.Gene
 
         public bool IsCollateralOver => false;
 
+        /// <summary>The parent account, looked up each time: the accounts may be loaded after the card is made.</summary>
+        private ICIdTraderAccount Parent => _parentAccounts.FindParentAccount(_follower);
+
         public void Dispose()
         {
             _equity.Invalidated -= OnUpdated;
             _equity.Dispose();
             _follower.Updated -= OnUpdated;
             _statusTracker.StatusChanged -= OnStatusChanged;
+            _parentAccounts.AccountUpdated -= OnParentAccountUpdated;
         }
 
         private string Format(decimal? value)
         {
-            return value?.ToString("N" + (_parent?.DepositCurrencyDigits ?? 2), CultureInfo.CurrentCulture);
+            return value?.ToString("N" + (Parent?.DepositCurrencyDigits ?? 2), CultureInfo.CurrentCulture);
         }
 
         private void OnUpdated()
         {
             RaisePropertyChanged(nameof(Equity));
             RaisePropertyChanged(nameof(EquityStopLoss));
+        }
+
+        private void OnParentAccountUpdated()
+        {
+            RaisePropertyChanged(nameof(Leverage));
+            RaisePropertyChanged(nameof(FollowerDepositCurrency));
+            OnUpdated();
         }
 
         private void OnStatusChanged(long followerId)
