@@ -7,6 +7,7 @@ using Common.Domain.Copy.Followers.FundsManagement.EquityStopLoss;
 using Common.Domain.Copy.StrategyProviders;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Mobile.LocalizedStrings;
 using MvvmCross.Platform.Core;
 
 namespace Mobile.ViewModels.Apps.CopyApp.Followers.SetEquityStopLoss
@@ -34,7 +35,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.Followers.SetEquityStopLoss
 
         protected override string Validate(decimal amount)
         {
-            return amount < 0 || Equity.HasValue && amount >= Equity.Value ? SetEquityThresholdResultCode.ThresholdTooHigh.ToString() : null;
+            return amount < 0 || Equity.HasValue && amount >= Equity.Value ? string.Format(MobileStrings.Copy_AddFunds_EquityTemplate, Format(Equity)) : null;
         }
 
         protected override async Task<Error> SendAsync(decimal amount, IPublicCancellationToken cancellationToken)
