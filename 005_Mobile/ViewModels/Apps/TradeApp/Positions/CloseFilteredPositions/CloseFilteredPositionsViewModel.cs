@@ -9,7 +9,7 @@ using MvvmCross.Platform.Core;
 namespace Mobile.ViewModels.Apps.TradeApp.Positions.CloseFilteredPositions
 {
     /// <summary>
-    /// Counts the positions the ticked filters match and closes them, then closes the screen.
+    /// Counts the positions the ticked filters match (as their P&L moves) and closes them, then closes the screen.
     /// </summary>
     public class CloseFilteredPositionsViewModel : ViewModelBase, ICloseFilteredPositionsViewModel
     {
@@ -34,6 +34,17 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.CloseFilteredPositions
                     navigationService.Close(this);
                 },
                 () => Matching().Any());
+            foreach (IPositionViewModel position in positions)
+            {
+                // A position turning profitable or losing changes what the P&L filters match.
+                position.PropertyChanged += (sender, e) =>
+                {
+                    if (e.PropertyName == nameof(IPositionViewModel.NetProfit))
+                    {
+                        OnFilterChanged();
+                    }
+                };
+            }
         }
 
         public string AnalyticScreenId => "CloseFilteredPositions";
@@ -62,7 +73,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.CloseFilteredPositions
             set => Set(ref _isLosing, value);
         }
 
-        public string ClosePositionsCommandText => $"Close {Matching().Count()} positions";
+        public string ClosePositionsCommandText => Matching().Count() == 1 ? "Close 1 position" : $"Close {Matching().Count()} positions";
 
         public IMobileCommand ClosePositionsCommand => _closePositionsCommand;
 
