@@ -25,7 +25,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
     /// </summary>
     public sealed class ModifyPendingOrderViewModel : ViewModelBase, INavigatableViewModel, IViewModelWithValidation
     {
-        private readonly NewOrderRequest _order;
+        private NewOrderRequest _order;
         private readonly IDialogService _dialogService;
         private readonly SymbolQuotesFeed _quotesFeed;
         private readonly Action<NewOrderRequest> _modify;
@@ -138,12 +138,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
                 return;
             }
 
-            _modify(new NewOrderRequest(_order.Symbol, _order.OrderType, _order.TradeSide, Volume,
+            // The order as changed is the one the screen describes from now on.
+            _order = new NewOrderRequest(_order.Symbol, _order.OrderType, _order.TradeSide, Volume,
                 EntryPriceViewModel.Price,
                 TakeProfitViewModel.IsEnabled ? TakeProfitViewModel.EstimatedPriceViewModel.Value : (decimal?)null,
                 StopLossViewModel.IsEnabled ? StopLossViewModel.EstimatedPriceViewModel.Value : (decimal?)null, StopLossViewModel.IsTrailingStopLoss,
                 ExpiryViewModel.IsEnabled ? ExpiryViewModel.Date.Date + ExpiryViewModel.Time : (DateTime?)null, _order.Comment,
-                HasLimitRange ? LimitRange : (decimal?)null));
+                HasLimitRange ? LimitRange : (decimal?)null);
+            _modify(_order);
+            RaisePropertyChanged(nameof(OrderDescription));
             _dialogService.ShowMessageBoxAsync(_order.Symbol.Name, $"The {_order.OrderType} order is changed.", "OK", PublicCancellationToken.None);
         }
     }
