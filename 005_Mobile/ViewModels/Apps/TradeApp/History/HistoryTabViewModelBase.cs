@@ -58,8 +58,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
         public IValueViewModel<decimal> RealizedTotalPL => _realizedTotalPL;
 
         public string FilterDescriptionString => _services.HistoryFilter.FromDate.HasValue && _services.HistoryFilter.ToDate.HasValue
-            ? $"{_deals.Count} deals, {_services.HistoryFilter.FromDate.Value:d} - {_services.HistoryFilter.ToDate.Value:d}"
-            : $"{_deals.Count} deals";
+            ? $"{_deals.Count} {(_deals.Count == 1 ? "deal" : "deals")}, {_services.HistoryFilter.FromDate.Value:d} - {_services.HistoryFilter.ToDate.Value:d}"
+            : $"{_deals.Count} {(_deals.Count == 1 ? "deal" : "deals")}";
 
         public virtual void Dispose()
         {
