@@ -57,9 +57,16 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
 
         public IValueViewModel<decimal> RealizedTotalPL => _realizedTotalPL;
 
-        public string FilterDescriptionString => _services.HistoryFilter.FromDate.HasValue && _services.HistoryFilter.ToDate.HasValue
-            ? $"{_deals.Count} {(_deals.Count == 1 ? "deal" : "deals")}, {_services.HistoryFilter.FromDate.Value:d} - {_services.HistoryFilter.ToDate.Value:d}"
-            : $"{_deals.Count} {(_deals.Count == 1 ? "deal" : "deals")}";
+        public string FilterDescriptionString
+        {
+            get
+            {
+                string deals = _deals.Count == 1 ? "1 deal" : $"{_deals.Count} deals";
+                return _services.HistoryFilter.FromDate.HasValue && _services.HistoryFilter.ToDate.HasValue
+                    ? $"{deals}, {_services.HistoryFilter.FromDate.Value:d} - {_services.HistoryFilter.ToDate.Value:d}"
+                    : deals;
+            }
+        }
 
         public virtual void Dispose()
         {

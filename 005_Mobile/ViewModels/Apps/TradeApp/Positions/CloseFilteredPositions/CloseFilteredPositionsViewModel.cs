@@ -73,7 +73,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.Positions.CloseFilteredPositions
             set => Set(ref _isLosing, value);
         }
 
-        public string ClosePositionsCommandText => Matching().Count() == 1 ? "Close 1 position" : $"Close {Matching().Count()} positions";
+        public string ClosePositionsCommandText
+        {
+            get
+            {
+                int count = Matching().Count();
+                return count == 1 ? "Close 1 position" : $"Close {count} positions";
+            }
+        }
 
         public IMobileCommand ClosePositionsCommand => _closePositionsCommand;
 
