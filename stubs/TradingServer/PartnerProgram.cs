@@ -61,11 +61,13 @@ namespace TradingServer
                 DateTime month = new DateTime(DateTime.UtcNow.Year, DateTime.UtcNow.Month, 1, 0, 0, 0, DateTimeKind.Utc);
                 return new JsonObject
                 {
-                    ["referrals"] = new JsonArray(ReferralsOf(userId).Where(r => _users.FirstAccountNumberOf(r.Id).HasValue).Select(r => (JsonNode)new JsonObject
+                    ["referrals"] = new JsonArray(ReferralsOf(userId).Select(r => (Referral: r, Login: _users.FirstAccountNumberOf(r.Id)))
+                        .Where(e => e.Login.HasValue).Select(e => (JsonNode)new JsonObject
                     {
-                        ["login"] = _users.FirstAccountNumberOf(r.Id),
-                        ["monthlyVolumeInUsd"] = r.VolumeInUsdSince(month),
-                        ["groupMonthlyVolumeInUsd"] = r.VolumeInUsdSince(month) + _members.Values.Where(m => m.ReferrerId == r.Id).Sum(m => m.VolumeInUsdSince(month))
+                        ["login"] = e.Login,
+                        ["monthlyVolumeInUsd"] = e.Referral.VolumeInUsdSince(month),
+                        ["groupMonthlyVolumeInUsd"] = e.Referral.VolumeInUsdSince(month)
+                            + _members.Values.Where(m => m.ReferrerId == e.Referral.Id).Sum(m => m.VolumeInUsdSince(month))
                     }).ToArray())
                 };
             }
