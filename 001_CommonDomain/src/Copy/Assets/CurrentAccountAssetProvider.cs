@@ -23,6 +23,7 @@ namespace Common.Domain.Copy.Assets
         private readonly IPrivateCancellationToken _privateCancellationToken;
         private readonly ISelectedAccountProvider _selectedAccountProvider;
         private IAsset _currentAccountAsset;
+        private int _lookupVersion;
 
         public CurrentAccountAssetProvider(IAssetRepository assetRepository,
             ISelectedAccountProvider selectedAccountProvider,
@@ -71,9 +72,13 @@ namespace Common.Domain.Copy.Assets
                 return;
 
             // Requests are not cancelled on account switch, only on Dispose, so an older lookup
-            // that finishes late can overwrite a newer result.
+            // that finishes late is ignored in favour of the newest one.
+            var lookupVersion = ++_lookupVersion;
             _assetRepository.GetAssetByNameAsync(selectedAccount.DepositCurrency, _privateCancellationToken.SystemThreadingToken).OnSuccess(r =>
             {
+                if (lookupVersion != _lookupVersion)
+                    return;
+
                 CurrentAccountAsset = r.Asset.NotNull();
             });
         }
