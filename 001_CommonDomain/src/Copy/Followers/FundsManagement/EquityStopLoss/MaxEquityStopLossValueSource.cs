@@ -43,6 +43,7 @@ namespace Common.Domain.Copy.Followers.FundsManagement.EquityStopLoss
             // With no follower both sources stay null and the value becomes null.
             if (_followerProvider.Item == null)
             {
+                Invalidate();
                 return;
             }
 
