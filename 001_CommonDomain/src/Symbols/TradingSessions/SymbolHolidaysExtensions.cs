@@ -32,7 +32,7 @@ namespace Common.Domain.Symbols.TradingSessions
                 return holidayIntervalForTheTargetYear ??
                        holidays
                            .Select(holiday => holiday.GetHolidayIntervalInTargetDateTimeYear(targetYear + 1))
-                           .FirstOrDefault();
+                           .FirstOrDefault(holidayInterval => holidayInterval != null);
             }
         }
 
