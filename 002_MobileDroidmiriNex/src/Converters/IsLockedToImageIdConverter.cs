@@ -12,8 +12,8 @@ namespace Mobile.Droid.miriNex.Converters
 
 		protected override int TypedConvert(bool value, object? parameter)
 		{
-			// True maps to lock_open and false to lock_closed.
-			return value ? Resource.Drawable.lock_open : Resource.Drawable.lock_closed;
+			// True maps to lock_closed and false to lock_open.
+			return value ? Resource.Drawable.lock_closed : Resource.Drawable.lock_open;
 		}
 	}
 }
