@@ -218,7 +218,7 @@ namespace Mobile.Droid.miriNex
                             "seldaza", new BrokerConfiguration("melrelin", @"iBex Markets", "seldaza", false, false, true, true, false, false, true, false, true, false, false, false, false, true, true, true, string.Empty, "https://plist.quotecloud.example/cs/melrelin/plist", false, false, false, string.Empty, 0, false, @"https://www.broker53.example", false)
                         },
                         {
-                            "belsaviocn", new BrokerConfiguration("belsavio", @"BelsaVio", "belsaviocn", false, false, true, true, false, false, false, false, false, false, false, false, false, false, true, false, @"belsavio", "http://plist.quotes.example/cs/belsavio/plist", false, false, false, string.Empty, 0, false, @"http://www.broker06.example/", false)
+                            "belsaviocn", new BrokerConfiguration("belsavio", @"BelsaVio", "belsaviocn", false, false, true, true, false, false, false, false, false, false, false, false, false, false, true, false, @"belsavio", "https://plist.quotes.example/cs/belsavio/plist", false, false, false, string.Empty, 0, false, @"http://www.broker06.example/", false)
                         },
                         {
                             "belsavioeu", new BrokerConfiguration("belsavio", @"BelsaVio (EU) Ltd", "belsavioeu", false, true, true, true, false, false, true, false, true, false, false, false, true, true, true, true, @"belsavio", "https://plist.quotecloud.example/cs/belsavio/plist", false, false, false, string.Empty, 0, false, @"http://www.broker06.example", false)
@@ -335,7 +335,7 @@ namespace Mobile.Droid.miriNex
                             "jalvonia", new BrokerConfiguration("jalvonia", @"United Trading", "jalvonia", false, false, true, true, false, false, true, false, true, false, false, false, false, true, true, true, string.Empty, "https://plist.quotecloud.example/cs/jalvonia/plist", false, false, false, string.Empty, 0, false, @"https://www.broker85.example", false)
                         },
                         {
-                            "lanbevia", new BrokerConfiguration("lanbevia", @"LANBEVIA", "lanbevia", false, false, true, true, false, false, true, false, true, false, false, false, false, true, true, true, string.Empty, "https://plist.quotecloud.example/cs/lanbevia/plist", false, false, false, string.Empty, 0, false, @"https://broker86.example", false)
+                            "lanbevia2", new BrokerConfiguration("lanbevia", @"LANBEVIA", "lanbevia2", false, false, true, true, false, false, true, false, true, false, false, false, false, true, true, true, string.Empty, "https://plist.quotecloud.example/cs/lanbevia/plist", false, false, false, string.Empty, 0, false, @"https://broker86.example", false)
                         },
                         {
                             "fenmenix", new BrokerConfiguration("peldebex", @"VRTO Bank", "fenmenix", false, false, true, true, false, false, true, false, true, false, false, false, false, true, true, true, string.Empty, "https://plist.quotecloud.example/cs/peldebex/plist", false, false, false, string.Empty, 0, false, @"https://broker87.example", false)
