@@ -33,7 +33,7 @@ namespace Mobile.Droid.miriNex.Extensions
 
                 // A forced show is used, so the keyboard opens even when the system would not show
                 // it for focus alone.
-                inputMethodManager.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.ImplicitOnly);
+                inputMethodManager.ShowSoftInput(view.FindFocus() ?? view, ShowFlags.Forced);
             }
             else
             {

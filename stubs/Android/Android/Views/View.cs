@@ -314,6 +314,29 @@ namespace Android.Views
             }
         }
 
+        /// <summary>The focused view in this view's subtree, or null.</summary>
+        public View FindFocus()
+        {
+            if (IsFocused)
+            {
+                return this;
+            }
+
+            if (this is ViewGroup group)
+            {
+                foreach (var child in group.Children)
+                {
+                    var focused = child.FindFocus();
+                    if (focused != null)
+                    {
+                        return focused;
+                    }
+                }
+            }
+
+            return null;
+        }
+
         public bool RequestFocus()
         {
             if (!Focusable && !FocusableInTouchMode && !(this is Android.Widget.EditText))

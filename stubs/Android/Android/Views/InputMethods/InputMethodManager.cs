@@ -23,7 +23,5 @@ namespace Android.Views.InputMethods
             IsKeyboardShown = false;
             return wasShown;
         }
-
-        public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) => IsKeyboardShown = !IsKeyboardShown;
     }
 }
