@@ -6,15 +6,14 @@ namespace Mobile.Droid.miriNex.Extensions
     internal static class ScreenOrientationExtensions
     {
         /// <summary>
-        /// Auto lets the system decide. LandscapeReverseFixed maps to SensorPortrait as the code
-        /// stands.
+        /// Auto lets the system decide. LandscapeReverseFixed maps to ReverseLandscape.
         /// </summary>
         internal static ScreenOrientation ToAndroidOrientation(this global::Mobile.Droid.ViewModels.Main.ScreenOrientation.ScreenOrientation screenOrientation)
         {
             return screenOrientation switch
             {
                 global::Mobile.Droid.ViewModels.Main.ScreenOrientation.ScreenOrientation.Auto => ScreenOrientation.Unspecified,
-                global::Mobile.Droid.ViewModels.Main.ScreenOrientation.ScreenOrientation.LandscapeReverseFixed => ScreenOrientation.SensorPortrait,
+                global::Mobile.Droid.ViewModels.Main.ScreenOrientation.ScreenOrientation.LandscapeReverseFixed => ScreenOrientation.ReverseLandscape,
                 _ => throw new ArgumentOutOfRangeException(nameof(screenOrientation)),
             };
         }

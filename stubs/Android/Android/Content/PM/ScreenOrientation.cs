@@ -10,6 +10,7 @@ namespace Android.Content.PM
         User = 2,
         Sensor = 4,
         SensorPortrait = 7,
+        ReverseLandscape = 8,
         Locked = 14
     }
 }
