@@ -16,8 +16,8 @@ namespace Mobile.Droid.miriNex.Extensions
             InputTypes inputType = textInputLayout.EditText.InputType;
             if (!(inputType.HasFlag(InputTypes.ClassNumber)
                   || inputType.HasFlag(InputTypes.ClassPhone)
-                  || inputType.HasFlag(InputTypes.NumberFlagSigned)
-                  || inputType.HasFlag(InputTypes.NumberFlagDecimal)
+                  || ((inputType & InputTypes.MaskClass) != InputTypes.ClassText && inputType.HasFlag(InputTypes.NumberFlagSigned))
+                  || ((inputType & InputTypes.MaskClass) != InputTypes.ClassText && inputType.HasFlag(InputTypes.NumberFlagDecimal))
                   || inputType == InputTypes.Null))
             {
                 return;

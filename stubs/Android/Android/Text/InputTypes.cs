@@ -10,6 +10,7 @@ namespace Android.Text
         ClassText = 1,
         ClassNumber = 2,
         ClassPhone = 3,
+        MaskClass = 15,
         TextVariationEmailAddress = 32,
         TextVariationPassword = 128,
         TextVariationPersonName = 96,
