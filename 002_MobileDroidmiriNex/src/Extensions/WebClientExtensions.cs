@@ -53,10 +53,15 @@ namespace Mobile.Droid.miriNex.Extensions
         }
 
         /// <summary>
-        /// Null values are printed as "&lt;NULL&gt;". The dictionary itself must not be null.
+        /// Null values are printed as "&lt;NULL&gt;". A null dictionary is printed as "&lt;NULL&gt;".
         /// </summary>
         private static string FormatDictionary(IDictionary<string,string> dictionary)
         {
+            if (dictionary == null)
+            {
+                return "<NULL>";
+            }
+
             return dictionary
                 .Select(kvp => kvp.Key + ":" + kvp.Value.ToStringOrNullValue("<NULL>"))
                 .JoinToString(", ");
