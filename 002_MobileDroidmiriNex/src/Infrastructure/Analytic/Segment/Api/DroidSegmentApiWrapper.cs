@@ -145,7 +145,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Analytic.Segment.Api
         public void Dispose()
         {
             _privateCancellationToken.TryCancel();
-            _lifecycleForSegment.Value?.Dispose();
+            if (_lifecycleForSegment.IsValueCreated) _lifecycleForSegment.Value?.Dispose();
 
             _uiThreadDispatcher.ExecuteAsync(() => { Analytics.With(ApplicationContext.Instance).Dispose(); },
                 DispatcherPriority.Low, PublicCancellationToken.None);
