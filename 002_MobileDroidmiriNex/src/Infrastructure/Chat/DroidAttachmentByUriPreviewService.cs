@@ -46,7 +46,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Chat
             // NewTask is needed because the intent starts from the application context rather than
             // an activity.
             const ActivityFlags flags = ActivityFlags.NewTask | ActivityFlags.ClearTop | ActivityFlags.LaunchAdjacent;
-            chooserIntent.SetFlags(flags);
+            chooserIntent.AddFlags(flags);
             return chooserIntent;
         }
 
