@@ -41,9 +41,12 @@ namespace Mobile.Droid.miriNex.Infrastructure.Chat
 
             // Fractional sizes are truncated by the int cast, e.g. 1333.33 becomes 1333.
             using var scaledImage = Bitmap.CreateScaledBitmap(originalImage, (int)newWidth, (int)newHeight, filter: true);
-            // Bitmaps hold native memory, so the original is freed as soon as the scaled copy
-            // exists.
-            originalImage.Recycle();
+            // Bitmaps hold native memory, so the original is freed as soon as a separate scaled
+            // copy exists.
+            if (!originalImage.Equals(scaledImage))
+            {
+                originalImage.Recycle();
+            }
             if (scaledImage is null)
             {
                 return null;
