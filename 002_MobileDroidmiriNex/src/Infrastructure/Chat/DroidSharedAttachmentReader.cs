@@ -146,8 +146,8 @@ namespace Mobile.Droid.miriNex.Infrastructure.Chat
         }
 
         /// <summary>
-        /// Returns a name only when an extension is appended to it; a path whose name already ends
-        /// with the extension yields null.
+        /// Returns a name only when an extension is known for it; a path whose name already ends
+        /// with the extension is returned as is.
         /// </summary>
         private string GetFileNameFromUri(Uri uri)
         {
@@ -171,7 +171,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Chat
                 return fileName;
             }
 
-            return null;
+            return extension.HasChars() ? fileName : null;
         }
 
         private string GetExtensionFromUri(Uri uri)
