@@ -67,7 +67,9 @@ namespace Mobile.Droid.miriNex.Infrastructure.Chat
 
             ICursor cursor = _contentResolver.Query(parsedUri, projection: null, queryArgs: (Bundle)null, cancellationSignal: null);
             // A null cursor or an empty result counts as unavailable.
-            return cursor?.Count > 0;
+            var isAvailable = cursor?.Count > 0;
+            cursor?.Close();
+            return isAvailable;
         }
 
         public async Task<byte[]> GetContent(string uri)
