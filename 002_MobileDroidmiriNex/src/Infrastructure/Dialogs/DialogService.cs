@@ -132,8 +132,6 @@ namespace Mobile.Droid.miriNex.Infrastructure.Dialogs
             {
                 if (CurrentActivity == null)
                 {
-                    // No cancel listener is set, so a back press or outside tap leaves this task
-                    // uncompleted.
                     taskCompletionSource.SetResult(false);
                     _logger.Info(CurrentActivityIsNullMessagePattern, nameof(ShowCheckBoxesDialogAsync));
                     return;
@@ -149,6 +147,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Dialogs
                 .SetMultiChoiceItems(items.Select(x => x.Title).ToArray(), items.Select(x => x.IsChecked).ToArray(), onMultiChoiceClickListener)
                 .SetPositiveButton(MobileStrings.OK, OnPositiveButtonClickedHandler)
                 .SetNegativeButton(MobileStrings.Cancel, OnNegativeButtonClickedHandler)
+                .SetOnCancelListener(new DialogInterfaceOnCancelListener<bool>(taskCompletionSource, false))
                 .Show();
 
                 // The checked state is re-read from the ListView so that the items match exactly
