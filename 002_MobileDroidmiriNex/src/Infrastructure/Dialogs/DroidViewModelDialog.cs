@@ -60,6 +60,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Dialogs
             SetTitle(activity, alertDialogBuilder);
             SetContent(activity, alertDialogBuilder);
             SetButtons(alertDialogBuilder);
+            alertDialogBuilder.SetOnCancelListener(GetOnCancelListener());
             _alertDialog = alertDialogBuilder.Show();
         }
 
