@@ -138,9 +138,9 @@ namespace Mobile.Droid.miriNex.Infrastructure.Network
                 // Null rather than an empty snapshot when no network has ever been seen.
                 if (_networksDictionary.Count == 0)
                     return null;
-                // The live dictionary values and list are passed, not copies, so reading them
-                // after the lock is released can race with callbacks.
-                return new DroidConnectivityInfo(_networksDictionary.Values, _callbackLogRecords);
+                // Copies of the dictionary values and list are passed, so reading them after the
+                // lock is released does not race with callbacks.
+                return new DroidConnectivityInfo(_networksDictionary.Values.ToList(), _callbackLogRecords.ToList());
             }
         }
 
