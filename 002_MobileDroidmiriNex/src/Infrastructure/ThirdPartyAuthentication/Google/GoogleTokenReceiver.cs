@@ -70,7 +70,15 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
             switch (resultCode)
             {
                 case AndroidResult.Ok:
-                    await ProcessSucceededActivityResult(data);
+                    try
+                    {
+                        await ProcessSucceededActivityResult(data);
+                    }
+                    catch (ApiException e)
+                    {
+                        _logger.Warn(e, $"Sign in result carries a failed status.");
+                        TrySetErrorResult(ResultCodeToErrorTranslator.Translate(e.StatusCode));
+                    }
                     break;
                 case AndroidResult.Canceled:
                     // A cancel with no extras carries no Google status, so it is reported as a
@@ -307,6 +315,11 @@ namespace Mobile.Droid.miriNex.Infrastructure.ThirdPartyAuthentication.Google
                 {
                     _logger.Warn(e, $"CTXM-8514 AuthenticatorException cancelled.");
                     TrySetErrorResult(new Error(nameof(AuthenticatorException), e.ToString()));
+                }
+                catch (Java.IO.IOException e)
+                {
+                    _logger.Warn(e, $"IOException while getting auth token.");
+                    TrySetErrorResult(new Error(nameof(Java.IO.IOException), e.ToString()));
                 }
                 catch (ObjectDisposedException e)
                 {
