@@ -150,7 +150,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing
             {
                 // Handles a balloon whose top lies inside the span above an earlier balloon's top,
                 // for example prior = 100, height = 30, desired = 120. It is pushed to 130.
-                if (desiredY > balloonCurrentVerticalPosition && desiredY - balloonViewHeight < balloonCurrentVerticalPosition)
+                if (desiredY >= balloonCurrentVerticalPosition && desiredY - balloonViewHeight < balloonCurrentVerticalPosition)
                 {
                     desiredY = balloonCurrentVerticalPosition + balloonViewHeight;
                 }
