@@ -78,8 +78,8 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.Modify.Details
 
             bindingSet.BindText(RealizedSwapsValue, model => model.Swap);
             bindingSet.BindText(RealizedBrokerCommissionValue, model => model.BrokerCommission);
-            bindingSet.BindText(RealizedPartnerCommissionValue, model => model.FollowerCommission);
-            bindingSet.BindText(RealizedMirroringCommissionValue, model => model.PartnerCommission);
+            bindingSet.BindText(RealizedPartnerCommissionValue, model => model.PartnerCommission);
+            bindingSet.BindText(RealizedMirroringCommissionValue, model => model.FollowerCommission);
             bindingSet.BindText(GrossRealizedPnLValue, model => model.GrossProfit);
             bindingSet.BindText(NetRealizedPnLValue, model => model.NetProfit);
             bindingSet.BindVisibility(SwapsGroup, model => model.IsSwapVisible);
