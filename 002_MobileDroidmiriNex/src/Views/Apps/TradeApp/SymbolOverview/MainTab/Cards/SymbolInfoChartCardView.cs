@@ -98,16 +98,20 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.SymbolOverview.MainTab.Cards
         {
             base.OnLayoutAttachedToWindow();
 
+            BindingContext.DataContextChanged -= OnDataContextChanged;
+            BindingContext.DataContextChanged += OnDataContextChanged;
+
             ResubscribeToDataContextIfPossible();
             RecreateChartViewIfNeeded();
+
+            _previousDataContext = DataContext;
         }
 
         protected override void OnLayoutDetachedFromWindow()
         {
             UnsubscribeFromPreviousDataContextIfPossible();
 
-            // Once this handler is removed, data context changes after a reattach no longer reach
-            // the card, because only inflation adds it.
+            // This handler is added back when the layout is attached to the window again.
             BindingContext.DataContextChanged -= OnDataContextChanged;
 
             base.OnLayoutDetachedFromWindow();
