@@ -35,7 +35,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter
             bindingSet.BindDrawableId(IconImageView, model => model.IsLive, isLive => isLive ? Resource.Mipmap.blotter_live : Resource.Mipmap.blotter_demo);
             // This image is also chosen from IsLive and is rebound with the icon whenever the item
             // changes.
-            bindingSet.BindDrawableId(AccountCreatedImageView, model => model.IsLive, isLive => isLive ? Resource.Mipmap.blotter_account_created_demo : Resource.Mipmap.blotter_account_created);
+            bindingSet.BindDrawableId(AccountCreatedImageView, model => model.IsLive, isLive => isLive ? Resource.Mipmap.blotter_account_created : Resource.Mipmap.blotter_account_created_demo);
             
         }
 
