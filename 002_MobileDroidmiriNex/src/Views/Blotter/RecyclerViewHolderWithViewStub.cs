@@ -29,6 +29,7 @@ namespace Mobile.Droid.miriNex.Views.Blotter
         private bool _bindingsApplied;
         private bool _isAttachedToWindow;
         private bool _readyToBind;
+        private bool _subscribedOnce;
 
         protected RecyclerViewHolderWithViewStub(View itemView, IMvxAndroidBindingContext context)
             : base(itemView.NotNull(), context)
@@ -114,13 +115,17 @@ namespace Mobile.Droid.miriNex.Views.Blotter
             EnqueueIfNotDone(Bind, nameof(Bind));
             // Subscribing last means a culture change cannot rebind a card that has not finished
             // its first bind.
-            EnqueueIfNotDone(SubscribeToLocalizationChange, nameof(SubscribeToLocalizationChange));
+            if (_subscribedOnce)
+                SubscribeToLocalizationChange();
+            else
+                EnqueueIfNotDone(SubscribeToLocalizationChange, nameof(SubscribeToLocalizationChange));
 
             IsAttachedToWindow = true;
         }
 
         private void SubscribeToLocalizationChange()
         {
+            _subscribedOnce = true;
             RootResolver.Instance.Resolve<ICurrentCultureUIThreadNotificationService>()
                 .CurrentCultureChangedEvent.AddListener(this, true);
         }
