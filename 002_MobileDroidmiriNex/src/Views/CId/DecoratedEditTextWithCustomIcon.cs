@@ -81,7 +81,7 @@ namespace Mobile.Droid.miriNex.Views.CId
         protected virtual Drawable GetIconDrawable()
         {
             // Requires iconResource to be set; the default id of 0 is not a drawable.
-            return ContextCompat.GetDrawable(_context, _iconResourceId);
+            return ContextCompat.GetDrawable(_context ?? Context, _iconResourceId);
         }
 
         protected void SetLeftDrawable(Drawable drawable)

@@ -104,7 +104,7 @@ namespace Mobile.Droid.miriNex.Views.CId
         private Drawable GetDrawable(int resourceId)
         {
             int verticalPadding = 16.ToPixels().ToInt();
-            var drawable = AndroidX.Core.Content.ContextCompat.GetDrawable(_context, resourceId);
+            var drawable = AndroidX.Core.Content.ContextCompat.GetDrawable(_context ?? Context, resourceId);
             drawable = new InsetDrawable(drawable, verticalPadding, 0, verticalPadding, 0);
             return drawable;
         }
