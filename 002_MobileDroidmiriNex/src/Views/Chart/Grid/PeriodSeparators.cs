@@ -92,17 +92,20 @@ namespace Mobile.Droid.miriNex.Views.Chart.Grid
 
 				// More than 5000 separators skips this draw to keep the UI thread free; the flag
 				// limits logging to once per view, but each such draw is still skipped.
-				if (dates.Length > 5000 && !_isDrawingErrorLogged)
+				if (dates.Length > 5000)
 				{
-					_isDrawingErrorLogged = true;
-					_logger.Info($"Attempt to draw {dates.Length} separators. " +
-						$"Start date:{first}. " +
-						$"End date:{last}. " +
-						$"Open time count:{sourceDataManager.OpenTime.Count}. " +
-						$"Open time first:{sourceDataManager.OpenTime.FirstOrDefault().DateTime} " +
-						$"Open time first:{sourceDataManager.OpenTime.LastOrDefault().DateTime} " +
-						$"Offset:{dateTimeTransformationCalculator.UserTimeOffset()}");
-					_logger.DevError("Attempt to draw a lot of separators. This operation can block UI thread");
+					if (!_isDrawingErrorLogged)
+					{
+						_isDrawingErrorLogged = true;
+						_logger.Info($"Attempt to draw {dates.Length} separators. " +
+							$"Start date:{first}. " +
+							$"End date:{last}. " +
+							$"Open time count:{sourceDataManager.OpenTime.Count}. " +
+							$"Open time first:{sourceDataManager.OpenTime.FirstOrDefault().DateTime} " +
+							$"Open time first:{sourceDataManager.OpenTime.LastOrDefault().DateTime} " +
+							$"Offset:{dateTimeTransformationCalculator.UserTimeOffset()}");
+						_logger.DevError("Attempt to draw a lot of separators. This operation can block UI thread");
+					}
 					return;
 				}
 
