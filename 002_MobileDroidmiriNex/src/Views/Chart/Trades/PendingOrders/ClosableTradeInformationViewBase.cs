@@ -98,7 +98,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.Trades.PendingOrders
             // 10-unit slack on each side enlarges the hit area only.
             var squareBounds = _closeButtonBounds;
             squareBounds.Inflate((float)10d.ToPixels(), (float)10d.ToPixels());
-            if (IsNeedToDrawCloseButton && squareBounds.Contains(touchX, touchY))
+            if (IsNeedToDrawCloseButton && IsInVisibleArea(YPixel) && squareBounds.Contains(touchX, touchY))
             {
                 // The single-tap command runs at most once per DoubleClickTimeOut. Returning right
                 // after it keeps that tap from counting toward a double tap.
