@@ -37,6 +37,8 @@ namespace Mobile.Droid.miriNex.Views.Chart.Zoom
 		private readonly IPanelViewModel _panelViewModel;
 		private readonly ScaleGestureDetector _scaleGestureDetector;
 
+		private bool _isPinching;
+
 		public ZoomController(View gridArea, IPanelViewModel panelViewModel, IZoomService zoomService)
 		{
 			_gridArea = gridArea;
@@ -55,7 +57,14 @@ namespace Mobile.Droid.miriNex.Views.Chart.Zoom
 
 			// To be zoom gesture - multi-touch needed.
 			if (e.Event.PointerCount < 2)
+			{
+				if (_isPinching && (e.Event.Action == MotionEventActions.Up || e.Event.Action == MotionEventActions.Cancel))
+				{
+					_isPinching = false;
+					_chartContext.Mode.SetValue(ChartMode.Default);
+				}
 				return;
+			}
 
 			if (!_chartContext.Mode.Value.IsInteractionAllowed())
 				return;
@@ -63,13 +72,17 @@ namespace Mobile.Droid.miriNex.Views.Chart.Zoom
 			// Any pinch switches the panel to manual scaling before the detector runs, so
 			// automatic fitting does not undo the zoom.
 			_panelViewModel.ScaleMode = ScaleMode.Manual;
+			_isPinching = true;
 			_scaleGestureDetector.OnTouchEvent(e.Event);
 
 			var action = e.Event.Action;
 			// Only the plain Up and Cancel actions reset the mode; a pointer lift alone leaves it
 			// unchanged.
 			if (action == MotionEventActions.Up || action == MotionEventActions.Cancel)
+			{
+				_isPinching = false;
 				_chartContext.Mode.SetValue(ChartMode.Default);
+			}
 		}
 
 		public void Dispose()
