@@ -25,6 +25,8 @@ namespace Mobile.Droid.miriNex.Views.Composition
             var availableHeight = MeasureSpec.GetSize(heightMeasureSpec) - PaddingTop - PaddingBottom;
             var lineWidth = PaddingLeft;
             var lineTop = PaddingTop;
+            var widestLine = PaddingLeft;
+            _lineHeight = 0;
             // Children get the full available height; an AtMost parent keeps AtMost, any other
             // mode lets children pick their own height.
             var lineHeightMeasureSpec = MeasureSpec.MakeMeasureSpec(
@@ -41,22 +43,28 @@ namespace Mobile.Droid.miriNex.Views.Composition
                     continue;
                 }
 
-                // Each child may be at most as wide as the padded width, so a single child never
-                // needs more than one row.
-                childView.Measure(MeasureSpec.MakeMeasureSpec(availableWidth, MeasureSpecMode.AtMost), lineHeightMeasureSpec);
+                // With a bounded width, each child may be at most as wide as the padded width, so a
+                // single child never needs more than one row.
+                childView.Measure(
+                    MeasureSpec.GetMode(widthMeasureSpec) == MeasureSpecMode.Unspecified
+                        ? MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified)
+                        : MeasureSpec.MakeMeasureSpec(availableWidth, MeasureSpecMode.AtMost),
+                    lineHeightMeasureSpec);
 
                 var childWidth = childView.MeasuredWidth;
                 // Every row advances by the tallest child seen so far, not by the tallest child of
                 // that row.
                 _lineHeight = System.Math.Max(_lineHeight, childView.MeasuredHeight);
 
-                if (lineWidth + childWidth > availableWidth)
+                if (MeasureSpec.GetMode(widthMeasureSpec) != MeasureSpecMode.Unspecified
+                    && lineWidth + childWidth > availableWidth + PaddingLeft)
                 {
                     lineWidth = PaddingLeft;
                     lineTop += _lineHeight;
                 }
 
                 lineWidth += childWidth;
+                widestLine = System.Math.Max(widestLine, lineWidth);
             }
 
             // With Exactly, the height is the padded parent height; with Unspecified, or AtMost
@@ -68,14 +76,18 @@ namespace Mobile.Droid.miriNex.Views.Composition
                 measuredHeight = lineTop + _lineHeight;
             }
 
-            SetMeasuredDimension(availableWidth, measuredHeight);
+            SetMeasuredDimension(
+                MeasureSpec.GetMode(widthMeasureSpec) == MeasureSpecMode.Unspecified
+                    ? widestLine + PaddingRight
+                    : MeasureSpec.GetSize(widthMeasureSpec),
+                measuredHeight);
         }
 
         protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
         {
             // Rows start at the right inner edge and fill leftwards; a child starts a new row when
             // its left edge would pass the layout's left.
-            var lineWidth = right - PaddingRight;
+            var lineWidth = right - left - PaddingRight;
             var lineTop = PaddingTop;
 
             for (var i = 0; i < ChildCount; i++)
@@ -88,9 +100,9 @@ namespace Mobile.Droid.miriNex.Views.Composition
 
                 var childWidth = childView.MeasuredWidth;
                 var childHeight = childView.MeasuredHeight;
-                if (lineWidth - childWidth < left)
+                if (lineWidth - childWidth < PaddingLeft)
                 {
-                    lineWidth = right - PaddingRight;
+                    lineWidth = right - left - PaddingRight;
                     lineTop += _lineHeight;
                 }
 
