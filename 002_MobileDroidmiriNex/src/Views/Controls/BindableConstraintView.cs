@@ -58,8 +58,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             BindingContext = new BindingContext(this);
 
             // Only the XML-resolved priority is checked here. The attach path below checks the
-            // virtual InflatePriority instead, so the two can disagree when the attribute
-            // overrides it.
+            // same resolved priority, so the two agree when the attribute overrides it.
             if (_inflatePriority == InflatePriority.Immediately)
             {
                 Inflate();
@@ -179,8 +178,8 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         protected virtual void OnLayoutAttachedToWindow()
         {
-            // Clears the detach guard so the next detach is handled again. Overrides must call
-            // base, or later detaches are ignored.
+            // Clears the detach guard so the next detach is handled again. The guard is also
+            // cleared on every window attach.
             _isDetachedFromWindow = false;
         }
 
@@ -218,13 +217,14 @@ namespace Mobile.Droid.miriNex.Views.Controls
             base.OnAttachedToWindow();
             
             _isAttachedToWindow = true;
+            _isDetachedFromWindow = false;
             
             // A fresh token for each attach, because the previous one was cancelled on detach.
             _inflateCancellationToken = new PrivateCancellationToken();
             
             // The scheduler may run Inflate right away or later. The token makes a pending inflate
             // skippable once the view detaches.
-            if (!IsLayoutInflated && InflatePriority != InflatePriority.OnDemand)
+            if (!IsLayoutInflated && _inflatePriority != InflatePriority.OnDemand)
             {
                 RootResolver.Instance
                     .Resolve<IViewActionScheduler>()
@@ -271,7 +271,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             base.OnDetachedFromWindow();
 
             // Guards against handling a second detach without an attach in between. The flag is
-            // reset only in OnLayoutAttachedToWindow.
+            // reset on every attach to the window.
             if (_isDetachedFromWindow)
             {
                 return;
