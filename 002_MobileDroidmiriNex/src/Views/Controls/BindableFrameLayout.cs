@@ -90,8 +90,8 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         private void Inflate()
         {
-            // AddSubviews runs on each inflate. Because IsLayoutInflated is never reset, this
-            // happens at most once for each instance.
+            // AddSubviews runs on each inflate. IsLayoutInflated is reset on detach, so this
+            // happens at most once for each attach period.
             AddSubviews();
 
             _subviewsCount = ChildCount;
@@ -154,8 +154,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
                     .Resolve<IViewActionScheduler>()
                     .InvokeOrSchedule(Inflate, InflatePriority, InflateCancellationToken.PublicToken);
             }
-
-            if (IsLayoutInflated)
+            else if (IsLayoutInflated)
             {
                 HandleLayoutAttachedToWindow();
             }
@@ -198,10 +197,13 @@ namespace Mobile.Droid.miriNex.Views.Controls
             if (IsLayoutInflated)
             {
                 HandleLayoutDetachedFromWindow();
-            }
 
-            // Runs on every handled detach, even when the layout was never inflated.
-            RemoveSubviews();
+                // Runs only when the layout was inflated; the next attach builds it again.
+                RemoveSubviews();
+
+                IsLayoutInflated = false;
+                _isInflatedOnDemand = false;
+            }
 
             // Reports a subclass that leaves its code-built children in place after
             // RemoveSubviews.
