@@ -181,7 +181,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             // A fresh token per attach, because the previous one was cancelled on detach.
             _inflateCancellationToken = new PrivateCancellationToken();
 
-            if (!IsLayoutInflated && InflatePriority != InflatePriority.NonLazy)
+            if (!IsLayoutInflated && _inflatePriority != InflatePriority.NonLazy)
             {
                 var scheduler = RootResolver.Instance.Resolve<IViewActionScheduler>();
                 // Deferred inflation is cancelled if the view detaches before it runs.

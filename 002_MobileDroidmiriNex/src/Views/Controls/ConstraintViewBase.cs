@@ -151,7 +151,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             _inflateCancellationToken = new PrivateCancellationToken();
 
             // Never means the layout is only inflated if the constructor did it immediately.
-            if (!IsLayoutInflated && InflatePriority != InflatePriority.Never)
+            if (!IsLayoutInflated && _inflatePriority != InflatePriority.Never)
             {
                 Application.RootResolver.Instance
                     .Resolve<IViewActionScheduler>()
