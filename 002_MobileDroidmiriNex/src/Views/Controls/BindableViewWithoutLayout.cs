@@ -104,7 +104,8 @@ namespace Mobile.Droid.miriNex.Views.Controls
         /// </summary>
         private async void Bind()
         {
-            if (_attachedStateCancellationToken is {IsCanceled: true})
+            var cancellationToken = _attachedStateCancellationToken;
+            if (cancellationToken is {IsCanceled: true})
             {
                 return;
             }
@@ -113,23 +114,23 @@ namespace Mobile.Droid.miriNex.Views.Controls
             {
                 await RootResolver.Instance.Resolve<IMvxInitializationTask>().Instance;
 
-                if (_attachedStateCancellationToken is {IsCanceled: true})
+                if (cancellationToken is {IsCanceled: true})
                 {
                     return;
                 }
 
                 var bindingSet = new MvxFluentBindingDescriptionSet<TView, TViewModel>((TView) this);
 
-                if (_attachedStateCancellationToken == null)
+                if (cancellationToken == null)
                 {
                     return;
                 }
 
                 // Assumes DataContext is already set at this point. Setting it later does not
                 // restart this binding run.
-                await DataContext.AwaitInitializationIfNeededAsync(_attachedStateCancellationToken.PublicToken);
+                await DataContext.AwaitInitializationIfNeededAsync(cancellationToken.PublicToken);
                 
-                if (_attachedStateCancellationToken is {IsCanceled: true})
+                if (cancellationToken is {IsCanceled: true})
                 {
                     return;
                 }
