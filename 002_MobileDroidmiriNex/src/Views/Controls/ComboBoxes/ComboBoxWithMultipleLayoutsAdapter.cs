@@ -164,6 +164,12 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
 				return null;
 			}
 
+			if (ItemTemplateSelector == null)
+			{
+				_logger.DevError($"GetView called when {nameof(ItemTemplateSelector)} is null");
+				return null;
+			}
+
 			return CreateBindableViewForRow(position, parent);
 		}
 
