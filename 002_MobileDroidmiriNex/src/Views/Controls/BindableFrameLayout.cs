@@ -114,8 +114,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         protected virtual void OnLayoutAttachedToWindow()
         {
-            // Overrides must call base, otherwise the detach guard stays set and later detaches
-            // are skipped.
+            // Clears the detach guard; it is also cleared on every window attach.
             _isDetachedFromWindow = false;
         }
 
@@ -142,6 +141,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             base.OnAttachedToWindow();
 
             _isAttachedToWindow = true;
+            _isDetachedFromWindow = false;
 
             // A new token for each attach. The token from the previous attach was cancelled on
             // detach.

@@ -178,6 +178,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
         {
             base.OnAttachedToWindow();
             _isAttachedToWindow = true;
+            _isDetachedFromWindow = false;
             // A fresh token per attach, because the previous one was cancelled on detach.
             _inflateCancellationToken = new PrivateCancellationToken();
 
@@ -217,8 +218,8 @@ namespace Mobile.Droid.miriNex.Views.Controls
         {
             base.OnDetachedFromWindow();
 
-            // Guards against running detach cleanup twice; the flag is reset in
-            // OnLayoutAttachedToWindow, so an override must call the base.
+            // Guards against running detach cleanup twice; the flag is reset on every attach to
+            // the window.
             if (_isDetachedFromWindow)
             {
                 return;

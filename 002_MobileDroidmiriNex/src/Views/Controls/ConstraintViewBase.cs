@@ -125,8 +125,8 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         protected virtual void OnLayoutAttachedToWindow()
         {
-            // Clearing this lets the next OnDetachedFromWindow run its teardown again; an override
-            // must call the base method.
+            // Clearing this lets the next OnDetachedFromWindow run its teardown again; it is also
+            // cleared on every window attach.
             _isDetachedFromWindow = false;
         }
 
@@ -147,6 +147,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             base.OnAttachedToWindow();
 
             _isAttachedToWindow = true;
+            _isDetachedFromWindow = false;
             // A fresh token per attach, because the previous one was cancelled by the last detach.
             _inflateCancellationToken = new PrivateCancellationToken();
 
