@@ -108,6 +108,8 @@ namespace Mobile.Droid.miriNex.Views.Controls
             _decoratedEditText.TextChanged += OnTextChanged;
             _decoratedEditText.FocusChanged += OnDecoratedEditTextFocusChanged;
             _decoratedEditText.Done += OnDone;
+
+            UpdateFilters();
         }
 
         private void OnTextChanged(object sender, EventArgs e)
@@ -122,7 +124,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             _decoratedEditText.FocusChanged -= OnDecoratedEditTextFocusChanged;
             _decoratedEditText.Done -= OnDone;
             // Filters are removed before disposing them so the edit text holds no disposed filter;
-            // they are not recreated on reattach.
+            // they are recreated on reattach.
             _decoratedEditText.SetFilters(Array.Empty<IInputFilter>());
 
             _lengthInputFilter.Dispose();
