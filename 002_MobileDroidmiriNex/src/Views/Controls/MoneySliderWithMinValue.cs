@@ -146,9 +146,9 @@ public class MoneySliderWithMinValue : SeekBar
         if (_maxValue == null || _minValue == null)
             return;
 
-        // A zero value, maximum or minimum resets the thumb to the start instead of computing an
+        // A value at or below the minimum resets the thumb to the start instead of computing an
         // offset.
-        if (_value == decimal.Zero || _maxValue.Value == decimal.Zero || _minValue.Value == decimal.Zero)
+        if (_value <= _minValue.Value)
         {
             Progress = 0;
             return;
