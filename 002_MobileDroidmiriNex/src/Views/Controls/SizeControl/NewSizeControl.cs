@@ -107,6 +107,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
 					return;
 				}
 
+				_actualItemSource = null;
 				_adapter.ItemsSource = value;
 			}
 		}
@@ -303,8 +304,8 @@ namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
 
 		private void OnPopupWindowDismissEvent(object sender, EventArgs e)
 		{
-			// Applies a source held back while the popup was open; _actualItemSource is not
-			// cleared, so the same value is applied again after later dismissals.
+			// Applies a source held back while the popup was open; the setter clears
+			// _actualItemSource once it is applied, so it is not applied again later.
 			if (!_listPopupWindow.IsShowing && _actualItemSource != null)
 			{
 				ItemsSource = _actualItemSource;
