@@ -117,6 +117,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
                 }
                 else
                 {
+                    _actualItemSource = null;
                     Adapter.ItemsSource = value;
                 }
             }
@@ -254,7 +255,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
         private void OnPopupWindowDismissEvent(object sender, EventArgs e)
         {
             // Applies the held source once the list has closed; the setter then writes straight to
-            // the adapter, because IsShowing is false.
+            // the adapter, because IsShowing is false, and clears the held source.
             if (!_listPopupWindow.IsShowing && _actualItemSource != null)
             {
                 ItemsSource = _actualItemSource;
