@@ -235,6 +235,22 @@ namespace Mobile.Droid.miriNex.Views.Controls.ViewPager
 
         private void UpdateFragments(object sender, NotifyCollectionChangedEventArgs e)
         {
+            if (e?.OldItems != null)
+            {
+                foreach (ITabViewModel tabViewModel in e.OldItems.OfType<ITabViewModel>())
+                {
+                    tabViewModel.PropertyChanged -= OnPropertyChanged;
+                }
+            }
+
+            if (e?.NewItems != null)
+            {
+                foreach (ITabViewModel tabViewModel in e.NewItems.OfType<ITabViewModel>())
+                {
+                    tabViewModel.PropertyChanged += OnPropertyChanged;
+                }
+            }
+
             UpdateFragments();
         }
 
