@@ -73,6 +73,10 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
 			DetailsSection.BeforeExpanded += OnBeforeSectionExpanded;
 			QuestionnaireSection.BeforeExpanded += OnBeforeSectionExpanded;
 			FinalSection.BeforeExpanded += OnBeforeSectionExpanded;
+			
+			DetailsSection.AfterExpanded += OnAfterSectionExpanded;
+			QuestionnaireSection.AfterExpanded += OnAfterSectionExpanded;
+			FinalSection.AfterExpanded += OnAfterSectionExpanded;
 		}
 
 		private void OnSectionsPropertiesInflated(object sender, EventArgs eventArgs)
