@@ -15,11 +15,6 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
 	/// </summary>
 	public static class HyperlinksFormatter
 	{
-		/// <summary>
-		/// The underline and colour spans are shared by all calls and all links.
-		/// </summary>
-		private static readonly UnderlineSpan _underlineSpan = new UnderlineSpan();
-		private static readonly ForegroundColorSpan _hyperlinkColorSpan = new ForegroundColorSpan(Resource.Color.profile_gray_link.ColorFromResourceId());
 		public static ISpannable Convert(IEnumerable<IHyperlinkViewModel> hyperlinks)
 		{
 			var spannable = new SpannableStringBuilder();
@@ -36,8 +31,8 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
 
 				var commandSpan = new CommandSpan {Command = hyperlink.Command };
 
-				spannableString.SetSpan(_underlineSpan, 0, length, SpanTypes.ExclusiveExclusive);
-				spannableString.SetSpan(_hyperlinkColorSpan, 0, length, SpanTypes.ExclusiveExclusive);
+				spannableString.SetSpan(new UnderlineSpan(), 0, length, SpanTypes.ExclusiveExclusive);
+				spannableString.SetSpan(new ForegroundColorSpan(Resource.Color.profile_gray_link.ColorFromResourceId()), 0, length, SpanTypes.ExclusiveExclusive);
 				spannableString.SetSpan(commandSpan,  0, length, SpanTypes.ExclusiveExclusive);
 
 				spannable.Append(spannableString);
