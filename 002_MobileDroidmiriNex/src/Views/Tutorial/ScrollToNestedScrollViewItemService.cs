@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 using AndroidX.Core.Widget;
 using Core.Framework.Extension.Application.Instrumentation.Log;
@@ -63,9 +64,11 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
             // Top is relative to the view's parent, so this assumes the view's parent is the
             // scroll content.
             nestedScrollView.ScrollTo(0, viewForScroll.Top);
-            // If the content is too short to scroll that far, the offset never equals Top and
-            // retries continue until cancellation.
-            if (nestedScrollView.ComputeVerticalScrollOffset() == viewForScroll.Top)
+            // If the content is too short to scroll that far, reaching the end of the scroll range
+            // is accepted instead; the view may scroll past that end by its bottom padding.
+            var maxScrollOffset = Math.Max(0,
+                nestedScrollView.ComputeVerticalScrollRange() - nestedScrollView.ComputeVerticalScrollExtent());
+            if (nestedScrollView.ComputeVerticalScrollOffset() >= Math.Min(viewForScroll.Top, maxScrollOffset))
             {
                 _taskCompletionSource?.SetResult(null);
                 return;

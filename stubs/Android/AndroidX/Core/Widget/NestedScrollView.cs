@@ -34,5 +34,13 @@ namespace AndroidX.Core.Widget
 
         /// <summary>How far the content is scrolled down, in pixels.</summary>
         public int ComputeVerticalScrollOffset() => ScrollY;
+
+        /// <summary>The bottom of the scrolled content with its bottom margin, in pixels; without content, the padded height.</summary>
+        public int ComputeVerticalScrollRange() => ChildCount > 0
+            ? GetChildAt(0).Bottom + ((GetChildAt(0).LayoutParameters as MarginLayoutParams)?.BottomMargin ?? 0)
+            : Height - PaddingBottom - PaddingTop;
+
+        /// <summary>The height of the part of the content that is shown, in pixels.</summary>
+        public int ComputeVerticalScrollExtent() => Height;
     }
 }
