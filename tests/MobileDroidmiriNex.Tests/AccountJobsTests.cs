@@ -100,6 +100,10 @@ namespace MobileDroidmiriNex.Tests
             var screen = WaitForScreen("#BalanceValue \"0.00 USD\"");
             Assert.Contains("#linkedAccountHeaderView_traderLogin \"Live ", screen);
             Assert.Contains("#BalanceValue \"0.00 USD\"", screen);
+
+            Assert.True(Device.Tap("Blotter"));
+            Assert.Matches("#title_tv \"New live account\"\\s+TextView #time_tv \"[^\"]*\"\\s+ImageView #account_created_imageView \"@blotter_account_created\"\\s",
+                WaitForScreen("#title_tv \"New live account\""));
             SignOut();
         }
 
