@@ -68,7 +68,6 @@ namespace Mobile.Droid.miriNex.Infrastructure.Network
             }
             catch (Java.Lang.SecurityException exception)
             {
-                // CTXM-10485
                 _isRegistered = false;
                 _logger.Info("CTXM-10485 Network callback is not registered.");
                 _logger.Warn(exception);
