@@ -49,7 +49,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         public DecoratedEditText(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            using (var t = SystemTrace.Measure(() => $"{GetType()}.ctor"))
+            using (SystemTrace.Measure(() => $"{GetType()}.ctor"))
             {
                 // The inner field gets the same attribute set, so standard EditText attributes in
                 // XML apply to it directly.
@@ -309,7 +309,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         private void AddInputAsChild()
         {
-            using (var ttt = SystemTrace.Measure(() => $"{GetType()}.{nameof(AddInputAsChild)}"))
+            using (SystemTrace.Measure(() => $"{GetType()}.{nameof(AddInputAsChild)}"))
             {
                 // Saving state is turned off for the inner field; the bound Text restores the
                 // content, and more than one instance on a screen cannot overwrite each other's
@@ -320,7 +320,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
                 if (_textSize != null)
                     _inputTextView.SetTextSize(ComplexUnitType.Px, _textSize.Value);
 
-                using (var t = SystemTrace.Measure(() => $"{GetType()}.{nameof(SetTextInputHorizontalGravity)}"))
+                using (SystemTrace.Measure(() => $"{GetType()}.{nameof(SetTextInputHorizontalGravity)}"))
                 {
                     SetTextInputHorizontalGravity(GravityFlags.Start); //Default gravity
                 }
@@ -330,7 +330,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
                 // ORs in the flag, keeping any input type already set from XML.
                 AdjustInputTypeIfNeeded();
 
-                using (var t = SystemTrace.Measure(() => $"{GetType()}.{nameof(AddView)}"))
+                using (SystemTrace.Measure(() => $"{GetType()}.{nameof(AddView)}"))
                 {
                     AddView(_inputTextView, new LayoutParams(LayoutParams.MatchParent, LayoutParams.WrapContent));
                 }

@@ -75,9 +75,9 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.FindAndAddTree
             // wins over a category, and a category over an asset class.
             switch (item)
             {
-                case ILightSymbolViewModel lightSymbolViewModel: return LightSymbol;
-                case ISymbolCategoryViewModel symbolCategoryViewModel: return Category;
-                case IAssetClassViewModel assetClassViewModel: return AssetClass;
+                case ILightSymbolViewModel: return LightSymbol;
+                case ISymbolCategoryViewModel: return Category;
+                case IAssetClassViewModel: return AssetClass;
                 // A null item throws ArgumentNullException rather than falling through to the
                 // unsupported-item error.
                 case null: throw new ArgumentNullException(nameof(item));
