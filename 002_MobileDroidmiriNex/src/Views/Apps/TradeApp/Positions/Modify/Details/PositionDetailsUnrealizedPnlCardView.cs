@@ -50,7 +50,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.Modify.Details
             // them, so they can change with its state. The fixed titles are set once in Localize.
             bindingSet.BindText(UnrealizedSwapsTitle, vm=>vm.UnrealizedSwapsTitle)
                       .BindText(GrossUnrealizedPnLTitle, vm=>vm.GrossProfitTitle)
-                      .BindText(NetUnealizedPnLTitle, vm=>vm.NetProfitTitle);
+                      .BindText(NetUnrealizedPnLTitle, vm=>vm.NetProfitTitle);
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions.Modify.Details
         #region Gross/Net Unrealized P/L
         TextView GrossUnrealizedPnLTitle => FindViewById<TextView>(Resource.Id.positionDetailsUnrealizedPnlCardViewGrossUnrealizedPnLTitleTextView);
         TextView GrossUnrealizedPnLValue => FindViewById<TextView>(Resource.Id.positionDetailsUnrealizedPnlCardViewGrossUnrealizedPnLValueTextView);
-        TextView NetUnealizedPnLTitle => FindViewById<TextView>(Resource.Id.positionDetailsUnrealizedPnlCardViewNetUnrealizedPnLTitleTextView);
+        TextView NetUnrealizedPnLTitle => FindViewById<TextView>(Resource.Id.positionDetailsUnrealizedPnlCardViewNetUnrealizedPnLTitleTextView);
         TextView NetUnrealizedPnLValue => FindViewById<TextView>(Resource.Id.positionDetailsUnrealizedPnlCardViewNetUnrealizedPnLValueTextView);
         #endregion
 
