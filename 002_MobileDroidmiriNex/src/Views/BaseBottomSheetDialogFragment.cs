@@ -85,12 +85,12 @@ namespace Mobile.Droid.miriNex.Views
             {
                 // DataContext may only be read or written on the UI thread.
                 ThreadAssert.IsUI();
-                return (TViewModel) ((IDataContextConsumer) BindingContext).DataContext;
+                return (TViewModel) BindingContext.DataContext;
             }
             set
             {
                 ThreadAssert.IsUI();
-                ((IDataContextConsumer) BindingContext).DataContext = value;
+                BindingContext.DataContext = value;
             }
         }
 

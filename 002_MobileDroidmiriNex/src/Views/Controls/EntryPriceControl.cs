@@ -138,7 +138,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             TriggerSidesComboBox.ItemsSource = viewModel.TriggerMethods;
             TriggerSidesComboBox.SelectedItem = viewModel.SelectedTriggerMethod;
 
-            TriggerSideContainer.Visibility = (ViewStates) TrueToVisibleFalseToGoneConverter.Instance.Convert(viewModel.HasTriggerSide, null);
+            TriggerSideContainer.Visibility = TrueToVisibleFalseToGoneConverter.Instance.Convert(viewModel.HasTriggerSide, null);
 
             return BindMode.Start;
         }

@@ -76,7 +76,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
             ValueControl.Value = viewModel.Value;
             IsEnabledCheckBox.Checked = viewModel.IsEnabled;
-            Content.Visibility = (ViewStates) TrueToVisibleFalseToGoneConverter.Instance.Convert(viewModel.IsEnabled, null);
+            Content.Visibility = TrueToVisibleFalseToGoneConverter.Instance.Convert(viewModel.IsEnabled, null);
 
             return BindMode.Start;
         }

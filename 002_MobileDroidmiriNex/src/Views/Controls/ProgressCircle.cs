@@ -64,7 +64,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
         }
 
 
-        private static bool IsElronexBroker => ((IBuildConfiguration) DroidBuildConfiguration.Instance).IsElronexBroker;
+        private static bool IsElronexBroker => DroidBuildConfiguration.Instance.IsElronexBroker;
         
         protected override int LayoutId
         {

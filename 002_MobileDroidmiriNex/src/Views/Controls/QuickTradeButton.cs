@@ -301,7 +301,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
         protected override void OnQuoteChanged()
         {
             base.OnQuoteChanged();
-            PriceTextView.TextFormatted = (Java.Lang.ICharSequence) QuickTradeModeQuoteToFormattedStringConverter.Instance.Convert(Quote);
+            PriceTextView.TextFormatted = QuickTradeModeQuoteToFormattedStringConverter.Instance.Convert(Quote);
         }
 
         protected override void OnAttachedToWindow()

@@ -76,7 +76,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
         protected override void OnQuoteChanged()
         {
             CurrentSpotPriceTextView.SetText(
-                (Java.Lang.ICharSequence)QuoteToFormattedStringConverter.Instance.Convert(Quote),
+                QuoteToFormattedStringConverter.Instance.Convert(Quote),
                 TextView.BufferType.Spannable);
         }
 

@@ -22,7 +22,7 @@ namespace Mobile.Droid.miriNex.Views.Main
         /// Read once per process in the static initialiser, so the spinner colour cannot change
         /// while the app runs.
         /// </summary>
-        private static readonly bool _isElronexBuild = ((IBuildConfiguration)DroidBuildConfiguration.Instance).IsElronexBroker;
+        private static readonly bool _isElronexBuild = DroidBuildConfiguration.Instance.IsElronexBroker;
 
         /// <summary>
         /// The Elronex broker build gets the blue spinner layout; every other build gets the

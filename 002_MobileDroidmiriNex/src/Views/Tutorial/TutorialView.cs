@@ -117,7 +117,7 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
             
             await Resolver.Instance.InitializedTask;
 
-            var backStackViewsManagerAdapter = ((Context as MainActivity)?.FragmentManagerAdapterForTutorial as IBackStackViewsManagerAdapter);
+            var backStackViewsManagerAdapter = (Context as MainActivity)?.FragmentManagerAdapterForTutorial;
 
             _waitForTutorialIfNeededService = Resolver.Instance.Resolve<IFactory<IBackStackViewsManagerAdapter, WaitForTutorialIfNeededService>>().Create(backStackViewsManagerAdapter);
             _scrollIfNeededService = Resolver.Instance.Resolve<IFactory<IBackStackViewsManagerAdapter, ScrollIfNeededService>>().Create(backStackViewsManagerAdapter);

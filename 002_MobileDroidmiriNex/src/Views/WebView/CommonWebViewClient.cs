@@ -179,8 +179,8 @@ namespace Mobile.Droid.miriNex.Views.WebView
         {
             // A deep link is an https URL on the configured deep link host, or any URL with the
             // custom scheme.
-            return url.StartsWith($"https://{((IBuildConfiguration)DroidBuildConfiguration.Instance).DeeplinkHost}")
-                   || url.StartsWith(((IBuildConfiguration)DroidBuildConfiguration.Instance).CustomLinkScheme);
+            return url.StartsWith($"https://{DroidBuildConfiguration.Instance.DeeplinkHost}")
+                   || url.StartsWith(DroidBuildConfiguration.Instance.CustomLinkScheme);
         }
 
         private bool TryHandleByExternalBrowser(string url)

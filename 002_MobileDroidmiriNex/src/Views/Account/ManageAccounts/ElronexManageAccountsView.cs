@@ -57,7 +57,7 @@ namespace Mobile.Droid.miriNex.Views.Account.ManageAccounts
 
             // The title comes from the broker build configuration, so it stays the same for every
             // language.
-            OpenMyElronexCommand.Title = ((IBuildConfiguration)DroidBuildConfiguration.Instance).ElronexBrokerInfo.MyElronexInfo.Title;
+            OpenMyElronexCommand.Title = DroidBuildConfiguration.Instance.ElronexBrokerInfo.MyElronexInfo.Title;
             TradingAccountsItemView.Title = LocalizedStrings.MobileStrings.Trading_Accounts;
             TradingAccountsItemView.Subtitle = LocalizedStrings.MobileStrings.ManageAccountsView_EditAccountsNameAndVisibility;
             NewLiveAccountItemView.Title = LocalizedStrings.MobileStrings.ManageAccountsView_NewLiveAccount;

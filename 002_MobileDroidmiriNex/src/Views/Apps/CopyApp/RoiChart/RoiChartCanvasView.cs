@@ -132,7 +132,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.RoiChart
                 return;
             }
 
-            _yTransformation = (IYTransformation)YTransformationFactory.Create(_roiMinMax.Min, _roiMinMax.Max,
+            _yTransformation = YTransformationFactory.Create(_roiMinMax.Min, _roiMinMax.Max,
                 Height, 2);
         }
 

@@ -32,7 +32,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions
             // Binding drives the command, its enabled state, text and visibility, so the button
             // reflects the view model rather than the layout.
             bindingSet
-                .BindClickAndEnability((Button) ClosePositionsButton, model => model.ClosePositionsCommand)
+                .BindClickAndEnability(ClosePositionsButton, model => model.ClosePositionsCommand)
                 .BindText(ClosePositionsButton, model => model.ClosePositionsCommandText)
                 .BindVisibility(ClosePositionsButton, model => model.IsClosePositionsCommandVisible);
         }

@@ -72,10 +72,10 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Positions
             // The whole row is the tap target for toggling expansion; the expand icon swaps
             // drawable and opacity, and the text columns switch font family with IsExpanded.
             bindingSet
-                .BindClickAndEnability((View) view, vm => vm.ToggleIsExpandedCommand)
-                .BindDrawableId((ImageView) ExpandImageView, vm => vm.IsExpanded,
+                .BindClickAndEnability(view, vm => vm.ToggleIsExpandedCommand)
+                .BindDrawableId(ExpandImageView, vm => vm.IsExpanded,
                     Converters.IsExpandedToImageIdConverter.Instance)
-                .BindProperty((ImageView) ExpandImageView, v => v.Alpha, vm => vm.IsExpanded,
+                .BindProperty(ExpandImageView, v => v.Alpha, vm => vm.IsExpanded,
                     Converters.IsExpandedToOpacityConverter.Instance)
                 .BindText(AggregatedSymbolNameTextView, vm => vm.SymbolName)
                 .BindIsSelectedFontFamily(AggregatedSymbolNameTextView, vm => vm.IsExpanded)

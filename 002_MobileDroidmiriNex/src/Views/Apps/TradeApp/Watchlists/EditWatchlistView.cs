@@ -29,7 +29,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Watchlists
             _editWatchlistViewCallback = new EditWatchlistViewCallback();
             _itemTouchHelper = new ItemTouchHelper(_editWatchlistViewCallback);
             // The touch helper works only on the plain RecyclerView base type, hence the cast.
-            _itemTouchHelper.AttachToRecyclerView(EditWatchListRecycler as AndroidX.RecyclerView.Widget.RecyclerView);
+            _itemTouchHelper.AttachToRecyclerView(EditWatchListRecycler);
 
         }
 

@@ -318,7 +318,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.ViewPager.TabsLine
 			}
 
 			// A null index moves the underline to the first tab.
-			_selectedTabUnderlineManager?.MoveTo((int)(newTabIndex ?? 0),  previousTabIndex);
+			_selectedTabUnderlineManager?.MoveTo(newTabIndex ?? 0,  previousTabIndex);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -106,16 +106,16 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.CreateOrder
             SellButton.Enabled = viewModel.IsSellEnabled;
             // The converters are called directly with a null parameter to match the selection
             // state that the bindings give.
-            SellButton.IsSelected = (bool) TradeSideSellToTrueBuyToFalseConverter.Instance.Convert(viewModel.TradeSide, null);
+            SellButton.IsSelected = TradeSideSellToTrueBuyToFalseConverter.Instance.Convert(viewModel.TradeSide, null);
             BuyButton.Quote = viewModel.SymbolQuotesViewModel.Ask;
-            BuyButton.IsSelected = (bool) TradeSideBuyToTrueSellToFalseConverter.Instance.Convert(viewModel.TradeSide, null);
+            BuyButton.IsSelected = TradeSideBuyToTrueSellToFalseConverter.Instance.Convert(viewModel.TradeSide, null);
 
             ButtonsSubtitleTextView.Text = viewModel.ChangeHighLowDescriptionViewModel.Value;
             
             // Prebind uses NullToGoneNotNullToVisibleConverter while the binding uses
             // NullOrEmptyStringToGoneOtherwiseVisibleConverter, so for an empty message the two
             // steps can disagree until the binding updates the group.
-            TabInfoMessageGroup.Visibility = (ViewStates) NullToGoneNotNullToVisibleConverter.Instance.Convert(viewModel.TabInfoMessage, null);
+            TabInfoMessageGroup.Visibility = NullToGoneNotNullToVisibleConverter.Instance.Convert(viewModel.TabInfoMessage, null);
             TabInfoMessageTextView.Text = viewModel.TabInfoMessage;
             RangeControl.DataContext = viewModel.MarketRangeViewModel;
 

@@ -42,13 +42,13 @@ namespace Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom
             }
         }
 
-        private int AreaBottom => (int)(Height - PaddingBottom);
+        private int AreaBottom => Height - PaddingBottom;
 
-        private int AreaEnd => (int)(Width - PaddingEnd);
+        private int AreaEnd => Width - PaddingEnd;
 
-        private int AreaTop => (int)PaddingTop;
+        private int AreaTop => PaddingTop;
 
-        private int AreaStart => (int)PaddingStart;
+        private int AreaStart => PaddingStart;
 
         /// <summary>
         /// Fills the padded area with the main colour fading to white from right to left,

@@ -30,7 +30,7 @@ public sealed class ExpandableContainer : FrameLayout
         LayoutInflater.From(Context).Inflate(Resource.Layout.expandable_container, this, true);
         var innerViewStub = InitInnerViewStub(context, attributeSet);
         LayoutInflater.From(Context).Inflate(innerViewStub, InnerViewWrapper, true);
-        InnerView = ((ViewGroup) InnerViewWrapper).GetChildAt(0);
+        InnerView = InnerViewWrapper.GetChildAt(0);
     }
 
     public void OnInnerViewHeightChanged()

@@ -94,7 +94,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing
         {
             SymbolNameLabel.Text = viewModel.SymbolName;
             SymbolDescriptionLabel.Text = viewModel.SymbolDescription;
-            TitleBackgroundView.SetBackgroundResource((int) TradeSideToDealColorResourceIdConverter.Instance.Convert(viewModel.TradeSide, null));
+            TitleBackgroundView.SetBackgroundResource(TradeSideToDealColorResourceIdConverter.Instance.Convert(viewModel.TradeSide, null));
         }
 
         private void FillBrokerLogo(IDealDetailsClosingDealMapCardViewModel viewModel)
@@ -155,9 +155,9 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History.Details.Cards.Closing
             Volume.IconImageView.SetImageDrawableById(Resource.Drawable.trade_icon_volume);
             Pips.IconImageView.SetImageDrawableById(Resource.Drawable.trade_icon_pips);
 
-            Pips.ValueLabel.SetTextColor((Color) BoolToPositiveOrNegativeColorConverter.Instance.Convert(viewModel.IsPipsPositive, null));
-            NetPnl.ValueLabel.SetTextColor((Color) BoolToPositiveOrNegativeColorConverter.Instance.Convert(viewModel.IsNetPnlPositive, null));
-            TradingDirection.IconImageView.SetImageResource((int) TradeSideToDealImageIdConverter.Instance.Convert(viewModel.TradeSide, null));
+            Pips.ValueLabel.SetTextColor(BoolToPositiveOrNegativeColorConverter.Instance.Convert(viewModel.IsPipsPositive, null));
+            NetPnl.ValueLabel.SetTextColor(BoolToPositiveOrNegativeColorConverter.Instance.Convert(viewModel.IsNetPnlPositive, null));
+            TradingDirection.IconImageView.SetImageResource(TradeSideToDealImageIdConverter.Instance.Convert(viewModel.TradeSide, null));
         }
 
         private void FillChart(IDealDetailsClosingDealMapCardViewModel viewModel)
