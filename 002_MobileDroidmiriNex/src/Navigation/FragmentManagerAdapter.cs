@@ -16,10 +16,9 @@ namespace Mobile.Droid.miriNex.Navigation
         private const string CTraderDialogTag = "ctrader_dialog_tag";
 
         /// <summary>
-        /// Resource id of the container that receives non-dialog fragments; it has to match the
-        /// generated id of that view.
+        /// Resource id of the container that receives non-dialog fragments.
         /// </summary>
-        private const int BackStackFragmentViewRootId = 2131232524;
+        private const int BackStackFragmentViewRootId = Resource.Id.backStackFragmentViewRootId;
 
         private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(FragmentManagerAdapter));
 

@@ -30,10 +30,10 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
             // uses the normal error style.
             bindingSet.BindProperty(input, inputLayout => inputLayout.ErrorTextAppearance, vm => vm.HasWarnings,
                 BoolToResourceConverter.Instance, new BoolToIntConverterValues(Resource.Style.Input_Warning_ErrorTextAppearance, Resource.Style.Input_ErrorTextAppearance));
-            // The first value is a raw colour resource id, used when there are warnings. Otherwise
+            // The first value is the warning colour, used when there are warnings. Otherwise
             // the background is transparent.
             bindingSet.BindProperty(input, textInput => textInput.BackgroundColorResourceId, vm => vm.HasWarnings,
-                BoolToResourceConverter.Instance, new BoolToIntConverterValues(2131034199, Android.Resource.Color.Transparent));
+                BoolToResourceConverter.Instance, new BoolToIntConverterValues(Resource.Color.color_7f050057, Android.Resource.Color.Transparent));
 
             // Date and DefaultDateTimeForPicker are separate bindings. The picker can then open on
             // the default date while Date is still unset.

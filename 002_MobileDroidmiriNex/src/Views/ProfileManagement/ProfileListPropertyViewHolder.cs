@@ -43,9 +43,9 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
             // behind.
             bindingSet.BindVisibility(WarningMessage, vm => vm.ErrorOrWarning, StringEmptyToInvisibleConverter.Instance);
 
-            // The same raw colour id as the warning background in the date row; transparent when
+            // The same warning colour as the background in the date row; transparent when
             // there are no warnings.
-            bindingSet.BindBackgroundResourceId(ViewHolder, vm => vm.HasWarnings, BoolToResourceConverter.Instance, new BoolToIntConverterValues(2131034199, Android.Resource.Color.Transparent));
+            bindingSet.BindBackgroundResourceId(ViewHolder, vm => vm.HasWarnings, BoolToResourceConverter.Instance, new BoolToIntConverterValues(Resource.Color.color_7f050057, Android.Resource.Color.Transparent));
 
             bindingSet.BindComboBox(OptionsSelector, vm => vm.Options, vm => vm.Selected);
             bindingSet.BindEnability(OptionsSelector, vm => vm.IsEnabled);
