@@ -44,7 +44,10 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
             // The first attempt runs synchronously on the calling thread; retries go through the
             // UI dispatcher.
             Scroll(cancellationToken);
-            return await _taskCompletionSource.Task;
+            // A cancelled token skips the retries, so it cancels this call's wait as well.
+            var taskCompletionSource = _taskCompletionSource;
+            cancellationToken.Register(() => taskCompletionSource.TrySetCanceled());
+            return await taskCompletionSource.Task;
         }
 
         private void Scroll(IPublicCancellationToken cancellationToken)

@@ -140,7 +140,12 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
             // controls get no touches.
             if (ClickCommand != null)
             {
-                ClickCommand.Execute();
+                // The command runs once per tap, when the finger lifts.
+                if (e.Action == MotionEventActions.Up)
+                {
+                    ClickCommand.Execute();
+                }
+
                 return true;
             }
 
@@ -175,18 +180,32 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
             ClearScreen();
 
             var step = _contentDataContext?.State.TutorialStep;
+            // Kept here, as a newer step replaces the field while this run awaits.
+            var cancellationToken = _privateCancellationToken.PublicToken;
             if (step != null)
             {
-                if (_waitForTutorialIfNeededService != null)
+                try
                 {
-                    // Wait first, then scroll: the target screen has to be on top before its
-                    // content can be scrolled to the control.
-                    await _waitForTutorialIfNeededService.WaitIfNeeded(step.Value, _privateCancellationToken.PublicToken);
+                    if (_waitForTutorialIfNeededService != null)
+                    {
+                        // Wait first, then scroll: the target screen has to be on top before its
+                        // content can be scrolled to the control.
+                        await _waitForTutorialIfNeededService.WaitIfNeeded(step.Value, cancellationToken);
+                    }
+
+                    if (_scrollIfNeededService != null)
+                    {
+                        await _scrollIfNeededService.ScrollIfNeeded(step.Value, cancellationToken);
+                    }
+                }
+                catch (OperationCanceledException) when (cancellationToken.IsCanceled)
+                {
                 }
 
-                if (_scrollIfNeededService != null)
+                // A newer step has taken over; its own run frames its items.
+                if (cancellationToken.IsCanceled)
                 {
-                    await _scrollIfNeededService.ScrollIfNeeded(step.Value, _privateCancellationToken.PublicToken);
+                    return;
                 }
 
                 PrepareHighlightedItems(step.Value);

@@ -37,7 +37,10 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
             _viewIds = viewIds;
             _taskCompletionSource = new TaskCompletionSource<object?>();
             Wait(cancellationToken);
-            return await _taskCompletionSource.Task;
+            // A cancelled token skips the rechecks, so it cancels this call's wait as well.
+            var taskCompletionSource = _taskCompletionSource;
+            cancellationToken.Register(() => taskCompletionSource.TrySetCanceled());
+            return await taskCompletionSource.Task;
         }
 
         private void Wait(IPublicCancellationToken cancellationToken)

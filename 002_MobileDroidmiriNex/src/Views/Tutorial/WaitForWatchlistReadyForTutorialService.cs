@@ -14,7 +14,7 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
 {
     /// <summary>
     /// Completes with true once the first watchlist row shows the tutorial symbol, or false when no
-    /// symbol is configured.
+    /// symbol is configured; it is cancelled with its token.
     /// </summary>
     public class WaitForWatchlistReadyForTutorialService
     {
@@ -39,6 +39,8 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
             // Work starts in the constructor, so creating an instance begins the wait.
             _taskCompletionSource = new TaskCompletionSource<bool>();
             GetSymbolForTutorial();
+            // A cancelled token skips the polling, so it cancels the wait as well.
+            _publicCancellationToken.Register(() => _taskCompletionSource.TrySetCanceled());
         }
 
         public Task<bool> Task => _taskCompletionSource.Task;
@@ -55,10 +57,10 @@ namespace Mobile.Droid.miriNex.Views.Tutorial
                             .HandleCancellationForNullable();
 
                         // Null covers both a missing symbol and cancellation handled by
-                        // HandleCancellationForNullable.
+                        // HandleCancellationForNullable; a cancelled wait stays cancelled.
                         if (symbol == null)
                         {
-                            _taskCompletionSource.SetResult(false);
+                            _taskCompletionSource.TrySetResult(false);
                             return;
                         }
                         
